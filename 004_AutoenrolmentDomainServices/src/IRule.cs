@@ -1,0 +1,7 @@
+namespace Autoenrolment.DomainServices
+{
+    public interface IRule
+    {
+        bool SatisfiesRule();
+    }
+}

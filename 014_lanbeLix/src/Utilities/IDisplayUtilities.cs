@@ -1,0 +1,11 @@
+using System;
+using System.Drawing;
+
+namespace lanbeLix.Utilities
+{
+    public interface IDisplayUtilities
+    {
+        bool CheckLocationIsValid(Point windowLocation);
+        Rectangle GetDefaultWindowSettings(IntPtr parent, int minWidth);
+    }
+}

@@ -1,0 +1,9 @@
+namespace PensionProviders.LogService
+{
+    public enum ExportStatus
+    {
+        Pending,
+        Accepted,
+        Rejected
+    }
+}

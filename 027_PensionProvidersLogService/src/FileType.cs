@@ -1,0 +1,8 @@
+namespace PensionProviders.LogService
+{
+    public enum FileType
+    {
+        Json,
+        Xml
+    }
+}

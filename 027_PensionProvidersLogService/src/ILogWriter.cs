@@ -1,0 +1,7 @@
+namespace PensionProviders.LogService
+{
+    public interface ILogWriter
+    {      
+        void Write(LogEntry logEntry);
+    }
+}

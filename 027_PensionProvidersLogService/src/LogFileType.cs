@@ -1,0 +1,8 @@
+namespace PensionProviders.LogService
+{
+    public enum LogFileType
+    {
+        Processed,
+        Pending
+    }
+}

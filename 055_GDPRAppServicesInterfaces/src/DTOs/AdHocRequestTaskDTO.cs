@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using SDK.API.Interfaces;
+
+namespace GDPR.AppServices.Interfaces.DTOs
+{
+    /// <summary>
+    /// Handle for a running ad hoc search, passed back to the check, cancel and finish calls;
+    /// TaskIdentifier ties those calls to one search.
+    /// </summary>
+    public class AdHocRequestTaskDTO : IDTO
+    {
+        public IClientIdentifier UID { get; set; }
+        public IClientIdentifier Parent { get; set; }
+        public ICollection<IPropertyValidator> Validators { get; set; }
+        public Guid TaskIdentifier { get; set; }
+        /// <summary>
+        /// An unset State reads Complete, since Complete is the enum's first member and so its
+        /// default.
+        /// </summary>
+        public AdHocRequestTaskState State { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using MediatR;
+using QuaviTia.Payroll.Application.Common;
+
+namespace QuaviTia.Payroll.Shared.Application
+{
+    /// <summary>
+    /// Account and serial are passed to the licencing service unchanged.
+    /// </summary>
+    public class GetEmployeeLimitRequest : IRequest<GetEmployeeLimitResponse>
+    {
+        public GetEmployeeLimitRequest() { }
+        public string AccountInfo { get; set; }
+        public string SerialNumber { get; set; }
+    }
+}

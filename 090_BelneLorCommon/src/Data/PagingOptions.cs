@@ -1,0 +1,12 @@
+namespace BelneLor.Common.Data {
+    /// <summary>
+    /// Row limiting syntax a database supports for paging.
+    /// </summary>
+    public enum PagingOptions {
+        SupportsTOP,
+        SupportsROWNUM,
+
+        // ANSI
+        SupportsFetchFirst,
+    }
+}

@@ -1,0 +1,19 @@
+using Sage.Reporting.Engine.Integration;
+
+namespace CalbeTro.Payroll.Business.Reporting
+{
+	/// <summary>
+	/// Base class for all ReportCriterion types.
+	/// </summary>
+	public class ReportCriterion
+	{
+		internal virtual void AppendTo(ICriteria Criteria)
+		{
+		}
+
+		internal virtual void AppendTo(ReportCriteria Criteria)
+		{
+			Criteria.Add(this);
+		}
+	}
+}

@@ -1,0 +1,14 @@
+namespace CalbeTro.Payroll.Business.Reporting.RequiredTables
+{
+    /// <summary>
+    /// Used for the CarsAndFuel report type.
+    /// </summary>
+    internal class RequiredTablesCarsAndFuel : RequiredTablesBase
+    {
+        public override string[] GetRequiredTables(string[] tablesInUse, Query.Engine.Model.IAttributes queryAttributes)
+        {
+            // Both arguments are ignored, so the result is always the same.
+            return new string[] { "EmployeeCars" };
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using DryIoc;
+
+namespace QuaviTia.Payroll.Common
+{
+    public interface IApiModule
+    {
+        /// <summary>
+        /// Adds registrations into the given container.
+        /// </summary>
+        void RegisterContainer(IContainer container);
+    }
+}

@@ -1,0 +1,11 @@
+using MediatR;
+
+namespace QuaviTia.Payroll.Employees.Application
+{
+    /// <summary>
+    /// Get People request
+    /// </summary>
+    public class GetPeopleRequest : IRequest<GetPeopleResponse>
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace QuaviTia.Payroll.Employees.HR.Application
+{
+	using Domain;
+	using QuaviTia.Payroll.Application.Common;
+	using System.Collections.Generic;
+
+	/// <summary>
+	/// Stays null until the handler assigns payslips.
+	/// </summary>
+	public class GetHistoricalPayslipUploadDataResponse : BaseResponse
+	{
+		public ICollection<OnlinePayslip> Payslips { get; set; }
+	}
+}

@@ -1,0 +1,1 @@
+namespace QuaviTia.Payroll.Employees.HR.Application{using QuaviTia.Payroll.Common;using MediatR;using System;public class GetLeaversRequest :IRequest<GetLeaversResponse>{public DateTime?OverrideDate{get;}public IAccountInfo AccountInfo{get;}public GetLeaversRequest(DateTime?overrideDate,IAccountInfo accountInfo){OverrideDate=overrideDate;AccountInfo=accountInfo;}}}

@@ -1,0 +1,1 @@
+namespace QuaviTia.Payroll.Employees.HR.Application{using QuaviTia.Payroll.Domain.Core.Model;using MediatR;using System;public class ValidateLeaverRequest:IRequest<ValidateLeaverResponse>{public Person Person{get;}public ValidateLeaverRequest(Person person){Person=person;}}}

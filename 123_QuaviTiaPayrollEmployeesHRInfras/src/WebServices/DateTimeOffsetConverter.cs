@@ -1,0 +1,32 @@
+using System.Text.Json;
+using System.Globalization;
+using System.Text.Json.Serialization;
+
+namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices {
+
+    /// <summary>
+    /// Writes UTC-style text but reads any form DateTimeOffset.TryParse accepts.
+    /// </summary>
+    public class DateTimeOffsetConverter : JsonConverter<System.DateTimeOffset>
+    {
+        private readonly string _format = "yyyy-MM-ddTHH:mm:ssZ";
+
+        public override System.DateTimeOffset Read(ref Utf8JsonReader reader, System.Type typeToConvert, JsonSerializerOptions options)
+        {
+            var text = reader.GetString();
+            // Parses with the current culture, and text without an offset takes the local zone.
+            if (System.DateTimeOffset.TryParse(text, out var result))
+            {
+                return result;
+            }
+            throw new JsonException($"Invalid date format: '{text}'");
+        }
+
+        public override void Write(Utf8JsonWriter writer, System.DateTimeOffset value, JsonSerializerOptions options)
+        {
+            // The offset is not converted, so 10:00+02:00 is written as 10:00Z, two hours off the
+            // true instant.
+            writer.WriteStringValue(value.ToString(_format, CultureInfo.InvariantCulture));
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace QuaviTia.Payroll.ExportDocuments.Application.Requests
+{
+    using MediatR;
+    using QuaviTia.Payroll.ExportDocuments.Application.Responses;
+
+    /// <summary>
+    /// Query for a company's portal registration state, made with the caller's token.
+    /// </summary>
+    public class GetCompanyRegistrationStatusRequest : IRequest<GetCompanyRegistrationStatusResponse>
+    {
+        public GetCompanyRegistrationStatusRequest(string companyId, string token)
+        {
+            CompanyId = companyId;
+            AuthenticationToken = token;
+        }
+
+        public string CompanyId { get; }
+
+        public string AuthenticationToken { get; }
+    }
+}

@@ -1,0 +1,25 @@
+using AutoMapper;
+
+using QuaviTia.Payroll.Common;
+
+using System;
+
+namespace QuaviTia.Payroll.Shared.Presentation
+{
+    /// <summary>
+    /// Maps both ways to the domain Employment type rather than a status type, so only members
+    /// whose names match Employment are copied.
+    /// </summary>
+    [AutoMap(typeof(QuaviTia.Payroll.Domain.Core.Model.Employment), ReverseMap = true)]
+    public class StarterLeaverStatusDto
+    {
+        /// <summary>
+        /// Members are virtual so they can be overridden or proxied.
+        /// </summary>
+        public virtual Guid Id { get; set; }
+        public virtual Guid StarterLeaverId { get; set; }
+        public virtual StatusTypes StatusType { get; set; }
+        public virtual States Status { get; set; }
+        public virtual string RejectNote { get; set; }
+    }
+}

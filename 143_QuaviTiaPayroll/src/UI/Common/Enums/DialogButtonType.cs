@@ -1,0 +1,18 @@
+namespace QuaviTia.Payroll.UI.Common.Enums
+{
+    /// <summary>
+    /// Types of Button that will be displayed on Dialog
+    /// </summary>
+    public enum DialogButtonType
+    {
+        /// <summary>
+        /// Okay Button for confirmation to close dialog
+        /// </summary>
+        Notification,
+
+        /// <summary>
+        /// Require a Confirm or Dismiss action
+        /// </summary>
+        Confirmation,
+    }
+}

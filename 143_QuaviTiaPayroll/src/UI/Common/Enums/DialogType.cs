@@ -1,0 +1,29 @@
+namespace QuaviTia.Payroll.UI.Common.Enums
+{
+    /// <summary>
+    /// Types of Dialog Available
+    /// </summary>
+    /// <seealso cref="System.Object" />
+    public enum DialogType
+    {
+        /// <summary>
+        /// No Dialog Type  should be used to create a blank Dialog
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// Error Dialog Type
+        /// </summary>
+        Error = 1,
+
+        /// <summary>
+        /// Warning Dialog Type
+        /// </summary>
+        Warning = 2,
+
+        /// <summary>
+        /// Confirmation
+        /// </summary>
+        Confirmation = 3,
+    }
+}

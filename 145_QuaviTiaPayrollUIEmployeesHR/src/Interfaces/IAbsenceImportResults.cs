@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using QuaviTia.Payroll.UI.Employees.HR.Wrappers;
+
+namespace QuaviTia.Payroll.UI.Employees.HR.Interfaces
+{
+	/// <summary>
+	/// Absence import outcome, split into failed imports and those with and without a service
+	/// update.
+	/// </summary>
+	public interface IAbsenceImportResults
+	{
+		IList<ImportAbsenceWrapper> FailedToImport { get; }
+		IList<ImportAbsenceWrapper> ServiceNotUpdated { get; }
+		IList<ImportAbsenceWrapper> ServiceUpdated { get; }
+	}
+}

@@ -1,0 +1,20 @@
+using QuaviTia.Payroll.UI.Employees.HR.Interfaces;
+using QuaviTia.Payroll.UI.Employees.HR.Options;
+using QuaviTia.Payroll.UI.SolviVan;
+using QuaviTia.Payroll.UI.SolviVan.Interfaces;
+
+namespace QuaviTia.Payroll.UI.Employees.HR.Model
+{
+    /// <summary>
+    /// Holds the environment, HR portal address and sign-in context that document export uses;
+    /// defaults to production.
+    /// </summary>
+    public class ExportDocumentsContext : IExportDocumentsContext
+    {
+        public string HRPortalUrl { get; set; }
+
+        public ISolviVanContext SolviVanContext { get; set; }
+
+        public EnvironmentType Environment { get; set; } = EnvironmentType.PROD;
+    }
+}

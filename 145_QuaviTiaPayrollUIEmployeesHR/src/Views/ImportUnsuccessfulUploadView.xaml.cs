@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace QuaviTia.Payroll.UI.Employees.HR.Views
+{
+    public partial class ImportUnsuccessfulUploadView : UserControl
+    {
+        /// <summary>
+        /// Code-behind only initialises the XAML.
+        /// </summary>
+        public ImportUnsuccessfulUploadView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows.Controls;
+using QuaviTia.Payroll.UI.Common.CustomControls;
+
+namespace QuaviTia.Payroll.UI.Employees.HR.Views
+{
+    /// <summary>
+    /// Interaction logic for SettingsView.xaml
+    /// </summary>
+    public partial class SettingsView : CustomUserControl
+    {
+        public SettingsView()
+        {
+            // The view holds no logic of its own beyond loading its XAML.
+            this.InitializeComponent();
+        }
+    }
+}

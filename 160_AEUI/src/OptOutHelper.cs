@@ -1,0 +1,133 @@
+using Autoenrolment.AppServices.Interfaces;
+using SDK.API.Interfaces;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using Autoenrolment.AppServices.Interfaces.DTOs;
+using Druid.MVVM.WPF.Wrappers;
+using SDK.API.Interfaces.Enumerations;
+using AECommon.Wrappers;
+
+namespace AE.UI
+{
+    /// <summary>
+    /// Models the basic shape of mass-optout functionality that is shared between Eligibles and jobholders.
+    /// </summary>
+    class OptOutHelper
+    {
+        protected readonly IAppServiceAE _aeService;
+
+        internal OptOutHelper(IAppServiceAE aeService)
+        {
+            _aeService = aeService;
+        }
+
+
+        #region Public Interface
+        /// <summary>
+        /// Opts out each editable, changed employee who can leave and has both a request date and a
+        /// scheme, then commits them together.
+        /// </summary>
+        internal OperationResult Save(List<EmployeeWrapper> employees)
+        {
+            OperationResult _opResult = new OperationResult();
+            var optedOutEmployees = 0;
+            var eligibleEmployees = 0;
+
+            var isEditableEmployees = new List<EmployeeWrapper>();
+            var employeesToChange = new List<OptOutDTO>();
+
+            foreach (var employee in employees)
+            {
+                if (employee.IsEditable)
+                {
+                    // Every editable employee is collected, changed or not, because the count of
+                    // leavers is derived from this list.
+                    isEditableEmployees.Add(employee);
+                    if (employee.HasChanged && employee.CanLeave)
+                    {
+                        if (employee.OptOutRequestReceived != null && employee.PensionScheme != null)
+                        {
+                            employee.AEStatus = AutoEnrolmentStatus.Opt_Out;
+
+                            employeesToChange.Add(new OptOutDTO
+                            {
+                                Employee = employee.UID,
+                                PensionScheme = employee.PensionScheme.UID,
+                                JobHolderStatus = employee.AEType,
+                                AutoEnrolmentStatus = employee.AEStatus,
+                                OptOutNoticeReceived = (DateTime)employee.OptOutRequestReceived,
+                                Extended = employee.OptOutEnding,
+                                RefundContribution = employee.OptOutRefundFromEmployer,
+                                EmployeeRefundAmount = (employee.OptOutRefund == null) ? employee.OptOutRefund : Math.Round((double)employee.OptOutRefund, 2),
+                                EmployerRefundAmount = (employee.EmployerRefund == null) ? employee.EmployerRefund : Math.Round((double)employee.EmployerRefund, 2),
+                                RefundPaidDirectlyByProvider = employee.OptOutRefundFromProvider,
+                                OptionalDocumentationFilePaths = employee.OptOutAttachmentPaths
+                            });
+
+                            employee.Save();
+                        }
+                    }
+                }
+            }
+
+            var optOutResult = _aeService.OptOutOperations.OptOutEmployees(CommandOperation.Commit, employeesToChange);
+
+            // Only entries of type Error fail the save. Other entries are kept, because the
+            // message reads them.
+            if (optOutResult.Validation.Where(e => e.ResultType == ValidationResultType.Error).Count() == 0)
+            {
+                //OPT-OUT SUCCESS MESSAGE
+                StringBuilder bobUnderson = new StringBuilder();
+                if (employees.Count == 1)
+                {
+                    var employee = employees.FirstOrDefault();
+                    bobUnderson.AppendLine("The following change has been successfully applied:\r\n");
+                    // The service reports each opt-out as an entry whose description equals the
+                    // enum name of Opt_Out; without one the employee is described as having left.
+                    if (optOutResult.Validation.Where(r => string.Compare(r.Description, Enum.GetName(typeof(AutoEnrolmentStatus), AutoEnrolmentStatus.Opt_Out)) == 0).Count() > 0)
+                    {
+                        bobUnderson.AppendLine(string.Format("{0} has been opted out of the pension scheme.\r\n", employee.DisplayName));
+                    }
+                    else
+                    {
+                        bobUnderson.AppendLine(string.Format("{0} has left the pension scheme.\r\n", employee.DisplayName));
+                    }
+                    bobUnderson.AppendLine("Any refund due from the employer will be paid this pay period. Correspondence should now be sent to the pension provider to confirm this change.\r\n");
+                    bobUnderson.AppendLine("To return to the Pension assessment window, click OK.");
+                    bobUnderson.AppendLine();
+                }
+
+                else
+                {
+                    bobUnderson.AppendLine("The following changes have now been successfully applied:\r\n");
+                    optedOutEmployees = optOutResult.Validation.Where(r => string.Compare(r.Description, Enum.GetName(typeof(AutoEnrolmentStatus), AutoEnrolmentStatus.Opt_Out)) == 0).Count();
+                    // Leavers are all editable employees minus opt-outs. For example, 5 editable
+                    // with 2 opt-outs gives 3, unchanged employees included.
+                    eligibleEmployees = (isEditableEmployees.Count - optedOutEmployees);
+
+                    bobUnderson.AppendLine(string.Format("{0} employees have been opted out of their qualifying pension scheme and may be entitled to a refund.\r\n", optedOutEmployees));
+                    bobUnderson.AppendLine(string.Format("{0} employees have ceased membership of their pension scheme and are not entitled to a refund.\r\n", eligibleEmployees));
+                    bobUnderson.AppendLine("Any refund due by the employer will be paid in the next pay period. Correspondence should now be sent to the pension providers to confirm these changes.\r\n");
+                    bobUnderson.AppendLine("To return to the Pension assessment window, click OK.");
+                    bobUnderson.AppendLine();
+                }
+
+                _opResult.Success = true;
+                _opResult.Message = bobUnderson.ToString();
+            }
+
+            else
+            {
+                _opResult.Success = false;
+                _opResult.Message = optOutResult.Validation.First().Description;
+                _opResult.ValidationErrors = optOutResult.Validation;
+            }
+
+            return _opResult;
+
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,20 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Windows;
+using System.Windows.Controls;
+using QuaviTia.ZALVADOR.Modules.AE.Common.interfaces;
+
+namespace AE.UI.Views
+{
+    /// <summary>
+    /// Interaction logic for PrintEmployeeErrorsView.xaml
+    /// </summary>
+    [ExcludeFromCodeCoverage]
+    public partial class PrintEmployeeErrorsView : BaseView
+    {
+        public PrintEmployeeErrorsView()
+        {
+            // This builds the controls declared in the XAML; nothing else happens at construction.
+            InitializeComponent();
+        }
+    }
+}

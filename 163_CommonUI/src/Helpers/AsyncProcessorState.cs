@@ -1,0 +1,18 @@
+namespace Common.UI.Helpers
+{
+    using System.Windows;
+    using Druid.Logging;
+    using UK.Payroll.Common.Theme;
+
+    /// <summary>
+    /// Outcome of an asynchronous operation: finished, cancelled by the user, or failed.
+    /// </summary>
+    public enum AsyncProcessorState
+    {
+        Successful,
+
+        Cancelled,
+
+        Error
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.UI.Workflow.WorkflowModel
+{
+    /// <summary>
+    /// The Workflow Decision Option.
+    /// </summary>
+    public class WorkflowDecisionOption : DecisionOption<Workflow>
+    {
+    }
+}

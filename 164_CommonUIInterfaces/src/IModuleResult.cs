@@ -1,0 +1,10 @@
+namespace Common.UI.Interfaces
+{
+    /// <summary>
+    /// Wraps an untyped value a module returns.
+    /// </summary>
+    public interface IModuleResult
+    {
+        object Result { get; set; }
+    }
+}

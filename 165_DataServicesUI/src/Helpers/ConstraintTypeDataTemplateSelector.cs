@@ -1,0 +1,40 @@
+using System.Windows;
+using System.Windows.Controls;
+using PensionProviders.AppServices.Interfaces;
+using DataServices.UI.ViewModels;
+
+namespace DataServices.UI.Helpers
+{
+    /// <summary>
+    /// Picks the preview editor template from a ConstraintInfo's PreviewType. Any other item falls
+    /// back to the base selector.
+    /// </summary>
+    public class ConstraintTypeDataTemplateSelector : DataTemplateSelector
+    {
+        public DataTemplate TextBoxDataTemplate { get; set; }
+        public DataTemplate CheckBoxDataTemplate { get; set; }
+        public DataTemplate DatePickerDataTemplate { get; set; }
+        public DataTemplate ComboBoxDataTemplate { get; set; }
+
+        public override DataTemplate SelectTemplate(object item, DependencyObject container)
+        {
+            if (!(item is ConstraintInfo constraintInfo)) return base.SelectTemplate(item, container);
+
+            // A null preview type gets the base template, not the text box.
+            if (constraintInfo.PreviewType == null) return base.SelectTemplate(item, container);
+
+            // Any preview type not listed, including ones added later, gets the text box template.
+            switch (constraintInfo.PreviewType)
+            {
+                case PreviewFieldType.DateField:
+                    return DatePickerDataTemplate;
+                case PreviewFieldType.BooleanField:
+                    return CheckBoxDataTemplate;
+                case PreviewFieldType.OptionsField:
+                    return ComboBoxDataTemplate;
+                default:
+                    return TextBoxDataTemplate;
+            }
+        }
+    }
+}

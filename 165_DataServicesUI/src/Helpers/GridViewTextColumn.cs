@@ -1,0 +1,55 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using DataServices.UI.Wrappers;
+using Telerik.Windows.Controls;
+using Telerik.Windows.Controls.GridView;
+
+namespace DataServices.UI.Helpers
+{
+    [ExcludeFromCodeCoverage]
+    public class GridViewTextColumn : GridViewDataColumn
+    {
+        public Binding VisibilityBinding { get; set; }
+
+        public override FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem)
+        {
+            // SetBinding below uses BindingTarget, so it is set first.
+            this.BindingTarget = TextBox.TextProperty;
+
+            var dataSvc = dataItem as SummaryWrapper;
+
+            var textbox = new TextBox();
+
+            // VisibilityBinding must be set and dataItem must be a SummaryWrapper, or this line
+            // throws.
+            if (dataSvc.AdditionalDataItems.ContainsKey(VisibilityBinding.Path.Path))
+            {
+                textbox.Visibility = Visibility.Visible;
+                // With the Explicit trigger, typed text reaches the row only when UpdateSource is
+                // called on commit, not per keystroke.
+                textbox.SetBinding(this.BindingTarget, CreateValueBinding());
+            }
+            else
+            {
+                this.TabStopMode = GridViewTabStop.Skip;
+                textbox.Visibility = Visibility.Collapsed;
+            }
+
+            return textbox;
+        }
+
+        private Binding CreateValueBinding()
+        {
+            return new Binding
+            {
+                Mode = BindingMode.TwoWay,
+                NotifyOnValidationError = true,
+                ValidatesOnExceptions = true,
+                UpdateSourceTrigger = UpdateSourceTrigger.Explicit,
+                Path = new PropertyPath(DataMemberBinding.Path.Path)
+            };
+        }
+    }
+}

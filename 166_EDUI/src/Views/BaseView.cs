@@ -1,0 +1,20 @@
+using System.Windows;
+using Druid.MVVM.WPF.View;
+
+namespace ED.UI.Views
+{
+    /// <summary>
+    /// Window base that moves keyboard focus to its first focusable element once loaded.
+    /// </summary>
+    public class BaseView : BaseWindow
+    {
+        public BaseView()
+        {
+            Loaded += (s, e) =>
+            {
+                // Waits for Loaded because focus cannot move before the visual tree exists.
+                MoveFocus(new System.Windows.Input.TraversalRequest(System.Windows.Input.FocusNavigationDirection.First));
+            };
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace ExportDocuments.AppServices.Interfaces.DTOs
+{
+	/// <summary>
+	/// Responses when tracking a document upload
+	/// </summary>
+	public enum DocumentTrackingResponses
+	{
+		/// <summary>
+		/// Zero is the default, so an uninitialised response reads as Unknown rather than Complete.
+		/// </summary>
+		Unknown = 0,
+		Complete = 1,
+		Processing = 2
+	}
+}

@@ -1,0 +1,41 @@
+using SDK.API.Interfaces;
+using System.Collections.Generic;
+
+namespace ExportDocuments.AppServices.Interfaces.DTOs
+{
+	/// <summary>
+	/// Company details to update; unlike CreateCompanyDto it has no account or subscription number.
+	/// </summary>
+	public class UpdateCompanyDto : IDTO
+	{
+		#region Fields
+		public IClientIdentifier UID { get; set; }
+		public IClientIdentifier Parent { get; set; } = null;
+		public ICollection<IPropertyValidator> Validators { get; set; }
+
+		public string Name { get; set; }
+
+		public string Paye { get; set; }
+
+		public string Telephone { get; set; }
+
+		public string Information { get; set; }
+
+		public string AddressLine1 { get; set; }
+
+		public string AddressLine2 { get; set; }
+
+		public string AddressLine3 { get; set; }
+
+		public string AddressLine4 { get; set; }
+
+		public string AddressLine5 { get; set; }
+
+		public string Country { get; set; }
+
+		public string Email { get; set; }
+
+		public string Postcode { get; set; }
+		#endregion
+	}
+}

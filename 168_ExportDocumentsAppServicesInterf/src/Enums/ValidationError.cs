@@ -1,0 +1,24 @@
+namespace ExportDocuments.AppServices.Interfaces.Enums
+{
+	/// <summary>
+	/// Validation errors
+	/// </summary>
+	public enum ValidationError
+	{
+		/// <summary>
+		/// Numbers are explicit, so reordering members keeps their stored or compared values the
+		/// same.
+		/// </summary>
+		InvalidDto = 0,
+		InvalidSerialNo = 1,
+		InvalidAccountNo = 2,
+		InvalidStartDate = 3,
+		InvalidEndDate = 4,
+		NoEmployeeReferences = 5,
+		InvalidQuery = 6,
+		NoInternet = 7,
+		UnableToBrowse = 8,
+		CannotLaunchManagementConsole = 9,
+		ConnectionError = 10
+	}
+}

@@ -1,0 +1,15 @@
+namespace ExportDocuments.AppServices.Interfaces
+{
+    /// <summary>
+    /// Per-document state for an online document upload. Values are implicit, starting at Ok = 0,
+    /// so adding a member anywhere but the end changes the stored numbers.
+    /// </summary>
+    public enum OnlineDocumentsStatus
+	{
+		Ok,
+		Error,
+		Pending,
+		Published,
+		Cancelled
+    }
+}

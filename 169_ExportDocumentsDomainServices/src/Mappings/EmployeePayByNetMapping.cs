@@ -1,0 +1,27 @@
+using SDK.DomainServices;
+using SDK.DomainServices.Interfaces;
+using ExportDocuments.DomainServices.Projections;
+using System.Linq.Expressions;
+using System;
+
+namespace ExportDocuments.DomainServices.Mappings
+{
+    /// <summary>
+    /// Read-only. SalaryDetails is dereferenced without a check, so records lacking it depend on
+    /// how the query provider treats null members.
+    /// </summary>
+    public class EmployeePayByNetMapping :
+        BaseProjectionMapping<EmployeeEntity, EmployeePayByNet>
+    {
+        public override Expression<Func<EmployeeEntity, EmployeePayByNet>>
+            ToProjection(IState state)
+        {
+            return domainEntity => new EmployeePayByNet(state)
+            {
+                UID = domainEntity.UID,
+                PayByNet = domainEntity.SalaryDetails.PayByNet,
+                WorkStartDate = domainEntity.WorkStartDate
+            };
+        }
+    }
+}

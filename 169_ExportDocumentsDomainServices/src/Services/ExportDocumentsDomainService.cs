@@ -1,0 +1,12 @@
+using SDK.DomainServices;
+using SDK.DomainServices.Interfaces.Services;
+
+namespace ExportDocuments.DomainServices.Services
+{
+	/// <summary>
+	/// No members of its own; all behaviour comes from BaseDomainService.
+	/// </summary>
+	public class ExportDocumentsDomainService : BaseDomainService
+	{
+	}
+}

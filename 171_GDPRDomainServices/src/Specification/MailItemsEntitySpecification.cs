@@ -1,0 +1,21 @@
+using System;
+using System.Linq;
+using SDK.CrossCutting.Fuel.MVC.Constraints;
+using SDK.DomainServices;
+namespace GDPR.DomainServices.Specification
+{
+    public class MailItemsEntitySpecification : CompositeSpecification<MailItemEntity>{
+
+        /// <summary>
+        /// Mail items are searched by subject only, so the message body is never matched.
+        /// </summary>
+        public MailItemsEntitySpecification MultiFieldSearch(string searchTerm) {
+            OrSubject(searchTerm);
+           return this;
+        }
+        public MailItemsEntitySpecification OrSubject(string searchTerm) {
+            OrExpression(args => args.Subject.Contains(searchTerm), "OrSubject", searchTerm);
+            return this;
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using Common.UI.Reporting;
+using Druid.MVVM.WPF.Helpers;
+using GARRADEX.UI.Wrappers;
+using Reporting.AppServices.Interfaces;
+
+namespace GARRADEX.UI.Helpers.Reporting
+{
+    /// <summary>
+    /// Tier report that includes WTE hours; its columns and data fields line up by position.
+    /// </summary>
+    public class TieredPensionsReportStrategy : IReportStrategy
+    {
+        public const string REPORT_NAME = "pensiontiers.report";
+        /// <summary>
+        /// The header line ends with CRLF so exported rows start on a new line.
+        /// </summary>
+        public const string EXPORT_HEADERS = "Reference, Name, SD number, Role, Capacity, Employment Type, Contracted Hours, WTE, Hourly rate, Part time salary, Annual salary, Adjustment, After adjustment, Current tier" + "\r\n";    
+
+        public string GetReportName()
+        {
+            return REPORT_NAME;
+        }
+
+        public string GetExportHeaders()
+        {
+            return EXPORT_HEADERS;
+        }
+
+        /// <summary>
+        /// References are produced only for EmployeeWrapper items; other element types give an
+        /// empty array.
+        /// </summary>
+        public int[] GetReferences<T>(IEnumerable<T> reportItems)
+        {
+            int[] returnVal = new int[] { };
+            if (typeof(T) == typeof(EmployeeWrapper))
+            {
+                returnVal = reportItems.OfType<EmployeeWrapper>().Select(r => r.Reference).ToArray();
+            }
+
+            return returnVal;
+        }
+
+        public ICollection<AdditionalReportDataDTO> GetAdditionalReportData<T>(IEnumerable<T> reportItems)
+        {
+            var retVal = new Collection<AdditionalReportDataDTO>();
+            foreach (var item in reportItems)
+            {
+                EmployeeWrapper employee = item as EmployeeWrapper;
+                if (employee != null)
+                {
+                    AdditionalReportDataDTO o = new AdditionalReportDataDTO();
+                    o.EmployeeReference = employee.Reference;
+                    o.Text1 = employee.SDNumber;
+                    o.Text2 = EnumHelper.GetEnumDescription(employee.JobFamily);
+                    // Capacity is exported as its numeric code, not a description.
+                    o.Value1 = (int)employee.CapacityCode;
+                    o.Text3 = EnumHelper.GetEnumDescription(employee.EmploymentType);
+                    o.Value2 = employee.ContractedHours;
+                    o.Value3 = employee.WTEHours;
+                    o.Value4 = employee.HourlyRate;
+                    o.Value5 = employee.OfficerSalary;
+                    o.Value6 = employee.GARRADEXAnnualisedSalary;
+                    o.Value7 = employee.OfficerSalaryAdjustment;
+                    // A stored tier above zero wins; otherwise the calculated tier is reported.
+                    o.Value8 = employee.CurrentTier > 0 ? employee.CurrentTier : employee.GARRADEXCalculatedTier;
+                    retVal.Add(o);
+                }
+            }
+            return retVal;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace PensionProviders.AppServices
+{
+    public partial class AppServiceProviders
+    {
+    }
+}

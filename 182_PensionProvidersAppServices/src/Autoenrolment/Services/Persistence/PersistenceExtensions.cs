@@ -1,0 +1,39 @@
+using Autoenrolment.Web.Services.Mobile.Persistence.Tables;
+using PensionProviders.AppServices.Persistence;
+
+namespace Autoenrolment.Services.Persistence {
+	static class PersistenceExtensions {
+		#region SystemLog
+		/// <summary>
+		/// A null repository makes logging a silent no-op.
+		/// </summary>
+		internal static void SystemLog(this SQLiteRepository repository, string description) {
+			if (repository != null) {
+				repository.AddOrUpdate(new SystemLog {
+					Description = description
+				});
+			}
+		}
+		#endregion System Log
+
+		#region Database Version
+		/// <summary>
+		/// Returns null when there is no repository.
+		/// </summary>
+		internal static System.Version DatabaseVersion(this SQLiteRepository repository) {
+			return repository == null ? null : repository.ReadSingleton<System.Version>();
+		}
+
+		/// <summary>
+		/// Writes only when both arguments are non-null, and always returns 0.0.0 rather than the
+		/// stored version.
+		/// </summary>
+		internal static System.Version SetDatabaseVersion(this SQLiteRepository repository, System.Version version) {
+			if (repository != null && version != null) {
+				repository.WriteSingleton(version);
+			}
+			return new System.Version(0, 0, 0);
+		}
+		#endregion Database Version
+	}
+}

@@ -1,0 +1,21 @@
+namespace PensionProviders.AppServices.Uris
+{
+    public class providerinfo : Common.Services.Uris.BaseUri
+    {
+        public string url { get; set; }
+
+        protected override string GenerateUri()
+        {
+            return url + "providerinfo";
+        }
+
+        public providerinfo Provider(string provider)
+        {
+            // Builder-style: appends the provider query argument to url and returns this instance
+            // so further calls can chain.
+            url = AddQueryFormatter(url);
+            url = string.Format("{0}provider={1}", url, provider);
+            return this;
+        }
+    }
+}

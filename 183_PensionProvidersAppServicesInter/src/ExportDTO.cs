@@ -1,0 +1,63 @@
+namespace PensionProviders.AppServices.Interfaces
+{
+  using System;
+  using System.Collections.Generic;
+  using SDK.API.Interfaces;
+
+  /// <summary>
+  /// DTO for Export AppService
+  /// </summary>
+  public class ExportDTO : IDTO
+  {
+    /// <summary>
+    /// Gets or sets the UID
+    /// </summary>
+    public IClientIdentifier UID { get; set; }
+
+    /// <summary>
+    /// Gets or sets the Parent
+    /// </summary>
+    public IClientIdentifier Parent { get; set; }
+
+    /// <summary>
+    /// Gets or sets the Validators
+    /// </summary>
+    public ICollection<IPropertyValidator> Validators { get; set; }
+
+    /// <summary>
+    /// Gets or sets the Access Token
+    /// </summary>
+    public string AccessToken { get; set; }
+
+    /// <summary>
+    /// Gets or sets the Drive Folder
+    /// </summary>
+    public string DriveFolder { get; set; }
+
+    /// <summary>
+    /// Gets or sets the DataSet Id
+    /// </summary>
+    public string DataSetId { get; set; }
+
+    /// <summary>
+    /// Gets or sets the Date
+    /// </summary>
+    public DateTime Date { get; set; }
+
+    /// <summary>
+    /// Gets or sets the Provider
+    /// </summary>
+    public string Provider { get; set; }
+
+    /// <summary>
+    /// Gets or sets the RequestType
+    /// </summary>
+    public ImportExportRequestType RequestType { get; set; }
+
+    /// <summary>
+    /// Gets or sets a value indicating whether to preview
+    /// </summary>
+    [Obsolete("Use the separate Preview method instead")]
+    public bool Preview { get; set; }
+  }
+}

@@ -1,0 +1,57 @@
+namespace PensionProviders.AppServices.Interfaces
+{
+  using System;
+  using System.Collections.Generic;
+  using SDK.API.Interfaces;
+
+  /// <summary>
+  /// DTO for Preview Request AppService
+  /// </summary>
+  public class PreviewRequest : IDTO
+  {
+    /// <summary>
+    /// Gets or sets the UID
+    /// </summary>
+    public IClientIdentifier UID { get; set; }
+
+    /// <summary>
+    /// Gets or sets the Parent
+    /// </summary>
+    public IClientIdentifier Parent { get; set; }
+
+    /// <summary>
+    /// Gets or sets the Validators
+    /// </summary>
+    public ICollection<IPropertyValidator> Validators { get; set; }
+
+    /// <summary>
+    /// Gets or sets the Access Token
+    /// </summary>
+    public string AccessToken { get; set; }
+
+    /// <summary>
+    /// Gets or sets the Drive Folder
+    /// </summary>
+    public string DriveFolder { get; set; }
+
+    /// <summary>
+    /// Gets or sets the Dataset ID
+    /// </summary>
+    public string DataSetId { get; set; }
+
+    /// <summary>
+    /// Gets or sets the Date
+    /// </summary>
+    public DateTime Date { get; set; }
+
+    /// <summary>
+    /// Gets or sets the Provider
+    /// </summary>
+    public string Provider { get; set; }
+
+    /// <summary>
+    /// Gets or sets the RequestType
+    /// </summary>
+    public ImportExportRequestType RequestType { get; set; }
+  }
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Druid.MVVM.WPF.ViewModel;
+using Payments.AppServices.Interfaces;
+using Reporting.AppServices.Interfaces;
+using SDK.API.Interfaces;
+using SDK.API.Interfaces.Enumerations;
+using UK.Payroll.Common.Theme;
+
+namespace SPS.UI.ViewModels
+{
+	/// <summary>
+	/// Carries Payments and BatchReference into the send, and Results and validation back out.
+	/// </summary>
+	public class SendPaymentsArgs : BaseSendArgs<SendPaymentsArgs>
+	{
+		public ICollection<PaymentDTO> Payments { get; set; }
+		public string BatchReference { get; set; }
+		public ICollection<PaymentDTO> Results { get; set; }
+	}
+
+	public class SendPaymentViewModel : BaseSendViewModel<SendPaymentsArgs>
+	{
+		public SendPaymentViewModel(IAppServicePayments appServicePayments, Druid.MVVM.WPF.Services.IDialogService ds) : base(appServicePayments, ds)
+		{
+		}
+
+		/// <summary>
+		/// Sends the payments and batch reference for authorisation. An exception is swallowed and
+		/// reported as Succeeded = false. Null args are returned unchanged.
+		/// </summary>
+		protected override SendPaymentsArgs Process(SendPaymentsArgs args)
+		{
+			try
+			{
+				if (args != null)
+				{
+					_args = args;
+					var results = _appServicePayments.PaymentOperations.SendForAuthorisation(
+						CommandOperation.Execute, args.Payments, args.BatchReference);
+
+					args.Results = results.Data;
+					args.ValidationResult = results.Validation;
+					args.Succeeded = results.Validation.Succeeded;
+				}
+			}
+			catch (Exception)
+			{
+				if (args != null) args.Succeeded = false;
+			}
+			return args;
+		}
+
+		protected override void ProcessComplete(SendPaymentsArgs arg1, Exception arg2)
+		{
+			InError = arg2 != null || !arg1.Succeeded;
+			Complete = true;
+			IsBusy = false;
+			var submittedPaymentsCount = arg1.Results.Count();
+			// Not-submitted count = payments sent minus payments returned. For example, 5 sent and
+			// 3 returned gives 2.
+			var paymentsNotSubmittedCount = arg1.Payments.Count() - submittedPaymentsCount;
+
+			// Tidying up of UI errors
+			var headerErrors = arg1.ValidationResult.Where(v => v.EntityName == "SIPSServiceHeadline");
+			FailureDetails = arg1.ValidationResult.Except(headerErrors);
+			ShowSuccesses = submittedPaymentsCount > 0;
+			ShowFailures = paymentsNotSubmittedCount > 0;
+			var key = submittedPaymentsCount == 1 ? "SubmissionSuccessTextFormatPayment" : "SubmissionSuccessTextFormatPayments";
+			var format = ResourceHelper.GetString(key);
+			// The format gets the count as {0} and the total amount as {1}. For example, three
+			// returned payments of 100 each give 3 and 300.
+			SuccessText = string.Format(format, submittedPaymentsCount, arg1.Results.Sum(p => p.Amount));
+			// Except relies on PaymentDTO equality. Only returned items that compare equal to the
+			// ones sent are excluded from the failure total. Duplicates collapse to one.
+			var failures = arg1.Payments.Except(arg1.Results);
+			key = paymentsNotSubmittedCount == 1 ? "SubmissionFailureTextFormatPayment" : "SubmissionFailureTextFormatPayments";
+			format = ResourceHelper.GetString(key);
+			FailureText = string.Format(format, paymentsNotSubmittedCount, failures.Sum(p => p.Amount));
+		}
+
+		protected override string GetStatusString(StatusString ss)
+		{
+			switch (ss)
+			{
+				case StatusString.Submitting:
+					return ResourceHelper.GetString("SubmittingCaptionPayments");
+				case StatusString.Complete:
+					return ResourceHelper.GetString("CompleteCaptionPayments");
+				case StatusString.Failure:
+					return ResourceHelper.GetString("SubmissionFailurePromptPayments");
+				case StatusString.Unable:
+					return ResourceHelper.GetString("UnableToSendTitlePayments");
+				default:
+					return base.GetStatusString(ss);
+			}
+		}
+
+		private bool HasFailed(TransactionStatus status)
+		{
+			return status == TransactionStatus.AuthRejected ||
+				   status == TransactionStatus.Failed ||
+				   status == TransactionStatus.NotProcessed ||
+				   status == TransactionStatus.NotSent ||
+				   status == TransactionStatus.Rejected;
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using lanbeLix.Interfaces;
+using System.ComponentModel.Composition;
+
+[Export(typeof(IClientHandler))]
+public class EPS2015IssueHandler : ClientHandler
+{
+    public EPS2015IssueHandler() : base()
+    {
+    }
+
+    public override string GetName()
+    {
+        // The query name orders its parts differently from the class name.
+        return "EPSIssue2015";
+    }
+}

@@ -1,0 +1,14 @@
+using lanbeLix.Interfaces;
+using System.ComponentModel.Composition;
+
+/// <summary>
+/// The class is internal, but MEF still exports it through the IClientHandler contract.
+/// </summary>
+[Export(typeof(IClientHandler))]
+class HasOldStyleDiaryHandler : ClientHandler
+{
+    public override string GetName()
+    {
+        return "HasOldStyleDiary";
+    }
+}

@@ -1,0 +1,15 @@
+using lanbeLix.Interfaces;
+using System.ComponentModel.Composition;
+using TelvaRel;
+
+[Export(typeof(IClientHandler))]
+public class HistoricDataRententionDurationHandler : ClientHandler
+{
+    /// <summary>
+    /// The name keeps this spelling; renaming it would stop the start screen's query matching.
+    /// </summary>
+    public override string GetName()
+    {
+        return "HistoricDataRententionDuration";
+    }
+}

@@ -1,0 +1,15 @@
+using lanbeLix.Interfaces;
+using System.ComponentModel.Composition;
+using TelvaRel;
+
+/// <summary>
+/// Only the name is overridden here; value and handling come from ClientHandler.
+/// </summary>
+[Export(typeof(IClientHandler))]
+public class IsAdvanceNetToGrossAutomaticHandler : ClientHandler
+{
+    public override string GetName()
+    {
+        return "IsAdvanceNetToGrossAutomatic";
+    }
+}

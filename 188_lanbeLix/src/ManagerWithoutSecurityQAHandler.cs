@@ -1,0 +1,21 @@
+using lanbeLix.Browser.Interfaces.Models_Legacy;
+using lanbeLix.Interfaces;
+using TelvaRel;
+using SYSTEMSTATSLib;
+using System.ComponentModel.Composition;
+
+/// <summary>
+/// Only the name is overridden here; value and handling come from ClientHandler.
+/// </summary>
+[Export(typeof(IClientHandler))]
+public class ManagerWithoutSecurityQAHandler : ClientHandler
+{
+    public ManagerWithoutSecurityQAHandler() : base()
+    {
+    }
+
+    public override string GetName()
+    {
+        return "ManagerWithoutSecurityQA";
+    }
+}

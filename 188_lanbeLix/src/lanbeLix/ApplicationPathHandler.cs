@@ -1,0 +1,27 @@
+using System.ComponentModel.Composition;
+using System.Security.AccessControl;
+using System.Security.Principal;
+using System.Security.Cryptography;
+using lanbeLix.Interfaces;
+using Microsoft.Win32;
+using Sage.Msg.PayrollRules;
+
+namespace lanbeLix
+{
+    [Export(typeof(IClientHandler))]
+    public class ApplicationPathHandler : ClientHandler
+    {
+        #region IClientHandler Members
+
+        /// <summary>
+        /// Supplies only the key "ApplicationPath"; the value is the base empty string.
+        /// </summary>
+        public override string GetName()
+        {
+            return "ApplicationPath";
+        }
+
+       
+        #endregion
+    }
+}

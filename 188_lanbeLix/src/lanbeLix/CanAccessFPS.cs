@@ -1,0 +1,20 @@
+using System.ComponentModel.Composition;
+using lanbeLix.Interfaces;
+using Sage.Dsm.Engine.Interfaces;
+using CalbeTro.SentryException;
+using Sage.SentryConfiguration;
+
+namespace lanbeLix
+{
+    [Export(typeof(IClientHandler))]
+    public class CanAccessFPS : ClientHandler
+    {
+        /// <summary>
+        /// Key only; with no GetValue override the value is empty.
+        /// </summary>
+        public override string GetName()
+        {
+            return "CanAccessFPS";
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System.ComponentModel.Composition;
+using lanbeLix.Interfaces;
+using Sage.Dsm.Engine.Interfaces;
+using CalbeTro.SentryException;
+using Sage.Msg.PayrollRules;
+using Sage.Msg.PaPersistence;
+using Sage.Msg.PayMaster;
+using Sage.Msg.Shared.Rules.Consts;
+
+namespace lanbeLix
+{
+    /// <summary>
+    /// It has no Export attribute, so MEF composition does not offer it as an IClientHandler.
+    /// </summary>
+    public class CanAddAbsenceCommentHandler : ClientHandler
+    {
+        public override string GetName()
+        {
+            return "CanAddAbsenceComment";
+        }
+    }
+}

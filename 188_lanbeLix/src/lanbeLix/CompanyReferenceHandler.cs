@@ -1,0 +1,18 @@
+using System.ComponentModel.Composition;
+using lanbeLix.Interfaces;
+using Sage.Msg.PayrollRules;
+using Sage.Msg.PaPersistence;
+
+namespace lanbeLix
+{
+    /// <summary>
+    /// It is not exported, so MEF does not discover this handler.
+    /// </summary>
+    public class CompanyReferenceHandler : ClientHandler
+    {
+        public override string GetName()
+        {
+            return "CompanyReference";
+        }
+    }
+}

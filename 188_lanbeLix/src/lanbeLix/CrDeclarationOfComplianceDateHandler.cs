@@ -1,0 +1,16 @@
+using System.ComponentModel.Composition;
+using lanbeLix.Interfaces;
+using Sage.Msg.PaPersistence;
+using Sage.Msg.PayrollRules;
+namespace lanbeLix
+{
+    [Export(typeof(IClientHandler))]
+    public class CrDeclarationOfComplianceDateHandler : ClientHandler
+    {
+        public override string GetName()
+        {
+            // Key only; with no GetValue override the value is empty.
+            return "CyclicalDeclarationOfCompliance";
+        }
+    }
+}

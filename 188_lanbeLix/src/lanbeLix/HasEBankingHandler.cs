@@ -1,0 +1,20 @@
+using System.ComponentModel.Composition;
+using lanbeLix.Interfaces;
+using Sage.Msg.PayrollRules;
+using Sage.Msg.PayrollRules.CR;
+using CalbeTro.SentryException;
+using Sage.Msg.Shared.Rules.Consts;
+namespace lanbeLix
+{
+    [Export(typeof(IClientHandler))]
+    public class HasEBankingHandler : ClientHandler
+    {
+        /// <summary>
+        /// The key is "HasEBanking"; with no GetValue override the value is empty.
+        /// </summary>
+        public override string GetName()
+        {
+            return "HasEBanking";
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace SDK.CrossCutting
+{
+    /// <summary>
+    /// Attribute to refine which classes to check authorisation for
+    /// </summary>
+	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Method | AttributeTargets.Interface)]
+    public class AuthorisationRequiredAttribute : Attribute
+    {
+		/// <summary>
+		/// Rights may be empty; the array is kept as passed, not copied.
+		/// </summary>
+		public AuthorisationRequiredAttribute(params AccessRights[] rightsEnum)
+        {
+			AccessRights = rightsEnum;
+		}
+
+		public AccessRights[] AccessRights { get; private set; }
+	}
+}

@@ -1,0 +1,9 @@
+using System.Reflection;
+
+namespace SDK.CrossCutting
+{
+	public interface IMappingContainerAssembly
+	{
+		Assembly Assembly { get; }
+	}
+}

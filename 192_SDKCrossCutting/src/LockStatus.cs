@@ -1,0 +1,11 @@
+namespace SDK.CrossCutting
+{
+    /// <summary>
+    /// Locked is 0, the default value, so an unset LockStatus reads as Locked.
+    /// </summary>
+    public enum LockStatus
+    {
+        Locked = 0,
+        NotLocked = 1
+    }
+}

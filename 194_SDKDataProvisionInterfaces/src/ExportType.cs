@@ -1,0 +1,19 @@
+using System.ComponentModel;
+
+namespace SDK.DataProvision.Interfaces
+{
+    /// <summary>
+    /// Values are fixed numbers, so keep them when adding members.
+    /// </summary>
+    public enum ExportType
+    {
+        [Description("None")]
+        None = 0,
+        [Description("Contribution Schedules")]
+        PensionContributions = 1,
+        [Description("Member Enrolments")]
+        PensionEnrolments = 2,
+        [Description("Member Cancellations")]
+        PensionCancellations = 3,
+    }
+}

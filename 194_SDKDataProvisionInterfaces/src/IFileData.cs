@@ -1,0 +1,14 @@
+namespace SDK.DataProvision.Interfaces
+{
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// Typed file content: one header/footer object plus its rows; THeaderFooter needs a
+    /// parameterless constructor so it can be created empty.
+    /// </summary>
+    public interface IFileData<THeaderFooter, TRecordData> : IFileData where THeaderFooter : new()
+    {
+        THeaderFooter AdditionalData { get; set; }
+        List<TRecordData> Rows { get; set; }
+    }
+}

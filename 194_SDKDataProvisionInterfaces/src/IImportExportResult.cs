@@ -1,0 +1,11 @@
+namespace SDK.DataProvision.Interfaces
+{
+    /// <summary>
+    /// Shared shape for single and batch results.
+    /// </summary>
+    public interface IImportExportResult
+    {
+        bool Succeeded { get; }
+        IValidationResults ValidationResults { get; }
+    }
+}

@@ -1,0 +1,21 @@
+using System.ComponentModel;
+
+namespace SDK.DataProvision.Interfaces
+{
+    /// <summary>
+    /// Values are fixed numbers, so keep them when adding members.
+    /// </summary>
+    public enum ImportType
+    {
+        [Description("None")]
+        None = 0,
+        [Description("Member Opt-outs")]
+        PensionOptOuts = 1,
+        [Description("Member Opt-ins")]
+        PensionOptIns = 2,
+        [Description("Contributions changed")]
+        PensionChangedContributions = 3,
+        [Description("Contributions stopped")]
+        PensionStoppedContributions = 4,
+    }
+}

@@ -1,0 +1,9 @@
+namespace SDK.DomainServices
+{
+    using System.ComponentModel.DataAnnotations;
+
+    /// <summary>An entity metadata class.</summary>
+    public class AutoEnrolmentBandEntityMetadata
+    {
+    }
+}

@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using SDK.DomainServices.Interfaces;
+
+namespace SDK.DomainServices
+{
+    // ReSharper disable once InconsistentNaming
+    public abstract class AutoEnrolmentSettingValidatorInternal
+    {
+        /// <summary>
+        /// Yields nothing unless overridden, so a record of this type always validates cleanly by
+        /// default.
+        /// </summary>
+        public virtual IEnumerable<ValidationResult> AdditionalValidation(AutoEnrolmentSettingEntity entity, IEntityValidationContext validationContext)
+        {
+            yield break;
+        }
+
+        /// <summary>
+        /// The only results returned are those from AdditionalValidation, copied into a new list.
+        /// </summary>
+        public IEnumerable<ValidationResult> Validate(AutoEnrolmentSettingEntity entity, IEntityValidationContext validationContext)
+        {
+            var validationResults = new List<ValidationResult>();
+
+            validationResults.AddRange(AdditionalValidation(entity, validationContext));
+
+            return validationResults;
+        }
+    }
+}

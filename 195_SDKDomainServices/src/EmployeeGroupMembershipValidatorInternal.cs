@@ -1,0 +1,26 @@
+namespace SDK.DomainServices
+{
+	using System.Collections.Generic;
+	using SDK.DomainServices.Interfaces;
+	using SDK.DomainServices.Properties;
+
+	/// <summary>
+	/// Base whose only step is the overridable additional validation, so an empty list is returned
+	/// unless a subclass adds checks.
+	/// </summary>
+	public abstract class EmployeeGroupMembershipValidatorInternal
+    {
+        public virtual IEnumerable<ValidationResult> AdditionalValidation(EmployeeGroupMembershipEntity entity, IEntityValidationContext validationContext)
+        {
+            yield break;
+        }
+
+		public IEnumerable<ValidationResult> Validate(EmployeeGroupMembershipEntity entity, IEntityValidationContext validationContext)
+		{
+			var results = new List<ValidationResult>();
+			
+			results.AddRange(AdditionalValidation(entity, validationContext));
+			return results;
+		}
+    }
+}

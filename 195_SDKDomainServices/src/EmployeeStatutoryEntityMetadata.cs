@@ -1,0 +1,9 @@
+namespace SDK.DomainServices
+{
+    /// <summary>
+    /// Holds no member-level metadata for the entity yet.
+    /// </summary>
+    public class EmployeeStatutoryEntityMetadata
+    {
+    }
+}

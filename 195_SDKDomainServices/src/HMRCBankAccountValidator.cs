@@ -1,0 +1,9 @@
+namespace SDK.DomainServices
+{
+    /// <summary>
+    /// Adds nothing; all checks come from AdditionalValidation.
+    /// </summary>
+    public class HMRCBankAccountValidator : HMRCBankAccountValidatorInternal
+    {
+    }
+}

@@ -1,0 +1,52 @@
+using SDK.CrossCutting;
+using SDK.CrossCutting.Interfaces;
+using SDK.DomainServices.DtosAndQueryObjects;
+using SDK.DomainServices.Entities;
+using SDK.DomainServices.Extensions;
+using SDK.DomainServices.Interfaces;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+
+namespace SDK.DomainServices
+{
+  /// <summary>
+  /// Base for payment history validation; subclasses supply the process date rule, and Validate
+  /// decides whether it runs.
+  /// </summary>
+  public abstract class PaymentHistoryValidatorInternal
+  {
+    #region Default Validators
+
+    public abstract IEnumerable<ValidationResult> ValidateProcessDate(PaymentHistoryEntity entity);
+
+    #endregion Default Validators
+
+    #region Additional Validation
+
+    public virtual IEnumerable<ValidationResult> AdditionalValidation(PaymentHistoryEntity entity,
+      IEntityValidationContext validationContext)
+    {
+      yield break;
+    }
+    #endregion Additional Validation
+
+    #region Validate Method
+    /// <summary>
+    /// Additional checks always run; the process date rule runs only when the context names
+    /// ProcessDate.
+    /// </summary>
+    public IEnumerable<ValidationResult> Validate(PaymentHistoryEntity entity,
+      IEntityValidationContext validationContext)
+    {
+      var results = new List<ValidationResult>();
+
+      results.AddRange(AdditionalValidation(entity, validationContext));
+      if (validationContext.ShouldValidate("ProcessDate"))
+      {
+        results.AddRange(ValidateProcessDate(entity));
+      }
+      return results;
+    }
+    #endregion Validate Method
+  }
+}

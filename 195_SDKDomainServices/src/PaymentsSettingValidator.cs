@@ -1,0 +1,12 @@
+using SDK.DomainServices.Interfaces;
+using SDK.DomainServices.Extensions;
+
+namespace SDK.DomainServices
+{
+	/// <summary>
+	/// Payment settings have no field rules here; only the base additional checks apply.
+	/// </summary>
+	public class PaymentsSettingValidator : PaymentsSettingValidatorInternal
+	{
+	}
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Linq.Expressions;
+using SDK.DomainServices.Specifications;
+using SDK.CrossCutting;
+using SDK.DomainServices.Interfaces;
+using SDK.DomainServices;
+
+
+namespace SDK.DomainServices.Projections
+{
+    public class ViewAbsenceHistoryProjectionMapping : BaseProjectionMapping<ViewAbsenceHistoryEntity, ViewAbsenceHistoryProjection>
+    {
+        public override Expression<Func<ViewAbsenceHistoryEntity, ViewAbsenceHistoryProjection>> ToProjection(IState state)
+        {
+            // This is a plain one-to-one copy with no rule applied. HalfDayType, Hourly and
+            // NumberOfHours arrive as stored, so any exclusivity between the half-day and hourly
+            // options must already hold in the source.
+            return domainEntity =>
+            new ViewAbsenceHistoryProjection(state)
+            {
+                UID = domainEntity.UID,
+                AbsStartDate = domainEntity.AbsStartDate,
+                HalfDayType = domainEntity.HalfDayType,
+                AbsEndDate = domainEntity.AbsEndDate,
+                AbsCategory = domainEntity.AbsCategory,
+                AbsenceType = domainEntity.AbsenceType,
+                NoOfDays = domainEntity.NoOfDays,
+                Narrative = domainEntity.Narrative,
+                DateSetPermanent = domainEntity.DateSetPermanent,
+                DiaryChar = domainEntity.DiaryChar,
+                Hourly = domainEntity.Hourly,
+                NumberOfHours = domainEntity.NumberOfHours
+            };
+        }
+
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Linq.Expressions;
+using SDK.DomainServices.Specifications;
+using SDK.CrossCutting;
+using SDK.DomainServices.Interfaces;
+using SDK.DomainServices;
+
+
+namespace SDK.DomainServices.Projections
+{
+    public class ViewAbsencePatternsProjectionMapping : BaseProjectionMapping<ViewAbsencePatternsEntity, ViewAbsencePatternsProjection>
+    {
+        public override Expression<Func<ViewAbsencePatternsEntity, ViewAbsencePatternsProjection>> ToProjection(IState state)
+        {
+            // QDPattern and HolPattern are copied as they stand; this mapping does not check that
+            // a pattern is well formed.
+            return domainEntity =>
+            new ViewAbsencePatternsProjection(state)
+            {
+                UID = domainEntity.UID,
+                QDPattern = domainEntity.QDPattern,
+                HolPattern = domainEntity.HolPattern
+            };
+        }
+
+    }
+}

@@ -1,0 +1,26 @@
+using System.Linq.Expressions;
+using SDK.DomainServices.Interfaces;
+
+namespace SDK.DomainServices.Projections
+{
+    /// <summary>
+    /// Maps an enrolment date record onto a display model holding only UID and EnrolmentDate.
+    /// </summary>
+    public class ViewEmployeeEnrolmentDateProjectionMapping : BaseProjectionMapping<ViewEmployeeEnrolmentDateEntity, ViewEmployeeEnrolmentDateProjection>
+    {
+        /// <summary>
+        /// Returns an expression tree, in line with the other mappings, so it can be applied inside
+        /// a query.
+        /// </summary>
+        public override Expression<System.Func<ViewEmployeeEnrolmentDateEntity, ViewEmployeeEnrolmentDateProjection>> ToProjection(IState state)
+        {
+            // EnrolmentDate is copied as stored, and a missing date is neither defaulted nor
+            // rejected here.
+            return domainEntity => new ViewEmployeeEnrolmentDateProjection(state)
+            {
+				UID = domainEntity.UID,
+                EnrolmentDate = domainEntity.EnrolmentDate
+			};
+        }
+    }
+}

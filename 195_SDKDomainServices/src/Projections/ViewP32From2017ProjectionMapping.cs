@@ -1,0 +1,30 @@
+using System;
+using System.Linq.Expressions;
+using SDK.CrossCutting.DatabaseConnection;
+using SDK.DomainServices.Interfaces;
+using SDK.DomainServices.Projections;
+
+#region SDK.DomainEntities
+
+namespace SDK.DomainServices.Projections
+{
+    /// <summary>
+    /// Maps this view to its projection, but only the UID is copied.
+    /// </summary>
+    public class ViewP32From2017ProjectionMapping : BaseProjectionMapping<ViewP32From2017Entity, ViewP32From2017Projection>
+    {
+        /// <summary>
+        /// The expression is translated by the query layer.
+        /// </summary>
+        public override Expression<Func<ViewP32From2017Entity, ViewP32From2017Projection>> ToProjection(IState state)
+        {
+            // Every projection property other than UID keeps its default value.
+            return domainEntity => new ViewP32From2017Projection(state)
+            {
+                UID = domainEntity.UID
+            };
+        }
+    }
+}
+
+#endregion

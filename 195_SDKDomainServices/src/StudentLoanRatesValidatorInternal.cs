@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using SDK.DomainServices.Interfaces;
+
+namespace SDK.DomainServices
+{
+    /// <summary>
+    /// Base checker for student loan rates with no field checks, so only AdditionalValidation can
+    /// add results.
+    /// </summary>
+    public abstract class StudentLoanRatesValidatorInternal
+    {
+        /// <summary>
+        /// Yields nothing by default. Override to add rate rules.
+        /// </summary>
+        public virtual IEnumerable<ValidationResult> AdditionalValidation(StudentLoanRatesEntity entity,
+            IEntityValidationContext validationContext)
+        {
+            yield break;
+        }
+
+        public IEnumerable<ValidationResult> Validate(StudentLoanRatesEntity entity,
+            IEntityValidationContext validationContext)
+        {
+            // Materialising the list makes the overridable iterator run exactly once.
+            List<ValidationResult> validationResults = new List<ValidationResult>();
+
+            // Apply the additional validation
+            validationResults.AddRange(AdditionalValidation(entity, validationContext));
+
+            return validationResults;
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using SDK.DomainServices.Interfaces;
+
+namespace SDK.DomainServices
+{
+    /// <summary>
+    /// Base checker for tax parameters with no field checks, so only AdditionalValidation can add
+    /// results.
+    /// </summary>
+    public abstract class TaxParameterValidatorInternal
+    {
+        /// <summary>
+        /// Yields nothing by default. Override to add parameter rules.
+        /// </summary>
+        public virtual IEnumerable<ValidationResult> AdditionalValidation(TaxParameterEntity entity,
+            IEntityValidationContext validationContext)
+        {
+            yield break;
+        }
+
+        public IEnumerable<ValidationResult> Validate(TaxParameterEntity entity,
+            IEntityValidationContext validationContext)
+        {
+            // Materialising the list makes the overridable iterator run exactly once per call.
+            List<ValidationResult> validationResults = new List<ValidationResult>();
+
+            // Apply the additional validation
+            validationResults.AddRange(AdditionalValidation(entity, validationContext));
+
+            return validationResults;
+        }
+    }
+}

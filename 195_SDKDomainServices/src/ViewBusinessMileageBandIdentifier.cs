@@ -1,0 +1,72 @@
+using System;
+using SDK.CrossCutting;
+using SDK.CrossCutting.Diagrammer;
+using SDK.CrossCutting.Meta;
+using SDK.CrossCutting.Entity;
+using SDK.DomainServices.Interfaces;
+
+namespace SDK.DomainServices
+{
+	/// <summary>
+	/// Identifier with no key columns. All instances are equal and share the hash 37.
+	/// </summary>
+	public class ViewBusinessMileageBandIdentifier : IParentIdentifier
+	{
+		public string ProjectionType { get; set; }
+		public int ConcurrencyToken { get; set; }
+		#region AutoNumber
+		/// <summary>
+		/// Always reads -1 and ignores writes.
+		/// </summary>
+		public int AutoNumber
+		{
+			get  
+            {    
+                return -1;
+            }
+			set  
+            { 
+            }
+		}
+		#endregion
+		
+		#region Implementation of ICloneable
+		/// <summary>
+		/// Returns a blank identifier, equal to the source by type alone.
+		/// </summary>
+		public virtual object Clone()
+		{
+			return new ViewBusinessMileageBandIdentifier();
+		}
+		#endregion
+
+		#region GetHashCode
+		public override int GetHashCode()
+		{
+			int result = 37;
+			return result;
+		}
+		#endregion
+	
+		#region Hash
+		private int Hash(Object obj)
+		{
+			if (obj == null) return 0;
+			return obj.GetHashCode();
+		}
+		#endregion
+
+		#region Equals
+		/// <summary>
+		/// True for any instance of this type.
+		/// </summary>
+		public override bool Equals(object obj)
+		{
+			if (obj == null) return false;
+			ViewBusinessMileageBandIdentifier compareTo = obj as ViewBusinessMileageBandIdentifier;
+			if (compareTo == null) return false;
+			return true;
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,9 @@
+namespace SDK.DomainServices
+{
+    /// <summary>
+    /// Empty metadata holder for the current-tables view entity.
+    /// </summary>
+    public class ViewCompanyTablesCurrentEntityMetadata
+    {
+    }
+}

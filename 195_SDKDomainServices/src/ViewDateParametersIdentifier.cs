@@ -1,0 +1,72 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+using SDK.CrossCutting;
+using SDK.CrossCutting.AccessDB;
+using SDK.DomainServices.Interfaces;
+
+namespace SDK.DomainServices
+{
+    /// <summary>
+    /// Has no key fields, so every instance is equal to every other and all share one hash.
+    /// </summary>
+    public class ViewDateParametersIdentifier : IParentIdentifier, IIdentifier, ICloneable
+    {
+        public string ProjectionType { get; set; }
+
+        public int ConcurrencyToken { get; set; }
+
+        public int AutoNumber
+        {
+            get { return -1; }
+            set { }
+        }
+
+        public virtual object Clone()
+        {
+            return new ViewDateParametersIdentifier
+            {
+            };
+        }
+
+        public override int GetHashCode()
+        {
+            // Constant 37 for every instance, consistent with Equals treating all instances as
+            // equal.
+            int hash = 37;
+
+
+            return hash;
+        }
+
+        private int Hash(object obj)
+        {
+            if (obj == null)
+            {
+                return 0;
+            }
+            else
+            {
+                return obj.GetHashCode();
+            }
+        }
+
+        public override bool Equals(object obj)
+        {
+            if (obj == null)
+            {
+                return false;
+            }
+
+            // Any instance of this type, including a derived one, counts as equal.
+            if (!(obj is ViewDateParametersIdentifier))
+            {
+                return false;
+            }
+
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace SDK.DomainServices
+{
+    /// <summary>
+    /// Empty metadata holder for DataAnnotations; it adds no rules.
+    /// </summary>
+    public class ViewEmployeePayElementHistoryEntityMetadata
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace  SDK.DomainServices
+{
+	using System.ComponentModel.DataAnnotations;
+	using SDK.CrossCutting.Apex.Attributes;
+	using SDK.DomainServices.Apex;
+
+	/// <summary>
+	/// The entity's MetadataType attribute points at a class with a different name, so annotations
+	/// added here do not reach that entity.
+	/// </summary>
+	public class ViewEmployeePensionsEntityMetadata
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel.DataAnnotations;
+
+using SDK.CrossCutting.DataTypes;
+
+namespace SDK.DomainServices
+{
+    /// <summary>
+    /// This class has no members, so it adds no data-annotation rules.
+    /// </summary>
+    public class ViewEmployeesCoreEntityMetadata
+    {
+
+    }
+}

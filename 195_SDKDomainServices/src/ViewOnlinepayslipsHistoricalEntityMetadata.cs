@@ -1,0 +1,15 @@
+namespace SDK.DomainServices
+{
+    using SDK.DomainServices.Interfaces;
+    using SDK.DomainServices.PropertySpecifications;
+    using System.ComponentModel.DataAnnotations;
+    using System.Data.Objects.DataClasses;
+    using System.Xml.Serialization;
+
+    /// <summary>
+    /// Holds no members, so it adds no validation attributes to any type that names it as metadata.
+    /// </summary>
+    public class ViewOnlinepayslipsHistoricalEntityMetadata
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using System.ComponentModel;
+
+namespace SDK.DomainServices.Interfaces
+{
+    /// <summary>
+    /// The descriptions match the member names, and Default() returns Worker.
+    /// </summary>
+    [DefaultValue(AEPostponementType.Worker)]
+    public enum AEPostponementType
+    {
+        [Description("Worker")]
+        Worker
+        ,[Description("EligibleJobholder")]
+        EligibleJobholder
+        ,[Description("DBHybridTransitionalPeriod")]
+        DBHybridTransitionalPeriod
+    }
+}

@@ -1,0 +1,17 @@
+using System.ComponentModel;
+
+namespace SDK.DomainServices.Interfaces
+{
+    [DefaultValue(AccrueMethod.NoAccrual)]
+    public enum AccrueMethod
+    {
+        /// <summary>
+        /// There are no descriptions here, so Description() throws. NoAccrual is both zero and the
+        /// default.
+        /// </summary>
+        NoAccrual
+        ,PercentageOfGrossAccrual
+        ,PercentageOfHolidayableGrossAccrual
+        ,AmountAccrual
+    }
+}

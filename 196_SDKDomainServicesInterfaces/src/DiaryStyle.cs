@@ -1,0 +1,11 @@
+namespace SDK.DomainServices.Interfaces
+{
+    /// <summary>
+    /// With no DefaultValue, an unset field is DaysOfMonth as the zero value.
+    /// </summary>
+    public enum DiaryStyle
+    {
+        DaysOfMonth,
+        DaysOfWeek
+    }
+}

@@ -1,0 +1,20 @@
+using System.ComponentModel;
+
+namespace SDK.DomainServices.Interfaces
+{
+    /// <summary>
+    /// None is the zero value, so by default employees are not grouped.
+    /// </summary>
+    [DefaultValue(None)]
+    public enum GroupEmployeeOption
+    {
+        [Description("None")]
+        None,
+
+        [Description("Cost Centre")]
+        CostCentre,
+
+        [Description("Department")]
+        Department
+    }
+}

@@ -1,0 +1,35 @@
+using NHibernate.SqlTypes;
+using SDK.DomainServices.Interfaces;
+using System;
+
+namespace SDK.Persistence.nHibernate
+{
+    /// <summary>
+    /// Stores the AccessFour flag as a nullable integer. Writing a bool gives an integer code, and
+    /// null on read still has to become true or false.
+    /// </summary>
+    [Serializable]
+    public class nMapperAccessFour : SimpleMapper<bool, int?>
+    {
+        /// <summary>
+        /// Value from database.
+        /// </summary>
+        public override bool MapToDomain(int? value)
+        {
+            return new CustomTypeMappingImplementation().MapAccessFour(value);
+        }
+
+        /// <summary>
+        /// Value for database.
+        /// </summary>
+        public override int? MapToDatabase(bool value)
+        {
+            return new CustomTypeMappingImplementation().MapAccessFour(value);
+        }
+
+        /// <summary>
+        /// An integer column, not a bit, holds this flag.
+        /// </summary>
+        public override SqlType SqlType { get { return SqlTypeMapper.Map<int?>(); } }
+    }
+}

@@ -1,0 +1,10 @@
+namespace lanbeLix.Interfaces
+{
+    /// <summary>
+    /// Reads the launcher configuration.
+    /// </summary>
+    public interface ILaunchpadConfigManager
+    {
+        ILaunchpadConfig Load();
+    }
+}
