@@ -9,6 +9,8 @@ namespace SDK.CrossCutting
         Nominal = 1,
         Reports = 2,
         Login = 3,
-        Employee = 4
+        Employee = 4,
+        EmployeePessimistic = 5,
+        Permanent = 6
     }
 }
