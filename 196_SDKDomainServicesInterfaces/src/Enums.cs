@@ -1,5 +1,3 @@
-using SDK.CrossCutting.Services;
-using SDK.CrossCutting.Utilities;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 
