@@ -3,10 +3,7 @@
 using System.ComponentModel.DataAnnotations;
 
 using SDK.CrossCutting;
-using SDK.CrossCutting.ErrorHandling;
-using ErrorCategory = SDK.DomainServices.Interfaces.ErrorCategory;
 using SDK.DomainServices.Interfaces;
-using IsolationLevel = SDK.DomainServices.Interfaces.IsolationLevel;
 
 #endregion
 

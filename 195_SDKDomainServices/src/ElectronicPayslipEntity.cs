@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel.DataAnnotations;
 
 using SDK.CrossCutting;
-using SDK.CrossCutting.ErrorHandling;
 using SDK.DomainServices.Interfaces;
-using IsolationLevel = SDK.DomainServices.Interfaces.IsolationLevel;
 
 namespace SDK.DomainServices
 {

@@ -2,7 +2,6 @@ namespace SDK.DomainServices
 {
     using System;
     using System.Linq.Expressions;
-    using System.Specification;
     using SDK.DomainServices.Interfaces;
     using SDK.CrossCutting;
 

@@ -1,5 +1,4 @@
 using SDK.CrossCutting;
-using SDK.CrossCutting.Ranging;
 using SDK.DomainServices.Interfaces;
 using System;
 using System.Collections;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SDK.CrossCutting;
-using SDK.CrossCutting.Specification;
 using SDK.DomainServices.Interfaces;
 
 namespace SDK.DomainServices

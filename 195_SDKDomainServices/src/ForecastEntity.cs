@@ -6,11 +6,7 @@ namespace SDK.DomainServices
   using System.Security.Cryptography;
 
   using SDK.DomainServices.Interfaces;
-  using SDK.DomainServices.Interfaces.DataAccess;
-  using SDK.DomainServices.Interfaces.DataAccess.Write;
   using SDK.CrossCutting;
-  using SDK.CrossCutting.Exceptions;
-  using SDK.CrossCutting.Interfaces;
   using SDK.DomainServices;
 
 

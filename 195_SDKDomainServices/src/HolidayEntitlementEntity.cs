@@ -3,9 +3,7 @@
 using System.ComponentModel.DataAnnotations;
 
 using SDK.CrossCutting;
-using SDK.CrossCutting.ErrorHandling;
 using SDK.DomainServices.Interfaces;
-using IsolationLevel = SDK.DomainServices.Interfaces.IsolationLevel;
 
 #endregion
 

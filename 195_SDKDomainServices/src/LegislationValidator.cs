@@ -1,4 +1,3 @@
-using SDK.DomainServices.Extensions;
 using SDK.DomainServices.Interfaces;
 using System.Collections.Generic;
 

@@ -1,8 +1,4 @@
 using SDK.CrossCutting;
-using SDK.CrossCutting.Interfaces;
-using SDK.DomainServices.DtosAndQueryObjects;
-using SDK.DomainServices.Entities;
-using SDK.DomainServices.Extensions;
 using SDK.DomainServices.Interfaces;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

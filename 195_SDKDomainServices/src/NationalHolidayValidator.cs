@@ -1,5 +1,4 @@
 using SDK.DomainServices.Interfaces;
-using SDK.DomainServices.Extensions;
 
 namespace SDK.DomainServices
 {

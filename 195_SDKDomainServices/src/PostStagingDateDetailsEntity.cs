@@ -5,10 +5,8 @@ namespace SDK.DomainServices
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
     using SDK.DomainServices.Interfaces;
-    using SDK.DomainServices.Constraints;
     using SDK.CrossCutting;
 
-    using WithAll.LinqSpecs;
 
     /// <summary>
     /// Metadata for the PostStagingDateDetailsEntity class.

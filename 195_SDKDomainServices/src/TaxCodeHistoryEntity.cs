@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using SDK.DomainServices.Interfaces;
 using SDK.CrossCutting;
-using SDK.DomainServices.SecurityServiceReference;
 using SDK.DomainServices;
 using System.Collections.Generic;
 

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SDK.DomainServices.Interfaces;
-using SDK.DomainServices.Specifications;
-using SDK.DomainServices.EntityBuilders;
-using SDK.DomainServices.Specifications.RepoSpecs;
 
 namespace SDK.DomainServices
 {

@@ -1,7 +1,4 @@
 using SDK.DomainServices.Interfaces;
-using SDK.DomainServices.Specifications;
-using SDK.DomainServices.EntityBuilders;
-using SDK.DomainServices.Specifications.RepoSpecs;
 
 namespace SDK.DomainServices
 {

@@ -1,8 +1,5 @@
 using System;
 using SDK.CrossCutting;
-using SDK.CrossCutting.Diagrammer;
-using SDK.CrossCutting.Meta;
-using SDK.CrossCutting.Entity;
 using SDK.DomainServices.Interfaces;
 
 namespace SDK.DomainServices

@@ -2,8 +2,6 @@
 
 using System;
 using SDK.CrossCutting;
-using SDK.CrossCutting.Diagrammer;
-using SDK.CrossCutting.Meta;
 using System.ComponentModel.DataAnnotations;
 using System.Collections.Generic;
 using SDK.DomainServices.Interfaces;

@@ -1,8 +1,6 @@
 #region Using
 
 using SDK.CrossCutting;
-using SDK.CrossCutting.Diagrammer;
-using SDK.CrossCutting.Meta;
 using System.ComponentModel.DataAnnotations;
 using SDK.DomainServices.Interfaces;
 

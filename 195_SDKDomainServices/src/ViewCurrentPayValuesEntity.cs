@@ -5,7 +5,6 @@ using System.ComponentModel.DataAnnotations;
 
 
 using SDK.CrossCutting;
-using SDK.CrossCutting.DataTypeClasses;
 using SDK.DomainServices;
 
 namespace SDK.DomainServices

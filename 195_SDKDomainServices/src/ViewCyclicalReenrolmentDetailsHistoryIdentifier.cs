@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
 using SDK.CrossCutting;
-using SDK.CrossCutting.AccessDB;
 using SDK.DomainServices.Interfaces;
 
 namespace SDK.DomainServices

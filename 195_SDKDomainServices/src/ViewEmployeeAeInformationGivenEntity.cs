@@ -7,7 +7,6 @@ namespace SDK.DomainServices
 
     using SDK.CrossCutting;
     using SDK.DomainServices.Interfaces;
-    using SDK.CrossCutting.Extensions;
 
     #endregion
 

@@ -6,8 +6,6 @@ namespace SDK.DomainServices
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
     using SDK.CrossCutting;
-    using SDK.CrossCutting.DataTypes;
-    using SDK.CrossCutting.Specifications;
     using SDK.DomainServices.Interfaces;
 
     #endregion

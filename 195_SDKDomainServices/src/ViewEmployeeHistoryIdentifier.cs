@@ -5,8 +5,6 @@ namespace SDK.DomainServices
     using System;
     using System.ComponentModel.DataAnnotations;
     using SDK.CrossCutting;
-    using SDK.CrossCutting.DataTypes;
-    using SDK.CrossCutting.Specifications;
     using SDK.DomainServices.Interfaces;
     #endregion
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SDK.CrossCutting;
 using SDK.DomainServices.Interfaces;
-using SDK.CrossCutting.Validation;
 using System.ComponentModel.DataAnnotations;    
 
 namespace SDK.DomainServices

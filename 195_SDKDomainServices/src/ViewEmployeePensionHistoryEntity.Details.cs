@@ -1,8 +1,6 @@
 namespace  SDK.DomainServices
 {
 	using System.ComponentModel.DataAnnotations;
-	using SDK.CrossCutting.Apex.Attributes;
-	using SDK.DomainServices.Apex;
 
 	/// <summary>
 	/// The entity's MetadataType attribute points at a class with a different name, so annotations

@@ -4,8 +4,6 @@ namespace SDK.DomainServices
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
     using SDK.CrossCutting;
-    using SDK.CrossCutting.Apex.Attributes;
-    using SDK.DomainServices.Apex;
     using SDK.DomainServices.Interfaces;
 
     /// <summary>

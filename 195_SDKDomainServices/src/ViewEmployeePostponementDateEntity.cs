@@ -4,12 +4,9 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 
 using SDK.CrossCutting;
-using SDK.CrossCutting.DataTypes;
-using SDK.CrossCutting.ListItems;
 
 using SDK.DomainServices.Interfaces;
 
-using SDK.DomainServices.Extensions.Validation;
 
 namespace SDK.DomainServices
 {

@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 
-using SDK.CrossCutting.DataTypes;
 
 namespace SDK.DomainServices
 {

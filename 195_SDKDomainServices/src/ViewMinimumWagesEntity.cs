@@ -6,7 +6,6 @@ namespace SDK.DomainServices
 	using System.Collections.Generic;
 	using System.ComponentModel.DataAnnotations;
 	using Interfaces;
-	using Specifications;
 
 	/// <summary>
 	/// There is no documentation for this table in the SDK.

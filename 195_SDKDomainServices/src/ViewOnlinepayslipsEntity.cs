@@ -1,11 +1,9 @@
 namespace SDK.DomainServices
 {
     using SDK.DomainServices.Interfaces;
-    using SDK.DomainServices.PropertySpecifications;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
-    using System.Data.Objects.DataClasses;
     using System.Xml.Serialization;
     
     /// <summary>

@@ -1,9 +1,7 @@
 namespace SDK.DomainServices
 {
     using SDK.DomainServices.Interfaces;
-    using SDK.DomainServices.PropertySpecifications;
     using System.ComponentModel.DataAnnotations;
-    using System.Data.Objects.DataClasses;
     using System.Xml.Serialization;
 
     /// <summary>

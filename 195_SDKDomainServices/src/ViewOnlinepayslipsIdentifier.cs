@@ -1,7 +1,6 @@
 namespace SDK.DomainServices
 {
     using SDK.CrossCutting;
-    using System.Data.Objects.DataClasses;
     using System.Xml.Serialization;
 
     /// <summary>

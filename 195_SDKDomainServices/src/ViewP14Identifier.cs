@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using SDK.CrossCutting;
-using SDK.CrossCutting.Specification;
-using SDK.CrossCutting.DataHelpers;
 
 namespace SDK.DomainServices
 {

@@ -1,14 +1,10 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using LinqSpecs;
-using SDK.DomainServices.Access;
-using SDK.CrossCutting.Collections;
 using SDK.CrossCutting;
-using SDK.DomainServices.Access.Autonumbering;
 
 
 
-using SDK.CrossCutting.Extensions;
 
 
 

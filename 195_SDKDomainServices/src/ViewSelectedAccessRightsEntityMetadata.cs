@@ -1,9 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using LinqSpecs;
-using SDK.DomainServices.Access;
-using SDK.CrossCutting.Collections;
 using SDK.CrossCutting;
-using SDK.DomainServices.Access.Autonumbering;
 using SDK.DomainServices.Interfaces;
 
 namespace SDK.DomainServices

@@ -1,4 +1,3 @@
-using SDK.CrossCutting.DataAccess;
 using System;
 
 namespace SDK.DomainServices

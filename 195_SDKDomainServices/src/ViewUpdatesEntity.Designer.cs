@@ -1,4 +1,3 @@
-using SDK.CrossCutting.DataAccess;
 using System;
 using System.Collections.Generic;
 

@@ -5,9 +5,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Collections.Generic;
 
 using SDK.CrossCutting;
-using SDK.CrossCutting.ErrorHandling;
 using SDK.DomainServices.Interfaces;
-using IsolationLevel = SDK.DomainServices.Interfaces.IsolationLevel;
 
 #endregion
 

@@ -3,15 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using LinqSpecs;
-using SDK.DomainServices.Access;
-using SDK.CrossCutting.Collections;
 using SDK.CrossCutting;
-using SDK.DomainServices.Access.Autonumbering;
 using SDK.DomainServices.Interfaces;
 
 
 
-using SDK.CrossCutting.Extensions;
 
 
 

@@ -1,9 +1,5 @@
 using SDK.DomainServices;
-using SDK.DomainServices.Factories;
-using SDK.DomainServices.Injectables;
 using SDK.DomainServices.Interfaces;
-using SDK.DomainServices.Injectables.Reflection.Attributes;
-using SDK.CrossCutting.Cleanup;
 using SDK.CrossCutting;
 using System;
 

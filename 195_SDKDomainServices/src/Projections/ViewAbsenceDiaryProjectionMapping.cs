@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using SDK.DomainServices.Specifications;
 using SDK.CrossCutting;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices;

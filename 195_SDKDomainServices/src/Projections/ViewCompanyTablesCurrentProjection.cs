@@ -1,10 +1,7 @@
 namespace SDK.DomainServices.Projections
 {
     using System;
-    using SDK.DomainServices.DomainEntities;
-    using SDK.DomainServices.Events;
     using SDK.DomainServices.Interfaces;
-    using SDK.DomainServices.Projections.Base;
 
     /// <summary>
     /// Read model of the current company-wide statutory payroll settings. Any property added here

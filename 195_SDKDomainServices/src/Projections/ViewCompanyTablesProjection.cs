@@ -1,6 +1,5 @@
 using System;
 
-using SDK.CrossCutting.Equality;
 using SDK.DomainServices.Interfaces;
 
 namespace SDK.DomainServices.Projections

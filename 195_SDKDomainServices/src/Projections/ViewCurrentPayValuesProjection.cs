@@ -1,10 +1,8 @@
 using SDK.DomainServices.Interfaces;
-using SDK.DomainServices.DatabaseModels;
-using SDK.DomainServices.ExtensionMethods;
-using SDK.DomainServices.Exceptions;
 using LinqSpecs;using System;
 using SDK.CrossCutting;
 using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 #pragma warning disable CR2000
 namespace SDK.DomainServices.Projections
 {

@@ -4,9 +4,6 @@ namespace SDK.DomainServices.Projections
     using System.ComponentModel.DataAnnotations;
     using System.Diagnostics.CodeAnalysis;
     using System.Linq.Expressions;
-    using SDK.CrossCutting.DataTypes;
-    using SDK.CrossCutting.Interfaces;
-    using SDK.DomainServices.Events;
     using SDK.DomainServices.Interfaces;
 
     /// <summary>

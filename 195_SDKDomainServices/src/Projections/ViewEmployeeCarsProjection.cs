@@ -1,9 +1,7 @@
 using System;
-using DTO = SDK.DomainServices.Dto;
 using SDK.DomainServices.Interfaces;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using SDK.DomainServices.EntityConfiguration;
 
 namespace SDK.DomainServices.Projections
 {

@@ -2,13 +2,7 @@ namespace SDK.DomainServices.Projections
 {
     using System;
     using LinqSpecs;
-    using SDK.CrossCutting.DataSources;
-    using SDK.DomainServices.Identifiers;
-    using SDK.DomainServices.Entities;
-    using SDK.CrossCutting.Core;
-    using SDK.DomainServices.Legacy;
     using Interfaces;
-    using SDK.DomainServices.Strategies;
 	
 	/// <summary>
 	/// Projection of one pension history row, reporting ViewEmployeePensionHistoryEntity as its

@@ -1,7 +1,6 @@
 namespace SDK.DomainServices.Projections
 {
     using System;
-    using Identifiers;
     using Interfaces;
 
     public class ViewEmployeesYtdProjection : BaseProjectedDomainEntity<ViewEmployeesYtdIdentifier>

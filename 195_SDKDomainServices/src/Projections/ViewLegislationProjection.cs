@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using SDK.CrossCutting;
-using SDK.DomainServices.Extensions;
 using SDK.DomainServices.Interfaces;
 
 namespace SDK.DomainServices.Projections

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using SDK.CrossCutting;
-using SDK.DomainServices.Extensions;
 using SDK.DomainServices.Interfaces;
 
 namespace SDK.DomainServices.Projections

@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using SDK.CrossCutting.DatabaseConnection;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 

@@ -5,7 +5,6 @@ namespace SDK.DomainServices.Projections
 using System.Linq.Expressions;
 
 using Interfaces;
-using Entities;
 
 using DomainServices;
 

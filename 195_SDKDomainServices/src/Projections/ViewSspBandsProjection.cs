@@ -1,7 +1,6 @@
 using System;
 
 using SDK.DomainServices.Interfaces;
-using SDK.DomainServices.Entities;
 
 namespace SDK.DomainServices.Projections
 {

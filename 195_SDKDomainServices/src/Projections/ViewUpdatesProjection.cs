@@ -1,6 +1,4 @@
 using System;
-using SDK.CrossCutting.Entity.Object;
-using SDK.DomainServices.Entities;
 using SDK.DomainServices.Interfaces;
 
 namespace SDK.DomainServices.Projections

@@ -1,10 +1,10 @@
-using OBDEVEL.DomainServices.Interfaces;
-using OBDEVEL.CrossCutting;
+using SDK.DomainServices.Interfaces;
+using SDK.CrossCutting;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 
-namespace OBDEVEL.DomainServices
+namespace SDK.DomainServices
 {
 	/// <summary>
 	/// Empty metadata class named by the MetadataType attribute; it adds no validation rules of its

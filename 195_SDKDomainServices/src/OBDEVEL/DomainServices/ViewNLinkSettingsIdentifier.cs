@@ -1,6 +1,6 @@
-using OBDEVEL.CrossCutting;
+using SDK.CrossCutting;
 
-namespace OBDEVEL.DomainServices
+namespace SDK.DomainServices
 {
 	public class ViewNLinkSettingsIdentifier : IParentIdentifier
 	{

@@ -1,7 +1,7 @@
-using OBDEVEL.CrossCutting;
+using SDK.CrossCutting;
 using System;
 
-namespace OBDEVEL.DomainServices
+namespace SDK.DomainServices
 {
     /// <summary>
     /// Provides a strongly-typed unique identifier for instances of the ViewNiInformation projection.

@@ -1,4 +1,4 @@
-namespace OBDEVEL.DomainServices
+namespace SDK.DomainServices
 {
 	/// <summary>
 	/// Empty class with no members, so it adds no validation rules.
