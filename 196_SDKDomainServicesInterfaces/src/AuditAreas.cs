@@ -69,5 +69,15 @@ namespace SDK.DomainServices.Interfaces
         , MinimumWageAdjustment
         , TaxParameters
         , Mandatory
+        , CompanyAutoEnrolment
+        , GARRADEXPensionInfo
+        , CompanyDefaults
+        , AutoEnrolment
+        , PensionAppraisal
+        , Employee
+        , Payroll
+        , CompanyData
+        , PayrollControls
+        , None
     }
 }
