@@ -21,5 +21,13 @@ namespace SDK.DomainServices
 		{
 			get { return typeof(CostCentreEntity); }
 		}
+
+		public override object Clone()
+		{
+			return new CostCentreName(State)
+			{
+				Name = this.Name
+			};
+		}
 	}
 }

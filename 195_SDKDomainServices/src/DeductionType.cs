@@ -11,7 +11,7 @@ namespace SDK.DomainServices
   /// </summary>
   [AccessTableSource("sgtbl_DeductionType")]
   [MetadataType(typeof(DeductionTypeEntityMetadata))]
-  public class DeductionTypeEntity : IDomainEntity
+  public partial class DeductionTypeEntity : IDomainEntity
   {
     #region Declarations
 

@@ -2,9 +2,6 @@ using System.ComponentModel.DataAnnotations;
 
 namespace SDK.DomainServices
 {
-	[
-	MetadataType( typeof( DeductionTypeEntityMetadata ) )
-	]
 	public partial class DeductionTypeEntity
 	{
 

@@ -21,5 +21,13 @@ namespace SDK.DomainServices
 		{
 			get { return typeof(DepartmentEntity); }
 		}
+
+		public override object Clone()
+		{
+			return new DepartmentName(State)
+			{
+				Name = this.Name
+			};
+		}
 	}
 }

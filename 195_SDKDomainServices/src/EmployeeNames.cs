@@ -24,6 +24,15 @@ namespace SDK.DomainServices
 			get { return typeof(EmployeeEntity); }
 		}
 
+		public override object Clone()
+		{
+			return new EmployeeNames(State)
+			{
+				Surname = this.Surname,
+				Forename = this.Forename
+			};
+		}
+
 		/// <summary>
 		/// The hash is built from Surname and Forename only, and a null name is skipped.
 		/// </summary>

@@ -11,7 +11,7 @@ namespace SDK.DomainServices
     /// </summary>
     [AccessTableSource("sgtbl_EmployeePersonalCars")]
     [MetadataType(typeof(EmployeePersonalCarEntityMetadata))]
-    public class EmployeePersonalCarEntity : IDomainEntityAccessLevel
+    public class EmployeePersonalCarEntity : IDomainEntity, IDomainEntityAccessLevel
     {
         private EmployeePersonalCarIdentifier uid = new EmployeePersonalCarIdentifier();
 

@@ -22,6 +22,14 @@ namespace SDK.DomainServices
 			get { return typeof(PensionSchemeEntity); }
 		}
 
+		public override object Clone()
+		{
+			return new PensionSchemeReference(State)
+			{
+				SchemeReference = this.SchemeReference
+			};
+		}
+
 		/// <summary>
 		/// The hash is built from SchemeReference only, starting at 37.
 		/// </summary>

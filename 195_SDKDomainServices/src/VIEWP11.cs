@@ -10,7 +10,7 @@ using SDK.CrossCutting;
  ***********************************************************/
 namespace SDK.DomainServices
 {
-	[global::SDK.CrossCutting.AccessTableSource("view_p11")]
+	[global::SDK.DomainServices.AccessTableSource("view_p11")]
 	[global::System.ComponentModel.DataAnnotations.MetadataType(typeof(ViewP11EntityMetadata))]
     public class ViewP11Entity : IDomainEntity
     {

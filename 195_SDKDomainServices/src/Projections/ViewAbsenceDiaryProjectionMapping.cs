@@ -59,5 +59,12 @@ namespace SDK.DomainServices.Projections
             };
         }
 
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewAbsenceDiaryProjection projectedEntity, ref ViewAbsenceDiaryEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -32,5 +32,12 @@ namespace SDK.DomainServices.Projections
             };
         }
 
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewAbsenceHistoryProjection projectedEntity, ref ViewAbsenceHistoryEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

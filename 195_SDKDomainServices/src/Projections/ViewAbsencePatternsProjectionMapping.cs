@@ -22,5 +22,12 @@ namespace SDK.DomainServices.Projections
             };
         }
 
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewAbsencePatternsProjection projectedEntity, ref ViewAbsencePatternsEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

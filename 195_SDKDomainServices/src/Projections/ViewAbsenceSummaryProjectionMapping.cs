@@ -45,5 +45,12 @@ namespace SDK.DomainServices.Projections
             };
         }
 
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewAbsenceSummaryProjection projectedEntity, ref ViewAbsenceSummaryEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

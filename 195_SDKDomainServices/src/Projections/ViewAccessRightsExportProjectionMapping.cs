@@ -188,5 +188,12 @@ namespace SDK.DomainServices.Projections
             };
         }
 
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewAccessRightsExportProjection projectedEntity, ref ViewAccessRightsExportEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -222,6 +222,14 @@ namespace SDK.DomainServices.Projections
         }
 
         #endregion
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewCurrentPayValuesProjection projectedEntity, ref ViewCurrentPayValuesEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 
 }

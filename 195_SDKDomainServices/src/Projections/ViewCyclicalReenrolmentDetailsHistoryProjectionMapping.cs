@@ -35,6 +35,14 @@ namespace SDK.DomainServices.Projections
         }
 
         #endregion
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewCyclicalReenrolmentDetailsHistoryProjection projectedEntity, ref ViewCyclicalReenrolmentDetailsHistoryEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 
 }

@@ -6,7 +6,7 @@ namespace SDK.DomainServices.Projections
    /// Projection of the "ViewDeductionAnalysis" entity.
    /// </summary>
    public class ViewDeductionAnalysisProjection
-                 : Core.Base.BaseProjectedDomainEntity<ViewDeductionAnalysisIdentifier>
+                 : BaseProjectedDomainEntity<ViewDeductionAnalysisIdentifier>
    {
       /// <summary>
       /// Only passes the state on to the base class. All line values start as null until a caller

@@ -245,6 +245,14 @@ namespace SDK.DomainServices.Projections
         }
 
         #endregion
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewDeductionAnalysisProjection projectedEntity, ref ViewDeductionAnalysisEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 
 }

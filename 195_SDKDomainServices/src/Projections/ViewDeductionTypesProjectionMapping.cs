@@ -60,6 +60,14 @@ namespace SDK.DomainServices.Projections
         }
 
         #endregion
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewDeductionTypesProjection projectedEntity, ref ViewDeductionTypesEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 
 }

@@ -32,6 +32,14 @@ namespace SDK.DomainServices.Projections
         }
 
         #endregion
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewDefaultVariancesProjection projectedEntity, ref ViewDefaultVariancesEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 
 }

@@ -29,6 +29,14 @@ namespace SDK.DomainServices.Projections
         }
 
         #endregion
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewDepartmentsProjection projectedEntity, ref ViewDepartmentsEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 
 }

@@ -34,6 +34,14 @@ namespace SDK.DomainServices.Projections
         }
 
         #endregion
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewDisciplinaryProjection projectedEntity, ref ViewDisciplinaryEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 
 }

@@ -27,5 +27,13 @@ namespace SDK.DomainServices.Projections
                 PostponementExpiry = domainEntity.PostponementExpiry
 			};
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeeAePostponementProjection projectedEntity, ref ViewEmployeeAePostponementEntity domainEntity)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

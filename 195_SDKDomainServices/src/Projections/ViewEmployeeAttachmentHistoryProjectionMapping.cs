@@ -53,5 +53,13 @@ namespace SDK.DomainServices.Projections
                 TotalDeductedTD = domainEntity.TotalDeductedTD
 			};
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeeAttachmentHistoryProjection projectedEntity, ref ViewEmployeeAttachmentHistoryEntity domainEntity)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

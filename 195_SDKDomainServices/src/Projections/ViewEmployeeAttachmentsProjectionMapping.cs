@@ -62,5 +62,13 @@ namespace SDK.DomainServices.Projections
                 AttachTD = domainEntity.AttachTD
 			};
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeeAttachmentsProjection projectedEntity, ref ViewEmployeeAttachmentsEntity domainEntity)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

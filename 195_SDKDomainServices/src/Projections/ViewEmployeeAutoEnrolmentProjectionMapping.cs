@@ -26,5 +26,13 @@ namespace SDK.DomainServices.Projections
                 DateCompleted = domainEntity.DateCompleted
 			};
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeeAutoEnrolmentProjection projectedEntity, ref ViewEmployeeAutoEnrolmentEntity domainEntity)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

@@ -61,5 +61,13 @@ namespace SDK.DomainServices.Projections
                 SecondAcctBIC = domainEntity.SecondAcctBIC
 			};
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeeBankAccountsProjection projectedEntity, ref ViewEmployeeBankAccountsEntity domainEntity)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

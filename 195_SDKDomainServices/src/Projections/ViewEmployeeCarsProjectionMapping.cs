@@ -275,5 +275,13 @@ namespace SDK.DomainServices.Projections
                 NetOfForeignTax = domainEntity.NetOfForeignTax
 			};
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeeCarsProjection projectedEntity, ref ViewEmployeeCarsEntity domainEntity)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

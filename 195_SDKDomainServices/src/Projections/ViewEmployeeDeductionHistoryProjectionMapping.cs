@@ -41,5 +41,13 @@ namespace SDK.DomainServices.Projections
                 DeductionValueTD = domainEntity.DeductionValueTD
 			};
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeeDeductionHistoryProjection projectedEntity, ref ViewEmployeeDeductionHistoryEntity domainEntity)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

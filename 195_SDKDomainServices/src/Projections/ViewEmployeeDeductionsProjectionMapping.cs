@@ -64,5 +64,13 @@ namespace SDK.DomainServices.Projections
                 EndOfTaxYear = domainEntity.EndOfTaxYear
 			};
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeeDeductionsProjection projectedEntity, ref ViewEmployeeDeductionsEntity domainEntity)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

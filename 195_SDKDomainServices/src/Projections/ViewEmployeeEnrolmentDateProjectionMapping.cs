@@ -22,5 +22,13 @@ namespace SDK.DomainServices.Projections
                 EnrolmentDate = domainEntity.EnrolmentDate
 			};
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeeEnrolmentDateProjection projectedEntity, ref ViewEmployeeEnrolmentDateEntity domainEntity)
+        {
+            throw new System.NotSupportedException();
+        }
     }
 }

@@ -95,5 +95,12 @@ namespace SDK.DomainServices.Projections
             };
         }
 
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeeExportProjection projectedEntity, ref ViewEmployeeExportEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

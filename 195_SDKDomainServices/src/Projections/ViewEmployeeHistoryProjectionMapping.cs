@@ -123,5 +123,12 @@ DateDirshipBegan = domainEntity.DateDirshipBegan,
             };
         }
 
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeeHistoryProjection projectedEntity, ref ViewEmployeeHistoryEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

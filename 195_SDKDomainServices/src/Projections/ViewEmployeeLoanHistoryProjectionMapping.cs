@@ -31,5 +31,12 @@ namespace SDK.DomainServices.Projections
             };
         }
 
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeeLoanHistoryProjection projectedEntity, ref ViewEmployeeLoanHistoryEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -38,5 +38,12 @@ StartDate = domainEntity.StartDate,
             };
         }
 
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeeLoansProjection projectedEntity, ref ViewEmployeeLoansEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

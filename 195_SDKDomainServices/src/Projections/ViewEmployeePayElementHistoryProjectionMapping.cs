@@ -131,5 +131,12 @@ OrderIssuedDate = domainEntity.OrderIssuedDate,
             };
         }
 
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeePayElementHistoryProjection projectedEntity, ref ViewEmployeePayElementHistoryEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -80,5 +80,12 @@ namespace SDK.DomainServices.Projections
             };
         }
 
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeePaymentsProjection projectedEntity, ref ViewEmployeePaymentsEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

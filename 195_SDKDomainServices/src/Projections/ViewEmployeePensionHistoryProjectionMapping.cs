@@ -50,5 +50,12 @@ namespace SDK.DomainServices.Projections
             };
         }
 
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeePensionHistoryProjection projectedEntity, ref ViewEmployeePensionHistoryEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -67,5 +67,13 @@ namespace SDK.DomainServices.Projections
 				ShPPWeeksRecorded = domainEntity.ShPPWeeksRecorded,
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeeStatutoryProjection projectedEntity, ref ViewEmployeeStatutoryEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -281,5 +281,13 @@ namespace SDK.DomainServices.Projections
 				InitialFormText = domainEntity.InitialFormText,
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeesProjection projectedEntity, ref ViewEmployeesEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -140,5 +140,13 @@ namespace SDK.DomainServices.Projections
 				UserID = domainEntity.UserID,
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployeesYtdProjection projectedEntity, ref ViewEmployeesYtdEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -26,5 +26,13 @@ namespace SDK.DomainServices.Projections
                 Notes = domainEntity.Notes
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployerAeNoticeReceivedProjection projectedEntity, ref ViewEmployerAeNoticeReceivedEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -30,5 +30,13 @@ namespace SDK.DomainServices.Projections
 				FutureStartersCount = domainEntity.FutureStartersCount,
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewEmployerStatusProjection projectedEntity, ref ViewEmployerStatusEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

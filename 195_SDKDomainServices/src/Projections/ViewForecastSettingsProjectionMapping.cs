@@ -33,5 +33,13 @@ namespace SDK.DomainServices.Projections
 				DeptCCUserDefRef = domainEntity.DeptCCUserDefRef,
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewForecastSettingsProjection projectedEntity, ref ViewForecastSettingsEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

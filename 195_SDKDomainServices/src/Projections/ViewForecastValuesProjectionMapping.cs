@@ -34,5 +34,13 @@ namespace SDK.DomainServices.Projections
 				IncValNI = domainEntity.IncValNI,
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewForecastValuesProjection projectedEntity, ref ViewForecastValuesEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -33,5 +33,13 @@ namespace SDK.DomainServices.Projections
                     ContributionBasedOn = domainEntity.ContributionBasedOn,
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewGarradexPensionsTiersProjection projectedEntity, ref ViewGarradexPensionsTiersEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -58,5 +58,13 @@ namespace SDK.DomainServices.Projections
                     SunToSatPattern = domainEntity.SunToSatPattern,
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewHolidaySchemeQdPatternsProjection projectedEntity, ref ViewHolidaySchemeQdPatternsEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -56,5 +56,13 @@ namespace SDK.DomainServices.Projections
                     SchemeStartDateType = domainEntity.SchemeStartDateType,
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewHolidaySchemesProjection projectedEntity, ref ViewHolidaySchemesEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -46,5 +46,13 @@ namespace SDK.DomainServices.Projections
                     EmpPeriodTimeScale = domainEntity.EmpPeriodTimeScale,
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewJobHistoryProjection projectedEntity, ref ViewJobHistoryEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

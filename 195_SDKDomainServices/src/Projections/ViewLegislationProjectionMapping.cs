@@ -114,5 +114,13 @@ namespace SDK.DomainServices.Projections
                     ApprenticeLevyThreshold = domainEntity.ApprenticeLevyThreshold,
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewLegislationProjection projectedEntity, ref ViewLegislationEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -47,5 +47,13 @@ namespace SDK.DomainServices.Projections
                     Total10 = domainEntity.Total10,
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewLoanAnalysisProjection projectedEntity, ref ViewLoanAnalysisEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

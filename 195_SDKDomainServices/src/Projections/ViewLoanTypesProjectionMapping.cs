@@ -27,5 +27,13 @@ namespace SDK.DomainServices.Projections
                     CustomReportOrder = domainEntity.CustomReportOrder,
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewLoanTypesProjection projectedEntity, ref ViewLoanTypesEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -31,5 +31,13 @@ namespace SDK.DomainServices.Projections
                     SequenceID = domainEntity.SequenceID,
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewMinimumWagesProjection projectedEntity, ref ViewMinimumWagesEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -43,5 +43,13 @@ namespace SDK.DomainServices.Projections
                     BAttachment = domainEntity.BAttachment,
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewNLinkSettingsProjection projectedEntity, ref ViewNLinkSettingsEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -30,5 +30,13 @@ namespace SDK.DomainServices.Projections
                     Custom = domainEntity.Custom,
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewNationalHolidaysProjection projectedEntity, ref ViewNationalHolidaysEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -42,5 +42,13 @@ namespace SDK.DomainServices.Projections
                     ValidFrom = domainEntity.ValidFrom,
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewNiInformationProjection projectedEntity, ref ViewNiInformationEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -35,5 +35,13 @@ namespace SDK.DomainServices.Projections
                     EeRef = domainEntity.EeRef,
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewNominalLinkProjection projectedEntity, ref ViewNominalLinkEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

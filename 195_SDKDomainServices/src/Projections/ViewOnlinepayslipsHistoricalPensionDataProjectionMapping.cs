@@ -32,5 +32,13 @@ namespace SDK.DomainServices.Projections
                     EmployeeAPCTD = domainEntity.EmployeeAPCTD,
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewOnlinepayslipsHistoricalPensionDataProjection projectedEntity, ref ViewOnlinepayslipsHistoricalPensionDataEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -97,5 +97,13 @@ namespace SDK.DomainServices.Projections
                     LoanInstance = domainEntity.LoanInstance,
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewOnlinepayslipsHistoricalProjection projectedEntity, ref ViewOnlinepayslipsHistoricalEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -108,6 +108,14 @@ namespace SDK.DomainServices.Projections
                 LoanInstance = domainEntity.LoanInstance
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewOnlinepayslipsProjection projectedEntity, ref ViewOnlinepayslipsEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }
 

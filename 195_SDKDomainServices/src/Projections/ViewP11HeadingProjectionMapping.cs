@@ -48,6 +48,14 @@ namespace SDK.DomainServices.Projections
                 TCStopDate4 = domainEntity.TCStopDate4
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP11HeadingProjection projectedEntity, ref ViewP11HeadingEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }
 

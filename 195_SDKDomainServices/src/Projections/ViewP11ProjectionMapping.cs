@@ -82,6 +82,14 @@ namespace SDK.DomainServices.Projections
                 ShPPPaid = domainEntity.ShPPPaid
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP11Projection projectedEntity, ref ViewP11Entity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }
 

@@ -119,6 +119,14 @@ namespace SDK.DomainServices.Projections
                 P45Tax = domainEntity.P45Tax
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP14Projection projectedEntity, ref ViewP14Entity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }
 

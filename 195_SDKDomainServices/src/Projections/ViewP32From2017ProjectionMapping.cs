@@ -23,6 +23,14 @@ namespace SDK.DomainServices.Projections
                 UID = domainEntity.UID
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP32From2017Projection projectedEntity, ref ViewP32From2017Entity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }
 

@@ -37,6 +37,14 @@ namespace SDK.DomainServices.Projections
                 IRBankAccName = domainEntity.IRBankAccName
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP32PaymentsProjection projectedEntity, ref ViewP32PaymentsEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }
 

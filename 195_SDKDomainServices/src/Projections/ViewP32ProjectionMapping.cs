@@ -70,6 +70,14 @@ namespace SDK.DomainServices.Projections
                 ApprenticeshipLevy = domainEntity.ApprenticeshipLevy
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP32Projection projectedEntity, ref ViewP32Entity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }
 

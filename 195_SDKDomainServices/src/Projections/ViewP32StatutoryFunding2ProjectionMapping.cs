@@ -35,6 +35,14 @@ namespace SDK.DomainServices.Projections
                 ApprenticeshipLevy = domainEntity.ApprenticeshipLevy
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP32StatutoryFunding2Projection projectedEntity, ref ViewP32StatutoryFunding2Entity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }
 

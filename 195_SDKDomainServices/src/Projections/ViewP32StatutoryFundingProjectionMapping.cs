@@ -36,6 +36,14 @@ namespace SDK.DomainServices.Projections
                 ApprenticeshipLevy = domainEntity.ApprenticeshipLevy
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP32StatutoryFundingProjection projectedEntity, ref ViewP32StatutoryFundingEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }
 

@@ -38,6 +38,14 @@ namespace SDK.DomainServices.Projections
                 EmployeeRebateCumulative = domainEntity.EmployeeRebateCumulative
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP35Projection projectedEntity, ref ViewP35Entity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }
 

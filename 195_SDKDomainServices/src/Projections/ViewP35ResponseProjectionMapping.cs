@@ -55,6 +55,14 @@ namespace SDK.DomainServices.Projections
                 YearEnd = domainEntity.YearEnd
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP35ResponseProjection projectedEntity, ref ViewP35ResponseEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }
 

@@ -41,6 +41,14 @@ namespace SDK.DomainServices.Projections
                 NumberOfSubmissions = domainEntity.NumberOfSubmissions
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP38AEmployeesProjection projectedEntity, ref ViewP38AEmployeesEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }
 

@@ -212,5 +212,13 @@ namespace SDK.DomainServices.Projections
                 BiKFlag30 = domainEntity.BiKFlag30,
              };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewPayslipPaymentsProjection projectedEntity, ref ViewPayslipPaymentsEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

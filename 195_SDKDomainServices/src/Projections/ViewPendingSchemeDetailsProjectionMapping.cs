@@ -33,5 +33,13 @@ namespace SDK.DomainServices.Projections
                 Earnings = domainEntity.Earnings,
              };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewPendingSchemeDetailsProjection projectedEntity, ref ViewPendingSchemeDetailsEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

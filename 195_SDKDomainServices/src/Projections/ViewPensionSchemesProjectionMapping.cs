@@ -88,5 +88,13 @@ namespace SDK.DomainServices.Projections
                 AEProvider = domainEntity.AEProvider,
              };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewPensionSchemesProjection projectedEntity, ref ViewPensionSchemesEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

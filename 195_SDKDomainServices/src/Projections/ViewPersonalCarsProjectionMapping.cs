@@ -25,5 +25,13 @@ namespace SDK.DomainServices.Projections
                 Colour = domainEntity.Colour,
              };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewPersonalCarsProjection projectedEntity, ref ViewPersonalCarsEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -25,5 +25,13 @@ namespace SDK.DomainServices.Projections
                 PGLRRate = domainEntity.PGLRRate,
              };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewPostGraduateLoanRatesProjection projectedEntity, ref ViewPostGraduateLoanRatesEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

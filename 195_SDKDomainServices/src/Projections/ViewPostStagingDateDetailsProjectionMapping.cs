@@ -24,5 +24,13 @@ namespace SDK.DomainServices.Projections
                 AllDone = domainEntity.AllDone,
              };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewPostStagingDateDetailsProjection projectedEntity, ref ViewPostStagingDateDetailsEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -28,5 +28,13 @@ namespace SDK.DomainServices.Projections
                 ValidFrom = domainEntity.ValidFrom,
              };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewProrataEnrolmentBandsProjection projectedEntity, ref ViewProrataEnrolmentBandsEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

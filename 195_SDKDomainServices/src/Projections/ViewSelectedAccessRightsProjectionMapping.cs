@@ -174,5 +174,13 @@ namespace SDK.DomainServices.Projections
                 GlobalChangesSageTimesheets = domainEntity.GlobalChangesSageTimesheets,
              };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewSelectedAccessRightsProjection projectedEntity, ref ViewSelectedAccessRightsEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -22,5 +22,13 @@ namespace SDK.DomainServices.Projections
                 CCName = domainEntity.CCName,
              };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewSelectedCostCentresProjection projectedEntity, ref ViewSelectedCostCentresEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -234,5 +234,13 @@ AutoEnrolmentStatus = domainEntity.AutoEnrolmentStatus,
 AutoEnrolmentStatusText = domainEntity.AutoEnrolmentStatusText
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewUpdateHistoryProjection projectedEntity, ref ViewUpdateHistoryEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

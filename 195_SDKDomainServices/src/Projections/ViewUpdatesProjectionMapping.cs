@@ -280,5 +280,13 @@ SalarySacrificeDeductionAmount = domainEntity.SalarySacrificeDeductionAmount,
 BACSHashRandomString = domainEntity.BACSHashRandomString
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewUpdatesProjection projectedEntity, ref ViewUpdatesEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -32,5 +32,13 @@ AccessFour = domainEntity.AccessFour,
 AccessMonthly = domainEntity.AccessMonthly
                 };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewUserAccessProjection projectedEntity, ref ViewUserAccessEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

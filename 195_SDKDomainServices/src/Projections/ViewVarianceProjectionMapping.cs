@@ -90,5 +90,13 @@ namespace SDK.DomainServices.Projections
 				PreviousSurname = domainEntity.PreviousSurname
             };
         }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewVarianceProjection projectedEntity, ref ViewVarianceEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }
