@@ -59,7 +59,7 @@ namespace SDK.DomainServices
 
             // Attribute-driven checks run lazily. Nothing is validated until the caller enumerates
             // the result.
-            foreach (var validation in Framework.EntityValidation.EntityValidator.Validate(this, validationContext))
+            foreach (var validation in EntityValidator.Validate(this, validationContext))
                 yield return validation;
         }
 

@@ -65,7 +65,7 @@ namespace SDK.DomainServices
         {
             if (UID == null) yield return new ValidationResult("This entity must have a UID.", "UID", UID, Parent);
 
-            foreach (var validation in Framework.EntityValidation.EntityValidator.Validate(this, validationContext))
+            foreach (var validation in EntityValidator.Validate(this, validationContext))
                 yield return validation;
         }
 

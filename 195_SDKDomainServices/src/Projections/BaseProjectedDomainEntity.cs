@@ -53,5 +53,13 @@ namespace SDK.DomainServices.Projections
         }
         public INavigation Navigation { get; set; }
 
+        /// <summary>
+        /// Folds one value into a running hash, as the projections' GetHashCode overrides do for
+        /// each of their fields.
+        /// </summary>
+        protected static void Hash(ref int hash, object obj)
+        {
+            Entity.Hash(ref hash, obj);
+        }
     }
 }

@@ -22,7 +22,7 @@ namespace SDK.DomainServices.Projections {
 		/// </summary>
 		public override System.Type EntityType {
 			get {
-				return typeof(Entities.ViewOnlinepayslipsEntity);
+				return typeof(ViewOnlinepayslipsEntity);
 			}
 		}
 
@@ -127,92 +127,92 @@ namespace SDK.DomainServices.Projections {
 			// All the inputs are settable, so changing a property after the view is stored in a
 			// hashed collection changes its hash. The collection will then no longer find it under
 			// the new value.
-			CrossCutting.Common.Entity.Hash(ref hash, EmailAddress);
-			CrossCutting.Common.Entity.Hash(ref hash, Reference);
-			CrossCutting.Common.Entity.Hash(ref hash, Title);
-			CrossCutting.Common.Entity.Hash(ref hash, Forename);
-			CrossCutting.Common.Entity.Hash(ref hash, Surname);
-			CrossCutting.Common.Entity.Hash(ref hash, Line1);
-			CrossCutting.Common.Entity.Hash(ref hash, Line2);
-			CrossCutting.Common.Entity.Hash(ref hash, Line3);
-			CrossCutting.Common.Entity.Hash(ref hash, Line4);
-			CrossCutting.Common.Entity.Hash(ref hash, Line5);
-			CrossCutting.Common.Entity.Hash(ref hash, Country);
-			CrossCutting.Common.Entity.Hash(ref hash, Postcode);
-			CrossCutting.Common.Entity.Hash(ref hash, Ni);
-			CrossCutting.Common.Entity.Hash(ref hash, LeaverDate);
-			CrossCutting.Common.Entity.Hash(ref hash, ProcessDate);
+			Entity.Hash(ref hash, EmailAddress);
+			Entity.Hash(ref hash, Reference);
+			Entity.Hash(ref hash, Title);
+			Entity.Hash(ref hash, Forename);
+			Entity.Hash(ref hash, Surname);
+			Entity.Hash(ref hash, Line1);
+			Entity.Hash(ref hash, Line2);
+			Entity.Hash(ref hash, Line3);
+			Entity.Hash(ref hash, Line4);
+			Entity.Hash(ref hash, Line5);
+			Entity.Hash(ref hash, Country);
+			Entity.Hash(ref hash, Postcode);
+			Entity.Hash(ref hash, Ni);
+			Entity.Hash(ref hash, LeaverDate);
+			Entity.Hash(ref hash, ProcessDate);
 			// The identifier of the payslip is just one input among many. Two views with the same
 			// identifier but any other differing field, such as another payment line, hash
 			// differently.
-			CrossCutting.Common.Entity.Hash(ref hash, PayslipUUID);
-			CrossCutting.Common.Entity.Hash(ref hash, Taxpaid);
-			CrossCutting.Common.Entity.Hash(ref hash, TotalAttachmentCosts);
-			CrossCutting.Common.Entity.Hash(ref hash, NationalInsurance);
-			CrossCutting.Common.Entity.Hash(ref hash, Pension);
-			CrossCutting.Common.Entity.Hash(ref hash, Avc);
-			CrossCutting.Common.Entity.Hash(ref hash, Apc);
-			CrossCutting.Common.Entity.Hash(ref hash, Studentloan);
-			CrossCutting.Common.Entity.Hash(ref hash, Postgraduateloan);
-			CrossCutting.Common.Entity.Hash(ref hash, HolidayFundPaid);
-			CrossCutting.Common.Entity.Hash(ref hash, HolidayPay);
-			CrossCutting.Common.Entity.Hash(ref hash, Ssp);
-			CrossCutting.Common.Entity.Hash(ref hash, Pp);
-			CrossCutting.Common.Entity.Hash(ref hash, SalarySacrificeAmount);
-			CrossCutting.Common.Entity.Hash(ref hash, TaxCode);
-			CrossCutting.Common.Entity.Hash(ref hash, Department);
-			CrossCutting.Common.Entity.Hash(ref hash, PaymentMethod);
-			CrossCutting.Common.Entity.Hash(ref hash, PaymentPeriod);
-			CrossCutting.Common.Entity.Hash(ref hash, TotalGross);
-			CrossCutting.Common.Entity.Hash(ref hash, GrossForTax);
-			CrossCutting.Common.Entity.Hash(ref hash, EarningsForNI);
-			CrossCutting.Common.Entity.Hash(ref hash, PensionsInc);
-			CrossCutting.Common.Entity.Hash(ref hash, EmployerNI);
-			CrossCutting.Common.Entity.Hash(ref hash, EmployerPensionInc);
-			CrossCutting.Common.Entity.Hash(ref hash, HolidayFundAccrued);
-			CrossCutting.Common.Entity.Hash(ref hash, HolidayFundCF);
+			Entity.Hash(ref hash, PayslipUUID);
+			Entity.Hash(ref hash, Taxpaid);
+			Entity.Hash(ref hash, TotalAttachmentCosts);
+			Entity.Hash(ref hash, NationalInsurance);
+			Entity.Hash(ref hash, Pension);
+			Entity.Hash(ref hash, Avc);
+			Entity.Hash(ref hash, Apc);
+			Entity.Hash(ref hash, Studentloan);
+			Entity.Hash(ref hash, Postgraduateloan);
+			Entity.Hash(ref hash, HolidayFundPaid);
+			Entity.Hash(ref hash, HolidayPay);
+			Entity.Hash(ref hash, Ssp);
+			Entity.Hash(ref hash, Pp);
+			Entity.Hash(ref hash, SalarySacrificeAmount);
+			Entity.Hash(ref hash, TaxCode);
+			Entity.Hash(ref hash, Department);
+			Entity.Hash(ref hash, PaymentMethod);
+			Entity.Hash(ref hash, PaymentPeriod);
+			Entity.Hash(ref hash, TotalGross);
+			Entity.Hash(ref hash, GrossForTax);
+			Entity.Hash(ref hash, EarningsForNI);
+			Entity.Hash(ref hash, PensionsInc);
+			Entity.Hash(ref hash, EmployerNI);
+			Entity.Hash(ref hash, EmployerPensionInc);
+			Entity.Hash(ref hash, HolidayFundAccrued);
+			Entity.Hash(ref hash, HolidayFundCF);
 			// The year-to-date totals are hashed alongside the per-period amounts. Views from
 			// different periods of the same employee therefore normally hash apart even when the
 			// period pay matches.
-			CrossCutting.Common.Entity.Hash(ref hash, TotalGrossTD);
-			CrossCutting.Common.Entity.Hash(ref hash, GrossForTaxTD);
-			CrossCutting.Common.Entity.Hash(ref hash, TaxPaidTD);
-			CrossCutting.Common.Entity.Hash(ref hash, EarningsForNITD);
-			CrossCutting.Common.Entity.Hash(ref hash, Nitd);
-			CrossCutting.Common.Entity.Hash(ref hash, PensionIncTD);
-			CrossCutting.Common.Entity.Hash(ref hash, EmployerNITD);
-			CrossCutting.Common.Entity.Hash(ref hash, EmployerPensionTD);
-			CrossCutting.Common.Entity.Hash(ref hash, EmployeePensionAPCTD);
-			CrossCutting.Common.Entity.Hash(ref hash, EmployerPensionAPCTD);
-			CrossCutting.Common.Entity.Hash(ref hash, PayslipComment);
-			CrossCutting.Common.Entity.Hash(ref hash, RndNetPay);
-			CrossCutting.Common.Entity.Hash(ref hash, HolidayTakenTD);
-			CrossCutting.Common.Entity.Hash(ref hash, HolidayRemainingTD);
+			Entity.Hash(ref hash, TotalGrossTD);
+			Entity.Hash(ref hash, GrossForTaxTD);
+			Entity.Hash(ref hash, TaxPaidTD);
+			Entity.Hash(ref hash, EarningsForNITD);
+			Entity.Hash(ref hash, Nitd);
+			Entity.Hash(ref hash, PensionIncTD);
+			Entity.Hash(ref hash, EmployerNITD);
+			Entity.Hash(ref hash, EmployerPensionTD);
+			Entity.Hash(ref hash, EmployeePensionAPCTD);
+			Entity.Hash(ref hash, EmployerPensionAPCTD);
+			Entity.Hash(ref hash, PayslipComment);
+			Entity.Hash(ref hash, RndNetPay);
+			Entity.Hash(ref hash, HolidayTakenTD);
+			Entity.Hash(ref hash, HolidayRemainingTD);
 			// The payment, deduction, attachment and loan line fields come last. Null references
 			// or values on rows without such a line still take part in the hash.
-			CrossCutting.Common.Entity.Hash(ref hash, PaymentRef);
-			CrossCutting.Common.Entity.Hash(ref hash, PaymentDescription);
-			CrossCutting.Common.Entity.Hash(ref hash, PaymentHours);
-			CrossCutting.Common.Entity.Hash(ref hash, PaymentRate);
-			CrossCutting.Common.Entity.Hash(ref hash, PaymentTotal);
-			CrossCutting.Common.Entity.Hash(ref hash, DeductionRef);
-			CrossCutting.Common.Entity.Hash(ref hash, DeductionDescription);
-			CrossCutting.Common.Entity.Hash(ref hash, DeductionHours);
-			CrossCutting.Common.Entity.Hash(ref hash, DeductionRate);
-			CrossCutting.Common.Entity.Hash(ref hash, DeductionTotal);
-			CrossCutting.Common.Entity.Hash(ref hash, AttachmentReference);
-			CrossCutting.Common.Entity.Hash(ref hash, AttachmentDescription);
-			CrossCutting.Common.Entity.Hash(ref hash, AttachmentTotal);
-			CrossCutting.Common.Entity.Hash(ref hash, LoanReference);
-			CrossCutting.Common.Entity.Hash(ref hash, LoanDescription);
-			CrossCutting.Common.Entity.Hash(ref hash, LoanTotal);
-			CrossCutting.Common.Entity.Hash(ref hash, LoanTotalTD);
+			Entity.Hash(ref hash, PaymentRef);
+			Entity.Hash(ref hash, PaymentDescription);
+			Entity.Hash(ref hash, PaymentHours);
+			Entity.Hash(ref hash, PaymentRate);
+			Entity.Hash(ref hash, PaymentTotal);
+			Entity.Hash(ref hash, DeductionRef);
+			Entity.Hash(ref hash, DeductionDescription);
+			Entity.Hash(ref hash, DeductionHours);
+			Entity.Hash(ref hash, DeductionRate);
+			Entity.Hash(ref hash, DeductionTotal);
+			Entity.Hash(ref hash, AttachmentReference);
+			Entity.Hash(ref hash, AttachmentDescription);
+			Entity.Hash(ref hash, AttachmentTotal);
+			Entity.Hash(ref hash, LoanReference);
+			Entity.Hash(ref hash, LoanDescription);
+			Entity.Hash(ref hash, LoanTotal);
+			Entity.Hash(ref hash, LoanTotalTD);
 			// The Instance fields are hashed too. Two rows that repeat the same line with
 			// different Instance values stay distinct.
-			CrossCutting.Common.Entity.Hash(ref hash, PaymentInstance);
-			CrossCutting.Common.Entity.Hash(ref hash, DeductionInstance);
-			CrossCutting.Common.Entity.Hash(ref hash, AttachInstance);
-			CrossCutting.Common.Entity.Hash(ref hash, LoanInstance);
+			Entity.Hash(ref hash, PaymentInstance);
+			Entity.Hash(ref hash, DeductionInstance);
+			Entity.Hash(ref hash, AttachInstance);
+			Entity.Hash(ref hash, LoanInstance);
 			return hash;
 		}
 

@@ -20,7 +20,7 @@ namespace SDK.DomainServices.Projections {
 		/// </summary>
 		public override System.Type EntityType {
 			get {
-				return typeof(Entities.ViewP11HeadingEntity);
+				return typeof(ViewP11HeadingEntity);
 			}
 		}
 
@@ -65,30 +65,30 @@ namespace SDK.DomainServices.Projections {
 			int hash = 37;
 			// All properties are settable. Changing one after the heading is placed in a hashed
 			// collection changes the hash it was stored under.
-			CrossCutting.Common.Entity.Hash(ref hash, TaxCodeCurrent);
-			CrossCutting.Common.Entity.Hash(ref hash, TaxCodePrev1);
-			CrossCutting.Common.Entity.Hash(ref hash, TaxCodePrev2);
-			CrossCutting.Common.Entity.Hash(ref hash, TaxCodePrev3);
-			CrossCutting.Common.Entity.Hash(ref hash, TaxCodePrev4);
+			Entity.Hash(ref hash, TaxCodeCurrent);
+			Entity.Hash(ref hash, TaxCodePrev1);
+			Entity.Hash(ref hash, TaxCodePrev2);
+			Entity.Hash(ref hash, TaxCodePrev3);
+			Entity.Hash(ref hash, TaxCodePrev4);
 			// DatePrev1 to DatePrev4 and YearEnd are short values, not DateTime. They are hashed
 			// as numbers.
-			CrossCutting.Common.Entity.Hash(ref hash, DatePrev1);
-			CrossCutting.Common.Entity.Hash(ref hash, DatePrev2);
-			CrossCutting.Common.Entity.Hash(ref hash, DatePrev3);
-			CrossCutting.Common.Entity.Hash(ref hash, DatePrev4);
-			CrossCutting.Common.Entity.Hash(ref hash, YearEnd);
-			CrossCutting.Common.Entity.Hash(ref hash, TCStartDate1);
-			CrossCutting.Common.Entity.Hash(ref hash, TCStartDate2);
-			CrossCutting.Common.Entity.Hash(ref hash, TCStartDate3);
-			CrossCutting.Common.Entity.Hash(ref hash, TCStartDate4);
-			CrossCutting.Common.Entity.Hash(ref hash, TCDailyRate1);
-			CrossCutting.Common.Entity.Hash(ref hash, TCDailyRate2);
-			CrossCutting.Common.Entity.Hash(ref hash, TCDailyRate3);
-			CrossCutting.Common.Entity.Hash(ref hash, TCDailyRate4);
-			CrossCutting.Common.Entity.Hash(ref hash, TCStopDate1);
-			CrossCutting.Common.Entity.Hash(ref hash, TCStopDate2);
-			CrossCutting.Common.Entity.Hash(ref hash, TCStopDate3);
-			CrossCutting.Common.Entity.Hash(ref hash, TCStopDate4);
+			Entity.Hash(ref hash, DatePrev1);
+			Entity.Hash(ref hash, DatePrev2);
+			Entity.Hash(ref hash, DatePrev3);
+			Entity.Hash(ref hash, DatePrev4);
+			Entity.Hash(ref hash, YearEnd);
+			Entity.Hash(ref hash, TCStartDate1);
+			Entity.Hash(ref hash, TCStartDate2);
+			Entity.Hash(ref hash, TCStartDate3);
+			Entity.Hash(ref hash, TCStartDate4);
+			Entity.Hash(ref hash, TCDailyRate1);
+			Entity.Hash(ref hash, TCDailyRate2);
+			Entity.Hash(ref hash, TCDailyRate3);
+			Entity.Hash(ref hash, TCDailyRate4);
+			Entity.Hash(ref hash, TCStopDate1);
+			Entity.Hash(ref hash, TCStopDate2);
+			Entity.Hash(ref hash, TCStopDate3);
+			Entity.Hash(ref hash, TCStopDate4);
 			return hash;
 		}
 

@@ -19,7 +19,7 @@ namespace SDK.DomainServices.Projections {
 		/// </summary>
 		public override System.Type EntityType {
 			get {
-				return typeof(Entities.ViewP11Entity);
+				return typeof(ViewP11Entity);
 			}
 		}
 
@@ -98,71 +98,71 @@ namespace SDK.DomainServices.Projections {
 			int hash = 37;
 			// Section and SortIndex are hashed like any other field. Two rows in the same place
 			// but with different figures still hash apart.
-			CrossCutting.Common.Entity.Hash(ref hash, Section);
-			CrossCutting.Common.Entity.Hash(ref hash, SortIndex);
-			CrossCutting.Common.Entity.Hash(ref hash, StandardEarnings);
-			CrossCutting.Common.Entity.Hash(ref hash, TotalContributions);
-			CrossCutting.Common.Entity.Hash(ref hash, EmployeesContribution);
-			CrossCutting.Common.Entity.Hash(ref hash, ContractedOutEarnings);
-			CrossCutting.Common.Entity.Hash(ref hash, ContractedOutContribution);
-			CrossCutting.Common.Entity.Hash(ref hash, SSPPaid);
-			CrossCutting.Common.Entity.Hash(ref hash, SMPPaid);
+			Entity.Hash(ref hash, Section);
+			Entity.Hash(ref hash, SortIndex);
+			Entity.Hash(ref hash, StandardEarnings);
+			Entity.Hash(ref hash, TotalContributions);
+			Entity.Hash(ref hash, EmployeesContribution);
+			Entity.Hash(ref hash, ContractedOutEarnings);
+			Entity.Hash(ref hash, ContractedOutContribution);
+			Entity.Hash(ref hash, SSPPaid);
+			Entity.Hash(ref hash, SMPPaid);
 			// TaxWeek is a string, not a number. Week values are hashed by their text, so two
 			// spellings of the same week hash differently.
-			CrossCutting.Common.Entity.Hash(ref hash, TaxWeek);
-			CrossCutting.Common.Entity.Hash(ref hash, Pay);
-			CrossCutting.Common.Entity.Hash(ref hash, TotalPay);
-			CrossCutting.Common.Entity.Hash(ref hash, FreePay);
-			CrossCutting.Common.Entity.Hash(ref hash, AddPayTD);
-			CrossCutting.Common.Entity.Hash(ref hash, TaxablePay);
-			CrossCutting.Common.Entity.Hash(ref hash, TotalTaxDue);
-			CrossCutting.Common.Entity.Hash(ref hash, TaxDue);
-			CrossCutting.Common.Entity.Hash(ref hash, RegLimit);
-			CrossCutting.Common.Entity.Hash(ref hash, TaxDeducted);
-			CrossCutting.Common.Entity.Hash(ref hash, TaxNotDeducted);
+			Entity.Hash(ref hash, TaxWeek);
+			Entity.Hash(ref hash, Pay);
+			Entity.Hash(ref hash, TotalPay);
+			Entity.Hash(ref hash, FreePay);
+			Entity.Hash(ref hash, AddPayTD);
+			Entity.Hash(ref hash, TaxablePay);
+			Entity.Hash(ref hash, TotalTaxDue);
+			Entity.Hash(ref hash, TaxDue);
+			Entity.Hash(ref hash, RegLimit);
+			Entity.Hash(ref hash, TaxDeducted);
+			Entity.Hash(ref hash, TaxNotDeducted);
 			// NICategory, NISconRef, OnHoliday and ManualNI are strings. A null and an empty
 			// string are different inputs here.
-			CrossCutting.Common.Entity.Hash(ref hash, NICategory);
-			CrossCutting.Common.Entity.Hash(ref hash, NIStandardEarnings);
-			CrossCutting.Common.Entity.Hash(ref hash, NITotalContributions);
-			CrossCutting.Common.Entity.Hash(ref hash, NIEmployeesContribution);
-			CrossCutting.Common.Entity.Hash(ref hash, NIContractedOutEarnings);
-			CrossCutting.Common.Entity.Hash(ref hash, NIContractedOutContribution);
+			Entity.Hash(ref hash, NICategory);
+			Entity.Hash(ref hash, NIStandardEarnings);
+			Entity.Hash(ref hash, NITotalContributions);
+			Entity.Hash(ref hash, NIEmployeesContribution);
+			Entity.Hash(ref hash, NIContractedOutEarnings);
+			Entity.Hash(ref hash, NIContractedOutContribution);
 			// Every property is settable. Changing a figure on a row already held in a hashed
 			// collection changes its hash and hides it from lookups under the new value.
-			CrossCutting.Common.Entity.Hash(ref hash, NISconRef);
-			CrossCutting.Common.Entity.Hash(ref hash, OnHoliday);
-			CrossCutting.Common.Entity.Hash(ref hash, EmployerRebate);
-			CrossCutting.Common.Entity.Hash(ref hash, EarningsToLEL);
-			CrossCutting.Common.Entity.Hash(ref hash, EarningsToUAP);
-			CrossCutting.Common.Entity.Hash(ref hash, EarningsToUEL);
-			CrossCutting.Common.Entity.Hash(ref hash, NIEmployerRebate);
-			CrossCutting.Common.Entity.Hash(ref hash, NIEarningsToLEL);
-			CrossCutting.Common.Entity.Hash(ref hash, NIEarningsToUAP);
-			CrossCutting.Common.Entity.Hash(ref hash, NIEarningsToUEL);
-			CrossCutting.Common.Entity.Hash(ref hash, EmployeeRebate);
-			CrossCutting.Common.Entity.Hash(ref hash, EarningsToEeET);
-			CrossCutting.Common.Entity.Hash(ref hash, EarningsToErET);
-			CrossCutting.Common.Entity.Hash(ref hash, NIEmployeeRebate);
-			CrossCutting.Common.Entity.Hash(ref hash, NIEarningsToEeET);
-			CrossCutting.Common.Entity.Hash(ref hash, NIEarningsToErET);
-			CrossCutting.Common.Entity.Hash(ref hash, StudentLoan);
-			CrossCutting.Common.Entity.Hash(ref hash, StudentLoanTD);
-			CrossCutting.Common.Entity.Hash(ref hash, PostgraduateLoan);
-			CrossCutting.Common.Entity.Hash(ref hash, PostgraduateLoanTD);
+			Entity.Hash(ref hash, NISconRef);
+			Entity.Hash(ref hash, OnHoliday);
+			Entity.Hash(ref hash, EmployerRebate);
+			Entity.Hash(ref hash, EarningsToLEL);
+			Entity.Hash(ref hash, EarningsToUAP);
+			Entity.Hash(ref hash, EarningsToUEL);
+			Entity.Hash(ref hash, NIEmployerRebate);
+			Entity.Hash(ref hash, NIEarningsToLEL);
+			Entity.Hash(ref hash, NIEarningsToUAP);
+			Entity.Hash(ref hash, NIEarningsToUEL);
+			Entity.Hash(ref hash, EmployeeRebate);
+			Entity.Hash(ref hash, EarningsToEeET);
+			Entity.Hash(ref hash, EarningsToErET);
+			Entity.Hash(ref hash, NIEmployeeRebate);
+			Entity.Hash(ref hash, NIEarningsToEeET);
+			Entity.Hash(ref hash, NIEarningsToErET);
+			Entity.Hash(ref hash, StudentLoan);
+			Entity.Hash(ref hash, StudentLoanTD);
+			Entity.Hash(ref hash, PostgraduateLoan);
+			Entity.Hash(ref hash, PostgraduateLoanTD);
 			// StudentLoanFlag is an int, while the loan amounts around it are double. A null flag
 			// and a zero flag are different inputs to the hash.
-			CrossCutting.Common.Entity.Hash(ref hash, StudentLoanFlag);
-			CrossCutting.Common.Entity.Hash(ref hash, TaxCredit);
-			CrossCutting.Common.Entity.Hash(ref hash, TaxCreditTD);
-			CrossCutting.Common.Entity.Hash(ref hash, EarningsToET);
-			CrossCutting.Common.Entity.Hash(ref hash, NIEarningsToET);
-			CrossCutting.Common.Entity.Hash(ref hash, ManualNI);
+			Entity.Hash(ref hash, StudentLoanFlag);
+			Entity.Hash(ref hash, TaxCredit);
+			Entity.Hash(ref hash, TaxCreditTD);
+			Entity.Hash(ref hash, EarningsToET);
+			Entity.Hash(ref hash, NIEarningsToET);
+			Entity.Hash(ref hash, ManualNI);
 			// The statutory pay figures are split between the start of the row (SSPPaid, SMPPaid)
 			// and this point. Both sets must stay in Clone and in this method.
-			CrossCutting.Common.Entity.Hash(ref hash, SAPPaid);
-			CrossCutting.Common.Entity.Hash(ref hash, SPPPaid);
-			CrossCutting.Common.Entity.Hash(ref hash, ShPPPaid);
+			Entity.Hash(ref hash, SAPPaid);
+			Entity.Hash(ref hash, SPPPaid);
+			Entity.Hash(ref hash, ShPPPaid);
 			return hash;
 		}
 

@@ -1,0 +1,31 @@
+namespace SDK.DomainServices
+{
+    using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    #region ValidatorInternal
+
+    /// <summary>
+    /// Base for the ViewAbsencePatterns validator. With no override, Validate returns an empty list.
+    /// </summary>
+    public abstract class ViewAbsencePatternsValidatorInternal
+    {
+
+        public virtual IEnumerable<ValidationResult> AdditionalValidation(ViewAbsencePatternsEntity entity, SDK.DomainServices.Interfaces.IEntityValidationContext validationContext)
+        {
+            yield break;
+        }
+
+        public IEnumerable<ValidationResult> Validate(
+            ViewAbsencePatternsEntity entity,
+            SDK.DomainServices.Interfaces.IEntityValidationContext validationContext)
+
+        {
+            List<ValidationResult> validationResults = new List<ValidationResult>();
+            validationResults.AddRange(
+                this.AdditionalValidation(entity, validationContext));
+
+            return validationResults;
+        }
+    }
+    #endregion
+}

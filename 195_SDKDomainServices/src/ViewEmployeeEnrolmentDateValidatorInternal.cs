@@ -1,0 +1,31 @@
+namespace SDK.DomainServices
+{
+    using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    #region ValidatorInternal
+
+    /// <summary>
+    /// Base for the ViewEmployeeEnrolmentDate validator. With no override, Validate returns an empty list.
+    /// </summary>
+    public abstract class ViewEmployeeEnrolmentDateValidatorInternal
+    {
+
+        public virtual IEnumerable<ValidationResult> AdditionalValidation(ViewEmployeeEnrolmentDateEntity entity, SDK.DomainServices.Interfaces.IEntityValidationContext validationContext)
+        {
+            yield break;
+        }
+
+        public IEnumerable<ValidationResult> Validate(
+            ViewEmployeeEnrolmentDateEntity entity,
+            SDK.DomainServices.Interfaces.IEntityValidationContext validationContext)
+
+        {
+            List<ValidationResult> validationResults = new List<ValidationResult>();
+            validationResults.AddRange(
+                this.AdditionalValidation(entity, validationContext));
+
+            return validationResults;
+        }
+    }
+    #endregion
+}

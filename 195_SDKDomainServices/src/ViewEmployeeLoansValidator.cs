@@ -1,0 +1,12 @@
+namespace SDK.DomainServices
+{
+    #region Validator
+
+    /// <summary>
+    /// Adds no rules; every result comes from the base class.
+    /// </summary>
+    public class ViewEmployeeLoansValidator : ViewEmployeeLoansValidatorInternal
+    {
+    }
+    #endregion
+}

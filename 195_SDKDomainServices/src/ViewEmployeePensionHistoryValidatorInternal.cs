@@ -1,0 +1,31 @@
+namespace SDK.DomainServices
+{
+    using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    #region ValidatorInternal
+
+    /// <summary>
+    /// Base for the ViewEmployeePensionHistory validator. With no override, Validate returns an empty list.
+    /// </summary>
+    public abstract class ViewEmployeePensionHistoryValidatorInternal
+    {
+
+        public virtual IEnumerable<ValidationResult> AdditionalValidation(ViewEmployeePensionHistoryEntity entity, SDK.DomainServices.Interfaces.IEntityValidationContext validationContext)
+        {
+            yield break;
+        }
+
+        public IEnumerable<ValidationResult> Validate(
+            ViewEmployeePensionHistoryEntity entity,
+            SDK.DomainServices.Interfaces.IEntityValidationContext validationContext)
+
+        {
+            List<ValidationResult> validationResults = new List<ValidationResult>();
+            validationResults.AddRange(
+                this.AdditionalValidation(entity, validationContext));
+
+            return validationResults;
+        }
+    }
+    #endregion
+}
