@@ -12,7 +12,7 @@ namespace SDK.DomainServices
 	/// <summary>
 	/// Five free-text lines and a postcode, with no rules on any of them.
 	/// </summary>
-	public class AddressEntity : IEntity
+	public class AddressEntity : IEntity, System.ICloneable
 	{
 		public AddressEntity()
 		{
@@ -69,7 +69,7 @@ namespace SDK.DomainServices
 	/// Bank details for payment; the constructor creates the nested address and contact records, so
 	/// they are not null on a new instance.
 	/// </summary>
-	public class BankAccountEntity : IEntity
+	public class BankAccountEntity : IEntity, System.ICloneable
 	{
 		public BankAccountEntity()
 		{
@@ -163,7 +163,7 @@ namespace SDK.DomainServices
 	/// <summary>
 	/// Telephone, fax and email, with no rules on any of them.
 	/// </summary>
-	public class ContactDetailsEntity : IEntity
+	public class ContactDetailsEntity : IEntity, System.ICloneable
 	{
 		public ContactDetailsEntity()
 		{

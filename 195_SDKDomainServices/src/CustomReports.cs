@@ -13,7 +13,7 @@ namespace SDK.DomainServices
 	/// Holds a list of report type references; its length is fixed by the constructor and depends
 	/// on the subclass.
 	/// </summary>
-	public class CustomReportsEntity : IEntity
+	public class CustomReportsEntity : IEntity, System.ICloneable
 	{
 		public CustomReportsEntity()
 		{

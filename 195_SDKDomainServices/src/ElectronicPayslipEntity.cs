@@ -9,7 +9,7 @@ namespace SDK.DomainServices
     /// <summary>
     /// Settings for electronic payslips; off by default, with date, address and password left null.
     /// </summary>
-    public class ElectronicPayslipEntity : IEntity
+    public class ElectronicPayslipEntity : IEntity, ICloneable
     {
         public ElectronicPayslipEntity()
         {

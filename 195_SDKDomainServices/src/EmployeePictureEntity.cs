@@ -10,7 +10,7 @@ namespace SDK.DomainServices
     /// </summary>
     [AccessTableSource("sgtbl_EmployeePicture")]
     [MetadataType(typeof(EmployeePictureEntityMetadata))]
-    public class EmployeePictureEntity : IDomainEntityAccessLevel
+    public class EmployeePictureEntity : IDomainEntity, IDomainEntityAccessLevel
     {
         private EmployeePictureIdentifier uid = new EmployeePictureIdentifier();
 

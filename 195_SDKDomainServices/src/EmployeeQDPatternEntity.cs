@@ -11,7 +11,7 @@ namespace SDK.DomainServices
     /// </summary>
     [AccessTableSource("sgtbl_EmployeeQDPattern")]
     [MetadataType(typeof(EmployeeQDPatternEntityMetadata))]
-    public class EmployeeQDPatternEntity : IDomainEntityAccessLevel
+    public class EmployeeQDPatternEntity : IDomainEntity, IDomainEntityAccessLevel
     {
         private EmployeeQDPatternIdentifier uid = new EmployeeQDPatternIdentifier();
 

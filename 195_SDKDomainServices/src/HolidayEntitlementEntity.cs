@@ -14,7 +14,7 @@ namespace SDK.DomainServices
 	/// is set on its own here; nothing derives the remaining figure from brought forward, taken and
 	/// booked.
 	/// </summary>
-	public class HolidayEntitlementEntity : IEntity
+	public class HolidayEntitlementEntity : IEntity, System.ICloneable
 	{
 		public HolidayEntitlementEntity()
 		{

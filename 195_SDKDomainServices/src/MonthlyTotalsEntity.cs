@@ -5,7 +5,7 @@ namespace SDK.DomainServices
 	/// <summary>
 	/// Twelve monthly totals, numbered Month1 to Month12, all starting at zero.
 	/// </summary>
-	public class MonthlyTotalsEntity : IEntity
+	public class MonthlyTotalsEntity : IEntity, System.ICloneable
 	{
 		public MonthlyTotalsEntity()
 		{

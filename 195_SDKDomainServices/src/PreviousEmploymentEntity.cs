@@ -6,7 +6,7 @@ namespace SDK.DomainServices
 	/// <summary>
 	/// Tax details from an employee's previous employment.
 	/// </summary>
-	public class PreviousEmploymentEntity : IEntity
+	public class PreviousEmploymentEntity : IEntity, ICloneable
 	{
 		public virtual string PreviousTaxDistrict { get; set; }
 

@@ -7,7 +7,7 @@ namespace SDK.DomainServices
 	/// Statutory sick pay figures carried over from earlier, with counters and amounts starting at
 	/// zero.
 	/// </summary>
-	public class PreviousSSPInformationEntity : IEntity
+	public class PreviousSSPInformationEntity : IEntity, ICloneable
 	{
 		public PreviousSSPInformationEntity()
 		{

@@ -5,7 +5,7 @@ namespace SDK.DomainServices
 	/// <summary>
 	/// Basic salary and contracted hours, with both frequencies starting at None.
 	/// </summary>
-	public class SalaryEntity : IEntity
+	public class SalaryEntity : IEntity, System.ICloneable
 	{
 		public SalaryEntity()
 		{

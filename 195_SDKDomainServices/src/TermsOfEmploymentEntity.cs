@@ -6,7 +6,7 @@ namespace SDK.DomainServices
 	/// <summary>
 	/// Terms of employment, mostly free text.
 	/// </summary>
-	public class TermsOfEmploymentEntity : IEntity
+	public class TermsOfEmploymentEntity : IEntity, ICloneable
 	{
 		/// <summary>
 		/// EmpPeriodUntilDate is not set here, so it keeps default(DateTime) until assigned.
