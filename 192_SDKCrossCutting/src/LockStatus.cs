@@ -6,6 +6,7 @@ namespace SDK.CrossCutting
     public enum LockStatus
     {
         Locked = 0,
-        NotLocked = 1
+        NotLocked = 1,
+        Unlocked = NotLocked
     }
 }

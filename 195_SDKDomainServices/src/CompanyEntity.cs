@@ -802,5 +802,18 @@ namespace SDK.DomainServices
                 yield return error;
             }
         }
+
+        /// <summary>
+        /// The names of properties that validation results and contexts refer to.
+        /// </summary>
+        public static class PropertyNames
+        {
+            public const string Address = "Address";
+            public const string CsaRef = "CsaRef";
+            public const string ECON = "ECON";
+            public const string HMRCBankAccount = "HMRCBankAccount";
+            public const string TaxDistrict = "TaxDistrict";
+            public const string TaxReference = "TaxReference";
+        }
     }
 }

@@ -156,5 +156,13 @@ namespace SDK.DomainServices
                 yield return error;
             }
         }
+
+        /// <summary>
+        /// The names of properties that validation results and contexts refer to.
+        /// </summary>
+        public static class PropertyNames
+        {
+            public const string SunToSatPattern = "SunToSatPattern";
+        }
     }
 }

@@ -197,5 +197,16 @@ namespace SDK.DomainServices
                 yield return error;
             }
         }
+
+        /// <summary>
+        /// The names of properties that validation results and contexts refer to.
+        /// </summary>
+        public static class PropertyNames
+        {
+            public const string HMRCAddress = "HMRCAddress";
+            public const string HMRCContactDetails = "HMRCContactDetails";
+            public const string SageAddress = "SageAddress";
+            public const string SageContactDetails = "SageContactDetails";
+        }
     }
 }

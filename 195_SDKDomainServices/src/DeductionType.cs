@@ -462,6 +462,14 @@ namespace SDK.DomainServices
       APCFlag = true;
     }
     #endregion
+
+    /// <summary>
+    /// The names of properties that validation results and contexts refer to.
+    /// </summary>
+    public static class PropertyNames
+    {
+      public const string ChildCareVoucher = "ChildCareVoucher";
+    }
   }
 
   /// <summary>

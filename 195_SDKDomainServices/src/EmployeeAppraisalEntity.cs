@@ -319,6 +319,15 @@ namespace SDK.DomainServices
 
 			return hashCode;
 		}
+
+		/// <summary>
+		/// The names of properties that validation results and contexts refer to.
+		/// </summary>
+		public static class PropertyNames
+		{
+			public const string DateOfAppraisal = "DateOfAppraisal";
+			public const string NextAppraisal = "NextAppraisal";
+		}
 	}
 
 	#endregion

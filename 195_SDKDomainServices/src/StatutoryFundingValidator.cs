@@ -19,9 +19,8 @@ namespace SDK.DomainServices
             }
             else if (!ValidationHelper.IsValidTaxYearEndDate(id.EndOfTaxYear))
             {
-                // The message names the entity's EndOfTaxYear property, but the value tested is
-                // the one on the identifier.
-                yield return new ValidationResult(ValidationSeverities.CriticalError, string.Format(Resources.InvalidTaxYearEndDate, nameof(entity.EndOfTaxYear)), new[] { nameof(entity.EndOfTaxYear) });
+                // The message names EndOfTaxYear, the identifier property that is tested.
+                yield return new ValidationResult(ValidationSeverities.CriticalError, string.Format(Resources.InvalidTaxYearEndDate, nameof(StatutoryFundingIdentifier.EndOfTaxYear)), new[] { nameof(StatutoryFundingIdentifier.EndOfTaxYear) });
             }
         }
     }

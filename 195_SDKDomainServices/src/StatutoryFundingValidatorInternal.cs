@@ -27,7 +27,7 @@ namespace SDK.DomainServices
 
             // The tax year end check runs only when the context enables EndOfTaxYear, so the UID
             // null check is skipped too.
-            if (validationContext.ShouldValidate(nameof(StatutoryFundingEntity.EndOfTaxYear)))
+            if (validationContext.ShouldValidate(nameof(StatutoryFundingIdentifier.EndOfTaxYear)))
             {
                 validationResults.AddRange(ValidateEndOfTaxYear(entity));
             }

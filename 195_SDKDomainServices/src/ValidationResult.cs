@@ -43,6 +43,11 @@ namespace SDK.DomainServices
             this.ParentUID = parentUid;
         }
 
+        public ValidationResult(string message, string[] memberNames, IIdentifier uid = null, IParentIdentifier parentUid = null)
+            : this(-1, message, memberNames, uid, parentUid)
+        {
+        }
+
         public ValidationResult(string message, string memberName, IIdentifier uid = null, IParentIdentifier parentUid = null)
         {
             this.Id = -1;

@@ -19,6 +19,8 @@ namespace SDK.DomainServices.Interfaces
         ,[Description("Automatic Enrolment Company Postponement Letter")]
         AutomaticEnrolmentCompanyPostponementLetter
         ,[Description("Automatic Enrolment Re-enrolment Notice")]
-        AutomaticEnrolmentReenrolmentNotice
+        AutomaticEnrolmentReenrolmentNotice,
+        [Description("P45")]
+        P45 = 5
     }
 }

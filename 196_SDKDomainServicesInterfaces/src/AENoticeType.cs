@@ -18,7 +18,8 @@ namespace SDK.DomainServices.Interfaces
       , [Description("PensionNotice")]
         PensionNotice
       , [Description("InvalidOptOutNotice")]
-        InvalidOptOutNotice
-
+        InvalidOptOutNotice,
+        [Description("Updated")]
+        Updated = 5
     }
 }

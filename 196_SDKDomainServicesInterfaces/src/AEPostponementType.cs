@@ -13,6 +13,8 @@ namespace SDK.DomainServices.Interfaces
         ,[Description("EligibleJobholder")]
         EligibleJobholder
         ,[Description("DBHybridTransitionalPeriod")]
-        DBHybridTransitionalPeriod
+        DBHybridTransitionalPeriod,
+        [Description("NotSet")]
+        NotSet = -1
     }
 }

@@ -14,6 +14,10 @@ namespace SDK.DomainServices.Interfaces
         ,[Description("Peoples Pension")]
         Peoples
         ,[Description("None")]
-        None = -1
+        None = -1,
+        [Description("None")]
+        NotSelected = None,
+        [Description("None")]
+        Unknown = None
     }
 }

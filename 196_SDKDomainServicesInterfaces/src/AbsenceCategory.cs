@@ -11,6 +11,7 @@ namespace SDK.DomainServices.Interfaces
         /// </summary>
         SSP
         , Holiday
-        , Other
+        , Other,
+        UNDEFINED = -1
     }
 }

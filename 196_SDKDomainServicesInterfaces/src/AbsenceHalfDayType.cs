@@ -11,6 +11,7 @@ namespace SDK.DomainServices.Interfaces
         /// </summary>
         FullDay
         ,AM
-        ,PM
+        ,PM,
+        Undefined = -1
     }
 }

@@ -78,6 +78,8 @@ namespace SDK.DomainServices.Interfaces
         ,[Description("L")]
         SxPLeaveWorked
         ,[Description(" ")]
-        Historical
+        Historical,
+        [Description("None")]
+        NotSpecified = None
     }
 }

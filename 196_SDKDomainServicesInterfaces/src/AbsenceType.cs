@@ -79,6 +79,24 @@ namespace SDK.DomainServices.Interfaces
         ,[Description("SxP Leave Worked")]
         SxPLeaveWorked
         ,[Description("Sickness")]
-        Historical
+        Historical,
+        [Description("None")]
+        NotSpecified = None,
+        [Description("ATB")]
+        ATB = 35,
+        [Description("Absence From Work")]
+        AbsenceFromWork = 36,
+        [Description("AU")]
+        Au = 37,
+        [Description("Bereavement")]
+        Bereavement = 38,
+        [Description("Election Duties")]
+        ElectionDuties = 39,
+        [Description("Estimated Sickness")]
+        EstimatedSickness = 40,
+        [Description("Lieu")]
+        Lieu = 41,
+        [Description("Pending Maternity")]
+        PendingMaternity = 42
     }
 }

@@ -14,6 +14,8 @@ namespace SDK.DomainServices.Interfaces
         , [Description("Daily")]
         Daily
         , [Description("Hourly")]
-        Hourly
+        Hourly,
+        [Description("Calendar Monthly")]
+        CalendarMonthly = Monthly
     }
 }

@@ -12,6 +12,11 @@ namespace SDK.DomainServices.Interfaces
         NoAccrual
         ,PercentageOfGrossAccrual
         ,PercentageOfHolidayableGrossAccrual
-        ,AmountAccrual
+        ,AmountAccrual,
+        OnFirstPayday = NoAccrual,
+        Daily = PercentageOfGrossAccrual,
+        Hourly = PercentageOfHolidayableGrossAccrual,
+        CalendarMonthly = AmountAccrual,
+        None = -1
     }
 }

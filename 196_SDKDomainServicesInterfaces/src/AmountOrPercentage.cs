@@ -15,6 +15,8 @@ namespace SDK.DomainServices.Interfaces
         [Description("Amount")]
         Amount
         , [Description("Percentage")]
-        Percentage
+        Percentage,
+        [Description("Percentage")]
+        DestinationPercentage = Percentage
     }
 }

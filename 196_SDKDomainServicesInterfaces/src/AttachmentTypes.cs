@@ -58,6 +58,32 @@ namespace SDK.DomainServices.Interfaces
         NormalRateDirectEarningsAttachment
 
         , [Description("Higher Rate DEA")]
-        HigherRateDirectEarningsAttachment
+        HigherRateDirectEarningsAttachment,
+        [Description("Attachment Order")]
+        AttachmentOrder = 17,
+        [Description("Other Designated")]
+        OtherDesignated = 18,
+        [Description("Other")]
+        Other = 19,
+        [Description("Trade Union Benefit Fund")]
+        TradeUnionBenefitFund = 20,
+        [Description("Student Loan PGL Plan 1")]
+        StudentLoanPGLPlan1 = 21,
+        [Description("Family Court Order")]
+        FamilyCourtOrder = 22,
+        [Description("DEA CSA For Divorce")]
+        DEA_CSA_For_Divorce = 23,
+        [Description("High Court Writ Or Warrant of Arrestment")]
+        HighCourtWritOrWarrantofArrestment = 24,
+        [Description("Welsh Writ Or Warrant Of Arrestment")]
+        WelshWritOrWarrantOfArrestment = 25,
+        [Description("Local Authority Council Tax")]
+        LocalAuthorityCouncilTax = 26,
+        [Description("Asset Seizure And Sale Order")]
+        AssetSeizureAndSaleOrder = 27,
+        [Description("Fines Attachment Order")]
+        FinesAttachmentOrder = 28,
+        [Description("Equal Instalments")]
+        EqualInstalments = 29
     }
 }

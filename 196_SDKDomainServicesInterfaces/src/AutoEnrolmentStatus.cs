@@ -31,6 +31,12 @@ namespace SDK.DomainServices.Interfaces
         [Description("Left")]
         Left,
         [Description("Re-enrolled")]
-        CyclicallyReEnrolled
+        CyclicallyReEnrolled,
+        [Description("Not applicable")]
+        NotEnrolled = None,
+        [Description("Not applicable")]
+        RefusedOrNotApplicable = None,
+        [Description("Not applicable")]
+        Unavailable = None
     }
 }

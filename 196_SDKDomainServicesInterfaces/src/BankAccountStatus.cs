@@ -13,6 +13,8 @@ namespace SDK.DomainServices.Interfaces
         [Description("Not validated by SIPS")]
         NotValidated,
         [Description("Validated by SIPS")]
-        Validated
+        Validated,
+        [Description("Unknown")]
+        NotSpecified = Unknown
     }
 }

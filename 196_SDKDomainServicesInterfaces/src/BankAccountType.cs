@@ -11,6 +11,8 @@ namespace SDK.DomainServices.Interfaces
         [Description("Bank Account")]
         BankAccount
         ,[Description("Building Society Account")]
-        BuildingSocietyAccount
+        BuildingSocietyAccount,
+        [Description("")]
+        NotSpecified = -1
     }
 }

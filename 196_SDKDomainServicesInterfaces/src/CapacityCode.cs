@@ -23,6 +23,8 @@ namespace SDK.DomainServices.Interfaces
 		[Description("08 Dental staff")]
 		Dental = 8,
 		[Description("10 Ophthalmic Practitioner")]
-		Ophthalmic = 10
+		Ophthalmic = 10,
+		[Description("")]
+		NotSpecified = Blank
 	}
 }

@@ -31,6 +31,8 @@ namespace SDK.DomainServices.Interfaces
         ,[Description("0.02")]
         TwoPence
         ,[Description("0.01")]
-        OnePence
+        OnePence,
+        [Description("0.00")]
+        None = -1
     }
 }

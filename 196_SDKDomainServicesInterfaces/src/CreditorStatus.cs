@@ -44,6 +44,8 @@ namespace SDK.DomainServices.Interfaces
         UnableToProcess
 
         ,[Description("Failed internal checks")]
-        FailedInternalChecks
+        FailedInternalChecks,
+        [Description("Not specified")]
+        NotSpecified = -1
     }
 }

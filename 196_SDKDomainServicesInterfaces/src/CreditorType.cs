@@ -15,6 +15,8 @@ namespace SDK.DomainServices.Interfaces
         [Description("Collector of taxes")]
         CollectorOfTaxes,
         [Description("Pension provider")]
-        PensionProvider
+        PensionProvider,
+        [Description("Unknown")]
+        NotSpecified = Unknown
     }
 }

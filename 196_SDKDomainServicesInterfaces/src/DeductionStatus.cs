@@ -15,6 +15,10 @@ namespace SDK.DomainServices.Interfaces
         Fixed,
 
         [Description("Global")]
-        Global
+        Global,
+        [Description("Unknown")]
+        Unknown = 3,
+        [Description("Continuing")]
+        Continuing = 4
     }
 }

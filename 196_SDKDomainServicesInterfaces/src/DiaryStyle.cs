@@ -6,6 +6,9 @@ namespace SDK.DomainServices.Interfaces
     public enum DiaryStyle
     {
         DaysOfMonth,
-        DaysOfWeek
+        DaysOfWeek,
+        LetterWriter = 2,
+        WordProcessor = 3,
+        Abbreviated = LetterWriter
     }
 }

@@ -15,6 +15,26 @@ namespace SDK.DomainServices.Interfaces
         Director,
 
         [Description("Director (Table Method)")]
-        DirectorTableMethod
+        DirectorTableMethod,
+        [Description("Non-Director")]
+        NotSpecified = NonDirector,
+        [Description("Non-Director")]
+        NotDirector = NonDirector,
+        [Description("Non-Director")]
+        NotADirector = NonDirector,
+        [Description("Non-Director")]
+        NotSet = NonDirector,
+        [Description("Non-Director")]
+        Employee = NonDirector,
+        [Description("Director")]
+        NormalEarningsPeriod = Director,
+        [Description("Director")]
+        NonExecutiveDirector = Director,
+        [Description("Director (Table Method)")]
+        YearlyEarningsPeriod = DirectorTableMethod,
+        [Description("Director (Table Method)")]
+        CompanyDirector = DirectorTableMethod,
+        [Description("Not A Fixed Rate Director")]
+        NotAFixedRateDirector = 3
     }
 }

@@ -18,6 +18,10 @@ namespace SDK.DomainServices.Interfaces
         FourWeeks,
 
         [Description("Month")]
-        Month
+        Month,
+        [Description("")]
+        NotSpecified = -1,
+        [Description("")]
+        None = NotSpecified
     }
 }

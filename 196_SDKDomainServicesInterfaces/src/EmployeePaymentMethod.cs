@@ -29,6 +29,8 @@ namespace SDK.DomainServices.Interfaces
         /// lookup by name give different results.
         /// </summary>
         [Description("Salary Payments")]
-        SagePayments
+        SagePayments,
+        [Description("")]
+        NotSpecified = -1
     }
 }

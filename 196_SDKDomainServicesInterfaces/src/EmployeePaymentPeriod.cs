@@ -25,6 +25,12 @@ namespace SDK.DomainServices.Interfaces
         Unknown,
 
         [Description("Annually")]
-        Annually
+        Annually,
+        [Description("Unknown")]
+        NotSpecified = Unknown,
+        [Description("Annually")]
+        Annual = Annually,
+        [Description("Four Weekly")]
+        Forthly = FourWeekly
     }
 }

@@ -15,6 +15,14 @@ namespace SDK.DomainServices.Interfaces
         Tax,
 
         [Description("TaxAndNIC")]
-        TaxAndNIC
+        TaxAndNIC,
+        [Description("None")]
+        NoEarnings = None,
+        [Description("Tax")]
+        OneHundredPercent = Tax,
+        [Description("TaxAndNIC")]
+        RoundedUpAmount = TaxAndNIC,
+        [Description("None")]
+        Unknown = None
     }
 }

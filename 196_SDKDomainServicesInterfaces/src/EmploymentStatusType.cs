@@ -31,6 +31,8 @@ namespace SDK.DomainServices.Interfaces
         Pension,
 
         [Description("Deemed")]
-        Deemed
+        Deemed,
+        [Description("")]
+        NotSpecified = Blank
     }
 }

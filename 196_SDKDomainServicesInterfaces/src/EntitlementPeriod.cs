@@ -10,6 +10,9 @@ namespace SDK.DomainServices.Interfaces
     {
         Weeks,
         Days,
-        Hours
+        Hours,
+        MonthlyOrNegotiated = Weeks,
+        Yearly = Days,
+        WeeklyOrFortnightly = Hours
     }
 }

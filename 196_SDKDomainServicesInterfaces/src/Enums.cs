@@ -13,7 +13,9 @@ namespace SDK.DomainServices.Interfaces
     {
         None,
         P45,
-        P46
+        P46,
+        NotSpecified = None,
+        OldEmployee = None
     }
 
     public enum AgreementToUseQualifyingPensionScheme
@@ -37,7 +39,13 @@ namespace SDK.DomainServices.Interfaces
         [Description("Align to next pay reference period")]
         NextPRP,
         [Description("Align to latest pay reference period")]
-        LastPRP
+        LastPRP,
+        [Description("None")]
+        Indefinite = None,
+        [Description("Align to next pay reference period")]
+        Date = NextPRP,
+        [Description("Align to latest pay reference period")]
+        Prescribed = LastPRP
     }
 
     /// <summary>
@@ -56,7 +64,11 @@ namespace SDK.DomainServices.Interfaces
         [Description("Month")]
         Month, 
         [Description("Year")]
-        Year
+        Year,
+        [Description("")]
+        NotSpecified = -1,
+        [Description("")]
+        None = NotSpecified
     }
 
     [DefaultValue(SchemeFundedBy.Employee)]
@@ -83,7 +95,11 @@ namespace SDK.DomainServices.Interfaces
     public enum SchemeType
     {
         Specified,
-        Calculated
+        Calculated,
+        Absence = Specified,
+        Holiday = Calculated,
+        Entitlement = Specified,
+        EntitlementCalculated = Calculated
     }
 
     [DefaultValue(RightToWorkDocumentType.None)]
@@ -116,14 +132,20 @@ namespace SDK.DomainServices.Interfaces
         [Description("PVN Plus CoA")]
         PVNPlusCoA,
         [Description("EUOther")]
-        EUOther
+        EUOther,
+        [Description("None")]
+        NotSpecified = None,
+        [Description("UK Passport")]
+        PassportUkOrIrish = UKPassport
     }
 
     [DefaultValue(SchemeStartDateType.CompanyYear)]
     public enum SchemeStartDateType
     {
         CompanyYear,
-        EmployeeStartDate
+        EmployeeStartDate,
+        PersonnelDefinedDays = CompanyYear,
+        MWStyle = EmployeeStartDate
     }
 
     [DefaultValue(StagingDatePostponementOption.Absolute)]
@@ -132,7 +154,11 @@ namespace SDK.DomainServices.Interfaces
         [Description("Absolute")]
         Absolute,
         [Description("Relative")]
-        Relative
+        Relative,
+        [Description("Absolute")]
+        Indefinite = Absolute,
+        [Description("Relative")]
+        SpecificDate = Relative
     }
 
     [DefaultValue(StatutoryPaymentType.SMP)]
@@ -145,7 +171,13 @@ namespace SDK.DomainServices.Interfaces
         [Description("SPP")]
         SPP,
         [Description("SPPA")]
-        SPPA
+        SPPA,
+        [Description("SMP")]
+        Maternity = SMP,
+        [Description("SAP")]
+        Adoption = SAP,
+        [Description("SPP")]
+        Paternity = SPP
     }
     /// <summary>
     /// No DefaultValue is declared; default(PensionTypes) is Other because it is first.
@@ -172,8 +204,19 @@ namespace SDK.DomainServices.Interfaces
         TieredGARRADEX,
         [Description("Master Trust")]
         [EnumMember(Value = @"Master Trust")]
-        MasterTrust
-
+        MasterTrust,
+        [Description("")]
+        NotSpecified = -1,
+        [Description("GPP")]
+        GroupPersonalPension = Gpp,
+        [Description("Occupational")]
+        Occupational = 10,
+        [Description("Partnership Pension")]
+        PartnershipPension = 11,
+        [Description("RIAS")]
+        RIAS = 12,
+        [Description("Non-RIAS")]
+        NonRIAS = 13
     }
 
     /// <summary>
@@ -228,7 +271,9 @@ namespace SDK.DomainServices.Interfaces
         [Description("Complete (Origin)")]
         CompleteInOrigin,
         [Description("On hold")]
-        OnHold
+        OnHold,
+        [Description("Not Specified")]
+        NotSpecified = -1
     }
 
     [DefaultValue(PensionableGrossPayType.FixedAmount)]
@@ -249,13 +294,20 @@ namespace SDK.DomainServices.Interfaces
         FixedAmount,
         [Description("Additional Amount")]
         AdditionalAmount,
+        [Description("None")]
+        Full = None,
+        [Description("None")]
+        NONE = None
     }
 
     [DefaultValue(WeeksPriorTo.Year)]
     public enum WeeksPriorTo
     {
         Year,
-        Period
+        Period,
+        EmploymentStart = Year,
+        Payday = Period,
+        OneDay = 2
     }
 
     /// <summary>
@@ -272,7 +324,13 @@ namespace SDK.DomainServices.Interfaces
         /// it; Fixed and Percentage still take 0 and 1 from their position.
         /// </summary>
         [Description("N/A")]
-        NA = -1
+        NA = -1,
+        [Description("N/A")]
+        NotSpecified = NA,
+        [Description("Fixed Amount")]
+        Payroll = Fixed,
+        [Description("Percentage")]
+        Personnel = Percentage
     }
 
     public enum ValidationObjectType
@@ -327,6 +385,8 @@ namespace SDK.DomainServices.Interfaces
     {
         [Description("GARRADEX")]
         GARRADEX,
+        [Description("")]
+        NotSpecified = -1
     }
 
     [DefaultValue(TrivialReason.NoReason)]
@@ -340,6 +400,12 @@ namespace SDK.DomainServices.Interfaces
         PersonalPenSchemeLS,
         [Description("Public Service Pension Scheme Lump Sum")]
         PublicPenSchemeLS,
+        [Description("No Reason")]
+        NotSpecified = NoReason,
+        [Description("No Reason")]
+        None = NoReason,
+        [Description("No Reason")]
+        Unknown = NoReason
     }
 
     /// <summary>

@@ -25,6 +25,10 @@ namespace SDK.DomainServices.Interfaces
         ReceivedWindingUpLumpsum,
 
         [Description("Working Notice Period")]
-        WorkingNoticePeriod
+        WorkingNoticePeriod,
+        [Description("No Exclusion")]
+        NotApplicable = NoExclusion,
+        [Description("No Exclusion")]
+        NonExcluded = NoExclusion
     }
 }

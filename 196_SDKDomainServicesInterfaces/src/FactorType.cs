@@ -15,6 +15,8 @@ namespace SDK.DomainServices.Interfaces
         TimesBasePaymentRate,
 
         [Description("percent of base payment rate")]
-        PercentOfBasePaymentRate
+        PercentOfBasePaymentRate,
+        [Description("times base payment rate")]
+        Multiplier = TimesBasePaymentRate
     }
 }

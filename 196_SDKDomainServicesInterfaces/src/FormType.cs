@@ -60,6 +60,10 @@ namespace SDK.DomainServices.Interfaces
         EPS,
 
         [Description("Unknown")]
-        None
+        None,
+        [Description("FN2")]
+        FN2 = 18,
+        [Description("SD2")]
+        SD2 = 19
     }
 }

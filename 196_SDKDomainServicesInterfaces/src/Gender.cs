@@ -12,6 +12,8 @@ namespace SDK.DomainServices.Interfaces
         Male,
 
         [Description("Female")]
-        Female
+        Female,
+        [Description("")]
+        NotSpecified = 2
     }
 }

@@ -15,6 +15,12 @@ namespace SDK.DomainServices.Interfaces
         CostCentre,
 
         [Description("Department")]
-        Department
+        Department,
+        [Description("Cost Centre")]
+        Reference1 = CostCentre,
+        [Description("Department")]
+        Reference2 = Department,
+        [Description("None")]
+        PayReferenceOnly = None
     }
 }
