@@ -13,9 +13,9 @@ namespace SDK.DataProvision.CSV
     /// </summary>
     public sealed class CSVFieldMap
     {
-        private readonly CsvPropertyMap _map;
+        private readonly MemberMap _map;
 
-        internal CSVFieldMap(CsvPropertyMap map)
+        internal CSVFieldMap(MemberMap map)
         {
             _map = map;
         }
@@ -49,7 +49,7 @@ namespace SDK.DataProvision.CSV
         /// <returns></returns>
         public CSVFieldMap TypeConverterOption(CultureInfo cultureInfo)
         {
-            _map.TypeConverterOption(cultureInfo);
+            _map.TypeConverterOption.CultureInfo(cultureInfo);
             return this;
         }
 
@@ -60,7 +60,7 @@ namespace SDK.DataProvision.CSV
         /// <returns></returns>
         public CSVFieldMap TypeConverterOption(DateTimeStyles dateTimeStyle)
         {
-            _map.TypeConverterOption(dateTimeStyle);
+            _map.TypeConverterOption.DateTimeStyles(dateTimeStyle);
             return this;
         }
 
@@ -71,7 +71,7 @@ namespace SDK.DataProvision.CSV
         /// <returns></returns>
         public CSVFieldMap TypeConverterOption(NumberStyles numberStyle)
         {
-            _map.TypeConverterOption(numberStyle);
+            _map.TypeConverterOption.NumberStyles(numberStyle);
             return this;
         }
 
@@ -83,7 +83,7 @@ namespace SDK.DataProvision.CSV
         /// <returns></returns>
         public CSVFieldMap TypeConverterOption(bool isTrue, params string[] booleanValues)
         {
-            _map.TypeConverterOption(isTrue, booleanValues);
+            _map.TypeConverterOption.BooleanValues(isTrue, true, booleanValues);
             return this;
         }
 
@@ -96,7 +96,7 @@ namespace SDK.DataProvision.CSV
         /// <returns></returns>
         public CSVFieldMap TypeConverterOption(bool isTrue, bool clearValue, params string[] booleanValues)
         {
-            _map.TypeConverterOption(isTrue, clearValue, booleanValues);
+            _map.TypeConverterOption.BooleanValues(isTrue, clearValue, booleanValues);
             return this;
         }
 

@@ -14,12 +14,12 @@ namespace SDK.DataProvision.CSV
     {
         private CsvClassMapAdapter<TRecordData> MapAdapter { get; set; }
 
-        internal CsvConfiguration Configuration { get; private set; }
+        internal Configuration Configuration { get; private set; }
 
 
         public CSVFileMap()
         {
-            Configuration = new CsvConfiguration();
+            Configuration = new Configuration();
             MapAdapter = new CsvClassMapAdapter<TRecordData>();
 
             // Defaults are no field header row and comma-delimited fields.
@@ -27,9 +27,9 @@ namespace SDK.DataProvision.CSV
             Delimiter = ",";
         }
 
-        protected internal CsvPropertyMapCollection GetPropertyMaps()
+        protected internal MemberMapCollection GetPropertyMaps()
         {
-            return MapAdapter.PropertyMaps;
+            return MapAdapter.MemberMaps;
         }
 
         public bool Registered { get; private set; }
@@ -70,11 +70,11 @@ namespace SDK.DataProvision.CSV
         {
             get
             {
-                return Configuration.IgnorePrivateAccessor;
+                return Configuration.IncludePrivateMembers;
             }
             set
             {
-                Configuration.IgnorePrivateAccessor = value;
+                Configuration.IncludePrivateMembers = value;
             }
         }
 
@@ -125,7 +125,7 @@ namespace SDK.DataProvision.CSV
         /// <summary>
         /// For use inside CreateMap; each call adds a field mapping to this map's adapter.
         /// </summary>
-        protected CSVFieldMap Map(Expression<Func<TRecordData, object>> expression)
+        protected CSVFieldMap Map<TMember>(Expression<Func<TRecordData, TMember>> expression)
         {
             return new CSVFieldMap(MapAdapter.DoMap(expression));
         }
@@ -156,16 +156,12 @@ namespace SDK.DataProvision.CSV
         protected abstract void CreateMap();
         
         /// <summary>
-        /// Exposes CsvClassMap's protected Map method. Its own CreateMap is empty because fields
-        /// are added through DoMap from the outer CreateMap.
+        /// Exposes ClassMap's Map method. Fields are added through DoMap from the outer CreateMap;
+        /// TMember is the field's own type, which CsvHelper's member map is built for.
         /// </summary>
-        internal sealed class CsvClassMapAdapter<T> : CsvClassMap<T>
+        internal sealed class CsvClassMapAdapter<T> : ClassMap<T>
         {
-            public override void CreateMap()
-            {
-            }
-
-            public CsvPropertyMap DoMap(Expression<Func<T, object>> expression)
+            public MemberMap DoMap<TMember>(Expression<Func<T, TMember>> expression)
             {
                 return base.Map(expression);
             }

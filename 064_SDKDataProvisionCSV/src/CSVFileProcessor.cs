@@ -94,11 +94,13 @@ namespace SDK.DataProvision.CSV
                 if (map.HasFieldHeaders)
                 {
                     csvWriter.WriteHeader<TRecordData>();
+                    csvWriter.NextRecord();
                 }
 
                 foreach (TRecordData record in data.Rows)
                 {
                     csvWriter.WriteRecord(record);
+                    csvWriter.NextRecord();
                     // Runs after the record has been written, so it cannot change that record's
                     // output.
                     map.PostRecordWrite(record);
@@ -116,6 +118,12 @@ namespace SDK.DataProvision.CSV
 
             using (CsvReader reader = new CsvReader(streamReader, map.Configuration))
             {
+                // A field header row is the first line of the file.
+                if (map.HasFieldHeaders && reader.Read())
+                {
+                    reader.ReadHeader();
+                }
+
                 ReadNonFieldHeader(fileData, reader, map);
                 ReadRowsAndFooter(fileData, reader, map);
             }
@@ -139,14 +147,14 @@ namespace SDK.DataProvision.CSV
                             fileData.AdditionalData = new THeaderFooter();
                         }
 
-                        map.FileHeaderMap.Read(reader.CurrentRecord, fileData.AdditionalData);
+                        map.FileHeaderMap.Read(reader.Context.Record, fileData.AdditionalData);
                     }
                 }
                 catch (Exception e)
                 {
                     // A header failure is reported with the raw fields of the row that failed to
                     // map.
-                    throw new ReadHeaderException(_filePath, reader.CurrentRecord, e);
+                    throw new ReadHeaderException(_filePath, reader.Context.Record, e);
                 }
             }
         }
@@ -170,10 +178,10 @@ namespace SDK.DataProvision.CSV
             while (hasRowToRead)
             {
                 processRow = true;
-                currentRowData = reader.CurrentRecord;
+                currentRowData = reader.Context.Record;
                 // Captured before GetRecord so that a failure reports the row and fields of the
                 // failing line.
-                currentIndex = reader.Row;
+                currentIndex = reader.Context.Row;
                 try
                 {                    
                     TRecordData record = reader.GetRecord<TRecordData>();
@@ -300,7 +308,7 @@ namespace SDK.DataProvision.CSV
             }
         }
 
-        private CsvPropertyMapCollection GetPropertyMaps<TRecordData>(CsvConfiguration mapConfiguration)
+        private MemberMapCollection GetPropertyMaps<TRecordData>(Configuration mapConfiguration)
         {
             var maps = mapConfiguration.Maps;
             if (maps != null)
@@ -308,7 +316,7 @@ namespace SDK.DataProvision.CSV
                 var map = maps[typeof (TRecordData)];
                 if (map != null)
                 {
-                    return map.PropertyMaps;
+                    return map.MemberMaps;
                 }
             }
 

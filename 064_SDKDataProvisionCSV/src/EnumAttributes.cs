@@ -28,6 +28,18 @@ namespace SDK.DataProvision.CSV
         public abstract object ConvertFromString(CsvHelper.TypeConversion.TypeConverterOptions options, string text);
         public abstract string ConvertToString(CsvHelper.TypeConversion.TypeConverterOptions options, object value);
 
+        public object ConvertFromString(string text, CsvHelper.IReaderRow row, CsvHelper.Configuration.MemberMapData memberMapData)
+        {
+            return ConvertFromString(memberMapData.TypeConverterOptions, text);
+        }
+
+        public string ConvertToString(object value, CsvHelper.IWriterRow row, CsvHelper.Configuration.MemberMapData memberMapData)
+        {
+            // CsvHelper leaves out a field whose text is null, which would shift the columns after
+            // it; such a field is written empty.
+            return ConvertToString(memberMapData.TypeConverterOptions, value) ?? string.Empty;
+        }
+
         public bool CanConvertFrom(Type type)
         {
             return type == typeof (string);
