@@ -1,4 +1,3 @@
-using ESubs.View;
 using System.IO;
 using System.Xml;
 
