@@ -12,6 +12,7 @@ namespace SDK.DomainServices.Interfaces
         SSP
         , Holiday
         , Other,
-        UNDEFINED = -1
+        UNDEFINED = -1,
+        NotSpecified = UNDEFINED
     }
 }

@@ -31,11 +31,4 @@ namespace SDK.DomainServices.Interfaces
 
         Uri Link { get; set; }
     }
-
-    /// <summary>
-    /// The results logged while a domain operation ran.
-    /// </summary>
-    public interface IValidationCollection : ICollection<IValidationResult>
-    {
-    }
 }

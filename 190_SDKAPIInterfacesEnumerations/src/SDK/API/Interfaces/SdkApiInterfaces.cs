@@ -226,7 +226,12 @@ namespace SDK.API.Interfaces
         /// <summary>
         /// Only runs the authorisation functions
         /// </summary>
-        Authorised
+        Authorised,
+
+        /// <summary>
+        /// Runs the command and commits its changes: the same operation as Execute.
+        /// </summary>
+        Save = Execute
     }
 
     public interface IApi : IServiceApi, IDisposable
@@ -468,6 +473,20 @@ namespace SDK.API.Interfaces
     {
         int? MinLength { get; }
         int? MaxLength { get; }
+    }
+
+    /// <summary>
+    /// A required field: the value must be given.
+    /// </summary>
+    public interface IPropertyValidatorRequired : IPropertyValidator
+    {
+    }
+
+    /// <summary>
+    /// A JSON document that the DTO mapper maps to and from DTOs.
+    /// </summary>
+    public interface IJson
+    {
     }
 
     public interface IResponse
