@@ -60,7 +60,7 @@ namespace SDK.Persistence
         /// <param name="fieldsToAudit">List of domain fields that should be audited</param>
         /// <param name="token">Token so that we can get the login details of the user</param>
         public void StoreCreateEventDetails<TDomainEntity>(TDomainEntity newEntity, IEnumerable<AuditProperty> fieldsToAudit, IToken token, 
-            DateTime? processDate) where TDomainEntity : IBaseDomainEntity
+            DateTime? processDate)
         {
             LogEvent(newEntity, fieldsToAudit, processDate, token, CRUD.Create);
         }
@@ -74,12 +74,12 @@ namespace SDK.Persistence
         /// <param name="newEntity">entity that has been newly created</param>
         /// <param name="fieldsToAudit">List of domain fields that should be audited</param>
         /// <param name="token">Token so that we can get the login details of the user</param>
-        public void StoreDeleteEventDetails<TDomainEntity>(TDomainEntity newEntity, IEnumerable<AuditProperty> fieldsToAudit, IToken token, DateTime? processDate) where TDomainEntity : IBaseDomainEntity
+        public void StoreDeleteEventDetails<TDomainEntity>(TDomainEntity newEntity, IEnumerable<AuditProperty> fieldsToAudit, IToken token, DateTime? processDate)
         {
             LogEvent(newEntity, fieldsToAudit, processDate, token, CRUD.Delete);
         }
 
-        private string GetEntityName<TDomainEntity>(TDomainEntity entity) where TDomainEntity : IBaseDomainEntity
+        private string GetEntityName<TDomainEntity>(TDomainEntity entity)
         {
             return entity == null ? typeof(TDomainEntity).Name : entity.GetType().Name;
         }
@@ -95,7 +95,7 @@ namespace SDK.Persistence
         /// <param name="fieldsToAudit">List of domain fields that should be audited</param>
         /// <param name="token">Token so that we can get the login details of the user</param>
         public void StoreUpdateEventDetails<TDomainEntity>(TDomainEntity oldEntity, TDomainEntity newEntity, 
-            IEnumerable<AuditProperty> fieldsToAudit,IToken token, DateTime? processDate) where TDomainEntity : IBaseDomainEntity
+            IEnumerable<AuditProperty> fieldsToAudit,IToken token, DateTime? processDate)
         {
             // Stays null when no process date is given, so the entry goes out with an empty
             // Process Date rather than a placeholder.
@@ -258,7 +258,7 @@ namespace SDK.Persistence
         
 
         private void LogEvent<TDomainEntity>(TDomainEntity newEntity, IEnumerable<AuditProperty> fieldsToAudit, 
-            DateTime? processDate, IToken token, CRUD operation) where TDomainEntity : IBaseDomainEntity
+            DateTime? processDate, IToken token, CRUD operation)
         {
             string jobDate = null;
             _token = token;
@@ -333,7 +333,7 @@ namespace SDK.Persistence
             }
         }
 
-        private string GetAreaName<TDomainEntity>(IEnumerable<AuditProperty> auditFields, TDomainEntity entity, CRUD operation) where TDomainEntity : IBaseDomainEntity
+        private string GetAreaName<TDomainEntity>(IEnumerable<AuditProperty> auditFields, TDomainEntity entity, CRUD operation)
         {
             // Descriptor values are appended in DesciptorOrder; for example descriptors "Smith"
             // then "Plan A" give "[Pension Module] Employee Record - Smith - Plan A".
@@ -364,7 +364,7 @@ namespace SDK.Persistence
         }
 
         private string GetPropertyValue<TDomainEntity>(object value, AuditProperty field, TDomainEntity entity)
-            where TDomainEntity : IBaseDomainEntity
+           
         {
             if (value != null)
             {
@@ -393,7 +393,7 @@ namespace SDK.Persistence
             return null;
         }
 
-        private string GetPropertyValue<TDomainEntity>(AuditProperty auditProperty, TDomainEntity entity) where TDomainEntity : IBaseDomainEntity
+        private string GetPropertyValue<TDomainEntity>(AuditProperty auditProperty, TDomainEntity entity)
         {
             if (auditProperty.ForeignKeyEntity != null && _auditUIDDetails != null)
             {
