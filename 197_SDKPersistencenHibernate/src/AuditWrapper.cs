@@ -63,7 +63,7 @@ namespace SDK.Persistence.nHibernate
             // Keeps only fields whose area has an enabled setting. With areas A and B and only A
             // enabled, just the A fields remain.
             var fieldsToAuditWhichAreConfigured = fieldsToAudit
-                .Where(x => auditLogSettings.Select(y => y.UID.AuditArea).Contains(x.Area))
+                .Where(x => auditLogSettings.Select(y => ((AuditLogSettingIdentifier)y.UID).AuditArea).Contains(x.Area))
                 .ToList();
 
             // ToList never returns null, so an empty filtered list still goes on to write the

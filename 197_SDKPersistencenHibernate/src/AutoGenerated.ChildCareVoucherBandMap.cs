@@ -17,8 +17,8 @@ namespace SDK.Persistence.nHibernate
             this.Table("sgtbl_ChildcareVoucherBands");
 
             //// Id
-            this.CompositeId().ComponentCompositeIdentifier(m0 => m0.UID)
-            .KeyProperty(m0 => m0.UID.Reference, "Reference");
+            this.CompositeId().ComponentCompositeIdentifier(m0 => (ChildCareVoucherBandIdentifier)m0.UID)
+            .KeyProperty(m0 => ((ChildCareVoucherBandIdentifier)m0.UID).Reference, "Reference");
 
             //// Properties
             this.Map(m0 => m0.ValidFrom, "ValidFrom")
@@ -38,7 +38,7 @@ namespace SDK.Persistence.nHibernate
             this.Map(m0 => m0.BandDescription, "BandDescription");
 
             //// Components
-            this.Component(m0 => m0.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
+            this.Component(m0 => (CompanyIdentifier)m0.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
         }
     }
 }

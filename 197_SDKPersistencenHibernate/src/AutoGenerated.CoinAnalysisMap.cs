@@ -17,8 +17,8 @@ namespace SDK.Persistence.nHibernate
             this.Table("sgtbl_CoinAnalysis");
 
             //// Id
-            this.CompositeId().ComponentCompositeIdentifier(m0 => m0.UID)
-            .KeyProperty(m0 => m0.UID.CoinReference, "CoinReference");
+            this.CompositeId().ComponentCompositeIdentifier(m0 => (CoinAnalysisIdentifier)m0.UID)
+            .KeyProperty(m0 => ((CoinAnalysisIdentifier)m0.UID).CoinReference, "CoinReference");
 
             //// Properties
             this.Map(m0 => m0.CoinValue, "CoinValue")
@@ -30,7 +30,7 @@ namespace SDK.Persistence.nHibernate
             this.Map(m0 => m0.MinQuantity, "MinReq");
 
             //// Components
-            this.Component(m0 => m0.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
+            this.Component(m0 => (CompanyIdentifier)m0.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
         }
     }
 }

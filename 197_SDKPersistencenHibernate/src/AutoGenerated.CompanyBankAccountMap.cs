@@ -17,8 +17,8 @@ namespace SDK.Persistence.nHibernate
             this.Table("sgtbl_CompanyBankAccount");
 
             //// Id
-            this.CompositeId().ComponentCompositeIdentifier(m0 => m0.UID)
-            .KeyProperty(m0 => m0.UID.ID, "ID");
+            this.CompositeId().ComponentCompositeIdentifier(m0 => (CompanyBankAccountIdentifier)m0.UID)
+            .KeyProperty(m0 => ((CompanyBankAccountIdentifier)m0.UID).ID, "ID");
 
             //// Properties
             this.Map(m0 => m0.EBankComponent, "EBankComponent");
@@ -64,7 +64,7 @@ namespace SDK.Persistence.nHibernate
             // Parent is read from the formula 1 rather than a column, so every loaded account has
             // a parent ID of 1; Not.Insert and Not.Update keep NHibernate from trying to write a
             // formula back.
-            this.Component(m0 => m0.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
+            this.Component(m0 => (CompanyIdentifier)m0.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace SDK.Persistence.nHibernate
     			.KeyProperty(m0 => ((AbsenceIdentifier) m0.UID).HalfDayType,"HalfDayType").CustomType<nMapperHalfDayType>();
     		// The parent shares the Reference column with the key, so it is read-only to avoid
     		// writing the column twice.
-    		Component(m0 => m0.Parent, m1 => 
+    		Component(m0 => (EmployeeIdentifier)m0.Parent, m1 => 
     		{
     			m1.Map(m2 => m2.Reference,"Reference");
     		}).Not.Insert().Not.Update();

@@ -13,7 +13,7 @@ namespace SDK.Persistence.nHibernate
     			.KeyProperty(m0 => ((AccessRightIdentifier) m0.UID).AccessRightReference,"AccessRightReference").CustomType<nMapperAccessRightReference>();
     		// The parent is given the constant ID 1 rather than a column, and is never inserted or
     		// updated.
-    		Component(m0 => m0.Parent, m1 => 
+    		Component(m0 => (CompanyIdentifier)m0.Parent, m1 => 
     		{
     			// The formula "1" gives every access right the same parent ID.
     			m1.Map(m2 => m2.ID).Formula("1");

@@ -18,7 +18,7 @@ namespace SDK.Persistence.nHibernate
     			.KeyProperty(m0 => ((ActivityIdentifier) m0.UID).OsUserName,"OsUserName");
     		// Parent ID is fixed at 1 by formula, and the parent is excluded from insert and
     		// update.
-    		Component(m0 => m0.Parent, m1 => 
+    		Component(m0 => (CompanyIdentifier)m0.Parent, m1 => 
     		{
     			m1.Map(m2 => m2.ID).Formula("1");
     		}).Not.Insert().Not.Update();

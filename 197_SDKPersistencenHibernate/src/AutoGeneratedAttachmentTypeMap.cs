@@ -39,7 +39,7 @@ Map(m0 => m0.AdminCost, "AdminCost");
 Map(m0 => m0.ProtectedEarnings, "ProtectedEarnings");
 // Parent is never stored: its ID is always read as the constant 1 by formula, and
 // Not.Insert/Not.Update keep it out of every write.
-Component(m0 => m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); }).Not.Insert().Not.Update();
+Component(m0 => (CompanyIdentifier)m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); }).Not.Insert().Not.Update();
         }
     }
 }

@@ -29,7 +29,7 @@ namespace SDK.Persistence.nHibernate
 CompositeId().ComponentCompositeIdentifier(m0 => (AuditLogSettingIdentifier) m0.UID).KeyProperty(m0 => ((AuditLogSettingIdentifier) m0.UID).AuditArea, "EventType").CustomType<nMapperAuditArea>();
 Map(m0 => m0.Enabled, "Enabled");
 // Parent.ID is always 1 and never written back, so no company column exists here.
-Component(m0 => m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); }).Not.Insert().Not.Update();
+Component(m0 => (CompanyIdentifier)m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); }).Not.Insert().Not.Update();
         }
     }
 }

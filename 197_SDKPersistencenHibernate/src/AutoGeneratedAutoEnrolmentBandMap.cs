@@ -46,7 +46,7 @@ Map(m0 => m0.EarningsTrigger4Weekly, "EarningsTrigger4Weekly");
 Map(m0 => m0.UpperThreshold4Weekly, "UpperThreshold4Weekly");
 Map(m0 => m0.SequenceID, "SequenceID");
 // Parent.ID comes from a constant formula of 1 and is excluded from inserts and updates.
-Component(m0 => m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); }).Not.Insert().Not.Update();
+Component(m0 => (CompanyIdentifier)m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); }).Not.Insert().Not.Update();
         }
     }
 }

@@ -56,7 +56,7 @@ Map(m0 => m0.PhasingUserConfirmed, "PhasingUserConfirmed");
 Map(m0 => m0.PhasingConfirmationYearEnd, "PhasingConfirmationYearEnd").CustomType<NullableFormattedDateTime>().Nullable();
 Map(m0 => m0.AutoenrolmentActivated, "AutoenrolmentActivated");
 // Parent is always read as ID 1 and is never persisted.
-Component(m0 => m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); }).Not.Insert().Not.Update();
+Component(m0 => (CompanyIdentifier)m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); }).Not.Insert().Not.Update();
         }
     }
 }

@@ -30,7 +30,7 @@ namespace SDK.Persistence.nHibernate
 CompositeId().ComponentCompositeIdentifier(m0 => (AutoEnrolmentSettingsOverrideIdentifier) m0.UID).KeyProperty(m0 => ((AutoEnrolmentSettingsOverrideIdentifier) m0.UID).Reference, "Reference").KeyProperty(m0 => ((AutoEnrolmentSettingsOverrideIdentifier) m0.UID).GroupEmployeesByOverride, "Type").CustomType<nMapperGroupEmployeesByOverride>();
 Map(m0 => m0.SchemeReference, "SchemeReference");
 // Parent.ID is fixed at 1 by formula and left out of inserts and updates.
-Component(m0 => m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); }).Not.Insert().Not.Update();
+Component(m0 => (CompanyIdentifier)m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); }).Not.Insert().Not.Update();
         }
     }
 }

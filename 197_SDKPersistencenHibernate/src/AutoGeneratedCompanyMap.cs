@@ -5,10 +5,8 @@ using NHibernate;
 using NHibernate.Tool.hbm2ddl;
 using NHibernate.Type;
 using SDK.CrossCutting;
-using SDK.CrossCutting.AuditLog.Interfaces;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
-using SDK.CrossCutting.Interfaces;
 
 namespace SDK.Persistence.nHibernate
 
@@ -33,8 +31,8 @@ namespace SDK.Persistence.nHibernate
             // composite id, so the UID type needs value-based Equals and GetHashCode for session
             // lookups and caching to work.
             CompositeId()
-                .ComponentCompositeIdentifier(m => m.UID)
-                .KeyProperty(m => m.UID.ID, @"ID");
+                .ComponentCompositeIdentifier(m => (CompanyIdentifier)m.UID)
+                .KeyProperty(m => ((CompanyIdentifier)m.UID).ID, @"ID");
 
             Map(m => m.Name, @"Name");
             Map(m => m.TaxOfficeName, @"TaxOfficeName");

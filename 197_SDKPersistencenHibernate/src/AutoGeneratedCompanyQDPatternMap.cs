@@ -20,7 +20,7 @@ namespace SDK.Persistence.nHibernate
              Map(m0 => m0.SunToSatPattern, "SunToSatPattern");
              // Parent is never stored: its ID reads as the SQL formula 1, so every row loads tied
              // to company 1 and writes skip it.
-             Component(m0 => m0.Parent, m1 =>
+             Component(m0 => (CompanyIdentifier)m0.Parent, m1 =>
                 {
                     m1.Map(m2=>m2.ID).Formula("1");
                 })

@@ -57,7 +57,7 @@ namespace SDK.Persistence.nHibernate
             });
              // Parent reads as the constant 1 and is never inserted or updated, so no column holds
              // it.
-             Component(m0 => m0.Parent, m1 =>
+             Component(m0 => (CompanyIdentifier)m0.Parent, m1 =>
                 {
                     m1.Map(m2=>m2.ID).Formula("1");
                 })

@@ -20,7 +20,7 @@ namespace SDK.Persistence.nHibernate
              // Name lives in CCName; keep the column string in step with the table.
              Map(m0 => m0.Name, "CCName");
              // Parent is fixed by formula to ID 1 and left out of inserts and updates.
-             Component(m0 => m0.Parent, m1 =>
+             Component(m0 => (CompanyIdentifier)m0.Parent, m1 =>
                 {
                     m1.Map(m2=>m2.ID).Formula("1");
                 })

@@ -21,7 +21,7 @@ namespace SDK.Persistence.nHibernate
              // Query holds the saved definition text in the Query column.
              Map(m0 => m0.Query, "Query");
              // Parent comes from the formula 1 on read and is skipped on insert and update.
-             Component(m0 => m0.Parent, m1 =>
+             Component(m0 => (CompanyIdentifier)m0.Parent, m1 =>
                 {
                     m1.Map(m2=>m2.ID).Formula("1");
                 })

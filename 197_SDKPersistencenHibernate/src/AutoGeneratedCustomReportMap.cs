@@ -18,7 +18,7 @@ namespace SDK.Persistence.nHibernate
              // Fields and Properties.
              Map(m0 => m0.Description, "Description");
              // Parent always loads as ID 1 from a formula; saving never writes it.
-             Component(m0 => m0.Parent, m1 =>
+             Component(m0 => (CompanyIdentifier)m0.Parent, m1 =>
                 {
                     m1.Map(m2=>m2.ID).Formula("1");
                 })

@@ -13,9 +13,9 @@ namespace SDK.Persistence.nHibernate
 		{
 			Table("sgtbl_CyclicalReenrolmentDetailsHistory");
 
-			CompositeId().ComponentCompositeIdentifier(m => m.UID)
-			             .KeyProperty(m => m.UID.ID, "ID")
-			             .KeyProperty(m => m.UID.AnniversaryDate, "AnniversaryDate");
+			CompositeId().ComponentCompositeIdentifier(m => (CyclicalReenrolmentDetailsHistoryIdentifier)m.UID)
+			             .KeyProperty(m => ((CyclicalReenrolmentDetailsHistoryIdentifier)m.UID).ID, "ID")
+			             .KeyProperty(m => ((CyclicalReenrolmentDetailsHistoryIdentifier)m.UID).AnniversaryDate, "AnniversaryDate");
 
 			// These period dates may be null and are stored through the formatted date type rather
 			// than as raw DateTime.
@@ -28,7 +28,7 @@ namespace SDK.Persistence.nHibernate
 			Map(m => m.CRPeriodEnd, "CRPeriodEnd").CustomType<NullableFormattedDateTime>().Nullable();
 			// Parent is never written; its ID is the SQL constant 1, so every loaded row links to
 			// the record with ID 1.
-			Component(m => m.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
+			Component(m => (CompanyIdentifier)m.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
 
 		}
 	}

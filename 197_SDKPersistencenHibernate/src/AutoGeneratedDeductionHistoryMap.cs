@@ -13,14 +13,14 @@ namespace SDK.Persistence.nHibernate
 		{
 			Table("sgtbl_DeductionHistory");
 
-			CompositeId().ComponentCompositeIdentifier(m => m.UID)
-			             .KeyProperty(m => m.UID.HistoryRef, "HistoryRef")
-			             .KeyProperty(m => m.UID.Instance, "Instance")
-			             .KeyProperty(m => m.UID.DeductionReference, "DeductionReference");
+			CompositeId().ComponentCompositeIdentifier(m => (DeductionHistoryIdentifier)m.UID)
+			             .KeyProperty(m => ((DeductionHistoryIdentifier)m.UID).HistoryRef, "HistoryRef")
+			             .KeyProperty(m => ((DeductionHistoryIdentifier)m.UID).Instance, "Instance")
+			             .KeyProperty(m => ((DeductionHistoryIdentifier)m.UID).DeductionReference, "DeductionReference");
 
 			// HistoryRef is also a key column, so Parent is read-only here to avoid NHibernate
 			// writing the same column twice.
-			Component(m => m.Parent, m1 => m1.Map(m2 => m2.HistoryReference, "HistoryRef")).Not.Insert().Not.Update();
+			Component(m => (UpdateHistoryIdentifier)m.Parent, m1 => m1.Map(m2 => m2.HistoryReference, "HistoryRef")).Not.Insert().Not.Update();
 
 			Map(m => m.Reference, "Reference");
 			// Unlike the re-enrolment dates, ProcessDate uses the non-nullable formatted type, so

@@ -13,8 +13,8 @@ namespace SDK.Persistence.nHibernate
 		{
 			Table("sgtbl_DeductionType");
 
-			CompositeId().ComponentCompositeIdentifier(m => m.UID)
-			             .KeyProperty(m => m.UID.DednReference, "DednReference");
+			CompositeId().ComponentCompositeIdentifier(m => (DeductionTypeIdentifier)m.UID)
+			             .KeyProperty(m => ((DeductionTypeIdentifier)m.UID).DednReference, "DednReference");
 
 			// Status is converted through its own custom type; VarianceType below is mapped as a
 			// plain column, unlike in the default variance map.
@@ -54,7 +54,7 @@ namespace SDK.Persistence.nHibernate
 			Map(m => m.APCFlag, "APCFlag");
 			// Parent is read-only with ID fixed at 1, so saving a deduction type never changes
 			// which company it links to.
-			Component(m => m.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
+			Component(m => (CompanyIdentifier)m.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
 
 		}
 	}

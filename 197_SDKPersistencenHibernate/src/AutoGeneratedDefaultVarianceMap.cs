@@ -9,8 +9,8 @@ namespace SDK.Persistence.nHibernate
 		{
 			Table("sgtbl_DefaultVariances");
 
-			CompositeId().ComponentCompositeIdentifier(m => m.UID)
-			             .KeyProperty(m => m.UID.Reference, "Reference");
+			CompositeId().ComponentCompositeIdentifier(m => (DefaultVarianceIdentifier)m.UID)
+			             .KeyProperty(m => ((DefaultVarianceIdentifier)m.UID).Reference, "Reference");
 
 			Map(m => m.Description, "Description");
 			Map(m => m.IncludeInVarianceAnalysis, "IncForVariance");
@@ -20,7 +20,7 @@ namespace SDK.Persistence.nHibernate
 			Map(m => m.VarianceAmount, "VarianceAmount");
 			Map(m => m.VarianceTypeText, "VarianceTypeText");
 			// Parent ID is the constant 1 and is never inserted or updated.
-			Component(m => m.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
+			Component(m => (CompanyIdentifier)m.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
 
 		}
 	}

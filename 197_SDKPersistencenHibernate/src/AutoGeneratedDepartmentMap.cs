@@ -9,15 +9,15 @@ namespace SDK.Persistence.nHibernate
 		{
 			Table("sgtbl_Department");
 
-			CompositeId().ComponentCompositeIdentifier(m => m.UID)
-			             .KeyProperty(m => m.UID.Reference, "Reference");
+			CompositeId().ComponentCompositeIdentifier(m => (DepartmentIdentifier)m.UID)
+			             .KeyProperty(m => ((DepartmentIdentifier)m.UID).Reference, "Reference");
 
 			// DepartmentReference is a separate column from the key Reference and is not part of
 			// the identity.
 			Map(m => m.DepartmentReference, "DepartmentReference");
 			Map(m => m.DepartmentName, "DepartmentName");
 			// Parent ID comes from the constant 1 and is never written.
-			Component(m => m.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
+			Component(m => (CompanyIdentifier)m.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
 
 		}
 	}

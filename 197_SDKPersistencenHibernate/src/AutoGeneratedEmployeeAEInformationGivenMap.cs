@@ -19,7 +19,7 @@ namespace SDK.Persistence.nHibernate
 
 			// Parent shares the Reference key column, so it is read-only here; writing it too
 			// would map the same column twice on insert.
-			Component(m => m.Parent, m =>
+			Component(m => (EmployeeIdentifier)m.Parent, m =>
 			{
 				m.Map(m1 => m1.Reference, "Reference");
 			}).Not.Insert().Not.Update();

@@ -19,7 +19,7 @@ namespace SDK.Persistence.nHibernate
 
 			// Reference is already a key column, so Parent is read from it and never inserted or
 			// updated.
-			Component(m => m.Parent, m =>
+			Component(m => (EmployeeIdentifier)m.Parent, m =>
 			{
 				m.Map(m1 => m1.Reference, "Reference");
 			}).Not.Insert().Not.Update();

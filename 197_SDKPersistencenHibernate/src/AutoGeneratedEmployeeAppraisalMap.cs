@@ -20,7 +20,7 @@ namespace SDK.Persistence.nHibernate
 
 			// Reference also belongs to the key, so Parent is read-only to avoid writing the
 			// column twice.
-			Component(m => m.Parent, m =>
+			Component(m => (EmployeeIdentifier)m.Parent, m =>
 			{
 				m.Map(m1 => m1.Reference, "Reference");
 			}).Not.Insert().Not.Update();

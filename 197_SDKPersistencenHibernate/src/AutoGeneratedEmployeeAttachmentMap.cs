@@ -22,7 +22,7 @@ namespace SDK.Persistence.nHibernate
 
 			// Parent reads the Reference key column; it must stay read-only, or that column would
 			// be written twice.
-			Component(m => m.Parent, m =>
+			Component(m => (EmployeeIdentifier)m.Parent, m =>
 			{
 				m.Map(m1 => m1.Reference, "Reference");
 			}).Not.Insert().Not.Update();

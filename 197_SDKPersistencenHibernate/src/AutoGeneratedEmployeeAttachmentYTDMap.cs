@@ -23,7 +23,7 @@ namespace SDK.Persistence.nHibernate
 
 			// Parent is built from the Instance and AttachReference key columns and stays
 			// read-only, since those columns are written through the key.
-			Component(m => m.Parent, m =>
+			Component(m => (EmployeeAttachmentIdentifier)m.Parent, m =>
 			{
 				m.Map(m1 => m1.Instance, "Instance");
 				m.Map(m1 => m1.Type, "AttachReference")

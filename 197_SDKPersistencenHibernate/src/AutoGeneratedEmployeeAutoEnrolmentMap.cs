@@ -14,16 +14,16 @@ namespace SDK.Persistence.nHibernate
 
             // Rows are unique only on all four parts.
             CompositeId().
-                ComponentCompositeIdentifier(m => m.UID).
-                    KeyProperty(m => m.UID.EmployeeReference, "EmployeeReference").
-                    KeyProperty(m => m.UID.PensionScheme, "PensionScheme").
-                    KeyProperty(m => m.UID.DateLogged, "DateLogged").
-                    KeyProperty(m => m.UID.EnrolmentType, "EnrolmentType").CustomType<nMapperEnrolmentType>();
+                ComponentCompositeIdentifier(m => (EmployeeAutoEnrolmentIdentifier)m.UID).
+                    KeyProperty(m => ((EmployeeAutoEnrolmentIdentifier)m.UID).EmployeeReference, "EmployeeReference").
+                    KeyProperty(m => ((EmployeeAutoEnrolmentIdentifier)m.UID).PensionScheme, "PensionScheme").
+                    KeyProperty(m => ((EmployeeAutoEnrolmentIdentifier)m.UID).DateLogged, "DateLogged").
+                    KeyProperty(m => ((EmployeeAutoEnrolmentIdentifier)m.UID).EnrolmentType, "EnrolmentType").CustomType<nMapperEnrolmentType>();
 
             // Parent reuses the EmployeeReference column already held by the composite key, so it
             // is made read-only here; without Not.Insert and Not.Update the column would be
             // written twice.
-            Component(m => m.Parent, m =>
+            Component(m => (EmployeeIdentifier)m.Parent, m =>
                          {
                              m.Not.Insert();
                              m.Not.Update();

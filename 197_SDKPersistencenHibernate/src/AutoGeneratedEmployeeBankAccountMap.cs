@@ -27,8 +27,8 @@ namespace SDK.Persistence.nHibernate
             // composite id in NHibernate needs the identifier type to implement Equals and
             // GetHashCode over Reference so that session lookups match.
             this.CompositeId()
-                .ComponentCompositeIdentifier<EmployeeBankAccountIdentifier>(m => m.UID)
-                .KeyProperty(m => m.UID.Reference, "Reference");
+                .ComponentCompositeIdentifier<EmployeeBankAccountIdentifier>(m => (EmployeeBankAccountIdentifier)m.UID)
+                .KeyProperty(m => ((EmployeeBankAccountIdentifier)m.UID).Reference, "Reference");
 
             // Parent maps the same "Reference" column that the composite key already uses. Marking
             // it Not.Insert and Not.Update keeps NHibernate from writing the column twice in one
@@ -36,7 +36,7 @@ namespace SDK.Persistence.nHibernate
             // column and cannot be changed through this property.
             this
                 .Component(
-                    m => m.Parent,
+                    m => (EmployeeIdentifier)m.Parent,
                     m =>
                         {
                             m

@@ -16,16 +16,16 @@ namespace SDK.Persistence.nHibernate
             // A car record is identified by Reference, CarRegn and Instance together, so the same
             // registration can appear more than once for one employee under different instances.
             CompositeId()
-                .ComponentCompositeIdentifier<EmployeeCarDetailsIdentifier>(m0 => m0.UID)
-                    .KeyProperty(m0 => m0.UID.Reference, "Reference")
-                    .KeyProperty(m0 => m0.UID.CarRegn, "CarRegn")
-                    .KeyProperty(m0 => m0.UID.Instance, "Instance");
+                .ComponentCompositeIdentifier<EmployeeCarDetailsIdentifier>(m0 => (EmployeeCarDetailsIdentifier)m0.UID)
+                    .KeyProperty(m0 => ((EmployeeCarDetailsIdentifier)m0.UID).Reference, "Reference")
+                    .KeyProperty(m0 => ((EmployeeCarDetailsIdentifier)m0.UID).CarRegn, "CarRegn")
+                    .KeyProperty(m0 => ((EmployeeCarDetailsIdentifier)m0.UID).Instance, "Instance");
 
 
             // Parent shares the Reference column with the key, so it is marked not insertable or
             // updatable; otherwise the column would be written twice and saves would fail.
             Component(
-                m0 => m0.Parent
+                m0 => (EmployeeIdentifier)m0.Parent
                 , m1 =>
                 {
                     m1.Map(m2 => m2.Reference, "Reference");

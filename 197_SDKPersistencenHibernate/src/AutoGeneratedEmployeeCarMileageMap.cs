@@ -15,12 +15,12 @@ namespace SDK.Persistence.nHibernate
             // The first three key columns match the car details key; MileageDate and
             // MileageInstance let one car carry several entries, even on the same date.
             CompositeId()
-                .ComponentCompositeIdentifier<EmployeeCarMileageIdentifier>(m0 => m0.UID)
-                    .KeyProperty(m0 => m0.UID.Reference, "Reference")
-                    .KeyProperty(m0 => m0.UID.CarRegn, "CarRegn")
-                    .KeyProperty(m0 => m0.UID.Instance, "Instance")
-                    .KeyProperty(m0 => m0.UID.MileageDate, "MileageDate")
-                    .KeyProperty(m0 => m0.UID.MileageInstance, "MileageInstance");
+                .ComponentCompositeIdentifier<EmployeeCarMileageIdentifier>(m0 => (EmployeeCarMileageIdentifier)m0.UID)
+                    .KeyProperty(m0 => ((EmployeeCarMileageIdentifier)m0.UID).Reference, "Reference")
+                    .KeyProperty(m0 => ((EmployeeCarMileageIdentifier)m0.UID).CarRegn, "CarRegn")
+                    .KeyProperty(m0 => ((EmployeeCarMileageIdentifier)m0.UID).Instance, "Instance")
+                    .KeyProperty(m0 => ((EmployeeCarMileageIdentifier)m0.UID).MileageDate, "MileageDate")
+                    .KeyProperty(m0 => ((EmployeeCarMileageIdentifier)m0.UID).MileageInstance, "MileageInstance");
 
 
             Map(m0 => m0.NoOfMiles, "NoOfMiles");

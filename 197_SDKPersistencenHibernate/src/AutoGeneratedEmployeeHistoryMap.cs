@@ -5,7 +5,6 @@ namespace SDK.Persistence.nHibernate
 	using FluentNHibernate.Mapping;
 	using NHibernate.Type;
 	using SDK.CrossCutting;
-	using SDK.CrossCutting.Data;
 	using SDK.DomainServices.Interfaces;
 
 	/// <summary>
@@ -25,12 +24,12 @@ namespace SDK.Persistence.nHibernate
 			// The composite key holds one column, HistoryRef, reached through the UID component.
 			// The Join below and Parent both rely on this same column.
 			this.CompositeId()
-				.ComponentCompositeIdentifier(m => m.UID)
-				.KeyProperty(m => m.UID.HistoryRef, "HistoryRef");
+				.ComponentCompositeIdentifier(m => (EmployeeHistoryIdentifier)m.UID)
+				.KeyProperty(m => ((EmployeeHistoryIdentifier)m.UID).HistoryRef, "HistoryRef");
 			// Parent reads the HistoryRef column that the key already writes.
 			// Not.Insert/Not.Update stop NHibernate from writing that column twice, so changes to
 			// Parent.HistoryReference are never saved.
-			this.Component(m => m.Parent, m1 => {m1.Map(m2 => m2.HistoryReference, "HistoryRef");}).Not.Insert().Not.Update();
+			this.Component(m => (UpdateHistoryIdentifier)m.Parent, m1 => {m1.Map(m2 => m2.HistoryReference, "HistoryRef");}).Not.Insert().Not.Update();
 			this.Map(m => m.P45Gross, "P45Gross");
 			this.Map(m => m.P45Tax, "P45Tax");
 			this.Map(m => m.TotalGrossToDate, "TotalGrossTD");

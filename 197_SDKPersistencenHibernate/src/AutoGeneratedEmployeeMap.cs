@@ -12,8 +12,8 @@ namespace SDK.Persistence.nHibernate
       // The identifier is a component whose only key column is Reference, so UID.Reference must be
       // set before saving and must be unique within the details table.
       CompositeId()
-        .ComponentCompositeIdentifier(m => m.UID)
-          .KeyProperty(m => m.UID.Reference);
+        .ComponentCompositeIdentifier(m => (EmployeeIdentifier)m.UID)
+          .KeyProperty(m => ((EmployeeIdentifier)m.UID).Reference);
 
       // Enum-like fields use their own nMapper types, so the stored values follow each mapper's
       // conversion rather than the enum's name or ordinal. Changing an enum's members needs a

@@ -30,7 +30,7 @@ namespace SDK.Persistence.nHibernate
             // The parent component reuses the EmployeeRef key column; it is excluded from insert
             // and update because NHibernate would otherwise write the same column twice, and the
             // key property already writes it.
-            this.Component(m => m.Parent, m => { 
+            this.Component(m => (EmployeeIdentifier)m.Parent, m => { 
                     m.Map(m2 => (m2.Reference), "EmployeeRef"); }).Not.Insert().Not.Update();
             this.Map(m => m.ProviderNotifiedJoined, "ProviderNotifiedJoined");
             // These date columns go through NullableFormattedDateTime and accept nulls, so a

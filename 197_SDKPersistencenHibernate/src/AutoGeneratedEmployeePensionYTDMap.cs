@@ -29,7 +29,7 @@ namespace SDK.Persistence.nHibernate
                 .KeyProperty(m => ((EmployeePensionYTDIdentifier)m.UID).EndOfTaxYear, "EndOfTaxYear");
             // The parent is the pension membership, matched on the first three key columns; it is
             // read-only for the same reason as the key columns, which already write these values.
-            this.Component(m => m.Parent, m => {
+            this.Component(m => (EmployeePensionIdentifier)m.Parent, m => {
                     m.Map(m2 => (m2.EmployeeReference), "EmployeeRef");
                     m.Map(m2 => (m2.SchemeReference), "SchemeRef");
                     m.Map(m2 => (m2.JoinedScheme), "JoinedScheme"); }).Not.Insert().Not.Update();

@@ -27,7 +27,7 @@ namespace SDK.Persistence.nHibernate
                 .KeyProperty(m => ((EmployeePersonalCarIdentifier)m.UID).Reference, "Reference");
             // Reference is both a key column and the parent link, so the parent component is
             // read-only to keep the column from being written twice.
-            this.Component(m => m.Parent, m => { 
+            this.Component(m => (EmployeeIdentifier)m.Parent, m => { 
                     m.Map(m2 => (m2.Reference), "Reference"); }).Not.Insert().Not.Update();
             this.Map(m => m.Registration, "Registration");
             this.Map(m => m.Make, "Make");

@@ -26,7 +26,7 @@ namespace SDK.Persistence.nHibernate
                 .KeyProperty(m => ((EmployeePictureIdentifier)m.UID).Reference, "Reference");
             // The parent link shares the Reference key column and is read-only to avoid writing
             // that column twice.
-            this.Component(m => m.Parent, m => { 
+            this.Component(m => (EmployeeIdentifier)m.Parent, m => { 
                     m.Map(m2 => (m2.Reference), "Reference"); }).Not.Insert().Not.Update();
             this.Map(m => m.Picture, "Picture");
             // Notes is stored in the Memo column and converted by nMapperNotes.

@@ -20,7 +20,7 @@ namespace SDK.Persistence.nHibernate {
 
 			// Parent reuses the Reference key column, so it is read-only here; writing it would
 			// map the same column twice.
-			this.Component(m0 => m0.Parent, delegate (nFluent.Mapping.ComponentPart<EmployeeIdentifier> m1) {
+			this.Component(m0 => (EmployeeIdentifier)m0.Parent, delegate (nFluent.Mapping.ComponentPart<EmployeeIdentifier> m1) {
 				m1.Map(m2 => m2.Reference, "Reference");
 			}).Not.Insert().Not.Update();
 

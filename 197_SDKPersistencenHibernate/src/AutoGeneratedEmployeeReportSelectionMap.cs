@@ -18,7 +18,7 @@ namespace SDK.Persistence.nHibernate {
 
 			// Parent is the constant 1 from a formula, not a column, so every row belongs to
 			// company 1 and it is never written.
-			this.Component(m0 => m0.Parent, delegate (nFluent.Mapping.ComponentPart<CompanyIdentifier> m1) {
+			this.Component(m0 => (CompanyIdentifier)m0.Parent, delegate (nFluent.Mapping.ComponentPart<CompanyIdentifier> m1) {
 				m1.Map(m2 => m2.ID).Formula("1");
 			}).Not.Insert().Not.Update();
 

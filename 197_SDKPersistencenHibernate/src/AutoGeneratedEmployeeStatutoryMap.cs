@@ -19,7 +19,7 @@ namespace SDK.Persistence.nHibernate {
 
 			// Reference is already a key column, so Parent is mapped read-only to avoid writing
 			// the column twice.
-			this.Component(m0 => m0.Parent, delegate (nFluent.Mapping.ComponentPart<EmployeeIdentifier> m1) {
+			this.Component(m0 => (EmployeeIdentifier)m0.Parent, delegate (nFluent.Mapping.ComponentPart<EmployeeIdentifier> m1) {
 				m1.Map(m2 => m2.Reference, "Reference");
 			}).Not.Insert().Not.Update();
 

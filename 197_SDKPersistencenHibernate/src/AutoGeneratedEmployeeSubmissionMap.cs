@@ -15,7 +15,7 @@ namespace SDK.Persistence.nHibernate {
             	.KeyProperty(m0 => ((EmployeeSubmissionIdentifier) m0.UID).ID, "ID");
 
 			// Parent is read-only, so the Reference column is never written through this map.
-			this.Component(m0 => m0.Parent, delegate (nFluent.Mapping.ComponentPart<EmployeeIdentifier> m1) {
+			this.Component(m0 => (EmployeeIdentifier)m0.Parent, delegate (nFluent.Mapping.ComponentPart<EmployeeIdentifier> m1) {
 				m1.Map(m2 => m2.Reference, "Reference");
 			}).Not.Insert().Not.Update();
 

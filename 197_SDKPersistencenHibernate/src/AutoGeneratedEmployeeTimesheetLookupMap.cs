@@ -20,7 +20,7 @@ namespace SDK.Persistence.nHibernate {
 			this.Map(m0 => m0.TimesheetPayTypeUID, "TimesheetPayTypeUID");
 
 			// Parent is fixed at company 1 by a formula and is never written.
-			this.Component(m0 => m0.Parent, delegate (nFluent.Mapping.ComponentPart<CompanyIdentifier> m1) {
+			this.Component(m0 => (CompanyIdentifier)m0.Parent, delegate (nFluent.Mapping.ComponentPart<CompanyIdentifier> m1) {
 				m1.Map(m2 => m2.ID).Formula("1");
 			}).Not.Insert().Not.Update();
 

@@ -24,7 +24,7 @@ namespace SDK.Persistence.nHibernate
 			
 			// Parent.ID is read from the constant formula 1 and is never written, so every row
 			// loads with the same parent.
-			Component(m => m.Parent, c => 
+			Component(m => (CompanyIdentifier)m.Parent, c => 
 			{
 			    c
 			        .Map(m => m.ID).Formula("1");

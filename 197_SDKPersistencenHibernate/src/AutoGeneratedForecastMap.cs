@@ -25,7 +25,7 @@ namespace SDK.Persistence.nHibernate
 			
 			// Parent is excluded from INSERT and UPDATE; its ID always loads as 1, whatever the
 			// entity holds.
-			Component(m => m.Parent, c => 
+			Component(m => (CompanyIdentifier)m.Parent, c => 
 			{
 			    c
 			        .Map(m => m.ID).Formula("1");

@@ -25,7 +25,7 @@ namespace SDK.Persistence.nHibernate
 			this.Map(m => m.GARRADEXScotScon).Column("GARRADEXScotScon");
 			this.Map(m => m.GARRADEXScotEcon).Column("GARRADEXScotEcon");
 			this.Map(m => m.EmployerType).Column("EmployerType").CustomType<nMapperGARRADEXEmployerType>();
-			this.Component(m => m.Parent, m => {
+			this.Component(m => (CompanyIdentifier)m.Parent, m => {
 				// The formula "1" gives every setting a parent ID of 1, and Not.Insert/Not.Update
 				// leave that link out of all writes.
 				m.Map(m2 => m2.ID).Formula("1");

@@ -29,7 +29,7 @@ namespace SDK.Persistence.nHibernate
 			
 			// Parent is read as the constant 1 and is never written, so every loaded row belongs
 			// to company 1.
-			Component(m => m.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); })
+			Component(m => (CompanyIdentifier)m.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); })
 				.Not.Insert()
 				.Not.Update();
 		}

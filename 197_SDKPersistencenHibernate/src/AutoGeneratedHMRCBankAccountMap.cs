@@ -34,7 +34,7 @@ namespace SDK.Persistence.nHibernate
 			
 			// Parent is read-only here: its ID always loads as 1 and changes to it are never
 			// saved.
-			Component(m => m.Parent, c => 
+			Component(m => (CompanyIdentifier)m.Parent, c => 
 			{
 			    c
 			        .Map(m => m.ID).Formula("1");

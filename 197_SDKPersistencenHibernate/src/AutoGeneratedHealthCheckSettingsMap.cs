@@ -17,7 +17,7 @@ namespace SDK.Persistence.nHibernate
                     .KeyProperty(m => ((HealthCheckSettingsIdentifier)m.UID).UserReference, "UserReference").KeyProperty(m => ((HealthCheckSettingsIdentifier)m.UID).HealthCheck, "HealthCheck");
 
 			// Parent.ID comes from formula 1 and is never persisted.
-			Component(m => m.Parent, c => 
+			Component(m => (CompanyIdentifier)m.Parent, c => 
 			{
 			    c
 			        .Map(m => m.ID).Formula("1");

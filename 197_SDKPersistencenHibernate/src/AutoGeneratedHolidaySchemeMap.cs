@@ -56,7 +56,7 @@ namespace SDK.Persistence.nHibernate
 			Map(m => m.APCFlag, "APCFlag");
 			
 			// Parent.ID always loads as 1 from a formula and is never inserted or updated.
-			Component(m => m.Parent, c => 
+			Component(m => (CompanyIdentifier)m.Parent, c => 
 			{
 			    c
 			        .Map(m => m.ID).Formula("1");

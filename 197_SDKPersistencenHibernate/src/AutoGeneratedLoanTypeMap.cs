@@ -18,7 +18,7 @@ namespace SDK.Persistence.nHibernate
 			this.Map(m => m.NormalDeductionRate).Column("NDR");
 			this.Map(m => m.TransferToP11D).Column("TransferP11D");
 			this.Map(m => m.CustomReportOrder).Column("CustomReportOrder");
-			this.Component(m => m.Parent, m => {
+			this.Component(m => (CompanyIdentifier)m.Parent, m => {
 				// Parent.ID is read from the SQL formula "1" rather than a column, so every loaded
 				// loan type gets a parent ID of 1.
 				m.Map(m2 => m2.ID).Formula("1");

@@ -19,7 +19,7 @@ namespace SDK.Persistence.nHibernate
 			this.Map(m => m.DateReceived).Column("DateReceived").CustomType<NullableFormattedDateTime>().Nullable();
 			this.Map(m => m.Subject).Column("Subject");
 			this.Map(m => m.State).Column("State");
-			this.Component(m => m.Parent, m => {
+			this.Component(m => (CompanyIdentifier)m.Parent, m => {
 				// Parent.ID comes from the formula "1", and Not.Insert/Not.Update keep the parent
 				// out of every write.
 				m.Map(m2 => m2.ID).Formula("1");

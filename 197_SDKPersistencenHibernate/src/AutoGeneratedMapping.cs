@@ -108,7 +108,7 @@ namespace SDK.Persistence.nHibernate
             // Parent is never read from the view: its ID is computed by the constant formula 1, so
             // every row links to the same company record, and Not.Insert/Not.Update keep
             // NHibernate from writing it back to a read-only view.
-            this.Component(m0 => m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula(@"1"); }).Not.Insert().Not.Update();
+            this.Component(m0 => (CompanyIdentifier)m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula(@"1"); }).Not.Insert().Not.Update();
         }
     }
 
@@ -153,7 +153,7 @@ namespace SDK.Persistence.nHibernate
             Map(m0 => m0.TCStopDate4, "TCStopDate4").CustomType<NullableFormattedDateTime>().Nullable();
             // As with payslips, Parent is the fixed company with ID 1 and is never inserted or
             // updated.
-            this.Component(m0 => m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula(@"1"); }).Not.Insert().Not.Update();
+            this.Component(m0 => (CompanyIdentifier)m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula(@"1"); }).Not.Insert().Not.Update();
         }
     }
 }

@@ -23,7 +23,7 @@ namespace SDK.Persistence.nHibernate
 			this.Map(m => m.ValidFrom).Column("ValidFrom").CustomType<FormattedDateTime>();
 			this.Map(m => m.SequenceID).Column("SequenceID");
 			this.Map(m => m.ApprenticeRate).Column("ApprenticeRate");
-			this.Component(m => m.Parent, m => {
+			this.Component(m => (CompanyIdentifier)m.Parent, m => {
 				// Parent.ID is always 1 from the formula, and since the component is neither
 				// inserted nor updated, changing Parent on an entity is never saved.
 				m.Map(m2 => m2.ID).Formula("1");

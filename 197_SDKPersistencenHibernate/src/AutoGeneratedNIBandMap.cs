@@ -28,7 +28,7 @@ namespace SDK.Persistence.nHibernate
 			Map(m => m.SequenceID, "SequenceID");
 			
 			// Parent comes from a formula fixed at 1 and is never inserted or updated.
-			Component(m => m.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); })
+			Component(m => (CompanyIdentifier)m.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); })
 				.Not.Insert()
 				.Not.Update();
 		}

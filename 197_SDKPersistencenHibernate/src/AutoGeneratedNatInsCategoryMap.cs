@@ -20,7 +20,7 @@ namespace SDK.Persistence.nHibernate
 			this.Map(m => m.COMP).Column("COMP");
 			this.Map(m => m.COSR).Column("COSR");
 			this.Map(m => m.NIDisplayLetter).Column("NIDisplayLetter");
-			this.Component(m => m.Parent, m => {
+			this.Component(m => (CompanyIdentifier)m.Parent, m => {
 				// The formula "1" sets Parent.ID on load, and Not.Insert/Not.Update mean no save
 				// ever writes a parent value to this table.
 				m.Map(m2 => m2.ID).Formula("1");

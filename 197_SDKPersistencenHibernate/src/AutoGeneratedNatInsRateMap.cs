@@ -17,7 +17,7 @@ namespace SDK.Persistence.nHibernate
 			this.Map(m => m.EmployerRate).Column("EmployerRate");
 			this.Map(m => m.EmployeeRate).Column("EmployeeRate");
 			this.Map(m => m.SequenceID).Column("SequenceID");
-			this.Component(m => m.Parent, m => {
+			this.Component(m => (CompanyIdentifier)m.Parent, m => {
 				// Parent.ID is fixed at 1 by formula and excluded from inserts and updates.
 				m.Map(m2 => m2.ID).Formula("1");
 			}).Not.Insert().Not.Update();

@@ -18,7 +18,7 @@ namespace SDK.Persistence.nHibernate
 			this.Map(m => m.Wales).Column("Wales");
 			this.Map(m => m.Scotland).Column("Scotland");
 			this.Map(m => m.NorthernIreland).Column("NorthernIreland");
-			this.Component(m => m.Parent, m => {
+			this.Component(m => (CompanyIdentifier)m.Parent, m => {
 				// Parent.ID is read as the constant 1 and never written back.
 				m.Map(m2 => m2.ID).Formula("1");
 			}).Not.Insert().Not.Update();

@@ -30,7 +30,7 @@ namespace SDK.Persistence.nHibernate
 			Map(m => m.EeRef, "EeRef");
 			
 			// Parent is computed as 1 on load and is left out of every insert and update.
-			Component(m => m.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); })
+			Component(m => (CompanyIdentifier)m.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); })
 				.Not.Insert()
 				.Not.Update();
 		}

@@ -31,7 +31,7 @@ namespace SDK.Persistence.nHibernate
 			Map(m => m.HMRCAccountName, "IRBankAccName");
 			
 			// Parent is fixed at 1 by formula and is never written.
-			Component(m => m.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); })
+			Component(m => (CompanyIdentifier)m.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); })
 				.Not.Insert()
 				.Not.Update();
 		}

@@ -42,7 +42,7 @@ namespace SDK.Persistence.nHibernate
 
 			// Parent reads the constant 1 and is excluded from insert and update, so it never
 			// reaches the table.
-			Component(m => m.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); })
+			Component(m => (CompanyIdentifier)m.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); })
 				.Not.Insert()
 				.Not.Update();
 		}

@@ -10,10 +10,10 @@ namespace SDK.Persistence.nHibernate
 			Table("Payments_BankAccount");
 			// The key is a UUID plus a CreditorID, so two bank accounts share a UUID only if they
 			// belong to different suppliers.
-			CompositeId().ComponentCompositeIdentifier(m => m.UID).KeyProperty(m => m.UID.UUID, "UUID").KeyProperty(m => m.UID.CreditorID, "CreditorID"); 
+			CompositeId().ComponentCompositeIdentifier(m => (PaymentsBankAccountIdentifier)m.UID).KeyProperty(m => ((PaymentsBankAccountIdentifier)m.UID).UUID, "UUID").KeyProperty(m => ((PaymentsBankAccountIdentifier)m.UID).CreditorID, "CreditorID"); 
 			// Parent reads the same CreditorID column as the key; it is excluded from insert and
 			// update so the column is written once, through the key.
-			Component(m => m.Parent, m1 => { m1.Map(m2 => m2.UUID, "CreditorID"); }).Not.Insert().Not.Update();
+			Component(m => (PaymentsCreditorIdentifier)m.Parent, m1 => { m1.Map(m2 => m2.UUID, "CreditorID"); }).Not.Insert().Not.Update();
 			Map(m => m.AccountName, "AccountName"); 
 			Map(m => m.AccountNumber, "AccountNumber"); 
 			Map(m => m.SortCode, "SortCode"); 

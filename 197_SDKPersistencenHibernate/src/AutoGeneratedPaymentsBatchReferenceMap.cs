@@ -10,12 +10,12 @@ namespace SDK.Persistence.nHibernate
 		{
 			Table("Payments_BatchReference");
 			// The composite key has a single part, ID, so it works like a plain identity column.
-			CompositeId().ComponentCompositeIdentifier(m => m.UID).KeyProperty(m => m.UID.ID, "ID"); 
+			CompositeId().ComponentCompositeIdentifier(m => (PaymentsBatchReferenceIdentifier)m.UID).KeyProperty(m => ((PaymentsBatchReferenceIdentifier)m.UID).ID, "ID"); 
 			Map(m => m.BatchReference, "BatchReference"); 
 			Map(m => m.DateCreated, "DateCreated").CustomType<NullableFormattedDateTime>().Nullable(); 
 			 // The parent's ID is the constant 1 from a formula, never a column, so the company
 			 // link is read-only and cannot be saved.
-			 Component(m => m.Parent, m1 => { m1.Map(m2=> m2.ID).Formula("1"); }).Not.Insert().Not.Update();
+			 Component(m => (CompanyIdentifier)m.Parent, m1 => { m1.Map(m2=> m2.ID).Formula("1"); }).Not.Insert().Not.Update();
 		} 
 	} 
 }

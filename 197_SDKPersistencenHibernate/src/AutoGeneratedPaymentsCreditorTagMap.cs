@@ -10,9 +10,9 @@ namespace SDK.Persistence.nHibernate
 			Table("Payments_CreditorTags");
 			// The key is made only of the CreditorID and TagID pair, so each tag can be attached
 			// to a supplier at most once.
-			CompositeId().ComponentCompositeIdentifier(m => m.UID).KeyProperty(m => m.UID.CreditorID, "CreditorID").KeyProperty(m => m.UID.TagID, "TagID"); 
+			CompositeId().ComponentCompositeIdentifier(m => (PaymentsCreditorTagIdentifier)m.UID).KeyProperty(m => ((PaymentsCreditorTagIdentifier)m.UID).CreditorID, "CreditorID").KeyProperty(m => ((PaymentsCreditorTagIdentifier)m.UID).TagID, "TagID"); 
 			 // The parent ID always comes from the formula 1 and is read-only.
-			 Component(m => m.Parent, m1 => { m1.Map(m2=> m2.ID).Formula("1"); }).Not.Insert().Not.Update();
+			 Component(m => (CompanyIdentifier)m.Parent, m1 => { m1.Map(m2=> m2.ID).Formula("1"); }).Not.Insert().Not.Update();
 		} 
 	} 
 }

@@ -1,5 +1,4 @@
 using SDK.Persistence.nHibernate;
-using SDK.Persistence.nHibernate.Types;
 using SDK.DomainServices;
 using FluentNHibernate.Mapping;
 namespace SDK.Persistence.nHibernate

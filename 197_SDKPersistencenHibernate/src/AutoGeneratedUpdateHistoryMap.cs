@@ -23,7 +23,7 @@ namespace SDK.Persistence.nHibernate
             // The Reference column is already written through the composite key, so this component
             // is read-only; letting it insert or update would map the same column twice and
             // NHibernate would reject or duplicate it.
-            Component(m0 => m0.Parent, m1=>
+            Component(m0 => (EmployeeIdentifier)m0.Parent, m1=>
 
 			{
 					m1.Map(m2 => m2.Reference, "Reference");

@@ -25,7 +25,7 @@ namespace SDK.Persistence.nHibernate
 			Map(m0 => m0.FinalTotal, "FinalTotal");
 			Map(m0 => m0.PaymentPeriod, "PaymentPeriod");
 			// The company link is read-only, so the view is never written to through it.
-			Component(m0 => m0.Parent, m1 =>
+			Component(m0 => (CompanyIdentifier)m0.Parent, m1 =>
 			{
 				// The parent ID is the constant formula 1 rather than a column, so every row links
 				// to the same company ID.

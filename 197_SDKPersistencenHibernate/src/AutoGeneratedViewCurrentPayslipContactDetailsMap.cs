@@ -34,7 +34,7 @@ namespace SDK.Persistence.nHibernate
 			Map(m0 => m0.ElectronicPayslipEmailAddress, "ElectronicPayslipEmailAddress");
 			Map(m0 => m0.ElectronicPayslipPassword, "ElectronicPayslipPassword");
 			Map(m0 => m0.UserID, "UserID");
-			Component(m0 => m0.Parent, m1 =>
+			Component(m0 => (CompanyIdentifier)m0.Parent, m1 =>
 			{
 				// The parent ID is the fixed value 1 on every row and is never inserted or
 				// updated.

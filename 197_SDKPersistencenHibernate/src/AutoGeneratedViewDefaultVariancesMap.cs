@@ -32,7 +32,7 @@ namespace SDK.Persistence.nHibernate
 
             // Parent ID is computed by the formula "1", so every row links to the same company,
             // and it is never written back on insert or update.
-            Component(m => m.Parent, m => { m.Map(c => c.ID).Formula("1"); }).Not.Insert().Not.Update();
+            Component(m => (CompanyIdentifier)m.Parent, m => { m.Map(c => c.ID).Formula("1"); }).Not.Insert().Not.Update();
         }
     }
     

@@ -37,7 +37,7 @@ namespace SDK.Persistence.nHibernate
 
             // Parent is fixed to ID 1 by formula and excluded from inserts and updates; changing
             // the formula relinks every loaded row.
-            Component(m => m.Parent, m => { m.Map(c => c.ID).Formula("1"); }).Not.Insert().Not.Update();
+            Component(m => (CompanyIdentifier)m.Parent, m => { m.Map(c => c.ID).Formula("1"); }).Not.Insert().Not.Update();
         }
     }
     

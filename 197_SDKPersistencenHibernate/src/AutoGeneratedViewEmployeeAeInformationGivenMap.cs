@@ -33,7 +33,7 @@ namespace SDK.Persistence.nHibernate
 
             // Parent comes from the constant formula "1" and is read-only, so saving the entity
             // never changes its company link.
-            Component(m => m.Parent, m => { m.Map(c => c.ID).Formula("1"); }).Not.Insert().Not.Update();
+            Component(m => (CompanyIdentifier)m.Parent, m => { m.Map(c => c.ID).Formula("1"); }).Not.Insert().Not.Update();
         }
     }
     

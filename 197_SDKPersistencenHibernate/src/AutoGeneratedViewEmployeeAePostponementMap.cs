@@ -31,7 +31,7 @@ namespace SDK.Persistence.nHibernate
 
             // Company link is the fixed formula value 1; Not.Insert and Not.Update keep NHibernate
             // from writing it to the view.
-            Component(m => m.Parent, m => { m.Map(c => c.ID).Formula("1"); }).Not.Insert().Not.Update();
+            Component(m => (CompanyIdentifier)m.Parent, m => { m.Map(c => c.ID).Formula("1"); }).Not.Insert().Not.Update();
         }
     }
     

@@ -70,7 +70,7 @@ namespace SDK.Persistence.nHibernate
 
             // Parent ID is always 1 through the formula, and the component is never inserted or
             // updated, so a company change here does not persist.
-            Component(m => m.Parent, m => { m.Map(c => c.ID).Formula("1"); }).Not.Insert().Not.Update();
+            Component(m => (CompanyIdentifier)m.Parent, m => { m.Map(c => c.ID).Formula("1"); }).Not.Insert().Not.Update();
         }
     }
     

@@ -1,8 +1,5 @@
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
-using SDK.DomainServices.Specifications;
-using SDK.DomainServices.Validations;
-using SDK.Persistence.nHibernate.Shared;
 using FluentNHibernate.Mapping;
 using NHibernate;
 using NHibernate.Criterion;

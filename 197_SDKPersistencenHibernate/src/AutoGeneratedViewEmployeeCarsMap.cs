@@ -21,9 +21,9 @@ namespace SDK.Persistence.nHibernate
             // rows for one car, only the first would be seen. The UID type has to override Equals
             // and GetHashCode for composite-key lookups and caching to work.
             CompositeId()
-                .ComponentCompositeIdentifier(m => m.UID)
-                    .KeyProperty(m => m.UID.Reference, "Reference")
-                    .KeyProperty(m => m.UID.Instance, "Instance");
+                .ComponentCompositeIdentifier(m => (ViewEmployeeCarsIdentifier)m.UID)
+                    .KeyProperty(m => ((ViewEmployeeCarsIdentifier)m.UID).Reference, "Reference")
+                    .KeyProperty(m => ((ViewEmployeeCarsIdentifier)m.UID).Instance, "Instance");
 
             // Each column name is passed explicitly and matches the property name, so renaming a
             // property in the entity does not change the SQL. Renaming a column in the view does
@@ -538,7 +538,7 @@ namespace SDK.Persistence.nHibernate
             // the constant 1 on every load, and Not.Insert and Not.Update keep it out of any SQL
             // write. Replacing the formula with a column name would make NHibernate expect that
             // column in the view.
-            Component(m => m.Parent, m1 =>
+            Component(m => (CompanyIdentifier)m.Parent, m1 =>
             {
                 // Formula("1") is emitted as literal SQL in the select list, so every loaded
                 // entity gets the same Parent ID whatever the row holds.

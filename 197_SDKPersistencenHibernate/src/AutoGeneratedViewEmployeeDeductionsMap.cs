@@ -70,7 +70,7 @@ namespace SDK.Persistence.nHibernate
 			Map(m_ => m_.EndOfTaxYear).Column("EndOfTaxYear").CustomType<NullableFormattedDateTime>().Nullable();
 			// Parent is never read from the view. The formula gives every row company ID 1, and it
 			// is excluded from insert and update.
-			Component(m_ => m_.Parent,
+			Component(m_ => (CompanyIdentifier)m_.Parent,
 				delegate(ComponentPart<CompanyIdentifier> m_)
 				{
 					// Parent Held as a Integerr

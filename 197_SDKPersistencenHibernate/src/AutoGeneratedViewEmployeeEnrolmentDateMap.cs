@@ -24,7 +24,7 @@ namespace SDK.Persistence.nHibernate
 			// Nullable, so an employee with no enrolment date loads as null.
 			Map(m_ => m_.EnrolmentDate).Column("EnrolmentDate").CustomType<NullableFormattedDateTime>().Nullable();
 			// Every row reports company ID 1 and is never written back.
-			Component(m_ => m_.Parent,
+			Component(m_ => (CompanyIdentifier)m_.Parent,
 				delegate(ComponentPart<CompanyIdentifier> m_)
 				{
 					// Parent Held as a Integerr

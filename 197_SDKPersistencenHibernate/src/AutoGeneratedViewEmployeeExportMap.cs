@@ -1,6 +1,5 @@
 using System;
 using SDK.Persistence;
-using SDK.Persistence.Repository;
 using SDK.DomainServices;
 using System.Linq.Expressions;
 using FluentNHibernate.Mapping;

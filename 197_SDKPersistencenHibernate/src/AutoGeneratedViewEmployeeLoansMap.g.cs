@@ -7,21 +7,10 @@ namespace SDK.Persistence.nHibernate
 	using NHibernate.Id;
 	using NHibernate.Type;
 	using SDK.CrossCutting;
-	using SDK.CrossCutting.Cloning;
-	using SDK.CrossCutting.DataConversion;
-	using SDK.CrossCutting.DataTypes;
-	using SDK.CrossCutting.Filtering;
-	using SDK.CrossCutting.Interfaces;
-	using SDK.CrossCutting.Logging;
-	using SDK.CrossCutting.Mapping;
-	using SDK.CrossCutting.Monitoring;
 	using SDK.Persistence;
 	using SDK.Persistence.nHibernate;
 	using SDK.DomainServices;
-	using SDK.DomainServices.DataContracts;
-	using SDK.DomainServices.DataContracts.Isolated;
 	using SDK.DomainServices.Interfaces;
-	using SDK.DomainServices.Specs;
 	/// <summary>
 	/// Provides the mappings required to store and retrieve entities of type ViewEmployeeLoansEntity using nHibernate
 	/// </summary>
@@ -49,7 +38,7 @@ namespace SDK.Persistence.nHibernate
 			this.Map(m0=>m0.DefaultNDR, "DefaultNDR");
 			this.Map(m0=>m0.TransferP11D, "TransferP11D");
 			this.Map(m0=>m0.CustomReportOrder, "CustomReportOrder");
-			this.Component(m0 => m0.Parent, delegate(ComponentPart<CompanyIdentifier> m1) {m1.Map(m2 => m2.ID).Formula("1");}).Not.Insert().Not.Update();
+			this.Component(m0 => (CompanyIdentifier)m0.Parent, delegate(ComponentPart<CompanyIdentifier> m1) {m1.Map(m2 => m2.ID).Formula("1");}).Not.Insert().Not.Update();
 		}
 
 	}

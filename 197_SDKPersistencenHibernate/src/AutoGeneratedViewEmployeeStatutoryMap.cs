@@ -17,8 +17,8 @@ namespace SDK.Persistence.nHibernate
             // Rows are identified by Reference alone through the identifier component, so two rows
             // in the view sharing a Reference would load as the same entity.
             CompositeId()
-                .ComponentCompositeIdentifier<ViewEmployeeStatutoryIdentifier>(m0 => m0.UID)
-                    .KeyProperty((m0 => m0.UID.Reference), "Reference");
+                .ComponentCompositeIdentifier<ViewEmployeeStatutoryIdentifier>(m0 => (ViewEmployeeStatutoryIdentifier)m0.UID)
+                    .KeyProperty((m0 => ((ViewEmployeeStatutoryIdentifier)m0.UID).Reference), "Reference");
             Map(m0 => m0.PaymentType, "PaymentType");
             Map(m0 => m0.ManualPaymentFlag, "ManualPaymentFlag");
             // Each date column goes through NullableFormattedDateTime and is marked nullable, so a

@@ -25,8 +25,8 @@ namespace SDK.Persistence.nHibernate
 			// component type needs value-based Equals and GetHashCode, or the session cache cannot
 			// match two loads of the same row.
 			CompositeId()
-			.ComponentCompositeIdentifier(m0 => m0.UID)
-			.KeyProperty(m0 => m0.UID.Reference, "Reference");;
+			.ComponentCompositeIdentifier(m0 => (ViewEmployeesCoreIdentifier)m0.UID)
+			.KeyProperty(m0 => ((ViewEmployeesCoreIdentifier)m0.UID).Reference, "Reference");;
 
 			Map(m0 => m0.Surname, "Surname");
 			Map(m0 => m0.Forename, "Forename");
@@ -225,7 +225,7 @@ namespace SDK.Persistence.nHibernate
 			// The Parent component's ID comes from a constant SQL formula of "1", so every loaded
 			// row reports the same parent ID whatever the view holds; Not.Insert and Not.Update
 			// keep this value out of any INSERT or UPDATE statement.
-			Component(m0 => m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); }).Not.Insert().Not.Update();
+			Component(m0 => (CompanyIdentifier)m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula("1"); }).Not.Insert().Not.Update();
         }
     }
 }

@@ -137,7 +137,7 @@ namespace SDK.Persistence.nHibernate
         // Parent.ID is never read from the view. The formula "1" gives every row the same parent
         // ID of 1, and Not.Insert/Not.Update keep NHibernate from trying to write that computed
         // value back.
-        Component(m0 => m0.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
+        Component(m0 => (CompanyIdentifier)m0.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
         }
     }
 }

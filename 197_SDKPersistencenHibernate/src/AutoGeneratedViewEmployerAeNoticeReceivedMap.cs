@@ -21,7 +21,7 @@ namespace SDK.Persistence.nHibernate
         Map(m0 => m0.Notes, "Notes");
         // Parent.ID comes from the constant formula "1" rather than from a column, and it is
         // excluded from insert and update.
-        Component(m0 => m0.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
+        Component(m0 => (CompanyIdentifier)m0.Parent, m1 => m1.Map(m2 => m2.ID).Formula("1")).Not.Insert().Not.Update();
         }
     }
 }

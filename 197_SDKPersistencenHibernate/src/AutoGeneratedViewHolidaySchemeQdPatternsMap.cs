@@ -15,8 +15,8 @@ namespace SDK.Persistence.nHibernate
 			Table("view_holidayschemeqdpatterns");
 			// The single-column composite key goes through the identifier component, so lookups
 			// and equality use UID rather than a plain Reference value.
-			CompositeId().ComponentCompositeIdentifier<ViewHolidaySchemeQdPatternsIdentifier>(m => m.UID)
-                .KeyProperty(m => m.UID.Reference, "Reference");
+			CompositeId().ComponentCompositeIdentifier<ViewHolidaySchemeQdPatternsIdentifier>(m => (ViewHolidaySchemeQdPatternsIdentifier)m.UID)
+                .KeyProperty(m => ((ViewHolidaySchemeQdPatternsIdentifier)m.UID).Reference, "Reference");
 			Map(m => m.HolReference, "HolReference");
 			Map(m => m.HolDescription, "HolDescription");
 			Map(m => m.MaxDays, "MaxDays");
@@ -53,7 +53,7 @@ namespace SDK.Persistence.nHibernate
 
 			// Parent is computed by the formula, so every row links to the company with ID 1
 			// whatever the view holds.
-			Component(m => m.Parent, m => 
+			Component(m => (CompanyIdentifier)m.Parent, m => 
 			{
                 // A formula column has nothing to write to, which is why the component is also
                 // marked not insertable and not updatable.

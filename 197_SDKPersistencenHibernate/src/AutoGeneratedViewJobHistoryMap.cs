@@ -15,9 +15,9 @@ namespace SDK.Persistence.nHibernate
 			Table("view_jobhistory");
 			// The key is the pair Instance and Reference, so saving two rows with the same pair
 			// would clash in the session.
-			CompositeId().ComponentCompositeIdentifier<ViewJobHistoryIdentifier>(m => m.UID)
-                .KeyProperty(m => m.UID.Instance, "Instance")
-                .KeyProperty(m => m.UID.Reference, "Reference");
+			CompositeId().ComponentCompositeIdentifier<ViewJobHistoryIdentifier>(m => (ViewJobHistoryIdentifier)m.UID)
+                .KeyProperty(m => ((ViewJobHistoryIdentifier)m.UID).Instance, "Instance")
+                .KeyProperty(m => ((ViewJobHistoryIdentifier)m.UID).Reference, "Reference");
 			Map(m => m.JobTitle, "JobTitle");
 			// DateFrom, DateTo and EmpPeriodUntilDate all accept null and use the same formatted
 			// date type.
@@ -43,7 +43,7 @@ namespace SDK.Persistence.nHibernate
             Map(m => m.EmpPeriodTimeScale, "EmpPeriodTimeScale");
 
 			// Parent always resolves to ID 1 and is never written back to the view.
-			Component(m => m.Parent, m => 
+			Component(m => (CompanyIdentifier)m.Parent, m => 
 			{
                 m.Map(m2 => m2.ID).Formula("1");
 			})

@@ -108,7 +108,7 @@ namespace SDK.Persistence.nHibernate
 			// Parent.ID is computed as the constant 1 rather than read from the view. Every row
 			// therefore reports the same company reference, and the component is excluded from
 			// insert and update.
-			this.Component(m0 => m0.Parent, m1 => {
+			this.Component(m0 => (CompanyIdentifier)m0.Parent, m1 => {
 				m1.Map(m2 => m2.ID).Formula("1");
 			}).Not.Update().Not.Insert();
 		}

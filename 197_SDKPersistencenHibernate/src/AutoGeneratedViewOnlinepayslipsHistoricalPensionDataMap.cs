@@ -31,7 +31,7 @@ namespace SDK.Persistence.nHibernate
 			this.Map(m0 => m0.EmployeeAPCTD, "PensAPCEmployeeTD");
 
 			// Like the payslip map, Parent.ID is fixed at 1 by formula and is never written.
-			this.Component(m0 => m0.Parent, m1 => {
+			this.Component(m0 => (CompanyIdentifier)m0.Parent, m1 => {
 				m1.Map(m2 => m2.ID).Formula("1");
 			}).Not.Update().Not.Insert();
 		}

@@ -7,7 +7,6 @@ namespace SDK.Persistence.nHibernate
 	
 	using SDK.CrossCutting;
 	using SDK.DomainServices;
-	using SDK.DomainServices.Specifications;
 	using SDK.Persistence;
 	
 	
@@ -25,8 +24,8 @@ namespace SDK.Persistence.nHibernate
 			// through ViewPaymentAnalysisIdentifier, and Reference must be unique within the view
 			// or NHibernate will merge rows that share a value into one cached instance.
 			this.CompositeId()
-			    .ComponentCompositeIdentifier<ViewPaymentAnalysisIdentifier>(m0 => m0.UID)
-				   .KeyProperty(m0 => m0.UID.Reference, @"Reference");
+			    .ComponentCompositeIdentifier<ViewPaymentAnalysisIdentifier>(m0 => (ViewPaymentAnalysisIdentifier)m0.UID)
+				   .KeyProperty(m0 => ((ViewPaymentAnalysisIdentifier)m0.UID).Reference, @"Reference");
 			// NumItems is mapped as a plain column and is not tied to the thirty line groups
 			// below. Nothing here empties or skips the slots above that count, so slots past
 			// NumItems are still loaded as whatever the view returns for them, including null.
@@ -260,7 +259,7 @@ namespace SDK.Persistence.nHibernate
 			// Not.Insert and Not.Update keep this synthetic value out of any INSERT or UPDATE
 			// statement, because no column exists to write it to. Changing the formula changes the
 			// parent of every loaded record at once.
-			this.Component(m0 => m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula(@"1"); }).Not.Insert().Not.Update();
+			this.Component(m0 => (CompanyIdentifier)m0.Parent, m1 => { m1.Map(m2 => m2.ID).Formula(@"1"); }).Not.Insert().Not.Update();
 		}
 	}
 }

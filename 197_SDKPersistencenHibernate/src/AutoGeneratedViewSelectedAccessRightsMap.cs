@@ -26,7 +26,7 @@ namespace SDK.Persistence.nHibernate
 			// The only identity column is Reference, wrapped in a
 			// ViewSelectedAccessRightsIdentifier component. Two view rows with the same Reference
 			// resolve to one entity in a session, so the view must keep Reference unique per row.
-			this.CompositeId().ComponentCompositeIdentifier<ViewSelectedAccessRightsIdentifier>(m => m.UID).KeyProperty(m => m.UID.Reference, "Reference");
+			this.CompositeId().ComponentCompositeIdentifier<ViewSelectedAccessRightsIdentifier>(m => (ViewSelectedAccessRightsIdentifier)m.UID).KeyProperty(m => ((ViewSelectedAccessRightsIdentifier)m.UID).Reference, "Reference");
 			// Column names are given explicitly, so renaming a property does not change which
 			// column it reads. Renaming a view column needs the matching string changed here.
 			this.Map(m => m.UserName, "UserName");

@@ -1,7 +1,6 @@
 using System;
 using FluentNHibernate.Mapping;
 using FluentNHibernate.MappingModel;
-using SDK.CrossCutting.Utilities;
 using SDK.DomainServices;
 
 namespace SDK.Persistence.nHibernate
@@ -61,7 +60,7 @@ namespace SDK.Persistence.nHibernate
 			Map(m => m.SunToSatPattern, "SunToSatPattern");
 			// Parent.ID comes from the constant formula "1", so every row links to the same
 			// company and that link is never inserted or updated.
-			this.Component(m => m.Parent, part => part.Map(m => m.ID).Formula("1"))
+			this.Component(m => (CompanyIdentifier)m.Parent, part => part.Map(m => m.ID).Formula("1"))
 				.Not.Insert().Not.Update()
 				;
 

@@ -1,6 +1,5 @@
 using FluentNHibernate.Mapping;
 using FluentNHibernate.MappingModel;
-using SDK.CrossCutting.Utilities;
 using SDK.DomainServices;
 
 namespace SDK.Persistence.nHibernate
@@ -28,7 +27,7 @@ namespace SDK.Persistence.nHibernate
 			Map(m => m.TransferP11D, "TransferP11D");
 			Map(m => m.CustomReportOrder, "CustomReportOrder");
 			// The company link is fixed by formula at ID 1 and excluded from inserts and updates.
-			this.Component(m => m.Parent, part => part.Map(m => m.ID).Formula("1"))
+			this.Component(m => (CompanyIdentifier)m.Parent, part => part.Map(m => m.ID).Formula("1"))
 				.Not.Insert().Not.Update()
 				;
 

@@ -1,7 +1,6 @@
 using System;
 using FluentNHibernate.Mapping;
 using FluentNHibernate.MappingModel;
-using SDK.CrossCutting.Utilities;
 using SDK.DomainServices;
 
 namespace SDK.Persistence.nHibernate
@@ -58,7 +57,7 @@ namespace SDK.Persistence.nHibernate
 			Map(m => m.BOOL7, "BOOL7");
 			// The company link reads constant 1 through a formula and is never written, so it
 			// stays the same whatever the row holds.
-			this.Component(m => m.Parent, part => part.Map(m => m.ID).Formula("1"))
+			this.Component(m => (CompanyIdentifier)m.Parent, part => part.Map(m => m.ID).Formula("1"))
 				.Not.Insert().Not.Update()
 				;
 

@@ -1,7 +1,6 @@
 using System;
 using FluentNHibernate.Mapping;
 using FluentNHibernate.MappingModel;
-using SDK.CrossCutting.Utilities;
 using SDK.DomainServices;
 
 namespace SDK.Persistence.nHibernate
@@ -30,7 +29,7 @@ namespace SDK.Persistence.nHibernate
 			Map(m => m.SLRThreshold, "SLRThreshold");
 			Map(m => m.SLRRate, "SLRRate");
 			// The company link is the formula value 1, never inserted or updated.
-			this.Component(m => m.Parent, part => part.Map(m => m.ID).Formula("1"))
+			this.Component(m => (CompanyIdentifier)m.Parent, part => part.Map(m => m.ID).Formula("1"))
 				.Not.Insert().Not.Update()
 				;
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
-using SDK.CrossCutting.Diagnostics;
 using SDK.CrossCutting;
 
 namespace SDK.Persistence.nHibernate

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
-using SDK.CrossCutting.Diagnostics;
 using SDK.CrossCutting;
 
 namespace SDK.Persistence.nHibernate

@@ -119,7 +119,7 @@ namespace SDK.Persistence.nHibernate
             this.Map(m0 => m0.P45Tax,"P45Tax");
             // Parent is filled from the constant formula "1" rather than from a column, so every
             // row links to the parent with ID 1 whatever the view holds.
-            this.Component(m0 => m0.Parent, m1 => {m1.Map(m2 => m2.ID).Formula("1");})
+            this.Component(m0 => (CompanyIdentifier)m0.Parent, m1 => {m1.Map(m2 => m2.ID).Formula("1");})
                 .Not.Insert().Not.Update();
         }
     }

@@ -31,7 +31,7 @@ namespace SDK.Persistence.nHibernate
             this.Map(m0 => m0.EmployeeRebate,"EmployeeRebate");
             this.Map(m0 => m0.EmployeeRebateCumulative,"EmployeeRebateCumulative");
             // Parent always resolves to ID 1 through the formula and is never written back.
-            this.Component(m0 => m0.Parent, m1 => {m1.Map(m2 => m2.ID).Formula("1");})
+            this.Component(m0 => (CompanyIdentifier)m0.Parent, m1 => {m1.Map(m2 => m2.ID).Formula("1");})
                 .Not.Insert().Not.Update();
         }
     }

@@ -36,7 +36,7 @@ namespace SDK.Persistence.nHibernate
             this.Map(m0 => m0.ViewInP38AMailbox,"ViewInP38AMailbox");
             this.Map(m0 => m0.NumberOfSubmissions,"NumberOfSubmissions");
             // Parent is the fixed ID 1 from a formula, so it is neither inserted nor updated.
-            this.Component(m0 => m0.Parent, m1 => {m1.Map(m2 => m2.ID).Formula("1");})
+            this.Component(m0 => (CompanyIdentifier)m0.Parent, m1 => {m1.Map(m2 => m2.ID).Formula("1");})
                 .Not.Insert().Not.Update();
         }
     }

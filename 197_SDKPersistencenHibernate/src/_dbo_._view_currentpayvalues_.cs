@@ -18,8 +18,8 @@ namespace SDK.Persistence.nHibernate
 			// The identity is the Reference column alone, wrapped in the UID component, so two
 			// view rows with the same Reference resolve to one entity in a session; the view must
 			// return at most one row per Reference for loads to be consistent.
-			CompositeId().ComponentCompositeIdentifier(m1 => m1.UID)
-				.KeyProperty(m1 => m1.UID.Reference, "Reference");
+			CompositeId().ComponentCompositeIdentifier(m1 => (ViewCurrentPayValuesIdentifier)m1.UID)
+				.KeyProperty(m1 => ((ViewCurrentPayValuesIdentifier)m1.UID).Reference, "Reference");
 			// Column names are passed explicitly so that renaming a property does not change the
 			// column it reads; renaming a view column needs the matching string changed here.
 			Map(m1 => m1.ProcessPeriod, "ProcessPeriod");
@@ -225,7 +225,7 @@ namespace SDK.Persistence.nHibernate
 			// Parent is filled with an ID of 1 for every row, taken from the formula rather than
 			// from any view column, so every loaded entity points at the same parent record
 			// whatever the view returns.
-			Component(m1 => m1.Parent, m1 => {
+			Component(m1 => (CompanyIdentifier)m1.Parent, m1 => {
 				// A formula column is evaluated in the SELECT and has no column to write to, which
 				// is why the component below is excluded from INSERT and UPDATE statements.
 				m1.Map(m2 => m2.ID).Formula("1");
