@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Security;
-using System.Data.OleDb;
+using System.Data.Common;
 using SDK.CrossCutting;
 
 namespace SDK.Persistence.nHibernate
@@ -151,10 +151,12 @@ namespace SDK.Persistence.nHibernate
             }
 
 
-            OleDbConnectionStringBuilder oleDbConnectionBuilder = new OleDbConnectionStringBuilder
+            // The plain builder gives the same Jet OLE DB string; Mono's OleDb builder is not
+            // implemented.
+            DbConnectionStringBuilder oleDbConnectionBuilder = new DbConnectionStringBuilder
             {
-                DataSource = databasePath,
-                Provider = "Microsoft.Jet.OLEDB.4.0"
+                ["Data Source"] = databasePath,
+                ["Provider"] = "Microsoft.Jet.OLEDB.4.0"
             };
 
             string writablePath = DetermineFolderPath(installPath, PayrollFolder.WritableFilesPath);
