@@ -15,7 +15,7 @@ namespace BelneLor.Common.Diagnostics
 		{
 			// Debug and Trace share one listener collection, so this flushes every trace write at
 			// once and no output is lost when the process stops.
-			Debug.AutoFlush = true;
+			System.Diagnostics.Debug.AutoFlush = true;
 		}
 		private string _strFirstDisplayName;
 		/// <summary>

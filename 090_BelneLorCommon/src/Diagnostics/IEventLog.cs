@@ -1,0 +1,7 @@
+namespace BelneLor.Common.Diagnostics {
+    /// <summary>
+    /// Marks a log that records application events.
+    /// </summary>
+    public interface IEventLog {
+    }
+}
