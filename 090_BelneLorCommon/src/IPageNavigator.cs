@@ -25,5 +25,15 @@ namespace BelneLor.Common {
         Enumerate,
         IsEmpty,
         Seek,
+        First,
+        FirstPage,
+        Top,
+        Bottom,
+        JumpFirst,
+        JumpLast,
+        JumpFirstFind,
+        PageUpFind,
+        PageDownFind,
+        FindInIncomplete,
     }
 }

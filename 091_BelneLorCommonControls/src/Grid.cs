@@ -1048,7 +1048,7 @@ namespace BelneLor.Common.Controls {
         // Contained editors start hidden and are shown only over the active cell. Scroll bars and
         // the header are exempt from disabling but are still hidden at first.
         e.Control.Visible = false;
-        if (!(e.Control is PagingScrollBar) && !(e.Control is Header) && !(e.Control is ScrollBar) && !(e.Control is HScrollBar) && !(e.Control is ExtendedScrollBar)) {
+        if (!(e.Control is Header) && !(e.Control is ScrollBar) && !(e.Control is HScrollBar) && !(e.Control is ExtendedScrollBar)) {
           // disable manually added contained controls to defend against
           // automatic tab controller 
           e.Control.Enabled = false;

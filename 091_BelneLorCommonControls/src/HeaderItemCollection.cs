@@ -32,6 +32,7 @@ namespace BelneLor.Common.Controls
 		/// </summary>
 		public int Add(HeaderItem item)
 		{
+			item.Collection = this;
 			return (base.Add(item));
 		}
 
@@ -44,6 +45,7 @@ namespace BelneLor.Common.Controls
 
 			set
 			{
+				value.Collection = this;
 				base[index] = value;
 			}
 		}

@@ -10,6 +10,7 @@ namespace BelneLor.Common.Controls
 	using BelneLor.Common.Helper;
 	using BelneLor.Common.Integration;
 	using BelneLor.Common.Interop;
+	using User = BelneLor.Common.Interop.User;
 	using BelneLor.Common.Printing;
 	using BelneLor.Common.UI;
 
@@ -275,7 +276,7 @@ namespace BelneLor.Common.Controls
 		protected override void WndProc(ref Message m)
 		{
 			// NCHITTEST handling for sizegrip
-			if (m.Msg == User.WM_NCHITTEST && this.ShowSizeGrip)
+			if (m.Msg == (int)User.MESSAGE.WM_NCHITTEST && this.ShowSizeGrip)
 			{
 				Point pt = this.PointToClient(User.User.PointFromLPARAM(m.LParam));
 				Rectangle sizeGripRect = new Rectangle(_sizingScrollBar.Location, _sizingScrollBar.Size);
@@ -283,7 +284,7 @@ namespace BelneLor.Common.Controls
 				{
 					// This will force the control to receive WM_NCHITTEST message next time.
 					// It allows the size grip to be visible when control is being resized.
-					m.Result = (IntPtr)User.HTTRANSPARENT;
+					m.Result = (IntPtr)User.User.HTTRANSPARENT;
 					return;
 				}
 			}
@@ -293,7 +294,7 @@ namespace BelneLor.Common.Controls
 			if (m.Msg == 0x0215 /* WM_CAPTURECHANGED */ && _oTimer != null && _oDragImageList == null)
 				KillTimer();
 
-			if (m.Msg == User.WM_THEMECHANGED)
+			if (m.Msg == (int)User.MESSAGE.WM_THEMECHANGED)
 				this.InitTheme();
 
 			// The theme handler gets the message first; the base window procedure only runs if the

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 
-using BelneLor.Common.Controls.Internal;
-using BelneLor.Common.Controls.UITypeEditors;
 using BelneLor.Common.Printing;
 using BelneLor.Common.UI;
 

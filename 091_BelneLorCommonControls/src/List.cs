@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using BelneLor.Common.Helper;
-using BelneLor.Common.Resources;
 using BelneLor.Common.UI;
 using BelneLor.Common.Events;
 using BelneLor.Common.Interop.ComCtl;

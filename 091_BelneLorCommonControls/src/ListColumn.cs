@@ -1,4 +1,3 @@
-using BelneLor.Common.Components;
 using BelneLor.Common.Helper;
 using System;
 using System.ComponentModel;
@@ -828,7 +827,7 @@ namespace BelneLor.Common.Controls
 				// or for the whole List.
 				if (List != null)
 				{
-					if (!ShowTotals || (List.ShowTotals == ShowItemTotalsType.None))
+					if (!ShowTotals || (List.ShowTotals == ShowTotalsType.None))
 					{
 						ExceptionManager.ThrowInvalidOperationException();
 					}
@@ -900,6 +899,18 @@ namespace BelneLor.Common.Controls
 			}
 		}
 		#endregion
+
+		#endregion
+
+		#region ResetPropertyDescriptor
+
+		/// <summary>
+		/// Drops the cached property descriptor, so the binding is resolved again on next use.
+		/// </summary>
+		internal void ResetPropertyDescriptor()
+		{
+			_oPropertyDescriptor = null;
+		}
 
 		#endregion
 

@@ -1504,7 +1504,7 @@ namespace BelneLor.Common.Controls
 				{
 					// Binary search needs a sorted column and a whole match; otherwise a linear
 					// search is used.
-					if (oColumn.Sort == BelneLor.Common.Controls.Sort.None || match != FindMatchType.Whole)
+					if (oColumn.Sort == SortType.None || match != FindMatchType.Whole)
 					{
 						item = FindSlow(from, to, column, search, match);
 						// Wraps around: when nothing is found from fromItem onward, the search
@@ -1558,7 +1558,7 @@ namespace BelneLor.Common.Controls
 			int middle, start, end;
 
 			// The comparison direction depends on the column's sort order.
-			bool ascending = this._oOwner.Columns[column].Sort != BelneLor.Common.Controls.Sort.Descending;
+			bool ascending = this._oOwner.Columns[column].Sort != SortType.Descending;
 
 			// Apply binary search for possibly (should never be asked for a match from a slow direction, no BinarySearch method).
 			middle = start = fromItem;
@@ -1614,6 +1614,24 @@ namespace BelneLor.Common.Controls
 			}
 
 			return index;
+		}
+
+		//-----------------------------------------------------------------------------
+		// Compares the search with a cell: below 0 when the search sorts before the cell, 0 on a
+		// match, above 0 after it. A Start match compares only as many characters as the search
+		// has; text is compared without regard to case unless caseSensitive.
+		protected int CompareItem(object value, string text, object search, FindMatchType match, bool caseSensitive)
+		{
+			if (search == null)
+				return value == null ? 0 : -1;
+			if (!(search is string) && value != null && value.GetType() == search.GetType() && value is IComparable && match == FindMatchType.Whole)
+				return ((IComparable) search).CompareTo(value);
+
+			string strSearch = search.ToString();
+			string strItem = text != null ? text : (value == null ? string.Empty : value.ToString());
+			if (match == FindMatchType.Start && strItem.Length > strSearch.Length)
+				strItem = strItem.Substring(0, strSearch.Length);
+			return String.Compare(strSearch, strItem, !caseSensitive);
 		}
 
 		//-----------------------------------------------------------------------------

@@ -1430,7 +1430,7 @@ namespace BelneLor.Common.Controls
       }
     }
 
-    private void MoveThumbUp()
+    internal void MoveThumbUp()
     {
       int iThumb = 0;
       int iMinimumValue = CalculateMinimumValue();
@@ -1463,7 +1463,7 @@ namespace BelneLor.Common.Controls
       }
     }
 
-    private void MoveThumbDown()
+    internal void MoveThumbDown()
     {
       int iThumb = 0;
       int iMaxValue = CalculateMaximumValue();

@@ -422,7 +422,7 @@ namespace BelneLor.Common.Controls
 					if (!OnHitTestItem(hitTest.iItem, hitTest.flags))
 					{
 						// Show resize cursor on a divider.
-						if ((hitTest.flags & (HITTEST.ONDIVIDER | HITTEST.ONDIVOPEN)) != 0)
+						if ((hitTest.flags & (HITTEST.HHT_ONDIVIDER | HITTEST.HHT_ONDIVOPEN)) != 0)
 						{
 							cursor = Cursors.HSplit;
 							iTracking = hitTest.iItem;
@@ -478,7 +478,7 @@ namespace BelneLor.Common.Controls
 		private bool HitTest(ref HDHITTEST hitTest)
 		{
 			hitTest.iItem = -1;
-			hitTest.flags = HITTEST.NOWHERE;
+			hitTest.flags = HITTEST.HHT_NOWHERE;
 
 			Rectangle item = GetWorkArea();
 			int index = 0;
@@ -492,7 +492,7 @@ namespace BelneLor.Common.Controls
 					if (item.Contains((Point)hitTest.pt))
 					{
 						hitTest.iItem = index;
-						hitTest.flags = HITTEST.ONHEADER;
+						hitTest.flags = HITTEST.HHT_ONHEADER;
 
 						if (Tracking != Tracking.None)
 						{
@@ -501,18 +501,18 @@ namespace BelneLor.Common.Controls
 							{
 								if (Items[index - 1].Width <= 0)
 								{
-									hitTest.flags = HITTEST.ONDIVOPEN;
+									hitTest.flags = HITTEST.HHT_ONDIVOPEN;
 								}
 								else
 								{
-									hitTest.flags = HITTEST.ONDIVIDER;
+									hitTest.flags = HITTEST.HHT_ONDIVIDER;
 								}
 
 								hitTest.iItem--;
 							}
 							else if (hitTest.pt.y >= (item.Bottom - TRACKING_BORDER))
 							{
-								hitTest.flags = HITTEST.ONDIVIDER;
+								hitTest.flags = HITTEST.HHT_ONDIVIDER;
 							}
 						}
 
