@@ -14,7 +14,7 @@ namespace BelneLor.Common.Controls
 	/// to bottom.
 	/// </summary>
 	[ToolboxBitmap(typeof(Header), "Header.Header.bmp")]
-	public class Header : Control
+	public class Header : Control, ISupportInitialize
 	{
 		public static readonly Color DEFAULT_FilterButtonNormalStartGradientColour = SystemColors.ControlLight;
 		public static readonly Color DEFAULT_FilterButtonNormalEndGradientColour = SystemColors.ControlDark;
@@ -405,6 +405,26 @@ namespace BelneLor.Common.Controls
 
 		#endregion
 
+		#region ISupportInitialize
+
+		private bool _bInitializing;
+
+		/// <summary>
+		/// Item changes made between BeginInit and EndInit raise no ItemChanged.
+		/// </summary>
+		public void BeginInit()
+		{
+			_bInitializing = true;
+		}
+
+		public void EndInit()
+		{
+			_bInitializing = false;
+			Invalidate();
+		}
+
+		#endregion
+
 		#region Events
 
 		/// <summary>
@@ -413,7 +433,8 @@ namespace BelneLor.Common.Controls
 		protected virtual void ItemsListChanged(object sender, ListChangedEventArgs e)
 		{
 			Invalidate();
-			ItemEventArgs.Invoke(ItemChanged, this, e.ListChangedType == ListChangedType.ItemChanged ? e.NewIndex : -1);
+			if (!_bInitializing)
+				ItemEventArgs.Invoke(ItemChanged, this, e.ListChangedType == ListChangedType.ItemChanged ? e.NewIndex : -1);
 		}
 
 		/// <summary>

@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using BelneLor.Common.Controls;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+
+namespace Platform.Tests
+{
+    [TestClass]
+    public class BelneLorListTests
+    {
+        public class Employee
+        {
+            public Employee(string name, string department) { Name = name; Department = department; }
+            public string Name { get; set; }
+            public string Department { get; set; }
+        }
+
+        private static List<string> VisibleRows(List list)
+        {
+            var rows = new List<string>();
+            foreach (ListItem item in list.Items)
+                if (item.Visible)
+                    rows.Add(item.Text);
+            return rows;
+        }
+
+        [TestMethod]
+        public void GroupingShowsOneCaptionPerDepartmentAndExpandingShowsItsMembers()
+        {
+            // A fault while the list paints fails the test instead of being swallowed.
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+            using (var form = new Form())
+            {
+                var list = new List { Dock = DockStyle.Fill };
+                list.Columns.Add(new ListColumn { Caption = "Name", DisplayMember = "Name", Width = 120 });
+                list.Columns.Add(new ListColumn { Caption = "Department", DisplayMember = "Department", Width = 120 });
+                form.Controls.Add(list);
+                form.Show();
+
+                list.GroupMember = "Department";
+                list.DataSource = new List<Employee>
+                {
+                    new Employee("Alice", "Sales"),
+                    new Employee("Bob", "Payroll"),
+                    new Employee("Carol", "Sales"),
+                };
+                list.Refresh();
+
+                CollectionAssert.AreEqual(new[] { "Sales (2 items)", "Payroll (1 item)" }, VisibleRows(list));
+
+                list.Items[0].Expanded = true;
+                list.Refresh();
+
+                CollectionAssert.AreEqual(new[] { "Sales (2 items)", "Alice", "Carol", "Payroll (1 item)" }, VisibleRows(list));
+            }
+        }
+    }
+}
