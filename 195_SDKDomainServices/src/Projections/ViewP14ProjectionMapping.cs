@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using SDK.CrossCutting.DatabaseConnection;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 
@@ -119,6 +118,14 @@ namespace SDK.DomainServices.Projections
                 P45Gross = domainEntity.P45Gross,
                 P45Tax = domainEntity.P45Tax
             };
+        }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP14Projection projectedEntity, ref ViewP14Entity domainEntity)
+        {
+            throw new NotSupportedException();
         }
     }
 }
