@@ -18,7 +18,7 @@ namespace QuaviTia.Payroll.Common
         /// </summary>
         public static readonly DateTime ReducedRateLatestDateOfBirth = new DateTime(1961, 4, 5, 23, 59, 59);
         public static readonly NiCategory[] ReducedRateCategories = new[]
-            { NiCategory.EmpAndErReducedRate, NiCategory.CapitalGainsEmpAndErReducedRate };
+            { NiCategory.B, NiCategory.E };
 
         /// <summary>
         /// Each block below can only reject, so a category passes only if no age band rules it out.
@@ -35,7 +35,7 @@ namespace QuaviTia.Payroll.Common
 
             // not yet 16
             if (sixteenAgeDate > processDate && 
-                category != NiCategory.NonContributory)
+                category != NiCategory.X)
             {
                 // Under 16 only the non contributory category is allowed.
                 return false;
@@ -45,8 +45,8 @@ namespace QuaviTia.Payroll.Common
             if (sixteenAgeDate <= processDate && 
                 twentyOneAgeDate > processDate &&
                 !IsApprentice(apprentice, processDate) &&
-                category != NiCategory.NotPayingEmployee && 
-                category != NiCategory.NotPayingEmployeeHolderStamp)
+                category != NiCategory.M && 
+                category != NiCategory.Z)
             {
                 // From 16 to 20, non apprentices must use one of the not paying employee
                 // categories; apprentices fall through to the apprentice check below.
@@ -57,8 +57,8 @@ namespace QuaviTia.Payroll.Common
             if (twentyOneAgeDate <= processDate)
             {
                 // From 21 onwards the not paying employee categories are rejected.
-                if (category == NiCategory.NotPayingEmployee ||
-                    category == NiCategory.NotPayingEmployeeHolderStamp)
+                if (category == NiCategory.M ||
+                    category == NiCategory.Z)
                 {
                     return false;
                 }
@@ -71,7 +71,7 @@ namespace QuaviTia.Payroll.Common
             {
                 // An apprentice aged 16 to 24 on the processing date must use the under 25
                 // apprentice category and no other.
-                if (category != NiCategory.ApprenticeUnder25)
+                if (category != NiCategory.H)
                 {
                     return false;
                 }
@@ -80,7 +80,7 @@ namespace QuaviTia.Payroll.Common
             {
                 // The under 25 apprentice category is rejected for anyone outside that age range
                 // or not currently an apprentice.
-                if (category == NiCategory.ApprenticeUnder25)
+                if (category == NiCategory.H)
                 {
                     return false;
                 }
@@ -89,14 +89,14 @@ namespace QuaviTia.Payroll.Common
             // retired
             if (retirementDateForSex <= processDate)
             {
-                // 6th April 2022 onwards then under 21s on retirement must be Category O (12)
-                bool constraint2022 = (processDate >= StartOf2022TaxYear && category == NiCategory.ZeroUnder21AndOverRetirementAge);
+                // 6th April 2022 onwards then under 21s on retirement must be Category S (12)
+                bool constraint2022 = (processDate >= StartOf2022TaxYear && category == NiCategory.S);
 
-                // 6th April 2024 onwards then under 21s on retirement must be Category V (25)
-                bool constraints2024 = (processDate >= StartOf2024TaxYear && category == NiCategory.ZeroUnder21AndOverZeroRate);
+                // 6th April 2024 onwards then under 21s on retirement must be Category K (25)
+                bool constraints2024 = (processDate >= StartOf2024TaxYear && category == NiCategory.K);
 
-                // env agency must be Category D (2), 2022 or 2024 constraints
-                if (category != NiCategory.EnvAgency &&
+                // env agency must be Category C (2), 2022 or 2024 constraints
+                if (category != NiCategory.C &&
                     constraint2022 == false &&
                     constraints2024 == false
                 )

@@ -58,12 +58,12 @@ namespace QuaviTia.Payroll.Domain.Logic.UseCases.Person.Queries
             if (employeesToImport == null || !employeesToImport.Any()) return PaymentFrequencyValidationStatus.Valid;
 
             var pps = employeesToImport.Where(e => e.Employments?.FirstOrDefault() != null && e.Employments.FirstOrDefault().PaymentFrequency.HasValue).Select(e => e.Employments.First().PaymentFrequency.Value).Distinct();
-            if (pps.Contains(EmployeePaymentPeriod.OnDemand) && pps.Count() > 1) return PaymentFrequencyValidationStatus.InvalidOnDemand;
+            if (pps.Contains(EmployeePaymentPeriod.Annually) && pps.Count() > 1) return PaymentFrequencyValidationStatus.AttemptToImportAnnualAndNonAnnual;
 
             var allowedPp = GetAllowedPaymentFrequencies();
             foreach (var pp in pps)
             {
-                if (!allowedPp.Contains(pp)) return pp == EmployeePaymentPeriod.OnDemand ? PaymentFrequencyValidationStatus.OnDemandCreateMultiple : PaymentFrequencyValidationStatus.DifferentFrequencies;
+                if (!allowedPp.Contains(pp)) return pp == EmployeePaymentPeriod.Annually ? PaymentFrequencyValidationStatus.AttemptToImportAnnual : PaymentFrequencyValidationStatus.AttemptToImportNonAnnual;
             }
 
             return PaymentFrequencyValidationStatus.Valid;
@@ -79,7 +79,7 @@ namespace QuaviTia.Payroll.Domain.Logic.UseCases.Person.Queries
             var payFrequencies = new List<EmployeePaymentPeriod>();
             var pps = _query.ToList().Where(e => e.Employments?.FirstOrDefault() != null && e.Employments.FirstOrDefault().PaymentFrequency.HasValue).Select(p => p.Employments.First().PaymentFrequency.Value).Distinct();
 
-            if (!pps.Any() || (pps.Contains(EmployeePaymentPeriod.OnDemand) && pps.Count() > 1))
+            if (!pps.Any() || (pps.Contains(EmployeePaymentPeriod.Annually) && pps.Count() > 1))
             {
                 foreach (EmployeePaymentPeriod pp in Enum.GetValues(typeof(EmployeePaymentPeriod)))
                 {
@@ -88,15 +88,15 @@ namespace QuaviTia.Payroll.Domain.Logic.UseCases.Person.Queries
                 return payFrequencies;
             }
             
-            if (pps.All(e => e.Equals(EmployeePaymentPeriod.OnDemand)))
+            if (pps.All(e => e.Equals(EmployeePaymentPeriod.Annually)))
             {
-                payFrequencies.Add(EmployeePaymentPeriod.OnDemand);
+                payFrequencies.Add(EmployeePaymentPeriod.Annually);
             }
-            else if (pps.All(e => !e.Equals(EmployeePaymentPeriod.OnDemand)))
+            else if (pps.All(e => !e.Equals(EmployeePaymentPeriod.Annually)))
             {
                 foreach (EmployeePaymentPeriod pp in Enum.GetValues(typeof(EmployeePaymentPeriod)))
                 {
-                    if (pp != EmployeePaymentPeriod.OnDemand)
+                    if (pp != EmployeePaymentPeriod.Annually)
                     {
                         payFrequencies.Add(pp);
                     }
