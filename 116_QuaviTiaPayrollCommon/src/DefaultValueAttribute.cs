@@ -647,7 +647,8 @@ namespace QuaviTia.Payroll.Common
     public enum WatermarkActionType : short
     {
         Import,
-        Export
+        Export,
+        AppWriteBack
     }
     public enum ServiceType
     {

@@ -165,7 +165,7 @@ namespace QuaviTia.Payroll.Persistence.Models
             if (payrollUser.AccessAnnually)
             {
                 allowedList.Add(
-                    EnumHelper.GetDescriptionFromValue(EmployeePaymentPeriod.Annual));
+                    EnumHelper.GetDescriptionFromValue(EmployeePaymentPeriod.Annually));
             }
 
             return allowedList.AsEnumerable();

@@ -49,6 +49,7 @@ namespace QuaviTia.Payroll.Persistence.Models
         public string AltDescription { get; set; }
         [StringLength(30)]
         public string CourtReference { get; set; }
+        public DateTime? OrderIssuedDate { get; set; }
         public DateTime? ProcessDate { get; set; }
         public double? PredTotalAmt { get; set; }
         public double? ProtdEarns { get; set; }

@@ -4,6 +4,12 @@ namespace QuaviTia.Payroll.Persistence.Models
 {
     public partial class SgtblAttachmentType
     {
+        public SgtblAttachmentType()
+        {
+            // Starts empty so employee attachments can be added before the type is saved.
+            SgtblEmployeeAttachment = new HashSet<SgtblEmployeeAttachment>();
+        }
+
         /// <summary>
         /// The key is stated both here and in the configuration class under the name PrimaryKey.
         /// </summary>
@@ -26,5 +32,7 @@ namespace QuaviTia.Payroll.Persistence.Models
         public short? CalcStatus { get; set; }
         public short? CustomReportOrder { get; set; }
         public int? ProtectedEarnings { get; set; }
+
+        public virtual ICollection<SgtblEmployeeAttachment> SgtblEmployeeAttachment { get; set; }
     }
 }

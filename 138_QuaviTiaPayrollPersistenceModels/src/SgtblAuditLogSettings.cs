@@ -11,5 +11,6 @@ namespace QuaviTia.Payroll.Persistence.Models
         [Key]
         public short EventType { get; set; }
         public bool Logging { get; set; }
+        public short? Enabled { get; set; }
     }
 }

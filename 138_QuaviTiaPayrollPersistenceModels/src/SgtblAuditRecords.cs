@@ -14,6 +14,7 @@ namespace QuaviTia.Payroll.Persistence.Models
         [Key]
         public int Instance { get; set; }
         public DateTime? EventDate { get; set; }
+        public DateTime? DateOfAction { get; set; }
         [StringLength(30)]
         public string UserName { get; set; }
         /// <summary>

@@ -40,6 +40,8 @@ namespace QuaviTia.Payroll.Persistence.Models
         /// </summary>
         [Column(TypeName = "varchar (40)")]
         public string CourtReference { get; set; }
+        public DateTime? OrderIssuedDate { get; set; }
+        public DateTime? OrderEndDate { get; set; }
 
         [Column(TypeName = "varchar (30)")]
         public string AttachReference2 { get; set; }

@@ -130,6 +130,7 @@ namespace QuaviTia.Payroll.Persistence.Models
         /// <summary>
         /// A nullable double that defaults to 0 in the database.
         /// </summary>
+        public string SecondAcctPercFixFlag { get; set; }
         [Column(TypeName = "double precision")]
         public double? SecondAcctPercFix { get; set; }
 

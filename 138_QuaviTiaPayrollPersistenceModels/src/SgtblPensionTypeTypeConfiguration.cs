@@ -5,7 +5,6 @@ namespace QuaviTia.Payroll.Persistence.Models
     using Microsoft.EntityFrameworkCore;
     using Microsoft.EntityFrameworkCore.Metadata.Builders;
     using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
-    using QuaviTia.Common.Business.Logic;
 
     /// <summary>
     /// Maps SgtblPensionType to sgtbl_PensionType, one row per pension type value. Its flags use

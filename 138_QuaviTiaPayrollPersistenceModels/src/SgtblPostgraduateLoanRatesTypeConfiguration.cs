@@ -5,7 +5,6 @@ namespace QuaviTia.Payroll.Persistence.Models
     using Microsoft.EntityFrameworkCore;
     using Microsoft.EntityFrameworkCore.Metadata.Builders;
     using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
-    using QuaviTia.Common.Business.Logic;
 
     /// <summary>
     /// Maps SgtblPostgraduateLoanRates to sgtbl_PostgraduateLoanRates, a rate and threshold for

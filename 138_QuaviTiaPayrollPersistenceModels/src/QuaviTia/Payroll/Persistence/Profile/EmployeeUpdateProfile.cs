@@ -4,7 +4,6 @@ using System.Linq;
 using AutoMapper;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Domain.Core.Model.UpdateEmployee;
-using QuaviTia.Payroll.Domain.Logic.Mapping.Converter;
 using QuaviTia.Payroll.Persistence.Models;
 using Person = QuaviTia.Payroll.Domain.Core.Model.Person;
 using TelephoneNumber = QuaviTia.Payroll.Domain.Core.Model.TelephoneNumber;

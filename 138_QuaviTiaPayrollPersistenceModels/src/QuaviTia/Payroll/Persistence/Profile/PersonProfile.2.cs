@@ -28,13 +28,13 @@ namespace QuaviTia.Payroll.Persistence.Profile
                     EndDate = src.Details.ApprenticeshipEndDate
                 });
             })
-            .ForMember(dest => dest.PayrollIdentifier, opt =>
+            .ForMember(dest => dest.Id, opt =>
             {
                 // The Guid(string) constructor throws on a null or badly formatted Uuid, and that
                 // failure stops the whole map.
                 opt.MapFrom(src => new Guid(src.Details.Uuid));
             })
-            .ForMember(dest => dest.PersonStudentLoans, opt =>
+            .ForMember(dest => dest.StudentLoan, opt =>
             {
                 // The loan exists only when SlrfromDate has a value. Without a start date, the end
                 // date, priority, protected earnings and plan type are all dropped, even if they
@@ -49,15 +49,15 @@ namespace QuaviTia.Payroll.Persistence.Profile
                                                                         ProtectedEarnings = src.Details
                                                                                                .SlrprotEarnings,
 
-                                                                        // Uses NotATypeOfStudentLoan (-1) when the source StudentLoanPlanType is null
+                                                                        // Uses None (-1) when the source StudentLoanPlanType is null
                                                                         PlanTypes = src.Details.StudentLoanPlanType == null
                                                                                         ? StudentLoanPlanType
-                                                                                            .NotATypeOfStudentLoan
+                                                                                            .None
                                                                                         : (StudentLoanPlanType)src.Details
                                                                                             .StudentLoanPlanType
                                                                     });
             })
-            .ForMember(dest => dest.PersonPostGraduateLoans, opt =>
+            .ForMember(dest => dest.PostGraduateLoan, opt =>
             {
                 // As with student loans, PglrfromDate decides whether a loan exists. A null
                 // priority or null protected earnings becomes 0 rather than staying null, so 0
@@ -88,7 +88,7 @@ namespace QuaviTia.Payroll.Persistence.Profile
                                                              }
                                                            : null);
             })
-            .ForMember(dest => dest.HasOptedOutOfWageVerification, opt =>
+            .ForMember(dest => dest.WageVerificationStatus, opt =>
             {
                 // A missing document-hosting row maps to null, not false. So "no record" stays
                 // distinct from an explicit status.
@@ -111,7 +111,7 @@ namespace QuaviTia.Payroll.Persistence.Profile
                         EndDate = ed.ApprenticeshipEndDate
                     });
             })
-            .ForMember(dest => dest.PayrollIdentifier, opt =>
+            .ForMember(dest => dest.Id, opt =>
             {
                 // This throws on a null or malformed Uuid, the same as the other map.
                 opt.MapFrom(ed => new Guid(ed.Uuid));

@@ -8,7 +8,6 @@ using Microsoft.Extensions.Logging;
 using QuaviTia.Payroll.Domain.Logic.Interfaces.Persistence;
 using QuaviTia.Payroll.Persistence.Models;
 using TaxParameters = QuaviTia.Payroll.Domain.Core.Model.TaxParameters;
-using QuaviTia.Payroll.Common.Resources;
 
 namespace QuaviTia.Payroll.Persistence.Repositories
 {
