@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using SDK.DomainServices.Specifications;
 using SDK.CrossCutting;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices;
@@ -23,5 +22,12 @@ namespace SDK.DomainServices.Projections
             };
         }
 
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewAbsencePatternsProjection projectedEntity, ref ViewAbsencePatternsEntity domainEntity)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

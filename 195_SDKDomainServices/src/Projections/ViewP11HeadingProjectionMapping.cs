@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using SDK.CrossCutting.DatabaseConnection;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 
@@ -48,6 +47,14 @@ namespace SDK.DomainServices.Projections
                 TCStopDate3 = domainEntity.TCStopDate3,
                 TCStopDate4 = domainEntity.TCStopDate4
             };
+        }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP11HeadingProjection projectedEntity, ref ViewP11HeadingEntity domainEntity)
+        {
+            throw new NotSupportedException();
         }
     }
 }
