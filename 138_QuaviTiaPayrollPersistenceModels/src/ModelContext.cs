@@ -495,7 +495,7 @@ namespace QuaviTia.Payroll.Persistence.Models
                       (UserAccessLowerSecurityClearance ?
                           ed.Sensitivity.Value <= UserSecurityClearance :
                           ed.Sensitivity.Value == UserSecurityClearance) &&
-                      AllowedPaymentFrequencies.Contains(ed.PaymentPeriod));
+                      AllowedPaymentFrequencies.ToList().Contains(ed.PaymentPeriod));
 
 
         }

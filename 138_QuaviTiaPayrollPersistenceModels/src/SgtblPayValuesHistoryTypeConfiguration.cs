@@ -444,15 +444,13 @@ internal class SgtblPayValuesHistoryTypeConfiguration
 
         entity.Property(e => e.TaxCreditsHol).HasDefaultValueSql("0");
 
-        // The TaxDue property is stored in the TaxDueTD column, while the TaxDueTd property has no
-        // column name set and so maps to a column named after itself, TaxDueTd. Jet matches column
-        // names without regard to case, so these two properties may land on the same column; check
-        // the real table before renaming either side.
-        entity.Property(e => e.TaxDue)
+        // TaxDueTd is stored in the TaxDueTD column, as on the employee's pay values; TaxDue keeps
+        // its own column.
+        entity.Property(e => e.TaxDue).HasDefaultValueSql("0");
+
+        entity.Property(e => e.TaxDueTd)
             .HasColumnName("TaxDueTD")
             .HasDefaultValueSql("0");
-
-        entity.Property(e => e.TaxDueTd).HasDefaultValueSql("0");
 
         entity.Property(e => e.TaxNotCol).HasDefaultValueSql("0");
 

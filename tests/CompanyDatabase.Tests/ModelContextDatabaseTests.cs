@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Linq;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using QuaviTia.Payroll.Common;
+using QuaviTia.Payroll.Persistence.Models;
+
+namespace CompanyDatabase.Tests
+{
+    /// <summary>
+    /// A payroll user as the host hands it to the context: the access rights the employee filter reads.
+    /// </summary>
+    internal class PayrollUser : IPayrollUser
+    {
+        public Guid Id { get; set; }
+        public short Reference { get; set; }
+        public string Name { get; set; }
+        public string Password { get; set; }
+        public int? SecurityClearance { get; set; }
+        public bool SuppressEmployeeMessages { get; set; }
+        public bool SuppressProcessMessages { get; set; }
+        public bool SuppressOtherMessages { get; set; }
+        public bool AccessWeekly { get; set; }
+        public bool AccessFort { get; set; }
+        public bool AccessFour { get; set; }
+        public bool AccessMonthly { get; set; }
+        public bool AccessLower { get; set; }
+        public int? SuppressAutoEnrolMessages { get; set; }
+        public string SecurityQuestion { get; set; }
+        public string SecurityAnswer { get; set; }
+        public bool BureauManagerCreated { get; set; }
+        public bool AccessAnnually { get; set; }
+        public string Uuid { get; set; }
+    }
+
+    [TestClass]
+    public class ModelContextDatabaseTests
+    {
+        private string _folder;
+        private string _databaseFile;
+
+        [TestInitialize]
+        public void CreateFolder()
+        {
+            _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(_folder);
+            _databaseFile = Path.Combine(_folder, "Payroll.mdb");
+        }
+
+        [TestCleanup]
+        public void DeleteFolder()
+        {
+            // The employee filter's inputs are static: clear them for the next test.
+            using (var context = OpenCompany())
+            {
+                context.PayrollUser = null;
+            }
+            Directory.Delete(_folder, true);
+        }
+
+        private ModelContext OpenCompany() => new ModelContext(_databaseFile, Path.Combine(_folder, "SECURE.MDW"));
+
+        private void AddEmployee(int reference, string paymentPeriod, short sensitivity, string surname)
+        {
+            using (var context = OpenCompany())
+            {
+                context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
+                {
+                    Reference = reference,
+                    Uuid = Guid.NewGuid().ToString("B"),
+                    PaymentPeriod = paymentPeriod,
+                    Sensitivity = sensitivity,
+                    SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = reference, Forename = "Ann", Surname = surname }
+                });
+                context.SaveChanges();
+            }
+        }
+
+        [TestMethod]
+        public void AnEmployeeWrittenToANewCompanyDatabaseIsReadBackByAnotherContext()
+        {
+            using (var context = OpenCompany())
+            {
+                Assert.IsTrue(context.Database.EnsureCreated());
+            }
+            Assert.IsTrue(File.Exists(_databaseFile));
+
+            AddEmployee(1, "Monthly", 0, "Smith");
+
+            using (var context = OpenCompany())
+            {
+                context.PayrollUser = new PayrollUser { AccessMonthly = true, SecurityClearance = 0 };
+
+                var employee = context.SgtblEmployeeDetails.Include(e => e.SgtblEmployeePersonal).Single();
+
+                Assert.AreEqual(1, employee.Reference);
+                Assert.AreEqual("Smith", employee.SgtblEmployeePersonal.Surname);
+                // Column defaults come from the model: "Month" is the contracted-hours default.
+                Assert.AreEqual("Month", employee.ContractedHoursFrequency);
+            }
+        }
+    }
+}
