@@ -3,6 +3,7 @@
 // SQLite provider on the file that the connection string's Data Source names.
 using System.Data.Common;
 using System.IO;
+using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Migrations;
 
@@ -22,7 +23,7 @@ namespace EntityFrameworkCore.Jet
         {
             InitialiseSqlite();
 
-            optionsBuilder.UseSqlite("Data Source=" + DataSourceOf(connectionString));
+            optionsBuilder.UseSqlite(new SqliteConnectionStringBuilder { DataSource = DataSourceOf(connectionString) }.ToString());
             optionsBuilder.ReplaceService<IMigrationsSqlGenerator, JetSqliteMigrationsSqlGenerator>();
 
             return optionsBuilder;

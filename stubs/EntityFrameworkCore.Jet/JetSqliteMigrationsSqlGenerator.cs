@@ -1,6 +1,7 @@
 // Stand-in for the EntityFrameworkCore.Jet provider: the DDL it would send to Jet, written for
-// SQLite. Jet's column defaults (Yes/No, "text", Now()) become SQLite's, and index names, which
-// Jet keeps per table, are made unique in the database as SQLite requires.
+// SQLite. Jet's column defaults (Yes/No, "text", Now()) become SQLite's, Yes/No columns default
+// to No as in Jet, and index names, which Jet keeps per table, are made unique in the database as
+// SQLite requires.
 using System.Text.RegularExpressions;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Migrations;
@@ -25,6 +26,11 @@ namespace EntityFrameworkCore.Jet
             if (operation.DefaultValueSql != null)
             {
                 operation.DefaultValueSql = ToSqliteDefault(operation.DefaultValueSql);
+            }
+            else if (operation.DefaultValue == null && operation.ClrType == typeof(bool) && !operation.IsNullable)
+            {
+                // A Jet Yes/No column is never null: a row written without it holds No.
+                operation.DefaultValueSql = "0";
             }
 
             base.ColumnDefinition(schema, table, name, operation, model, builder);
