@@ -9,8 +9,9 @@ namespace QuaviTia.Payroll.Persistence.Models
     {
         public void Configure(EntityTypeBuilder<SgtblHealthCheckSettings> entity)
         {
-            // No table name is set, so the default table mapping applies; each user holds at most
-            // one row per health check.
+            entity.ToTable("sgtbl_HealthCheckSettings");
+
+            // Each user holds at most one row per health check.
             entity.HasKey(e => new { e.UserReference, e.HealthCheck })
                 .HasName("PrimaryKey");
         }       

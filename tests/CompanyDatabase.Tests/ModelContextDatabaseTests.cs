@@ -100,5 +100,29 @@ namespace CompanyDatabase.Tests
                 Assert.AreEqual("Month", employee.ContractedHoursFrequency);
             }
         }
+    
+        [TestMethod]
+        public void TheEmployeeFilterShowsOnlyThePeriodsAndSensitivitiesTheUserMaySee()
+        {
+            using (var context = OpenCompany())
+            {
+                context.Database.EnsureCreated();
+            }
+            AddEmployee(1, "Monthly", 0, "Smith");
+            AddEmployee(2, "Weekly", 0, "Jones");
+            AddEmployee(3, "Monthly", 2, "Brown");
+
+            using (var context = OpenCompany())
+            {
+                context.PayrollUser = new PayrollUser { AccessMonthly = true, SecurityClearance = 2 };
+                CollectionAssert.AreEqual(new[] { 3 }, context.SgtblEmployeeDetails.Select(e => e.Reference).ToArray());
+            }
+
+            using (var context = OpenCompany())
+            {
+                context.PayrollUser = new PayrollUser { AccessMonthly = true, SecurityClearance = 2, AccessLower = true };
+                CollectionAssert.AreEqual(new[] { 1, 3 }, context.SgtblEmployeeDetails.OrderBy(e => e.Reference).Select(e => e.Reference).ToArray());
+            }
+        }
     }
 }
