@@ -63,6 +63,8 @@ namespace QuaviTia.Payroll.Persistence.Models
         public string Analysis1 { get; set; }
         public string Analysis2 { get; set; }
         public string Analysis3 { get; set; }
+        public string Analysis4 { get; set; }
+        public string Analysis5 { get; set; }
         public bool? ForecastByCv { get; set; }
         public string Econ { get; set; }
         public string CustomAbsence1 { get; set; }

@@ -190,6 +190,7 @@ namespace QuaviTia.Payroll.Persistence.Models
         public bool? RecentlyBereaved { get; set; }
         public double? AnnualPension { get; set; }
         public bool? NonUkworker { get; set; }
+        public string WorkplacePostCode { get; set; }
         public short? PreviousPayrollIdstatus { get; set; }
         public bool? NetOfForeignTax { get; set; }
         public int? StudentLoanPlanType { get; set; }

@@ -120,6 +120,10 @@ public class SgtblEmployeePersonal
 
     public string Analysis3 { get; set; }
 
+    public string Analysis4 { get; set; }
+
+    public string Analysis5 { get; set; }
+
     public DateTime? DateDirshipBegan { get; set; }
 
     public short? PayStatus { get; set; }
