@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using QuaviTia.Payroll.Persistence.Models;
+using SDK.CrossCutting;
+using SDK.DomainServices;
+using SDK.Persistence;
+using SDK.Persistence.nHibernate;
+
+namespace SDK.Tests
+{
+    /// <summary>
+    /// The signed-in user's rights, as the SDK's authentication puts them on the token.
+    /// </summary>
+    internal class UserToken : IToken
+    {
+        public string UID => "1";
+        public int UserId { get; set; }
+        public string UserName => "MANAGER";
+        public string UserUUID { get; set; }
+        public string WindowsUserName => Environment.UserName;
+        public ICompany Company => null;
+        public string InstallationPath { get; set; }
+        public string DatabasePath { get; set; }
+        public int? AccessLevel { get; set; }
+        public bool AccessLowerLevels { get; set; }
+        public bool AccessWeekly { get; set; }
+        public bool AccessFortnightly { get; set; }
+        public bool AccessFourWeekly { get; set; }
+        public bool AccessMonthly { get; set; }
+        public bool AccessAnnually { get; set; }
+        public bool Suspended { get; private set; }
+        public void SuspendChecking() => Suspended = true;
+        public void EnableChecking() => Suspended = false;
+    }
+
+    [TestClass]
+    public class PersistenceTests
+    {
+        private string _installFolder;
+        private string _databaseFile;
+        private DisposableDictionary _sessionCache;
+        private RepositoryManager _manager;
+
+        [TestInitialize]
+        public void CreateCompanyDatabase()
+        {
+            _installFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(_installFolder);
+            _databaseFile = Path.Combine(_installFolder, "Payroll.mdb");
+            // The workgroup file the payroll installs beside its writable files.
+            File.WriteAllText(Path.Combine(_installFolder, "secure.mdw"), string.Empty);
+
+            using (var context = new ModelContext(_databaseFile, Path.Combine(_installFolder, "secure.mdw")))
+            {
+                context.Database.EnsureCreated();
+                context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
+                {
+                    Reference = 1,
+                    Uuid = Guid.NewGuid().ToString("B"),
+                    PaymentPeriod = "Monthly",
+                    Sensitivity = 0,
+                    SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = 1, Forename = "Ann", Surname = "Smith" }
+                });
+                context.SaveChanges();
+            }
+        }
+
+        [TestCleanup]
+        public void DeleteCompanyDatabase()
+        {
+            _manager?.Dispose();
+            _sessionCache?.Dispose();
+            Directory.Delete(_installFolder, true);
+        }
+
+        private CommonContext OpenCompany(UserToken token)
+        {
+            var context = new CommonContext();
+            _sessionCache = new DisposableDictionary();
+            _manager = new RepositoryManager(context, _sessionCache, new Audit(context), new MappingProvider(), new NullProfiler());
+            _manager.Initialise(_databaseFile, _installFolder, new NHibernateMappingContainerAssembly());
+            token.DatabasePath = _databaseFile;
+            token.InstallationPath = _installFolder;
+            context.Token = token;
+            return context;
+        }
+
+        [TestMethod]
+        public void AnEmployeeWrittenToTheCompanyDatabaseIsReadBackThroughTheEmployeeRepository()
+        {
+            var context = OpenCompany(new UserToken { AccessMonthly = true, AccessLevel = 0 });
+
+            var names = context.Employees.FindByKey<EmployeeNames>(new EmployeeIdentifier { Reference = 1 });
+
+            Assert.AreEqual("Ann", names.Forename);
+            Assert.AreEqual("Smith", names.Surname);
+        }
+
+        [TestMethod]
+        public void TheEmployeeRepositoryHidesEmployeesOfAPayPeriodTheUserMayNotSee()
+        {
+            var context = OpenCompany(new UserToken { AccessWeekly = true, AccessLevel = 0 });
+
+            Assert.IsFalse(context.Employees.Exists(new EmployeeIdentifier { Reference = 1 }));
+            Assert.AreEqual(0, context.Employees.Read<EmployeeNames>().Count);
+        }
+    }
+}
