@@ -24,12 +24,12 @@ namespace Sage.Query.Engine.DataProvider.Sqlite
             {
                 throw new ArgumentNullException("connectionString");
             }
-            // The whole string is upper-cased before splitting, so keys and values, including the
-            // path, come out in upper case. A repeated key makes ToDictionary throw. Keys split on
-            // the first '=' and values keep everything after it, so "DATA SOURCE=a=b" gives key
-            // "DATA SOURCE" and value "A=B"; an element with no '=' gets itself as its value.
-            connectionElements = connectionString.ToUpper().Split(ElementsSeparator, StringSplitOptions.RemoveEmptyEntries).ToDictionary(
-                e => e.Split(ValueSeparator).FirstOrDefault(),
+            // Keys are upper-cased, values (the path among them) keep their case, which matters
+            // where the file system's does. A repeated key makes ToDictionary throw. Keys split on
+            // the first '=' and values keep everything after it, so "Data Source=a=b" gives key
+            // "DATA SOURCE" and value "a=b"; an element with no '=' gets itself as its value.
+            connectionElements = connectionString.Split(ElementsSeparator, StringSplitOptions.RemoveEmptyEntries).ToDictionary(
+                e => e.Split(ValueSeparator).FirstOrDefault().ToUpper(),
                 e => e.Split(ValueSeparator, ElementParts).LastOrDefault());
         }
         public string DatabasePath
@@ -44,8 +44,7 @@ namespace Sage.Query.Engine.DataProvider.Sqlite
             }
             set
             {
-                // Upper-cased to match the values produced by the constructor.
-                connectionElements[DataPathElementName] = value != null ? value.ToUpper() : value;
+                connectionElements[DataPathElementName] = value;
             }
         }
 

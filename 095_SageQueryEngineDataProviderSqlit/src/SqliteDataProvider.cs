@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
-using System.Data.SQLite;
+using SQLiteConnection = Microsoft.Data.Sqlite.SqliteConnection;
 using Sage.Query.Engine.DataProvider.Default;
 using Sage.Query.Engine.DataProvider.Sqlite.Schema;
 using Sage.Query.Engine.Model;
@@ -25,6 +25,7 @@ namespace Sage.Query.Engine.DataProvider.Sqlite
         /// <returns></returns>
         protected override IDbConnection CreateConnection()
         {
+            SQLitePCL.Batteries_V2.Init();
             return new SQLiteConnection();
         }
 
@@ -94,7 +95,6 @@ namespace Sage.Query.Engine.DataProvider.Sqlite
             }
             if (dbpath != null)
             {
-                // The path ends up upper-cased, as ConnectionString stores all values that way.
                 connect.DatabasePath = dbpath.Value.ToString();
             }
 

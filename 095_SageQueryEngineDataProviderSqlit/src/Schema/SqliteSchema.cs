@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
+using SQLiteConnection = Microsoft.Data.Sqlite.SqliteConnection;
 using Sage.Query.Engine.DataProvider.Default;
 using Sage.Query.Engine.Model;
 
