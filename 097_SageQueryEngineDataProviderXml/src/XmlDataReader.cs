@@ -9,6 +9,9 @@ using System.Xml.Serialization;
 
 namespace Sage.Query.Engine.DataProvider.Xml
 {
+    using Expression = System.Linq.Expressions.Expression;
+    using MemberExpression = System.Linq.Expressions.MemberExpression;
+
     // Not a real IDataReader. It is an abstraction over the actual XML file
     // We do this to make our life easier since we are already based on the 
     // Default Data Provider.
@@ -114,9 +117,7 @@ namespace Sage.Query.Engine.DataProvider.Xml
 
         public bool Read()
         {
-            // The post-increment compares the old value. Read returns true once more than there
-            // are rows, which leaves _rowCounter equal to Count on the last true result.
-            if (_rowCounter++ < _root.Count)
+            if (++_rowCounter < _root.Count)
                 return true;
 
             return false;
@@ -249,7 +250,7 @@ namespace Sage.Query.Engine.DataProvider.Xml
             else
             {
                 string property = string.Empty;
-                // Guards against the extra row left by Read, whose index would be past the end.
+                // Guards against a read past the last row, whose index would be past the end.
                 if (_rowCounter < _root.Count)
                 {
                     for (int i = 0; i < _query.Properties.Count; i++)
