@@ -11,6 +11,8 @@ namespace SDK.DomainServices.Interfaces
         /// </summary>
         SSP
         , Holiday
-        , Other
+        , Other,
+        UNDEFINED = -1,
+        NotSpecified = UNDEFINED
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using SDK.CrossCutting.DatabaseConnection;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 
@@ -35,6 +34,14 @@ namespace SDK.DomainServices.Projections
                 EmploymentAllowance = domainEntity.EmploymentAllowance,
                 ApprenticeshipLevy = domainEntity.ApprenticeshipLevy
             };
+        }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP32StatutoryFunding2Projection projectedEntity, ref ViewP32StatutoryFunding2Entity domainEntity)
+        {
+            throw new NotSupportedException();
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using SDK.CrossCutting.DatabaseConnection;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 
@@ -41,6 +40,14 @@ namespace SDK.DomainServices.Projections
                 ViewInP38AMailbox = domainEntity.ViewInP38AMailbox,
                 NumberOfSubmissions = domainEntity.NumberOfSubmissions
             };
+        }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP38AEmployeesProjection projectedEntity, ref ViewP38AEmployeesEntity domainEntity)
+        {
+            throw new NotSupportedException();
         }
     }
 }
