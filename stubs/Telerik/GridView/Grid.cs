@@ -1,0 +1,345 @@
+// Stand-in for Telerik UI for WPF (RadGridView): an items control that lays each data item out as a
+// row of cells, one per visible column, with single or multiple selection.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Threading;
+using Telerik.Windows.Controls.GridView;
+
+namespace Telerik.Windows.Controls
+{
+    /// <summary>Items added to and removed from a grid's selection.</summary>
+    public class SelectionChangeEventArgs : RoutedEventArgs
+    {
+        public SelectionChangeEventArgs(RoutedEvent routedEvent, IList<object> removedItems, IList<object> addedItems)
+            : base(routedEvent)
+        {
+            Removed = new ReadOnlyCollection<object>(removedItems ?? new List<object>());
+            Added = new ReadOnlyCollection<object>(addedItems ?? new List<object>());
+        }
+
+        public IList<object> Added { get; }
+
+        public IList<object> Removed { get; }
+    }
+
+    public class RadGridView : GridViewDataControl
+    {
+    }
+}
+
+namespace Telerik.Windows.Controls.GridView
+{
+    public class GridViewDataControl : ItemsControl
+    {
+        public static readonly DependencyProperty SelectedItemProperty =
+            DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(GridViewDataControl),
+                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnSelectedItemChanged));
+
+        public static readonly DependencyProperty SelectionModeProperty =
+            DependencyProperty.Register(nameof(SelectionMode), typeof(SelectionMode), typeof(GridViewDataControl),
+                new PropertyMetadata(SelectionMode.Single));
+
+        public static readonly DependencyProperty AutoGenerateColumnsProperty =
+            DependencyProperty.Register(nameof(AutoGenerateColumns), typeof(bool), typeof(GridViewDataControl), new PropertyMetadata(true));
+
+        public static readonly DependencyProperty IsReadOnlyProperty =
+            DependencyProperty.Register(nameof(IsReadOnly), typeof(bool), typeof(GridViewDataControl));
+
+        public static readonly DependencyProperty ShowGroupPanelProperty =
+            DependencyProperty.Register(nameof(ShowGroupPanel), typeof(bool), typeof(GridViewDataControl), new PropertyMetadata(true));
+
+        public static readonly RoutedEvent SelectionChangedEvent =
+            EventManager.RegisterRoutedEvent(nameof(SelectionChanged), RoutingStrategy.Bubble, typeof(EventHandler<SelectionChangeEventArgs>), typeof(GridViewDataControl));
+
+        private readonly ObservableCollection<object> _selectedItems = new ObservableCollection<object>();
+        private bool _syncingSelection;
+
+        public GridViewDataControl()
+        {
+            Columns = new GridViewColumnCollection();
+            Columns.CollectionChanged += (s, e) =>
+            {
+                foreach (var column in Columns)
+                {
+                    column.DataControl = this;
+                }
+                Items.Refresh();
+            };
+            _selectedItems.CollectionChanged += OnSelectedItemsChanged;
+        }
+
+        public GridViewColumnCollection Columns { get; }
+
+        public object SelectedItem
+        {
+            get => GetValue(SelectedItemProperty);
+            set => SetValue(SelectedItemProperty, value);
+        }
+
+        public ObservableCollection<object> SelectedItems => _selectedItems;
+
+        public SelectionMode SelectionMode
+        {
+            get => (SelectionMode)GetValue(SelectionModeProperty);
+            set => SetValue(SelectionModeProperty, value);
+        }
+
+        public bool AutoGenerateColumns
+        {
+            get => (bool)GetValue(AutoGenerateColumnsProperty);
+            set => SetValue(AutoGenerateColumnsProperty, value);
+        }
+
+        public bool IsReadOnly
+        {
+            get => (bool)GetValue(IsReadOnlyProperty);
+            set => SetValue(IsReadOnlyProperty, value);
+        }
+
+        public bool ShowGroupPanel
+        {
+            get => (bool)GetValue(ShowGroupPanelProperty);
+            set => SetValue(ShowGroupPanelProperty, value);
+        }
+
+        public event EventHandler<SelectionChangeEventArgs> SelectionChanged
+        {
+            add => AddHandler(SelectionChangedEvent, value);
+            remove => RemoveHandler(SelectionChangedEvent, value);
+        }
+
+        public event EventHandler<GridViewFilteredEventArgs> Filtered;
+
+        public event EventHandler<GridViewAddingNewEventArgs> AddingNewDataItem;
+
+        public event EventHandler<GridViewElementExportingToDocumentEventArgs> ElementExportingToDocument;
+
+        /// <summary>Raises Filtered for a column filter that has changed.</summary>
+        public void OnFiltered(IColumnFilterDescriptor descriptor)
+        {
+            Filtered?.Invoke(this, new GridViewFilteredEventArgs(descriptor));
+        }
+
+        /// <summary>Asks the handlers for a new item, adds it to the source list and selects it.</summary>
+        public object BeginInsert()
+        {
+            var args = new GridViewAddingNewEventArgs(this);
+            AddingNewDataItem?.Invoke(this, args);
+            if (args.Cancel || args.NewObject == null)
+            {
+                return null;
+            }
+            if (ItemsSource is IList list)
+            {
+                list.Add(args.NewObject);
+            }
+            else if (ItemsSource == null)
+            {
+                Items.Add(args.NewObject);
+            }
+            SelectedItem = args.NewObject;
+            return args.NewObject;
+        }
+
+        internal void RaiseElementExporting(GridViewElementExportingToDocumentEventArgs args)
+        {
+            ElementExportingToDocument?.Invoke(this, args);
+        }
+
+        /// <summary>The visible columns in display order.</summary>
+        public IList<GridViewColumn> VisibleColumns =>
+            Columns.Where(c => c.IsVisible)
+                   .Select((c, i) => new { c, i })
+                   .OrderBy(x => x.c.DisplayIndex < 0 ? x.i : x.c.DisplayIndex)
+                   .Select(x => x.c)
+                   .ToList();
+
+        public void ScrollIntoView(object item)
+        {
+            (ItemContainerGenerator.ContainerFromItem(item) as FrameworkElement)?.BringIntoView();
+        }
+
+        public void ScrollIntoView(object item, GridViewColumn column)
+        {
+            ScrollIntoView(item);
+        }
+
+        /// <summary>Brings the item's row into view once layout has run, then hands the row to the callback.</summary>
+        public void ScrollIntoViewAsync(object item, GridViewColumn column, Action<FrameworkElement> scrollFinishedCallback)
+        {
+            Dispatcher.BeginInvoke(DispatcherPriority.Loaded, new Action(() =>
+            {
+                UpdateLayout();
+                var row = ItemContainerGenerator.ContainerFromItem(item) as FrameworkElement;
+                row?.BringIntoView();
+                scrollFinishedCallback?.Invoke(row);
+            }));
+        }
+
+        protected override DependencyObject GetContainerForItemOverride() => new GridViewRow();
+
+        protected override bool IsItemItsOwnContainerOverride(object item) => item is GridViewRow;
+
+        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.PrepareContainerForItemOverride(element, item);
+            if (element is GridViewRow row)
+            {
+                row.Prepare(this, item);
+            }
+        }
+
+        protected override void OnItemsChanged(NotifyCollectionChangedEventArgs e)
+        {
+            base.OnItemsChanged(e);
+            if (e.Action == NotifyCollectionChangedAction.Reset || e.OldItems != null)
+            {
+                foreach (var selected in _selectedItems.ToList())
+                {
+                    if (!Items.Contains(selected))
+                    {
+                        _selectedItems.Remove(selected);
+                    }
+                }
+            }
+        }
+
+        protected override void OnItemsSourceChanged(IEnumerable oldValue, IEnumerable newValue)
+        {
+            base.OnItemsSourceChanged(oldValue, newValue);
+            if (AutoGenerateColumns && Columns.Count == 0 && newValue != null)
+            {
+                var first = newValue.Cast<object>().FirstOrDefault();
+                if (first != null)
+                {
+                    foreach (var property in first.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0))
+                    {
+                        Columns.Add(new GridViewDataColumn { Header = property.Name, DataMemberBinding = new System.Windows.Data.Binding(property.Name) });
+                    }
+                }
+            }
+        }
+
+        /// <summary>A click on a row: selects it, adding to the selection with Ctrl in multiple mode.</summary>
+        internal void OnRowClicked(GridViewRow row)
+        {
+            var item = row.Item;
+            if (SelectionMode != SelectionMode.Single && (Keyboard.Modifiers & ModifierKeys.Control) != 0)
+            {
+                if (_selectedItems.Contains(item))
+                {
+                    _selectedItems.Remove(item);
+                }
+                else
+                {
+                    _selectedItems.Add(item);
+                }
+            }
+            else
+            {
+                SelectedItem = item;
+            }
+        }
+
+        private static void OnSelectedItemChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var grid = (GridViewDataControl)d;
+            if (grid._syncingSelection)
+            {
+                return;
+            }
+            grid._syncingSelection = true;
+            try
+            {
+                var removed = grid._selectedItems.Where(i => !Equals(i, e.NewValue)).ToList();
+                grid._selectedItems.Clear();
+                if (e.NewValue != null)
+                {
+                    grid._selectedItems.Add(e.NewValue);
+                }
+                grid.RaiseSelectionChanged(removed, e.NewValue != null ? new List<object> { e.NewValue } : new List<object>());
+            }
+            finally
+            {
+                grid._syncingSelection = false;
+            }
+        }
+
+        private void OnSelectedItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            UpdateRowSelection();
+            if (_syncingSelection)
+            {
+                return;
+            }
+            _syncingSelection = true;
+            try
+            {
+                SelectedItem = _selectedItems.FirstOrDefault();
+                RaiseSelectionChanged(e.OldItems?.Cast<object>().ToList(), e.NewItems?.Cast<object>().ToList());
+            }
+            finally
+            {
+                _syncingSelection = false;
+            }
+        }
+
+        private void RaiseSelectionChanged(IList<object> removed, IList<object> added)
+        {
+            UpdateRowSelection();
+            RaiseEvent(new SelectionChangeEventArgs(SelectionChangedEvent, removed, added) { Source = this });
+        }
+
+        private void UpdateRowSelection()
+        {
+            foreach (var item in Items)
+            {
+                if (ItemContainerGenerator.ContainerFromItem(item) is RadRowItem row)
+                {
+                    row.IsSelected = _selectedItems.Contains(item);
+                }
+            }
+        }
+    }
+
+    /// <summary>Arguments of the grid's Filtered event.</summary>
+    public class GridViewFilteredEventArgs : EventArgs
+    {
+        public GridViewFilteredEventArgs(IColumnFilterDescriptor columnFilterDescriptor)
+        {
+            ColumnFilterDescriptor = columnFilterDescriptor;
+        }
+
+        public IColumnFilterDescriptor ColumnFilterDescriptor { get; }
+    }
+
+    /// <summary>The filter a user has set on one column.</summary>
+    public interface IColumnFilterDescriptor
+    {
+        GridViewColumn Column { get; }
+
+        bool IsActive { get; }
+    }
+
+    /// <summary>Arguments of AddingNewDataItem: a handler may supply the new object or cancel.</summary>
+    public class GridViewAddingNewEventArgs : EventArgs
+    {
+        public GridViewAddingNewEventArgs(GridViewDataControl owner)
+        {
+            OwnerGridViewItemsControl = owner;
+        }
+
+        public GridViewDataControl OwnerGridViewItemsControl { get; }
+
+        public object NewObject { get; set; }
+
+        public bool Cancel { get; set; }
+    }
+}
