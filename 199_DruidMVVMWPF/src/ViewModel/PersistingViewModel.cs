@@ -1,0 +1,57 @@
+using System.Windows.Input;
+using Druid.MVVM.WPF.Services;
+using GalaSoft.MvvmLight.Command;
+
+namespace Druid.MVVM.WPF.ViewModel
+{
+    /// <summary>
+    /// A view model that edits data and either saves or cancels: SaveCommand runs OnSave while
+    /// CanSave holds, CancelCommand runs OnCancel while CanCancel holds. The base OnSave and OnCancel
+    /// close the view once the subclass has done its work.
+    /// </summary>
+    public class PersistingViewModel : ViewModelBase
+    {
+        public PersistingViewModel()
+        {
+            CreateCommands();
+        }
+
+        public PersistingViewModel(INavigationService navigationService) : base(navigationService)
+        {
+            CreateCommands();
+        }
+
+        public ICommand SaveCommand { get; protected set; }
+
+        public ICommand CancelCommand { get; protected set; }
+
+        /// <summary>Whether the data differs from what was loaded.</summary>
+        public virtual bool HasChanged => false;
+
+        protected virtual void OnSave()
+        {
+            OnRequestClose(closed => { });
+        }
+
+        protected virtual bool CanSave()
+        {
+            return IsValid && !IsBusy;
+        }
+
+        protected virtual void OnCancel()
+        {
+            OnRequestClose(closed => { });
+        }
+
+        protected virtual bool CanCancel()
+        {
+            return true;
+        }
+
+        private void CreateCommands()
+        {
+            SaveCommand = new RelayCommand(() => OnSave(), () => CanSave());
+            CancelCommand = new RelayCommand(() => OnCancel(), () => CanCancel());
+        }
+    }
+}

@@ -1,0 +1,263 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using Druid.MVVM.WPF.Common;
+using Druid.MVVM.WPF.Services;
+using Druid.MVVM.WPF.Validation;
+using Druid.MVVM.WPF.View;
+
+namespace Druid.MVVM.WPF.ViewModel
+{
+    /// <summary>
+    /// Base of the view models: property change notification (MVVM Light), the life cycle the
+    /// navigation services drive (Initialise, ViewHasLoaded, OnClosing, OnClosed), and validation of
+    /// the properties marked [MethodValidation] through IsPropertyValid, reported through
+    /// IDataErrorInfo. Validation is off until EnableValidation is called; errors are recorded as
+    /// validated properties change or when Validate runs.
+    /// </summary>
+    public class ViewModelBase : GalaSoft.MvvmLight.ViewModelBase, IViewModel, IDataErrorInfo
+    {
+        private readonly Dictionary<string, string> _errors = new Dictionary<string, string>();
+        private readonly string[] _validatedProperties;
+        private bool _isValid = true;
+        private bool _isBusy;
+        private bool _isProcessing;
+        private bool _validating;
+
+        public ViewModelBase()
+        {
+            _validatedProperties = MethodValidationAttribute.GetValidatedProperties(GetType());
+            PropertyChanged += OnOwnPropertyChanged;
+        }
+
+        public ViewModelBase(INavigationService navigationService) : this()
+        {
+            NavigationService = navigationService;
+        }
+
+        #region life cycle
+
+        protected INavigationService NavigationService { get; set; }
+
+        public IView View { get; protected set; }
+
+        public bool IsInitialised { get; private set; }
+
+        private object _initialiseArgs;
+
+        public virtual void Initialise(IView view)
+        {
+            View = view;
+            IsInitialised = true;
+            OnInitialised(new InitialisedEventArgs(view, _initialiseArgs));
+        }
+
+        public virtual void Initialise<A>(IView view, A args)
+        {
+            _initialiseArgs = args;
+            Initialise(view);
+        }
+
+        protected virtual void OnInitialised(InitialisedEventArgs e)
+        {
+        }
+
+        public virtual void ViewHasLoaded(IView view)
+        {
+            if (View == null)
+            {
+                View = view;
+            }
+            OnViewLoaded(new ViewLoadedEventArgs(view));
+        }
+
+        protected virtual void OnViewLoaded(ViewLoadedEventArgs e)
+        {
+        }
+
+        public virtual void ViewActivated(IView view)
+        {
+            OnViewActivated();
+        }
+
+        protected virtual void OnViewActivated()
+        {
+        }
+
+        public virtual void CheckViewCanBeShown(Action<bool> resultAction)
+        {
+            resultAction?.Invoke(true);
+        }
+
+        public virtual void OnClosing(Action<bool> closingAction)
+        {
+            closingAction?.Invoke(true);
+        }
+
+        public virtual void OnClosed()
+        {
+            IsInitialised = false;
+        }
+
+        /// <summary>Asks the view to close; the result says whether it closed.</summary>
+        protected virtual void OnRequestClose(Action<bool> closeResult)
+        {
+            if (View != null)
+            {
+                View.TryClose(closeResult);
+            }
+            else
+            {
+                closeResult?.Invoke(false);
+            }
+        }
+
+        /// <summary>The outermost view that holds this view model's view.</summary>
+        public IView GetParentView()
+        {
+            return View?.GetParentView();
+        }
+
+        /// <summary>Shows the view model T through the navigation service, owned by this view model's view.</summary>
+        protected void ShowViewModel<T>(bool isModal = false, bool sticky = false) where T : class, IViewModel
+        {
+            NavigationService.ShowViewModel<T>(GetParentView(), isModal, sticky);
+        }
+
+        protected void ShowViewModel<T, A>(A args, bool isModal = false, bool sticky = false) where T : class, IViewModel
+        {
+            NavigationService.ShowViewModel<T, A>(args, GetParentView(), isModal, sticky);
+        }
+
+        /// <summary>Raises PropertyChanged for every property.</summary>
+        public void RaiseAllPropertyChanged()
+        {
+            RaisePropertyChanged(string.Empty);
+        }
+
+        public virtual bool IsBusy
+        {
+            get => _isBusy;
+            set => Set(nameof(IsBusy), ref _isBusy, value);
+        }
+
+        public virtual bool IsProcessing
+        {
+            get => _isProcessing;
+            set => Set(nameof(IsProcessing), ref _isProcessing, value);
+        }
+
+        #endregion
+
+        #region validation
+
+        public bool IsValidationEnabled { get; private set; }
+
+        public virtual bool IsValid
+        {
+            get => _isValid;
+            set
+            {
+                if (_isValid != value)
+                {
+                    _isValid = value;
+                    RaisePropertyChanged(nameof(IsValid));
+                }
+            }
+        }
+
+        /// <summary>The message for an invalid value of the property, or an empty string when it is valid.</summary>
+        public virtual string IsPropertyValid(string propertyName)
+        {
+            return string.Empty;
+        }
+
+        /// <summary>Switches validation on; with validateNow every validated property is checked at once.</summary>
+        public void EnableValidation(bool validateNow = false)
+        {
+            IsValidationEnabled = true;
+            if (validateNow)
+            {
+                IsValid = Validate(true);
+            }
+        }
+
+        /// <summary>Switches validation off; with clearErrors the recorded errors go and the view model counts as valid.</summary>
+        public void DisableValidation(bool clearErrors = false)
+        {
+            IsValidationEnabled = false;
+            if (clearErrors)
+            {
+                var cleared = _errors.Keys.ToList();
+                _errors.Clear();
+                foreach (var name in cleared)
+                {
+                    RaisePropertyChanged(name);
+                }
+                IsValid = true;
+            }
+        }
+
+        /// <summary>
+        /// Checks every validated property (when validation is on, or when forced) and returns whether
+        /// all are valid; otherwise returns the last result.
+        /// </summary>
+        public virtual bool Validate(bool force = false)
+        {
+            if (IsValidationEnabled || force)
+            {
+                foreach (var name in _validatedProperties)
+                {
+                    ValidateProperty(name);
+                }
+                return _errors.Count == 0;
+            }
+            return IsValid;
+        }
+
+        /// <summary>The errors recorded by the last validation, by property name.</summary>
+        public IReadOnlyDictionary<string, string> Errors => _errors;
+
+        string IDataErrorInfo.Error => string.Join(Environment.NewLine, _errors.Values);
+
+        string IDataErrorInfo.this[string columnName] =>
+            columnName != null && _errors.TryGetValue(columnName, out var error) ? error : string.Empty;
+
+        private bool ValidateProperty(string propertyName)
+        {
+            var error = IsPropertyValid(propertyName);
+            var changed = false;
+            if (string.IsNullOrEmpty(error))
+            {
+                changed = _errors.Remove(propertyName);
+            }
+            else if (!_errors.TryGetValue(propertyName, out var previous) || previous != error)
+            {
+                _errors[propertyName] = error;
+                changed = true;
+            }
+            return changed;
+        }
+
+        private void OnOwnPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (_validating || !IsValidationEnabled || string.IsNullOrEmpty(e.PropertyName) || !_validatedProperties.Contains(e.PropertyName))
+            {
+                return;
+            }
+            _validating = true;
+            try
+            {
+                ValidateProperty(e.PropertyName);
+                IsValid = Validate();
+            }
+            finally
+            {
+                _validating = false;
+            }
+        }
+
+        #endregion
+    }
+}
