@@ -90,11 +90,18 @@ namespace Druid.MVVM.WPF.Services
 
         public bool ShowCancel => Buttons == MessageBoxButton.OKCancel || Buttons == MessageBoxButton.YesNoCancel;
 
-        public string PositiveText => ShowNegative ? "Yes" : "OK";
+        private string _positiveText;
 
-        public string NegativeText => "No";
+        /// <summary>The positive button's text: "Yes" where there is a negative button, else "OK", unless set.</summary>
+        public string PositiveText
+        {
+            get => _positiveText ?? (ShowNegative ? "Yes" : "OK");
+            set => _positiveText = value;
+        }
 
-        public string CancelText => "Cancel";
+        public string NegativeText { get; set; } = "No";
+
+        public string CancelText { get; set; } = "Cancel";
 
         /// <summary>Records the user's answer and passes these arguments to the callback.</summary>
         public virtual void SendResult(MessageResultEnum result)
