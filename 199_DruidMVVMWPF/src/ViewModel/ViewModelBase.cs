@@ -136,6 +136,16 @@ namespace Druid.MVVM.WPF.ViewModel
             RaisePropertyChanged(string.Empty);
         }
 
+        private string _headerText;
+        private string _generalValidationFailureText;
+
+        /// <summary>The text shown in the view's header.</summary>
+        public virtual string HeaderText
+        {
+            get => _headerText;
+            set => Set(nameof(HeaderText), ref _headerText, value);
+        }
+
         public virtual bool IsBusy
         {
             get => _isBusy;
@@ -165,6 +175,13 @@ namespace Druid.MVVM.WPF.ViewModel
                     RaisePropertyChanged(nameof(IsValid));
                 }
             }
+        }
+
+        /// <summary>The message shown for the view model as a whole when it is not valid.</summary>
+        public virtual string GeneralValidationFailureText
+        {
+            get => _generalValidationFailureText;
+            protected set => Set(nameof(GeneralValidationFailureText), ref _generalValidationFailureText, value);
         }
 
         /// <summary>The message for an invalid value of the property, or an empty string when it is valid.</summary>

@@ -76,7 +76,8 @@ namespace Druid.MVVM.WPF.Wrappers
             RaiseAllPropertyChanged();
         }
 
-        private void Load(T dto)
+        /// <summary>Fills the mapped properties from the DTO.</summary>
+        protected virtual void Load(T dto)
         {
             if (dto == null)
             {

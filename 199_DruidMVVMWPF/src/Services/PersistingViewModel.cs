@@ -1,8 +1,8 @@
 using System.Windows.Input;
-using Druid.MVVM.WPF.Services;
+using Druid.MVVM.WPF.ViewModel;
 using GalaSoft.MvvmLight.Command;
 
-namespace Druid.MVVM.WPF.ViewModel
+namespace Druid.MVVM.WPF.Services
 {
     /// <summary>
     /// A view model that edits data and either saves or cancels: SaveCommand runs OnSave while
@@ -25,6 +25,15 @@ namespace Druid.MVVM.WPF.ViewModel
 
         public ICommand CancelCommand { get; protected set; }
 
+        private bool _isCancellable = true;
+
+        /// <summary>Whether the user may cancel now; cleared while work that must not be interrupted runs.</summary>
+        public bool IsCancellable
+        {
+            get => _isCancellable;
+            set => Set(nameof(IsCancellable), ref _isCancellable, value);
+        }
+
         /// <summary>Whether the data differs from what was loaded.</summary>
         public virtual bool HasChanged => false;
 
@@ -45,7 +54,7 @@ namespace Druid.MVVM.WPF.ViewModel
 
         protected virtual bool CanCancel()
         {
-            return true;
+            return IsCancellable;
         }
 
         private void CreateCommands()
