@@ -14,12 +14,16 @@ namespace Druid.MVVM.WPF.Validation
     {
         private static readonly ConcurrentDictionary<Type, string[]> _validatedProperties = new ConcurrentDictionary<Type, string[]>();
 
-        /// <summary>The names of the properties of the type (and its base types) marked for method validation.</summary>
+        /// <summary>
+        /// The names of the properties of the type (and its base types) that are validated: those
+        /// marked [MethodValidation] and those carrying data-annotation validation attributes.
+        /// </summary>
         public static string[] GetValidatedProperties(Type type)
         {
             return _validatedProperties.GetOrAdd(type, t =>
                 t.GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
-                 .Where(p => p.GetCustomAttributes(typeof(MethodValidationAttribute), true).Any())
+                 .Where(p => p.GetCustomAttributes(typeof(MethodValidationAttribute), true).Any()
+                          || p.GetCustomAttributes(typeof(System.ComponentModel.DataAnnotations.ValidationAttribute), true).Any())
                  .Select(p => p.Name)
                  .Distinct()
                  .ToArray());

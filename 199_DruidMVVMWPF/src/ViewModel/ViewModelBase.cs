@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.Reflection;
 using System.Linq;
 using Druid.MVVM.WPF.Common;
 using Druid.MVVM.WPF.Services;
@@ -184,10 +186,21 @@ namespace Druid.MVVM.WPF.ViewModel
             protected set => Set(nameof(GeneralValidationFailureText), ref _generalValidationFailureText, value);
         }
 
-        /// <summary>The message for an invalid value of the property, or an empty string when it is valid.</summary>
+        /// <summary>
+        /// The message for an invalid value of the property, or an empty string when it is valid. The
+        /// base checks the property's data-annotation attributes ([Required], [Range], ...).
+        /// </summary>
         public virtual string IsPropertyValid(string propertyName)
         {
-            return string.Empty;
+            var property = string.IsNullOrEmpty(propertyName) ? null : GetType().GetProperty(propertyName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            if (property == null || !property.CanRead || property.GetIndexParameters().Length > 0)
+            {
+                return string.Empty;
+            }
+            var results = new List<ValidationResult>();
+            var context = new ValidationContext(this) { MemberName = propertyName };
+            Validator.TryValidateProperty(property.GetValue(this), context, results);
+            return results.Select(r => r.ErrorMessage).FirstOrDefault(m => !string.IsNullOrEmpty(m)) ?? string.Empty;
         }
 
         /// <summary>Switches validation on; with validateNow every validated property is checked at once.</summary>
