@@ -73,7 +73,17 @@ namespace Telerik.Windows.Controls.GridView
                 Items.Refresh();
             };
             _selectedItems.CollectionChanged += OnSelectedItemsChanged;
+            ItemContainerGenerator.StatusChanged += (s, e) =>
+            {
+                if (ItemContainerGenerator.Status == System.Windows.Controls.Primitives.GeneratorStatus.ContainersGenerated && _dataPending)
+                {
+                    _dataPending = false;
+                    DataLoaded?.Invoke(this, EventArgs.Empty);
+                }
+            };
         }
+
+        private bool _dataPending;
 
         public GridViewColumnCollection Columns { get; }
 
@@ -116,6 +126,9 @@ namespace Telerik.Windows.Controls.GridView
         }
 
         public event EventHandler<GridViewFilteredEventArgs> Filtered;
+
+        /// <summary>Raised when the rows for a new set of items have been generated.</summary>
+        public event EventHandler DataLoaded;
 
         public event EventHandler<GridViewAddingNewEventArgs> AddingNewDataItem;
 
@@ -213,6 +226,7 @@ namespace Telerik.Windows.Controls.GridView
 
         protected override void OnItemsSourceChanged(IEnumerable oldValue, IEnumerable newValue)
         {
+            _dataPending = true;
             base.OnItemsSourceChanged(oldValue, newValue);
             if (AutoGenerateColumns && Columns.Count == 0 && newValue != null)
             {

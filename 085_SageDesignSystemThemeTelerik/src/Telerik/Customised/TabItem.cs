@@ -1,5 +1,3 @@
-using Sage.DesignSystem.UX.DefinedProperties.Template;
-using Sage.DesignSystem.UX.Logging;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;

@@ -5,6 +5,20 @@ namespace Sage.DesignSystem.Theme.Telerik.Telerik.Customised.Styling
 
     internal static class NativeMethods
     {
+        /// <summary>Window messages posted by the system-menu code (winuser.h values).</summary>
+        internal enum WindowMessage : uint
+        {
+            WM_SYSCOMMAND = 0x0112
+        }
+
+        /// <summary>TrackPopupMenuEx flags (winuser.h values).</summary>
+        [Flags]
+        internal enum TrackPopupMenuFlags : uint
+        {
+            TPM_LEFTBUTTON = 0x0000,
+            TPM_RETURNCMD = 0x0100
+        }
+
         /// <summary>
         /// SetLastError lets a failure code be read after the call through
         /// Marshal.GetLastWin32Error.
