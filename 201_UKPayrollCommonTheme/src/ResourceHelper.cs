@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Resources;
+using System.Runtime.CompilerServices;
 using System.Windows;
 
 namespace UK.Payroll.Common.Theme
@@ -11,41 +13,38 @@ namespace UK.Payroll.Common.Theme
     /// The modules' shared texts and the current theme. A text is looked up first in the running
     /// application's resources (where a module's own dictionaries may override it), then in this
     /// assembly's string table. ChangeTheme puts the theme's texts into the application's resources
-    /// so XAML can bind to them; RemoveCurrentTheme takes them out again.
+    /// so XAML can bind to them; RemoveCurrentTheme takes them out again. Where WPF itself is absent
+    /// (Mono), only the string table is used.
     /// </summary>
     public static class ResourceHelper
     {
         private static readonly ResourceManager Strings =
             new ResourceManager("UK.Payroll.Common.Theme.Resources.Strings", typeof(ResourceHelper).Assembly);
 
-        private static ResourceDictionary _themeDictionary;
+        private static bool _wpfAvailable = true;
 
         public static ThemesEnum CurrentTheme { get; private set; } = ThemesEnum.SBSTheme;
 
-        /// <summary>The text for the key, or an empty string when there is none.</summary>
+        /// <summary>The text for the key, or null when there is none.</summary>
         public static string GetString(string key)
         {
             if (string.IsNullOrEmpty(key))
             {
-                return string.Empty;
+                return null;
             }
-            if (Application.Current != null && Application.Current.TryFindResource(key) is string text)
+            if (FindApplicationResource(key) is string text)
             {
                 return text;
             }
-            return Strings.GetString(key, CultureInfo.CurrentUICulture) ?? string.Empty;
+            return Strings.GetString(key, CultureInfo.CurrentUICulture);
         }
 
         /// <summary>The whole number held under the key, or 0 when there is none.</summary>
         public static int GetInt32(string key)
         {
-            if (Application.Current != null)
+            if (FindApplicationResource(key) is int number)
             {
-                var resource = Application.Current.TryFindResource(key);
-                if (resource is int number)
-                {
-                    return number;
-                }
+                return number;
             }
             return int.TryParse(GetString(key), NumberStyles.Integer, CultureInfo.InvariantCulture, out var value) ? value : 0;
         }
@@ -59,20 +58,14 @@ namespace UK.Payroll.Common.Theme
             {
                 throw new ArgumentNullException(nameof(application));
             }
-            RemoveCurrentTheme(application);
-            _themeDictionary = CreateThemeDictionary(theme);
-            application.Resources.MergedDictionaries.Add(_themeDictionary);
+            ThemeResources.Replace(application, CreateThemeDictionary(theme));
             CurrentTheme = theme;
         }
 
         /// <summary>Takes the current theme's resources out of the application.</summary>
         public static void RemoveCurrentTheme(Application application)
         {
-            if (application != null && _themeDictionary != null)
-            {
-                application.Resources.MergedDictionaries.Remove(_themeDictionary);
-            }
-            _themeDictionary = null;
+            ThemeResources.Replace(application, null);
         }
 
         private static ResourceDictionary CreateThemeDictionary(ThemesEnum theme)
@@ -84,6 +77,48 @@ namespace UK.Payroll.Common.Theme
                 dictionary[entry.Key] = entry.Value;
             }
             return dictionary;
+        }
+
+        private static object FindApplicationResource(string key)
+        {
+            if (!_wpfAvailable)
+            {
+                return null;
+            }
+            try
+            {
+                return FindInApplication(key);
+            }
+            catch (FileNotFoundException)
+            {
+                _wpfAvailable = false;
+                return null;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static object FindInApplication(string key)
+        {
+            return Application.Current?.TryFindResource(key);
+        }
+
+        /// <summary>The theme dictionary currently merged into the application.</summary>
+        private static class ThemeResources
+        {
+            private static ResourceDictionary _current;
+
+            public static void Replace(Application application, ResourceDictionary replacement)
+            {
+                if (application != null && _current != null)
+                {
+                    application.Resources.MergedDictionaries.Remove(_current);
+                }
+                _current = replacement;
+                if (application != null && replacement != null)
+                {
+                    application.Resources.MergedDictionaries.Add(replacement);
+                }
+            }
         }
     }
 }
