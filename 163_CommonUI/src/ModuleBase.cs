@@ -357,11 +357,11 @@ namespace Common.UI
                 {
                     // Paths must be absolute URIs. A path matching an existing merged dictionary's
                     // source is not added twice.
-                    if (Application.Current.Resources.MergedDictionaries.FirstOrDefault(r => ((!(r is Theme.SharedResourceDictionary))
+                    if (Application.Current.Resources.MergedDictionaries.FirstOrDefault(r => ((!(r is Sage.DesignSystem.Theme.SharedResourceDictionary))
                                                                                               && r.Source.AbsoluteUri == resource) ||
-                                                                                              (r is Theme.SharedResourceDictionary) && (r as Theme.SharedResourceDictionary).Source.AbsoluteUri == resource) == null)
+                                                                                              (r is Sage.DesignSystem.Theme.SharedResourceDictionary) && (r as Sage.DesignSystem.Theme.SharedResourceDictionary).Source.AbsoluteUri == resource) == null)
                     {
-                        Application.Current.Resources.MergedDictionaries.Add(new Theme.SharedResourceDictionary { Source = new Uri(resource, UriKind.Absolute) });
+                        Application.Current.Resources.MergedDictionaries.Add(new Sage.DesignSystem.Theme.SharedResourceDictionary { Source = new Uri(resource, UriKind.Absolute) });
                     }
                 }
             }
@@ -374,16 +374,16 @@ namespace Common.UI
             //Remove all shared resource dictionaries from the merged dictionaries collection
             //They will be reloaded as resource dictionaries as part of the 
             //Resource cleanup process via the resource helper
-            Theme.SharedResourceDictionary.ClearAll();
+            Sage.DesignSystem.Theme.SharedResourceDictionary.ClearAll();
 
             foreach (var path in resourcePaths)
             {
-                var resource = Application.Current.Resources.MergedDictionaries.FirstOrDefault(r => !(r is Theme.SharedResourceDictionary) && r.Source.AbsoluteUri == path);
+                var resource = Application.Current.Resources.MergedDictionaries.FirstOrDefault(r => !(r is Sage.DesignSystem.Theme.SharedResourceDictionary) && r.Source.AbsoluteUri == path);
                 if (resource != null)
                 {
                     Application.Current.Resources.MergedDictionaries.Remove(resource);
                 }
-                var sres = Application.Current.Resources.MergedDictionaries.FirstOrDefault(r => (r is Theme.SharedResourceDictionary) && (r as Theme.SharedResourceDictionary).Source.AbsoluteUri == path);
+                var sres = Application.Current.Resources.MergedDictionaries.FirstOrDefault(r => (r is Sage.DesignSystem.Theme.SharedResourceDictionary) && (r as Sage.DesignSystem.Theme.SharedResourceDictionary).Source.AbsoluteUri == path);
                 if (sres != null)
                 {
                     Application.Current.Resources.MergedDictionaries.Remove(sres);

@@ -142,7 +142,7 @@ public class ExportDocumentsModule : ModuleBase
         {
             // Merges into the application-wide resources, so these dictionaries remain until
             // CloseModuleHandler removes them.
-            Application.Current.Resources.MergedDictionaries.Add(new SharedResourceDictionary { Source = new Uri(resourceDictionaryPath, UriKind.Absolute) });
+            Application.Current.Resources.MergedDictionaries.Add(new Sage.DesignSystem.Theme.SharedResourceDictionary { Source = new Uri(resourceDictionaryPath, UriKind.Absolute) });
         }
     }
 

@@ -150,7 +150,7 @@ namespace ImportTimesheets.UI
             //on validation of a service.
             foreach (string sResource in ResourceDictionaryPaths)
             {
-                Application.Current.Resources.MergedDictionaries.Add(new UK.Payroll.Common.Theme.SharedResourceDictionary() { Source = new Uri(sResource, UriKind.Absolute) });
+                Application.Current.Resources.MergedDictionaries.Add(new Sage.DesignSystem.Theme.SharedResourceDictionary() { Source = new Uri(sResource, UriKind.Absolute) });
             }
         }
 

@@ -26,7 +26,7 @@ namespace Common.Workflow.Workflows
                 {
                     string resourceContext = GetResourceContext();
                     string path = $"pack://application:,,,/{resourceContext};component/{ResourceFilePath}";
-                    _rd = new SharedResourceDictionary
+                    _rd = new Sage.DesignSystem.Theme.SharedResourceDictionary
                     {
                         Source = new Uri(path, UriKind.Absolute)
                     };

@@ -52,7 +52,7 @@ namespace Common.UI.Workflow.Workflows
                     // ResourceFilePath is relative to the assembly root, for example
                     // "Themes/Buttons.xaml" under the component part of the URI.
                     var url = $"pack://application:,,,/{ass};component/{ResourceFilePath}";                                         
-                    _rd = new SharedResourceDictionary { Source = new Uri(url, UriKind.Absolute) };
+                    _rd = new Sage.DesignSystem.Theme.SharedResourceDictionary { Source = new Uri(url, UriKind.Absolute) };
                 }
                 return _rd;
             }
