@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using SDK.CrossCutting.DatabaseConnection;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 
@@ -37,6 +36,14 @@ namespace SDK.DomainServices.Projections
                 IRBankAccNumber = domainEntity.IRBankAccNumber,
                 IRBankAccName = domainEntity.IRBankAccName
             };
+        }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP32PaymentsProjection projectedEntity, ref ViewP32PaymentsEntity domainEntity)
+        {
+            throw new NotSupportedException();
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using SDK.CrossCutting.DatabaseConnection;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 
@@ -70,6 +69,14 @@ namespace SDK.DomainServices.Projections
                 SSPRecovered = domainEntity.SSPRecovered,
                 ApprenticeshipLevy = domainEntity.ApprenticeshipLevy
             };
+        }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP32Projection projectedEntity, ref ViewP32Entity domainEntity)
+        {
+            throw new NotSupportedException();
         }
     }
 }

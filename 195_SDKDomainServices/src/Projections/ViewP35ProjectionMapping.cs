@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using SDK.CrossCutting.DatabaseConnection;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 
@@ -38,6 +37,14 @@ namespace SDK.DomainServices.Projections
                 EmployeeRebate = domainEntity.EmployeeRebate,
                 EmployeeRebateCumulative = domainEntity.EmployeeRebateCumulative
             };
+        }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP35Projection projectedEntity, ref ViewP35Entity domainEntity)
+        {
+            throw new NotSupportedException();
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using SDK.CrossCutting.DatabaseConnection;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 
@@ -55,6 +54,14 @@ namespace SDK.DomainServices.Projections
                 TaxFreeIncentives = domainEntity.TaxFreeIncentives,
                 YearEnd = domainEntity.YearEnd
             };
+        }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP35ResponseProjection projectedEntity, ref ViewP35ResponseEntity domainEntity)
+        {
+            throw new NotSupportedException();
         }
     }
 }
