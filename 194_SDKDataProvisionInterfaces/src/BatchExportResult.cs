@@ -2,7 +2,6 @@ namespace SDK.DataProvision.Interfaces
 {
     using System.Collections.Generic;
     using System.Linq;
-    using SDK.DataProvision.Interfaces.Import___Export;
 
     /// <summary>
     /// Succeeds only when every export in the batch succeeded; an empty batch counts as succeeded.

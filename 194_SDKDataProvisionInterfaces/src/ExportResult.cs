@@ -2,7 +2,6 @@ namespace SDK.DataProvision.Interfaces
 {
     using System;
     using System.Collections.Generic;
-    using SDK.DataProvision.Interfaces.Import___Export;
 
     /// <summary>
     /// Outcome of writing one file; several export types can share one file, hence the list.

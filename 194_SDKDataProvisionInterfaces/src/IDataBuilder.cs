@@ -1,9 +1,15 @@
 using System;
 using System.Collections.Generic;
-using SDK.DataProvision.Interfaces.Import___Export;
 
 namespace SDK.DataProvision.Interfaces
 {
+    /// <summary>
+    /// Any data builder, whatever its file data type; a provider registers builders through this.
+    /// </summary>
+    public interface IDataBuilder
+    {
+    }
+
     public interface IDataBuilder<T> : IDataBuilder where T : IFileData
     {
         string LogFolderPath { get; set; }

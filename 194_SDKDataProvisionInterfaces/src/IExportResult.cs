@@ -2,7 +2,6 @@ namespace SDK.DataProvision.Interfaces
 {
     using System;
     using System.Collections.Generic;
-    using SDK.DataProvision.Interfaces.Import___Export;
 
     /// <summary>
     /// One file written by an export, with where it went and when.

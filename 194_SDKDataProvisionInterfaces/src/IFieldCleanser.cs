@@ -1,6 +1,5 @@
 namespace SDK.DataProvision.Interfaces
 {
-    using DataProvision.Interfaces.Import___Export;
 
     /// <summary>
     /// Each call returns the cleansed text and records what changed under the given name, code and

@@ -2,7 +2,6 @@ namespace SDK.DataProvision.Interfaces
 {
     using System;
     using System.Collections.Generic;
-    using DataProvision.Interfaces.Import___Export;
 
     /// <summary>
     /// Every check returns whether the value passed and records a failure in Results, tagged with

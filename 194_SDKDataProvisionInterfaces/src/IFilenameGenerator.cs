@@ -1,5 +1,4 @@
 using System;
-using SDK.DataProvision.Interfaces.Import___Export;
 
 namespace SDK.DataProvision.Interfaces
 {

@@ -1,4 +1,3 @@
-using SDK.DataProvision.Interfaces.Import___Export;
 
 namespace SDK.DataProvision.Interfaces
 {

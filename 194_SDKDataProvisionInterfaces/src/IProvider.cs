@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Drawing;
-using SDK.DataProvision.Interfaces.Import___Export;
 
 namespace SDK.DataProvision.Interfaces
 {

@@ -1,6 +1,5 @@
 namespace SDK.DataProvision.Interfaces
 {
-    using SDK.DataProvision.Interfaces.Import___Export;
 
     /// <summary>
     /// Outcome of reading one file; Data holds the parsed content as an untyped object.
