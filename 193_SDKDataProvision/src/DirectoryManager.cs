@@ -30,11 +30,11 @@ namespace SDK.DataProvision
         {
             if (string.Compare(extension, Csv, true) == 0)
             {
-                return FileType.Csv;
+                return FileType.CSV;
             }
             if (string.Compare(extension, Xml, true) == 0)
             {
-                return FileType.Xml;
+                return FileType.XML;
             }
             return FileType.Unknown;
         }

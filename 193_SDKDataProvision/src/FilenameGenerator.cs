@@ -10,7 +10,7 @@ namespace SDK.DataProvision
         /// on this value.
         /// </summary>
         /// <param name="fileType">The extension</param>
-        public FilenameGenerator(FileType fileType = FileType.Csv)
+        public FilenameGenerator(FileType fileType = FileType.CSV)
         {
             FileType = fileType;
 

@@ -90,7 +90,7 @@ namespace SDK.DataProvision
             // One registration can carry both kinds, so entries whose export side is Unknown are
             // dropped. A kind registered under several pairs appears more than once.
             var list = FileMaps.Keys.ToList();
-            list.RemoveAll(t => t.Export == ExportType.Unknown);
+            list.RemoveAll(t => t.Export == ExportType.None);
             return list.ConvertAll(t => t.Export);
         }
 
@@ -98,7 +98,7 @@ namespace SDK.DataProvision
         {
             InitialiseRegistration();
             var list = FileMaps.Keys.ToList();
-            list.RemoveAll(t => t.Import == ImportType.Unknown);
+            list.RemoveAll(t => t.Import == ImportType.None);
             return list.ConvertAll(t => t.Import);
         }
 
