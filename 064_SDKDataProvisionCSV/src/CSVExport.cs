@@ -56,10 +56,10 @@ namespace SDK.DataProvision.CSV
                     string outputFilePath = string.Empty;
                     DateTime exportDate = DateCalculator.Now;
 
-                    // A file is written only if there are no errors, the operation is Generate,
+                    // A file is written only if there are no errors, the operation is Export,
                     // and there is at least one row. Otherwise outputFilePath stays empty, but the
                     // result is still recorded.
-                    if (result.Errors.Count == 0 && operation == ExportOperation.Generate && exportFile.Rows.Count > 0)
+                    if (result.Errors.Count == 0 && operation == ExportOperation.Export && exportFile.Rows.Count > 0)
                     {
                         outputFilePath = Path.Combine(outputFolderPath, exportInfo.GenerateFilename(exportDate));
                         // The folder is created only when a file will actually be written.
