@@ -62,16 +62,16 @@ namespace SDK.ExternalServices.Reporting
             // mapping cannot throw.
             switch (runOption)
             {
-                case Interfaces.reportRunOptions.Printer:
+                case Interfaces.reportRunOptions.roPrint:
                     reportExportType = PayrollReportingHost.ReportExportType.PrinterAll;
                     break;
-                case Interfaces.reportRunOptions.PDF:
+                case Interfaces.reportRunOptions.roPdf:
                     reportExportType = PayrollReportingHost.ReportExportType.PDF;
                     break;
-                case Interfaces.reportRunOptions.CSV:
+                case Interfaces.reportRunOptions.roCSV:
                     reportExportType = PayrollReportingHost.ReportExportType.CSV;
                     break;
-                case Interfaces.reportRunOptions.XML:
+                case Interfaces.reportRunOptions.roXML:
                     reportExportType = PayrollReportingHost.ReportExportType.XML;
                     break;
                 // Any option not listed, including values outside the enum, falls back to Printer
@@ -117,8 +117,8 @@ namespace SDK.ExternalServices.Reporting
 
         private CalbeTro.Payroll.Business.Reporting.Calculation.ReportData MapReportDataToReportType(Interfaces.ReportData dataToPrepare)
         {
-            // Every input value yields Report1099.
-            return CalbeTro.Payroll.Business.Reporting.Calculation.ReportData.Report1099;
+            // P60 is the only data set the calculation side prepares, so every input maps to it.
+            return CalbeTro.Payroll.Business.Reporting.Calculation.ReportData.P60;
         }
     }
 }

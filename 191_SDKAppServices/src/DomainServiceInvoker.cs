@@ -5,6 +5,7 @@ using SDK.AppServices.Mappers;
 using SDK.CrossCutting;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
+using ValidationResultType = SDK.DomainServices.Interfaces.ValidationResultType;
 
 namespace SDK.AppServices
 {

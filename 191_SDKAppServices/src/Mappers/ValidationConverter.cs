@@ -12,7 +12,7 @@ namespace SDK.AppServices.Mappers
         /// <summary>
         /// A null domain collection gives an empty result rather than null.
         /// </summary>
-        public API.Interfaces.IValidationCollection Convert(SDK.DomainServices.Interfaces.IValidationCollection collection)
+        public API.Interfaces.IValidationCollection Convert(IEnumerable<SDK.DomainServices.Interfaces.IValidationResult> collection)
         {
             var list=new CommandResults();
             if (collection != null)

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using Omu.ValueInjecter;
+using SDK.API.Interfaces;
+using SDK.DomainServices.Interfaces;
+
+namespace SDK.AppServices
+{
+    /// <summary>
+    /// Maps entities and projections to DTOs and back with the SDK's property mappers: same-named
+    /// properties of the same or nullable type, enums by number, PayrollId in any letter case,
+    /// nested domain entities as nested DTOs, and identifiers in their client form. JSON documents
+    /// are mapped property by property, nested objects and collections included.
+    /// </summary>
+    public class DTOMapper : IDTOMapper
+    {
+        public ICollection<TDTO> Map<TEntity, TDTO>(ICollection<TEntity> entityCollection) where TDTO : class, IDTO, new()
+        {
+            return new Collection<TDTO>(entityCollection.Select(Map<TEntity, TDTO>).ToList());
+        }
+
+        public TDTO Map<TEntity, TDTO>(TEntity entity) where TDTO : class, IDTO, new()
+        {
+            if (entity == null)
+            {
+                return null;
+            }
+
+            var dto = new TDTO();
+            dto.InjectFrom<NullableMapper>(entity)
+               .InjectFrom<EnumValueMapper>(entity)
+               .InjectFrom<NullableEnumValueMapper>(entity)
+               .InjectFrom<CaseInsensitiveIdPropertyMapper>(entity)
+               .InjectFrom<DomainEntityToDTOMapper>(entity);
+
+            // Identifiers travel to the client encoded, with their concurrency state beside them.
+            if (entity is IProjectedDomainEntity projected)
+            {
+                dto.InjectFrom(new IdentifierToClientMapper(projected), entity)
+                   .InjectFrom(new ParentIdentifierToClientMapper(projected), entity);
+            }
+
+            return dto;
+        }
+
+        public ICollection<TEntity> Map<TEntity, TDTO>(ICollection<TDTO> dtoCollection) where TEntity : class where TDTO : class, IDTO
+        {
+            return new Collection<TEntity>(dtoCollection.Select(Map<TEntity, TDTO>).ToList());
+        }
+
+        public TEntity Map<TEntity, TDTO>(TDTO dto) where TEntity : class where TDTO : class, IDTO
+        {
+            if (dto == null)
+            {
+                return null;
+            }
+
+            var entity = (TEntity)Activator.CreateInstance(typeof(TEntity), true);
+            entity.InjectFrom<NullableMapper>(dto)
+                  .InjectFrom<EnumValueMapper>(dto)
+                  .InjectFrom<NullableEnumValueMapper>(dto)
+                  .InjectFrom<CaseInsensitiveIdPropertyMapper>(dto);
+
+            // A DTO that came from the client carries the identifiers it was given; a new one has
+            // none, and the entity keeps its own.
+            if (entity is IBaseDomainEntity domainEntity && dto.UID != null)
+            {
+                domainEntity.UID = dto.UID.IdToEntity();
+            }
+
+            if (entity is IProjectedDomainEntity projected && dto.Parent != null)
+            {
+                projected.ParentIdToEntity(dto.Parent);
+            }
+
+            return entity;
+        }
+
+        public TJson MapJson<TJson, TDTO>(TDTO dto) where TJson : class, IJson where TDTO : class, IDTO
+        {
+            if (dto == null)
+            {
+                return null;
+            }
+
+            return (TJson)((TJson)Activator.CreateInstance(typeof(TJson))).InjectFrom<NestedPropertyMapper>(dto);
+        }
+
+        public TDTO MapJson<TJson, TDTO>(TJson json) where TJson : class, IJson, new() where TDTO : class, IDTO, new()
+        {
+            if (json == null)
+            {
+                return null;
+            }
+
+            return (TDTO)new TDTO().InjectFrom<NestedPropertyMapper>(json);
+        }
+    }
+}
