@@ -23,10 +23,10 @@ namespace SDK.AppServices
             if (value != null)
             {
                 // Builds a fresh DTO of the target property's type, copies matching properties,
-                // then overlays the client identifier and parent identifier. A null source leaves
-                // the target property untouched; the source must implement IProjectedDomainEntity
-                // or the cast throws.
-                StaticValueInjecter.InjectFrom(StaticValueInjecter.InjectFrom(StaticValueInjecter.InjectFrom((IDTO)System.Activator.CreateInstance(prop.PropertyType), new[] { value }), new IdentifierToClientMapper((IProjectedDomainEntity)value), new[] { value }), new ParentIdentifierToClientMapper((IProjectedDomainEntity)value), new[] { value });
+                // then overlays the client identifier and parent identifier, and sets it on the
+                // target property. A null source leaves the target property untouched; the source
+                // must implement IProjectedDomainEntity or the cast throws.
+                prop.SetValue(component, StaticValueInjecter.InjectFrom(StaticValueInjecter.InjectFrom(StaticValueInjecter.InjectFrom((IDTO)System.Activator.CreateInstance(prop.PropertyType), new[] { value }), new IdentifierToClientMapper((IProjectedDomainEntity)value), new[] { value }), new ParentIdentifierToClientMapper((IProjectedDomainEntity)value), new[] { value }));
             }
         }
     }
