@@ -129,6 +129,15 @@ namespace SDK.API
             }
         }
 
+        /// <summary>
+        /// The app-service interfaces that this session's elements offer.
+        /// </summary>
+        public List<Type> Domains()
+        {
+            CheckValidSession();
+            return _session.Domains();
+        }
+
         public IAppService Get(Type t)
         {
             CheckValidSession();

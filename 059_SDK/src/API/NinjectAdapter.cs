@@ -33,6 +33,7 @@ namespace SDK.API
     public class NinjectAdapter : IDisposable
     {
         private readonly IKernel _container;
+        private readonly List<Assembly> _elements = new List<Assembly>();
 
         public NinjectAdapter()
         {
@@ -72,6 +73,35 @@ namespace SDK.API
                 // Each module's Ninject modules register their bindings; a load failure stops the
                 // remaining modules.
                 _container.Load(library);
+                _elements.Add(library);
+            }
+        }
+
+        /// <summary>
+        /// The app-service interfaces that the loaded elements bind, looked for in each element
+        /// and in the assemblies it references.
+        /// </summary>
+        public List<Type> AppServices()
+        {
+            return _elements
+                .SelectMany(e => new[] { e }.Concat(e.GetReferencedAssemblies().Select(LoadReference).Where(a => a != null)))
+                .Distinct()
+                .SelectMany(a => a.GetExportedTypes())
+                .Where(t => t.IsInterface && t != typeof(IAppService) && typeof(IAppService).IsAssignableFrom(t) && _container.CanResolve(t))
+                .Distinct()
+                .ToList();
+        }
+
+        private static Assembly LoadReference(AssemblyName name)
+        {
+            try
+            {
+                return Assembly.Load(name);
+            }
+            catch (IOException)
+            {
+                // A reference that is not deployed binds no service here.
+                return null;
             }
         }
 

@@ -35,6 +35,11 @@ namespace SDK.API
 	    internal IAuthorisation AuthorisationProvider => _authorisationProvider ?? (_authorisationProvider = _container.Resolve<IAuthorisation>());
 	    internal IAuthentication Authentication => _authentication ?? (_authentication = _container.Resolve<IAuthentication>());
 
+	    internal List<Type> Domains()
+	    {
+	        return _container.AppServices();
+	    }
+
 	    internal IAppService Get(Type t, IToken token)
         {
             // Services are created once per requested type and reused; Startup runs only on first
