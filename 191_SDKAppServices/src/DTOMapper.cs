@@ -97,5 +97,14 @@ namespace SDK.AppServices
 
             return (TDTO)new TDTO().InjectFrom<NestedPropertyMapper>(json);
         }
+
+        /// <summary>
+        /// Maps each item to a new target the way JSON documents are mapped; a null list gives
+        /// null.
+        /// </summary>
+        public List<TTarget> MapList<TSource, TTarget>(IEnumerable<TSource> source) where TTarget : class, new()
+        {
+            return source?.Select(item => (TTarget)new TTarget().InjectFrom<NestedPropertyMapper>(item)).ToList();
+        }
     }
 }

@@ -15,5 +15,6 @@ namespace SDK.AppServices
         TEntity Map<TEntity, TDTO>(TDTO dto) where TEntity : class where TDTO : class, IDTO;
         TJson MapJson<TJson, TDTO>(TDTO dto) where TJson : class, IJson where TDTO : class, IDTO;
         TDTO MapJson<TJson, TDTO>(TJson json) where TJson : class, IJson, new() where TDTO : class, IDTO, new();
+        List<TTarget> MapList<TSource, TTarget>(IEnumerable<TSource> source) where TTarget : class, new();
     }
 }
