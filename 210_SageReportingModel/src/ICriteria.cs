@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace Sage.Reporting.Model
+{
+	/// <summary>
+	/// The criteria a report asks for before it runs.
+	/// </summary>
+	public interface ICriteria : IEnumerable<ICriterion>
+	{
+	}
+
+	/// <summary>
+	/// One criterion: the value the user gives it and the value it starts with.
+	/// </summary>
+	public interface ICriterion
+	{
+		string Name { get; set; }
+
+		object Value { get; set; }
+
+		object DefaultValue { get; set; }
+	}
+}
