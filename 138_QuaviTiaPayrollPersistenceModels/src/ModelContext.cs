@@ -165,7 +165,7 @@ namespace QuaviTia.Payroll.Persistence.Models
             if (payrollUser.AccessAnnually)
             {
                 allowedList.Add(
-                    EnumHelper.GetDescriptionFromValue(EmployeePaymentPeriod.Annual));
+                    EnumHelper.GetDescriptionFromValue(EmployeePaymentPeriod.Annually));
             }
 
             return allowedList.AsEnumerable();
@@ -495,7 +495,7 @@ namespace QuaviTia.Payroll.Persistence.Models
                       (UserAccessLowerSecurityClearance ?
                           ed.Sensitivity.Value <= UserSecurityClearance :
                           ed.Sensitivity.Value == UserSecurityClearance) &&
-                      AllowedPaymentFrequencies.Contains(ed.PaymentPeriod));
+                      AllowedPaymentFrequencies.ToList().Contains(ed.PaymentPeriod));
 
 
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using SDK.CrossCutting.DatabaseConnection;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 
@@ -108,6 +107,14 @@ namespace SDK.DomainServices.Projections
                 AttachInstance = domainEntity.AttachInstance,
                 LoanInstance = domainEntity.LoanInstance
             };
+        }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewOnlinepayslipsProjection projectedEntity, ref ViewOnlinepayslipsEntity domainEntity)
+        {
+            throw new NotSupportedException();
         }
     }
 }

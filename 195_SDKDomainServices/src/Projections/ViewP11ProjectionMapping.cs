@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using SDK.CrossCutting.DatabaseConnection;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 
@@ -82,6 +81,14 @@ namespace SDK.DomainServices.Projections
                 SPPPaid = domainEntity.SPPPaid,
                 ShPPPaid = domainEntity.ShPPPaid
             };
+        }
+
+        /// <summary>
+        /// The view is read-only, so a projection is never written back onto the entity.
+        /// </summary>
+        public override void FromProjection(ViewP11Projection projectedEntity, ref ViewP11Entity domainEntity)
+        {
+            throw new NotSupportedException();
         }
     }
 }
