@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using Sage.Query.Engine.Model;
 using Sage.Reporting.Model;
 
 namespace Sage.Reporting.Engine.Model
@@ -37,8 +38,14 @@ namespace Sage.Reporting.Engine.Model
 
 	public class Report : Element, IReport
 	{
+		private readonly IAttributes _queryAttributes = new Sage.Query.Engine.Attributes();
 		private readonly Criteria _criteria = new Criteria();
 		private readonly ElementCollection<IPage> _pages = new ElementCollection<IPage>();
+
+		public IAttributes QueryAttributes
+		{
+			get { return _queryAttributes; }
+		}
 
 		public ICriteria Criteria
 		{
