@@ -5,7 +5,9 @@ using System.Reflection;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Sage.Query.Engine;
 using Sage.Query.Engine.DataProvider.Odbc;
+#if REPORT_CONVERSION
 using Sage.Reporting.Conversion;
+#endif
 using Sage.Reporting.Engine;
 using Sage.Reporting.Engine.Model;
 using Sage.Reporting.Model;
@@ -135,6 +137,9 @@ namespace Sage.Reporting.Engine.Tests
 		}
 	}
 
+#if REPORT_CONVERSION
+	// Left out of the build: Sage.Reporting.Conversion (ReportReader, which reads the older
+	// .SRT/.sly report files) is in no folder, and nothing in the tree shows those formats.
 	[TestClass]
 	public class TestConversion
 	{
@@ -183,6 +188,8 @@ namespace Sage.Reporting.Engine.Tests
 				ReportFileIOFactory.CreateReportFile(newReportPath));
 		}
 	}
+
+#endif
 
 	[TestClass]
 	public class VariableExcelSecurityTest

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Moq;
-using Sage.Designer.Model;
 using Sage.Email;
 using Sage.Query.Engine;
 using Sage.Reporting.Engine.Execution.Render;
