@@ -7,6 +7,10 @@ namespace Sage.Reporting.Model
 	/// </summary>
 	public interface ICriteria : IEnumerable<ICriterion>
 	{
+		/// <summary>
+		/// Gives the report a criterion of that name holding the value.
+		/// </summary>
+		void Add(string name, object value);
 	}
 
 	/// <summary>

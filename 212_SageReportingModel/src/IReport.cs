@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Sage.Query.Engine.Model;
+using Sage.Query.Engine.Model.DataProvider;
 
 namespace Sage.Reporting.Model
 {
@@ -22,6 +23,12 @@ namespace Sage.Reporting.Model
 		/// The name the report's data source is registered under.
 		/// </summary>
 		string DataProvider { get; set; }
+
+		/// <summary>
+		/// The data provider of the report's data source, or null where none is registered under
+		/// that name.
+		/// </summary>
+		IDataProvider DataProviderInstance { get; }
 
 		/// <summary>
 		/// The tables the report reads, as the data source names them (joins included).

@@ -138,7 +138,7 @@ namespace Sage.Reporting.Engine
 				return null;
 			}
 
-			var provider = DataSourceRegistry.Current[Report.DataProvider];
+			var provider = Report.DataProviderInstance;
 			if (provider == null)
 			{
 				throw new InvalidOperationException(string.Format("No data source named '{0}' is registered.", Report.DataProvider));

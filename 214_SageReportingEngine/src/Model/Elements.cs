@@ -1,7 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using Sage.Query.Engine;
 using Sage.Query.Engine.Model;
+using Sage.Query.Engine.Model.DataProvider;
 using Sage.Reporting.Model;
 
 namespace Sage.Reporting.Engine.Model
@@ -34,6 +36,22 @@ namespace Sage.Reporting.Engine.Model
 
 	public class Criteria : Collection<ICriterion>, ICriteria
 	{
+		public void Add(string name, object value)
+		{
+			Add(new Criterion { Name = name, Value = value });
+		}
+	}
+
+	/// <summary>
+	/// A criterion holding a value as it is given.
+	/// </summary>
+	public class Criterion : ICriterion
+	{
+		public string Name { get; set; }
+
+		public object Value { get; set; }
+
+		public object DefaultValue { get; set; }
 	}
 
 	public class Report : Element, IReport
@@ -63,6 +81,11 @@ namespace Sage.Reporting.Engine.Model
 		}
 
 		public string DataProvider { get; set; }
+
+		public IDataProvider DataProviderInstance
+		{
+			get { return DataSourceRegistry.Current[DataProvider]; }
+		}
 
 		public string DataObject { get; set; }
 	}
