@@ -23,13 +23,14 @@ using Reporting.DomainServices.Specifications;
 using ApiEnumerations = SDK.API.Interfaces.Enumerations;
 using EnumHelpers = SDK.API.Interfaces.Enumerations.EnumHelpers;
 using AECorrespondenceSentBy = SDK.API.Interfaces.Enumerations.AECorrespondenceSentBy;
+using ValidationResultType = SDK.API.Interfaces.ValidationResultType;
 
 namespace Reporting.AppServices
 {
     /// <summary>
     /// Application service for reporting
     /// </summary>
-    public class AppServiceReporting : BaseAppServices, IAppServiceReporting
+    public class AppServiceReporting : BaseAppServices, IAppServiceReporting, IReportingOperations, ICorrespondenceOperations
     {
         #region Attributes
         private const int PROVIDER_CORRESPONDENCE_ID = 0;
@@ -260,7 +261,7 @@ namespace Reporting.AppServices
                 {
                     employeeDTO.DateGiven = DateTime.Now.Date;
                 }
-                if (employeeDTO.SentBy != EnumHelpers.Description(AECorrespondenceSentBy.System))
+                if (employeeDTO.SentBy != EnumHelpers.Description(AECorrespondenceSentBy.Provider))
                 {
                     employeeDTO.SentBy = Token.UserName;
                 }
@@ -275,7 +276,7 @@ namespace Reporting.AppServices
                     DateDue = employeeDTO.DateDue,
                     DateGiven = employeeDTO.DateGiven.Value.Date,
                     InformationType = EnumMapper.Map<ApiEnumerations.AEInformationGiven, AEInformationGiven>(employeeDTO.InformationType),
-                    SentBy = new UserNameIdentifier { Reference = employeeDTO.SentBy == EnumHelpers.Description(AECorrespondenceSentBy.System) ? 0 : (short)Token.UserId },
+                    SentBy = new UserNameIdentifier { Reference = employeeDTO.SentBy == EnumHelpers.Description(AECorrespondenceSentBy.Provider) ? 0 : (short)Token.UserId },
                     SentByEmployeeName = employeeDTO.SentBy,
                     GroupName = employeeDTO.Group
                 };
@@ -287,7 +288,7 @@ namespace Reporting.AppServices
             //      however the EmployeeCorrespondence object model does not have UID so we cannot do this update
             //      at this point in time. For simplicity call the internal model which does UnitOfWork.Save().
             result.Data = notices;
-            SendCorrespondence(operation, emailPreferred ? CorrespondenceFormat.Email : CorrespondenceFormat.Paper, printDuplicateCopy, entityNotices, ref commandResults, markAsSentOnly);
+            SendCorrespondence(operation, emailPreferred ? CorrespondenceFormat.Email : CorrespondenceFormat.Print, printDuplicateCopy, entityNotices, ref commandResults, markAsSentOnly);
 
             return result;
         }
@@ -367,23 +368,23 @@ namespace Reporting.AppServices
 
             // correspondence given: handle markAsSentOnly and process EmployeeAEInformationGivenWithoutSendingOut (2).
             // sort by date_given, employee_id asc then assign new identifiers
-            SendCorrespondenceOfGivenType(operation, company, outputFormat, printDuplicateCopy, AEInformationGiven.EmployeeAEInformationGivenWithoutSendingOut, updatedNotices, allEmailNoticeIds, allPrintNoticeIds, ref commandResults, markAsSentOnly);
+            SendCorrespondenceOfGivenType(operation, company, outputFormat, printDuplicateCopy, AEInformationGiven.AutomaticEnrolmentGeneralNotice, updatedNotices, allEmailNoticeIds, allPrintNoticeIds, ref commandResults, markAsSentOnly);
 
             // correspondence given: process EmployeeAEInformationGiven (0)
             // sort by date_given, employee_id asc then assign new identifiers
-            SendCorrespondenceOfGivenType(operation, company, outputFormat, printDuplicateCopy, AEInformationGiven.EmployeeAEInformationGiven, updatedNotices, allEmailNoticeIds, allPrintNoticeIds, ref commandResults, markAsSentOnly);
+            SendCorrespondenceOfGivenType(operation, company, outputFormat, printDuplicateCopy, AEInformationGiven.AutomaticEnrolmentJobHolderLetter, updatedNotices, allEmailNoticeIds, allPrintNoticeIds, ref commandResults, markAsSentOnly);
 
             // correspondence given: process EmployerToEmployerPostponementNoticeData (3)
             // sort by date_given, employee_id asc then assign new identifiers
-            SendCorrespondenceOfGivenType(operation, company, outputFormat, printDuplicateCopy, AEInformationGiven.EmployerToEmployerPostponementNoticeData, updatedNotices, allEmailNoticeIds, allPrintNoticeIds, ref commandResults, markAsSentOnly);
+            SendCorrespondenceOfGivenType(operation, company, outputFormat, printDuplicateCopy, AEInformationGiven.AutomaticEnrolmentCompanyPostponementLetter, updatedNotices, allEmailNoticeIds, allPrintNoticeIds, ref commandResults, markAsSentOnly);
 
             // correspondence given: process EmployeeToNoticeData (1)
             // sort by date_given, employee_id asc then assign new identifiers
-            SendCorrespondenceOfGivenType(operation, company, outputFormat, printDuplicateCopy, AEInformationGiven.EmployeeToNoticeData, updatedNotices, allEmailNoticeIds, allPrintNoticeIds, ref commandResults, markAsSentOnly);
+            SendCorrespondenceOfGivenType(operation, company, outputFormat, printDuplicateCopy, AEInformationGiven.AutomaticEnrolmentEligiblePostponementLetter, updatedNotices, allEmailNoticeIds, allPrintNoticeIds, ref commandResults, markAsSentOnly);
 
             // correspondence given: process reenrolment notice
             // sort by date_given, employee_id asc then assign new identifiers
-            SendCorrespondenceOfGivenType(operation, company, outputFormat, printDuplicateCopy, AEInformationGiven.ReEnrolmentNotice, updatedNotices, allEmailNoticeIds, allPrintNoticeIds, ref commandResults, markAsSentOnly);
+            SendCorrespondenceOfGivenType(operation, company, outputFormat, printDuplicateCopy, AEInformationGiven.AutomaticEnrolmentReenrolmentNotice, updatedNotices, allEmailNoticeIds, allPrintNoticeIds, ref commandResults, markAsSentOnly);
         }
 
         /// <summary>
@@ -437,7 +438,7 @@ namespace Reporting.AppServices
                     {
                         // The print result is ignored, so a failed print does not stop the copies
                         // step.
-                        SendCorrespondenceOfGivenType(operation, CorrespondenceFormat.Paper, selectedCorrespondenceSpec, reportName, ref commandResults);
+                        SendCorrespondenceOfGivenType(operation, CorrespondenceFormat.Print, selectedCorrespondenceSpec, reportName, ref commandResults);
                     }
                 }
 
@@ -518,7 +519,7 @@ namespace Reporting.AppServices
 
                                 // Only jobholder and re-enrolment notices set
                                 // ActiveMembershipAchieved, and only when the notice has a scheme.
-                                if (noticeGiven == AEInformationGiven.EmployeeAEInformationGiven || noticeGiven == AEInformationGiven.ReEnrolmentNotice)
+                                if (noticeGiven == AEInformationGiven.AutomaticEnrolmentJobHolderLetter || noticeGiven == AEInformationGiven.AutomaticEnrolmentReenrolmentNotice)
                                 {
                                     // record EmployeePensionHistory against the employee pension as applicable
                                     if (notice.SchemeUsed.HasValue)
@@ -567,19 +568,19 @@ namespace Reporting.AppServices
             string reportFilename = null;
             switch (noticeType)
             {
-                case AEInformationGiven.EmployeeAEInformationGivenWithoutSendingOut:
+                case AEInformationGiven.AutomaticEnrolmentGeneralNotice:
                     reportFilename = "GeneralNotice.report";
                     break;
-                case AEInformationGiven.EmployeeAEInformationGiven:
+                case AEInformationGiven.AutomaticEnrolmentJobHolderLetter:
                     reportFilename = "Jobholder.report";
                     break;
-                case AEInformationGiven.EmployerToEmployerPostponementNoticeData:
+                case AEInformationGiven.AutomaticEnrolmentCompanyPostponementLetter:
                     reportFilename = "CompanyPostponement.report";
                     break;
-                case AEInformationGiven.EmployeeToNoticeData:
+                case AEInformationGiven.AutomaticEnrolmentEligiblePostponementLetter:
                     reportFilename = "EligiblePostponement.report";
                     break;
-                case AEInformationGiven.ReEnrolmentNotice:
+                case AEInformationGiven.AutomaticEnrolmentReenrolmentNotice:
                     reportFilename = "ReenrolmentNotice.report";
                     break;
             }

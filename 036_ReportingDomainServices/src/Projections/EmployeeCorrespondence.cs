@@ -1,4 +1,5 @@
 using SDK.CrossCutting;
+using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 using System;

@@ -48,7 +48,7 @@ namespace Reporting.AppServices.DataProxies
         public ICollection<EmployeePension> EmployeePension( EmployeeAEInformationGiven notice )
         {
             var specification = new EmployeePensionEntitySpecification()
-                .WithEmployeeReference( notice.UID.Reference )
+                .WithEmployeeReference( notice.TypedUID.Reference )
                 .WithPensionScheme( notice.SchemeUsed.Value )
                 .WithLeftScheme( null );
             return Context.EmployeePension.Find<EmployeePension>( specification );
