@@ -3,7 +3,6 @@ using GDPR.AppServices.Interfaces;
 using GDPR.AppServices.Interfaces.DTOs;
 using GDPR.DomainServices;
 using GDPR.DomainServices.Attribute;
-using GDPR.DomainServices.DomainObjects;
 using GDPR.DomainServices.Interfaces.DataProxies;
 using GDPR.DomainServices.Projections;
 using GDPR.DomainServices.Services;
@@ -232,7 +231,7 @@ namespace GDPR.AppServices
             var searchTask = _adHocRequestTasks.Where(e => e.Id == task.TaskIdentifier).FirstOrDefault();
             if (searchTask != null)
             {
-                if (searchTask.State == AdHocRequestTaskState.Processing)
+                if (searchTask.State == AdHocRequestTaskState.Running)
                     searchTask.CancellationToken.Cancel();
 
                 _adHocRequestTasks.Remove(searchTask);
@@ -301,13 +300,13 @@ namespace GDPR.AppServices
                     response.Data.TaskIdentifier = editTask.Id;
                     response.Data.State = editTask.State;
                 }
-                // A state of Idle on the tracked task does not mean the work is done, because the
-                // document task may still be running. The result reports Idle only when every
-                // data-check task in the list is Idle. An unknown id also leaves State at its
+                // A state of Complete on the tracked task does not mean the work is done, because the
+                // document task may still be running. The result reports Complete only when every
+                // data-check task in the list is Complete. An unknown id also leaves State at its
                 // default, which goes through this same aggregate test.
-                if (response.Data.State == DataCheckTaskState.Idle)
+                if (response.Data.State == DataCheckTaskState.Complete)
                 {
-                    response.Data.State = _dataCheckTasks.All(e => e.State == DataCheckTaskState.Idle) ? DataCheckTaskState.Idle : DataCheckTaskState.Processing;
+                    response.Data.State = _dataCheckTasks.All(e => e.State == DataCheckTaskState.Complete) ? DataCheckTaskState.Complete : DataCheckTaskState.Running;
                 }
             }
             return response;
@@ -342,7 +341,7 @@ namespace GDPR.AppServices
 
         /// <summary>
         /// Drains the whole data-check list and merges every task's results and validation messages
-        /// into one response. Tasks still Processing are cancelled first, so their results can be
+        /// into one response. Tasks still Running are cancelled first, so their results can be
         /// partial or missing. Tasks with no Response yet are dropped without a result.
         /// </summary>
         public IResult<List<DataCheckResponseDTO>> FinishDataCheckSearch(DataCheckTaskDTO task)
@@ -357,7 +356,7 @@ namespace GDPR.AppServices
                 var searchTask = _dataCheckTasks.Select(e => e).FirstOrDefault();
                 if (searchTask != null)
                 {
-                    if (searchTask.State == DataCheckTaskState.Processing)
+                    if (searchTask.State == DataCheckTaskState.Running)
                         searchTask.CancellationToken.Cancel();
 
                     _dataCheckTasks.Remove(searchTask);
@@ -755,7 +754,7 @@ namespace GDPR.AppServices
                     Search(
                         searchText => GDPRDataProxy.AdHocAttachmentHistory(searchText),
                         searchTerm,  searchResults, 
-                        e => String.Format("Employee {0} Updated {1} Attachment: {2}", GetEmployeeReferenceFromHistoryReference(e.TypedUID.HistoryRef.ToString()) ?? 0, e.ProcessDate.ToShortDateString(), e.AttachReference.Type.Description())
+                        e => String.Format("Employee {0} Updated {1} Attachment: {2}", GetEmployeeReferenceFromHistoryReference(e.TypedUID.HistoryRef.ToString()) ?? 0, e.ProcessDate.ToShortDateString(), ((AttachmentTypeIdentifier)e.AttachReference).Type.Description())
                     );
                 }
 
@@ -902,7 +901,7 @@ namespace GDPR.AppServices
                 {
                     Search(
                             searchText => GDPRDataProxy.AdHocLoanHistory(searchText),
-                            searchTerm, searchResults, e => String.Format("Employee {0}  Updated {1} Loan {2}", GetEmployeeReferenceFromHistoryReference(e.TypedUID.HistoryRef.ToString()) ?? 0, e.ProcessDate?.ToShortDateString(), e.Loan.Reference.ToString())
+                            searchTerm, searchResults, e => String.Format("Employee {0}  Updated {1} Loan {2}", GetEmployeeReferenceFromHistoryReference(e.TypedUID.HistoryRef.ToString()) ?? 0, e.ProcessDate?.ToShortDateString(), ((LoanTypeIdentifier)e.Loan).Reference.ToString())
                         );
                 }
 
@@ -1159,8 +1158,8 @@ namespace GDPR.AppServices
 
         /// <summary>
         /// Tracks one background retention check: its id, its cancellation source, its state and
-        /// its result. State goes to Processing before the task starts and to Idle only after
-        /// Response is set. An Idle state therefore means Response can be read.
+        /// its result. State goes to Running before the task starts and to Complete only after
+        /// Response is set. An Complete state therefore means Response can be read.
         /// </summary>
         internal class RunningTaskDataCheck
         {
@@ -1185,12 +1184,12 @@ namespace GDPR.AppServices
                 var task = new System.Threading.Tasks.Task(() =>
                 {
                     runningTask.Response = service.PerformDataCheckSearch(date, runningTask.CancellationToken, employees);
-                    runningTask.State = DataCheckTaskState.Idle;
+                    runningTask.State = DataCheckTaskState.Complete;
                 }, runningTask.CancellationToken.Token);
 
-                // Processing is set before Start, so a caller that checks right away never sees
+                // Running is set before Start, so a caller that checks right away never sees
                 // the default state.
-                runningTask.State = DataCheckTaskState.Processing;
+                runningTask.State = DataCheckTaskState.Running;
                 task.Start();
                                 
                 return runningTask;
@@ -1208,10 +1207,10 @@ namespace GDPR.AppServices
                 var task = new System.Threading.Tasks.Task(() =>
                 {
                     runningTask.Response = service.PerformDocumentSearch(date, runningTask.CancellationToken, employees);
-                    runningTask.State = DataCheckTaskState.Idle;
+                    runningTask.State = DataCheckTaskState.Complete;
                 }, runningTask.CancellationToken.Token);
 
-                runningTask.State = DataCheckTaskState.Processing;
+                runningTask.State = DataCheckTaskState.Running;
                 task.Start();
 
                 return runningTask;
@@ -1220,7 +1219,7 @@ namespace GDPR.AppServices
 
         /// <summary>
         /// Tracks one background ad hoc search. Its state rules match RunningTaskDataCheck:
-        /// Processing before start, Idle after Response is set.
+        /// Running before start, Complete after Response is set.
         /// </summary>
         internal class RunningTask
         {
@@ -1242,10 +1241,10 @@ namespace GDPR.AppServices
                 var task = new System.Threading.Tasks.Task(() =>
                 {
                     runningTask.Response = service.PerformAdHocRequestSearch(request, runningTask.CancellationToken);
-                    runningTask.State = AdHocRequestTaskState.Idle;
+                    runningTask.State = AdHocRequestTaskState.Complete;
                 }, runningTask.CancellationToken.Token);
 
-                runningTask.State = AdHocRequestTaskState.Processing;
+                runningTask.State = AdHocRequestTaskState.Running;
                 task.Start();
 
                 return runningTask;
@@ -1302,7 +1301,7 @@ namespace GDPR.AppServices
 
         /// <summary>
         /// Runs one record search for a term and reports each property marked for search whose
-        /// value matches. EQUALS needs an exact match ignoring case. STARTEND matches exactly, or,
+        /// value matches. Equals needs an exact match ignoring case. SpecialFullName matches exactly, or,
         /// when the term has exactly one space, matches values that start with the first word and
         /// end with the second. For example "john smith" matches "John A Smith". Any other check
         /// type matches when the value contains the term. Matching ignores case by comparing
@@ -1322,7 +1321,7 @@ namespace GDPR.AppServices
                         var result = property.Property.GetValue(item, null);
                         if (result != null)
                         {
-                            if (property.CheckType == CheckType.EQUALS)
+                            if (property.CheckType == CheckType.Equals)
                             {
                                 if (result.ToString().ToLowerInvariant() == normalisedText)
                                 {
@@ -1334,7 +1333,7 @@ namespace GDPR.AppServices
                                     });
                                 }
                             }
-                            else if (property.CheckType == CheckType.STARTEND)
+                            else if (property.CheckType == CheckType.SpecialFullName)
                             {
                                 var actualResult = result.ToString().ToLowerInvariant();
                                 if (actualResult == normalisedText)

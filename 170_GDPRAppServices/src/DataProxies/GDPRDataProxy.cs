@@ -485,7 +485,7 @@ namespace GDPR.AppServices.DataProxies
             var spec = new EmployeeStatutoryEntitySpecification();
             // The payment type narrows the rows to maternity pay records before the date is
             // compared, so records for other statutory payments with the same date are left out.
-            spec.ReturnedToWorkDate(StatutoryPaymentType.StatutoryMaternityPay, date);
+            spec.ReturnedToWorkDate(StatutoryPaymentType.SMP, date);
 
             return Context.EmployeeStatutory.Find<EmployeeStatutory>(spec);
         }
@@ -493,7 +493,7 @@ namespace GDPR.AppServices.DataProxies
         public ICollection<EmployeeStatutory> EndedWorkDateSMP(DateTime date)
         {
             var spec = new EmployeeStatutoryEntitySpecification();
-            spec.EndedWorkDate(StatutoryPaymentType.StatutoryMaternityPay, date);
+            spec.EndedWorkDate(StatutoryPaymentType.SMP, date);
 
             return Context.EmployeeStatutory.Find<EmployeeStatutory>(spec);
         }
@@ -502,7 +502,7 @@ namespace GDPR.AppServices.DataProxies
         {
             var spec = new EmployeeStatutoryEntitySpecification();
             // Same as the maternity query, but restricted to adoption pay records.
-            spec.ReturnedToWorkDate(StatutoryPaymentType.StatutoryAdoptionPay, date);
+            spec.ReturnedToWorkDate(StatutoryPaymentType.SAP, date);
 
             return Context.EmployeeStatutory.Find<EmployeeStatutory>(spec);
         }
@@ -510,7 +510,7 @@ namespace GDPR.AppServices.DataProxies
         public ICollection<EmployeeStatutory> EndedWorkDateSAP(DateTime date)
         {
             var spec = new EmployeeStatutoryEntitySpecification();
-            spec.EndedWorkDate(StatutoryPaymentType.StatutoryAdoptionPay, date);
+            spec.EndedWorkDate(StatutoryPaymentType.SAP, date);
 
             return Context.EmployeeStatutory.Find<EmployeeStatutory>(spec);
         }
@@ -519,7 +519,7 @@ namespace GDPR.AppServices.DataProxies
         {
             var spec = new EmployeeStatutoryEntitySpecification();
             // Restricted to paternity pay records.
-            spec.ReturnedToWorkDate(StatutoryPaymentType.StatutoryPaternityPay, date);
+            spec.ReturnedToWorkDate(StatutoryPaymentType.SPP, date);
 
             return Context.EmployeeStatutory.Find<EmployeeStatutory>(spec);
         }
@@ -527,19 +527,18 @@ namespace GDPR.AppServices.DataProxies
         public ICollection<EmployeeStatutory> EndedWorkDateSPP(DateTime date)
         {
             var spec = new EmployeeStatutoryEntitySpecification();
-            spec.EndedWorkDate(StatutoryPaymentType.StatutoryPaternityPay, date);
+            spec.EndedWorkDate(StatutoryPaymentType.SPP, date);
 
             return Context.EmployeeStatutory.Find<EmployeeStatutory>(spec);
         }
 
         /// <summary>
-        /// The SPPA suffix pairs with StatutoryShareOfParentalLeaveInEarlyYears; the method name
-        /// and enum member do not share wording, so check the enum value when changing either.
+        /// The SPPA suffix pairs with StatutoryPaymentType.SPPA.
         /// </summary>
         public ICollection<EmployeeStatutory> ReturnedToWorkDateSPPA(DateTime date)
         {
             var spec = new EmployeeStatutoryEntitySpecification();
-            spec.ReturnedToWorkDate(StatutoryPaymentType.StatutoryShareOfParentalLeaveInEarlyYears, date);
+            spec.ReturnedToWorkDate(StatutoryPaymentType.SPPA, date);
 
             return Context.EmployeeStatutory.Find<EmployeeStatutory>(spec);
         }
@@ -547,7 +546,7 @@ namespace GDPR.AppServices.DataProxies
         public ICollection<EmployeeStatutory> EndedWorkDateSPPA(DateTime date)
         {
             var spec = new EmployeeStatutoryEntitySpecification();
-            spec.EndedWorkDate(StatutoryPaymentType.StatutoryShareOfParentalLeaveInEarlyYears, date);
+            spec.EndedWorkDate(StatutoryPaymentType.SPPA, date);
 
             return Context.EmployeeStatutory.Find<EmployeeStatutory>(spec);
         }

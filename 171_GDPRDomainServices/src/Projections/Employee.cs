@@ -32,6 +32,52 @@ namespace GDPR.DomainServices.Projections
         }
 
         /// <summary>
+        /// Clone
+        /// </summary>
+        /// <returns>Clone of this entity</returns>
+        public override object Clone()
+        {
+            return new Employee( base.State )
+            {
+                UID = this.UID,
+                PayslipComment = this.PayslipComment,
+                JobTitle = this.JobTitle,
+                EnterPaymentNotes = this.EnterPaymentNotes,
+                PayrollID = this.PayrollID,
+                Surname = this.Surname,
+                Forename = this.Forename,
+                Title = this.Title,
+                Address = this.Address,
+                EPayslip = this.EPayslip,
+                Terms = this.Terms,
+                ContactAddress = this.ContactAddress,
+                Contact = this.Contact,
+                EmployeePicture = this.EmployeePicture,
+                EmergencyContactDetails = this.EmergencyContactDetails,
+                MobileTelephone = this.MobileTelephone,
+                ContactTelephone = this.ContactTelephone,
+                TaxCode = this.TaxCode,
+                Initials = this.Initials,
+                NINumber = this.NINumber,
+                WorksNumber = this.WorksNumber,
+                EmergencyContact = this.EmergencyContact,
+                Analysis1 = this.Analysis1,
+                Analysis2 = this.Analysis2,
+                Analysis3 = this.Analysis3,
+                Analysis4 = this.Analysis4,
+                Analysis5 = this.Analysis5,
+                PreviousSurname = this.PreviousSurname,
+                EthnicOrigin = this.EthnicOrigin,
+                Country = this.Country,
+                Nationality = this.Nationality,
+                Relationship = this.Relationship,
+                PassportNumber = this.PassportNumber,
+                WorkStartDate = this.WorkStartDate,
+                WorkplacePostCode = this.WorkplacePostCode
+            };
+        }
+
+        /// <summary>
         /// Gets the hash code for this instance based upon the entities contained value.
         /// </summary>
         /// <returns>A calculated hash code for the values within this object.</returns>

@@ -32,6 +32,20 @@ namespace GDPR.DomainServices.Projections
         }
 
         /// <summary>
+        /// Clone
+        /// </summary>
+        /// <returns>Clone of this entity</returns>
+        public override object Clone()
+        {
+            return new EmployeeBankAccount( base.State )
+            {
+                UID = this.UID,
+                AccountDetails0 = this.AccountDetails0,
+                AccountDetails1 = this.AccountDetails1
+            };
+        }
+
+        /// <summary>
         /// Gets the hash code for this instance based upon the entities contained value.
         /// </summary>
         /// <returns>A calculated hash code for the values within this object.</returns>

@@ -57,8 +57,8 @@ namespace GDPR.DomainServices.Specification
                 // For "Jo Smith" the forename need only contain "Jo", but the surname must equal
                 // "Smith" exactly.
                 OrExpression(header => header.ContactForename.Contains(searchItems[0]) &&
-                                       header.ContactSurname == searchItems[1], "OrFullName2", searchItems[0],
-                    searchItems[1]);
+                                       header.ContactSurname == searchItems[1], "OrFullName2", new object[] { searchItems[0],
+                    searchItems[1] });
             }
 
             return this;

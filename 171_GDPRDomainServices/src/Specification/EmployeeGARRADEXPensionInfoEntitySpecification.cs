@@ -1,7 +1,6 @@
 using SDK.DomainServices;
 using System;
 using System.Linq;
-using SDK.CrossCutting.Fuel.MVC.Constraints;
 namespace GDPR.DomainServices.Specification
 {    
     public class EmployeeGARRADEXPensionInfoEntitySpecification : CompositeSpecification<EmployeeGARRADEXPensionInfoEntity>

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Linq.Expressions;
-using SDK.CrossCutting.Fuel.MVC.Constraints;
 using SDK.DomainServices;
 namespace GDPR.DomainServices.Specification {
     /// <summary>
@@ -52,7 +51,7 @@ namespace GDPR.DomainServices.Specification {
             {
                 // The surname must match exactly here, unlike the forename, so "Jo Smi" does not
                 // match Smith through this branch.
-                OrExpression(args => args.Forename.Contains(searchItems[0]) && args.Surname == searchItems[1], "OrFullName2", searchItems[0], searchItems[1]);
+                OrExpression(args => args.Forename.Contains(searchItems[0]) && args.Surname == searchItems[1], "OrFullName2", new object[] { searchItems[0], searchItems[1] });
 
             }
             return this;

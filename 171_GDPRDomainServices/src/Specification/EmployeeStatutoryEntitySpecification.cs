@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Linq.Expressions;
-using SDK.CrossCutting.Fuel.MVC.Constraints;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 
@@ -29,7 +28,7 @@ namespace GDPR.DomainServices.Specification {
             var searchItems = searchTerm.Split(' ');
             if (searchItems.Length == 2)
             {
-                OrExpression(args => args.PartnerForenames.Contains(searchItems[0]) && args.PartnerSurname == searchItems[1], "OrPartnerFullName2", searchItems[0], searchItems[1]);
+                OrExpression(args => args.PartnerForenames.Contains(searchItems[0]) && args.PartnerSurname == searchItems[1], "OrPartnerFullName2", new object[] { searchItems[0], searchItems[1] });
 
             }
             return this;
@@ -59,7 +58,7 @@ namespace GDPR.DomainServices.Specification {
         {
             // Picks records of the given payment type whose return date is set and falls strictly
             // before date. Records with no return date never match.
-            AndExpression(args => ((EmployeeStatutoryIdentifier)args.UID).PaymentType == paymentType && args.ReturnedWorkDate != null && args.ReturnedWorkDate< date, "ReturnedToWorkDate", paymentType, date);
+            AndExpression(args => ((EmployeeStatutoryIdentifier)args.UID).PaymentType == paymentType && args.ReturnedWorkDate != null && args.ReturnedWorkDate< date, "ReturnedToWorkDate", new object[] { paymentType, date });
             return this;
         }
         /// <summary>
@@ -68,7 +67,7 @@ namespace GDPR.DomainServices.Specification {
         /// </summary>
         public EmployeeStatutoryEntitySpecification EndedWorkDate(StatutoryPaymentType paymentType, DateTime date)
         {
-            AndExpression(args => ((EmployeeStatutoryIdentifier)args.UID).PaymentType == paymentType && args.ReturnedWorkDate == null && args.EndedWorkDate < date, "EndedWorkDate", paymentType, date);
+            AndExpression(args => ((EmployeeStatutoryIdentifier)args.UID).PaymentType == paymentType && args.ReturnedWorkDate == null && args.EndedWorkDate < date, "EndedWorkDate", new object[] { paymentType, date });
             return this;
         }
     }

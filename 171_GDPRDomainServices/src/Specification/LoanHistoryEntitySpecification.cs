@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Linq.Expressions;
-using SDK.CrossCutting.Fuel.MVC.Constraints;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using SDK.CrossCutting.Fuel.MVC.Constraints;
 using SDK.DomainServices;
 namespace GDPR.DomainServices.Specification
 {

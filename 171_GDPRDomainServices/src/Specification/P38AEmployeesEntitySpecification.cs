@@ -48,7 +48,7 @@ namespace GDPR.DomainServices.Specification
                 // Lee" matches forename "Ann" with surname "Lee".
                 OrExpression(args => 
                                               args.Forename.Contains(searchItems[0])
-                            && args.Surname == searchItems[1], "OrFullName2", searchItems[0], searchItems[1]);
+                            && args.Surname == searchItems[1], "OrFullName2", new object[] { searchItems[0], searchItems[1] });
             }            
             return this;
         }

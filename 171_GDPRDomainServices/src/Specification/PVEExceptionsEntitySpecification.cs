@@ -104,7 +104,7 @@ namespace GDPR.DomainServices.Specification
                 // surname "Smith".
                 this.OrExpression(
                     args => args.EmployeeForename.Contains(searchItems[0]) && args.EmployeeSurname == searchItems[1],
-                    "OrFullName2", searchItems[0], searchItems[1]);
+                    "OrFullName2", new object[] { searchItems[0], searchItems[1] });
             }
             return this;
         }
