@@ -231,6 +231,9 @@ namespace SDK.AppServices
         public virtual void Startup()
         {
             AbstractManager.Initialise(Token.DatabasePath, Token.InstallationPath, MapperAssembly);
+            // Initialise hands the context's token (none yet) to the manager, so the user's token
+            // goes back on it for the repositories' pay-period and access-level filters.
+            AbstractManager.Token = Token;
 
             OpenAppService();
         }
