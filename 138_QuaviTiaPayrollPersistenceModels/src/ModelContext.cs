@@ -281,6 +281,8 @@ namespace QuaviTia.Payroll.Persistence.Models
         public virtual DbSet<SgtblNhspensionsTiers> SgtblNhspensionsTiers { get; set; }
         public virtual DbSet<SgtblNicodeHistory> SgtblNicodeHistory { get; set; }
         public virtual DbSet<SgtblNlinkSettings> SgtblNlinkSettings { get; set; }
+        public virtual DbSet<SgtblNominalLink> SgtblNominalLink { get; set; }
+        public virtual DbSet<SgtblP32Payments> SgtblP32Payments { get; set; }
         public virtual DbSet<SgtblP35Response> SgtblP35Response { get; set; }
         public virtual DbSet<SgtblP38Aemployees> SgtblP38Aemployees { get; set; }
         public virtual DbSet<SgtblP60data> SgtblP60data { get; set; }
@@ -448,6 +450,8 @@ namespace QuaviTia.Payroll.Persistence.Models
             modelBuilder.ApplyConfiguration(new SgtblNhspensionsTiersTypeConfiguration());
             modelBuilder.ApplyConfiguration(new SgtblNicodeHistoryTypeConfiguration());
             modelBuilder.ApplyConfiguration(new SgtblNlinkSettingsTypeConfiguration());
+            modelBuilder.ApplyConfiguration(new SgtblNominalLinkTypeConfiguration());
+            modelBuilder.ApplyConfiguration(new SgtblP32PaymentsTypeConfiguration());
             modelBuilder.ApplyConfiguration(new SgtblP35ResponseTypeConfiguration());
             modelBuilder.ApplyConfiguration(new SgtblP38AemployeesTypeConfiguration());
             modelBuilder.ApplyConfiguration(new SgtblP60dataTypeConfiguration());

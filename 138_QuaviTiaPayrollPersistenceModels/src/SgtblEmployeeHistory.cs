@@ -82,6 +82,7 @@ namespace QuaviTia.Payroll.Persistence.Models
         public double? HolUnitsTaken { get; set; }
         public int? HolEntitlementPeriod { get; set; }
         public string EnterPaymentNotes { get; set; }
+        public string WorkplacePostCode { get; set; }
         public bool? StarterForFps { get; set; }
         public short? HolReference { get; set; }
         public bool? ManualShPpflag { get; set; }
