@@ -1,4 +1,4 @@
-using Sage.Reporting.Engine.Integration;
+using Sage.Reporting.Model;
 
 namespace CalbeTro.Payroll.Business.Reporting
 {

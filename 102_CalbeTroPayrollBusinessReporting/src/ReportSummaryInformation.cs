@@ -121,7 +121,7 @@ namespace CalbeTro.Payroll.Business.Reporting
 			}
 			catch (Exception e)
 			{
-				throw new ReportingException(PayrollExceptionCode.REPORT_LOAD_ERROR, e);
+				throw new ReportingException(PayrollExceptionCode.ReportSummaryInformationError, e);
 			}
 		}
 

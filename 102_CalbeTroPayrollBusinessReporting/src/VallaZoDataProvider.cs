@@ -394,7 +394,7 @@ namespace CalbeTro.Payroll.Business.Reporting
 					_currentContext.Change(mergedAttributes);
 					
 					if (string.IsNullOrEmpty(_currentContext.ConnectionString))
-						throw new ReportingException(PayrollExceptionCode.FailedToDatabaseLogin, Reporting.REPORT_EXCEPTION_DP_LOGON);
+						throw new ReportingException(PayrollExceptionCode.ReportDataProviderError, Reporting.REPORT_EXCEPTION_DP_LOGON);
 				}
 			}
 			else
@@ -412,24 +412,24 @@ namespace CalbeTro.Payroll.Business.Reporting
 						_bLoggingIn = false;
 
 						if (!loggedOn)
-							throw new ReportingException(PayrollExceptionCode.FailedToDatabaseLogin, Reporting.REPORT_EXCEPTION_DP_LOGON);
+							throw new ReportingException(PayrollExceptionCode.ReportDataProviderError, Reporting.REPORT_EXCEPTION_DP_LOGON);
 						
 						// If the logon was successful, we can use the schema
 						if (!_currentContext.IsLoggedOn || !_currentContext.IsCompanySelected || _currentContext.ConnectionString == string.Empty)
-							throw new ReportingException(PayrollExceptionCode.FailedToDatabaseLogin, Reporting.REPORT_EXCEPTION_DP_LOGON);
+							throw new ReportingException(PayrollExceptionCode.ReportDataProviderError, Reporting.REPORT_EXCEPTION_DP_LOGON);
 					}
 				}
 				else
 				{
 					_currentContext.Change(mergedAttributes);
 					if (string.IsNullOrEmpty(_currentContext.ConnectionString))
-						throw new ReportingException(PayrollExceptionCode.FailedToDatabaseLogin, Reporting.REPORT_EXCEPTION_DP_LOGON);
+						throw new ReportingException(PayrollExceptionCode.ReportDataProviderError, Reporting.REPORT_EXCEPTION_DP_LOGON);
 				}
 			}
 
 			if (!DoesUserHaveAccessRight(mergedAttributes))
 			{
-				throw new ReportingException(PayrollExceptionCode.FailedToDatabaseLogin, Reporting.REPORT_EXCEPTION_SECURITY);
+				throw new ReportingException(PayrollExceptionCode.ReportDataProviderError, Reporting.REPORT_EXCEPTION_SECURITY);
 			}
 
 			_currentContext.ProcessDate = AttributeUtilities.GetProcessDate(mergedAttributes);
@@ -470,7 +470,7 @@ namespace CalbeTro.Payroll.Business.Reporting
 			return GetCurrentSchema(queryAttributes);
 		}
 
-		protected override QueryFormatter OnGetQueryFormatter()
+		protected override Sage.Query.Engine.DataProvider.Default.QueryFormatter OnGetQueryFormatter()
 		{
 			VallaZoQueryFormatter formatter = new VallaZoQueryFormatter();
 			formatter.Context = _currentContext;

@@ -39,7 +39,7 @@ namespace CalbeTro.Payroll.Business.Reporting
 
 		public IQuery FormatQuery(IQuery query, VallaZoSchema schema)
 		{
-			ReportType reportType = _context.ReportType;
+			PayrollReportTypes reportType = _context.ReportType;
 
 			// The factory picks a formatter for this query. When it returns null, the query is
 			// passed back unchanged.

@@ -1,13 +1,8 @@
 using System.Data.OleDb;
 using System.IO;
 using Sage.Reporting.Engine;
-using Sage.Reporting.Engine.Settings;
 using Sage.Reporting.Model;
 using Sage.Reporting.Services;
-using Sage.Reporting.Services.Exceptions;
-using Sage.Reporting.Services.Integration;
-using CalbeTro.Payroll.Business.Modules;
-using CalbeTro.Payroll.Business.Security;
 
 namespace CalbeTro.Payroll.Business.Reporting
 {

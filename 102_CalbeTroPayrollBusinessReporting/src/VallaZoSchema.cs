@@ -1,8 +1,6 @@
 using System.Data.Common;
 using Sage.Query.Engine.DataProvider.Default;
 using Sage.Query.Engine.Model;
-using CalbeTro.Payroll.Business.Actions;
-using CalbeTro.Payroll.Business.Security;
 
 namespace CalbeTro.Payroll.Business.Reporting
 {

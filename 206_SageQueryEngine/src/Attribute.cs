@@ -5,6 +5,7 @@ using Sage.Query.Engine.Model;
 
 namespace Sage.Query.Engine
 {
+	[Serializable]
 	public class Attribute : IAttribute
 	{
 		private readonly string _name;
@@ -33,6 +34,7 @@ namespace Sage.Query.Engine
 	/// <summary>
 	/// Attributes kept in the order they were added, found by name case-insensitively.
 	/// </summary>
+	[Serializable]
 	public class Attributes : IAttributes
 	{
 		private readonly List<IAttribute> _attributes = new List<IAttribute>();

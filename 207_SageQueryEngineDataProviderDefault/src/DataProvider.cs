@@ -155,7 +155,7 @@ namespace Sage.Query.Engine.DataProvider.Default
 		/// <summary>
 		/// The provider has no default reports of its own.
 		/// </summary>
-		string IReportConfigurationService.GetDefaultReport(ReportType type)
+		string IReportConfigurationService.GetDefaultReport(Sage.Reporting.Model.ReportType type)
 		{
 			return null;
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Sage.Query.Engine.Model;
@@ -161,7 +162,10 @@ namespace Sage.Query.Engine.DataProvider.Default
 		}
 	}
 
-	public class NumericalSchemaProperty : SchemaProperty, INumericalSchemaProperty
+	/// <summary>
+	/// A number; it has a display length as text has, so it is a kind of string property.
+	/// </summary>
+	public class NumericalSchemaProperty : StringSchemaProperty, INumericalSchemaProperty
 	{
 		public NumericalSchemaProperty()
 		{
@@ -198,6 +202,17 @@ namespace Sage.Query.Engine.DataProvider.Default
 		public string CurrencyExpression { get; set; }
 	}
 
+	/// <summary>
+	/// A yes/no value.
+	/// </summary>
+	public class BoolSchemaProperty : SchemaProperty
+	{
+		public BoolSchemaProperty()
+		{
+			RuntimeType = typeof(bool);
+		}
+	}
+
 	public class DateTimeSchemaProperty : SchemaProperty
 	{
 		public DateTimeSchemaProperty()
@@ -210,6 +225,13 @@ namespace Sage.Query.Engine.DataProvider.Default
 	/// A date without a time of day.
 	/// </summary>
 	public class DateSchemaProperty : DateTimeSchemaProperty
+	{
+	}
+
+	/// <summary>
+	/// A time of day without a date.
+	/// </summary>
+	public class TimeSchemaProperty : DateTimeSchemaProperty
 	{
 	}
 
@@ -251,6 +273,50 @@ namespace Sage.Query.Engine.DataProvider.Default
 		{
 			get { return _joins; }
 			set { _joins = value; }
+		}
+	}
+
+	/// <summary>
+	/// A kind of report a data provider offers, with the attributes its queries run with.
+	/// </summary>
+	[Serializable]
+	public class ReportType
+	{
+		private IAttributes _queryAttributes = new Attributes();
+
+		public string Name { get; set; }
+
+		public IAttributes QueryAttributes
+		{
+			get { return _queryAttributes; }
+			set { _queryAttributes = value; }
+		}
+	}
+
+	/// <summary>
+	/// A named group of the report types a data provider offers, with groups inside it.
+	/// </summary>
+	[Serializable]
+	public class ReportTypeGroup : Sage.Reporting.Services.IReportTypeGroup
+	{
+		private readonly List<Sage.Reporting.Services.IReportTypeGroup> _subGroups = new List<Sage.Reporting.Services.IReportTypeGroup>();
+		private readonly List<ReportType> _reportTypes = new List<ReportType>();
+
+		public string Name { get; set; }
+
+		public IList<Sage.Reporting.Services.IReportTypeGroup> SubGroups
+		{
+			get { return _subGroups; }
+		}
+
+		public List<ReportType> ReportTypes
+		{
+			get { return _reportTypes; }
+		}
+
+		System.Collections.IList Sage.Reporting.Services.IReportTypeGroup.ReportTypes
+		{
+			get { return _reportTypes; }
 		}
 	}
 }

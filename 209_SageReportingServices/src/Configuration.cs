@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using Sage.Reporting.Model;
 
@@ -38,7 +39,8 @@ namespace Sage.Reporting.Services
 	}
 
 	/// <summary>
-	/// A group of report types, with groups inside it.
+	/// A group of report types, with groups inside it. The report types are the data provider's
+	/// own descriptions of the kinds of report it offers.
 	/// </summary>
 	public interface IReportTypeGroup
 	{
@@ -46,7 +48,7 @@ namespace Sage.Reporting.Services
 
 		IList<IReportTypeGroup> SubGroups { get; }
 
-		IList<ReportType> ReportTypes { get; }
+		IList ReportTypes { get; }
 	}
 
 	/// <summary>
@@ -111,5 +113,43 @@ namespace Sage.Reporting.Services
 		string GetPhysicalTableName(string friendlyTableName);
 
 		string GetPhysicalFieldName(string friendlyTableName, string friendlyFieldName);
+	}
+
+	/// <summary>
+	/// Facts about a data provider that the engine shows to the user (name and value).
+	/// </summary>
+	public interface IInformation
+	{
+		Dictionary<string, string> Details { get; }
+	}
+
+	/// <summary>
+	/// Lets a data provider name the tables a query of a report needs besides those it uses.
+	/// </summary>
+	public interface ICustomQueryProcessor
+	{
+		/// <summary>
+		/// The tables the query needs in addition to the ones in use; null where it needs none.
+		/// </summary>
+		string[] GetAdditionalUsedTables(string[] tablesInUse, Sage.Query.Engine.Model.IAttributes queryAttributes);
+	}
+
+	/// <summary>
+	/// The host's progress display, told about a report run as it goes.
+	/// </summary>
+	public interface IStatusBarService
+	{
+		void SetCurrentPage(int page);
+
+		void SetPageCount(int count);
+
+		void SetImage(System.Drawing.Image image);
+
+		void OnBeforeExecution();
+
+		/// <summary>
+		/// The run has ended; the exception it ended with, or null where it succeeded.
+		/// </summary>
+		void OnExecutionComplete(Exception e);
 	}
 }

@@ -7,6 +7,8 @@ namespace Sage.Reporting.Model
 	/// </summary>
 	public interface ICriteria : IEnumerable<ICriterion>
 	{
+		int Count { get; }
+
 		/// <summary>
 		/// Gives the report a criterion of that name holding the value.
 		/// </summary>
@@ -14,7 +16,8 @@ namespace Sage.Reporting.Model
 	}
 
 	/// <summary>
-	/// One criterion: the value the user gives it and the value it starts with.
+	/// One criterion: the value the user gives it and the value it starts with. Its text
+	/// (ToString) is its name, the field or label it limits.
 	/// </summary>
 	public interface ICriterion
 	{
@@ -23,5 +26,24 @@ namespace Sage.Reporting.Model
 		object Value { get; set; }
 
 		object DefaultValue { get; set; }
+
+		/// <summary>
+		/// Whether the criterion limits the report, and how.
+		/// </summary>
+		CriterionState State { get; set; }
+	}
+
+	/// <summary>
+	/// How a criterion limits the report: None where it is not in use, Undefined where it is in
+	/// use but has no value yet, Null where it selects rows without a value, Clear where its value
+	/// has been cleared (every row), Value where it holds the value it limits the report to.
+	/// </summary>
+	public enum CriterionState
+	{
+		None,
+		Undefined,
+		Null,
+		Clear,
+		Value
 	}
 }

@@ -34,14 +34,125 @@ namespace Sage.Reporting.Model
 		/// The tables the report reads, as the data source names them (joins included).
 		/// </summary>
 		string DataObject { get; set; }
+
+		/// <summary>
+		/// Values kept with the report by name (the report's name, description and kind, extended
+		/// printer settings and the like).
+		/// </summary>
+		IDictionary<string, object> Attributes { get; }
+
+		/// <summary>
+		/// The file of the report the report's layout comes from; null for none.
+		/// </summary>
+		string Template { get; set; }
+
+		/// <summary>
+		/// Words the report can be found by.
+		/// </summary>
+		string Tags { get; set; }
+
+		ReportFlags Flags { get; set; }
+
+		IPaperLayout PaperLayout { get; }
 	}
 
 	/// <summary>
-	/// A page layout of a report; its children are its sections.
+	/// How a report file may be used.
+	/// </summary>
+	[System.Flags]
+	public enum ReportFlags
+	{
+		None = 0,
+		/// <summary>
+		/// The report is read-only.
+		/// </summary>
+		Fixed = 0x01,
+		/// <summary>
+		/// The report cannot be opened in design mode.
+		/// </summary>
+		NonEditable = 0x02,
+		/// <summary>
+		/// The report is saved without its printer settings.
+		/// </summary>
+		RemovePrinterSettings = 0x04,
+		/// <summary>
+		/// The report cannot be added to the favourites.
+		/// </summary>
+		NotInFavourites = 0x08,
+		/// <summary>
+		/// The application's data in the report's header is reset when the report is saved
+		/// under another name.
+		/// </summary>
+		ResetAppSpecificDataOnSaveAs = 0x10
+	}
+
+	/// <summary>
+	/// The paper a report prints on and the printer it prints with.
+	/// </summary>
+	public interface IPaperLayout
+	{
+		IPrinterSettings PrinterSettings { get; }
+
+		IPaperSize PaperSize { get; }
+
+		IPaperSource PaperSource { get; }
+	}
+
+	public interface IPrinterSettings
+	{
+		string PrinterName { get; set; }
+	}
+
+	/// <summary>
+	/// A paper size as the printer names it; width and height in hundredths of an inch, and the
+	/// printer's own number for it.
+	/// </summary>
+	public interface IPaperSize
+	{
+		string PaperName { get; set; }
+
+		int Width { get; set; }
+
+		int Height { get; set; }
+
+		int RawKind { get; set; }
+	}
+
+	/// <summary>
+	/// The tray the printer takes the paper from.
+	/// </summary>
+	public interface IPaperSource
+	{
+		string SourceName { get; set; }
+
+		int RawKind { get; set; }
+	}
+
+	/// <summary>
+	/// A page layout of a report; its children are its sections. Margins are in hundredths of
+	/// an inch.
 	/// </summary>
 	public interface IPage : IElement
 	{
 		IList<ISection> Sections { get; }
+
+		float TopMargin { get; set; }
+
+		float BottomMargin { get; set; }
+
+		float LeftMargin { get; set; }
+
+		float RightMargin { get; set; }
+	}
+
+	/// <summary>
+	/// A page that moves what it prints by the printer's offsets.
+	/// </summary>
+	public interface IPrinterOffsetPage : IPage
+	{
+		float PrinterOffsetX { get; set; }
+
+		float PrinterOffsetY { get; set; }
 	}
 
 	/// <summary>
@@ -65,27 +176,18 @@ namespace Sage.Reporting.Model
 	{
 	}
 
-	/// <summary>
-	/// An element that shows the value of an expression.
-	/// </summary>
-	public interface IExpression : IReportElement
-	{
-		string Expression { get; set; }
-	}
 
 	/// <summary>
-	/// A kind of report a data provider offers, with the attributes its queries run with.
+	/// What kind of document a report file holds.
 	/// </summary>
-	public class ReportType
+	public enum ReportType
 	{
-		private IAttributes _queryAttributes = new Sage.Query.Engine.Attributes();
-
-		public string Name { get; set; }
-
-		public IAttributes QueryAttributes
-		{
-			get { return _queryAttributes; }
-			set { _queryAttributes = value; }
-		}
+		Report,
+		Layout,
+		Letter,
+		Label,
+		Template,
+		DataForm,
+		ReportData
 	}
 }

@@ -8,7 +8,7 @@ using Sage.Query.Engine.Model;
 using Sage.Reporting.Engine.Model;
 using Sage.Reporting.Model;
 using Sage.Reporting.Services;
-using ReportExpression = Sage.Reporting.Model.IExpression;
+using ReportExpression = Sage.Reporting.Engine.Model.IExpression;
 
 namespace Sage.Reporting.Engine
 {

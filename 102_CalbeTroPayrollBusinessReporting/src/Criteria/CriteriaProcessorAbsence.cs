@@ -1,7 +1,6 @@
 using System;
 
 using Sage.Reporting.Model;
-using CalbeTro.Payroll.Business.Reporting.Constants;
 using Sage.Xml;
 
 namespace CalbeTro.Payroll.Business.Reporting.Criteria

@@ -1,6 +1,5 @@
 using Sage.Query.Engine;
 using Sage.Query.Engine.Model;
-using Sage.Query.Engine.Model.Expression;
 using Sage.Expressions;
 
 namespace CalbeTro.Payroll.Business.Reporting.Filters
@@ -36,7 +35,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Filters
                     builder.Append(" AND ");
                 }
                 builder.Append(strFilter);
-                query.Filter = new Query.Engine.Filter(ExpressionLibrary.Parse(builder.ToString()));
+                query.Filter = new Sage.Query.Engine.Filter(ExpressionLibrary.Parse(builder.ToString()));
             }
         }
 

@@ -1,8 +1,8 @@
 namespace CalbeTro.Payroll.Business.Reporting.Filters
 {
     using System;
-    using Query.Engine.Model;
-    using DALRONO.Payroll.Business.Reporting.Calculation.Utilities;
+    using Sage.Query.Engine.Model;
+    using CalbeTro.Payroll.Business.Reporting.Calculation.Utilities;
 
     /// <summary>
     /// Restricts P32 report rows to the user, only from the apprenticeship levy start date onwards.

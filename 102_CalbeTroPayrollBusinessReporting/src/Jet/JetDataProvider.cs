@@ -3,7 +3,6 @@ using System.Data.Common;
 using Sage.Query.Engine.DataProvider.Default;
 
 using Sage.Query.Engine.Model.DataProvider;
-using Sage.Query.Engine.Adapter;
 using Sage.Query.Engine.Model;
 using Sage.Query.Engine;
 using System.Data.OleDb;
@@ -34,7 +33,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Jet
             DbConnection oDbConnection = null;
             // When the OLE attribute is cached, OLE DB is used; otherwise ODBC is used. This must
             // match the connection string format chosen by the context.
-            if (_currentContext.CachedAttributes.Contains(REPORT_RUNTIME_ATTRIBUTE_USE_OLE))
+            if (_currentContext.CachedAttributes.Contains(Reporting.REPORT_RUNTIME_ATTRIBUTE_USE_OLE))
             {
                 oDbConnection = new OleDbConnection();
             }
@@ -104,7 +103,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Jet
             {
                 // Only aggregates, selection and inner joins are declared, so query types that
                 // need outer joins cannot be run through this provider.
-                get { return Query.Engine.Model.DataProvider.Capabilities.Aggregates | Query.Engine.Model.DataProvider.Capabilities.Selection | Query.Engine.Model.DataProvider.Capabilities.InnerJoin ; }
+                get { return Sage.Query.Engine.Model.DataProvider.Capabilities.Aggregates | Sage.Query.Engine.Model.DataProvider.Capabilities.Selection | Sage.Query.Engine.Model.DataProvider.Capabilities.InnerJoin ; }
             }
         }
 

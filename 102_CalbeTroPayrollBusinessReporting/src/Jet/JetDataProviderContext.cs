@@ -33,7 +33,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Jet
             // When no database path is set, the DSN's own database is used.
             if (_strDatabasePath.Length > 0)
             {
-                if (CachedAttributes.Contains(REPORT_RUNTIME_ATTRIBUTE_USE_OLE))
+                if (CachedAttributes.Contains(Reporting.REPORT_RUNTIME_ATTRIBUTE_USE_OLE))
                 {
                     // The workgroup file path is root path, a backslash, then the mdw name, for
                     // example C:\App\Secure.mdw.

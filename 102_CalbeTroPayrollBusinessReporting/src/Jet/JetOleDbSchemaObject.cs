@@ -4,7 +4,6 @@ using System.Data.OleDb;
 using Sage.Query.Engine.DataProvider.Default;
 using Sage.Query.Engine.Model;
 using Sage.Query.Engine.Model.DataProvider;
-using CalbeTro.Payroll.Business.Reporting.Constants;
 
 namespace CalbeTro.Payroll.Business.Reporting.Jet
 {

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using Sage.Query.Engine;
-using Sage.Query.Engine.Model.Expression.Attribute;
 using Sage.Query.Engine.Model;
-using Sage.Query.Engine.Model.Expression;
-using CalbeTro.Payroll.Business.Reporting.Constants;
 using Sage.Reporting.Engine;
 
 namespace CalbeTro.Payroll.Business.Reporting.Jet

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using CalbeTro.Payroll.Business.Exception;
 using CalbeTro.Payroll.Business.Reporting.SecurityJoins;
 using CalbeTro.Payroll.Business.Reporting.Filters;
 using CalbeTro.Payroll.Business.Reporting.Rules;

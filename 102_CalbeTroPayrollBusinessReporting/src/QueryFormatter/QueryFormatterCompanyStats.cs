@@ -1,7 +1,6 @@
 using CalbeTro.Payroll.Business.Reporting.Rules;
 using Sage.Query.Engine.Model;
 using CalbeTro.Payroll.Business.Reporting.UIForms;
-using CalbeTro.Payroll.Business.Reporting.Properties;
 using CalbeTro.Payroll.Business.Reporting.Filters;
 using CalbeTro.Payroll.Business.Reporting.SecurityJoins;
 

@@ -1,6 +1,5 @@
 using Sage.Query.Engine.Model;
 using CalbeTro.Payroll.Business.Reporting.Rules;
-using CalbeTro.Payroll.Business.Reporting.Properties;
 using CalbeTro.Payroll.Business.Reporting.SecurityJoins;
 using CalbeTro.Payroll.Business.Reporting.UIForms;
 using CalbeTro.Payroll.Business.Reporting.Filters;

@@ -1,5 +1,6 @@
 using Sage.Query;
 using Sage.Query.Engine.Model;
+using CalbeTro.Payroll.Business.Reporting.DataProvider;
 using Sage.Query.Engine;
 using Sage.Expressions;
 
@@ -153,7 +154,7 @@ namespace CalbeTro.Payroll.Business.Reporting.QueryFormatter
             }
             else
             {
-                throw new ReportingException(CalbeTro.Payroll.Business.Exceptions.PayrollExceptionCode.Exception_DataProviderLogon, REPORT_EXCEPTION_DP_LOGON);
+                throw new ReportingException(CalbeTro.Payroll.Business.Exceptions.PayrollExceptionCode.ReportDataProviderError, Reporting.REPORT_EXCEPTION_DP_LOGON);
             }
 
             // When the query has no filter, the security filter becomes its whole filter.

@@ -5,7 +5,7 @@ namespace CalbeTro.Payroll.Business.Reporting.RequiredTables
     /// </summary>
     internal class RequiredTablesCheque : RequiredTablesBase
     {
-        public override string[] GetRequiredTables(string[] tablesInUse, Query.Engine.Model.IAttributes queryAttributes)
+        public override string[] GetRequiredTables(string[] tablesInUse, Sage.Query.Engine.Model.IAttributes queryAttributes)
         {
             // view_useraccess is listed, so the user-access filter can refer to it.
             return new string[] { "DateParameters", "view_useraccess", "Employees" };

@@ -6,7 +6,6 @@ using Sage.Query.Engine.Model;
 using Sage.Reporting.Model;
 using CalbeTro.Payroll.Business.Reporting.Calculation.Utilities;
 using CalbeTro.Payroll.Business.Reporting.Utilities;
-using CalbeTro.Payroll.Business.Exception.Utilities;
 
 
 namespace CalbeTro.Payroll.Business.Reporting.Rules

@@ -1,7 +1,6 @@
 using System;
 using System.Data.Common;
 using System.Text;
-using CalbeTro.Payroll.Business.Exception.Utilities;
 using CalbeTro.Payroll.Business.Reporting.Calculation;
 
 namespace CalbeTro.Payroll.Business.Reporting.Rules
@@ -84,8 +83,8 @@ namespace CalbeTro.Payroll.Business.Reporting.Rules
                             levyRate = csr.GetDouble(0);
                             annualAllowance = csr.GetDouble(1);
                             annualThreshold = csr.GetDouble(2);
-                            // ApprenticeLevyDeferred set maps to Apply.Later.
-                            applyWhen = csr.GetBoolean(3) ? ApprenticeshipLevy.Apply.Later : ApprenticeshipLevy.Apply.Now;
+                            // ApprenticeLevyDeferred set maps to Apply.WhenThresholdReached.
+                            applyWhen = csr.GetBoolean(3) ? ApprenticeshipLevy.Apply.WhenThresholdReached : ApprenticeshipLevy.Apply.Now;
                         }
                     }
                     catch (System.Exception ex)

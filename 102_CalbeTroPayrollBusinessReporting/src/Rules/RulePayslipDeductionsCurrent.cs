@@ -4,9 +4,7 @@ using System.Data;
 using System.Text;
 using Sage.Query.Engine;
 using Sage.Query.Engine.Model;
-using Sage.Reporting.Services.Data;
 using Sage.Reporting.Services;
-using Sage.Reporting.Services.Cache;
 using Sage.Reporting.Model;
 
 namespace CalbeTro.Payroll.Business.Reporting.Rules

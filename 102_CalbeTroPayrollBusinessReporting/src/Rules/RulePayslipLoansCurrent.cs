@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using CalbeTro.Payroll.Business.Exception;
 using Sage.Query.Engine;
 using Sage.Query.Engine.Model;
 using Sage.Xml;
-using Sage.Reporting.Services.Data;
 using Sage.Reporting.Services;
-using Sage.Reporting.Services.Cache;
 using Sage.Reporting.Model;
 
 namespace CalbeTro.Payroll.Business.Reporting.Rules

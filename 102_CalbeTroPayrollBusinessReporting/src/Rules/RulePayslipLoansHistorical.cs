@@ -4,9 +4,7 @@ using System.Text;
 using Sage.Reporting.Model;
 using Sage.Query.Engine;
 using Sage.Query.Engine.Model;
-using Sage.Reporting.Services.Data;
 using Sage.Reporting.Services;
-using Sage.Reporting.Services.Cache;
 
 namespace CalbeTro.Payroll.Business.Reporting.Rules
 {

@@ -5,7 +5,6 @@ using System.Text;
 using Sage.Query.Engine.DataProvider.Default;
 using Sage.Query.Engine.Model;
 using Sage.Reporting.Model;
-using CalbeTro.Payroll.Business.Reporting.Properties;
 
 namespace CalbeTro.Payroll.Business.Reporting.Rules
 {

@@ -1,5 +1,6 @@
 using System;
 using Sage.Query.Engine.Model;
+using CalbeTro.Payroll.Business.Reporting.DataProvider;
 
 namespace CalbeTro.Payroll.Business.Reporting.SecurityJoins
 {
@@ -58,7 +59,7 @@ namespace CalbeTro.Payroll.Business.Reporting.SecurityJoins
             else
             {
                 // Without a context there is no UserID to filter on.
-                throw new Exceptions.ReportingException(Exceptions.PayrollExceptionCode.ERRNUM_REPORT_PARAMS, Exceptions.Reporting.REPORT_EXCEPTION_DP_LOGON);
+                throw new ReportingException(Exceptions.PayrollExceptionCode.ReportDataProviderError, Reporting.REPORT_EXCEPTION_DP_LOGON);
             }
 
             // Add the security filter

@@ -1,5 +1,4 @@
 using Sage.Query.Engine.Model;
-using CalbeTro.Payroll.Business.Reporting.Buisness;
 
 namespace CalbeTro.Payroll.Business.Reporting.UIForms
 {

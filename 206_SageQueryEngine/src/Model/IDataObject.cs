@@ -37,6 +37,10 @@ namespace Sage.Query.Engine.Model
 	public enum JoinOperator
 	{
 		Equals,
+		/// <summary>
+		/// The same as <see cref="Equals"/>, under the name some callers use.
+		/// </summary>
+		Equal = Equals,
 		NotEquals,
 		LessThan,
 		LessThanOrEquals,

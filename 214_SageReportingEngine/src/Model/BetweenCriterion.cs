@@ -82,6 +82,8 @@ namespace Sage.Reporting.Engine.Model
 
 		public string Name { get; set; }
 
+		public CriterionState State { get; set; }
+
 		public object Value
 		{
 			get { return _value; }
@@ -92,6 +94,11 @@ namespace Sage.Reporting.Engine.Model
 		{
 			get { return _defaultValue; }
 			set { _defaultValue = ToRange(value) ?? _defaultValue; }
+		}
+
+		public override string ToString()
+		{
+			return Name;
 		}
 
 		private static IBetweenCriterionValue<T> ToRange(object value)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -38,7 +39,7 @@ namespace Sage.Reporting.Engine.Model
 	{
 		public void Add(string name, object value)
 		{
-			Add(new Criterion { Name = name, Value = value });
+			Add(new Criterion { Name = name, Value = value, State = CriterionState.Value });
 		}
 	}
 
@@ -52,6 +53,13 @@ namespace Sage.Reporting.Engine.Model
 		public object Value { get; set; }
 
 		public object DefaultValue { get; set; }
+
+		public CriterionState State { get; set; }
+
+		public override string ToString()
+		{
+			return Name;
+		}
 	}
 
 	public class Report : Element, IReport
@@ -59,6 +67,8 @@ namespace Sage.Reporting.Engine.Model
 		private readonly IAttributes _queryAttributes = new Sage.Query.Engine.Attributes();
 		private readonly Criteria _criteria = new Criteria();
 		private readonly ElementCollection<IPage> _pages = new ElementCollection<IPage>();
+		private readonly Dictionary<string, object> _attributes = new Dictionary<string, object>();
+		private readonly PaperLayout _paperLayout = new PaperLayout();
 
 		public IAttributes QueryAttributes
 		{
@@ -88,9 +98,83 @@ namespace Sage.Reporting.Engine.Model
 		}
 
 		public string DataObject { get; set; }
+
+		public IDictionary<string, object> Attributes
+		{
+			get { return _attributes; }
+		}
+
+		public string Template { get; set; }
+
+		public string Tags { get; set; }
+
+		/// <summary>
+		/// The flags of the report's file header.
+		/// </summary>
+		public ReportFlags Flags { get; set; }
+
+		/// <summary>
+		/// The number the application keeps in the report's file header.
+		/// </summary>
+		public int AppSpecificData { get; set; }
+
+		/// <summary>
+		/// When the report last ran, as its file header holds it.
+		/// </summary>
+		public DateTime LastRunDate { get; set; }
+
+		public IPaperLayout PaperLayout
+		{
+			get { return _paperLayout; }
+		}
 	}
 
-	public class Page : Element, IPage
+	public class PaperLayout : IPaperLayout
+	{
+		private readonly PrinterSettings _printerSettings = new PrinterSettings();
+		private readonly PaperSize _paperSize = new PaperSize();
+		private readonly PaperSource _paperSource = new PaperSource();
+
+		public IPrinterSettings PrinterSettings
+		{
+			get { return _printerSettings; }
+		}
+
+		public IPaperSize PaperSize
+		{
+			get { return _paperSize; }
+		}
+
+		public IPaperSource PaperSource
+		{
+			get { return _paperSource; }
+		}
+	}
+
+	public class PrinterSettings : IPrinterSettings
+	{
+		public string PrinterName { get; set; }
+	}
+
+	public class PaperSize : IPaperSize
+	{
+		public string PaperName { get; set; }
+
+		public int Width { get; set; }
+
+		public int Height { get; set; }
+
+		public int RawKind { get; set; }
+	}
+
+	public class PaperSource : IPaperSource
+	{
+		public string SourceName { get; set; }
+
+		public int RawKind { get; set; }
+	}
+
+	public class Page : Element, IPrinterOffsetPage
 	{
 		private readonly ElementCollection<ISection> _sections = new ElementCollection<ISection>();
 
@@ -98,6 +182,18 @@ namespace Sage.Reporting.Engine.Model
 		{
 			get { return _sections; }
 		}
+
+		public float TopMargin { get; set; }
+
+		public float BottomMargin { get; set; }
+
+		public float LeftMargin { get; set; }
+
+		public float RightMargin { get; set; }
+
+		public float PrinterOffsetX { get; set; }
+
+		public float PrinterOffsetY { get; set; }
 
 		public override IElements Children
 		{
@@ -158,10 +254,25 @@ namespace Sage.Reporting.Engine.Model
 	}
 
 	/// <summary>
+	/// An element that shows the value of an expression.
+	/// </summary>
+	public interface IExpression : IReportElement
+	{
+		string Expression { get; set; }
+	}
+
+	/// <summary>
 	/// Shows the value of an expression.
 	/// </summary>
 	public class Variable : Element, IExpression
 	{
 		public string Expression { get; set; }
+	}
+
+	/// <summary>
+	/// Places another report, known by its name, on a section.
+	/// </summary>
+	public class SubReport : Element, IReportElement
+	{
 	}
 }
