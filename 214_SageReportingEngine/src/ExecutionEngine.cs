@@ -42,6 +42,11 @@ namespace Sage.Reporting.Engine
 
 		public IReport Report { get; private set; }
 
+		/// <summary>
+		/// The number of rows the last run read.
+		/// </summary>
+		public int RowCount { get; private set; }
+
 		public void ExecuteReport(IRenderer renderer)
 		{
 			if (renderer == null)
@@ -65,6 +70,7 @@ namespace Sage.Reporting.Engine
 				environment.Fields.RegisterField(field.FieldName, typeof(object));
 			}
 
+			RowCount = 0;
 			var run = new ReportRun(groupHeaders.Count);
 			ReportRun.Current = run;
 			renderer.BeginReport();
@@ -109,6 +115,7 @@ namespace Sage.Reporting.Engine
 						}
 
 						RenderAll(renderer, details, environment, run, groupHeaders.Count);
+						RowCount++;
 						previous = row;
 					}
 				}

@@ -9,7 +9,6 @@ using Sage.Reporting;
 using Sage.Reporting.Engine;
 using Sage.Reporting.Engine.Integration;
 using Sage.Reporting.Engine.Model;
-using Sage.Reporting.Engine.Parameters;
 using Sage.Reporting.Model;
 
 namespace CompareReports

@@ -97,7 +97,7 @@ namespace Sage.Reporting.Engine.Integration
 	}
 
 	/// <summary>
-	/// Runs a report and writes what it renders to a file.
+	/// Runs a report and writes what it renders to a file; where the run fails there is no file.
 	/// </summary>
 	public interface IExportService
 	{

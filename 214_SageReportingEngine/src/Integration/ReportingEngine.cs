@@ -24,7 +24,8 @@ namespace Sage.Reporting.Engine.Integration
 
 	/// <summary>
 	/// The services of the engine for one host. A run tells the host, where it is an
-	/// <see cref="IStatusBarService"/>, when it starts, how many pages it made and how it ended.
+	/// <see cref="IStatusBarService"/>, when it starts, how many pages it made (none where it read
+	/// no rows, else one) and how it ended.
 	/// </summary>
 	internal class ReportingEngineSite : IReportingEngineSite, IReportInformationService, IDataSourceRegistrationService, IExportService, IPreviewService
 	{
@@ -96,7 +97,20 @@ namespace Sage.Reporting.Engine.Integration
 				default:
 					throw new ArgumentOutOfRangeException("type");
 			}
-			Execute(engine, renderer);
+
+			try
+			{
+				Execute(engine, renderer);
+			}
+			catch
+			{
+				// A run that failed leaves no output behind.
+				if (System.IO.File.Exists(outputPath))
+				{
+					System.IO.File.Delete(outputPath);
+				}
+				throw;
+			}
 		}
 
 		#endregion
@@ -131,8 +145,11 @@ namespace Sage.Reporting.Engine.Integration
 				engine.ExecuteReport(renderer);
 				if (status != null)
 				{
-					status.SetPageCount(1);
-					status.SetCurrentPage(1);
+					status.SetPageCount(engine.RowCount > 0 ? 1 : 0);
+					if (engine.RowCount > 0)
+					{
+						status.SetCurrentPage(1);
+					}
 				}
 			}
 			catch (Exception e)

@@ -92,9 +92,9 @@ namespace CompareReportsRunner.FailedReportAnalysis.BusinessLogic
                     continue;
                 }
 
-                // Reports with any state other than NoComparisonErrors go to execution errors,
+                // Reports with any state other than ready go to execution errors,
                 // labeled with the state name.
-                if (comparisonErrorsReport.CurrentState == ComparisonStatesArray.NoComparisonErrors)
+                if (comparisonErrorsReport.CurrentState == ComparisonReportState.ready)
                 {
                     _ComparisonErrorsReportCollection.Add(comparisonErrorsReport);
                 }
@@ -129,7 +129,7 @@ namespace CompareReportsRunner.FailedReportAnalysis.BusinessLogic
 
             // Unlike the batch run, this also runs after an exception, so one pair can be recorded
             // twice in execution errors.
-            if (comparisonErrorsReport.CurrentState == ComparisonStatesArray.NoComparisonErrors)
+            if (comparisonErrorsReport.CurrentState == ComparisonReportState.ready)
             {
                 _ComparisonErrorsReportCollection.Add(comparisonErrorsReport);
             }
