@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using System.IO;
+using CalbeTro.Payroll.Business.Reporting;
+using CalbeTro.Payroll.Business.Reporting.Jet;
+using Microsoft.Data.Sqlite;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Sage.Expressions;
+using Sage.Query.Engine;
+using Sage.Query.Engine.DataProvider.Sqlite;
+using Sage.Query.Engine.Expression;
+using Sage.Query.Engine.Model;
+using Sage.Reporting.Engine.Model;
+using Sage.Reporting.Model;
+using Sage.Reporting.Services;
+
+namespace Reporting.Tests
+{
+    /// <summary>
+    /// A payroll business report's query, shaped by the payroll data provider (102) for its report
+    /// type and user, run through the SQLite data provider on data the test writes.
+    /// </summary>
+    [TestClass]
+    public class PayrollReportTests
+    {
+        [TestMethod]
+        public void CarsAndFuelReportShowsOnlyTheCarsTheUserIsClearedForWithinTheCriteria()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "payroll-report-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string database = Path.Combine(folder, "company.db");
+                SQLitePCL.Batteries_V2.Init();
+                using (var connection = new SqliteConnection("Data Source=" + database))
+                {
+                    connection.Open();
+                    using (var command = connection.CreateCommand())
+                    {
+                        command.CommandText =
+                            "CREATE TABLE view_employees_carbenefits (Reference INTEGER, Registration TEXT, UserID INTEGER, Sensitivity INTEGER);" +
+                            "CREATE TABLE view_useraccess (UserID INTEGER, SecurityClearance INTEGER, AccessLower INTEGER);" +
+                            "INSERT INTO view_employees_carbenefits VALUES (1, 'A1', 7, 0), (2, 'B2', 7, 2), (3, 'C3', 7, 3), (4, 'D4', 7, 1), (5, 'E5', 8, 0);" +
+                            "INSERT INTO view_useraccess VALUES (7, 2, 1), (8, 9, 1);";
+                        command.ExecuteNonQuery();
+                    }
+                }
+
+                var attributes = new Attributes();
+                attributes.Add(new Attribute("type", (int)PayrollReportTypes.CarsAndFuel));
+                attributes.Add(new Attribute("user", 7L));
+
+                var payroll = new JetDataProvider();
+                payroll.Context.Change(attributes);
+                payroll.Context.ReportType = PayrollReportTypes.CarsAndFuel;
+
+                var report = new Report();
+                report.Criteria.Add("EmployeeCars.Reference", new BetweenCriterionValue<int> { Type = BetweenCriterionType.Between, LowValue = 2, HighValue = 5 });
+
+                using (var sqlite = new SqliteDataProvider { Configuration = "Data Source=" + database })
+                {
+                    IQuery query = new QueryEngine().CreateQuery();
+                    query.DataProviders.Add(sqlite);
+                    query.Attributes = attributes;
+                    new QueryExpression().Parse(query, "SELECT EmployeeCars.Reference, EmployeeCars.Registration FROM view_employees_carbenefits AS EmployeeCars ORDER BY EmployeeCars.Reference");
+
+                    Assert.IsTrue(((ICustomCriteriaProcessor)payroll).ApplyCriteriaToQuery(report, query));
+                    IQuery payrollQuery = new VallaZoQueryFormatter { Context = payroll.Context }.FormatQuery(query, null);
+
+                    var rows = new List<object[]>();
+                    using (IRowReader reader = payrollQuery.Run(new ExpressionEnvironment()))
+                    {
+                        while (reader.Read())
+                        {
+                            var row = new object[2];
+                            reader.GetValues(row);
+                            rows.Add(row);
+                        }
+                    }
+
+                    Assert.AreEqual(2, rows.Count);
+                    CollectionAssert.AreEqual(new object[] { 2L, "B2" }, rows[0]);
+                    CollectionAssert.AreEqual(new object[] { 4L, "D4" }, rows[1]);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
