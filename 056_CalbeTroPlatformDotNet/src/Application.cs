@@ -85,7 +85,7 @@ namespace CalbeTro.Platform.DotNet
 		public ISBDService GetService(System.Guid Identifier)
 		{
 			object oID = Identifier;
-			ISBDService oResult = _oInternalServices[ref oID];
+			ISBDService oResult = _oInternalServices.get_Item(ref oID);
 			
 			if (oResult != null) return oResult;
 			
@@ -418,6 +418,16 @@ namespace CalbeTro.Platform.DotNet
 			{
 				return _bActive;
 			}
+		}
+
+		/// <summary>
+		/// A registered command by name, or null for a null or unknown name.
+		/// </summary>
+		protected ISBDCommand GetCommand(string name)
+		{
+			if (name == null) return null;
+			object oKey = name;
+			return UIService.Commands.get_Item(ref oKey);
 		}
 
 		protected CalbeTroPlatformUIInterfaces.ISBDUserInterfaceService UIService

@@ -13,6 +13,12 @@ namespace CalbeTro.Platform.DotNet
 		private int _iMax;
 		private int _iCurrent;
 
+		internal CommandProgressBar(ISBDApplication application, string name, bool visible, bool enabled, string hotkey, int max) :
+			base(application, name, visible, enabled, hotkey, DALRONOCommandType.COMMAND_TYPE_PROGRESS)
+		{
+			_iMax = max;
+		}
+
 		#region ISBDCommandProgressBar Members
 
 		public ISBDCommand CancelCommand

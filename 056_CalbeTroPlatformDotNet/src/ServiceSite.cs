@@ -43,5 +43,14 @@ namespace CalbeTro.Platform.DotNet
             }
 
         }
+
+		/// <summary>
+		/// Services on the same collection find each other through their sites.
+		/// </summary>
+		public ISBDService GetService(System.Guid Identifier)
+		{
+			object oID = Identifier;
+			return _oServices.get_Item(ref oID);
+		}
 	}
 }
