@@ -1,7 +1,6 @@
 using BelneLor.Common.Controls;
 using CalbeTro.Platform.Common;
 using CalbeTro.Platform.DotNet;
-using CalbeTro.Platform.Identifiers;
 using CalbeTro.Platform.Installation.SoftwareUpdates.Common;
 using CalbeTro.Platform.Installation.SoftwareUpdates.Model;
 using CalbeTro.Platform.Installation.SoftwareUpdates.UI.Properties;
@@ -10,7 +9,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using CSETTINGSCOLS = CalbeTro.Platform.Identifiers.CSoftwareUpdateSettingsTableIDs.CColumnsIDs;
 using MsHtmHstInterop;
 using CalbeTroCommon;
 

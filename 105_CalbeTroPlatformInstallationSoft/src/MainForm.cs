@@ -371,7 +371,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI {
                 catch (Exception oException) {
                     _strMessage = "CalbeTro.Platform.Installation.SoftwareUpdates.UI.MainForm.SetSoftwareUpdatesToDownload: Exception: " + oException.Message;
                     ExceptionLogger.LogError(_strMessage);
-                    SBDLogger.Log(LogLevel.LOG_NORMAL, _strMessage);
+                    DALRONOLogger.Log(LogLevel.LOG_NORMAL, _strMessage);
                 }
             }
 
@@ -398,7 +398,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI {
                     catch (Exception oException) {
                         _strMessage = "CalbeTro.Platform.Installation.SoftwareUpdates.UI.MainForm.SetSoftwareUpdatesToInstall: Exception: " + oException.Message;
                         ExceptionLogger.LogError(_strMessage);
-                        SBDLogger.Log(LogLevel.LOG_NORMAL, _strMessage);
+                        DALRONOLogger.Log(LogLevel.LOG_NORMAL, _strMessage);
                     }
                 }
             }
@@ -463,7 +463,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI {
             catch (Exception ex) {
                 _strMessage = "CalbeTro.Platform.Installation.SoftwareUpdates.UI.MainForm.ShowPage: Exception: " + ex.Message;
                 ExceptionLogger.LogError(_strMessage);
-                SBDLogger.Log(LogLevel.LOG_NORMAL, _strMessage);
+                DALRONOLogger.Log(LogLevel.LOG_NORMAL, _strMessage);
                 System.Diagnostics.Trace.WriteLine(ex.Message);
             }
         }
@@ -828,7 +828,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI {
         private void TicketServiceWorker_DoWork(object sender,
                                                 DoWorkEventArgs e) {
             // Checks for recommended transfers. A null list leaves Result as null.
-            System.Collections.Generic.List<ISoftwareUpdateTicket> oTransferringSoftwareUpdateTickets = Facade.CheckForSoftwareUpdates( true, CheckForUpdatesType.TransferRecommended  );
+            System.Collections.Generic.List<ISoftwareUpdateTicket> oTransferringSoftwareUpdateTickets = Facade.CheckForSoftwareUpdates( true, CheckForUpdatesType.CheckUpdates  );
             if (oTransferringSoftwareUpdateTickets != null) {
                 ISoftwareUpdateTicket[] oSoftwareUpdateTicketArray = oTransferringSoftwareUpdateTickets.ToArray();
                 e.Result = oSoftwareUpdateTicketArray;
@@ -936,10 +936,10 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI {
                         ISoftwareUpdateTicket oErrorSoftwareUpdateTicket = null;
                         System.Collections.Generic.List<ISoftwareUpdateTicket> oTransferredSoftwareUpdateTickets = e.Result as System.Collections.Generic.List<ISoftwareUpdateTicket>;
 
-                        // The first ticket in TransferringError shows the error page and skips
+                        // The first ticket in Failed shows the error page and skips
                         // validation for every ticket in the list.
                         foreach (ISoftwareUpdateTicket oTicket in oTransferredSoftwareUpdateTickets) {
-                            if (oTicket.State == SoftwareUpdateTicketState.TransferringError) {
+                            if (oTicket.State == SoftwareUpdateTicketState.Failed) {
                                 oErrorSoftwareUpdateTicket = oTicket;
                                 break;
                             }
@@ -972,10 +972,10 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI {
             // reflects only this run.
             Facade.ClearSDKLogMsg();
 
-            // Only tickets in the Transferred state are validated. The loop stops at the first
+            // Only tickets in the Downloaded state are validated. The loop stops at the first
             // failed validation, and later tickets keep their current state.
             foreach (ISoftwareUpdateTicket oTicket in oTransferredSoftwareUpdateTickets) {
-                if (oTicket.State == SoftwareUpdateTicketState.Transferred) {
+                if (oTicket.State == SoftwareUpdateTicketState.Downloaded) {
                     bSuccess = Facade.ValidateSoftwareUpdate(oTicket);
                     if (!bSuccess) {
                         break;
@@ -983,7 +983,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI {
                 }
             }
             // The outcome goes back through the tickets' states rather than bSuccess. The
-            // completed handler looks for ValidationError.
+            // completed handler looks for Invalid.
             e.Result = oTransferredSoftwareUpdateTickets;
         }
 
@@ -1004,7 +1004,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI {
                         System.Collections.Generic.List<ISoftwareUpdateTicket> oValidatedSoftwareUpdateTickets = e.Result as System.Collections.Generic.List<ISoftwareUpdateTicket>;
 
                         foreach (ISoftwareUpdateTicket oTicket in oValidatedSoftwareUpdateTickets) {
-                            if (oTicket.State == SoftwareUpdateTicketState.ValidationError) {
+                            if (oTicket.State == SoftwareUpdateTicketState.Invalid) {
                                 oErrorSoftwareUpdateTicket = oTicket;
                                 break;
                             }
@@ -1113,7 +1113,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI {
 
                     // Site must be set before this path runs, because GetService is called on it
                     // directly.
-                    ISBDSharedDataService oSharedDataService = (ISBDSharedDataService)Site.GetService(SBD_CLSID.CalbeTroPlatform_SharedData_Service);
+                    ISBDSharedDataService oSharedDataService = (ISBDSharedDataService)Site.GetService(DALRONO_CLSID.CalbeTroPlatform_SharedData_Service);
                     if (oSharedDataService != null) {
                         object newValue = true;
                         object newValue2 = false;

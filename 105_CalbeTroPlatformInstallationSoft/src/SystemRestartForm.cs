@@ -5,12 +5,12 @@ using CalbeTro.Platform.Installation.SoftwareUpdates.Model.Interfaces;
 
 namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI
 {
-    public class SystemRestartForm : NetControls.Common.Controls.ThemedForm
+    public class SystemRestartForm : BelneLor.Common.Controls.ThemedForm
     {
         private System.ComponentModel.IContainer components;
-        private NetControls.Common.Controls.Label _infoText;
-        private NetControls.Common.Controls.Button _yesButton;
-        private NetControls.Common.Controls.Button _noButton;
+        private BelneLor.Common.Controls.Label _infoText;
+        private BelneLor.Common.Controls.Button _yesButton;
+        private BelneLor.Common.Controls.Button _noButton;
 
         /// <summary>
         /// Keeps its default value unless Yes or No was clicked.
@@ -65,9 +65,9 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI
 
         private void InitializeComponent()
         {
-            _infoText   = new NetControls.Common.Controls.Label();
-            _yesButton  = new NetControls.Common.Controls.Button();
-            _noButton   = new NetControls.Common.Controls.Button();
+            _infoText   = new BelneLor.Common.Controls.Label();
+            _yesButton  = new BelneLor.Common.Controls.Button();
+            _noButton   = new BelneLor.Common.Controls.Button();
 
             SuspendLayout();
 
