@@ -1,0 +1,3 @@
+@echo off
+rem Sample update served by the local update feed.
+exit /b 0
