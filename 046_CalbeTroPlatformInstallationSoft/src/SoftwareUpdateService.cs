@@ -25,8 +25,8 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("B0943DDE-57A2-47DF-BCFE-2F4D8F3C8185")]
     [ComVisible(true)]
-    [ProgId("SBD.16.Platform.Installation.SoftwareUpdateService")]
-    public class SoftwareUpdateService : ISoftwareUpdateService4
+    [ProgId("DALRONO.16.Platform.Installation.SoftwareUpdateService")]
+    public class SoftwareUpdateService : ISoftwareUpdateService4, ISBDOperationNotify
     {
 
         #region ISoftwareUpdateService4 Implementation
@@ -162,10 +162,10 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                         {
                             // CanCheckNow returns true if any registered application is due, so
                             // one due product starts a full update check.
-                            if (CanCheckNow(CheckForUpdatesType.UPDATE))
+                            if (CanCheckNow(CheckForUpdatesType.CheckUpdates))
                             {
                                 // Initiate the download of the tickets.
-                                StartCheckForUpdatesWorker(_oApplication, CheckForUpdatesType.UPDATE);
+                                StartCheckForUpdatesWorker(_oApplication, CheckForUpdatesType.CheckUpdates);
                             }
                         }
                     }
@@ -230,7 +230,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
 
                     bool bPriority = GetJobPriority();
 
-                    Facade.CheckForSoftwareUpdates(bPriority, CheckForUpdatesType.UPDATE);
+                    Facade.CheckForSoftwareUpdates(bPriority, CheckForUpdatesType.CheckUpdates);
                     if (Facade.CanTransferSoftwareUpdates() == true)
                     {
                         if (Facade.Settings.AutoDownload == true)
@@ -259,7 +259,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                 {
                     _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.Timer_Tick: Exception:" + oException.Message;
                     ExceptionLogger.LogError(_strMessage);
-                    SBDLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
+                    DALRONOLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
                     _oSoftwareUpdateException = oException;
                     _oException = null;
 
@@ -274,7 +274,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                 {
                     _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.Timer_Tick: Exception: " + oException.Message;
                     ExceptionLogger.LogError(_strMessage);
-                    SBDLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
+                    DALRONOLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
                     _oException = oException;
                     _oSoftwareUpdateException = null;
 
@@ -306,7 +306,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         internal void AutoCheckForUpdates(ISBDApplication oApplication)
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.AutoCheckForUpdates";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
 
             if (Facade.Settings.DisplayConfirmation == true)
             {
@@ -315,13 +315,13 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                 if (!_enableFullAutoUpdates)
                 {
                     _strMessage = @"Call to ShowConfirmationForm(oApplication)";
-                    SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                    DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
                     ShowConfirmationForm(oApplication);
                 }
                 else
                 {
                     _strMessage = @"Enabling Full Auto Updates";
-                    SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                    DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
                     SetFullAutoUpdates();
 
                     // DisplayConfirmation is set to false and saved, so the confirmation prompt or
@@ -334,32 +334,32 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
 
             // Reviewing downloads first ensures if it needs time it can occur while the autofilter is checking the updates.
             _strMessage = @"Call to Facade.ReviewSoftwareUpdates()";
-            SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+            DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
             // A pending review forces an update check even when AutoCheck is off or the frequency
             // filter says it is not yet due.
             bool bReview = Facade.ReviewSoftwareUpdates();
 
             if (bReview || Facade.Settings.AutoCheck)
             {
-                if (bReview || CanCheckNow(CheckForUpdatesType.UPDATE))
+                if (bReview || CanCheckNow(CheckForUpdatesType.CheckUpdates))
                 {
-                    StartCheckForUpdatesWorker(oApplication, CheckForUpdatesType.UPDATE);
+                    StartCheckForUpdatesWorker(oApplication, CheckForUpdatesType.CheckUpdates);
                 }
             }
-            else if (CanCheckNow(CheckForUpdatesType.FEED))
+            else if (CanCheckNow(CheckForUpdatesType.PingInfo))
             {
-                StartCheckForUpdatesWorker(oApplication, CheckForUpdatesType.FEED);
+                StartCheckForUpdatesWorker(oApplication, CheckForUpdatesType.PingInfo);
             }
 
             // The ping check runs on its own schedule, independent of whether an update or feed
             // check was started above.
             if( Facade.CanPingNow(oApplication.Name))
             {
-                StartCheckForUpdatesWorker(oApplication, CheckForUpdatesType.PING);
+                StartCheckForUpdatesWorker(oApplication, CheckForUpdatesType.PingVersion);
             }
 
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.AutoCheckForUpdates";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
 
             // This flag is set even when no worker was started. Workers started above may still be
             // running.
@@ -374,10 +374,10 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         #region StartCheckForUpdatesWorker
         /// <summary>
         /// Each call creates a new BackgroundWorker; nothing prevents two update checks from
-        /// running at once. Only the UPDATE path raises UpdatesFound when it completes; FEED and
-        /// PING results are not passed on from here.
+        /// running at once. Only the CheckUpdates path raises UpdatesFound when it completes; PingInfo and
+        /// PingVersion results are not passed on from here.
         /// </summary>
-        internal void StartCheckForUpdatesWorker(ISBDApplication oApplication, CheckForUpdatesType type = CheckForUpdatesType.UPDATE)
+        internal void StartCheckForUpdatesWorker(ISBDApplication oApplication, CheckForUpdatesType type = CheckForUpdatesType.CheckUpdates)
         {
             try
             {
@@ -388,10 +388,10 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                 bwTicketService.WorkerReportsProgress = false;
                 bwTicketService.WorkerSupportsCancellation = false;
 
-                if (type == CheckForUpdatesType.UPDATE)
+                if (type == CheckForUpdatesType.CheckUpdates)
                 {
                     DesktopUIHelper oDesktopUIHelper = new DesktopUIHelper();
-                    ISBDUserInterfaceService uiService = (ISBDUserInterfaceService)oApplication.GetService(MelvoMex.SBD_CLSID.CalbeTroPlatform_UserInterface_Service);
+                    ISBDUserInterfaceService uiService = (ISBDUserInterfaceService)oApplication.GetService(MelvoMex.DALRONO_CLSID.CalbeTroPlatform_UserInterface_Service);
                     if (uiService != null)
                     {
                         // The UpdatesFound command is looked up before the worker starts, so the
@@ -414,13 +414,13 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             {
                 _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.AutoCheckForUpdates: Exception: " + oException.Message;
                 ExceptionLogger.LogError(_strMessage);
-                SBDLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
 
                 _oSoftwareUpdateException = oException;
 
-                // Only UPDATE failures count toward the five-error limit and restart the hourly
+                // Only CheckUpdates failures count toward the five-error limit and restart the hourly
                 // timer; feed and ping failures are logged only.
-                if (type == CheckForUpdatesType.UPDATE)
+                if (type == CheckForUpdatesType.CheckUpdates)
                 {
                     _iErrorCount = _iErrorCount + 1;
                     Timer.Start();
@@ -430,11 +430,11 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             {
                 _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.AutoCheckForUpdates: Exception: " + oException.Message;
                 ExceptionLogger.LogError(_strMessage);
-                SBDLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
 
                 _oException = oException;
 
-                if (type == CheckForUpdatesType.UPDATE)
+                if (type == CheckForUpdatesType.CheckUpdates)
                 {
                     _iErrorCount = _iErrorCount + 1;
                     Timer.Start();
@@ -452,7 +452,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         private void TicketServiceWorker_DoWork(object sender, DoWorkEventArgs oEventArgs)
         {
             bool bIsPriority = GetJobPriority();
-            Facade.CheckForSoftwareUpdates(bIsPriority, CheckForUpdatesType.UPDATE);
+            Facade.CheckForSoftwareUpdates(bIsPriority, CheckForUpdatesType.CheckUpdates);
             // The argument is passed through as the result so the completion handler can read it.
             oEventArgs.Result = oEventArgs.Argument;
         }
@@ -467,13 +467,13 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         private void TicketServiceWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs oEventArgs)
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.TicketServiceWorker_RunWorkerCompleted";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
             try
             {
                 if (_oUpdatesFoundCommand != null)
                 {
                     _strMessage = @"Call to _oUpdatesFoundCommand.InvokeCommand(null)";
-                    SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                    DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
 
                     _oUpdatesFoundCommand.InvokeCommand(null);
                 }
@@ -482,7 +482,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             {
                 _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.TicketServceWorker_RunWorkerCompleted: Exception: " + oException.Message;
                 ExceptionLogger.LogError(_strMessage);
-                SBDLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
 
                 _oSoftwareUpdateException = oException;
 
@@ -493,7 +493,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             {
                 _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.TicketServceWorker_RunWorkerCompleted: Exception: " + oException.Message;
                 ExceptionLogger.LogError(_strMessage);
-                SBDLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
 
                 _oException = oException;
 
@@ -502,7 +502,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             }
 
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.TicketServiceWorker_RunWorkerCompleted";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
 
@@ -526,7 +526,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         private void UpdatesFound()
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.UpdatesFound";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
             try
             {
                 // Nothing happens unless the facade reports transferable updates, so an empty
@@ -542,13 +542,13 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                             Facade.SoftwareUpdatesToDownload.Add(oTicket.ID);
                         }
                         _strMessage = @"Call to Facade.StartTransferringSoftwareUpdates()";
-                        SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                        DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
                         Facade.StartTransferringSoftwareUpdates();
                     }
                     else
                     {
                         _strMessage = @"Call to ShowServiceFoundUpdatesToDownload(_oApplication)";
-                        SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                        DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
                         ShowServiceFoundUpdatesToDownload( _oApplication );
                     }
                 }
@@ -557,7 +557,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             {
                 _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.UpdatesFound: Exception:" + oException.Message;
                 ExceptionLogger.LogError(_strMessage);
-                SBDLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
                 _oSoftwareUpdateException = oException;
 
                 _iErrorCount = _iErrorCount + 1;
@@ -567,14 +567,14 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             {
                 _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.UpdatesFound: Exception: " + oException.Message;
                 ExceptionLogger.LogError(_strMessage);
-                SBDLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
                 _oException = oException;
 
                 _iErrorCount = _iErrorCount + 1;
                 Timer.Start();
             }
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.UpdatesFound";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
 
@@ -585,7 +585,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         private void SoftwareUpdatesTransferError(object oSender, SoftwareUpdateTransferErrorEventArgs oArgs)
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdatesTransferError";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
             Facade.SoftwareUpdatesTransferError -= new SoftwareUpdateTransferErrorHandler(SoftwareUpdatesTransferError);
 
             // Each case pairs a small code with an HRESULT-style value and maps both to one
@@ -645,7 +645,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                     break;
             }
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdatesTransferError";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
 
@@ -657,7 +657,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         private void SoftwareUpdatesTransferred(object oSender, SoftwareUpdateDownloadedEventArgs oArgs)
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdatesTransferred";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
             Facade.SoftwareUpdatesTransferred -= new SoftwareUpdateDownloadedHandler(SoftwareUpdatesTransferred);
             if (Facade.Settings.AutoDownload == true)
             {
@@ -666,7 +666,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             }
 
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdatesTransferred";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
 
@@ -678,7 +678,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         internal void OnApplicationShutdown()
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.OnApplicationShutdown";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
 
             if (_oFeedsTimer != null)
             {
@@ -706,13 +706,13 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                 if (Action == "installnow")
                 {
                     _strMessage = @"Call to LaunchMainFormOutsideDesktop(MainForm.COMMAND_INSTALL); MainForm.ACTION_INSTALL_NOW";
-                    SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                    DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
                     LaunchMainFormOutsideDesktop("install");
                 }
                 else if (Action == "installlater")
                 {
                     _strMessage = @"Call to LaunchMainFormOutsideDesktop(MainForm.COMMAND_SHOWINSTALLAFTERSHUTDOWN); MainForm.ACTION_INSTALL_LATER";
-                    SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                    DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
                     LaunchMainFormOutsideDesktop("showinstallaftershutdown");
                 }
                 else
@@ -739,13 +739,13 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                             oSoftwareUpdateFacadeHelper.SetSoftwareUpdateFacade(Facade);
 
                             _strMessage = @"Call to LaunchMainFormOutsideDesktop(MainForm.COMMAND_INSTALL)";
-                            SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                            DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
                             LaunchMainFormOutsideDesktop("install");
                         }
                         else
                         {
                             _strMessage = @"Call to LaunchMainFormOutsideDesktop(MainForm.COMMAND_SHOWINSTALLAFTERSHUTDOWN)";
-                            SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                            DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
                             LaunchMainFormOutsideDesktop("showinstallaftershutdown");
                         }
                     }
@@ -758,7 +758,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             oSettingsHelper.SetSoftwareUpdateServiceSettings(Facade.Settings);
 
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.OnApplicationShutdown";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
         #region private CanCheckNow
@@ -806,7 +806,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             DateTime dtLastCheck = DateTime.MinValue;
 
             string UpdateKey = "LastSoftwareUpdateCheck";
-            if (type == CheckForUpdatesType.FEED)
+            if (type == CheckForUpdatesType.PingInfo)
             {
                 // Feeds keep their own last-check time, separate from the one used for updates.
                 UpdateKey = "LastSoftwareUpdateCheckInfo";
@@ -824,7 +824,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
 
                 // The minute override applies only to update checks; feed checks always use the
                 // named frequency.
-                if (iAutomaticCheckOverrideFrequencyOffset > 0 && type == CheckForUpdatesType.UPDATE)
+                if (iAutomaticCheckOverrideFrequencyOffset > 0 && type == CheckForUpdatesType.CheckUpdates)
                 {
                     // Just add the minutes    
                     dtNextCheck = dtLastCheck.AddMinutes(iAutomaticCheckOverrideFrequencyOffset);
@@ -1015,7 +1015,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             {
                 // Site must be assigned before this first call, or the access throws; the result
                 // is cached after that.
-                _uiService = (ISBDUserInterfaceService)Site.GetService(MelvoMex.SBD_CLSID.CalbeTroPlatform_UserInterface_Service);
+                _uiService = (ISBDUserInterfaceService)Site.GetService(MelvoMex.DALRONO_CLSID.CalbeTroPlatform_UserInterface_Service);
             }
             return _uiService;
         }
@@ -1106,22 +1106,22 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             if (strDataPath == null)
             {
                 _strMessage = @"strDataPath NULL in CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.IsVersionValid(string strDataPath, string strCurrentVersion)";
-                SBDLogger.Log(TraceLogLevel._sbd_tll_Warnings, _strMessage);
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_Warnings, _strMessage);
             }
             if (strDataPath == string.Empty)
             {
                 _strMessage = @"strDataPath Empty in CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.IsVersionValid(string strDataPath, string strCurrentVersion)";
-                SBDLogger.Log(TraceLogLevel._sbd_tll_Warnings, _strMessage);
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_Warnings, _strMessage);
             }
             if (strCurrentVersion == null)
             {
                 _strMessage = @"strCurrentVersion NULL in CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.IsVersionValid(string strDataPath, string strCurrentVersion)";
-                SBDLogger.Log(TraceLogLevel._sbd_tll_Warnings, _strMessage);
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_Warnings, _strMessage);
             }
             if (strCurrentVersion == string.Empty)
             {
                 _strMessage = @"strCurrentVersion Empty in CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.IsVersionValid(string strDataPath, string strCurrentVersion)";
-                SBDLogger.Log(TraceLogLevel._sbd_tll_Warnings, _strMessage);
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_Warnings, _strMessage);
             }
 
             bool bIsVersionValid = false;
@@ -1165,7 +1165,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             {
                 _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.IsVersionInvalid: Exception:" + oException.Message;
                 ExceptionLogger.LogError(_strMessage);
-                SBDLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
                 bIsVersionValid = false;
             }
             return bIsVersionValid;
@@ -1203,7 +1203,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         {
             get
             {
-                return MelvoMex.SBD_CLSID.CalbeTroPlatform_SoftwareUpdate_Service;
+                return MelvoMex.DALRONO_CLSID.CalbeTroPlatform_SoftwareUpdate_Service;
             }
         }
         #endregion
@@ -1236,27 +1236,27 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
 
         #region ISBDOperationNotify Implementation
         #region OnOperationInvoked
-        public virtual void OnOperationInvoked(SBDOperationType Type, object Source, ISBDAttributes Arguments)
+        public virtual void OnOperationInvoked(DALRONOOperationType Type, object Source, ISBDAttributes Arguments)
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.OnOperationInvoked";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
 
             switch (Type)
             {
-                case SBDOperationType.SBDOperationType__sbd_op_InvokeCommand:
+                case DALRONOOperationType.DALRONOOperationType_InvokeCommand:
                     // This handles the desktop-loaded, updates-found and check-for-updates
                     // commands on the same notification, matched by command name.
                     ISBDCommand oCommand = Source as ISBDCommand;
                     if (oCommand != null && oCommand.Name == DESKTOPLOADED)
                     {
                         _strMessage = @"Type == SBDOperationType._sbd_op_InvokeCommand: DESKTOPLOADED";
-                        SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                        DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
                         ISBDApplication oApplication = oCommand.Application;
 
                         if (Facade.Settings.RegisteredApplications.ContainsKey(oApplication.Name) == true)
                         {
                             _strMessage = @"Call to AutoCheckForUpdates(oApplication)";
-                            SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                            DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
 
                             // The desktop-loaded path is the only place _dispatcher is captured.
                             // Until it runs, the feed timer does not exist and AutoCheckTimer_Tick
@@ -1274,58 +1274,58 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                     if (oCommand != null && oCommand.Name == UPDATESFOUND)
                     {
                         _strMessage = @"Type == SBDOperationType._sbd_op_InvokeCommand: UPDATESFOUND";
-                        SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                        DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
                         _strMessage = @"Call to UpdatesFound()";
-                        SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                        DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
 
                         UpdatesFound();
                     }
                     if (oCommand != null && oCommand.Name == CHECKFORUPDATES)
                     {
                         _strMessage = @"Type == SBDOperationType._sbd_op_InvokeCommand: CHECKFORUPDATES";
-                        SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                        DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
                         ISBDApplication oApplication = oCommand.Application;
                         _strMessage = @"Call to OverrideFrequencyFilter(oApplication.Name)";
-                        SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                        DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
                         // The manual override is added only for the time the dialog is open and
                         // removed once ShowCheckForUpdates returns.
                         OverrideFrequencyFilter(oApplication.Name);
                         _strMessage = @"Call to ShowCheckForUpdates(oCommand.Application)";
-                        SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                        DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
 
                         ShowCheckForUpdates(oCommand.Application);
                         _strMessage = @"Call to RemoveFrequencyFilterOverride(oApplication.Name)";
-                        SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                        DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
                         RemoveFrequencyFilterOverride(oApplication.Name);
                     }
                     break;
-                case SBDOperationType.SBDOperationType__sbd_op_ActivatedApplication:
+                case DALRONOOperationType.DALRONOOperationType_ActivatedApplication:
                     if (Source is ISBDApplication)
                     {
                         ISBDApplication oApplication = Source as ISBDApplication;
                         if (Facade.Settings.RegisteredApplications.ContainsKey(oApplication.Name) == true)
                         {
                             _strMessage = @"Type == SBDOperationType._sbd_op_ActivatedApplication: Register Menu Options for SoftwareUpdateService, Help, CheckForUpdates and UpdateFound commands";
-                            SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                            DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
 
                             _strMessage = @"Call to RegisterMenuOptions(oApplication)";
-                            SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                            DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
 
                             RegisterMenuOptions(oApplication);
                         }
                     }
                     break;
-                case SBDOperationType.SBDOperationType__sbd_op_DeactivatedApplication:
+                case DALRONOOperationType.DALRONOOperationType_DeactivatedApplication:
                     if (Source is ISBDApplication)
                     {
                         ISBDApplication oApplication = Source as ISBDApplication;
                         if (Facade.Settings.RegisteredApplications.ContainsKey(oApplication.Name) == true)
                         {
                             _strMessage = @"Type == SBDOperationType._sbd_op_ActivatedApplication: Unregister Menu Options used by SoftwareUpdateService";
-                            SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                            DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
 
                             _strMessage = @"Call to UnregisterMenuOptions(oApplication)";
-                            SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                            DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
 
                             UnregisterMenuOptions(oApplication);
                         }
@@ -1335,7 +1335,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                     break;
             }
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.OnOperationInvoked";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
 
@@ -1343,12 +1343,12 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         private void UnregisterMenuOptions(ISBDApplication oApplication)
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.UnregisterMenuOptions";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
 
-            ISBDUserInterfaceService uiService = (ISBDUserInterfaceService)oApplication.GetService(MelvoMex.SBD_CLSID.CalbeTroPlatform_UserInterface_Service);
+            ISBDUserInterfaceService uiService = (ISBDUserInterfaceService)oApplication.GetService(MelvoMex.DALRONO_CLSID.CalbeTroPlatform_UserInterface_Service);
             if (uiService != null)
             {
-                ISBDMenuService oMenuService = (ISBDMenuService)uiService.GetService(MelvoMex.SBD_CLSID.CalbeTroPlatform_Menu_Service);
+                ISBDMenuService oMenuService = (ISBDMenuService)uiService.GetService(MelvoMex.DALRONO_CLSID.CalbeTroPlatform_Menu_Service);
                 if (oMenuService != null)
                 {
                     // This clears every menu option on the service, not only the ones registered
@@ -1358,7 +1358,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             }
 
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.UnregisterMenuOptions";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
 
@@ -1366,9 +1366,9 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         public void RegisterMenuOptions(ISBDApplication oApplication)
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.RegisterMenuOptions";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
 
-            ISBDUserInterfaceService uiService = (ISBDUserInterfaceService)oApplication.GetService(MelvoMex.SBD_CLSID.CalbeTroPlatform_UserInterface_Service);
+            ISBDUserInterfaceService uiService = (ISBDUserInterfaceService)oApplication.GetService(MelvoMex.DALRONO_CLSID.CalbeTroPlatform_UserInterface_Service);
             if (uiService != null)
             {
                 DesktopUIHelper oDesktopUIHelper = new DesktopUIHelper();
@@ -1403,7 +1403,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                     oDesktopUIHelper.RegisterCommand(uiService, oFeedsFoundDescriptor);
                 }
 
-                ISBDMenuService oMenuService = (ISBDMenuService)uiService.GetService(MelvoMex.SBD_CLSID.CalbeTroPlatform_Menu_Service);
+                ISBDMenuService oMenuService = (ISBDMenuService)uiService.GetService(MelvoMex.DALRONO_CLSID.CalbeTroPlatform_Menu_Service);
                 if (oMenuService != null)
                 {
                     // Existing commands and options are reused so repeated activations do not add
@@ -1426,7 +1426,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             }
 
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.RegisterMenuOptions";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
         #endregion
@@ -1436,7 +1436,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         public virtual void Startup()
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.StartUp";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
 
             try
             {
@@ -1450,7 +1450,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             }
             catch (Exception oException)
             {
-                SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, string.Format(@"Exception thrown in CalbeTro.Platform.Installation.SoftwareUpdates.OnOperationInvoked: {0}", oException.Message));
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, string.Format(@"Exception thrown in CalbeTro.Platform.Installation.SoftwareUpdates.OnOperationInvoked: {0}", oException.Message));
             }
 
             try
@@ -1470,10 +1470,10 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                 Trace.WriteLine( oException.Message );
                 _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.StartUp: Exception: " + oException.Message;
                 ExceptionLogger.LogError(_strMessage);
-                SBDLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
             }
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.StartUp";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
 
@@ -1481,7 +1481,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         public void AddNotify()
         {
             _strMessage = @"Add Notifications for SoftwareUpdateService";
-            SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+            DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
 
             ISBDUserInterfaceService uiService = GetUIService();
             if (uiService != null)
@@ -1498,7 +1498,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         public void RemoveNotify()
         {
             _strMessage = @"Remove Notifications for SoftwareUpdateService";
-            SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+            DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
 
             ISBDSupportsOperationNotify oSupportsNotify = GetUIService() as ISBDSupportsOperationNotify;
             if (oSupportsNotify != null)
@@ -1526,7 +1526,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         public virtual void RegisterAttributes(ISBDApplication oApplication, ISBDAttributes2 oAttributes)
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.RegisterAttributes";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
 
             SoftwareUpdateServiceSettingsHelper oSettingsHelper = new SoftwareUpdateServiceSettingsHelper();
 
@@ -1539,7 +1539,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             StartAutoCheckTimer(oApplication.Name);
 
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.RegisterAttributes";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
 
@@ -1551,7 +1551,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         public void ShowConfirmationForm(ISBDApplication oApplication)
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.ShowConfirmationForm";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
 
             using (ConfirmationForm frm = new ConfirmationForm())
             {
@@ -1569,7 +1569,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             }
 
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.ShowConfirmationForm";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
         #region ShowMainForm
@@ -1580,12 +1580,12 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         public void ShowCheckForUpdates(ISBDApplication oApplication)
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.ShowCheckForUpdates";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
 
             if (oApplication == null)
             {
                 _strMessage = @"oApplication NULL in ShowCheckForUpdates(ISBDApplication oApplication)";
-                SBDLogger.Log(TraceLogLevel._sbd_tll_Warnings, _strMessage);
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_Warnings, _strMessage);
             }
 
             using (MainForm frm = new MainForm())
@@ -1597,7 +1597,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                 frm.UseThemes = false;
 
                 _strMessage = @"Show Main Form";
-                SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
 
                 frm.ShowDialog();
 
@@ -1608,14 +1608,14 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                 if (frm.Action == "installnow")
                 {
                     _strMessage = String.Format(@"Call to CloseDesktop due to MainForm.ACTION_INSTALL_NOW");
-                    SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                    DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
 
                     CloseDesktop(oApplication);
                 }
             }
 
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.ShowCheckForUpdates";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
 
@@ -1633,7 +1633,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         private void ShowServiceError(SoftwareUpdateError oError)
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.ShowServiceError";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
 
             // The error dialog runs on its own STA thread so it can show without the caller's UI
             // thread, including from timer callbacks.
@@ -1642,14 +1642,14 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             newWindowThread.Start(oError);
 
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.ShowServiceError";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
         #region ShowServiceFoundUpdates
         private void ShowServiceFoundUpdatesToDownload( ISBDApplication oApplication)
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.ShowServiceFoundUpdatesToDownload";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
 
             using (MainForm frm = new MainForm())
             {
@@ -1666,14 +1666,14 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                 if (frm.Action == "installnow")
                 {
                     _strMessage = String.Format(@"Call to CloseDesktop due to MainForm.ACTION_INSTALL_NOW");
-                    SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                    DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
 
                     CloseDesktop(oApplication);
                 }
             }
 
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.ShowServiceFoundUpdatesToDownload";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
         #region ShowSettingsForm
@@ -1684,10 +1684,10 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         public void ShowSettingsForm(ISBDApplication oApplication)
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.ShowSettingsForm";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
 
             DesktopUIHelper oDesktopUIHelper = new DesktopUIHelper();
-            ISBDUserInterfaceService uiService = (ISBDUserInterfaceService)oApplication.GetService(MelvoMex.SBD_CLSID.CalbeTroPlatform_UserInterface_Service);
+            ISBDUserInterfaceService uiService = (ISBDUserInterfaceService)oApplication.GetService(MelvoMex.DALRONO_CLSID.CalbeTroPlatform_UserInterface_Service);
             ISBDCommand oCommand = oDesktopUIHelper.GetCommand(uiService, "CommonOptions");
             if (oCommand != null)
             {
@@ -1695,7 +1695,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             }
 
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.ShowSettingsForm";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
 
@@ -1707,17 +1707,17 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         public void CloseDesktop(ISBDApplication oApplication)
         {
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.CloseDesktop";
-            SBDLogger.BeginNestedLog(_strMessage);
+            DALRONOLogger.BeginNestedLog(_strMessage);
 
             if (oApplication == null)
             {
                 _strMessage = @"oApplication NULL in CloseDesktop(ISBDApplication oApplication)";
-                SBDLogger.Log(TraceLogLevel._sbd_tll_Warnings, _strMessage);
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_Warnings, _strMessage);
             }
 
             DesktopUIHelper oDesktopUIHelper = new DesktopUIHelper();
             // A null oApplication is only logged, so this line then throws NullReferenceException.
-            ISBDUserInterfaceService uiService = (ISBDUserInterfaceService)oApplication.GetService(MelvoMex.SBD_CLSID.CalbeTroPlatform_UserInterface_Service);
+            ISBDUserInterfaceService uiService = (ISBDUserInterfaceService)oApplication.GetService(MelvoMex.DALRONO_CLSID.CalbeTroPlatform_UserInterface_Service);
 
             ISBDCommand oFileExitCommand = oDesktopUIHelper.GetCommand(uiService, "FileExit");
             if (oFileExitCommand != null)
@@ -1725,7 +1725,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                 try
                 {
                     _strMessage = @"Call to oFileExitCommand.InvokeCommand(null)";
-                    SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
+                    DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, _strMessage);
 
                     oFileExitCommand.InvokeCommand(null);
                 }
@@ -1733,7 +1733,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                 {
                     _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.SoftwareUpdateService.CloseDesktop: Exception: " + oException.Message;
                     ExceptionLogger.LogError(_strMessage);
-                    SBDLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
+                    DALRONOLogger.Log(TraceLogLevel._sbd_tll_CriticalErrors, _strMessage);
 
                     // If FileExit fails, the shutdown steps run directly so pending installs still
                     // launch.
@@ -1741,7 +1741,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
                 }
             }
             _strMessage = @"CalbeTro.Platform.Installation.SoftwareUpdates.CloseDesktop";
-            SBDLogger.EndNestedLog(_strMessage);
+            DALRONOLogger.EndNestedLog(_strMessage);
         }
         #endregion
         #endregion
@@ -1861,7 +1861,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             }
             catch (Exception e)
             {
-                SBDLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, string.Format(@"Exception thrown in CalbeTro.Platform.Installation.SoftwareUpdates.UpdateFeeds: {0}", e.Message));
+                DALRONOLogger.Log(TraceLogLevel._sbd_tll_LowLevelFlow, string.Format(@"Exception thrown in CalbeTro.Platform.Installation.SoftwareUpdates.UpdateFeeds: {0}", e.Message));
             }
             finally
             {
@@ -1874,7 +1874,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
             _dispatcher.BeginInvoke(new MethodInvoker(delegate()
                 {
                     DesktopUIHelper oDesktopUIHelper = new DesktopUIHelper();
-                    ISBDUserInterfaceService uiService = (ISBDUserInterfaceService)_oApplication.GetService(MelvoMex.SBD_CLSID.CalbeTroPlatform_UserInterface_Service);
+                    ISBDUserInterfaceService uiService = (ISBDUserInterfaceService)_oApplication.GetService(MelvoMex.DALRONO_CLSID.CalbeTroPlatform_UserInterface_Service);
 
                     if (uiService != null)
                     {
