@@ -167,6 +167,7 @@ namespace CalbeTroPlatformUIInterfaces
     public interface ISBDWindows
     {
         int Count { get; }
+        ISBDWindow get_Item(ref object index);
         void Add(ISBDWindow Window, DALRONOWindowType Type, ref object Before);
         void Remove(ref object Value);
     }
@@ -174,6 +175,7 @@ namespace CalbeTroPlatformUIInterfaces
     public interface ISBDWindowManagerService : ISBDService
     {
         ISBDWindows Windows { get; }
+        ISBDWindow ActiveWindow { get; set; }
     }
 
     /// <summary>Kinds of command; the DALRONO_CMD_NORMAL name is the button's older one.</summary>
