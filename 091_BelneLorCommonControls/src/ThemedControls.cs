@@ -299,9 +299,25 @@ namespace BelneLor.Common.Controls
 
 	public class ToolBar : ToolStrip
 	{
+		public ToolBar()
+		{
+		}
+
+		public ToolBar(System.ComponentModel.IContainer container)
+		{
+			container.Add(this);
+		}
 	}
 
 	public class ToolBarButton : ToolStripButton
 	{
+		public ToolBarButton()
+		{
+		}
+
+		public ToolBarButton(System.ComponentModel.IContainer container)
+		{
+			container.Add(this);
+		}
 	}
 }

@@ -17,6 +17,7 @@ namespace CalbeTroPlatformUIInterfaces
     public interface ISBDUserInterfaceService : ISBDService
     {
         IntPtr hWnd { get; }
+        ISBDApplication ActiveApplication { get; }
         ISBDCommands Commands { get; }
     }
 
