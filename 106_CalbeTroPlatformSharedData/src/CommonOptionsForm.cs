@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using CalbeTro.Platform.DotNet;
 using BelneLor.Common.Controls;
 using System.Windows.Forms;
-using CalbeTro.Platform.Identifiers.CLI;
 using Sage.SData.Service.Config;
 using CalbeTro.Platform.Common;
 using Button = BelneLor.Common.Controls.Button;

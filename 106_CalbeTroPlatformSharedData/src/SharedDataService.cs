@@ -23,7 +23,7 @@ namespace CalbeTro.Platform.SharedData
     [ComVisible(true), Guid("34F67738-AF40-4B92-A558-71D549462B3A"), ProgId("DALRONO.16.Platform.SharedData.SharedDataService"),
     ClassInterface(ClassInterfaceType.None),
     ComDefaultInterface(typeof(ISBDSharedDataService))]
-    public class SharedDataService : ISBDSharedDataService2
+    public class SharedDataService : ISBDSharedDataService2, ISBDOperationNotify
     {
         // Taken from old ATL validator 
         public const String TOOLS = "Tools";
@@ -567,7 +567,7 @@ namespace CalbeTro.Platform.SharedData
         {
             // A control that is already a TabPage is added as is. Anything else is wrapped in a
             // new page that takes the control's Text as its caption.
-            TabPage tabPage = control as TabPage;
+            System.Windows.Forms.TabPage tabPage = control as System.Windows.Forms.TabPage;
             if (tabPage == null)
             {
                 tabPage = new System.Windows.Forms.TabPage();

@@ -12,8 +12,6 @@ using System.Windows.Forms;
 using NetFwTypeLib;
 using Sage.Common.Syndication;
 using Sage.Integration.Client;
-using Sage.Integration.Messaging.Model;
-using Sage.Integration.Server.Model;
 using Sage.SData.Service.Config;
 
 namespace CalbeTro.Platform.SharedData

@@ -1,6 +1,7 @@
 // Stand-in for the Windows Firewall type library interop (NetFwTypeLib, generated from the
 // system's firewall COM server, not served here): the firewall manager, its local policy and
-// current profile, with the members the support data provider reads. Calls go through IDispatch
+// current profile, with the members the support data provider reads and the authorized
+// applications the SData options page adds to. Calls go through IDispatch
 // to the "HNetCfg.FwMgr" COM object, which exists on Windows only.
 using System.Runtime.InteropServices;
 
@@ -13,6 +14,9 @@ namespace NetFwTypeLib
     {
         [DispId(1)]
         INetFwPolicy LocalPolicy { get; }
+
+        [DispId(2)]
+        NET_FW_PROFILE_TYPE_ CurrentProfileType { get; }
     }
 
     [ComImport]
@@ -31,5 +35,59 @@ namespace NetFwTypeLib
     {
         [DispId(2)]
         bool FirewallEnabled { get; }
+
+        [DispId(10)]
+        INetFwAuthorizedApplications AuthorizedApplications { get; }
+    }
+
+    [ComImport]
+    [Guid("644EFD52-CCF9-486C-97A2-39F352570B30")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface INetFwAuthorizedApplications : System.Collections.IEnumerable
+    {
+        [DispId(2)]
+        void Add(INetFwAuthorizedApplication app);
+    }
+
+    [ComImport]
+    [Guid("B5E64FFA-C2C5-444E-A301-FB5E00018050")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface INetFwAuthorizedApplication
+    {
+        [DispId(1)]
+        string Name { get; set; }
+
+        [DispId(2)]
+        string ProcessImageFileName { get; set; }
+
+        [DispId(3)]
+        NET_FW_IP_VERSION_ IpVersion { get; set; }
+
+        [DispId(4)]
+        NET_FW_SCOPE_ Scope { get; set; }
+
+        [DispId(6)]
+        bool Enabled { get; set; }
+    }
+
+    public enum NET_FW_PROFILE_TYPE_
+    {
+        NET_FW_PROFILE_DOMAIN = 0,
+        NET_FW_PROFILE_STANDARD = 1,
+        NET_FW_PROFILE_CURRENT = 2
+    }
+
+    public enum NET_FW_SCOPE_
+    {
+        NET_FW_SCOPE_ALL = 0,
+        NET_FW_SCOPE_LOCAL_SUBNET = 1,
+        NET_FW_SCOPE_CUSTOM = 2
+    }
+
+    public enum NET_FW_IP_VERSION_
+    {
+        NET_FW_IP_VERSION_V4 = 0,
+        NET_FW_IP_VERSION_V6 = 1,
+        NET_FW_IP_VERSION_ANY = 2
     }
 }
