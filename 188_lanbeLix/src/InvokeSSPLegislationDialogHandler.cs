@@ -1,3 +1,4 @@
+using lanbeLix;
 using lanbeLix.Interfaces;
 using System.ComponentModel.Composition;
 

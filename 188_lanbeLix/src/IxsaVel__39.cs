@@ -1,6 +1,4 @@
 using lanbeLix;
-using lanbeLix.Browser.Interfaces.Models;
-using lanbeLix.Browser.Interfaces.Models_Legacy;
 using lanbeLix.Interfaces;
 using System;
 using System.ComponentModel.Composition;

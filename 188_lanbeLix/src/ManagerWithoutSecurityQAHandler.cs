@@ -1,7 +1,6 @@
-using lanbeLix.Browser.Interfaces.Models_Legacy;
+using lanbeLix;
 using lanbeLix.Interfaces;
 using TelvaRel;
-using SYSTEMSTATSLib;
 using System.ComponentModel.Composition;
 
 /// <summary>

@@ -1,3 +1,4 @@
+using lanbeLix;
 using System.ComponentModel.Composition;
 using lanbeLix.Interfaces;
 

@@ -1,5 +1,4 @@
 using System.ComponentModel.Composition;
-using Sage.Msg.PaPersistence;
 using Sage.Msg.PayrollRules;
 using lanbeLix.Interfaces;
 

@@ -1,6 +1,5 @@
 using System.ComponentModel.Composition;
 using lanbeLix.Interfaces;
-using Sage.Dsm.Engine.Interfaces;
 using CalbeTro.SentryException;
 using Sage.SentryConfiguration;
 

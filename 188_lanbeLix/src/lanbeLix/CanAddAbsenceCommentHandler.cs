@@ -1,11 +1,7 @@
 using System.ComponentModel.Composition;
 using lanbeLix.Interfaces;
-using Sage.Dsm.Engine.Interfaces;
 using CalbeTro.SentryException;
 using Sage.Msg.PayrollRules;
-using Sage.Msg.PaPersistence;
-using Sage.Msg.PayMaster;
-using Sage.Msg.Shared.Rules.Consts;
 
 namespace lanbeLix
 {

@@ -1,8 +1,6 @@
 using System.ComponentModel.Composition;
 using lanbeLix.Interfaces;
-using Sage.Msg.PaPersistence;
 using Sage.Msg.PayrollRules;
-using Sage.Dsm.Engine.Interfaces;
 using Sage.Licensing.Sgl;
 using Sage.SentryConfiguration;
 

@@ -1,7 +1,6 @@
 using System.ComponentModel.Composition;
 using lanbeLix.Interfaces;
 using Sage.Msg.PayrollRules;
-using Sage.Msg.PaPersistence;
 
 namespace lanbeLix
 {

@@ -1,6 +1,5 @@
 using lanbeLix.Interfaces;
 using System.ComponentModel.Composition;
-using Sage.Msg.PaPersistence;
 using Sage.Msg.PayrollRules;
 
 namespace lanbeLix

@@ -1,6 +1,5 @@
 using System.ComponentModel.Composition;
 using lanbeLix.Interfaces;
-using Sage.Msg.PaPersistence;
 using Sage.Msg.PayrollRules;
 
 namespace lanbeLix

@@ -1,9 +1,7 @@
 using System.ComponentModel.Composition;
 using lanbeLix.Interfaces;
-using Sage.Msg.PaPersistence;
 using Sage.Msg.PayrollRules;
 using Sage.Licensing.Sgl;
-using Sage.Dsm.Engine.Interfaces;
 using CalbeTro.SentryException;
 using Sage.SentryConfiguration;
 

@@ -1,9 +1,7 @@
 using System.ComponentModel.Composition;
 using lanbeLix.Interfaces;
 using Sage.Msg.PayrollRules;
-using Sage.Msg.PayrollRules.CR;
 using CalbeTro.SentryException;
-using Sage.Msg.Shared.Rules.Consts;
 namespace lanbeLix
 {
     [Export(typeof(IClientHandler))]
