@@ -11,11 +11,16 @@ public class CanRunExcelHandler : ClientHandler
     {
     }
 
-    /// <summary>
-    /// Only the name is overridden here; value and handling come from ClientHandler.
-    /// </summary>
     public override string GetName()
     {
         return "CanRunExcel";
+    }
+
+    /// <summary>
+    /// "True" when Excel is installed: its automation class is registered.
+    /// </summary>
+    public override string GetValue()
+    {
+        return (System.Type.GetTypeFromProgID("Excel.Application") != null).ToString();
     }
 }

@@ -11,11 +11,16 @@ public class CanRunOutlookHandler : ClientHandler
     {
     }
 
-    /// <summary>
-    /// Only the name is overridden here; value and handling come from ClientHandler.
-    /// </summary>
     public override string GetName()
     {
         return "CanRunOutlook";
+    }
+
+    /// <summary>
+    /// "True" when Outlook is installed: its automation class is registered.
+    /// </summary>
+    public override string GetValue()
+    {
+        return (System.Type.GetTypeFromProgID("Outlook.Application") != null).ToString();
     }
 }

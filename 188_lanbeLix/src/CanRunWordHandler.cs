@@ -11,11 +11,16 @@ public class CanRunWordHandler : ClientHandler
     {
     }
 
-    /// <summary>
-    /// Only the name is overridden here; value and handling come from ClientHandler.
-    /// </summary>
     public override string GetName()
     {
         return "CanRunWord";
+    }
+
+    /// <summary>
+    /// "True" when Word is installed: its automation class is registered.
+    /// </summary>
+    public override string GetValue()
+    {
+        return (System.Type.GetTypeFromProgID("Word.Application") != null).ToString();
     }
 }

@@ -11,11 +11,16 @@ public class CompanyNameHandler : ClientHandler
     {
     }
 
-    /// <summary>
-    /// Only the name is overridden here; value and handling come from ClientHandler.
-    /// </summary>
     public override string GetName()
     {
         return "CompanyName";
+    }
+
+    /// <summary>
+    /// The open company's value, as the payroll program gives it for this key; empty without one.
+    /// </summary>
+    public override string GetValue()
+    {
+        return PayrollNative.GetCompanyValue(GetName());
     }
 }

@@ -13,7 +13,22 @@ public class ExternalLinkHandler : ClientHandler
 
     public override string GetName()
     {
-        // Only the name is overridden here; value and handling come from ClientHandler.
         return "ExternalLink";
+    }
+
+    /// <summary>
+    /// Opens the address in the user's browser; false when it could not be opened.
+    /// </summary>
+    public override object Handle(string args)
+    {
+        try
+        {
+            System.Diagnostics.Process.Start(args);
+            return true;
+        }
+        catch (System.Exception)
+        {
+            return false;
+        }
     }
 }

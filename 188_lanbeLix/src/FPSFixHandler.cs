@@ -11,7 +11,14 @@ public class FPSFixHandler : ClientHandler
 
     public override string GetName()
     {
-       // Only the name is overridden here; value and handling come from ClientHandler.
        return "FPSFix";
+    }
+
+    /// <summary>
+    /// "True" when the payroll program reports this option set for the open company.
+    /// </summary>
+    public override string GetValue()
+    {
+        return (PayrollNative.IsCompanyOptionSet(GetName()) == 1).ToString();
     }
 }

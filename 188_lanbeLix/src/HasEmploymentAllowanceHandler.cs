@@ -1,11 +1,13 @@
 using lanbeLix;
 using lanbeLix.Interfaces;
+using System.ComponentModel.Composition;
 using TelvaRel;
 
 /// <summary>
 /// This handler has no Export attribute, so MEF composition does not pick it up as an
 /// IClientHandler.
 /// </summary>
+[Export(typeof(IClientHandler))]
 public class HasEmploymentAllowanceHandler : ClientHandler
 {
     /// <summary>
@@ -14,5 +16,13 @@ public class HasEmploymentAllowanceHandler : ClientHandler
     public override string GetName()
     {
         return "HasEmploymentAllowance";
+    }
+
+    /// <summary>
+    /// "True" when the payroll program reports this option set for the open company.
+    /// </summary>
+    public override string GetValue()
+    {
+        return (PayrollNative.IsCompanyOptionSet(GetName()) == 1).ToString();
     }
 }

@@ -12,4 +12,12 @@ public class HasNominalLinkHandler : ClientHandler
     {
         return "HasNominalLink";
     }
+
+    /// <summary>
+    /// "True" when the payroll program reports this option set for the open company.
+    /// </summary>
+    public override string GetValue()
+    {
+        return (PayrollNative.IsCompanyOptionSet(GetName()) == 1).ToString();
+    }
 }

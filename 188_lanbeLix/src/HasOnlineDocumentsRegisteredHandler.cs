@@ -3,14 +3,19 @@ using lanbeLix.Interfaces;
 using System.ComponentModel.Composition;
 using TelvaRel;
 
-/// <summary>
-/// Only the name is overridden here; value and handling come from ClientHandler.
-/// </summary>
 [Export(typeof(IClientHandler))]
 public class HasOnlineDocumentsRegisteredHandler : ClientHandler
 {
     public override string GetName()
     {
         return "HasOnlineDocumentsRegistered";
+    }
+
+    /// <summary>
+    /// "True" when the payroll program reports this option set for the open company.
+    /// </summary>
+    public override string GetValue()
+    {
+        return (PayrollNative.IsCompanyOptionSet(GetName()) == 1).ToString();
     }
 }

@@ -13,4 +13,12 @@ public class HistoricDataRententionDurationHandler : ClientHandler
     {
         return "HistoricDataRententionDuration";
     }
+
+    /// <summary>
+    /// The open company's value, as the payroll program gives it for this key; empty without one.
+    /// </summary>
+    public override string GetValue()
+    {
+        return PayrollNative.GetCompanyValue(GetName());
+    }
 }

@@ -6,11 +6,16 @@ using TelvaRel;
 [Export(typeof(IClientHandler))]
 public class IsUpdateAbsenceAutomaticHandler : ClientHandler
 {
-    /// <summary>
-    /// Only the name is overridden here; value and handling come from ClientHandler.
-    /// </summary>
     public override string GetName()
     {
         return "IsUpdateAbsenceAutomatic";
+    }
+
+    /// <summary>
+    /// "True" when the payroll program reports this option set for the open company.
+    /// </summary>
+    public override string GetValue()
+    {
+        return (PayrollNative.IsCompanyOptionSet(GetName()) == 1).ToString();
     }
 }

@@ -5,13 +5,15 @@ using lanbeLix.Interfaces;
 [Export(typeof(IClientHandler))]
 public class LaunchpadSettingsFileHandler : ClientHandler
 {
-    /// <summary>
-    /// This field is never read in this class; the name alone is exported.
-    /// </summary>
     private static string settingsFileName = "LaunchpadSettings.xml";
 
     public override string GetName()
     {
         return "LaunchpadSettingsFile";
+    }
+
+    public override string GetValue()
+    {
+        return settingsFileName;
     }
 }

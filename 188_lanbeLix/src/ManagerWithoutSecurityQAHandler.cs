@@ -3,9 +3,6 @@ using lanbeLix.Interfaces;
 using TelvaRel;
 using System.ComponentModel.Composition;
 
-/// <summary>
-/// Only the name is overridden here; value and handling come from ClientHandler.
-/// </summary>
 [Export(typeof(IClientHandler))]
 public class ManagerWithoutSecurityQAHandler : ClientHandler
 {
@@ -16,5 +13,13 @@ public class ManagerWithoutSecurityQAHandler : ClientHandler
     public override string GetName()
     {
         return "ManagerWithoutSecurityQA";
+    }
+
+    /// <summary>
+    /// "True" when the payroll program reports this option set for the open company.
+    /// </summary>
+    public override string GetValue()
+    {
+        return (PayrollNative.IsCompanyOptionSet(GetName()) == 1).ToString();
     }
 }

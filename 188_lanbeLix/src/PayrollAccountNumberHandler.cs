@@ -10,4 +10,12 @@ public class PayrollAccountNumberHandler : ClientHandler
         // The string is the lookup key. Changing it breaks callers.
         return "PayrollAccountNumber";
     }
+
+    /// <summary>
+    /// The open company's value, as the payroll program gives it for this key; empty without one.
+    /// </summary>
+    public override string GetValue()
+    {
+        return PayrollNative.GetCompanyValue(GetName());
+    }
 }

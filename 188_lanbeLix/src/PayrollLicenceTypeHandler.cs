@@ -10,4 +10,12 @@ public class PayrollLicenceTypeHandler : ClientHandler
         // The name is the lookup key used by callers.
         return "PayrollLicenceType";
     }
+
+    /// <summary>
+    /// The open company's value, as the payroll program gives it for this key; empty without one.
+    /// </summary>
+    public override string GetValue()
+    {
+        return PayrollNative.GetCompanyValue(GetName());
+    }
 }

@@ -10,4 +10,12 @@ public class PensionPAYESchemeHandler : ClientHandler
         // The name is the key that callers use to find this handler.
         return "PensionPAYEScheme";
     }
+
+    /// <summary>
+    /// The open company's value, as the payroll program gives it for this key; empty without one.
+    /// </summary>
+    public override string GetValue()
+    {
+        return PayrollNative.GetCompanyValue(GetName());
+    }
 }

@@ -10,4 +10,12 @@ public class ProductVariantHandler : ClientHandler
         // Callers find this handler by this exact string.
         return "ProductVariant";
     }
+
+    /// <summary>
+    /// The open company's value, as the payroll program gives it for this key; empty without one.
+    /// </summary>
+    public override string GetValue()
+    {
+        return PayrollNative.GetCompanyValue(GetName());
+    }
 }

@@ -10,4 +10,12 @@ public class RtiStartDateHandler : ClientHandler
         // This is the key used to look up the handler.
         return "RtiStartDate";
     }
+
+    /// <summary>
+    /// The open company's value, as the payroll program gives it for this key; empty without one.
+    /// </summary>
+    public override string GetValue()
+    {
+        return PayrollNative.GetCompanyValue(GetName());
+    }
 }

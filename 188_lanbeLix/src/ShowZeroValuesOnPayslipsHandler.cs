@@ -10,4 +10,12 @@ public class ShowZeroValuesOnPayslipsHandler : ClientHandler
         // The string is the lookup key. Keep it unchanged.
         return "ShowZeroValuesOnPayslips";
     }
+
+    /// <summary>
+    /// "True" when the payroll program reports this option set for the open company.
+    /// </summary>
+    public override string GetValue()
+    {
+        return (PayrollNative.IsCompanyOptionSet(GetName()) == 1).ToString();
+    }
 }

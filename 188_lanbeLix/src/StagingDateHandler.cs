@@ -10,4 +10,12 @@ public class StagingDateHandler : ClientHandler
         // Callers use this exact name as the key.
         return "StagingDate";
     }
+
+    /// <summary>
+    /// The open company's value, as the payroll program gives it for this key; empty without one.
+    /// </summary>
+    public override string GetValue()
+    {
+        return PayrollNative.GetCompanyValue(GetName());
+    }
 }

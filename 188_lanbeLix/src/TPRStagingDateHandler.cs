@@ -10,4 +10,12 @@ public class TPRStagingDateHandler : ClientHandler
         // The name is the exact lookup key.
         return "TPRStagingDate";
     }
+
+    /// <summary>
+    /// The open company's value, as the payroll program gives it for this key; empty without one.
+    /// </summary>
+    public override string GetValue()
+    {
+        return PayrollNative.GetCompanyValue(GetName());
+    }
 }

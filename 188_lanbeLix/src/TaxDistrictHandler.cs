@@ -10,4 +10,12 @@ public class TaxDistrictHandler : ClientHandler
         // This exact string is the key used to find the handler.
         return "TaxDistrict";
     }
+
+    /// <summary>
+    /// The open company's value, as the payroll program gives it for this key; empty without one.
+    /// </summary>
+    public override string GetValue()
+    {
+        return PayrollNative.GetCompanyValue(GetName());
+    }
 }

@@ -10,4 +10,12 @@ public class TaxWeekHandler : ClientHandler
         // Callers use this name as the key.
         return "TaxWeek";
     }
+
+    /// <summary>
+    /// The open company's value, as the payroll program gives it for this key; empty without one.
+    /// </summary>
+    public override string GetValue()
+    {
+        return PayrollNative.GetCompanyValue(GetName());
+    }
 }

@@ -10,4 +10,12 @@ public class WageVerificationCompanyStatusHandler : ClientHandler
         // This string is the key used to find the handler.
         return "WageVerificationCompanyStatus";
     }
+
+    /// <summary>
+    /// The open company's value, as the payroll program gives it for this key; empty without one.
+    /// </summary>
+    public override string GetValue()
+    {
+        return PayrollNative.GetCompanyValue(GetName());
+    }
 }

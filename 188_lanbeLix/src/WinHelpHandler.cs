@@ -10,4 +10,12 @@ internal class WinHelpHandler : ClientHandler
         // The Handler suffix is part of the exported name.
         return "WinHelpHandler";
     }
+
+    /// <summary>
+    /// Opens the payroll program's help at the topic given; false when no help was shown.
+    /// </summary>
+    public override object Handle(string args)
+    {
+        return PayrollNative.ShowHelp(args) != 0;
+    }
 }

@@ -14,6 +14,18 @@ public static unsafe class PayrollNative
         return string.Empty;
     }
 
+    /// <summary>1 when the open company has the named option set (a launchpad key such as HasNominalLink).</summary>
+    public static int IsCompanyOptionSet(string name)
+    {
+        return 0;
+    }
+
+    /// <summary>Opens the program's help at the topic; 0 when no help was shown.</summary>
+    public static int ShowHelp(string topic)
+    {
+        return 0;
+    }
+
     /// <summary>Opens the program's dialog with the resource id; 0 when none was shown.</summary>
     public static int InvokeDialog(int dialogId)
     {

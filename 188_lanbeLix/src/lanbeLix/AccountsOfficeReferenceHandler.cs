@@ -15,5 +15,13 @@ namespace lanbeLix
         {
             return "AccountsOfficeReference";
         }
+
+        /// <summary>
+        /// The open company's value, as the payroll program gives it for this key; empty without one.
+        /// </summary>
+        public override string GetValue()
+        {
+            return PayrollNative.GetCompanyValue(GetName());
+        }
     }
 }

@@ -21,6 +21,14 @@ namespace lanbeLix
             return "ApplicationPath";
         }
 
+        /// <summary>
+        /// The folder the payroll program runs from.
+        /// </summary>
+        public override string GetValue()
+        {
+            return System.AppDomain.CurrentDomain.BaseDirectory;
+        }
+
        
         #endregion
     }

@@ -10,12 +10,17 @@ namespace lanbeLix
     {
         #region IClientHandler Members
 
-        /// <summary>
-        /// Only the key is supplied; GetValue returns the base empty string.
-        /// </summary>
         public override string GetName()
         {
             return "ApplicationVersion";
+        }
+
+        /// <summary>
+        /// The payroll program's product version.
+        /// </summary>
+        public override string GetValue()
+        {
+            return System.Diagnostics.Process.GetCurrentProcess().MainModule.FileVersionInfo.ProductVersion ?? string.Empty;
         }
 
        

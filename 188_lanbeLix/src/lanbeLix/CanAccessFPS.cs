@@ -15,5 +15,13 @@ namespace lanbeLix
         {
             return "CanAccessFPS";
         }
+
+        /// <summary>
+        /// "True" when the payroll program reports this option set for the open company.
+        /// </summary>
+        public override string GetValue()
+        {
+            return (PayrollNative.IsCompanyOptionSet(GetName()) == 1).ToString();
+        }
     }
 }

@@ -8,11 +8,20 @@ namespace lanbeLix
     /// <summary>
     /// It has no Export attribute, so MEF composition does not offer it as an IClientHandler.
     /// </summary>
+    [Export(typeof(IClientHandler))]
     public class CanAddAbsenceCommentHandler : ClientHandler
     {
         public override string GetName()
         {
             return "CanAddAbsenceComment";
+        }
+
+        /// <summary>
+        /// "True" when the payroll program reports this option set for the open company.
+        /// </summary>
+        public override string GetValue()
+        {
+            return (PayrollNative.IsCompanyOptionSet(GetName()) == 1).ToString();
         }
     }
 }

@@ -8,8 +8,16 @@ namespace lanbeLix
     {
         public override string GetName()
         {
-            // The key differs from the class name; GetValue stays empty.
+            // The key differs from the class name.
             return "MaxCompanyCount";
+        }
+
+        /// <summary>
+        /// The open company's value, as the payroll program gives it for this key; empty without one.
+        /// </summary>
+        public override string GetValue()
+        {
+            return PayrollNative.GetCompanyValue(GetName());
         }
     }
 }

@@ -7,11 +7,20 @@ namespace lanbeLix
     /// <summary>
     /// It is not exported, so MEF does not discover this handler.
     /// </summary>
+    [Export(typeof(IClientHandler))]
     public class CompanyReferenceHandler : ClientHandler
     {
         public override string GetName()
         {
             return "CompanyReference";
+        }
+
+        /// <summary>
+        /// The open company's value, as the payroll program gives it for this key; empty without one.
+        /// </summary>
+        public override string GetValue()
+        {
+            return PayrollNative.GetCompanyValue(GetName());
         }
     }
 }

@@ -13,5 +13,13 @@ namespace lanbeLix
             // string.
             return "CyclicalDate";
         }
+
+        /// <summary>
+        /// The open company's value, as the payroll program gives it for this key; empty without one.
+        /// </summary>
+        public override string GetValue()
+        {
+            return PayrollNative.GetCompanyValue(GetName());
+        }
     }
 }

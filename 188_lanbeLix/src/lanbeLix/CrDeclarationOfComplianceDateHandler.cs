@@ -11,5 +11,13 @@ namespace lanbeLix
             // Key only; with no GetValue override the value is empty.
             return "CyclicalDeclarationOfCompliance";
         }
+
+        /// <summary>
+        /// The open company's value, as the payroll program gives it for this key; empty without one.
+        /// </summary>
+        public override string GetValue()
+        {
+            return PayrollNative.GetCompanyValue(GetName());
+        }
     }
 }

@@ -12,5 +12,13 @@ namespace lanbeLix
             // Key only; GetValue returns the base empty string.
             return "CyclicalWindowStart";
         }
+
+        /// <summary>
+        /// The open company's value, as the payroll program gives it for this key; empty without one.
+        /// </summary>
+        public override string GetValue()
+        {
+            return PayrollNative.GetCompanyValue(GetName());
+        }
     }
 }

@@ -14,5 +14,13 @@ namespace lanbeLix
         {
             return "HasEBanking";
         }
+
+        /// <summary>
+        /// "True" when the payroll program reports this option set for the open company.
+        /// </summary>
+        public override string GetValue()
+        {
+            return (PayrollNative.IsCompanyOptionSet(GetName()) == 1).ToString();
+        }
     }
 }
