@@ -4,9 +4,6 @@ using Sage.Msg.PayrollRules;
 
 namespace lanbeLix
 {
-    /// <summary>
-    /// It is not exported, so MEF does not discover this handler.
-    /// </summary>
     [Export(typeof(IClientHandler))]
     public class CompanyReferenceHandler : ClientHandler
     {
