@@ -9,7 +9,6 @@ namespace lanbeLix
     {
         public override string GetName()
         {
-            // Key only; GetValue returns the base empty string.
             return "CyclicalWindowStart";
         }
 
