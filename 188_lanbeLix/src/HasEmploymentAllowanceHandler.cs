@@ -3,10 +3,6 @@ using lanbeLix.Interfaces;
 using System.ComponentModel.Composition;
 using TelvaRel;
 
-/// <summary>
-/// This handler has no Export attribute, so MEF composition does not pick it up as an
-/// IClientHandler.
-/// </summary>
 [Export(typeof(IClientHandler))]
 public class HasEmploymentAllowanceHandler : ClientHandler
 {

@@ -8,9 +8,6 @@ namespace lanbeLix
     public class AccountsOfficeReferenceHandler : ClientHandler
     {
 
-        /// <summary>
-        /// Supplies only the key; GetValue stays the base empty string.
-        /// </summary>
         public override string GetName()
         {
             return "AccountsOfficeReference";

@@ -14,7 +14,7 @@ namespace lanbeLix
         #region IClientHandler Members
 
         /// <summary>
-        /// Supplies only the key "ApplicationPath"; the value is the base empty string.
+        /// Supplies the key "ApplicationPath".
         /// </summary>
         public override string GetName()
         {

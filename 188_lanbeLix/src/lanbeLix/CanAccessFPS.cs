@@ -8,9 +8,6 @@ namespace lanbeLix
     [Export(typeof(IClientHandler))]
     public class CanAccessFPS : ClientHandler
     {
-        /// <summary>
-        /// Key only; with no GetValue override the value is empty.
-        /// </summary>
         public override string GetName()
         {
             return "CanAccessFPS";

@@ -5,9 +5,6 @@ using Sage.Msg.PayrollRules;
 
 namespace lanbeLix
 {
-    /// <summary>
-    /// It has no Export attribute, so MEF composition does not offer it as an IClientHandler.
-    /// </summary>
     [Export(typeof(IClientHandler))]
     public class CanAddAbsenceCommentHandler : ClientHandler
     {

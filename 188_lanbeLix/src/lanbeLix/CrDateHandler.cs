@@ -9,8 +9,7 @@ namespace lanbeLix
     {
         public override string GetName()
         {
-            // The key is "CyclicalDate", not the class name; the value stays the base empty
-            // string.
+            // The key is "CyclicalDate", not the class name.
             return "CyclicalDate";
         }
 

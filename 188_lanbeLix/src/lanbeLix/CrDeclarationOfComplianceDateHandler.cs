@@ -8,7 +8,6 @@ namespace lanbeLix
     {
         public override string GetName()
         {
-            // Key only; with no GetValue override the value is empty.
             return "CyclicalDeclarationOfCompliance";
         }
 

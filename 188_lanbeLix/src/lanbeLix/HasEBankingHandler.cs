@@ -8,7 +8,7 @@ namespace lanbeLix
     public class HasEBankingHandler : ClientHandler
     {
         /// <summary>
-        /// The key is "HasEBanking"; with no GetValue override the value is empty.
+        /// The key is "HasEBanking".
         /// </summary>
         public override string GetName()
         {
