@@ -1,22 +1,24 @@
 using System.ComponentModel.Composition;
 using lanbeLix.Interfaces;
-using Sage.Dsm.Engine.Interfaces;
 using CalbeTro.SentryException;
 using Sage.Msg.PayrollRules;
-using Sage.Msg.PaPersistence;
-using Sage.Msg.PayMaster;
-using Sage.Msg.Shared.Rules.Consts;
 
 namespace lanbeLix
 {
-    /// <summary>
-    /// It has no Export attribute, so MEF composition does not offer it as an IClientHandler.
-    /// </summary>
+    [Export(typeof(IClientHandler))]
     public class CanAddAbsenceCommentHandler : ClientHandler
     {
         public override string GetName()
         {
             return "CanAddAbsenceComment";
+        }
+
+        /// <summary>
+        /// "True" when the payroll program reports this option set for the open company.
+        /// </summary>
+        public override string GetValue()
+        {
+            return (PayrollNative.IsCompanyOptionSet(GetName()) == 1).ToString();
         }
     }
 }

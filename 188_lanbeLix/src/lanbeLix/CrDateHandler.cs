@@ -1,14 +1,7 @@
 using System.ComponentModel.Composition;
 using lanbeLix.Interfaces;
-using Sage.Msg.PaPersistence;
 using Sage.Msg.PayrollRules;
-using Sage.Msg.PayrollRules.CR;
 using CalbeTro.SentryException;
-using Sage.Msg.Shared.Rules.Consts;
-using Sage.Msg.Shared.Cyclical.Settings.Data;
-using Sage.Data;
-using Sage.Data.Query;
-using Sage.ObjectStore;
 namespace lanbeLix
 {
     [Export(typeof(IClientHandler))]
@@ -16,9 +9,16 @@ namespace lanbeLix
     {
         public override string GetName()
         {
-            // The key is "CyclicalDate", not the class name; the value stays the base empty
-            // string.
+            // The key is "CyclicalDate", not the class name.
             return "CyclicalDate";
+        }
+
+        /// <summary>
+        /// The open company's value, as the payroll program gives it for this key; empty without one.
+        /// </summary>
+        public override string GetValue()
+        {
+            return PayrollNative.GetCompanyValue(GetName());
         }
     }
 }

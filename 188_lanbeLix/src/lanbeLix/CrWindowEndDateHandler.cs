@@ -1,6 +1,5 @@
 using lanbeLix.Interfaces;
 using System.ComponentModel.Composition;
-using Sage.Msg.PaPersistence;
 using Sage.Msg.PayrollRules;
 
 namespace lanbeLix
@@ -10,8 +9,15 @@ namespace lanbeLix
     {
         public override string GetName()
         {
-            // Key only; GetValue returns the base empty string.
             return "CyclicalWindowEnd";
+        }
+
+        /// <summary>
+        /// The open company's value, as the payroll program gives it for this key; empty without one.
+        /// </summary>
+        public override string GetValue()
+        {
+            return PayrollNative.GetCompanyValue(GetName());
         }
     }
 }
