@@ -1,12 +1,18 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Runtime.Serialization;
 using Sage.Query.Engine.Model;
 
 namespace Sage.Query.Engine
 {
+	/// <summary>
+	/// A named value. Serialized, a value of a simple type is kept as invariant text with the
+	/// name of its type.
+	/// </summary>
 	[Serializable]
-	public class Attribute : IAttribute
+	public class Attribute : IAttribute, ISerializable
 	{
 		private readonly string _name;
 		private object _value;
@@ -17,6 +23,25 @@ namespace Sage.Query.Engine
 				throw new ArgumentNullException("name");
 			_name = name;
 			_value = value;
+		}
+
+		protected Attribute(SerializationInfo info, StreamingContext context)
+		{
+			_name = info.GetString("Name");
+			string typeName = info.GetString("Type");
+			if (typeName != null)
+			{
+				Type type = Type.GetType(typeName, true);
+				string text = info.GetString("Value");
+				_value = type.IsEnum ? Enum.Parse(type, text) : Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+			}
+		}
+
+		public void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			info.AddValue("Name", _name);
+			info.AddValue("Type", (_value == null) ? null : _value.GetType().AssemblyQualifiedName);
+			info.AddValue("Value", Convert.ToString(_value, CultureInfo.InvariantCulture));
 		}
 
 		public string Name
