@@ -55,7 +55,7 @@ namespace CalbeTro.Payroll.Business.Reporting
 		public void Populate(string strFilename, IReportInformation reportInformation)
 		{			
 			// Any failure while reading attributes is rethrown as a ReportingException with
-			// REPORT_LOAD_ERROR, so callers see one exception type.
+			// ReportSummaryInformationError, so callers see one exception type.
 			try
 			{
 				// Each attribute only overwrites its field when it is present and of the expected
@@ -82,7 +82,7 @@ namespace CalbeTro.Payroll.Business.Reporting
 				if (objAttrib != null)
 				{
 					// Only a boxed int or uint is accepted here. A uint above int.MaxValue makes
-					// Convert.ToInt32 throw, which ends as REPORT_LOAD_ERROR.
+					// Convert.ToInt32 throw, which ends as ReportSummaryInformationError.
 					if (objAttrib.GetType().IsAssignableFrom(typeof(int)) ||
 						objAttrib.GetType().IsAssignableFrom(typeof(uint)))
 					{
