@@ -1,3 +1,4 @@
+using lanbeLix;
 using lanbeLix.Interfaces;
 using System.ComponentModel.Composition;
 
@@ -10,5 +11,13 @@ class HasOldStyleDiaryHandler : ClientHandler
     public override string GetName()
     {
         return "HasOldStyleDiary";
+    }
+
+    /// <summary>
+    /// "True" when the payroll program reports this option set for the open company.
+    /// </summary>
+    public override string GetValue()
+    {
+        return (PayrollNative.IsCompanyOptionSet(GetName()) == 1).ToString();
     }
 }
