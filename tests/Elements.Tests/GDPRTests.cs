@@ -8,9 +8,7 @@ using GDPR.AppServices.Interfaces.DTOs;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using QuaviTia.Payroll.Persistence.Models;
 using SDK.API;
-using SDK.API.IoC;
 using SDK.AppServices;
-using SDK.CrossCutting;
 using SDK.Launcher;
 
 namespace Elements.Tests
@@ -64,13 +62,10 @@ namespace Elements.Tests
             Directory.Delete(_folder, true);
         }
 
-        private IGDPRAppService GetService(NinjectAdapter container)
+        private Api Login()
         {
             var company = new ClientCompany { DataFolder = _folder + Path.DirectorySeparatorChar, Path = _databaseFile, Name = "Test Company" };
-            var token = container.Resolve<IAuthentication>().AuthenticateUser(new BasicLogin { Company = company.Convert(), UserName = "MANAGER", Password = "letmein", MdwPath = _folder });
-            var service = new AppServiceProxyFactory(container).Create<IGDPRAppService>(token, null, container.Resolve<IAuthorisation>());
-            service.Startup();
-            return service;
+            return Api.GetOrCreateApi(new ClientLogin { Company = company, UserName = "MANAGER", Password = "letmein", PayrollMdwPath = _folder });
         }
 
         private static void WaitWhile(Func<bool> running)
@@ -83,9 +78,9 @@ namespace Elements.Tests
         [TestMethod]
         public void AnAdHocSearchFindsTheEmployeeByNameAndFullName()
         {
-            using (var container = new NinjectAdapter())
+            using (var api = Login())
             {
-                var operations = GetService(container).EmployeeOperations;
+                var operations = api.Get<IGDPRAppService>().EmployeeOperations;
 
                 var task = operations.StartAdHocRequestSearch(new AdHocRequestDTO { SearchStrings = new List<string> { "quennell", "Ann Quennell" } }).Data;
                 WaitWhile(() => operations.CheckAdHocRequestSearch(task).Data.State == AdHocRequestTaskState.Running);
@@ -110,9 +105,9 @@ namespace Elements.Tests
             File.WriteAllText(document, "contract");
             File.SetLastWriteTime(document, new DateTime(2018, 1, 31));
 
-            using (var container = new NinjectAdapter())
+            using (var api = Login())
             {
-                var operations = GetService(container).EmployeeOperations;
+                var operations = api.Get<IGDPRAppService>().EmployeeOperations;
 
                 var task = operations.StartDataCheckSearch(new DateTime(2018, 4, 6)).Data;
                 WaitWhile(() => operations.CheckDataCheckSearch(task).Data.State == DataCheckTaskState.Running);
