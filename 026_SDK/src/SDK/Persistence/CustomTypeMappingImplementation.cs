@@ -901,12 +901,19 @@ namespace SDK.Persistence
         }
 
         /// <summary>
-        /// The reader casts the stored number straight back instead of reversing the switch, so the
-        /// round trip holds only if SMP, SAP and SPP have the underlying values 1, 2 and 3.
+        /// Reverses the writer: 1, 2 and 3 read back as SMP, SAP and SPP; any other number as SMP.
         /// </summary>
         public override StatutoryPaymentType MapPaymentType(short value)
         {
-            return (StatutoryPaymentType)value;
+            switch(value)
+            {
+                case 2:
+                    return StatutoryPaymentType.SAP;
+                case 3:
+                    return StatutoryPaymentType.SPP;
+                default:
+                    return StatutoryPaymentType.SMP;
+            }
         }
 
         public override int? MapPensionType(PensionTypes value)
