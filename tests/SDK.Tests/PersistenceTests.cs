@@ -4,6 +4,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 using QuaviTia.Payroll.Persistence.Models;
 using SDK.CrossCutting;
 using SDK.DomainServices;
+using SDK.DomainServices.Interfaces;
 using SDK.Persistence;
 using SDK.Persistence.nHibernate;
 
@@ -104,6 +105,15 @@ namespace SDK.Tests
 
             Assert.IsFalse(context.Employees.Exists(new EmployeeIdentifier { Reference = 1 }));
             Assert.AreEqual(0, context.Employees.Read<EmployeeNames>().Count);
+        }
+
+        [TestMethod]
+        public void StatutoryPaymentTypesReadBackAsTheyAreStored()
+        {
+            var mapping = new CustomTypeMappingImplementation();
+
+            foreach (var type in new[] { StatutoryPaymentType.SMP, StatutoryPaymentType.SAP, StatutoryPaymentType.SPP })
+                Assert.AreEqual(type, mapping.MapPaymentType(mapping.MapPaymentType(type)));
         }
     }
 }
