@@ -48,7 +48,7 @@ using Autoenrolment.AppServices.Interfaces.Specifications.DTOs;
 using Autoenrolment.DataProvision.Interfaces;
 using Autoenrolment.DomainServices.Interfaces;
 using QuaviTia.DALRONO.People.Payroll.Interprocess;
-using QuaviTia.ZALVADOR.Modules.Common.Services;
+using Common.Services;
 
 namespace Autoenrolment.AppServices
 {

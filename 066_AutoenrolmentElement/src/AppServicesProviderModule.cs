@@ -1,8 +1,8 @@
 using Ninject;
 using Ninject.Extensions.Interception.Infrastructure.Language;
 using Ninject.Modules;
-using QuaviTia.ZALVADOR.Modules.PensionProviders.AppServices;
-using QuaviTia.ZALVADOR.Modules.PensionProviders.AppServices.Interfaces;
+using PensionProviders.AppServices;
+using PensionProviders.AppServices.Interfaces;
 
 namespace Autoenrolment.Element
 {

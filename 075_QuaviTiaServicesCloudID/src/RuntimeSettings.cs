@@ -1,7 +1,7 @@
-using QuaviTia.ZALVADOR.Modules.Common.Services;
-using QuaviTia.ZALVADOR.Modules.Common.Services.Interfaces.CloudId;
-using QuaviTia.ZALVADOR.Modules.Common.Services.Settings;
-using FeatureSettings = QuaviTia.ZALVADOR.Modules.Common.Services.Settings.Settings;
+using Common.Services;
+using Common.Services.Interfaces.CloudId;
+using Common.Services.Settings;
+using FeatureSettings = Common.Services.Settings.Settings;
 
 namespace QuaviTia.Services.CloudID
 {

@@ -7,7 +7,7 @@ using QuaviTia.Services.CloudID;
 using QuaviTia.Services.WebServices.Interfaces;
 using QuaviTia.Services.WebServices.Interfaces.Dto;
 using QuaviTia.Services.WebServices.Interfaces.Enums;
-using QuaviTia.ZALVADOR.Modules.Common.Services.Interfaces;
+using Common.Services.Interfaces;
 
 namespace QuaviTia.Services.WebServices
 {

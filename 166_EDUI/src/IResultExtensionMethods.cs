@@ -1,4 +1,4 @@
-using QuaviTia.ZALVADOR.Modules.Common.Services.Extensions;
+using Common.Services.Extensions;
 using SDK.API.Interfaces;
 using System;
 using System.Threading.Tasks;

@@ -6,7 +6,7 @@ using Druid.MVVM.WPF.ViewModel;
 using Druid.MVVM.WPF.View;
 using System.Windows;
 using System.Collections.ObjectModel;
-using QuaviTia.ZALVADOR.Modules.ExportDocuments.AppServices.Interfaces;
+using ExportDocuments.AppServices.Interfaces;
 using ED.UI.Helpers;
 using ED.UI.Wrappers;
 using Druid.MVVM.WPF.Services;

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using Druid.MVVM.WPF.View;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Controls;
+using Common.UI.Controls;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using DataGridColumn = System.Windows.Controls.DataGridColumn;
@@ -10,7 +10,7 @@ using RadGridView = Telerik.Windows.Controls.RadGridView;
 using Telerik.Windows;
 using Telerik.Windows.Data;
 using GridViewRow = Telerik.Windows.Controls.GridView.GridViewRow;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
+using Common.UI.Helpers;
 
 namespace ED.UI
 {

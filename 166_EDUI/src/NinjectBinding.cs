@@ -1,5 +1,5 @@
 using Ninject.Modules;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Interfaces;
+using Common.UI.Interfaces;
 
 namespace ED.UI;
 

@@ -1,4 +1,4 @@
-using QuaviTia.ZALVADOR.Modules.Common.UI.Messaging;
+using Common.UI.Messaging;
 namespace ED.UI;
 
 /// <summary>

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using Common.UI;
 using Common.UI.Helpers;
-using QuaviTia.ZALVADOR.Modules.ExportDocuments.AppServices.Interfaces;
+using ExportDocuments.AppServices.Interfaces;
 using ED.UI.Wrappers;
 using Druid.MVVM.WPF;
 using Druid.MVVM.WPF.Services;

@@ -4,7 +4,7 @@ using Druid.MVVM.WPF.View;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using UK.Payroll.Common.Theme;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
+using Common.UI.Helpers;
 using System.Windows;
 using System.Windows.Input;
 

@@ -12,12 +12,12 @@ using Druid.MVVM.WPF.Services;
 using ED.UI.Helpers;
 using ED.UI.Wrappers;
 
-using QuaviTia.ZALVADOR.Modules.ExportDocuments.AppServices.Interfaces;
-using QuaviTia.ZALVADOR.Modules.ExportDocuments.AppServices.Interfaces.DTOs;
+using ExportDocuments.AppServices.Interfaces;
+using ExportDocuments.AppServices.Interfaces.DTOs;
 
-using QuaviTia.ZALVADOR.Modules.Common.UI.Interfaces.Services;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Shared.Common.Enums;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Shared.Common.Helpers;
+using Common.UI.Interfaces.Services;
+using Common.UI.Shared.Common.Enums;
+using Common.UI.Shared.Common.Helpers;
 
 using System.ComponentModel;
 using System.Linq.Expressions;

@@ -1,6 +1,6 @@
 using System.Windows;
 using Druid.MVVM.WPF.View;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
+using Common.UI.Helpers;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using UK.Payroll.Common.Theme;

@@ -31,12 +31,12 @@ using SDK.DomainServices.Interfaces;
 using PensionContributionType = SDK.API.Interfaces.Enumerations.PensionContributionType;
 using DomainContributionType = SDK.DomainServices.Interfaces.PensionContributionType;
 using ApiPensionTypes = SDK.API.Interfaces.Enumerations.PensionTypes;
-using QuaviTia.ZALVADOR.Modules.Common.Services;
+using Common.Services;
 using Newtonsoft.Json.Serialization;
 using PensionProviders.AppServices.Providers.Json.Serialisation;
 using PensionProviders.AppServices.Extensions;
 using PensionProviders.AppServices.Providers.Json.Serialisation.Encapsulation;
-using QuaviTia.ZALVADOR.Modules.Common.Services.Interfaces.Services;
+using Common.Services.Interfaces.Services;
 
 
 

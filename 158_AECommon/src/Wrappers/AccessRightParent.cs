@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 
 using GalaSoft.MvvmLight;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
+using Common.UI.Helpers;
 using UK.Payroll.Common.Theme;
 
 

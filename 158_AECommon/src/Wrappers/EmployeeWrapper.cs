@@ -7,7 +7,7 @@ using Autoenrolment.AppServices.Interfaces.Operations.Employees;
 using AECommon.Wrappers.Enumerations;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Base;
+using Common.UI.Base;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using ChangeReason = SDK.API.Interfaces.Enumerations.ChangeReason;
 using Druid.MVVM.WPF.Helpers;

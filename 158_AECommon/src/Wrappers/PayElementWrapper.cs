@@ -4,7 +4,7 @@ using Autoenrolment.AppServices.Interfaces.DTOs;
 using Druid.MVVM.WPF.Helpers;
 using Druid.MVVM.WPF.Validation;
 using Druid.MVVM.WPF.View;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Services.Interfaces;
+using Common.UI.Services.Interfaces;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using SDK.API.Interfaces.Enumerations;
 namespace AECommon.Wrappers

@@ -2,11 +2,11 @@ using System.Linq;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using Druid.MVVM.WPF.Validation;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Services.Interfaces;
+using Common.UI.Services.Interfaces;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using SDK.API.Interfaces.Enumerations;
 using System.Collections.ObjectModel;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
+using Common.UI.Helpers;
 using System.ComponentModel;
 using EnumExtentions = SDK.API.Interfaces.Enumerations.EnumHelpers;
 

@@ -8,7 +8,7 @@ using Druid.MVVM.WPF;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.ViewModel;
 using QuaviTia.SSDP.SLS.Core;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace AE.HillValley.DesignTime
 {

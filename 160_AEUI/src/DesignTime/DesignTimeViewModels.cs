@@ -11,7 +11,7 @@ using Common.UI.Reporting;
 using AE.UI.Helpers.Reporting;
 using Reporting.AppServices.Interfaces;
 
-using MSLocator = Microsoft.Practices.ServiceLocation;
+using MSLocator = CommonServiceLocator;
 
 namespace AE.UI.DesignTime
 {

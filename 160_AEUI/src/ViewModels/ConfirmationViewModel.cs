@@ -1,6 +1,6 @@
 using Druid.MVVM.WPF.Services;
 using UK.Payroll.Common.Theme;
-using QuaviTia.ZALVADOR.Modules.Common.UI.ViewModel;
+using Common.UI.ViewModel;
 
 namespace AE.UI.ViewModels
 {

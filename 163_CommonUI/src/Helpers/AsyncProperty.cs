@@ -1,6 +1,6 @@
 using System;
 using Common.UI.Helpers;
-using QuaviTia.ZALVADOR.Modules.Common.Services;
+using Common.Services;
 
 namespace Common.UI.Helpers
 {

@@ -1,5 +1,5 @@
 using Common.UI.Helpers;
-using QuaviTia.ZALVADOR.Modules.Common.Services;
+using Common.Services;
 using System;
 
 namespace Common.UI.Helpers

@@ -2,7 +2,7 @@ using Common.UI.DesignTime;
 using DataServices.UI.ViewModels;
 using DataServices.UI.ViewModels.Export;
 using Druid.MVVM.WPF.Services;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace DataServices.UI.DesignTime
 {

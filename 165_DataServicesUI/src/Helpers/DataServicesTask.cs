@@ -11,7 +11,7 @@ using DataServices.UI.Wizards.PDXSetupWizard;
 using DataServices.UI.Wizards.SetupWizard.Providers.PDX.ViewModels;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using SDK.API.Interfaces;
 using UK.Payroll.Common.Theme;
 using ResourceHelper = UK.Payroll.Common.Theme.ResourceHelper;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Messaging;
-using QuaviTia.ZALVADOR.Modules.PensionProviders.AppServices.Interfaces;
+using Common.UI.Messaging;
+using PensionProviders.AppServices.Interfaces;
 
 namespace DataServices.UI.Messaging
 {

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Messaging;
-using QuaviTia.ZALVADOR.Modules.PensionProviders.AppServices.Interfaces;
-using QuaviTia.ZALVADOR.Modules.PensionProviders.AppServices.Interfaces.Providers;
+using Common.UI.Messaging;
+using PensionProviders.AppServices.Interfaces;
+using PensionProviders.AppServices.Interfaces.Providers;
 using DataServices.UI.Wrappers;
 
 namespace DataServices.UI.Messaging

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Messaging;
-using QuaviTia.ZALVADOR.Modules.PensionProviders.AppServices.Interfaces.Providers;
+using Common.UI.Messaging;
+using PensionProviders.AppServices.Interfaces.Providers;
 
 namespace DataServices.UI.Messaging
 {

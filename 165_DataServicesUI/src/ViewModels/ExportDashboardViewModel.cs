@@ -8,11 +8,11 @@ namespace DataServices.UI.ViewModels
     using GalaSoft.MvvmLight.Messaging;
 
     using QuaviTia.ZALVADOR.Modules.AE.Common.Helpers;
-    using QuaviTia.ZALVADOR.Modules.Common.UI.APIProcessors.PDX;
-    using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
-    using QuaviTia.ZALVADOR.Modules.Common.UI.ViewModel;
-    using QuaviTia.ZALVADOR.Modules.PensionProviders.AppServices.Interfaces;
-    using QuaviTia.ZALVADOR.Modules.PensionProviders.AppServices.Interfaces.Providers;
+    using Common.UI.APIProcessors.PDX;
+    using Common.UI.Helpers;
+    using Common.UI.ViewModel;
+    using PensionProviders.AppServices.Interfaces;
+    using PensionProviders.AppServices.Interfaces.Providers;
 
     using SDK.API.Interfaces;
 

@@ -1,7 +1,7 @@
 namespace ED.UI.DesignTime
 {
     using ED.UI.ViewModels;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     /// <summary>
     /// this class is constructed to support the ability to bind data when developing the design and style of the user controls and views

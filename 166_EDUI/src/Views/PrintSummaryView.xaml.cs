@@ -1,7 +1,7 @@
 namespace ED.UI.Views
 {
     using ED.UI.Views.Base;
-    using QuaviTia.ZALVADOR.Modules.Common.UI.Services.Enumerations;
+    using Common.UI.Services.Enumerations;
     using System.Windows;
     using System.Windows.Controls;
 

@@ -5,7 +5,7 @@ namespace GDPR.UI.DesignTime
     using Common.UI.Reporting;
     using GDPR.AppServices.Interfaces;
     using GDPR.UI.ViewModels;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using global::Reporting.AppServices.Interfaces;
 
     [ExcludeFromCodeCoverage]

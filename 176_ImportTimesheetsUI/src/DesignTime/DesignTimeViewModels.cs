@@ -1,4 +1,4 @@
-using QuaviTia.ZALVADOR.Modules.Common.UI.DesignTime;
+using Common.UI.DesignTime;
 
 namespace ImportTimesheets.UI.DesignTime
 {

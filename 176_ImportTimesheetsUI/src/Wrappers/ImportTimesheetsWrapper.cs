@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Druid.MVVM.WPF.Validation;
 using ImportTimesheets.AppServices.Interfaces.DTOs;
-using QuaviTia.ZALVADOR.Modules.Common.UI;
+using Common.UI;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 
 namespace ImportTimesheets.UI.Wrappers

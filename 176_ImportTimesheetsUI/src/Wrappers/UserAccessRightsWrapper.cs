@@ -4,8 +4,8 @@ using System.Linq;
 using ExportDocuments.AppServices.Interfaces;
 using GalaSoft.MvvmLight;
 using SDK.API.Interfaces.Enumerations;
-using QuaviTia.ZALVADOR.Modules.Common.UI;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
+using Common.UI;
+using Common.UI.Helpers;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 
 namespace ImportTimesheets.UI.Wrappers

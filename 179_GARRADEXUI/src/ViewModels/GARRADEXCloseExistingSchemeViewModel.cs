@@ -10,9 +10,9 @@ using GARRADEX.AppServices.Interfaces;
 using GARRADEX.AppServices.Interfaces.DTOs;
 using GARRADEX.UI.Wrappers;
 using SDK.API.Interfaces;
-using QuaviTia.ZALVADOR.Modules.Common.UI;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
-using QuaviTia.ZALVADOR.Modules.Common.UI.ViewModel;
+using Common.UI;
+using Common.UI.Helpers;
+using Common.UI.ViewModel;
 using lanbeLix;
 using UK.Payroll.Common.Theme;
 

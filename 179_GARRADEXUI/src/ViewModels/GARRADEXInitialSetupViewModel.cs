@@ -8,8 +8,8 @@ using GalaSoft.MvvmLight.Command;
 using GARRADEX.AppServices.Interfaces;
 using GARRADEX.AppServices.Interfaces.DTOs;
 using SDK.API.Interfaces;
-using QuaviTia.ZALVADOR.Modules.Common.UI;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
+using Common.UI;
+using Common.UI.Helpers;
 using lanbeLix;
 using UK.Payroll.Common.Theme;
 

@@ -15,7 +15,7 @@ using GARRADEX.UI.Helpers;
 using GARRADEX.UI.Wrappers;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
-using QuaviTia.ZALVADOR.Modules.Common.UI.ViewModel;
+using Common.UI.ViewModel;
 using UK.Payroll.Common.Theme;
 
 namespace GARRADEX.UI.ViewModels

@@ -5,11 +5,11 @@ using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Payments.AppServices.Interfaces;
 using SDK.API.Interfaces;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Steps;
-using QuaviTia.ZALVADOR.Modules.Common.UI.ViewModel;
+using Common.UI.Steps;
+using Common.UI.ViewModel;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using SPS.UI.Wrappers;
 

@@ -8,7 +8,7 @@ using Druid.MVVM.WPF.ViewModel;
 using GalaSoft.MvvmLight;
 using Payments.AppServices.Interfaces;
 using SDK.API.Interfaces.Enumerations;
-using QuaviTia.ZALVADOR.Modules.Common.UI.ViewModel;
+using Common.UI.ViewModel;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using SPS.UI.Wrappers;
 using UK.Payroll.Common.Theme;

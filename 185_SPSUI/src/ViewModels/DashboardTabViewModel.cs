@@ -4,8 +4,8 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using Payments.AppServices.Interfaces;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Services;
-using QuaviTia.ZALVADOR.Modules.Common.UI.ViewModel;
+using Common.UI.Services;
+using Common.UI.ViewModel;
 using SPS.UI.Messaging;
 using UK.Payroll.Common.Theme;
 

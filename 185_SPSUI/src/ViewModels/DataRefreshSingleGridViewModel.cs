@@ -1,7 +1,7 @@
 using System;
 using Druid.MVVM.WPF.Services;
 using GalaSoft.MvvmLight;
-using QuaviTia.ZALVADOR.Modules.Common.UI.ViewModel;
+using Common.UI.ViewModel;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using SDK.API.Interfaces;
 using SPS.UI.Messaging;

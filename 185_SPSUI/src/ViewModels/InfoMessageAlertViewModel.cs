@@ -1,6 +1,6 @@
 using System;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Services;
+using Common.UI.Helpers;
+using Common.UI.Services;
 using SPS.UI.Helpers;
 using SPS.UI.Wrappers;
 using UK.Payroll.Common.Theme;

@@ -13,10 +13,10 @@ namespace SPS.UI.ViewModels
     using Druid.MVVM.WPF.Wrappers;
     using GalaSoft.MvvmLight.Command;
     using GalaSoft.MvvmLight.Messaging;
-    using QuaviTia.ZALVADOR.Modules.Common.UI;
-    using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
-    using QuaviTia.ZALVADOR.Modules.Common.UI.Services;
-    using QuaviTia.ZALVADOR.Modules.Payments.AppServices.Interfaces;
+    using Common.UI;
+    using Common.UI.Helpers;
+    using Common.UI.Services;
+    using Payments.AppServices.Interfaces;
     using SDK.API.Interfaces;
     using SPS.UI.Helpers;
     using SPS.UI.Messaging;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using Druid.MVVM.WPF.ViewModel;
 using GalaSoft.MvvmLight.Command;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Services;
+using Common.UI.Services;
 using SPS.UI.Helpers;
 using UK.Payroll.Common.Theme;
 

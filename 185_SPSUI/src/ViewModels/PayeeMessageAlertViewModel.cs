@@ -1,5 +1,5 @@
 using Druid.MVVM.WPF.ViewModel;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Services;
+using Common.UI.Services;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
 using SPS.UI.Helpers;

@@ -4,8 +4,8 @@ using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;
 using Payments.AppServices.Interfaces;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
-using QuaviTia.ZALVADOR.Modules.Common.UI.ViewModel;
+using Common.UI.Helpers;
+using Common.UI.ViewModel;
 using SDK.API.Interfaces.Enumerations;
 using SPS.UI.Messaging;
 

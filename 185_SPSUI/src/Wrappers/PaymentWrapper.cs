@@ -4,7 +4,7 @@ using Payments.AppServices.Interfaces;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using SDK.API.Interfaces.Enumerations;
 using Druid.MVVM.WPF.Helpers;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
+using Common.UI.Helpers;
 
 namespace SPS.UI.Wrappers
 {

@@ -12,7 +12,7 @@ using Druid.MVVM.WPF.Wrappers;
 using GalaSoft.MvvmLight.Messaging;
 using PensionProviders.AppServices.Interfaces;
 using QuaviTia.ZALVADOR.Modules.AE.Common.CommonEnums;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Reporting;
+using Common.UI.Reporting;
 using UK.Payroll.Common.Theme;
 
 namespace DataServices.UI.ViewModels.Export

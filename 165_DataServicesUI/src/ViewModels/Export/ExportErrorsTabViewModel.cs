@@ -11,8 +11,8 @@ using Druid.MVVM.WPF.ViewModel;
 using Druid.MVVM.WPF.Wrappers;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Reporting;
+using Common.UI.Helpers;
+using Common.UI.Reporting;
 using UK.Payroll.Common.Theme;
 
 namespace DataServices.UI.ViewModels.Export

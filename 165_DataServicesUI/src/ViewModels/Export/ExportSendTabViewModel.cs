@@ -8,7 +8,7 @@ using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.ViewModel;
 using Druid.MVVM.WPF.Wrappers;
 using GalaSoft.MvvmLight.Messaging;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Reporting;
+using Common.UI.Reporting;
 using UK.Payroll.Common.Theme;
 
 namespace DataServices.UI.ViewModels.Export

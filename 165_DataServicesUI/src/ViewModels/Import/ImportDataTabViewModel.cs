@@ -8,13 +8,13 @@ using DataServices.UI.Wrappers;
 using GalaSoft.MvvmLight.Command; /* RelayCommand */
 using SDK.API.Interfaces; /* IResult */
 using System.Collections.ObjectModel;
-using QuaviTia.ZALVADOR.Modules.PensionProviders.AppServices.Interfaces;
+using PensionProviders.AppServices.Interfaces;
 using System.Collections.Generic;
 using SDK.API.Interfaces.Enumerations;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using Autoenrolment.AppServices.Interfaces;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
-using QuaviTia.ZALVADOR.Modules.PensionProviders.AppServices.Interfaces.Providers;
+using Common.UI.Helpers;
+using PensionProviders.AppServices.Interfaces.Providers;
 using DataServices.UI.Messaging;
 using Microsoft.Win32;
 using System.IO;

@@ -2,7 +2,7 @@ using Druid.MVVM.WPF.Services;
 using Common.UI.Helpers;
 using Druid.MVVM.WPF.ViewModel;
 using GalaSoft.MvvmLight.Command;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Text;
 using System.Windows.Input;
 using UK.Payroll.Common.Theme;

@@ -5,7 +5,7 @@ namespace ED.UI.Views.Welcome
     using Druid.MVVM.WPF.View;
     using GalaSoft.MvvmLight.Messaging;
     using SDK.Common;
-    using QuaviTia.ZALVADOR.Modules.Common.Workflow.Enumerations;
+    using Common.Workflow.Enumerations;
 
     /// <summary>
     /// The Subscription Notice View
