@@ -149,7 +149,7 @@ namespace Common.Services
 
         private bool CheckForUserCancellation(Response response)
         {
-            if (response.Error == ErrorType.ApiUnauthenticated)
+            if (response.Error == Interfaces.ErrorCodes.ApiUnauthenticated)
             {
                 _log.Add(new ValidationResultClientImpl()
                 {

@@ -8,11 +8,10 @@ using System.Reflection;
 using Common.Services.Communication;
 using Common.Services.Interfaces;
 using Common.Services.Logging;
-using Common.Services.Profiling;
 using Common.Services.Serialisation;
 using Common.Services.Uris;
-using Communication;
 using Ionic.Zip;
+using SDK.API.Interfaces.Enumerations;
 using SDK.CrossCutting;
 
 namespace Common.Services

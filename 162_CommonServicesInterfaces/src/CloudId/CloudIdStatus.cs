@@ -9,6 +9,21 @@ namespace Common.Services.Interfaces.CloudId
         Failed,
         UserCancelled,
         Cancelled,
-        Exception
+        Exception,
+        // Appended, so the numbers above stay as they were.
+        Unknown,
+        Mismatch,
+        MismatchDeprecated,
+        OtherBillingOwner,
+        NotFound,
+        ForceExit,
+        // Other names that callers give to the outcomes above.
+        Success = Succeeded,
+        OK = Succeeded,
+        LoggedIn = Succeeded,
+        Fail = Failed,
+        AuthenticationFaulted = Failed,
+        AuthenticationCancelled = UserCancelled,
+        Abort = Cancelled
     }
 }
