@@ -2,7 +2,6 @@ namespace Common.UI.Commands
 {
     using Common.UI.Interfaces;
     using Common.UI.Services;
-    using Druid.MVVM.WPF.Navigation;
     using Druid.MVVM.WPF.ViewModel;
 
     /// <summary>

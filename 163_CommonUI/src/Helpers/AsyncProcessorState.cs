@@ -1,7 +1,6 @@
 namespace Common.UI.Helpers
 {
     using System.Windows;
-    using Druid.Logging;
     using UK.Payroll.Common.Theme;
 
     /// <summary>

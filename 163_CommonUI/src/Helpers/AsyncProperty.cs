@@ -1,6 +1,5 @@
 using System;
 using Common.UI.Helpers;
-using Common.Services;
 
 namespace Common.UI.Helpers
 {

@@ -1,6 +1,6 @@
 namespace Common.UI.Reporting
 {
-    using Reporting.AppServices.Interfaces;
+    using global::Reporting.AppServices.Interfaces;
     using System.Collections.Generic;
 
     /// <summary>

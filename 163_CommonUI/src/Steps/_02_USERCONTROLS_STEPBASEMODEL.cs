@@ -8,7 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using GalaSoft.MvvmLight.Command;
 using Druid.MVVM.WPF.Services;
-using Druid.Interfaces;
+using Druid.MVVM.WPF.ViewModel;
 using Common.UI.Steps;
 using Common.UI.Helpers;
 using Common.UI.ViewModel;

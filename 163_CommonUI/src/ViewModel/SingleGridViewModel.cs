@@ -11,7 +11,6 @@ using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using Common.UI.Helpers;
 using Common.UI.Reporting;
 using Common.UI.Services;
-using Druid.Interfaces;
 using Druid.MVVM.WPF.Helpers;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.ViewModel;

@@ -39,6 +39,9 @@ namespace Common.UI.Workflow.WorkflowModel
 
         RecordTPRAdvice,
         RegisterPDX,
-        SyncPayroll
+        SyncPayroll,
+
+        // The name the task model gives the zero value.
+        NoTask = Unknown
     }
 }
