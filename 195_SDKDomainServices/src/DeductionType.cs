@@ -11,7 +11,7 @@ namespace SDK.DomainServices
   /// </summary>
   [AccessTableSource("sgtbl_DeductionType")]
   [MetadataType(typeof(DeductionTypeEntityMetadata))]
-  public class DeductionTypeEntity : IDomainEntity
+  public partial class DeductionTypeEntity : IDomainEntity
   {
     #region Declarations
 
@@ -462,6 +462,14 @@ namespace SDK.DomainServices
       APCFlag = true;
     }
     #endregion
+
+    /// <summary>
+    /// The names of properties that validation results and contexts refer to.
+    /// </summary>
+    public static class PropertyNames
+    {
+      public const string ChildCareVoucher = "ChildCareVoucher";
+    }
   }
 
   /// <summary>

@@ -2,16 +2,14 @@ using System;
 using System.ComponentModel.DataAnnotations;
 
 using SDK.CrossCutting;
-using SDK.CrossCutting.ErrorHandling;
 using SDK.DomainServices.Interfaces;
-using IsolationLevel = SDK.DomainServices.Interfaces.IsolationLevel;
 
 namespace SDK.DomainServices
 {
     /// <summary>
     /// Settings for electronic payslips; off by default, with date, address and password left null.
     /// </summary>
-    public class ElectronicPayslipEntity : IEntity
+    public class ElectronicPayslipEntity : IEntity, ICloneable
     {
         public ElectronicPayslipEntity()
         {
