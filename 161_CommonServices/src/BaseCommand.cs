@@ -155,7 +155,7 @@ namespace Common.Services
                 {
                     Id = 0,
                     Description = "To continue, please sign in to your Sage account.",
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                 });
                 return true;
             }
@@ -330,7 +330,7 @@ namespace Common.Services
                     {
                         Id = 0,
                         Description = "To continue, please sign in to your Sage account.",
-                        ResultType = ValidationResultType.Failure,
+                        ResultType = ValidationResultType.Error,
                     });
                 }
                 else
@@ -339,7 +339,7 @@ namespace Common.Services
                     {
                         Id = 0,
                         Description = "We are currently unable to connect to the service." + Environment.NewLine + "Please try again later.",
-                        ResultType = ValidationResultType.Failure,
+                        ResultType = ValidationResultType.Error,
                     });
                 }
             }
