@@ -2,7 +2,6 @@ using System.Linq;
 using AECommon.ViewModels;
 using Common.UI.Helpers;
 using Common.UI.Interfaces;
-using Common.UI.Workflow.Messages;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.ViewModel;
 using GalaSoft.MvvmLight.Threading;

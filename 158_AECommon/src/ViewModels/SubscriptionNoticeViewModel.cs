@@ -1,8 +1,5 @@
 using System.Windows.Input;
-using AeCommon.UI;
 using Autoenrolment.AppServices.Interfaces;
-using Common.UI.AppServices.Interfaces;
-using Druid.Enums.Licence;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.ViewModel;
 using GalaSoft.MvvmLight.Command;

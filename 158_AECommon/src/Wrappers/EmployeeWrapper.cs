@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
-using Autoenrolment.AppServices.Interfaces.Operations.Employees;
 using AECommon.Wrappers.Enumerations;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
-using Common.UI.Base;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using ChangeReason = SDK.API.Interfaces.Enumerations.ChangeReason;
 using Druid.MVVM.WPF.Helpers;
@@ -401,7 +399,7 @@ namespace AECommon.Wrappers
         /// </summary>
         public bool IsExcluded
         {
-            get { return DTO.EnrolmentExclusionReason != EnrolmentExclusions.Included; }
+            get { return DTO.EnrolmentExclusionReason != ExclusionReason.NoExclusion; }
         }
 
         /// <summary>
@@ -520,7 +518,7 @@ namespace AECommon.Wrappers
         /// <summary>
         /// Has changes this period
         /// </summary>
-        public bool HasChangedThisPeriod => ChangedThisPeriod != ChangeReason.None;
+        public bool HasChangedThisPeriod => ChangedThisPeriod != ChangeReason.NoChange;
 
         /// <summary>
         /// Has Opted In In the Provious 12 months

@@ -40,8 +40,8 @@ namespace AECommon.Wrappers
         /// </summary>
         public override string ToString()
         {
-            if (_dto != null)
-                return _dto.Message;
+            if (DTO != null)
+                return DTO.Message;
 
             return string.Empty;
         }

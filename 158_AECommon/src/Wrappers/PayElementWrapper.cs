@@ -4,7 +4,6 @@ using Autoenrolment.AppServices.Interfaces.DTOs;
 using Druid.MVVM.WPF.Helpers;
 using Druid.MVVM.WPF.Validation;
 using Druid.MVVM.WPF.View;
-using Common.UI.Services.Interfaces;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using SDK.API.Interfaces.Enumerations;
 namespace AECommon.Wrappers
@@ -43,7 +42,7 @@ namespace AECommon.Wrappers
             get
             {
                 // Shows the enum member's description text rather than its raw name.
-                return QuaviTia.ZALVADOR.Modules.Common.UI.Helpers.EnumDescriptionHelper.GetDescription(typeof(AppServicePayElementTypes), PayElementType);
+                return Common.UI.Helpers.EnumDescriptionHelper.GetDescription(typeof(AppServicePayElementTypes), PayElementType);
             }
         }
     }

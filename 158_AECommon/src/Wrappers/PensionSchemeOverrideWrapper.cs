@@ -5,7 +5,6 @@ using System.Windows;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using Druid.MVVM.WPF.Validation;
 using Druid.MVVM.WPF.Wrappers;
-using Common.UI.Services.Interfaces;
 using SDK.API.Interfaces.Enumerations;
 
 namespace AECommon.Wrappers

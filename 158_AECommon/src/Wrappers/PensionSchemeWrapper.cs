@@ -1,11 +1,9 @@
 using System.Windows;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
-using Autoenrolment.AppServices.Interfaces.Tools;
 using Druid.MVVM.WPF.Helpers;
 using Druid.MVVM.WPF.Validation;
 using Druid.MVVM.WPF.View;
-using Common.UI.Services.Interfaces;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using PensionProviders.AppServices.Interfaces.Providers;
 using SDK.API.Interfaces;

@@ -2,7 +2,6 @@ using System.Linq;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using Druid.MVVM.WPF.Validation;
-using Common.UI.Services.Interfaces;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using SDK.API.Interfaces.Enumerations;
 using System.Collections.ObjectModel;

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
+using System.Windows.Media.Effects;
 using Druid.MVVM.WPF.Controls;
 using Druid.MVVM.WPF.ViewModel;
 
@@ -29,6 +30,11 @@ namespace Druid.MVVM.WPF.View
 
         public IView EmbeddingParent { get; set; }
 
+        /// <summary>Whether the owner window is blurred while this window is open.</summary>
+        public bool BlurOwner { get; set; }
+
+        private Effect _ownerEffect;
+
         public IView GetParentView() => _host.GetParentView();
 
         /// <summary>Shows a child view as the window's content; views with their own layout override this.</summary>
@@ -43,6 +49,11 @@ namespace Druid.MVVM.WPF.View
             {
                 Owner = ownerWindow;
                 WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            }
+            if (BlurOwner && Owner != null)
+            {
+                _ownerEffect = Owner.Effect;
+                Owner.Effect = new BlurEffect();
             }
             if (isModal)
             {
@@ -105,6 +116,10 @@ namespace Druid.MVVM.WPF.View
 
         protected override void OnClosed(EventArgs e)
         {
+            if (BlurOwner && Owner != null)
+            {
+                Owner.Effect = _ownerEffect;
+            }
             ViewModel?.OnClosed();
             base.OnClosed(e);
         }
