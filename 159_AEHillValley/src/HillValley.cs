@@ -46,7 +46,6 @@ namespace AE.HillValley
             RegisterWorkflowViewModel<FutureWorkflowViewModel>(container);
             RegisterWorkflowViewModel<LessThan6WeeksWorkflowViewModel>(container);
             RegisterWorkflowViewModel<MoreThan6WeeksWorkflowViewModel>(container);
-            RegisterWorkflowViewModel<CustomWorkflowViewModel>(container);
 
             container.Register<ViewModels.Stages.StageTaskListViewModel>();
             container.Register<ViewModels.Stages.DoneViewModel>();

@@ -9,18 +9,18 @@ namespace AE.HillValley.Helpers
 		{
 			switch (appServiceWorkflow)
 			{
-				case HillValleyWorkflowType.IMMEDIATE:
-					return WorkflowEnum.IMMEDIATE;
+				case HillValleyWorkflowType.Future:
+					return WorkflowEnum.StagingDateInFuture;
 
-				case HillValleyWorkflowType.POST_STAGING:
-					return WorkflowEnum.POSTSTAGING;
+				case HillValleyWorkflowType.Within6Weeks:
+					return WorkflowEnum.StagingDateWithin6Weeks;
 
-				case HillValleyWorkflowType.ONGOING:
-					return WorkflowEnum.ONGOING;
+				case HillValleyWorkflowType.MoreThan6Weeks:
+					return WorkflowEnum.StagingDateOver6WeeksAgo;
 			}
 
-			// Any value not listed above maps to PHX01_WIZARD_ONLY rather than throwing.
-			return WorkflowEnum.PHX01_WIZARD_ONLY;
+			// Any value not listed above maps to None rather than throwing.
+			return WorkflowEnum.None;
 		}
 	}
 }

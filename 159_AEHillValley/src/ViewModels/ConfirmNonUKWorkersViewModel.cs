@@ -68,7 +68,7 @@ namespace AE.HillValley.ViewModels
             {
                 // Only a completed load replaces the cache; a null result gives an empty list,
                 // which shows the no-content message.
-                if (r.State == AsyncProcessorState.Completed)
+                if (r.State == AsyncProcessorState.Successful)
                 {
                     // cache the results
                     AllItems =
@@ -134,7 +134,7 @@ namespace AE.HillValley.ViewModels
 
             // If this call throws, the flags below are not restored and the screen stays busy and
             // not cancellable.
-            _aeService.EmployeeOperations.UpdateNonUKWorkerStatus(CommandOperation.Update, dtos);
+            _aeService.EmployeeOperations.UpdateNonUKWorkerStatus(CommandOperation.Execute, dtos);
 
             IsBusy = false;
 

@@ -15,7 +15,7 @@ namespace AE.HillValley.ViewModels
     {
         private readonly IAppServiceAE _appServiceAe;
         private int? _helpId = null;
-        public FutureWorkflowViewModel(INavigationService ns, IViewModelLocator locator, IAppServiceAE ae) : base(ns, locator, Common.UI.Workflow.WorkflowModel.WorkflowEnum.Future)
+        public FutureWorkflowViewModel(INavigationService ns, IViewModelLocator locator, IAppServiceAE ae) : base(ns, locator, Common.UI.Workflow.WorkflowModel.WorkflowEnum.StagingDateInFuture)
         {
             _appServiceAe = ae;
         }
@@ -38,7 +38,7 @@ namespace AE.HillValley.ViewModels
             // so the Restore task follows the current state.
             var restore = _appServiceAe.RollbackOperations.IsRollbackNeeded().Data;
 
-            SetTaskAvailability(workflow, Common.UI.Workflow.WorkflowModel.TaskEnum.Restore, restore);
+            SetTaskAvailability(workflow, Common.UI.Workflow.WorkflowModel.TaskEnum.RestoreData, restore);
         }
 
         private void CheckGrantAccess(Common.UI.Workflow.WorkflowModel.Workflow workflow)

@@ -14,6 +14,7 @@ using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
 using Druid.MVVM.WPF.Wrappers;
 using AECommon.Wrappers;
+using AE.HillValley.Filters;
 
 namespace AE.HillValley.ViewModels
 {
@@ -29,6 +30,29 @@ namespace AE.HillValley.ViewModels
         private GridFooterInfo _footerInfo;
         public AccessRights[] PensionsAccessRights;
 
+        #endregion
+
+        #region Ctor
+
+        /// <summary>
+        /// The rights shown per user are those of the pensions module's screens.
+        /// </summary>
+        public GrantAccessViewModel(INavigationService ns, IAppServiceAE aeService, IDialogService ds)
+            : base(ns, ds, false)
+        {
+            _aeService = aeService;
+            _footerInfo = new GridFooterInfo();
+            PensionsAccessRights = new[]
+            {
+                AccessRights.LaunchPensionCentre,
+                AccessRights.ImportPensionUpdates,
+                AccessRights.PensionAssessment,
+                AccessRights.SendPensionData,
+                AccessRights.SendPensionPayments,
+                AccessRights.SendPensionCorrespondence,
+                AccessRights.PensionsModuleSettings
+            };
+        }
         #endregion
 
         #region Load Data
@@ -62,7 +86,7 @@ namespace AE.HillValley.ViewModels
             return result =>
             {
                 // On any state other than Succeeded, AllItems keeps its previous contents.
-                if (result.State == AsyncProcessorState.Succeeded)
+                if (result.State == AsyncProcessorState.Successful)
                 {
                     // A null result gives an empty collection rather than a null one, so the
                     // counts and HasChanged can still enumerate AllItems.
@@ -114,7 +138,7 @@ namespace AE.HillValley.ViewModels
                 AllItems.ToList().ForEach(i => i.Save());
                 // Sends one entry per user with both selected and unselected rights, so rights not
                 // ticked are explicitly deactivated.
-                _aeService.AccessRightsOperations.SetAccessRights(CommandOperation.Apply,SetUsersForSave().ToArray());
+                _aeService.AccessRightsOperations.SetAccessRights(CommandOperation.Execute,SetUsersForSave().ToArray());
                 base.OnSave();
             }
             catch (Exception)

@@ -89,7 +89,7 @@ namespace AE.HillValley.ViewModels
 
             DisableValidation(true);
 
-            _resultAction = args as Action<WorkflowModel.WorkflowEnum>;
+            _resultAction = args as Action<Common.UI.Workflow.WorkflowModel.WorkflowEnum>;
         }
 
         #endregion
@@ -192,11 +192,11 @@ namespace AE.HillValley.ViewModels
                 return ((stagingDate.Value >= minDateTime));
             }
         }
-        private void SetPretext(WorkflowModel.WorkflowEnum wft)
+        private void SetPretext(Common.UI.Workflow.WorkflowModel.WorkflowEnum wft)
         {
             switch (wft)
             {
-                case WorkflowModel.WorkflowEnum.Future:
+                case Common.UI.Workflow.WorkflowModel.WorkflowEnum.StagingDateInFuture:
                     WorkflowPretext = ResourceHelper.GetString("FutureWorkflowPretext");
                     break;
                 default:
@@ -224,7 +224,7 @@ namespace AE.HillValley.ViewModels
         {
             // The save must succeed before the workflow is queried, since MoveForwards stops here
             // on failure and the workflow is presumably worked out from the saved date.
-            var result = _ae.SettingsOperations.SetHillValleyPostStagingDate(SDK.API.Interfaces.CommandOperation.FinishOnly, StagingDate);
+            var result = _ae.SettingsOperations.SetHillValleyPostStagingDate(SDK.API.Interfaces.CommandOperation.Execute, StagingDate);
 
             if (!result.Validation.Succeeded)
             {
@@ -249,13 +249,13 @@ namespace AE.HillValley.ViewModels
         #endregion
 
         #region Workflow Management
-        public WorkflowModel.WorkflowEnum CalculateWorkflowType()
+        public Common.UI.Workflow.WorkflowModel.WorkflowEnum CalculateWorkflowType()
         {
             if (_ae != null)
             {
                 // Reset first so a failed service call reports None rather than a workflow left
                 // over from an earlier attempt.
-                WorkflowType = WorkflowModel.WorkflowEnum.None;
+                WorkflowType = Common.UI.Workflow.WorkflowModel.WorkflowEnum.None;
 
                 var result = _ae.HillValleyWorkflowOperations.GetHighestPriorityWorkflow();
                 
@@ -273,7 +273,7 @@ namespace AE.HillValley.ViewModels
         {
             // None is never persisted, so stored state keeps its previous workflow when none could
             // be determined.
-            if (WorkflowType != WorkflowModel.WorkflowEnum.None)
+            if (WorkflowType != Common.UI.Workflow.WorkflowModel.WorkflowEnum.None)
             {
                 WizardState ws = WizardStateManager.Instance.State;
 
@@ -300,9 +300,9 @@ namespace AE.HillValley.ViewModels
                     if (!ws.HasTasks)
                     {
                         ws.Tasks = new List<TaskState>();
-                        foreach (var task in Enum.GetValues(typeof(WorkflowModel.TaskEnum)))
+                        foreach (var task in Enum.GetValues(typeof(Common.UI.Workflow.WorkflowModel.TaskEnum)))
                         {
-                            var taskState = new TaskState { Task = (WorkflowModel.TaskEnum)task };
+                            var taskState = new TaskState { Task = (Common.UI.Workflow.WorkflowModel.TaskEnum)task };
                             ws.Tasks.Add(taskState);
                         }
                     }
@@ -330,7 +330,7 @@ namespace AE.HillValley.ViewModels
 
                 this.WorkflowType = CalculateWorkflowType();
 
-                if (this.WorkflowType == WorkflowModel.WorkflowEnum.None)
+                if (this.WorkflowType == Common.UI.Workflow.WorkflowModel.WorkflowEnum.None)
                 {
                     var resourceKey = "UnableToDetermineWorkflowMessage";
                     var message = ResourceHelper.GetString(resourceKey);
@@ -381,10 +381,10 @@ namespace AE.HillValley.ViewModels
             return ret;
         }
         
-        public WorkflowModel.WorkflowEnum WorkflowType
+        public Common.UI.Workflow.WorkflowModel.WorkflowEnum WorkflowType
         {
             get { return _workflowType; }
-            set { Set<WorkflowModel.WorkflowEnum>(() => WorkflowType, ref _workflowType, value); }
+            set { Set<Common.UI.Workflow.WorkflowModel.WorkflowEnum>(() => WorkflowType, ref _workflowType, value); }
         }
         
         public HeaderInfo HeaderInfo
@@ -409,10 +409,10 @@ namespace AE.HillValley.ViewModels
         #region Fields
         private RelayCommand _commitStagingDateCommand;
         private DateTime? _stagingDate;
-        private WorkflowModel.WorkflowEnum _workflowType;
+        private Common.UI.Workflow.WorkflowModel.WorkflowEnum _workflowType;
         readonly IDialogService _ds;
         readonly IAppServiceAE _ae;
-        Action<WorkflowModel.WorkflowEnum> _resultAction;
+        Action<Common.UI.Workflow.WorkflowModel.WorkflowEnum> _resultAction;
         private ICommand _findStagingDateCommand;
 
         private Nullable<int> _helpId;

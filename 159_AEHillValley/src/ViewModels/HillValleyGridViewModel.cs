@@ -124,7 +124,7 @@ namespace AE.HillValley.ViewModels
         {
             // Only a Yes answer passes true to the closing action; any other answer passes false.
             if (HasChanged)
-                DialogService.ShowMessage(Common.UI.Helpers.VisualTreeHelpers.GetParentView(View), new QuestionMessageArgs(ResourceHelper.GetString("ModuleName"), ResourceHelper.GetString("CancelWithChanges"), ma => onConfirmedAction.Invoke(ma.Result == MessageResultEnum.Yes), MessageBoxButton.YesNo));
+                DialogService.ShowMessage(Druid.MVVM.WPF.VisualTreeHelpers.GetParentView(View), new QuestionMessageArgs(ResourceHelper.GetString("ModuleName"), ResourceHelper.GetString("CancelWithChanges"), ma => onConfirmedAction.Invoke(ma.Result == MessageResultEnum.Yes), MessageBoxButton.YesNo));
             else
                 onConfirmedAction.Invoke(true);
         }

@@ -23,7 +23,7 @@ namespace AE.HillValley.ViewModels
         /// </summary>
         private bool _firstChance = true;
         public LessThan6WeeksWorkflowViewModel(INavigationService ns, IViewModelLocator locator, IAppServiceAE appServiceAe) :
-            base(ns, locator, Common.UI.Workflow.WorkflowModel.WorkflowEnum.LessThan6Weeks)
+            base(ns, locator, Common.UI.Workflow.WorkflowModel.WorkflowEnum.StagingDateWithin6Weeks)
         {
             _appServiceAe = appServiceAe;
         }
@@ -42,7 +42,7 @@ namespace AE.HillValley.ViewModels
                 _firstChance = false;
             }
 
-            SetTaskAvailability(workflow, Common.UI.Workflow.WorkflowModel.TaskEnum.Restore, _restoreRequired);
+            SetTaskAvailability(workflow, Common.UI.Workflow.WorkflowModel.TaskEnum.RestoreData, _restoreRequired);
         }
 
         private void CheckGrantAccess(Common.UI.Workflow.WorkflowModel.Workflow workflow)

@@ -54,7 +54,7 @@ namespace AE.HillValley.ViewModels
         {
             switch (gm.Message)
             {
-                case AE.HillValley.Messages.Workflow.Cancel:
+                case AE.HillValley.Messages.WorkflowMessageEnum.BackedOutOfWorkflow:
                     {
                         // Direction is Back only while the Hello screen is shown, then reset to
                         // None so later navigation is not treated as going back.
@@ -171,7 +171,7 @@ namespace AE.HillValley.ViewModels
             {
                 // Save failures are ignored; OnCancel in finally always closes the module.
                 // Failures in the re-read above are not caught.
-                _aeService.SettingsOperations.SetPostStagingDateDetails(SDK.API.Interfaces.CommandOperation.FinishOnly, postStagingDateDetails);
+                _aeService.SettingsOperations.SetPostStagingDateDetails(SDK.API.Interfaces.CommandOperation.Execute, postStagingDateDetails);
             }
             catch (Exception)
             {
@@ -189,19 +189,19 @@ namespace AE.HillValley.ViewModels
             // CurrentWorkflowViewModel unchanged.
             switch (wft)
             {
-                case Common.UI.Workflow.WorkflowModel.WorkflowEnum.Future:
+                case Common.UI.Workflow.WorkflowModel.WorkflowEnum.StagingDateInFuture:
                     // Resolved separately from the shown view; whether both are the same instance
                     // depends on the locator's lifetime settings.
                     this.CurrentWorkflowViewModel = _locator.Resolve<ViewModels.FutureWorkflowViewModel>();
                     this._localNavService.ShowViewModel<ViewModels.FutureWorkflowViewModel>();
                     break;
 
-                case Common.UI.Workflow.WorkflowModel.WorkflowEnum.Mt6Weeks:
+                case Common.UI.Workflow.WorkflowModel.WorkflowEnum.StagingDateOver6WeeksAgo:
                     this.CurrentWorkflowViewModel = _locator.Resolve<ViewModels.MoreThan6WeeksWorkflowViewModel>();
                     this._localNavService.ShowViewModel<ViewModels.MoreThan6WeeksWorkflowViewModel>();
                     break;
 
-                case Common.UI.Workflow.WorkflowModel.WorkflowEnum.Less6Weeks:
+                case Common.UI.Workflow.WorkflowModel.WorkflowEnum.StagingDateWithin6Weeks:
                     this.CurrentWorkflowViewModel = _locator.Resolve<ViewModels.LessThan6WeeksWorkflowViewModel>();
                     this._localNavService.ShowViewModel<ViewModels.LessThan6WeeksWorkflowViewModel>();
                     break;

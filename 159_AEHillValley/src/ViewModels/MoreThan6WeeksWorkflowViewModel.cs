@@ -1,8 +1,6 @@
 using AE.HillValley.ViewModels.Stages;
 using Autoenrolment.AppServices.Interfaces;
 using UK.Payroll.Common.Theme;
-using Common.UI.Assets;
-using Common.UI.ViewModel.Workflow;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.ViewModel;
 using System.Linq;
@@ -29,7 +27,7 @@ namespace AE.HillValley.ViewModels
         /// MTGT instance.
         /// </summary>
         public MoreThan6WeeksWorkflowViewModel(INavigationService ns, IViewModelLocator locator, IAppServiceAE appServiceAe)
-            : base(ns, locator, WorkflowEnum.MTGT)
+            : base(ns, locator, WorkflowEnum.StagingDateOver6WeeksAgo)
         {
             _appServiceAe = appServiceAe;
         }
@@ -40,7 +38,7 @@ namespace AE.HillValley.ViewModels
         /// Gets called when the workflow changes. This should be the first method called after the 
         /// workflow for the screen is populated.
         /// </summary>
-        protected override void WorkflowChanged(Workflow workflow)
+        protected override void WorkflowChanged(Common.UI.Workflow.WorkflowModel.Workflow workflow)
         {
             // The rollback check runs once per instance; the grant-access check runs on every
             // workflow change so the link tracks the current user list.
@@ -52,14 +50,14 @@ namespace AE.HillValley.ViewModels
         ///     Determines if a rollback is needed,
         ///     and then sets up the Rollback task availability, on first chance ONLY!
         /// </summary>
-        private void ConfigureRestore(Workflow workflow)
+        private void ConfigureRestore(Common.UI.Workflow.WorkflowModel.Workflow workflow)
         {
             if (_firstChance)  // do check first chance only!
             {
                 // Queried only once per instance; later workflow changes leave the Rollback
                 // availability as first set.
                 var result = _appServiceAe.RollbackOperations.IsRollbackNeeded();
-                SetTaskAvailability(workflow, TaskEnum.Rollback, result.Data);
+                SetTaskAvailability(workflow, TaskEnum.RestoreData, result.Data);
                 _firstChance = false;
             }
         }
@@ -69,7 +67,7 @@ namespace AE.HillValley.ViewModels
         ///     if not it disabled the link.
         /// </summary>
         /// <param name="workflow"></param>
-        private void CheckGrantAccess(Workflow workflow)
+        private void CheckGrantAccess(Common.UI.Workflow.WorkflowModel.Workflow workflow)
         {
             var result = _appServiceAe.AccessRightsOperations.UserIds();
             // The GrantAccess task is available only when at least one user id is returned.

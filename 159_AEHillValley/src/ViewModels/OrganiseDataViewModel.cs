@@ -1,14 +1,9 @@
 using AE.HillValley.Wrappers;
-using Druid.Interfaces.Exceptions;
-using Druid.Interfaces.Utils;
-using Druid.MVVM.WPF.Commands;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
-using QuaviTia.ZALVADOR.Modules.AE.Common.Models;
-using QuaviTia.ZALVADOR.Modules.AE.Common.UI.Models;
 using Common.UI.Helpers;
 using Common.UI.Steps;
 using Common.UI.ViewModel;
@@ -238,7 +233,7 @@ namespace AE.HillValley.ViewModels
 			// Employees are handed on only when moving forward from a step other than the first.
 			// In every other case the next step receives null Employees.
 			if (!IsCurrentStepFirstStep() 
-				&& Direction == DirectionEnum.BackwardsToNext)
+				&& Direction == DirectionEnum.Forward)
 			{
 				vmWrapperProvider
 					= GetViewModelForStep(PreviousStep.Value) as IOrganiseDataEmployeeWrapperProvider;

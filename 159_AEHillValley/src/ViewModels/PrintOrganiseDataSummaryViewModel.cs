@@ -2,6 +2,7 @@ using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using AE.HillValley.ViewModels.OrganiseData;
 using Common.UI.Reporting;
+using Druid.MVVM.WPF;
 using Druid.MVVM.WPF.Helpers;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
@@ -101,7 +102,7 @@ namespace AE.HillValley.ViewModels
                 new PathRequestDTO
                 {
                     RequestedName = ResourceHelper.GetString("AeStatusSummaryFilename"),
-                    PathType = PathType.Reports,
+                    PathType = PathType.Company,
                     Exact = false,
                     IncludeCompanyName = true,
                     IncludeDateStamp = true
@@ -200,7 +201,7 @@ namespace AE.HillValley.ViewModels
             var postponed = viewModel.Postponed.Select(employee => new AdditionalReportDataDTO()
             {
                 Value1 = (double)SummaryGroupType.Postponed,
-                Text5 = employee.AEStatus.GetEnumDescription(),
+                Text5 = employee.AEStatus.Description(),
                 EmployeeReference = employee.Reference,
                 Date5 = employee.PostponementEnd
             });

@@ -18,7 +18,7 @@ namespace AE.HillValley.ViewModels
     /// Records advice from the pensions regulator and confirmation that contact took place. Saving
     /// stores the advice, writes it as a PDF and keeps the confirmation in wizard state.
     /// </summary>
-    public class RecordTPRAdviceViewModel : Common.UI.ViewModel.PersistingViewModel
+    public class RecordTPRAdviceViewModel : PersistingViewModel
     {
         private readonly IAppServiceAE _aeService;
         private readonly IDialogService _dialogService;
@@ -152,7 +152,7 @@ namespace AE.HillValley.ViewModels
                     {
                         var psdd = result.Data;
                         psdd.TPRAdvice = TPRAdvice;
-                        if (_aeService.SettingsOperations.SetPostStagingDateDetails(SDK.API.Interfaces.CommandOperation.Modify, psdd).Validation.Succeeded)
+                        if (_aeService.SettingsOperations.SetPostStagingDateDetails(SDK.API.Interfaces.CommandOperation.Execute, psdd).Validation.Succeeded)
                         {
                             // Set before the PDF step because the advice is already stored, so a
                             // failed PDF does not leave the screen counting as changed.
@@ -217,7 +217,7 @@ namespace AE.HillValley.ViewModels
                 new PathRequestDTO()
                 {
                     RequestedName = ResourceHelper.GetString("TPRReportFilename"),
-                    PathType = PathType.Reports,
+                    PathType = PathType.Company,
                     Exact = false,
                     IncludeCompanyName = true,
                     IncludeDateStamp = true

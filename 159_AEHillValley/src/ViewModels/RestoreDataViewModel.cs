@@ -2,7 +2,6 @@ using AE.HillValley.Wrappers;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using Druid.MVVM.WPF.Services;
-using Druid.MVVM.WPF.Services.EventArgs;
 using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;
 using Druid.MVVM.WPF.Wrappers;

@@ -80,7 +80,7 @@ namespace AE.HillValley.ViewModels
                         {
                             // Only a completed load replaces the cache; on any other state
                             // AllItems keeps its previous contents.
-                            if (r.State == AsyncProcessorState.Completed)
+                            if (r.State == AsyncProcessorState.Successful)
                             {
                                 // cache the results
                                 AllItems =
@@ -160,7 +160,7 @@ namespace AE.HillValley.ViewModels
             var dtos = itemsToUpdate.Select(i => i.DTO).ToList();
             // The busy and cancellable flags are restored only if this call returns; an exception
             // leaves the screen busy and not cancellable.
-            _aeService.CompanySetupOperations.UpdatePayElementQualifyingEarningsFlag(CommandOperation.Update, dtos);
+            _aeService.CompanySetupOperations.UpdatePayElementQualifyingEarningsFlag(CommandOperation.Execute, dtos);
 
             base.OnSave();
 

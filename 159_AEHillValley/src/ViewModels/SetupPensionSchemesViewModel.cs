@@ -8,7 +8,6 @@ using Druid.MVVM.WPF.ViewModel;
 using Druid.MVVM.WPF.Wrappers;
 using AECommon;
 using AECommon.Wrappers;
-using AEHillValley;
 using PensionProviders.AppServices.Interfaces;
 using PensionProviders.AppServices.Interfaces.Providers;
 using SDK.API.Interfaces;
@@ -18,7 +17,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using UK.Payroll.Common.Theme;
-using HVUIHelpers = AE.HillValley.Helpers.HVUIHelpers;
+using AE.HillValley.Filters;
 
 
 namespace AE.HillValley.ViewModels
@@ -73,7 +72,7 @@ namespace AE.HillValley.ViewModels
 
     private void OnDataLoaded(CallbackArgs<DataServiceResult<IEnumerable<PensionSchemeWrapper>>> r)
     {
-      if (r.State == AsyncProcessorState.Completed)
+      if (r.State == AsyncProcessorState.Successful)
       {
         // A null result gives an empty collection, so the filters, totals and validity still read
         // a list rather than null. Validation is switched on only once loading has completed.
@@ -254,8 +253,8 @@ namespace AE.HillValley.ViewModels
       {
         // The default scheme is sent before the scheme list. Null is sent when no scheme is marked
         // default.
-        _aeService.SettingsOperations.SetDefaultPensionScheme(CommandOperation.Update, currentDefaultScheme == null ? null : currentDefaultScheme.DTO);
-        _aeService.PensionSchemeOperations.UpdatePensionSchemes(CommandOperation.Update, updatedSchemes);
+        _aeService.SettingsOperations.SetDefaultPensionScheme(CommandOperation.Execute, currentDefaultScheme == null ? null : currentDefaultScheme.DTO);
+        _aeService.PensionSchemeOperations.UpdatePensionSchemes(CommandOperation.Execute, updatedSchemes);
         base.OnSave();
       }
       catch (Exception ex)

@@ -5,6 +5,7 @@ using System.Linq;
 using System.ComponentModel;
 using Autoenrolment.AppServices.Interfaces;
 using Common.UI.Helpers;
+using Druid.MVVM.WPF;
 using Druid.MVVM.WPF.Helpers;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
@@ -17,14 +18,10 @@ using Common.UI.Workflow.Workflows;
 using Common.UI.Workflow.WorkflowModel;
 using AE.HillValley.ViewModels.Stages;
 using UK.Payroll.Common.Theme;
-using Druid.MVVM.WPF.Services.Arguments;
-using QuaviTia.ZALVADOR.Modules.AE.Common.Helper;
 using AE.HillValley.Messages;
 using System.Windows;
 using SDK.API.Interfaces.Enumerations;
-using Druid.Interfaces.Helper;
 using Task = Common.UI.Workflow.WorkflowModel.Task;
-using UK.Payroll.Common.AppSettings;
 
 namespace AE.HillValley.ViewModels
 {
@@ -35,7 +32,7 @@ namespace AE.HillValley.ViewModels
         protected readonly IViewModelLocator ViewModelLocator;
         private readonly IAppServiceAE _appServiceAe;
         private readonly IDialogService _dialogService;
-        protected Workflow Workflow;
+        protected Common.UI.Workflow.WorkflowModel.Workflow Workflow;
         private bool _firstRun;
 
         public WorkflowViewModelBase(INavigationService ns, IViewModelLocator viewModelLocator,
@@ -50,7 +47,7 @@ namespace AE.HillValley.ViewModels
             _firstRun = true;
         }
 
-        protected virtual void PreProcessWorkflow(Workflow workflow)
+        protected virtual void PreProcessWorkflow(Common.UI.Workflow.WorkflowModel.Workflow workflow)
         {
         }
 
@@ -252,7 +249,7 @@ namespace AE.HillValley.ViewModels
                     if (ProductIdentifier.Instance.ProgramId == ProgramIdentifier.Ephesoft ||
                         !ProductIdentifier.Instance.AccessToPDX)
                     {
-                        if (decisionStep.StageType == StageEnum.DecisionAePdsOrMedicalEvidence)
+                        if (decisionStep.StageType == StageEnum.SetupPDXOrContinue)
                         {
                             decisionStep.SelectedOption = decisionStep.Options.FirstOrDefault(a => a.Answer.WorkflowType.ToString().Contains("WithoutPDX"));
                         }
@@ -308,11 +305,11 @@ namespace AE.HillValley.ViewModels
             {
                 var currentStage = GetStageForStep(currentStep);
 
-                var currentTask = currentStage.Tasks.FirstOrDefault(t => t.TaskType == TaskEnum.PasteBackup);
+                var currentTask = currentStage.Tasks.FirstOrDefault(t => t.TaskType == TaskEnum.RestoreData);
                 // Going back from a stage that holds a paste-backup task which can be marked done
                 // is blocked while a rollback is still needed; the user gets an info message and
                 // the step stays where it is.
-                if (Direction == DirectionEnum.Backward && currentTask != null && currentTask.CanBeMarkedAsDone && _appServiceAe.RollbackOperations.IsRollbackNeeded().Data)
+                if (Direction == DirectionEnum.Back && currentTask != null && currentTask.CanBeMarkedAsDone && _appServiceAe.RollbackOperations.IsRollbackNeeded().Data)
                 {
                     canProceed = false;
                     _dialogService.ShowMessage(VisualTreeHelpers.GetParentView(View), new MessageArgs(MessageTypeEnum.Info, ResourceHelper.GetString("UnusableBackupTitle"), ResourceHelper.GetString("UnusableBackupMessage"), MessageBoxButton.OK));
@@ -510,7 +507,7 @@ namespace AE.HillValley.ViewModels
         /// <summary>
         /// extend step wizard with supplied addition steps
         /// </summary>
-        protected ObservableCollection<StepWrapper<StageEnum>> ExtendSteps(Workflow workflow)
+        protected ObservableCollection<StepWrapper<StageEnum>> ExtendSteps(Common.UI.Workflow.WorkflowModel.Workflow workflow)
         {
             ObservableCollection<StepWrapper<StageEnum>> wrappedSteps = GetStepsForStages(workflow.Stages);
             foreach (StepWrapper<StageEnum> t in wrappedSteps)
@@ -522,7 +519,7 @@ namespace AE.HillValley.ViewModels
             return wrappedSteps;
         }
 
-        protected ObservableCollection<StepWrapper<StageEnum>> InsertSteps(StepWrapper<StageEnum> fromStep,Workflow workflow)
+        protected ObservableCollection<StepWrapper<StageEnum>> InsertSteps(StepWrapper<StageEnum> fromStep,Common.UI.Workflow.WorkflowModel.Workflow workflow)
         {
             // Stages are inserted into the workflow at the index of the step in the step list.
             // This assumes both lists hold the same stages in the same order; any drift puts the
@@ -549,7 +546,7 @@ namespace AE.HillValley.ViewModels
             return wrappedSteps;
         }
 
-        protected void RemoveSteps(Workflow workflow)
+        protected void RemoveSteps(Common.UI.Workflow.WorkflowModel.Workflow workflow)
         {
             // Stages and steps are matched by stage type. If a stage type appears twice, the first
             // matching step is removed.
@@ -573,14 +570,14 @@ namespace AE.HillValley.ViewModels
             WorkflowChanged(Workflow);
         }
 
-        private void ProcessWorkflowChanged(Workflow workflow)
+        private void ProcessWorkflowChanged(Common.UI.Workflow.WorkflowModel.Workflow workflow)
         {
             WorkflowChanged(workflow);
             RaisePropertyChanged(() => AvailableSteps);
             RaisePropertyChanged(() => Breadcrumbs);
         }
 
-        protected virtual void WorkflowChanged(Workflow workflow)
+        protected virtual void WorkflowChanged(Common.UI.Workflow.WorkflowModel.Workflow workflow)
         {
         }
 
@@ -595,7 +592,7 @@ namespace AE.HillValley.ViewModels
         }
 
         protected void SetTaskAvailability(
-            Workflow workflow,
+            Common.UI.Workflow.WorkflowModel.Workflow workflow,
             TaskEnum taskType,
             bool isAvailable)
         {
@@ -642,7 +639,7 @@ namespace AE.HillValley.ViewModels
             // Until then, it is true only if a confirm-corrections task has been saved.
             if (!WizardStateManager.Instance.State.CriticalInfoSaved)
             {
-                return Workflow.Stages.Any(s => s.Tasks.Any(t => t.TaskType == TaskEnum.ConfirmCorrections && t.IsSaved));
+                return Workflow.Stages.Any(s => s.Tasks.Any(t => t.TaskType == TaskEnum.OrganiseData && t.IsSaved));
             }
 
             return true;

@@ -1,5 +1,4 @@
 using Common.UI.Helpers;
-using Common.UI.ViewModels;
 using Druid.MVVM.WPF.View;
 using System.Windows;
 using System.Windows.Controls;

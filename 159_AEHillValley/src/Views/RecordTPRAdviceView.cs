@@ -1,7 +1,6 @@
 using System.Windows;
 using Common.UI.Helpers;
 using Druid.MVVM.WPF.View;
-using Autoenrolment.AppServices.Interfaces.Enumerations;
 
 
 namespace AE.HillValley.Views

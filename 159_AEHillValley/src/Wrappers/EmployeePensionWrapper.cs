@@ -74,7 +74,7 @@ namespace AE.HillValley.Wrappers
                     this.RaisePropertyChanged(() => IsActiveMembershipAchievedEnabled);
 
                     // This is true only when the status is ContractuallyEnrolled.
-                    ContractuallyEnrolled = AEStatus == AutoEnrolmentStatus.ContractuallyEnrolledOrFTC;
+                    ContractuallyEnrolled = AEStatus == AutoEnrolmentStatus.ContractuallyEnrolled;
 
                 }
             }
@@ -89,8 +89,8 @@ namespace AE.HillValley.Wrappers
         {
             get
             {
-                return HowJoinedStatus == HowJoinedSchemeStatusEnum.AEOptIn
-                    || HowJoinedStatus == HowJoinedSchemeStatusEnum.AEOptOut;
+                return HowJoinedStatus == HowJoinedSchemeStatusEnum.AutoEnrolled
+                    || HowJoinedStatus == HowJoinedSchemeStatusEnum.OptedIn;
             }
         }
         /// <summary>
@@ -120,7 +120,7 @@ namespace AE.HillValley.Wrappers
                 // HowJoinedStatus.
                 return _howJoinedStatusList
                    ?? (_howJoinedStatusList
-                   = new SelectableEnumInfoList<HowJoinedSchemeStatusEnum>(value => HowJoinedStatus = value, null, new[] { HowJoinedSchemeStatusEnum.NoSelection }));
+                   = new SelectableEnumInfoList<HowJoinedSchemeStatusEnum>(value => HowJoinedStatus = value, null, new[] { HowJoinedSchemeStatusEnum.None }));
             }
         }
 
@@ -141,7 +141,7 @@ namespace AE.HillValley.Wrappers
         {
             if (IsValidationEnabled)
             {
-                if (HowJoinedStatus == HowJoinedSchemeStatusEnum.NoSelection)
+                if (HowJoinedStatus == HowJoinedSchemeStatusEnum.None)
                 {
                     return "Please choose a status";
                 }
@@ -162,17 +162,17 @@ namespace AE.HillValley.Wrappers
         {
             switch (howJoinedStatus)
             {
-                case HowJoinedSchemeStatusEnum.AEOptIn:
-                    return AutoEnrolmentStatus.AutoEnroled;
-                case HowJoinedSchemeStatusEnum.ContractuallyEnrolled:
-                    return AutoEnrolmentStatus.ContractuallyEnrolledOrFTC;
-                case HowJoinedSchemeStatusEnum.JoinedBefore:
+                case HowJoinedSchemeStatusEnum.AutoEnrolled:
+                    return AutoEnrolmentStatus.AutoEnrolled;
+                case HowJoinedSchemeStatusEnum.Contractual:
+                    return AutoEnrolmentStatus.ContractuallyEnrolled;
+                case HowJoinedSchemeStatusEnum.Joined:
                     return AutoEnrolmentStatus.Postponed;
-                case HowJoinedSchemeStatusEnum.AEOptOut:
+                case HowJoinedSchemeStatusEnum.OptedIn:
                     return AutoEnrolmentStatus.OptOut;
 
             }
-            return AutoEnrolmentStatus.NoStatus;
+            return AutoEnrolmentStatus.None;
         }
 
     

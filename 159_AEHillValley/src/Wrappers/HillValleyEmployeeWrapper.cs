@@ -352,7 +352,7 @@ namespace AE.HillValley.Wrappers
         {
             get
             {
-                var minDate = AEStatus == AutoEnrolmentStatus.EligibleJobHolder ?
+                var minDate = AEStatus == AutoEnrolmentStatus.EligibleJobholder ?
                     EligibleJobholderStatusAchieved : StagingDate;
 
                 // The pay reference period lookup calls the app service, so its result is cached
@@ -389,7 +389,7 @@ namespace AE.HillValley.Wrappers
         {
             get
             {
-                if (AEStatus == AutoEnrolmentStatus.EligibleJobHolder)
+                if (AEStatus == AutoEnrolmentStatus.EligibleJobholder)
                 {
                     // For an eligible jobholder, the three months run from the date that status
                     // was achieved, not from staging.
@@ -481,7 +481,7 @@ namespace AE.HillValley.Wrappers
         /// <summary>
         /// Whether the viewmodel is in the context of jobholder postponement.
         /// </summary>
-        public bool IsJobholderPostponement => AEStatus == AutoEnrolmentStatus.EligibleJobHolder;
+        public bool IsJobholderPostponement => AEStatus == AutoEnrolmentStatus.EligibleJobholder;
 
         #endregion
 
@@ -534,7 +534,7 @@ namespace AE.HillValley.Wrappers
             {
                 // Picking an entry in the list writes it back to NotEnrolledStatus.
                 NotEnrolledStatus = s;
-            }, null,(IEnumerable<NotEnrolledStatusEnum>) new [] {NotEnrolledStatusEnum.NotSet}));
+            }, null,(IEnumerable<NotEnrolledStatusEnum>) new [] {NotEnrolledStatusEnum.None}));
 
         /// <summary>
         /// Gets the AE status list.
@@ -566,6 +566,24 @@ namespace AE.HillValley.Wrappers
                 }
 
                 return aeStatusList;
+            }
+        }
+
+        /// <summary>
+        /// The auto-enrolment statuses an employee may be given on a step: left or opted out when
+        /// saying how they left, postponed (by the company) or eligible jobholder when saying until
+        /// when. The other steps record their own statuses, so offer none.
+        /// </summary>
+        public static IEnumerable<AutoEnrolmentStatus> GetStatusToInclude(OrganiseDataEnum step)
+        {
+            switch (step)
+            {
+                case OrganiseDataEnum.HowDidTheyLeave:
+                    return new[] { AutoEnrolmentStatus.Left, AutoEnrolmentStatus.OptOut };
+                case OrganiseDataEnum.PostponedUntilWhen:
+                    return new[] { AutoEnrolmentStatus.Postponed, AutoEnrolmentStatus.EligibleJobholder };
+                default:
+                    return new AutoEnrolmentStatus[0];
             }
         }
 
@@ -611,8 +629,8 @@ namespace AE.HillValley.Wrappers
 
         private bool HowDidTheyLeaveStatusIsValid()
         {
-            return AEStatus == AutoEnrolmentStatus.LeftTheCompany ||
-                AEStatus == AutoEnrolmentStatus.Opted_out;
+            return AEStatus == AutoEnrolmentStatus.Left ||
+                AEStatus == AutoEnrolmentStatus.OptOut;
 
         }
 
@@ -625,13 +643,13 @@ namespace AE.HillValley.Wrappers
 
         private bool EmployeesNotInAPensionStatusIsValid()
         {
-            return NotEnrolledStatus != NotEnrolledStatusEnum.NotSet;
+            return NotEnrolledStatus != NotEnrolledStatusEnum.None;
         }
 
         private bool PostponedUntilStatusIsValid()
         {
-            return AEStatus == AutoEnrolmentStatus.PostponedUntil ||
-                AEStatus == AutoEnrolmentStatus.EligibleJobHolder;
+            return AEStatus == AutoEnrolmentStatus.Postponed ||
+                AEStatus == AutoEnrolmentStatus.EligibleJobholder;
         }
 
         /// <summary>
@@ -793,7 +811,7 @@ namespace AE.HillValley.Wrappers
                         // eligible jobholder date has not been entered yet.
                         if (MinimumPostponementDate == null 
                             && MaximumPostponementDate == null
-                            && AEStatus == AutoEnrolmentStatus.EligibleJobHolder)
+                            && AEStatus == AutoEnrolmentStatus.EligibleJobholder)
                         {
                             return "please enter an eligible jobholder status achieved date to calculate your minimum and maximum postponement end date";
                         }
@@ -808,14 +826,14 @@ namespace AE.HillValley.Wrappers
                     break;
 
                 case nameof(EligibleJobholderStatusAchieved):
-                    if (EligibleJobholderStatusAchieved == null && AEStatus == AutoEnrolmentStatus.EligibleJobHolder)
+                    if (EligibleJobholderStatusAchieved == null && AEStatus == AutoEnrolmentStatus.EligibleJobholder)
                     {
                         return "please enter a date";
                     }
 
                     // The allowed range runs from staging to yesterday. A null StagingDate makes
                     // the lower check false.
-                    if (AEStatus == AutoEnrolmentStatus.EligibleJobHolder &&
+                    if (AEStatus == AutoEnrolmentStatus.EligibleJobholder &&
                         (StagingDate > EligibleJobholderStatusAchieved ||
                         EligibleJobholderStatusAchieved > DateTime.Now.AddDays(-1)))
                     {
@@ -841,7 +859,7 @@ namespace AE.HillValley.Wrappers
                         var coll = sender as ICollection<EmployeePensionWrapper>;
                         if (coll != null)
                         {
-                            var selectedSchemes = EmployeeQualifyingSchemeWrappers.Where(p => p.HowJoinedStatus == HowJoinedSchemeStatusEnum.JoinedBefore).ToList();
+                            var selectedSchemes = EmployeeQualifyingSchemeWrappers.Where(p => p.HowJoinedStatus == HowJoinedSchemeStatusEnum.Joined).ToList();
                             // Only one scheme may be marked as joined before. If two or more are
                             // marked, each marked one is flagged invalid. Otherwise every wrapper
                             // is reset to valid.
@@ -890,7 +908,7 @@ namespace AE.HillValley.Wrappers
         /// when the base state is unchanged. This throws if the scheme wrappers are null.
         /// </summary>
         public override bool HasChanged =>
-            ((EmployeeQualifyingSchemeWrappers.Any(w => w.HasChanged)) || (NotEnrolledStatus != NotEnrolledStatusEnum.NotSet)) || base.HasChanged;
+            ((EmployeeQualifyingSchemeWrappers.Any(w => w.HasChanged)) || (NotEnrolledStatus != NotEnrolledStatusEnum.None)) || base.HasChanged;
         #endregion
     }
 }

@@ -13,5 +13,13 @@ namespace Common.UI.Helpers
         {
             NavigateTo(urlOrId);
         }
+
+        /// <summary>
+        /// Opens the page by its redirect id (the page's number).
+        /// </summary>
+        public static void Launch(lanbeLix.WebPage page, string title)
+        {
+            Launch(((int)page).ToString(), title);
+        }
     }
 }

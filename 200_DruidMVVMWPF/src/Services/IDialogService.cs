@@ -10,6 +10,11 @@ namespace Druid.MVVM.WPF.Services
         void ShowMessage(IView owner, MessageArgs args);
 
         void ShowMessage<T>(IView owner, MessageArgs<T> args);
+
+        /// <summary>Asks for a file to open; the chosen path, or null when cancelled.</summary>
+        string ShowFileOpenDialog(string initialDirectory, string filter);
+
+        string ShowFileOpenDialog(string title, string initialDirectory, string filter);
     }
 
     /// <summary>Shows each message in a message box owned by the owner view's window.</summary>
@@ -32,6 +37,21 @@ namespace Druid.MVVM.WPF.Services
         public virtual void ShowMessage<T>(IView owner, MessageArgs<T> args)
         {
             ShowMessage(owner, (MessageArgs)args);
+        }
+
+        public string ShowFileOpenDialog(string initialDirectory, string filter)
+        {
+            return ShowFileOpenDialog(null, initialDirectory, filter);
+        }
+
+        public virtual string ShowFileOpenDialog(string title, string initialDirectory, string filter)
+        {
+            var dialog = new Microsoft.Win32.OpenFileDialog { Filter = filter ?? string.Empty, InitialDirectory = initialDirectory ?? string.Empty };
+            if (!string.IsNullOrEmpty(title))
+            {
+                dialog.Title = title;
+            }
+            return dialog.ShowDialog() == true ? dialog.FileName : null;
         }
 
         protected static MessageBoxImage GetImage(MessageTypeEnum messageType)

@@ -37,9 +37,19 @@ namespace Druid.MVVM.WPF.Services
         /// <summary>Whether the data differs from what was loaded.</summary>
         public virtual bool HasChanged => false;
 
+        /// <summary>Whether the view model's work has been saved (the base OnSave has run).</summary>
+        public bool IsSaved { get; protected set; }
+
         protected virtual void OnSave()
         {
+            IsSaved = true;
             OnRequestClose(closed => { });
+        }
+
+        /// <summary>Tells the save command that CanSave may have changed.</summary>
+        protected void RaiseCanSave()
+        {
+            (SaveCommand as RelayCommand)?.RaiseCanExecuteChanged();
         }
 
         protected virtual bool CanSave()

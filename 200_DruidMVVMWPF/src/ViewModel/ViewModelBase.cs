@@ -44,7 +44,7 @@ namespace Druid.MVVM.WPF.ViewModel
 
         public IView View { get; protected set; }
 
-        public bool IsInitialised { get; private set; }
+        public bool IsInitialised { get; protected set; }
 
         private object _initialiseArgs;
 
@@ -101,6 +101,9 @@ namespace Druid.MVVM.WPF.ViewModel
         {
             IsInitialised = false;
         }
+
+        /// <summary>Asks the view to close (OnRequestClose) and passes on whether it closed.</summary>
+        protected Action<Action<bool>> RequestCloseAction => OnRequestClose;
 
         /// <summary>Asks the view to close; the result says whether it closed.</summary>
         protected virtual void OnRequestClose(Action<bool> closeResult)
@@ -165,6 +168,9 @@ namespace Druid.MVVM.WPF.ViewModel
         #region validation
 
         public bool IsValidationEnabled { get; private set; }
+
+        /// <summary>Whether a property change is being validated now.</summary>
+        public bool IsValidating => _validating;
 
         public virtual bool IsValid
         {

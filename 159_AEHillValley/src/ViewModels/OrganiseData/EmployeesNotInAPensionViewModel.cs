@@ -18,6 +18,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using UK.Payroll.Common.Theme;
+using AE.HillValley.Filters;
 
 namespace AE.HillValley.ViewModels.OrganiseData
 {
@@ -76,7 +77,7 @@ namespace AE.HillValley.ViewModels.OrganiseData
 						// With no schemes, the Unknown reason alone decides Incomplete; Complete
 						// below takes the opposite case, so each such employee lands in exactly
 						// one of the two.
-						if (e.EmployeeQualifyingSchemes == null || (e.EmployeeQualifyingSchemes.Count == 0 && e.NotEnrolledStatus == NotEnrolledStatusEnum.Unknown))
+						if (e.EmployeeQualifyingSchemes == null || (e.EmployeeQualifyingSchemes.Count == 0 && e.NotEnrolledStatus == NotEnrolledStatusEnum.None))
 						{
 							return true;
 						}
@@ -90,7 +91,7 @@ namespace AE.HillValley.ViewModels.OrganiseData
 					{
 						// An employee whose schemes all ended before staging passes both this
 						// filter and Incomplete, whatever the reason set.
-						if (e.EmployeeQualifyingSchemes == null || (e.EmployeeQualifyingSchemes.Count == 0 && e.NotEnrolledStatus != NotEnrolledStatusEnum.Unknown))
+						if (e.EmployeeQualifyingSchemes == null || (e.EmployeeQualifyingSchemes.Count == 0 && e.NotEnrolledStatus != NotEnrolledStatusEnum.None))
 						{
 							return true;
 						}
@@ -149,7 +150,7 @@ namespace AE.HillValley.ViewModels.OrganiseData
 		/// Unknown is passed as the one excluded value, so a batch action cannot put employees back
 		/// to Unknown.
 		/// </summary>
-		public SelectableEnumInfoList<NotEnrolledStatusEnum> BatchNotEnrolledStatusList => _notEnrolledStatusList ?? (_notEnrolledStatusList = new SelectableEnumInfoList<NotEnrolledStatusEnum>(null, null, new[] { NotEnrolledStatusEnum.Unknown }));
+		public SelectableEnumInfoList<NotEnrolledStatusEnum> BatchNotEnrolledStatusList => _notEnrolledStatusList ?? (_notEnrolledStatusList = new SelectableEnumInfoList<NotEnrolledStatusEnum>(null, null, new[] { NotEnrolledStatusEnum.None }));
 
 		protected override ICommand InitialiseSetBatchStatusCommand()
 		{

@@ -12,9 +12,9 @@ using Druid.MVVM.WPF.Helpers;
 using Druid.MVVM.WPF.ViewModel;
 using UK.Payroll.Common.Theme;
 using AECommon.Wrappers;
-using Common.UI.Services.Interfaces;
 using AE.HillValley.UserControls;
 using AECommon.Helpers;
+using AE.HillValley.Filters;
 
 namespace AE.HillValley.ViewModels.OrganiseData
 {
@@ -68,9 +68,9 @@ namespace AE.HillValley.ViewModels.OrganiseData
                 case AEStatusFilterEnum.Incomplete:
                     // Incomplete means at least one scheme is still NotSet; Complete means none
                     // are. An employee with two schemes, one NotSet, shows under Incomplete only.
-                    return l => l.Where(e => e.EmployeeQualifyingSchemeWrappers != null && e.EmployeeQualifyingSchemeWrappers.Any() && e.EmployeeQualifyingSchemeWrappers.Any(p => p.HowJoinedStatus == HowJoinedSchemeStatusEnum.NotSet));
+                    return l => l.Where(e => e.EmployeeQualifyingSchemeWrappers != null && e.EmployeeQualifyingSchemeWrappers.Any() && e.EmployeeQualifyingSchemeWrappers.Any(p => p.HowJoinedStatus == HowJoinedSchemeStatusEnum.None));
                 case AEStatusFilterEnum.Complete:
-                    return l => l.Where(e => e.EmployeeQualifyingSchemeWrappers != null && e.EmployeeQualifyingSchemeWrappers.Any() && e.EmployeeQualifyingSchemeWrappers.All(p => p.HowJoinedStatus != HowJoinedSchemeStatusEnum.NotSet));
+                    return l => l.Where(e => e.EmployeeQualifyingSchemeWrappers != null && e.EmployeeQualifyingSchemeWrappers.Any() && e.EmployeeQualifyingSchemeWrappers.All(p => p.HowJoinedStatus != HowJoinedSchemeStatusEnum.None));
                 default:
                     return l => l;
             }
@@ -359,7 +359,7 @@ namespace AE.HillValley.ViewModels.OrganiseData
                 // NotSet is passed in the third argument and the list is built once and kept. The
                 // batch command sets whatever status is chosen from this list.
                 return _batchStatusList ?? (_batchStatusList = new SelectableEnumInfoList<HowJoinedSchemeStatusEnum>(
-                    null, null, new[] { HowJoinedSchemeStatusEnum.NotSet }));
+                    null, null, new[] { HowJoinedSchemeStatusEnum.None }));
             }
         }
 

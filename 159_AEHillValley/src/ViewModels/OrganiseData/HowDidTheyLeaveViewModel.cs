@@ -9,6 +9,7 @@ namespace AE.HillValley.ViewModels.OrganiseData
     using AECommon.Wrappers;
     using Druid.MVVM.WPF.Services;
     using UK.Payroll.Common.Theme;
+    using AE.HillValley.Filters;
 
     /// <summary>
     /// Step of the journey to update a persons leave status.
@@ -68,27 +69,27 @@ namespace AE.HillValley.ViewModels.OrganiseData
                     return l => l.Where(e => e.EmployeeQualifyingSchemes != null 
                                         && e.EmployeeQualifyingSchemes.Any(ea => ea.LeftScheme.HasValue) 
                                         && e.EmployeeQualifyingSchemes.Any(eq => eq.LeftScheme >= _stagingDate)
-                                        || e.NotEnrolledStatus == NotEnrolledStatusEnum.AutoEnrolled);
+                                        || e.NotEnrolledStatus == NotEnrolledStatusEnum.PreviouslyOptionOutOrLeft);
                 case AEStatusFilterEnum.Incomplete:
                     return l => l.Where(e =>
                     {
                         // An employee goes straight to the AutoEnrolled checks when the schemes
                         // are null, when none has a leave date while the status is neither
-                        // ReenrollmentDue nor OptOut, or when no leave date is on or after
+                        // Left nor OptOut, or when no leave date is on or after
                         // staging. Anyone else counts as incomplete.
                         if (e.EmployeeQualifyingSchemes == null
                         || !e.EmployeeQualifyingSchemes.Any(ea => ea.LeftScheme.HasValue
-                                && e.AEStatus != SDK.API.Interfaces.Enumerations.AutoEnrolmentStatus.ReenrollmentDue
+                                && e.AEStatus != SDK.API.Interfaces.Enumerations.AutoEnrolmentStatus.Left
                                 && e.AEStatus != SDK.API.Interfaces.Enumerations.AutoEnrolmentStatus.OptOut)
                                 || !e.EmployeeQualifyingSchemes.Any(eq => eq.LeftScheme >= _stagingDate))
                         {
-                            if (e.NotEnrolledStatus == NotEnrolledStatusEnum.AutoEnrolled)
+                            if (e.NotEnrolledStatus == NotEnrolledStatusEnum.PreviouslyOptionOutOrLeft)
                             {
                                 // An assessed AutoEnrolled employee with a scheme to opt out of,
                                 // whose opt-out request was received, stays incomplete until the
                                 // opted-out scheme join date is set. All other AutoEnrolled
                                 // employees reach the return below and count as incomplete.
-                                if (e.AEStatus != SDK.API.Interfaces.Enumerations.AutoEnrolmentStatus.NotAssessed && e.PensionSchemeToOptOutOf != null)
+                                if (e.AEStatus != SDK.API.Interfaces.Enumerations.AutoEnrolmentStatus.None && e.PensionSchemeToOptOutOf != null)
                                     if (e.OptOutRequestReceived.HasValue)
                                         return !e.OptedOutSchemeJoinedDate.HasValue;
                                 return true;
@@ -102,19 +103,19 @@ namespace AE.HillValley.ViewModels.OrganiseData
                     return l => l.Where(e =>
                     {
                         // A left-scheme employee is complete only once their status is
-                        // ReenrollmentDue or OptOut and a leave date falls on or after staging.
+                        // Left or OptOut and a leave date falls on or after staging.
                         // This mirrors the incomplete test above.
                         if (e.EmployeeQualifyingSchemes == null
                         || !e.EmployeeQualifyingSchemes.Any(ea => ea.LeftScheme.HasValue
-                                && (e.AEStatus == SDK.API.Interfaces.Enumerations.AutoEnrolmentStatus.ReenrollmentDue
+                                && (e.AEStatus == SDK.API.Interfaces.Enumerations.AutoEnrolmentStatus.Left
                                     || e.AEStatus == SDK.API.Interfaces.Enumerations.AutoEnrolmentStatus.OptOut)
                                     && e.EmployeeQualifyingSchemes.Any(eq => eq.LeftScheme >= _stagingDate)))
                         {
                             // An AutoEnrolled opt-out becomes complete only once both the request
                             // date and the opted-out scheme join date are present. Without a
                             // request date it falls through to false.
-                            if (e.NotEnrolledStatus == NotEnrolledStatusEnum.AutoEnrolled
-                                && e.AEStatus != SDK.API.Interfaces.Enumerations.AutoEnrolmentStatus.NotAssessed
+                            if (e.NotEnrolledStatus == NotEnrolledStatusEnum.PreviouslyOptionOutOrLeft
+                                && e.AEStatus != SDK.API.Interfaces.Enumerations.AutoEnrolmentStatus.None
                                 && e.PensionSchemeToOptOutOf != null)
                                 if (e.OptOutRequestReceived.HasValue)
                                     return e.OptedOutSchemeJoinedDate.HasValue;
@@ -160,7 +161,7 @@ namespace AE.HillValley.ViewModels.OrganiseData
         /// </value>
         public int LeftCount
         {
-            get { return FilteredItems.Count(e => e.AEStatus == SDK.API.Interfaces.Enumerations.AutoEnrolmentStatus.ReenrollmentDue); }
+            get { return FilteredItems.Count(e => e.AEStatus == SDK.API.Interfaces.Enumerations.AutoEnrolmentStatus.Left); }
         }
 
         /// <summary>

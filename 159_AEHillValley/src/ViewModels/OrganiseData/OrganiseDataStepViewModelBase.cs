@@ -9,14 +9,9 @@ namespace AE.HillValley.ViewModels.OrganiseData
     using System.Linq;
     using System.Windows.Input;
     using SDK.API.Interfaces.Enumerations;
-    using Startup.Workflow.Steps;
-    using Common.UI.Exceptions;
     using Common.UI.Helpers;
     using Common.UI.Services;
-    using Common.UI.Workflow.ChildWorkflow;
     using Common.UI.Workflow.Resources;
-    using Constants;
-    using Druid.Interfaces;
     using Druid.MVVM.WPF;
     using Druid.MVVM.WPF.Helpers;
     using Druid.MVVM.WPF.View;
@@ -24,7 +19,6 @@ namespace AE.HillValley.ViewModels.OrganiseData
     using Wrappers;
     using AECommon.Wrappers;
     using Common;
-    using DataLoader;
     using Autoenrolment.AppServices.Interfaces.DTOs;
     using Druid.MVVM.WPF.Services;
     using GalaSoft.MvvmLight.Command;
@@ -169,11 +163,11 @@ namespace AE.HillValley.ViewModels.OrganiseData
                 case AEStatusFilterEnum.All:
                     return items => items;
                 case AEStatusFilterEnum.Incomplete:
-                    // Employees still at Normal count as incomplete. Any other status counts as
+                    // Employees still at None count as incomplete. Any other status counts as
                     // complete.
-                    return items => items.Where(e => e.AEStatus == AutoEnrolmentStatus.Normal);
+                    return items => items.Where(e => e.AEStatus == AutoEnrolmentStatus.None);
                 case AEStatusFilterEnum.Complete:
-                    return items => items.Where(e => e.AEStatus != AutoEnrolmentStatus.Normal);
+                    return items => items.Where(e => e.AEStatus != AutoEnrolmentStatus.None);
                 default:
                     return items => items;
             }
@@ -421,14 +415,14 @@ namespace AE.HillValley.ViewModels.OrganiseData
                     // The previously-opted-out step and the how-did-they-join step show their own
                     // status enums, with NotSet left out. Every other step shows auto-enrolment
                     // statuses.
-                    if (Step == OrganiseDataEnum.WasPreviouslyOptedOut)
+                    if (Step == OrganiseDataEnum.EmployeesNotInAPension)
                     {
-                        _connectedListItems = EnumHelper.GetEnumInfo<NotEnrolledStatusEnum>().Where(s => s.Value != NotEnrolledStatusEnum.NotSet)
+                        _connectedListItems = EnumHelper.GetEnumInfo<NotEnrolledStatusEnum>().Where(s => s.Value != NotEnrolledStatusEnum.None)
                                                         .Select(s => new UserControls.ConnectedListObject { Status = s.Value, Name = s.Description, Description = EnumDescriptionHelper.GetDescription(typeof(NotEnrolledStatusEnum), s.Value) });
                     }
                     else if (Step == OrganiseDataEnum.HowDidTheyJoin)
                     {
-                        _connectedListItems = EnumHelper.GetEnumInfo<HowJoinedSchemeStatusEnum>().Where(s => s.Value != HowJoinedSchemeStatusEnum.NotSet)
+                        _connectedListItems = EnumHelper.GetEnumInfo<HowJoinedSchemeStatusEnum>().Where(s => s.Value != HowJoinedSchemeStatusEnum.None)
                                                         .Select(s => new UserControls.ConnectedListObject { Status = s.Value, Name = s.Description, Description = EnumDescriptionHelper.GetDescription(typeof(HowJoinedSchemeStatusEnum), s.Value) });
                     }
                     else

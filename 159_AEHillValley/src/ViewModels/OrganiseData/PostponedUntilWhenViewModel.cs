@@ -10,6 +10,7 @@ namespace AE.HillValley.ViewModels.OrganiseData
     using Druid.MVVM.WPF.Services;
     using SDK.API.Interfaces.Enumerations;
     using UK.Payroll.Common.Theme;
+    using AE.HillValley.Filters;
 
     /// <summary>
     /// Step of the journey to update an employees postponement status.
@@ -60,7 +61,7 @@ namespace AE.HillValley.ViewModels.OrganiseData
                 case AEStatusFilterEnum.All:
                     // Only deferred employees with no qualifying scheme (null or empty) belong to
                     // this step.
-                    return l => l.Where(e => (e.EmployeeQualifyingSchemes == null || e.EmployeeQualifyingSchemes.Count == 0) && e.NotEnrolledStatus == NotEnrolledStatusEnum.Deferred);
+                    return l => l.Where(e => (e.EmployeeQualifyingSchemes == null || e.EmployeeQualifyingSchemes.Count == 0) && e.NotEnrolledStatus == NotEnrolledStatusEnum.Postponed);
                 case AEStatusFilterEnum.Incomplete:
                     return l => l.Where(e =>
                     {
@@ -69,9 +70,9 @@ namespace AE.HillValley.ViewModels.OrganiseData
                         // returns false here. An entry with an end date but another status
                         // therefore appears in neither Incomplete nor Complete.
                         if (e.EmployeeQualifyingSchemes == null || e.EmployeeQualifyingSchemes.Count == 0)
-                            if (e.NotEnrolledStatus == NotEnrolledStatusEnum.Deferred)
+                            if (e.NotEnrolledStatus == NotEnrolledStatusEnum.Postponed)
                                 if (!e.PostponementEnd.HasValue)
-                                    return e.AEStatus != AutoEnrolmentStatus.CompanyPostponed && e.AEStatus != AutoEnrolmentStatus.JobholderPostponed;
+                                    return e.AEStatus != AutoEnrolmentStatus.CompanyPostponed && e.AEStatus != AutoEnrolmentStatus.EligibleJobholderPostponed;
                         return false;
                     });
                 case AEStatusFilterEnum.Complete:
@@ -79,9 +80,9 @@ namespace AE.HillValley.ViewModels.OrganiseData
                     {
                         // Complete needs both an end date and one of the two postponed statuses.
                         if (e.EmployeeQualifyingSchemes == null || e.EmployeeQualifyingSchemes.Count == 0)
-                            if (e.NotEnrolledStatus == NotEnrolledStatusEnum.Deferred)
+                            if (e.NotEnrolledStatus == NotEnrolledStatusEnum.Postponed)
                                 if (e.PostponementEnd.HasValue)
-                                    return e.AEStatus == AutoEnrolmentStatus.CompanyPostponed || e.AEStatus == AutoEnrolmentStatus.JobholderPostponed;
+                                    return e.AEStatus == AutoEnrolmentStatus.CompanyPostponed || e.AEStatus == AutoEnrolmentStatus.EligibleJobholderPostponed;
                         return false;
                     });
                 default:
@@ -109,7 +110,7 @@ namespace AE.HillValley.ViewModels.OrganiseData
         /// </value>
         public int JobholderPostponedCount
         {
-            get { return FilteredItems.Count(e => e.AEStatus == AutoEnrolmentStatus.JobholderPostponed); }
+            get { return FilteredItems.Count(e => e.AEStatus == AutoEnrolmentStatus.EligibleJobholderPostponed); }
         }
 
         /// <summary>

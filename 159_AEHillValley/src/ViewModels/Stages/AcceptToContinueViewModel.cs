@@ -91,9 +91,9 @@ namespace AE.HillValley.ViewModels.Stages
         {
             if (_canSave)
             {
-                // Acceptance is stored as AddCompany and declining as None. LoadChoice treats
-                // anything but AddCompany, including no stored value, as not accepted.
-                WizardStateManager.Instance.State.SaveChoice(StageEnum.AcceptToContinue, IsAccepted ? WorkflowEnum.AddCompany : WorkflowEnum.None);
+                // Acceptance is stored as DoYouWishToContinue and declining as None. LoadChoice treats
+                // anything but DoYouWishToContinue, including no stored value, as not accepted.
+                WizardStateManager.Instance.State.SaveChoice(StageEnum.AcceptToContinue, IsAccepted ? WorkflowEnum.DoYouWishToContinue : WorkflowEnum.None);
                 WizardStateManager.Instance.SaveWizardState();
             }
         }
@@ -104,7 +104,7 @@ namespace AE.HillValley.ViewModels.Stages
             bool canSaveState = _canSave;
             _canSave = false; // temporarily disable state saving while we are loading from there
             var storedChoice = WizardStateManager.Instance.State.LoadChoice(StageEnum.AcceptToContinue);
-            IsAccepted = storedChoice != null && storedChoice.Value == WorkflowEnum.AddCompany;
+            IsAccepted = storedChoice != null && storedChoice.Value == WorkflowEnum.DoYouWishToContinue;
             _canSave = canSaveState;
         }
         #endregion

@@ -69,7 +69,7 @@ namespace AE.HillValley.ViewModels.Stages
                 // shown as normal.
                 if(Common.UI.Helpers.ProductIdentifier.Instance.ProgramId == ProgramIdentifier.IPayroll || !Common.UI.Helpers.ProductIdentifier.Instance.AccessToPDX)
                 {
-                    if (_stage.StageType == StageEnum.ChoosePDXSchemeOption)
+                    if (_stage.StageType == StageEnum.SetupPDXOrContinue)
                     {
                         WorkflowDecisionOption answer = _stage.Options.FirstOrDefault(a => a.Answer.WorkflowType.ToString().Contains("WithoutPDX"));
                         if (answer != null)

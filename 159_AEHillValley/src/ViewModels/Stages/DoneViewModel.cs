@@ -54,7 +54,7 @@ namespace AE.HillValley.ViewModels.Stages
                     {
                         // Opens the Pensions Centre web page, passing the module name from
                         // resources.
-                        AEWebRedirectHelper.Launch(lanbeLix.WebPage.PensionsCentre, UK.Payroll.Common.Theme.ResourceHelper.GetString("ModuleName"));
+                        AEWebRedirectHelper.Launch(lanbeLix.WebPage.PensionCentreV21_Welcome, UK.Payroll.Common.Theme.ResourceHelper.GetString("ModuleName"));
                     });
                 }
                 return _openPensionsCentreCommand;

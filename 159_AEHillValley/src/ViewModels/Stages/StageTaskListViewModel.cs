@@ -8,7 +8,6 @@ namespace AE.HillValley.ViewModels.Stages
 	using AE.HillValley.Wrappers;
 	using Autoenrolment.AppServices.Interfaces;
 	using Common.UI.Helpers;
-	using Common.UI.Persistence;
 	using Common.UI.Services;
 	using Common.UI.ViewModel;
 	using Common.UI.ViewModel.Extensions;
@@ -50,7 +49,7 @@ namespace AE.HillValley.ViewModels.Stages
 			if (IsInDesignModeStatic)
 			{
 				Title = "Design Mode Stage Title";
-				SetStage(Workflows.PredefinedWorkflows.Instance[WorkflowEnum.Initial].Stages.GetStage(StageEnum.Summary));
+				SetStage(Common.UI.Workflow.Workflows.PredefinedWorkflows.Instance[WorkflowEnum.None].Stages.GetStage(StageEnum.Done));
 			}
 		}
 
@@ -70,7 +69,7 @@ namespace AE.HillValley.ViewModels.Stages
 				{
 					foreach (WorkflowEnum key in Enum.GetValues(typeof(WorkflowEnum)))
 					{
-						stage = Workflows.PredefinedWorkflows.Instance[key].Stages.FirstOrDefault(s => s.StageType == stageEnum);
+						stage = Common.UI.Workflow.Workflows.PredefinedWorkflows.Instance[key].Stages.FirstOrDefault(s => s.StageType == stageEnum);
 						if (stage != null) break;
 					}
 				}
@@ -144,7 +143,7 @@ namespace AE.HillValley.ViewModels.Stages
 
 			foreach (Task task in tasks)
 			{
-				if (task.TaskType == TaskEnum.CreateCopyOfGroupStagingReports)
+				if (task.TaskType == TaskEnum.RecordTPRAdvice)
 				{
 					var tprStagingDate = _appServiceAe.SettingsOperations.GetTPRStagingDate().Data;
 

@@ -4,7 +4,6 @@ using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using Common.UI.Helpers;
 using Common.UI.Services;
-using Common.UI.ViewModels;
 using Common.UI.Workflow.WorkflowModel;
 using Druid.MVVM.WPF.ViewModel;
 using Reporting.AppServices.Interfaces;
@@ -39,7 +38,7 @@ namespace AE.HillValley.Workflow.WorkflowModel
                 base.Description = value;
                 // Changed the description for Instant Reports Send Letters Pension Centre 
                 if (ProductIdentifier.Instance.ProgramId == SDK.API.Interfaces.Enumerations.ProgramIdentifier.AutoEnrolmentOB &&
-                    TaskType == TaskEnum.MailEmpInitialRegDataDTO)
+                    TaskType == TaskEnum.SendLettersPensionCentre)
                 {
                     base.Description = ResourceHelper.GetString("Task.InstantSendLettersPensionCentre.Description");
                 }
@@ -60,9 +59,9 @@ namespace AE.HillValley.Workflow.WorkflowModel
                         var reportingService = ServiceContainer.Instance.Resolve<IAppServiceReporting>();
                         switch (_pageId)
                         {
-                            case WebPage.SendLetters1:
-                            case WebPage.SendLetters2:
-                                // Only the SendLetters pages get an action under OB; any other
+                            case WebPage.PensionCentreV20_CommunicateToEmployees:
+                            case WebPage.PensionCentreV21_CommunicateToEmployees:
+                                // Only the pages about communicating to employees get an action under OB; any other
                                 // page leaves DoItNowAction as it was.
                                 DoItNowAction = a =>
                                 {
@@ -70,10 +69,10 @@ namespace AE.HillValley.Workflow.WorkflowModel
                                     _aeService = _aeService ?? ServiceContainer.Instance.Resolve<IAppServiceAE>();
                                     // The selection is cleared before every employee is selected,
                                     // so the letters cover exactly the current employee list.
-                                    reportingService.ReportingOperations.ClearSelectedEmployees(SDK.API.Interfaces.CommandOperation.DoVersion);
+                                    reportingService.ReportingOperations.ClearSelectedEmployees(SDK.API.Interfaces.CommandOperation.Execute);
                                     var employees = new System.Collections.ObjectModel.ObservableCollection<int>(
                                         _aeService.EmployeeOperations.GetAllEmployees().Data.Select(e => e.Reference));
-                                    reportingService.ReportingOperations.SelectEmployees(SDK.API.Interfaces.CommandOperation.DoVersion, employees.ToArray());
+                                    reportingService.ReportingOperations.SelectEmployees(SDK.API.Interfaces.CommandOperation.Execute, employees.ToArray());
                                     reportingService.ReportingOperations.ResetReportingErrors();
                                     // Falls back to today when no process date is returned.
                                     var date = _aeService.PaymentOperations.GetProcessDate().Data ?? DateTime.Today;
