@@ -132,7 +132,7 @@ namespace AE.UI.ViewModels
             {
                 // The error is shown against the parent view, and the view stays open after an
                 // unexpected error.
-                _dialogService.ShowMessage(Common.UI.Helpers.VisualTreeHelpers.GetParentView(View),
+                _dialogService.ShowMessage(Druid.MVVM.WPF.VisualTreeHelpers.GetParentView(View),
                                            new MessageArgs(MessageTypeEnum.Error,
                                                            "Unexpected error",
                                                            $"Sorry, an unexpected error has occurred: {ex.Message}",

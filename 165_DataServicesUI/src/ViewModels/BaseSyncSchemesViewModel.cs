@@ -1,5 +1,6 @@
 using Common.UI.Helpers;
 using DataServices.UI.Wrappers;
+using Druid.MVVM.WPF;
 using Druid.MVVM.WPF.ViewModel;
 using Druid.MVVM.WPF.Wrappers;
 using GalaSoft.MvvmLight.Command;

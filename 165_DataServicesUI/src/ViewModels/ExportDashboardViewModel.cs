@@ -26,6 +26,7 @@ namespace DataServices.UI.ViewModels
 
     using UK.Payroll.Common.Theme;
 
+    using Druid.MVVM.WPF;
     using Druid.MVVM.WPF.Services;
     using Druid.MVVM.WPF.View;
     using Druid.MVVM.WPF.ViewModel;

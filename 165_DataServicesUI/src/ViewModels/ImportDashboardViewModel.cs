@@ -17,6 +17,7 @@ using DataServices.UI.Messaging;
 using DataServices.UI.Services;
 using DataServices.UI.ViewModels.Import;
 using DataServices.UI.Wrappers;
+using Druid.MVVM.WPF;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;

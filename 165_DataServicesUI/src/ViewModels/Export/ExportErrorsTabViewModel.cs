@@ -6,6 +6,7 @@ using Autoenrolment.AppServices.Interfaces;
 using DataServices.UI.Messaging;
 using PensionProviders.AppServices.Interfaces;
 using DataServices.UI.Wrappers;
+using Druid.MVVM.WPF;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.ViewModel;
 using Druid.MVVM.WPF.Wrappers;
