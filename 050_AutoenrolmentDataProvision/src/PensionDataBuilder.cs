@@ -244,7 +244,7 @@ namespace Autoenrolment.DataProvision
             }
             else if (count > 1)
             {
-                Logger.Log(LogEntryType.Info, $"More than one employer reference found for split file data (expected 1, found {count}");
+                Logger.Log(LogEntryType.Information, $"More than one employer reference found for split file data (expected 1, found {count}");
             }
         }
         

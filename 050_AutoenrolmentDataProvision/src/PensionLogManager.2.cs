@@ -55,13 +55,13 @@ namespace Autoenrolment.DataProvision
             // Pending summaries are read from the processed log. The pending log holds only the
             // employee records.
             return ReadProcessedLog(providerName).Exports.FindAll(
-                (e => e.ExportStatus == ExportStatus.AwaitingReview));
+                (e => e.ExportStatus == ExportStatus.Pending));
         }
 
         public List<ExportLogData> ReadProcessedExportSummaries(string providerName)
         {
             return ReadProcessedLog(providerName).Exports.FindAll(
-                (e => e.ExportStatus == ExportStatus.Complete || e.ExportStatus == ExportStatus.Rejected));
+                (e => e.ExportStatus == ExportStatus.Accepted || e.ExportStatus == ExportStatus.Rejected));
         }
 
         public List<EmployeeLogData> ReadPendingExportRecords(int exportID, string providerName)
@@ -146,15 +146,15 @@ namespace Autoenrolment.DataProvision
                     if (exportMatch.Count == 1)
                     {
                         var export = exportMatch[0];
-                        var newExportStatus = export.ExportStatus == ExportStatus.Complete
+                        var newExportStatus = export.ExportStatus == ExportStatus.Accepted
                             ? ExportStatus.Rejected
-                            : ExportStatus.Complete;
+                            : ExportStatus.Accepted;
                         export.ExportStatus = newExportStatus;
                         ReplaceExistingExport(processedLog, export);
 
                         // Re-accepting: each held record of this export goes back to active, and
                         // the record it displaces becomes held.
-                        if (newExportStatus == ExportStatus.Complete)
+                        if (newExportStatus == ExportStatus.Accepted)
                         {
                             foreach (var record in processedLog.TemporaryRecords.FindAll((r => r.ExportID == exportId)))
                             {
@@ -300,7 +300,7 @@ namespace Autoenrolment.DataProvision
         /// </summary>
         private static void UpdateCanUndoExportStatusFlag(PensionLog log)
         {
-            var complete = log.Exports.FindAll(e => e.ExportStatus != ExportStatus.AwaitingReview);
+            var complete = log.Exports.FindAll(e => e.ExportStatus != ExportStatus.Pending);
             if (complete.Count > 0)
             {
                 var mostRecentProcessedGroupId = complete.Max(e => e.ExportGroupID);
@@ -334,7 +334,7 @@ namespace Autoenrolment.DataProvision
                 ExportID = exportId,
                 Description = fileDescription,
                 FilePath= exportFilename,
-                ExportStatus =  ExportStatus.AwaitingReview,
+                ExportStatus =  ExportStatus.Pending,
                 PeriodStart = periodStart,
                 CreateDate = createDate
             });
@@ -459,7 +459,7 @@ namespace Autoenrolment.DataProvision
 
             if (status == ExportStatus.Rejected)
                 RejectPendingRecords(myRecords, pendingLog, processedLog);
-            else if (status == ExportStatus.Complete)
+            else if (status == ExportStatus.Accepted)
                 AcceptPendingRecords(myRecords, pendingLog, processedLog);
 
             UpdatePendingExportSummary(exportId, status, processedLog, pendingLog);

@@ -13,5 +13,7 @@ namespace SDK.DataProvision.Interfaces
         CSV,
         [Description("XML")]
         XML,
+        [Description("Additional")]
+        Additional,
     }
 }

@@ -17,5 +17,17 @@ namespace SDK.DataProvision.Interfaces
         PensionChangedContributions = 3,
         [Description("Contributions stopped")]
         PensionStoppedContributions = 4,
+        [Description("Create")]
+        Create = 5,
+        [Description("Induce Change")]
+        InduceChange = 6,
+        [Description("Payroll")]
+        Payroll = 7,
+        [Description("Pre-validation")]
+        PreValidation = 8,
+        [Description("File")]
+        File = 9,
+        [Description("Refund")]
+        Refund = 10,
     }
 }
