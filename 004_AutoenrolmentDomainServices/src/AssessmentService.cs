@@ -5,15 +5,13 @@ using Autoenrolment.DataProvision.Interfaces;
 using Autoenrolment.DomainServices.Calculation;
 using Autoenrolment.DomainServices.CustomEntities;
 using Autoenrolment.DomainServices.Interfaces;
-using Autoenrolment.DomainServices.Messaging;
 using Autoenrolment.DomainServices.Projections;
-using Autoenrolment.DomainServices.ValueTypes;
 using SDK.CrossCutting;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
-using EmployeeNavigation = Autoenrolment.DomainServices.ProjectionNavigations.EmployeeNavigation;
-using CompanyNavigation = Autoenrolment.DomainServices.ProjectionNavigations.CompanyNavigation;
-using EmployeePensionNavigation = Autoenrolment.DomainServices.ProjectionNavigations.EmployeePensionNavigation;
+using EmployeeNavigation = Autoenrolment.DomainServices.Navigation.EmployeeNavigation;
+using CompanyNavigation = Autoenrolment.DomainServices.Navigation.CompanyNavigation;
+using EmployeePensionNavigation = Autoenrolment.DomainServices.Navigation.EmployeePensionNavigation;
 
 namespace Autoenrolment.DomainServices
 {
@@ -708,14 +706,14 @@ namespace Autoenrolment.DomainServices
             {
                 Log(new ValidationResult(-1,
                     "Cannot assess until duty start date has been set.",
-                    ValidationResultType.Fatal));
+                    ValidationResultType.Error));
                 result = false;
             }
             if (settings.GetDefaultPensionScheme(null) == null)
             {
                 Log(new ValidationResult(-1,
                     "Cannot assess until the default pension scheme has been set.",
-                    ValidationResultType.Fatal));
+                    ValidationResultType.Error));
                 result = false;
             }
 
@@ -898,9 +896,9 @@ namespace Autoenrolment.DomainServices
             return employee.Navigation.EmployeePension(pensionUid).ActiveMembershipAchieved;
         }
 
-        public void AddAutoEnrolmentLetterForRalleViaEmployee(IEmployee employee, Company company, PensionSchemeIdentifier enrolledScheme, AutoEnrolmentStatus aeStatus)
+        public void AddAutoEnrolmentLetterForHillValleyEmployee(IEmployee employee, Company company, PensionSchemeIdentifier enrolledScheme, AutoEnrolmentStatus aeStatus)
         {
-            employee.AddEnrolmentLetterForRalleVia(company, enrolledScheme, aeStatus);
+            employee.AddEnrolmentLetterForHillValley(company, enrolledScheme, aeStatus);
         }
 
         /// <summary>

@@ -234,7 +234,7 @@ namespace Autoenrolment.DomainServices
             {
                 // The pension is added before the auto-enrolment record, and both use cyclicalDate
                 // as the re-enrolment date.
-                ServiceLocator.Get<IEmployeePensionService>().AddPension(employee, pensionUid, company, isReenrolment:true, reenrollmentDateUtc:cyclicalDate);
+                ServiceLocator.Get<IEmployeePensionService>().AddPension(employee, pensionUid, company, true, cyclicalDate);
                 ServiceLocator.Get<IAutoenrolmentService>().AddEmployeeAutoEnrolment(employee, pensionUid, cyclicalDate, EmployeeAutoEnrolmentType.CyclicalReenrolled);
                 var aePay = employee.Navigation.AePay();
                 if (aePay != null)

@@ -8,14 +8,11 @@ using Autoenrolment.DomainServices.Calculation;
 using Autoenrolment.DomainServices.Navigation;
 using Autoenrolment.DomainServices.Projections;
 using Autoenrolment.DomainServices.Specifications;
-using Autoenrolment.DomainServices.Validation;
 using Autoenrolment.DataProvision;
 using SDK.CrossCutting;
-using SDK.CrossCutting.Operator.Contracts;
 using SDK.DataProvision;
 using SDK.DataProvision.Interfaces;
 using SDK.DomainServices;
-using SDK.DomainServices.Exceptions;
 using SDK.DomainServices.Interfaces;
 using LinqSpecs;
 

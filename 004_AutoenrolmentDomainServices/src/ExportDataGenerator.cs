@@ -82,13 +82,13 @@ namespace Autoenrolment.DomainServices
                         var autoEnrolments = scheme.Navigation.EmployeeAutoEnrolments();
 
                         dataRows.AddRange(GetJoinerData(frequency, schemeRef, scheme, autoEnrolments, lastProcessedExportRecords, currentUnupdatedEntitledJoiners, entitledJoinersUpdateHistories, includeHistorical));
-                        RaiseRowExportedEvent(ExportType.Joiners, frequency, totalSteps);
+                        RaiseRowExportedEvent(ExportType.PensionEnrolments, frequency, totalSteps);
 
                         dataRows.AddRange(GetLeaverData(frequency, providerSchemes, scheme, autoEnrolments));
-                        RaiseRowExportedEvent(ExportType.Stoppers, frequency, totalSteps);
+                        RaiseRowExportedEvent(ExportType.PensionCancellations, frequency, totalSteps);
 
                         dataRows.AddRange(GetContributionData(frequency, ProcessDate, schemeRef, scheme, autoEnrolments, lastProcessedExportRecords));
-                        RaiseRowExportedEvent(ExportType.Contributions, frequency, totalSteps);
+                        RaiseRowExportedEvent(ExportType.PensionContributions, frequency, totalSteps);
                     }
                 }                
             }
@@ -185,7 +185,7 @@ namespace Autoenrolment.DomainServices
                                             // month-based defaults set above.
                                             periodStart = joinedScheme.CalculatePeriodStart(frequency);
                                             periodEnd = periodStart.CalculatePeriodEnd(frequency);
-                                            var newRow = new ExportRow(ExportType.Joiners, periodStart, periodEnd, scheme, employee, joiner, null, null, joinedScheme);
+                                            var newRow = new ExportRow(ExportType.PensionEnrolments, periodStart, periodEnd, scheme, employee, joiner, null, null, joinedScheme);
                                             dataRows.Add(newRow);
                                         }                                        
                                     }
@@ -213,7 +213,7 @@ namespace Autoenrolment.DomainServices
                             var joinedScheme = pension.TypedUID.JoinedScheme;
                             periodStart = joinedScheme.CalculatePeriodStart(frequency);
                             periodEnd = periodStart.CalculatePeriodEnd(frequency);
-                            var newRow = new ExportRow(ExportType.Joiners, periodStart, periodEnd, scheme, employee, null, null, null, joinedScheme);
+                            var newRow = new ExportRow(ExportType.PensionEnrolments, periodStart, periodEnd, scheme, employee, null, null, null, joinedScheme);
                             dataRows.Add(newRow);
                         }
                     }
@@ -237,7 +237,7 @@ namespace Autoenrolment.DomainServices
                                 var joinedScheme = pension.TypedUID.JoinedScheme;
                                 periodStart = joinedScheme.CalculatePeriodStart(frequency);
                                 periodEnd = periodStart.CalculatePeriodEnd(frequency);
-                                var newRow = new ExportRow(ExportType.Joiners, periodStart, periodEnd, scheme, employee, null, null, null, joinedScheme);
+                                var newRow = new ExportRow(ExportType.PensionEnrolments, periodStart, periodEnd, scheme, employee, null, null, null, joinedScheme);
                                 dataRows.Add(newRow);
                             }
                         }                    
@@ -277,7 +277,7 @@ namespace Autoenrolment.DomainServices
                         {
                             periodStart = leaveDate.CalculatePeriodStart(frequency);
                             periodEnd = periodStart.CalculatePeriodEnd(frequency);
-                            var newRow = new ExportRow(ExportType.Stoppers, periodStart, periodEnd, scheme, employee, leaver, null, null, null);
+                            var newRow = new ExportRow(ExportType.PensionCancellations, periodStart, periodEnd, scheme, employee, leaver, null, null, null);
                             dataRows.Add(newRow);
                         }
                     }
@@ -322,7 +322,7 @@ namespace Autoenrolment.DomainServices
                             {
                                 if (CanExportContributionRow(update))
                                 {
-                                    var newRow = new ExportRow(ExportType.Contributions, periodStart, periodEnd, scheme, employee, ae, history, update, null);
+                                    var newRow = new ExportRow(ExportType.PensionContributions, periodStart, periodEnd, scheme, employee, ae, history, update, null);
                                     dataRows.Add(newRow);
                                 }
                             }                                      

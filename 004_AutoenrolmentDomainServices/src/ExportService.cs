@@ -8,7 +8,7 @@ namespace Autoenrolment.DomainServices
     using Autoenrolment.DomainServices.Interfaces;
     using Autoenrolment.DomainServices.Projections;
 
-    using SDK.CrossCutting.Contracts;
+    using SDK.DataProvision.Interfaces;
     using SDK.DomainServices;
     using SDK.DomainServices.Interfaces;
 
@@ -104,7 +104,7 @@ namespace Autoenrolment.DomainServices
             var dpManager = new PensionDataProvisionManager(fileData, logFolderPath);
             // Preview and produce differ only in the operation flag; both write CSV and use the
             // log folder for both folder arguments.
-            return dpManager.Export(SDK.DataProvision.Interfaces.ExportOperation.Preview, SDK.DataProvision.Interfaces.FileType.CsvFile, providerName, logFolderPath, logFolderPath);
+            return dpManager.Export(SDK.DataProvision.Interfaces.ExportOperation.Preview, SDK.DataProvision.Interfaces.FileType.CSV, providerName, logFolderPath, logFolderPath);
         }
 
         /// <summary>
@@ -120,9 +120,9 @@ namespace Autoenrolment.DomainServices
             PensionFileData fileData)
         {
             var dpManager = new PensionDataProvisionManager(fileData, logFolderPath);
-            // Produce is the operation that creates the provider file, as opposed to the preview
+            // Export is the operation that creates the provider file, as opposed to the preview
             // above; the log folder is passed for both folder arguments.
-            return dpManager.Export(SDK.DataProvision.Interfaces.ExportOperation.Produce, SDK.DataProvision.Interfaces.FileType.CsvFile, providerName, logFolderPath, logFolderPath);
+            return dpManager.Export(SDK.DataProvision.Interfaces.ExportOperation.Export, SDK.DataProvision.Interfaces.FileType.CSV, providerName, logFolderPath, logFolderPath);
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace Autoenrolment.DomainServices
                 Group = string.Empty,
                 Reference = employee.TypedUID.Reference,
                 PensionSchemeToOptOutOf = null,
-                AEStatus = (AutoEnrolmentStatus)HillValleyEmployee.HVAutoEnrolmentStatus.NotSet,
+                AEStatus = AutoEnrolmentStatus.NotSet,
                 WorkEndDate = employee.WorkEndDate,
                 PayPeriod = employee.PaymentPeriod,
                 EmployeeQualifyingSchemes = null

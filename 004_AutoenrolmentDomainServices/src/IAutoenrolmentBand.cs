@@ -1,4 +1,3 @@
-using SDK.CrossCutting.Settings;
 
 namespace Autoenrolment.DomainServices
 {

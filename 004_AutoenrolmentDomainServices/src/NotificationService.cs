@@ -5,11 +5,9 @@ using System.Linq;
 using Autoenrolment.DomainServices.Calculation;
 using Autoenrolment.DomainServices.Interfaces;
 using Autoenrolment.DomainServices.Navigation;
-using Autoenrolment.DomainServices.Proxies.Generic.Comparers;
 using Autoenrolment.DomainServices.Projections;
-using Autoenrolment.DomainServices.Security;
 using SDK.DomainServices;
-using IEmployee = SDK.DomainServices.Interfaces.IEmployee;
+using IEmployee = Autoenrolment.DomainServices.IEmployee;
 using AEInformationGiven = SDK.DomainServices.Interfaces.AEInformationGiven;
 using AutoEnrolmentStatus = SDK.DomainServices.Interfaces.AutoEnrolmentStatus;
 using JobHolderStatus = SDK.DomainServices.Interfaces.JobHolderStatus;
@@ -259,7 +257,7 @@ namespace Autoenrolment.DomainServices
                         // employee who has left is still included when the leaving date falls on
                         // or after the start of the current tax period for their pay frequency.
                         // Some later checks need these leavers.
-                        if (calculator.FindTaxPeriod(employee.PayFrequency(), company.CurrentProcessDate.Value, out startOfTaxPeriod, out endOfTaxPeriod))
+                        if (calculator.FindTaxPeriod(employee.PayFrequency(), company.CurrentProcessDate.Value, ref startOfTaxPeriod, ref endOfTaxPeriod))
                         {
                             if (employee.EndDateOfEmployment >= startOfTaxPeriod)
                             {
@@ -523,7 +521,7 @@ namespace Autoenrolment.DomainServices
                                 {
                                     if (co.CurrentProcessDate.HasValue)
                                     {
-                            if (calculator.FindTaxPeriod(employee.PayFrequency(), co.CurrentProcessDate.Value, out startOfTaxPeriod, out endOfTaxPeriod))
+                            if (calculator.FindTaxPeriod(employee.PayFrequency(), co.CurrentProcessDate.Value, ref startOfTaxPeriod, ref endOfTaxPeriod))
                             {
                                 //So we need the date the Entitled Worker notice was acted on, which we are saying is the joined the scheme
                                                 if (ae.TypedUID.DateLogged < startOfTaxPeriod)
@@ -578,7 +576,7 @@ namespace Autoenrolment.DomainServices
                             if (co.CurrentProcessDate.HasValue)
                             {
 							    //We are going to say that from the start of the tax period in which they were observed, we change the date back to which tax period the date they were admitted to the scheme observing the last acted on auto enrolment for the employee
-							    if (calculator.FindTaxPeriod(employee.PayFrequency(), co.CurrentProcessDate.Value, out startOfTaxPeriod, out endOfTaxPeriod))
+							    if (calculator.FindTaxPeriod(employee.PayFrequency(), co.CurrentProcessDate.Value, ref startOfTaxPeriod, ref endOfTaxPeriod))
 							    {
                                     if (ae.TypedUID.DateLogged < startOfTaxPeriod)
                                     {
@@ -614,7 +612,7 @@ namespace Autoenrolment.DomainServices
                 DateTime endOfTaxPeriod = DateTime.MinValue;
                 // CurrentProcessDate.Value throws when there is no process date. An employee with
                 // no matching tax period is skipped.
-                if (calculator.FindTaxPeriod(employee.PayFrequency(), company.CurrentProcessDate.Value, out startOfTaxPeriod, out endOfTaxPeriod))
+                if (calculator.FindTaxPeriod(employee.PayFrequency(), company.CurrentProcessDate.Value, ref startOfTaxPeriod, ref endOfTaxPeriod))
                 {
                     //ACAPT-1973 [UKAE] † Add a reminder of employees turning 22 in the current PRP
 

@@ -9,5 +9,7 @@ namespace Autoenrolment.DomainServices
 		FullRange = 1,//from optoutStart to extendedPeriodEnd
 		ExpiryOnly = 2,//from optoutPeriodEnd to extendedPeriodEnd
 		ForceExtended = 4,//from envelope of normal to extended start/end/Expiry
+		All = FullRange,//the whole opt out period
+		ChangeToOptOutDateAllowed = FullRange,//the period in which the opt out date may still be changed
 	}
 }

@@ -205,7 +205,7 @@ namespace Autoenrolment.DomainServices
                 }
                 Log(new ValidationResult(-1
                     , Enum.GetName(typeof(AutoEnrolmentStatus), aeStatus)
-                    , ValidationResultType.Info, null, null));
+                    , ValidationResultType.Information, null, null));
 
                 // After a payroll refund the leaving date and primary flag are left unchanged.
                 // Otherwise the scheme is left at the later of the notice date and the period

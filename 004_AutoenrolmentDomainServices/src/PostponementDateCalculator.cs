@@ -2,6 +2,7 @@ using System;
 using Autoenrolment.DomainServices.Calculation;
 using Autoenrolment.DomainServices.Projections;
 using SDK.DomainServices.Interfaces;
+using AssessmentMonitor = SDK.DomainServices.Interfaces.ChangeReason;
 
 namespace Autoenrolment.DomainServices
 {
@@ -15,15 +16,15 @@ namespace Autoenrolment.DomainServices
         {
             DateTime? postponementDate = null;
 
-            DateTime current;
-            DateTime previous;
+            DateTime current = DateTime.MinValue;
+            DateTime previous = DateTime.MinValue;
             QualifyingEarningsPeriod earningsPeriod = employeeAssessment.PayFrequency;
             // The cast throws when EnrolmentDate is null, so callers must set it before asking for
             // a postponement date.
             DateTime enrolmentDate = (DateTime)employeeAssessment.EnrolmentDate;
             // get the tax period associated with the AE date
 
-            if (!taxPeriod.FindTaxPeriod(earningsPeriod, enrolmentDate, out current, out previous))
+            if (!taxPeriod.FindTaxPeriod(earningsPeriod, enrolmentDate, ref current, ref previous))
             {
                 return null;
             }
@@ -39,11 +40,11 @@ namespace Autoenrolment.DomainServices
                 // select the appropriate dates based on if postponed to end of current pay period or end of current tax period
                 if (aeSettings.PostponeNewStarters == PostponementOption.EndOfPayReferencePeriod)
                 {
-                    DateTime start;
-                    DateTime end;
+                    DateTime start = DateTime.MinValue;
+                    DateTime end = DateTime.MinValue;
                     // Start of the next pay period after the current one; when that cannot be
                     // found the date stays null.
-                    if (AEDateCalculator.DateOfFuturePeriod(current, 1, earningsPeriod, out start, out end))
+                    if (AEDateCalculator.DateOfFuturePeriod(current, 1, earningsPeriod, ref start, ref end))
                         postponementDate = start;
                 }
                 else
@@ -51,7 +52,7 @@ namespace Autoenrolment.DomainServices
                     // Looks up the tax period holding the date three months after enrolment; for
                     // an enrolment on 10 March that is the period containing 10 June. The out
                     // parameters overwrite current and previous.
-                    if (taxPeriod.FindTaxPeriod(earningsPeriod, enrolmentDate.AddMonths(3), out current, out previous))
+                    if (taxPeriod.FindTaxPeriod(earningsPeriod, enrolmentDate.AddMonths(3), ref current, ref previous))
                         postponementDate = current;
                 }
             }
@@ -60,14 +61,14 @@ namespace Autoenrolment.DomainServices
                 // select the appropriate dates based on if postponed to end of current pay period or end of current tax period
                 if (aeSettings.PostponePaySpike == PostponementOption.EndOfPayReferencePeriod)
                 {
-                    DateTime start;
-                    DateTime end;
-                    if (AEDateCalculator.DateOfFuturePeriod(current, 1, earningsPeriod, out start, out end))
+                    DateTime start = DateTime.MinValue;
+                    DateTime end = DateTime.MinValue;
+                    if (AEDateCalculator.DateOfFuturePeriod(current, 1, earningsPeriod, ref start, ref end))
                         postponementDate = start;
                 }
                 else
                 {
-                    if (taxPeriod.FindTaxPeriod(earningsPeriod, enrolmentDate.AddMonths(3), out current, out previous))
+                    if (taxPeriod.FindTaxPeriod(earningsPeriod, enrolmentDate.AddMonths(3), ref current, ref previous))
                         postponementDate = current;
                 }
             }
@@ -76,14 +77,14 @@ namespace Autoenrolment.DomainServices
                 // select the appropriate dates based on if postponed to end of current pay period or end of current tax period
                 if (aeSettings.PostponeTwentyTwo == PostponementOption.EndOfPayReferencePeriod)
                 {
-                    DateTime start;
-                    DateTime end;
-                    if (AEDateCalculator.DateOfFuturePeriod(current, 1, earningsPeriod, out start, out end))
+                    DateTime start = DateTime.MinValue;
+                    DateTime end = DateTime.MinValue;
+                    if (AEDateCalculator.DateOfFuturePeriod(current, 1, earningsPeriod, ref start, ref end))
                         postponementDate = start;
                 }
                 else
                 {
-                    if (taxPeriod.FindTaxPeriod(earningsPeriod, enrolmentDate.AddMonths(3), out current, out previous))
+                    if (taxPeriod.FindTaxPeriod(earningsPeriod, enrolmentDate.AddMonths(3), ref current, ref previous))
                         postponementDate = current;
                 }
             }

@@ -42,6 +42,10 @@ namespace SDK.API.Interfaces.Enumerations
         [Description("RIAS")]
         RIAS = 12,
         [Description("Non-RIAS")]
-        NonRIAS = 13
+        NonRIAS = 13,
+        [Description("Non-qualifying (established)")]
+        NonQualifyingEstablished = 14,
+        [Description("Non-qualifying AVC")]
+        NonQualifyingAVC = 15
     }
 }

@@ -52,7 +52,7 @@ namespace SDK.DomainServices
             return Convert.ToInt16(taxYearStartDate.Year);
         }
 
-        public static DateTime CalculatePeriodStart(DateTime processDate, EmployeePaymentPeriod employeePaymentPeriod)
+        public static DateTime CalculatePeriodStart(this DateTime processDate, EmployeePaymentPeriod employeePaymentPeriod)
         {
             DateTime periodStart = processDate;
             DateTime taxYearStartDate = ValidationHelper.CalculateTaxYearStartDate(processDate);
@@ -84,7 +84,7 @@ namespace SDK.DomainServices
             return periodStart;
         }
 
-        public static DateTime CalculatePeriodEnd(DateTime periodStartDate, EmployeePaymentPeriod employeePaymentPeriod)
+        public static DateTime CalculatePeriodEnd(this DateTime periodStartDate, EmployeePaymentPeriod employeePaymentPeriod)
         {
             DateTime periodEnd = periodStartDate;
             switch (employeePaymentPeriod)

@@ -21,6 +21,25 @@ namespace SDK.DomainServices.Interfaces
         ,[Description("Automatic Enrolment Re-enrolment Notice")]
         AutomaticEnrolmentReenrolmentNotice,
         [Description("P45")]
-        P45 = 5
+        P45 = 5,
+        [Description("Automatic Enrolment Joint Notice")]
+        JointNotice = 6,
+        [Description("Automatic Enrolment Worker Notice")]
+        WorkerNotice = 7,
+        // The names the auto-enrolment services (004) give the letters above.
+        [Description("Automatic Enrolment JobHolder Letter")]
+        JobholderInformation = AutomaticEnrolmentJobHolderLetter,
+        [Description("Automatic Enrolment Eligible Postponement Letter")]
+        EligibleJobholderPostponement = AutomaticEnrolmentEligiblePostponementLetter,
+        [Description("Automatic Enrolment General Notice")]
+        GeneralNotice = AutomaticEnrolmentGeneralNotice,
+        [Description("Automatic Enrolment Company Postponement Letter")]
+        CompanyPostponement = AutomaticEnrolmentCompanyPostponementLetter,
+        [Description("Automatic Enrolment Company Postponement Letter")]
+        WorkerPostponement = AutomaticEnrolmentCompanyPostponementLetter,
+        [Description("Automatic Enrolment Company Postponement Letter")]
+        Deferment = AutomaticEnrolmentCompanyPostponementLetter,
+        [Description("Automatic Enrolment Re-enrolment Notice")]
+        ReenrolmentDate = AutomaticEnrolmentReenrolmentNotice
     }
 }

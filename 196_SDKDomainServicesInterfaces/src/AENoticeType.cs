@@ -20,6 +20,12 @@ namespace SDK.DomainServices.Interfaces
       , [Description("InvalidOptOutNotice")]
         InvalidOptOutNotice,
         [Description("Updated")]
-        Updated = 5
+        Updated = 5,
+        [Description("OptOutWaiver")]
+        OptOutWavier = 6,
+        [Description("BackToWorkOptOutWaiver")]
+        BackToWorkOptOutWavier = 7,
+        [Description("WorkerJoiningNotice")]
+        WorkerJoining = WorkerJoiningNotice
     }
 }

@@ -15,6 +15,12 @@ namespace SDK.DomainServices.Interfaces
         ,[Description("DBHybridTransitionalPeriod")]
         DBHybridTransitionalPeriod,
         [Description("NotSet")]
-        NotSet = -1
+        NotSet = -1,
+        // The staging-date postponement of workers, and the postponement of an eligible
+        // jobholder's enrolment date.
+        [Description("Worker")]
+        EffectiveEnrolmentDate = Worker,
+        [Description("EligibleJobholder")]
+        PostponeDate = EligibleJobholder
     }
 }

@@ -29,6 +29,31 @@ namespace SDK.DomainServices.Interfaces
         [Description("Eligible jobholder due to payspike")]
         EligibleJobholderDueToPaySpike = 64,
         [Description("Eligible Jobholder cyclically re-enrolled this period")]
-        CyclicallyReenrolled = 128
+        CyclicallyReenrolled = 128,
+        [Description("Employee is no longer a low earner")]
+        NoLongerLowEarner = 256,
+        [Description("Work start date has changed")]
+        WorkstartedDateChanged = 512,
+        [Description("Date of birth has changed")]
+        DoBChanged = 1024,
+        // The names the assessment (004) gives the changes above.
+        [Description("Postponement ends this period")]
+        PostponementDue = PostponementEnding,
+        [Description("Worker category has changed this period")]
+        EmployeeStatusChange = WorkerCategoryChanged,
+        [Description("Employee is a new starter")]
+        NewStarter_Monthly = NewStarter,
+        [Description("Employee turns 22 this period")]
+        ReachedAge22 = TurnsTwentyTwo,
+        [Description("Employee turns 22 this period")]
+        PastTwentyTwo = TurnsTwentyTwo,
+        [Description("Eligible jobholder automatically enrolled this period")]
+        EmployeeConvertedToJobholder = EligibleJobholderEnrolled,
+        [Description("Eligible jobholder due to payspike")]
+        EmployeeEarningChange = EligibleJobholderDueToPaySpike,
+        [Description("Eligible jobholder due to payspike")]
+        PaySpike = EligibleJobholderDueToPaySpike,
+        [Description("Eligible jobholder due to payspike")]
+        PayInThresholds = EligibleJobholderDueToPaySpike
     }
 }

@@ -20,7 +20,9 @@ namespace SDK.DomainServices.Interfaces
         /// Electronic correspondence is required 
         /// </summary>
         [Description("Email")]
-        Email
+        Email,
+        [Description("Print")]
+        Letter = Print
 
     }
 }

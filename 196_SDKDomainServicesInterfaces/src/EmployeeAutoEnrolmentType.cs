@@ -21,5 +21,40 @@ namespace SDK.DomainServices.Interfaces
 
         [Description("Cyclically Re-enrolled")]
         CyclicallyReenrolled,
+
+        [Description("AutoEnrolled (existing member)")]
+        EnrolledAutomaticExisting,
+
+        // The names the auto-enrolment services (004) give the same records: an opt-out is
+        // logged as StillActive, the joiners of an export are the automatic, opt-in and
+        // re-enrolment records, its leavers the opt-outs.
+        [Description("AutoEnrolled")]
+        EnrolledAutomatic = AutoEnrolled,
+        [Description("AutoEnrolled")]
+        Autoenrolment = AutoEnrolled,
+        [Description("AutoEnrolled")]
+        AutoEnrolment = AutoEnrolled,
+        [Description("AutoEnrolled")]
+        Joiner = AutoEnrolled,
+        [Description("Opted In")]
+        OptedIn = OptIn,
+        [Description("Opted In")]
+        OptinAutoenrolment = OptIn,
+        [Description("Opted In")]
+        AutomaticOptIn = OptIn,
+        [Description("Opted In")]
+        TransferIn = OptIn,
+        [Description("Opted Out")]
+        OptedOut = OptOut,
+        [Description("Opted Out")]
+        OptoutAutoenrolment = OptOut,
+        [Description("Opted Out")]
+        StillActive = OptOut,
+        [Description("Opted Out")]
+        OptInWorker = OptOut,
+        [Description("Cyclically Re-enrolled")]
+        CyclicalReenrolled = CyclicallyReenrolled,
+        [Description("Cyclically Re-enrolled")]
+        ChangeToPostponed = CyclicallyReenrolled,
     }
 }

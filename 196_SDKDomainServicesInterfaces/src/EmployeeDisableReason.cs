@@ -35,5 +35,23 @@ namespace SDK.DomainServices.Interfaces
 
         [Description("Employee is over 75 years old")]
         OverSeventyFive = 64,
+
+        // The names the auto-enrolment services (004) give the reasons above.
+        [Description("Not disabled")]
+        Ok = NotDisabled,
+        [Description("Not disabled")]
+        Active = NotDisabled,
+        [Description("Not disabled")]
+        DisabledNotByMember = NotDisabled,
+        [Description("Employee is less than 16 years old")]
+        TooYoung = LessThanSixteen,
+        [Description("Employee has already been updated for the pay reference period")]
+        NoAction = PreviouslyUpdated,
+        [Description("Employee is a Leaver")]
+        PastEmploymentEndDate = Leaver,
+        [Description("Employee is on Trade Dispute")]
+        UnPaidLeave = OnTradeDispute,
+        [Description("Employee is over 75 years old")]
+        PastRetirement = OverSeventyFive,
     }
 }

@@ -31,6 +31,14 @@ namespace SDK.DomainServices.Interfaces
         [Description("Annually")]
         Annual = Annually,
         [Description("Four Weekly")]
-        Forthly = FourWeekly
+        Forthly = FourWeekly,
+        [Description("Fortnightly")]
+        FortnightlyB = Fortnightly,
+        [Description("Four Weekly")]
+        LunarMonthlyA = FourWeekly,
+        [Description("Annually")]
+        Yearly = Annually,
+        [Description("Annually")]
+        Single = Annually
     }
 }

@@ -23,6 +23,8 @@ namespace SDK.DomainServices.Interfaces
         [Description("TaxAndNIC")]
         RoundedUpAmount = TaxAndNIC,
         [Description("None")]
-        Unknown = None
+        Unknown = None,
+        [Description("TaxAndNIC")]
+        TaxNI = TaxAndNIC
     }
 }

@@ -45,7 +45,13 @@ namespace SDK.DomainServices.Interfaces
         [Description("Align to next pay reference period")]
         Date = NextPRP,
         [Description("Align to latest pay reference period")]
-        Prescribed = LastPRP
+        Prescribed = LastPRP,
+        // The names the postponement date calculator (004) uses: Do leaves the worker unpostponed,
+        // EndOfPayReferencePeriod postpones to the start of the next pay reference period.
+        [Description("None")]
+        Do = None,
+        [Description("Align to next pay reference period")]
+        EndOfPayReferencePeriod = NextPRP
     }
 
     /// <summary>
@@ -216,7 +222,11 @@ namespace SDK.DomainServices.Interfaces
         [Description("RIAS")]
         RIAS = 12,
         [Description("Non-RIAS")]
-        NonRIAS = 13
+        NonRIAS = 13,
+        [Description("Non-qualifying (established)")]
+        NonQualifyingEstablished = 14,
+        [Description("Non-qualifying AVC")]
+        NonQualifyingAVC = 15
     }
 
     /// <summary>
@@ -297,7 +307,9 @@ namespace SDK.DomainServices.Interfaces
         [Description("None")]
         Full = None,
         [Description("None")]
-        NONE = None
+        NONE = None,
+        [Description("None")]
+        Automatic = None
     }
 
     [DefaultValue(WeeksPriorTo.Year)]

@@ -29,6 +29,12 @@ namespace SDK.DomainServices.Interfaces
         [Description("No Exclusion")]
         NotApplicable = NoExclusion,
         [Description("No Exclusion")]
-        NonExcluded = NoExclusion
+        NonExcluded = NoExclusion,
+        [Description("Simple exclusion")]
+        Simple = 6,
+        [Description("No Exclusion")]
+        None = NoExclusion,
+        [Description("No Exclusion")]
+        NotSpecified = NoExclusion
     }
 }

@@ -21,6 +21,8 @@ namespace SDK.DomainServices.Interfaces
         [Description("Department")]
         Reference2 = Department,
         [Description("None")]
-        PayReferenceOnly = None
+        PayReferenceOnly = None,
+        [Description("Cost Centre")]
+        Cost_Centre = CostCentre
     }
 }

@@ -230,14 +230,14 @@ namespace Autoenrolment.DomainServices.Calculation
         #endregion
     }
 
-    public class AEDateCalculator
+    public static class AEDateCalculator
     {
         #region PRP
 
         /// <summary>
         /// Returns PayReferencePeriod for a given date
         /// </summary>
-        public static DateTime StartDateOfPayReferencePeriod(DateTime processDate,
+        public static DateTime StartDateOfPayReferencePeriod(this DateTime processDate,
                                                              QualifyingEarningsPeriod frequency)
         {
             DateTime startDate, endDate;
@@ -272,7 +272,7 @@ namespace Autoenrolment.DomainServices.Calculation
             calculator.FindTaxPeriod(earningsPeriod, processDate, ref startOfPRP, ref endOfPRP);
         }
 
-        public static bool InSamePayReferencePeriod(DateTime dateOne, DateTime dateTwo, QualifyingEarningsPeriod frequency)
+        public static bool InSamePayReferencePeriod(this DateTime dateOne, DateTime dateTwo, QualifyingEarningsPeriod frequency)
         {
             var startOfPeriod = StartDateOfPayReferencePeriod(dateTwo, frequency);
             var endOfPeriod = EndDateOfPayReferencePeriod(dateTwo, frequency);
@@ -468,7 +468,7 @@ namespace Autoenrolment.DomainServices.Calculation
         /// Payment periods not listed here, including ones that do not look weekly, fall back to
         /// Weekly.
         /// </summary>
-        public static QualifyingEarningsPeriod EarningsPeriodFromPaymentPeriod(EmployeePaymentPeriod paymentPeriod)
+        public static QualifyingEarningsPeriod EarningsPeriodFromPaymentPeriod(this EmployeePaymentPeriod paymentPeriod)
         {
             var qualifyingEarningsPeriod = QualifyingEarningsPeriod.Weekly;
             switch (paymentPeriod)

@@ -6,19 +6,19 @@ namespace Autoenrolment.DomainServices.Calculation
     /// </summary>
     public interface ICyclicalReEnrolmentInclusionRules
     {
-        bool IsEligibleJobHolder(Interfaces.IEmployee employee);
+        bool IsEligibleJobHolder(IEmployee employee);
 
-        bool IsUKWorker(Interfaces.IEmployee employee);
+        bool IsUKWorker(IEmployee employee);
 
-        bool IsActive(Interfaces.IEmployee employee);
+        bool IsActive(IEmployee employee);
 
-        bool WithinAgeRange(Interfaces.IEmployee employee);
+        bool WithinAgeRange(IEmployee employee);
 
-        bool NotInAQualifyingPensionScheme(Interfaces.IEmployee employee);
+        bool NotInAQualifyingPensionScheme(IEmployee employee);
 
-        bool IsNotCurrentlyPostponed(Interfaces.IEmployee employee);
-        bool HasNoEmployeeExclusions(Interfaces.IEmployee employee);
+        bool IsNotCurrentlyPostponed(IEmployee employee);
+        bool HasNoEmployeeExclusions(IEmployee employee);
 
-        bool HasNoCompanyExclusions(Interfaces.IEmployee employee);
+        bool HasNoCompanyExclusions(IEmployee employee);
     }
 }

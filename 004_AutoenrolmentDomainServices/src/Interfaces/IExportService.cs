@@ -5,7 +5,7 @@ using Autoenrolment.DomainServices.Projections;
 using SDK.DataProvision.Interfaces;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
-using CustomEntities;
+using Autoenrolment.DomainServices.CustomEntities;
 
 namespace Autoenrolment.DomainServices.Interfaces
 {

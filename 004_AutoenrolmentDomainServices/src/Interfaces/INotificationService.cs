@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Autoenrolment.DomainServices.Projections;
-using NotificationService;
+using static Autoenrolment.DomainServices.NotificationService;
 using SDK.DomainServices.Interfaces;
 
 namespace Autoenrolment.DomainServices.Interfaces

@@ -89,7 +89,7 @@ namespace Autoenrolment.DomainServices.Navigation
 		/// Like the logged-within query, but compares DateCompleted, inclusive of
 		/// withEarliestQuery.
 		/// </summary>
-		public ICollection<EmployeeAE> GetAutoenrolmentCompletedWithin(EmployeeIdentifier employeeUid, DateTime withEarliestQuery, EmployeeAutoEnrolmentType? employeeAutoEnrolmentType = null)
+		public ICollection<EmployeeAE> GetAutoenrolmentsCompletedWithin(EmployeeIdentifier employeeUid, DateTime withEarliestQuery, EmployeeAutoEnrolmentType? employeeAutoEnrolmentType = null)
 		{
 			if (AutoEnrolments != null)
 			{
@@ -643,7 +643,7 @@ namespace Autoenrolment.DomainServices.Navigation
 			return null;
 		}
 
-		public ICollection<RalleViaEmployeePension> GetRalleViaEmployeePensions(EmployeeIdentifier employeeUid)
+		public ICollection<HillValleyEmployeePension> GetHillValleyEmployeePensions(EmployeeIdentifier employeeUid)
 		{
 			return null;
 		}
@@ -651,6 +651,23 @@ namespace Autoenrolment.DomainServices.Navigation
         public EmployeePension GetEmployeePension(EmployeeIdentifier employeeUid, int pensionId, DateTime? joinedScheme)
         {
             return null;
+        }
+
+        /// <summary>
+        /// Looks through the loaded enrolments with the same filters as the data proxy; with none
+        /// loaded, nothing exists.
+        /// </summary>
+        public bool DoesEmployeeAutoEnrolmentExist(EmployeeIdentifier employeeUid, PensionSchemeIdentifier schemeUid, DateTime logDate, EmployeeAutoEnrolmentType aeType)
+        {
+            if (AutoEnrolments == null)
+                return false;
+
+            return AutoEnrolments.Where(ae => ae.TypedUID.EmployeeReference == employeeUid.Reference).AsQueryable().Where(
+                                            new Specifications.EmployeeAutoEnrolmentSpecification()
+                                                    .WithPensionScheme(schemeUid)
+                                                    .WithEarliestQuery(logDate)
+                                                    .WithAutoEnrolmentType(aeType)
+                                                    .ToExpression()).Any();
         }
     }
 }

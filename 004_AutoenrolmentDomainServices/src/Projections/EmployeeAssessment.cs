@@ -24,6 +24,16 @@ namespace Autoenrolment.DomainServices.Projections
         {
         }
 
+        public override Type EntityType => typeof(SDK.DomainServices.EmployeeEntity);
+
+        /// <summary>
+        /// A shallow copy: the copy shares State, Navigation and the cached pay value.
+        /// </summary>
+        public override object Clone()
+        {
+            return MemberwiseClone();
+        }
+
         public SDK.CrossCutting.IParentIdentifier Parent
         {
             get { return _parent; }

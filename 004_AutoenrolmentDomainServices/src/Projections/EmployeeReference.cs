@@ -14,6 +14,11 @@ namespace Autoenrolment.DomainServices.Projections
             
         }
 
+        public override object Clone()
+        {
+            return new EmployeeReference(State) { Reference = Reference };
+        }
+
         public int Reference { get; set; }
     }
 

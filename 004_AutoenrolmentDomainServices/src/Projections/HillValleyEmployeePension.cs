@@ -3,7 +3,6 @@ using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 using System;
-using Autoenrolment.DomainServices.Utils;
 
 namespace Autoenrolment.DomainServices.Projections
 {

@@ -19,6 +19,14 @@ namespace Autoenrolment.DomainServices.Projections
 
         public override Type EntityType => typeof(LegislationEntity);
 
+        /// <summary>
+        /// A shallow copy sharing State; every setting is a value, so the copy stands alone.
+        /// </summary>
+        public override object Clone()
+        {
+            return MemberwiseClone();
+        }
+
         // User editable fields
         public short? SSPWaitDays { get; set; }
         /// <summary>

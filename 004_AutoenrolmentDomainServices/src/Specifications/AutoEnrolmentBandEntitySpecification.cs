@@ -23,7 +23,7 @@
       {
         // Inclusive at both ends: a processDate equal to ValidFrom or EndOfTaxYear falls in the
         // band. Overlapping bands would each match.
-        this.AndExpression(m => m.UID.ValidFrom <= processDate && m.UID.EndOfTaxYear >= processDate, "WithProcessDateWithinBand", processDate);
+        this.AndExpression(m => ((AutoEnrolmentBandIdentifier)m.UID).ValidFrom <= processDate && ((AutoEnrolmentBandIdentifier)m.UID).EndOfTaxYear >= processDate, "WithProcessDateWithinBand", processDate);
 
         return this;
       }

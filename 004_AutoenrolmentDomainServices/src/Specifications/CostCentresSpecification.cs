@@ -1,6 +1,5 @@
 using Autoenrolment.DomainServices.Projections;
 using SDK.DomainServices;
-using SDK.DomainServices.Specifications;
 
 namespace Autoenrolment.DomainServices.Specifications
 {
@@ -19,7 +18,7 @@ namespace Autoenrolment.DomainServices.Specifications
 
         public CostCentresSpecification WithReference(int costCentre)
         {
-            AndExpression(arg => arg.UID.Reference == costCentre, "WithReference", costCentre);
+            AndExpression(arg => arg.TypedUID.Reference == costCentre, "WithReference", costCentre);
             return this;
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using Autoenrolment.DataProvision;
 using SDK.DomainServices;
-using SDK.DomainServices.Specifications;
 
 namespace Autoenrolment.DomainServices.Specifications
 {

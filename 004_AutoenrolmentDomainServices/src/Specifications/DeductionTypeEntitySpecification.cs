@@ -9,7 +9,7 @@ namespace Autoenrolment.DomainServices.Specifications
         {
             // Adds an exact-match filter on the deduction reference, ANDed with earlier
             // conditions.
-            base.AndExpression(arg => arg.UID.DednReference == reference, "WithDeductionReference", reference);
+            base.AndExpression(arg => ((DeductionTypeIdentifier)arg.UID).DednReference == reference, "WithDeductionReference", reference);
             return this; // to continue chaining up with method calls
         }
     }

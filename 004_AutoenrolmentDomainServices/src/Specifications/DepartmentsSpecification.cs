@@ -1,6 +1,5 @@
 using Autoenrolment.DomainServices.Projections;
 using SDK.DomainServices;
-using SDK.DomainServices.Specifications;
 
 namespace Autoenrolment.DomainServices.Specifications
 {
@@ -19,7 +18,7 @@ namespace Autoenrolment.DomainServices.Specifications
 
         public DepartmentsSpecification WithReference (int department)
         {
-            AndExpression( arg => arg.UID.Reference == department, "WithReference", department);
+            AndExpression( arg => arg.TypedUID.Reference == department, "WithReference", department);
             return this;
         }
     }

@@ -25,7 +25,7 @@
       {
         // The notice id is compared against the UID's ID, while the employee filters below compare
         // the UID's Reference.
-        this.AndExpression(arg => noticeUid.ID == arg.UID.ID, "WithNoticeReference", noticeUid);
+        this.AndExpression(arg => noticeUid.ID == ((EmployeeAEInformationGivenIdentifier)arg.UID).ID, "WithNoticeReference", noticeUid);
 
         return this;
       }
@@ -38,7 +38,7 @@
         public EmployeeAEInfoGivenEntitySpecification WithNoticeReference(int[] notices)
         {
             // An empty array matches nothing, and a repeated id has no extra effect.
-            this.AndExpression(arg => notices.Contains(arg.UID.ID), "WithNoticeReference", notices);
+            this.AndExpression(arg => notices.Contains(((EmployeeAEInformationGivenIdentifier)arg.UID).ID), "WithNoticeReference", notices);
 
             return this;
         }
@@ -71,7 +71,7 @@
       public EmployeeAEInfoGivenEntitySpecification WithEmployeeReference(int employee)
       {
         // The label and value passed with the expression name the filter and its argument.
-        this.AndExpression(arg => arg.UID.Reference == employee, "WithEmployeeReference", employee);
+        this.AndExpression(arg => ((EmployeeAEInformationGivenIdentifier)arg.UID).Reference == employee, "WithEmployeeReference", employee);
 
         return this;
       }
@@ -88,7 +88,7 @@
       public EmployeeAEInfoGivenEntitySpecification WithEmployeeReferences(int[] employees)
       {
         // An empty array matches no rows; combined with other filters by AND.
-        this.AndExpression(arg => employees.Contains(arg.UID.Reference), "WithEmployeeReferences", employees);
+        this.AndExpression(arg => employees.Contains(((EmployeeAEInformationGivenIdentifier)arg.UID).Reference), "WithEmployeeReferences", employees);
 
         return this;
       }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
-using SDK.DomainServices.Specifications;
 
 namespace Autoenrolment.DomainServices.Specifications
 {
@@ -15,13 +14,13 @@ namespace Autoenrolment.DomainServices.Specifications
 
         public EmployeeAEPostponementEntitySpecification WithEmployeeReference (int employee)
         {
-            AndExpression( arg => arg.UID.Reference == employee, "WithEmployeeReference", employee );
+            AndExpression( arg => ((EmployeeAEPostponementIdentifier)arg.UID).Reference == employee, "WithEmployeeReference", employee );
             return this;
         }
 
         public EmployeeAEPostponementEntitySpecification WithEmployeeReference (List<int> employees)
         {
-            AndExpression( arg => employees.Contains (arg.UID.Reference), "WithEmployeeReference", employees );
+            AndExpression( arg => employees.Contains (((EmployeeAEPostponementIdentifier)arg.UID).Reference), "WithEmployeeReference", employees );
             return this;
         }
 
@@ -39,7 +38,7 @@ namespace Autoenrolment.DomainServices.Specifications
         /// </summary>
         public EmployeeAEPostponementEntitySpecification WithPostponementStart (DateTime? start)
         {
-          AndExpression( arg => arg.UID.PostponementStart == start, "WithPostponementStart", start );
+          AndExpression( arg => ((EmployeeAEPostponementIdentifier)arg.UID).PostponementStart == start, "WithPostponementStart", start );
             return this;
         }
 
@@ -71,7 +70,7 @@ namespace Autoenrolment.DomainServices.Specifications
         /// </summary>
         EmployeeAEPostponementEntitySpecification WithinPostponementPeriod (DateTime date)
         {
-            AndExpression( arg => arg.UID.PostponementStart <= date &&
+            AndExpression( arg => ((EmployeeAEPostponementIdentifier)arg.UID).PostponementStart <= date &&
                                   ( arg.PostponementExpiry == null || date <= arg.PostponementExpiry ), "WithinPostponementPeriod", date );
             return this;
         }

@@ -102,7 +102,7 @@ namespace Autoenrolment.DomainServices.Specifications
             AndExpression(
                 arg =>
                     arg.PostponementExpiry != null && arg.PostponementExpiry.Value >= startOfPeriod &&
-                    arg.PostponementExpiry.Value <= endOfPeriod, nameof(WithPostponementInDateRange), startOfPeriod, endOfPeriod);
+                    arg.PostponementExpiry.Value <= endOfPeriod, nameof(WithPostponementInDateRange), new object[] { startOfPeriod, endOfPeriod });
             return this;
         }
     }

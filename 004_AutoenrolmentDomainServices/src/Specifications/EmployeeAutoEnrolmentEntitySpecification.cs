@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Autoenrolment.DataProvision;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
-using SDK.DomainServices.Specifications;
 
 namespace Autoenrolment.DomainServices.Specifications
 {
@@ -15,7 +14,7 @@ namespace Autoenrolment.DomainServices.Specifications
     {
         public EmployeeAutoEnrolmentEntitySpecification ()
         {
-            AndExpression( arg => arg.PaymentPeriod != EmployeePaymentPeriod.Annually, "ExcludeAnnuallyPaidEmployees" );
+            AndExpression( arg => arg.PaymentPeriod != EmployeePaymentPeriod.Annually, "ExcludeAnnuallyPaidEmployees", null);
         }
 
         /// <summary>
@@ -40,13 +39,13 @@ namespace Autoenrolment.DomainServices.Specifications
         /// </summary>
         public EmployeeAutoEnrolmentEntitySpecification WithEmployeeReference (List<int> employees)
         {
-            AndExpression( arg => employees.Contains( arg.UID.EmployeeReference ), "WithEmployeeReference", employees );
+            AndExpression( arg => employees.Contains( ((EmployeeAutoEnrolmentIdentifier)arg.UID).EmployeeReference ), "WithEmployeeReference", employees );
             return this;
         }
 
         public EmployeeAutoEnrolmentEntitySpecification WithEmployeeReference (int employeeReference)
         {
-            AndExpression( arg => arg.UID.EmployeeReference == employeeReference, "WithEmployeeReference", employeeReference );
+            AndExpression( arg => ((EmployeeAutoEnrolmentIdentifier)arg.UID).EmployeeReference == employeeReference, "WithEmployeeReference", employeeReference );
             return this;
         }
 
@@ -57,7 +56,7 @@ namespace Autoenrolment.DomainServices.Specifications
         {
             if ( enrolmentType.HasValue )
             {
-                AndExpression( arg => (int)arg.UID.EnrolmentType == (int)enrolmentType.Value, "WithAutoEnrolmentType", enrolmentType );
+                AndExpression( arg => (int)((EmployeeAutoEnrolmentIdentifier)arg.UID).EnrolmentType == (int)enrolmentType.Value, "WithAutoEnrolmentType", enrolmentType );
 
 
             }
@@ -71,7 +70,7 @@ namespace Autoenrolment.DomainServices.Specifications
         {
             if (enrolmentType.HasValue)
             {
-                AndExpression(arg => (int)arg.UID.EnrolmentType != (int)enrolmentType.Value, "ExceptingAutoEnrolmentType", enrolmentType);
+                AndExpression(arg => (int)((EmployeeAutoEnrolmentIdentifier)arg.UID).EnrolmentType != (int)enrolmentType.Value, "ExceptingAutoEnrolmentType", enrolmentType);
 
 
             }
@@ -85,7 +84,7 @@ namespace Autoenrolment.DomainServices.Specifications
         {
             if ( pensionScheme != null )
             {
-                AndExpression( arg => arg.UID.PensionScheme == pensionScheme.PensionReference, "WithPensionScheme", pensionScheme );
+                AndExpression( arg => ((EmployeeAutoEnrolmentIdentifier)arg.UID).PensionScheme == pensionScheme.PensionReference, "WithPensionScheme", pensionScheme );
             }
             return this;
         }
@@ -96,13 +95,13 @@ namespace Autoenrolment.DomainServices.Specifications
         /// </summary>
         public EmployeeAutoEnrolmentEntitySpecification WithEarliestLoggedQuery (DateTime earliestQueryDate )
         {
-            AndExpression( arg => arg.UID.DateLogged >= earliestQueryDate, "WithEarliestLoggedQuery", earliestQueryDate );
+            AndExpression( arg => ((EmployeeAutoEnrolmentIdentifier)arg.UID).DateLogged >= earliestQueryDate, "WithEarliestLoggedQuery", earliestQueryDate );
             return this;
         }
 
         public EmployeeAutoEnrolmentEntitySpecification WithLatestLoggedQuery (DateTime latestQueryDate)
         {
-            AndExpression( arg => arg.UID.DateLogged <= latestQueryDate, "WithLatestLoggedQuery", latestQueryDate );
+            AndExpression( arg => ((EmployeeAutoEnrolmentIdentifier)arg.UID).DateLogged <= latestQueryDate, "WithLatestLoggedQuery", latestQueryDate );
             return this;
         }
 

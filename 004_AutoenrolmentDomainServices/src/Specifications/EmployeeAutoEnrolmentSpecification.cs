@@ -97,7 +97,7 @@ namespace Autoenrolment.DomainServices.Specifications
         {
             // The cutoff is today's local date minus one year; for example, run on 2 March it
             // keeps entries logged on or after 2 March of the year before.
-            AndExpression(arg => ((EmployeeAutoEnrolmentIdentifier)arg.UID).DateLogged >= DateTime.Now.Date.AddYears(-1), nameof(WithOptOutInPrevious12months));
+            AndExpression(arg => ((EmployeeAutoEnrolmentIdentifier)arg.UID).DateLogged >= DateTime.Now.Date.AddYears(-1), nameof(WithOptOutInPrevious12months), null);
             return this;
         }
     }

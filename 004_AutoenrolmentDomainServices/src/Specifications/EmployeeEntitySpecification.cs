@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 using Autoenrolment.DataProvision;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
-using SDK.DomainServices.Specifications;
 
 namespace Autoenrolment.DomainServices.Specifications
 {
@@ -18,15 +17,15 @@ namespace Autoenrolment.DomainServices.Specifications
         {
             // Annually paid employees are left out of every query built from this type, even when
             // no other filter is added.
-            AndExpression( arg => arg.PaymentPeriod != EmployeePaymentPeriod.Annually, "ExcludeAnnuallyPaidEmployees" );
+            AndExpression( arg => arg.PaymentPeriod != EmployeePaymentPeriod.Annually, "ExcludeAnnuallyPaidEmployees", null);
             // The null test keeps employees whose employment type is unset; without it those rows
             // would drop out along with deemed ones.
-            AndExpression( arg => (int)arg.EmploymentType != (int)EmploymentStatusType.Deemed || (int?) arg.EmploymentType == null, "ExcludeDeemedEmployees" );
+            AndExpression( arg => (int)arg.EmploymentType != (int)EmploymentStatusType.Deemed || (int?) arg.EmploymentType == null, "ExcludeDeemedEmployees", null);
         }
 
         public EmployeeEntitySpecification WithEmployeeReferences (int[] employees)
         {
-            AndExpression( arg => employees.Contains (arg.UID.Reference), "WithEmployeeReferences", employees );
+            AndExpression( arg => employees.Contains (((EmployeeIdentifier)arg.UID).Reference), "WithEmployeeReferences", employees );
             return this;
         }
 
@@ -37,7 +36,7 @@ namespace Autoenrolment.DomainServices.Specifications
 
         public EmployeeEntitySpecification WithEmployeeReference (int employeeReference)
         {
-            AndExpression( arg => arg.UID.Reference == employeeReference, "WithEmployeeReference", employeeReference );
+            AndExpression( arg => ((EmployeeIdentifier)arg.UID).Reference == employeeReference, "WithEmployeeReference", employeeReference );
             return this;
         }
 
@@ -81,13 +80,13 @@ namespace Autoenrolment.DomainServices.Specifications
 
         public EmployeeEntitySpecification WithoutNonUKWorkers ()
         {
-            AndExpression( arg => arg.NonUKWorker == false, "WithoutNonUKWorkers" );
+            AndExpression( arg => arg.NonUKWorker == false, "WithoutNonUKWorkers", null);
             return this;
         }
 
         public EmployeeEntitySpecification WithoutLeavers ()
         {
-            AndExpression( arg => arg.WorkEndDate == null, "WithoutLeavers" );
+            AndExpression( arg => arg.WorkEndDate == null, "WithoutLeavers", null);
             return this;
         }
 

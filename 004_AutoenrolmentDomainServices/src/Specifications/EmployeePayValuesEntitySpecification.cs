@@ -37,7 +37,7 @@
       /// </returns>
       public EmployeePayValuesEntitySpecification WithEmployeeReference(int reference)
       {
-        this.AndExpression(arg => arg.UID.Reference == reference, "WithEmployeeReference", reference);
+        this.AndExpression(arg => ((EmployeePayValuesIdentifier)arg.UID).Reference == reference, "WithEmployeeReference", reference);
 
         return this;
       }
@@ -70,7 +70,7 @@
       /// </returns>
       public EmployeePayValuesEntitySpecification WithEmployeeReferences(int[] employees)
       {
-        this.AndExpression(arg => employees.Contains(arg.UID.Reference), "WithEmployeeReferences", employees);
+        this.AndExpression(arg => employees.Contains(((EmployeePayValuesIdentifier)arg.UID).Reference), "WithEmployeeReferences", employees);
 
         return this;
       }

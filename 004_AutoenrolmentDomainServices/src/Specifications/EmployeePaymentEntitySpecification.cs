@@ -36,7 +36,7 @@
       public EmployeePaymentEntitySpecification WithEmployeeReference(int employee)
       {
         // Matches on the UID's Reference.
-        this.AndExpression(arg => arg.UID.Reference == employee, "WithEmployeeReference", employee);
+        this.AndExpression(arg => ((EmployeePaymentIdentifier)arg.UID).Reference == employee, "WithEmployeeReference", employee);
 
         return this;
       }

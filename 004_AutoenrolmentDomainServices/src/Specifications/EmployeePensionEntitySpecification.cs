@@ -47,7 +47,7 @@
       public EmployeePensionEntitySpecification WithEmployeeReference(int employee)
       {
         // Pension UIDs hold the employee as EmployeeReference rather than Reference.
-        this.AndExpression(arg => arg.UID.EmployeeReference == employee, "WithEmployeeReference", employee);
+        this.AndExpression(arg => ((EmployeePensionIdentifier)arg.UID).EmployeeReference == employee, "WithEmployeeReference", employee);
 
         return this;
       }
@@ -64,7 +64,7 @@
       public EmployeePensionEntitySpecification WithEmployeeReferences(List<int> employeeReferences)
       {
         // An empty list matches nothing.
-        this.AndExpression(arg => employeeReferences.Contains(arg.UID.EmployeeReference), "WithEmployeeReferences", employeeReferences);
+        this.AndExpression(arg => employeeReferences.Contains(((EmployeePensionIdentifier)arg.UID).EmployeeReference), "WithEmployeeReferences", employeeReferences);
 
         return this;
       }
@@ -96,7 +96,7 @@
       /// </returns>
       public EmployeePensionEntitySpecification WithPensionScheme(int pension)
       {
-        this.AndExpression(arg => arg.UID.SchemeReference == pension, "WithPensionScheme", pension);
+        this.AndExpression(arg => ((EmployeePensionIdentifier)arg.UID).SchemeReference == pension, "WithPensionScheme", pension);
 
         return this;
       }
@@ -131,7 +131,7 @@
       public EmployeePensionEntitySpecification WithJoinedScheme(DateTime? joinedScheme)
       {
         // Null matches only rows with no join date; a date needs an exact match.
-        this.AndExpression(arg => arg.UID.JoinedScheme == joinedScheme, "WithJoinedScheme", joinedScheme);
+        this.AndExpression(arg => ((EmployeePensionIdentifier)arg.UID).JoinedScheme == joinedScheme, "WithJoinedScheme", joinedScheme);
 
         return this;
       }
@@ -148,7 +148,7 @@
       public EmployeePensionEntitySpecification WithJoinedSchemeOnOrBefore(DateTime joinedScheme)
       {
         // Inclusive bound: a join date equal to joinedScheme matches.
-        this.AndExpression(arg => arg.UID.JoinedScheme <= joinedScheme, "WithJoinedSchemeOnOrBefore", joinedScheme);
+        this.AndExpression(arg => ((EmployeePensionIdentifier)arg.UID).JoinedScheme <= joinedScheme, "WithJoinedSchemeOnOrBefore", joinedScheme);
 
         return this;
       }
@@ -165,7 +165,7 @@
       public EmployeePensionEntitySpecification WithJoinedSchemeOnOrAfter(DateTime joinedScheme)
       {
         // Inclusive bound; pair with WithJoinedSchemeOnOrBefore to get a closed range.
-        this.AndExpression(arg => arg.UID.JoinedScheme >= joinedScheme, "WithJoinedSchemeOnOrAfter", joinedScheme);
+        this.AndExpression(arg => ((EmployeePensionIdentifier)arg.UID).JoinedScheme >= joinedScheme, "WithJoinedSchemeOnOrAfter", joinedScheme);
 
         return this;
       }

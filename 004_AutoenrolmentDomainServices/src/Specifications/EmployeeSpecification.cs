@@ -52,7 +52,7 @@
       public EmployeeSpecification WithEmployeeReference(int employeeReference)
       {
         // An int compared with UID.Reference, so no null check is needed here.
-        this.AndExpression(arg => arg.UID.Reference == employeeReference, "WithEmployeeReference", employeeReference);
+        this.AndExpression(arg => arg.TypedUID.Reference == employeeReference, "WithEmployeeReference", employeeReference);
 
         return this;
       }

@@ -10,7 +10,7 @@ namespace Autoenrolment.DomainServices.Specifications
         {
             // Matches entities whose key's tax-year end equals the given date exactly, time
             // included.
-            base.AndExpression(m => m.UID.EndOfTaxYear == endOfTaxYear, "WithEndOfTaxYear", endOfTaxYear);
+            base.AndExpression(m => ((LegislationIdentifier)m.UID).EndOfTaxYear == endOfTaxYear, "WithEndOfTaxYear", endOfTaxYear);
             return this; // to continue chaining up with method calls
         }
     }

@@ -20,7 +20,7 @@
       public PaymentTypeEntitySpecification WithPaymentReference(int reference)
       {
         // Compared with UID.PaymentReference.
-        this.AndExpression(arg => arg.UID.PaymentReference == reference, "WithPaymentReference", reference);
+        this.AndExpression(arg => ((PaymentTypeIdentifier)arg.UID).PaymentReference == reference, "WithPaymentReference", reference);
 
         return this;
       }

@@ -36,7 +36,7 @@
       {
         // The int overload compares UID.PensionReference, while the string overload of the same
         // name compares the scheme's SchemeReference field.
-        this.AndExpression(arg => arg.UID.PensionReference == employeePension, "WithSchemeReference", employeePension);
+        this.AndExpression(arg => ((PensionSchemeIdentifier)arg.UID).PensionReference == employeePension, "WithSchemeReference", employeePension);
 
         return this;
       }

@@ -44,7 +44,7 @@
       public UpdateHistoryEntitySpecification WithEmployeeReference(int employeeReference)
       {
         // History UIDs hold the employee as EmployeeReference.
-        this.AndExpression(arg => arg.UID.EmployeeReference == employeeReference, "WithEmployeeReference", employeeReference);
+        this.AndExpression(arg => ((UpdateHistoryIdentifier)arg.UID).EmployeeReference == employeeReference, "WithEmployeeReference", employeeReference);
 
         return this;
       }
@@ -61,7 +61,7 @@
       public UpdateHistoryEntitySpecification WithEmployeeReferences(int[] employees)
       {
         // An empty array matches no history.
-        this.AndExpression(arg => employees.Contains(arg.UID.EmployeeReference), "WithEmployeeReferences", employees);
+        this.AndExpression(arg => employees.Contains(((UpdateHistoryIdentifier)arg.UID).EmployeeReference), "WithEmployeeReferences", employees);
 
         return this;
       }
@@ -78,7 +78,7 @@
       public UpdateHistoryEntitySpecification WithHistoryRef(string historyRef)
       {
         // Exact, case-sensitive string match on the history reference.
-        this.AndExpression(arg => arg.UID.HistoryReference == historyRef, "WithHistoryRef", historyRef);
+        this.AndExpression(arg => ((UpdateHistoryIdentifier)arg.UID).HistoryReference == historyRef, "WithHistoryRef", historyRef);
 
         return this;
       }

@@ -1,6 +1,5 @@
 using System.Linq;
 using SDK.DomainServices;
-using SDK.DomainServices.Specifications;
 
 namespace Autoenrolment.DomainServices.Specifications
 {
@@ -11,7 +10,7 @@ namespace Autoenrolment.DomainServices.Specifications
         /// </summary>
         public UserNameEntitySpecification WithUserIds (int[] userIds)
         {
-            AndExpression( arg => userIds.Contains( arg.UID.Reference ), "WithUserIds", userIds );
+            AndExpression( arg => userIds.Contains( ((UserNameIdentifier)arg.UID).Reference ), "WithUserIds", userIds );
             return this;
         }
 
@@ -20,13 +19,13 @@ namespace Autoenrolment.DomainServices.Specifications
         /// </summary>
         public UserNameEntitySpecification WithoutUserIds (int[] userIds)
         {
-            AndExpression(arg => !userIds.Contains(arg.UID.Reference), "WithUserIds", userIds);
+            AndExpression(arg => !userIds.Contains(((UserNameIdentifier)arg.UID).Reference), "WithUserIds", userIds);
             return this;
         }
 
         public UserNameEntitySpecification ExcludeBureauManagerUsers ()
         {
-            AndExpression( arg => arg.BureauManagerCreated == false, "ExcludeBureauManagerUsers");
+            AndExpression( arg => arg.BureauManagerCreated == false, "ExcludeBureauManagerUsers", null);
             return this;
         }
 }

@@ -39,7 +39,7 @@
         // A null id adds no filter, so every user name stays in the match.
         if (userID.HasValue)
         {
-          this.AndExpression(arg => arg.UID.Reference == userID, "WithUserId", userID);
+          this.AndExpression(arg => arg.TypedUID.Reference == userID, "WithUserId", userID);
         }
 
         return this;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Autoenrolment.DomainServices.Projections;
 using SDK.CrossCutting;
 using SDK.DomainServices.Security;
+using UserName = Autoenrolment.DomainServices.Projections.UserName;
 
 namespace Autoenrolment.DomainServices.Interfaces.DataProxies
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Autoenrolment.DomainServices.Projections;
-using CustomEntities;
+using Autoenrolment.DomainServices.CustomEntities;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 
