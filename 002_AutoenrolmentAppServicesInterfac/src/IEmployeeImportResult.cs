@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using Autoenrolment.AppServices.Interfaces.DTOs;
+using SDK.API.Interfaces;
+
 namespace Autoenrolment.AppServices.Interfaces
 {
   /// <summary>
@@ -30,5 +34,12 @@ namespace Autoenrolment.AppServices.Interfaces
     /// Import a folder.
     /// </summary>
     Folder,
+  }
+
+  /// <summary>
+  /// The employees read or updated by a provider file import, with the validation of each row.
+  /// </summary>
+  public interface IEmployeeImportResult : IResult<ICollection<EmployeeDTO>>
+  {
   }
 }
