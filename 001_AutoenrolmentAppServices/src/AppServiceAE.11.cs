@@ -5,21 +5,15 @@ using System.Linq;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using Autoenrolment.DomainServices;
-using Autoenrolment.DomainServices.CommandModel;
 using Autoenrolment.DomainServices.Interfaces;
 using Autoenrolment.DomainServices.Interfaces.DataProxies;
-using Autoenrolment.DomainServices.Mapping;
 using Autoenrolment.DomainServices.Projections;
 using SDK.API.Interfaces;
 using SDK.AppServices;
-using SDK.AppServices.Mapping;
 using SDK.CrossCutting;
-using SDK.CrossCutting.Services;
 using SDK.DomainServices;
-using SDK.DomainServices.DataProxies;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
-using SDK.DomainServices.QuerySpecification;
 
 namespace Autoenrolment.AppServices
 {

@@ -1,15 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using AccessRights = SDK.CrossCutting.AccessRights;
+using WorkerPostponementPeriod = SDK.API.Interfaces.Enumerations.WorkerPostponementPeriod;
+using WorkerPostponementType = SDK.API.Interfaces.Enumerations.WorkerPostponementType;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using Autoenrolment.DomainServices.Interfaces.DataProxies;
-using EnumBasicLoader = Autoenrolment.DomainServices.Interfaces.EnumBasicLoader;
-using Autoenrolment.DomainServices.Projections.Exception;
-using Autoenrolment.DomainServices.Reporting;
-using  Autoenrolment.DomainServices.ScopedServices.Interfaces;
 using  Autoenrolment.DomainServices.Specifications;
-using Query = SDK.DomainServices.Specifications.Query;
 using Autoenrolment.DomainServices.Projections;
 using Autoenrolment.DataProvision.Interfaces;
 using SDK.API.Interfaces;
@@ -18,24 +16,12 @@ using SDK.AppServices;
 using SDK.AppServices.Mappers;
 using SDK.CrossCutting;
 using SDK.DomainServices;
-using SDK.DomainServices.CrossCutting;
-using SDK.DomainServices.CrossCutting.Types;
 using SDK.DomainServices.Interfaces;
-using SDK.DomainServices.Interfaces.Options;
-using SDK.DomainServices.Specifications;
 using SDK.ExternalServices.Interfaces;
 using DomainInterface = Autoenrolment.DomainServices.Interfaces;
-using UIReportFilter = Autoenrolment.AppServices.Interfaces.ReportFilter;
 using AppServices = SDK.AppServices;
-using Autoenrolment.AppServices.Interfaces.Specifications;
 using Autoenrolment.DomainServices;
-using Autoenrolment.DomainServices.Exceptions;
-using Autoenrolment.DomainServices.Projections.Exception.Dates;
-using Autoenrolment.DomainServices.ScopedServices;
 using SDK.API.Interfaces.Enumerations;
-using SDK.CrossCutting.Logging;
-using Validation = Autoenrolment.DomainServices.Validation;
-using ValidationCheck = Autoenrolment.DomainServices.Interfaces.Options.ValidationCheck;
 
 namespace Autoenrolment.AppServices
 {

@@ -2,9 +2,7 @@ using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using Autoenrolment.DomainServices;
 using Autoenrolment.DomainServices.Calculation;
-using Autoenrolment.DomainServices.DataProxies;
 using Autoenrolment.DomainServices.Interfaces.DataProxies;
-using Autoenrolment.DomainServices.Interfaces.Services;
 using Autoenrolment.DomainServices.Projections;
 using Autoenrolment.DomainServices.Specifications;
 using SDK.API.Interfaces;
@@ -12,10 +10,8 @@ using SDK.API.Interfaces.Enumerations;
 using SDK.AppServices;
 using SDK.AppServices.Mappers;
 using SDK.CrossCutting;
-using SDK.CrossCutting.Services.General;
 using SDK.DataProvision.CSV;
 using SDK.DomainServices;
-using SDK.DomainServices.Specifications;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -66,7 +62,7 @@ namespace Autoenrolment.AppServices
 				}
 				catch (Exception ex)
 				{
-					result.Validation.Add(new ValidationResultClientImpl { ResultType = ValidationResultType.Failure, Description = ex.Message });
+					result.Validation.Add(new ValidationResultClientImpl { ResultType = ValidationResultType.Error, Description = ex.Message });
 				}
 
 				var archiveFiles = Directory.GetFiles(path);
@@ -246,7 +242,7 @@ namespace Autoenrolment.AppServices
 					payFrequency = SDK.API.Interfaces.Enumerations.UpdatePayFrequency.FourWeekly;
 					break;
 
-				case SDK.DomainServices.Interfaces.EmployeePaymentPeriod.FortNightly:
+				case SDK.DomainServices.Interfaces.EmployeePaymentPeriod.Fortnightly:
 					payFrequency = SDK.API.Interfaces.Enumerations.UpdatePayFrequency.Fortnightly;
 					break;
 

@@ -9,10 +9,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using ProjectedEntity = SDKDomainServices::SDK.DomainServices.Projections;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
-using Autoenrolment.DataProvision.Enumerations;
 using Autoenrolment.DataProvision.Interfaces;
 using Autoenrolment.DomainServices;
 using Autoenrolment.DomainServices.Interfaces;
@@ -25,16 +23,13 @@ using SDK.API.Interfaces;
 using SDK.DataProvision.CSV;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
-using SDK.DomainServices.Interfaces.Services;
-using SDK.DomainServices.Specifications;
 using SDK.CrossCutting;
 using SDK.ExternalServices.Interfaces;
-using SDK.DataProvision.CSV.Service;
 using SDK.DataProvision.Interfaces;
 using System.Collections.ObjectModel;
-using Result = SDKAppServices::SDK.AppServices.Result;
 using System.Text;
 using SDK.API.Interfaces.Enumerations;
+using ValidationResultType = SDK.API.Interfaces.ValidationResultType;
 
 namespace Autoenrolment.AppServices {
   public partial class AppServiceAE : BaseAppServices, IAppServiceAE {
@@ -168,9 +163,9 @@ namespace Autoenrolment.AppServices {
       // The log is shared with IsValid, so any validation errors are returned on this same result.
       if(!IsValid(log, pathRequest))
         return result;
-      // The EmployeeNotice type goes to the company documents folder. Every other path type goes
+      // The Company type goes to the company documents folder. Every other path type goes
       // to the folder of the employee given by ResourceId.
-      string path = pathRequest.PathType == PathType.EmployeeNotice ? base.CompanyDocumentsPath() : base.EmployeeDocumentsPath(pathRequest.ResourceId);
+      string path = pathRequest.PathType == PathType.Company ? base.CompanyDocumentsPath() : base.EmployeeDocumentsPath(pathRequest.ResourceId);
       DocumentsManager dm = new DocumentsManager(ref log, path, base.Token.Company.Name);
       result.Data = dm.RequestDocumentPath(pathRequest, pathRequest.Exact);
       return result;

@@ -14,7 +14,5 @@ namespace Autoenrolment.AppServices
             Restore,
             Recover
         }
-
-        public delegate void OperationProgress(ProgressDescriptor descriptor);
     }
 }

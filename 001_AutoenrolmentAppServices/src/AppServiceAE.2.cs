@@ -6,17 +6,11 @@ using Autoenrolment.AppServices;
 using IAppServicePayElementTypes = Autoenrolment.AppServices.Interfaces.AppServicePayElementTypes;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
-using Autoenrolment.DataProvision.Interfaces.DTOs;
-using Autoenrolment.Crypto;
 using Autoenrolment.DataProvision.Interfaces;
 using Autoenrolment.DomainServices;
-using Autoenrolment.DomainServices.DataProxies;
 using Autoenrolment.DomainServices.Interfaces.DataProxies;
 using Autoenrolment.DomainServices.Projections;
 using Autoenrolment.DomainServices.Specifications;
-using Autoenrolment.DomainServices.Specifications.UserDefinedPayElements;
-using Autoenrolment.DomainServices.Specifications.EmployeeCorrespondence;
-using Autoenrolment.ExternalServices.Communications;
 using LinqSpecs;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.DTOs;
@@ -25,24 +19,13 @@ using SDK.AppServices;
 using static SDK.AppServices.DTOHelpers;
 using SDK.AppServices.Mappers;
 using SDK.CrossCutting;
-using SDK.DataProvision.Interfaces.Messaging;
-using SDK.DataProvision.Messaging;
 using SDK.DomainServices;
-using SDK.DomainServices.Specifications.CompanySettings;
-using SDK.ExternalServices.Exceptions;
-using ResultDto = Autoenrolment.AppServices.Interfaces.DTOs.ResultDto;
+using IProjectedDomainEntity = SDK.DomainServices.Interfaces.IProjectedDomainEntity;
 
 namespace Autoenrolment.AppServices
 {
-    public class AppServiceAE : BaseAppServices, IAccessRightsOperations, IAppServiceAE, ICompanySetupOperations, ICorrespondenceOperations, IPhasingOperations, ICyclicalReEnrolmentOperations, IExportOperations, IHillValleyWorkflowOperations, IImportOperations, IJsonImportOperations, IPaymentOperations, IAssessmentOperations, IPensionSchemeOperations, IEmployeeOperations, IOptInOperations, IOptOutOperations, IPostponementOperations, IRollbackOperations, ISettingsOperations
+    public partial class AppServiceAE : BaseAppServices, IAccessRightsOperations, IAppServiceAE, ICompanySetupOperations, ICorrespondenceOperations, IPhasingOperations, ICyclicalReEnrolmentOperations, IExportOperations, IHillValleyWorkflowOperations, IImportOperations, IJsonImportOperations, IPaymentOperations, IAssessmentOperations, IPensionSchemeOperations, IEmployeeOperations, IOptInOperations, IOptOutOperations, IPostponementOperations, IRollbackOperations, ISettingsOperations
     {
-        private readonly string _dataProvisionFolderPath;
-        #region Data Proxy
-        protected IAEServicesDataProxy AEServicesDataProxy { get; set; }
-
-        private Company Company { get; set; }
-        #endregion
-
         #region Validators
 
         public ICollection<IPropertyValidator> GetValidators(string dtoName, IDTO data, IProjectedDomainEntity entity)
@@ -326,10 +309,10 @@ namespace Autoenrolment.AppServices
             {
                 var companyprojection = AEServicesDataProxy.GetCompany();
 
-                // Standard and Instant elements both update payment types. Deduction elements
+                // Payment and net payment elements both update payment types. Deduction elements
                 // update deduction types. DTOs of any other PayElementType are ignored.
                 var paymentDtos =
-                    payElementDtos.Where(p => p.PayElementType == IAppServicePayElementTypes.Standard || p.PayElementType == IAppServicePayElementTypes.Instant).ToList();
+                    payElementDtos.Where(p => p.PayElementType == IAppServicePayElementTypes.Payment || p.PayElementType == IAppServicePayElementTypes.NetPayment).ToList();
                 var deductionDtos = payElementDtos.Where(p => p.PayElementType == IAppServicePayElementTypes.Deduction).ToList();
                 if (paymentDtos.Count() > 0)
                 {

@@ -4,22 +4,10 @@ using System.Linq;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using Autoenrolment.DomainServices;
-using Autoenrolment.DomainServices.AssessmentModels;
 using Autoenrolment.DomainServices.CustomEntities;
-using Autoenrolment.DomainServices.Extensions;
-using Autoenrolment.DomainServices.Interfaces.CustomEntities;
-using Autoenrolment.DomainServices.Interfaces.DTOs;
-using Autoenrolment.DomainServices.Interfaces.DTOs.AssessDeclaration;
-using Autoenrolment.DomainServices.Interfaces.DTOs.Declaration;
-using Autoenrolment.DomainServices.Interfaces.DTOs.Export;
-using Autoenrolment.DomainServices.Phasing;
 using Autoenrolment.DomainServices.Projections;
-using Autoenrolment.DomainServices.Projections.DataSets;
 using Autoenrolment.DomainServices.Specifications;
-using Sage.Services.Common;
 using SDK.API.Interfaces;
-using SDK.API.Interfaces.AppSettings;
-using SDK.API.Interfaces.DefinitionSetting;
 using SDK.API.Interfaces.Enumerations;
 using SDK.AppServices;
 using SDK.AppServices.Mappers;
@@ -28,6 +16,12 @@ using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Security;
 using EnumMapper = SDK.AppServices.Mappers.EnumMapper;
+using IValidationResult = SDK.API.Interfaces.IValidationResult;
+using ValidationResultType = SDK.API.Interfaces.ValidationResultType;
+using AccessRights = SDK.CrossCutting.AccessRights;
+using PensionTypes = SDK.DomainServices.Interfaces.PensionTypes;
+using ShowReenrolmentPromptOption = SDK.API.Interfaces.Enumerations.ShowReenrolmentPromptOption;
+using CyclicalReEnrolmentPhase = Autoenrolment.AppServices.Interfaces.CyclicalReEnrolmentPhase;
 
 namespace Autoenrolment.AppServices
 {
@@ -254,7 +248,7 @@ namespace Autoenrolment.AppServices
                     PromptStart = settings.PromptStart,
                     WindowStart = settings.WindowStart,
                     WindowEnd = settings.WindowEnd,
-                    PromptOption = settings.InfoPromptShown ? ShowReenrolmentPromptOption.Always : ShowReenrolmentPromptOption.OncePerProcessDate
+                    PromptOption = settings.InfoPromptShown ? ShowReenrolmentPromptOption.Always : ShowReenrolmentPromptOption.OnlyInWindow
                 };
             }));
 

@@ -4,30 +4,20 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
-using Autoenrolment.AppServices.Mappers;
 using Autoenrolment.DataProvision.Interfaces;
-using Autoenrolment.DataProvision.Interfaces.Mappers;
 using Autoenrolment.DomainServices;
 using Autoenrolment.DomainServices.Interfaces;
 using Autoenrolment.DomainServices.Interfaces.DataProxies;
-using Autoenrolment.DomainServices.Interfaces.Mappers;
-using Autoenrolment.DomainServices.Mappers;
 using Autoenrolment.DomainServices.Projections;
 using SDK.API.Interfaces;
 using SDK.AppServices;
 using SDK.AppServices.Mappers;
 using SDK.CrossCutting;
-using SDK.CrossCutting.DependencyInjection;
 using SDK.DataProvision.CSV;
 using SDK.DataProvision.Interfaces;
-using SDK.DataProvision.Interfaces.Exceptions;
-using SDK.DataProvision.Interfaces.Mappers;
 using SDK.DomainServices.Interfaces;
-using SDK.DomainServices.Interfaces.Repositories;
-using SDK.DomainServices.Mappers;
 using SDK.ExternalServices.Interfaces;
-using SDK.ExternalServices.Interfaces.PensionsRegulator;
-using Validation = Autoenrolment.AppServices.Validation;
+using ValidationResultType = SDK.API.Interfaces.ValidationResultType;
 
 namespace Autoenrolment.AppServices
 {
@@ -247,7 +237,7 @@ namespace Autoenrolment.AppServices
         {
             // This operation marker is instance state set before the shared helpers run, so one
             // instance should not serve a preview and an export at the same time.
-            _currentOperation = ExportOperation.PreviewExport;
+            _currentOperation = ExportOperation.Preview;
             ValidateExportParameters(providerDTO);
 
             var dtoEmployees = new List<EmployeeDTO>();
@@ -320,9 +310,9 @@ namespace Autoenrolment.AppServices
 
             var exportDTOList = new List<ExportDTO>();
 
-            // Only exports marked as processed are returned, whatever else the export service
-            // lists.
-            exportDTOList = MapToDTO(processedExports.Data.Where(d=>d.ExportStatus == ExportStatus.MarkedProcessed));
+            // Only exports marked as processed (accepted) are returned, whatever else the export
+            // service lists.
+            exportDTOList = MapToDTO(processedExports.Data.Where(d=>d.ExportStatus == ExportStatus.Accepted));
             return new EmployeeExportResult {Data = exportDTOList};
         }
 

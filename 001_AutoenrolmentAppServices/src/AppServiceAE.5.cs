@@ -257,7 +257,7 @@ namespace Autoenrolment.AppServices
 
                 // A row is first bound as dynamic and then cast to PensionDataRecord, so a row of
                 // any other type fails here at runtime.
-                foreach (dynamic employeeRow in exportResult.Data.Rows)
+                foreach (dynamic employeeRow in ((dynamic)exportResult.Data).Rows)
                 {
                     PensionDataRecord record = (PensionDataRecord)employeeRow;
                     EmployeeDTO employee = null;
@@ -291,7 +291,7 @@ namespace Autoenrolment.AppServices
                         // adds no per-employee messages, even if warnings exist.
                         if (!exportResult.Succeeded && empErrors.Any())
                         {
-                            AddValidationResults(previewResult, exportResult, empErrors, record, employee, SDK.API.Interfaces.ValidationResultType.Critical);
+                            AddValidationResults(previewResult, exportResult, empErrors, record, employee, SDK.API.Interfaces.ValidationResultType.Error);
                         }
                         else if (exportResult.Succeeded && empWarnings.Any())
                         {

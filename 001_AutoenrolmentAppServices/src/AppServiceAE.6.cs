@@ -22,6 +22,7 @@ namespace Autoenrolment.AppServices
     using SDK.DomainServices.Interfaces;
     using Autoenrolment.DataProvision.Interfaces;
     using Autoenrolment.DomainServices.Interfaces.DataProxies;
+    using ValidationResultType = SDK.API.Interfaces.ValidationResultType;
 
     /// <summary>
     /// Defines the <see cref="AppServiceAE" />
@@ -123,15 +124,15 @@ namespace Autoenrolment.AppServices
                 string typetext;
                 switch (e.ExportType)
                 {
-                    case SDK.DataProvision.Interfaces.ExportType.newStarter:
+                    case SDK.DataProvision.Interfaces.ExportType.PensionEnrolments:
                         typetext = "Joiners";
                         break;
 
-                    case SDK.DataProvision.Interfaces.ExportType.postponement:
+                    case SDK.DataProvision.Interfaces.ExportType.PensionCancellations:
                         typetext = "Leavers";
                         break;
 
-                    case SDK.DataProvision.Interfaces.ExportType.periodEnd:
+                    case SDK.DataProvision.Interfaces.ExportType.PensionContributions:
                         typetext = "Contributions";
                         break;
 
@@ -143,8 +144,8 @@ namespace Autoenrolment.AppServices
                 // The same event serves preview and export; _currentOperation decides whether the
                 // UI sees the row as being read or as exported.
                 var action = _currentOperation == ExportOperation.Preview
-                    ? RowProcessedAction.Reading
-                    : RowProcessedAction.Exported;
+                    ? RowProcessedAction.RowRead
+                    : RowProcessedAction.RowExported;
 
                 RowExported(
                     this,
@@ -246,7 +247,7 @@ namespace Autoenrolment.AppServices
                 {
                     if (row.PayFrequency == Frequency.Monthly)
                     {
-                        row.PayFrequency = Frequency.TaxPeriod;
+                        row.PayFrequency = Frequency.TaxMonthly;
                         // A monthly period that runs over the end of a tax year is cut at the end
                         // of the tax year of its start date. Both casts throw if the row's period
                         // start or end is null.
@@ -258,8 +259,8 @@ namespace Autoenrolment.AppServices
                     }
 
                     // This check runs after the monthly branch, so a row changed from Monthly to
-                    // TaxPeriod is not affected by it.
-                    if (row.PayFrequency == Frequency.OneTime)
+                    // TaxMonthly is not affected by it.
+                    if (row.PayFrequency == Frequency.Single)
                     {
                         row.PayFrequency = Frequency.Continuous;
                     }
@@ -386,12 +387,12 @@ namespace Autoenrolment.AppServices
 
         /// <summary>
         /// Checks the workflows in priority order, over 6 weeks first, then within 6 weeks, then
-        /// future, and returns the first one that has any satisfied precondition. Default is
+        /// future, and returns the first one that has any satisfied precondition. Unknown is
         /// returned when none do.
         /// </summary>
         public IResult<HillValleyWorkflowType> GetHighestPriorityWorkflow()
         {
-            IResult<HillValleyWorkflowType> result = new Result<HillValleyWorkflowType> { Data = HillValleyWorkflowType.Default };
+            IResult<HillValleyWorkflowType> result = new Result<HillValleyWorkflowType> { Data = HillValleyWorkflowType.Unknown };
 
             Transaction.Query<IEmployeeService>(result.Validation, delegate (IQueryScope<IEmployeeService> scope)
             {
@@ -402,7 +403,7 @@ namespace Autoenrolment.AppServices
 
                 if (GetPreConditionsForOver6WeeksWorkflow.Any(p => p.PreConditionSatisfied))
                 {
-                    result.Data = HillValleyWorkflowType.Over6Weeks;
+                    result.Data = HillValleyWorkflowType.MoreThan6Weeks;
                     return;
                 }
 

@@ -1,24 +1,13 @@
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
-using Autoenrolment.AppServices.Interfaces.Exceptions;
-using Autoenrolment.AppServices.Interfaces.Mappers;
 using Autoenrolment.DomainServices;
-using Autoenrolment.DomainServices.Exceptions;
 using Autoenrolment.DomainServices.Interfaces.DataProxies;
-using Autoenrolment.DomainServices.Interfaces.Services;
-using Autoenrolment.DomainServices.PensionPackage.Interfaces;
 using Autoenrolment.DomainServices.Projections;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
 using SDK.AppServices;
-using SDK.AppServices.Exceptions;
 using SDK.CrossCutting;
-using SDK.DataProvision.CSV.Links;
-using SDK.DataProvision.CSV.Readers;
-using SDK.DataProvision.CSV.Writers;
-using SDK.DataProvision.Exceptions;
 using SDK.DataProvision.Interfaces;
-using SDK.DomainServices.Exceptions;
 using SDK.DomainServices.Interfaces;
 using SDK.ExternalServices.Interfaces;
 using System;
@@ -46,7 +35,7 @@ namespace Autoenrolment.AppServices
                     // One employee without a pension scheme ends the whole import. The result
                     // holds only this entry, and no opt-ins are submitted, even for rows already
                     // collected.
-                    clientResult.Validation.Add(new EmployeeValidationResult(data.Employee.Forename + " " + data.Employee.Surname, data.Employee.NINumber, data.Employee.Reference.ToString(), "Employee not in pension scheme", ImportType.OPT_IN));
+                    clientResult.Validation.Add(new EmployeeValidationResult(data.Employee.Forename + " " + data.Employee.Surname, data.Employee.NINumber, data.Employee.Reference.ToString(), "Employee not in pension scheme", ImportType.PensionOptIns));
                     return clientResult;
                 }
 
@@ -77,7 +66,7 @@ namespace Autoenrolment.AppServices
         {
             // Forwards the domain read event as an Imported row, carrying the running employee
             // count.
-            RowProcessed?.Invoke(this, new RowProcessedEventArgs(RowProcessedAction.Imported, new RowInfoDTO()
+            RowProcessed?.Invoke(this, new RowProcessedEventArgs(RowProcessedAction.RowImported, new RowInfoDTO()
             {
                 Name = e.FullName
             },
@@ -130,7 +119,7 @@ namespace Autoenrolment.AppServices
                 var importedEmployees = new List<IEmployee>();
 
                 // Find employees from the imported data by matching the alternative unique id against the payroll id
-                foreach (var dataRow in importResult.Data.Rows)
+                foreach (var dataRow in ((dynamic)importResult.Data).Rows)
                 {
                     // Rows with a null or empty alternative id are skipped silently; they produce
                     // neither a match nor a validation entry.

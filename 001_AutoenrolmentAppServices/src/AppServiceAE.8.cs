@@ -1,22 +1,11 @@
 using System.Collections.Generic;
-using Autoenrolment.AppServices.Importers;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
-using Autoenrolment.AppServices.Providers;
-using Autoenrolment.DataProvision.Interfaces.Import;
 using SDK.API.Interfaces;
 using SDK.CrossCutting;
 using SDK.DataProvision.Interfaces;
 using SDK.ExternalServices.Interfaces;
-using SDK.CrossCutting.Settings;
-using Validation = SDK.API.Interfaces.Validation;
-using Autoenrolment.DomainServices.Validators;
-using Autoenrolment.DomainServices.QueryProviders;
-using Autoenrolment.DomainServices.Providers;
-using Autoenrolment.DomainServices.PayManagers;
 using SDK.AppServices;
-using SDK.AppServices.Interface;
-using SDK.DomainServices.Aggregate;
 using Autoenrolment.DomainServices;
 
 namespace Autoenrolment.AppServices

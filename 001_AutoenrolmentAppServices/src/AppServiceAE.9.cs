@@ -8,17 +8,7 @@ using Autoenrolment.DataProvision.Interfaces;
 using Autoenrolment.DomainServices;
 using Autoenrolment.DomainServices.Calculation;
 using Autoenrolment.DomainServices.CustomEntities;
-using Autoenrolment.DomainServices.DataProxies;
-using Autoenrolment.DomainServices.EnrolletCreation;
-using Autoenrolment.DomainServices.Export;
-using Autoenrolment.DomainServices.Import;
 using Autoenrolment.DomainServices.Interfaces.DataProxies;
-using Autoenrolment.DomainServices.JobScheduling.JobTasks.PostponementReminder;
-using Autoenrolment.DomainServices.JobScheduling.JobTasks.RefreshUpdateableData;
-using Autoenrolment.DomainServices.JobScheduling.JobTasks.RemindUserToRegisterWithTPR;
-using Autoenrolment.DomainServices.JobScheduling.JobTasks.SendDueDateLetterMessages;
-using Autoenrolment.DomainServices.JobScheduling.JobTasks.SendQACodeLetter;
-using Autoenrolment.DomainServices.JobScheduling.JobTasks.SendReEnrolmentReminderMessages;
 using Autoenrolment.DomainServices.Projections;
 
 
@@ -31,7 +21,6 @@ namespace Autoenrolment.AppServices
 	using SDK.DataProvision.Interfaces;
 	using SDK.DomainServices;
 	using SDK.DomainServices.Interfaces;
-	using Autoenrolment.DomainServices.JobScheduling;
 
 	/// <summary>
 	///     App Service which implements AutoEnrolment operations
@@ -84,7 +73,7 @@ namespace Autoenrolment.AppServices
 			{
 				Name = e.DTO.EmployeeName,
 				AlternativeUniqueId = e.DTO.EmployeeAlternativeUniqueId,
-				Action = SDK.API.Interfaces.Enumerations.ImportType.OptOutEvent
+				Action = SDK.API.Interfaces.Enumerations.ImportType.PensionOptOuts
 			};
 			// Published event indicates a row in the grid has been updated
 			if (e.Operation == CommandOperation.Write)
@@ -94,14 +83,14 @@ namespace Autoenrolment.AppServices
 				// update from a completed import by the event, not by the payload.
 				if (this.RowProcessed != null)
 				{
-					this.RowProcessed(this, new RowProcessedEventArgs(RowProcessedAction.Import, row, e.Total));
+					this.RowProcessed(this, new RowProcessedEventArgs(RowProcessedAction.RowImported, row, e.Total));
 				}
 			}
 			else
 			{
 				if (this.RowImported != null)
 				{
-					this.RowImported(this, new RowProcessedEventArgs(RowProcessedAction.Imported, row, e.Total));
+					this.RowImported(this, new RowProcessedEventArgs(RowProcessedAction.RowImported, row, e.Total));
 				}
 			}
 		}
@@ -531,25 +520,25 @@ namespace Autoenrolment.AppServices
 																			Message = item.Message
 																		});
 										break;
-									case NotificationService.AlertType.TPRRegistrationReminder:
+									case NotificationService.AlertType.TprRegistration:
 										notificationTextList.Add(new Interfaces.DTOs.Notifications.Reminder.TPRRegistrationDTO()
 										{
 											Message = item.Message
 										});
 										break;
-									case NotificationService.AlertType.LegislationHasChangedReminder:
+									case NotificationService.AlertType.LegislationDueToChange:
 										notificationTextList.Add(new Interfaces.DTOs.Notifications.Reminder.LegislationDueToChangeDTO()
 																		 {
 																			 Message = item.Message
 																		 });
 										break;
-									case NotificationService.AlertType.DataTransferAlert:
+									case NotificationService.AlertType.TransferData:
 										notificationTextList.Add(new Interfaces.DTOs.Notifications.Alert.TransferDataDTO()
 										{
 											Message = item.Message
 										});
 										break;
-									case NotificationService.AlertType.SendCyclicalReenrolmentComplianceDeclarationReminder:
+									case NotificationService.AlertType.SendCyclicalReenrolmentComplianceDeclaration:
 										notificationTextList.Add(new Interfaces.DTOs.Notifications.Reminder.SendCyclicalReenrolmentComplianceDeclarationDTO()
 										{
 											Message = item.Message

@@ -11,13 +11,13 @@ using Autoenrolment.DomainServices.Projections;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
 using SDK.AppServices;
-using SDK.AppServices.Exceptions.Mappers;
 using SDK.AppServices.Mappers;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 using AutoEnrolmentStatus = SDK.API.Interfaces.Enumerations.AutoEnrolmentStatus;
 using EnumMapper = SDK.AppServices.Mappers.EnumMapper;
 using JobHolderStatus = SDK.API.Interfaces.Enumerations.JobHolderStatus;
+using EmployeeDisableReason = SDK.DomainServices.Interfaces.EmployeeDisableReason;
 
 namespace Autoenrolment.AppServices
 {
@@ -44,13 +44,13 @@ namespace Autoenrolment.AppServices
                 {
                     switch (i.AlertType)
                     {
-                        case DomainServices.NotificationService.AlertType.NEJH:
+                        case DomainServices.NotificationService.AlertType.NEJHChange:
                             notifications.Add(new NEJHChangeDTO { Message = i.Message });
                             break;
                         case DomainServices.NotificationService.AlertType.EWPreviouslyRequestedOptIn:
                             notifications.Add(new EWPreviouslyRequestedOptInDTO { Message = i.Message });
                             break;
-                        case DomainServices.NotificationService.AlertType.EmployeeEligibilityAge:
+                        case DomainServices.NotificationService.AlertType.EligibilityAge:
                             notifications.Add(new EligibilityAgeDTO { Message = i.Message });
                             break;
                         case DomainServices.NotificationService.AlertType.PostponementExpiry:

@@ -8,19 +8,17 @@ using Autoenrolment.DomainServices.Projections;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
 using SDK.AppServices;
-using SDK.AppServices.GenericErrors;
 using SDK.AppServices.Mappers;
 using SDK.CrossCutting;
 using SDK.DomainServices;
-using SDK.DomainServices.Filters;
 using SDK.DomainServices.Interfaces;
-using SDK.DomainServices.Spec.Pagination;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using IValidationResult = SDK.API.Interfaces.IValidationResult;
 using AutoEnrolmentStatus = SDK.API.Interfaces.Enumerations.AutoEnrolmentStatus;
+using AccessRights = SDK.CrossCutting.AccessRights;
 
 namespace Autoenrolment.AppServices
 {
@@ -60,7 +58,7 @@ namespace Autoenrolment.AppServices
                 // employee reference filter applies only to the historic-leavers path.
                 if (!includeHistoricLeavers)
                 {
-                    DateTime _excludeHistoryBefore = company.TPRStagingDate ?? company.CurrentProcessDate;
+                    DateTime _excludeHistoryBefore = (company.TPRStagingDate ?? company.CurrentProcessDate).Value;
                     employeeNonUKWorkders = company.Navigation.EmployeeNonUKWorkerDetailsActiveSinceStagingDate(_excludeHistoryBefore);
                 }
                 else
@@ -433,7 +431,7 @@ namespace Autoenrolment.AppServices
             pensionService.AddPension(employee, pensionScheme, company, true, joinDate);
 
             employee.SetAutoEnrolmentStatus(SDK.DomainServices.Interfaces.AutoEnrolmentStatus.AutoEnrolled);
-            employee.AddEnrolmentJobholderLetter(company, pensionScheme);
+            employee.AddEnrolmentJobholderLetter(company, pensionScheme, true);
         }
 
         /// <summary>

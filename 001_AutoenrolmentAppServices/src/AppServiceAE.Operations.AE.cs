@@ -25,7 +25,7 @@ namespace Autoenrolment.AppServices
         {
             // The same result object collects the validation messages and the employee data for
             // every path through this method.
-            IEmployeeImportResult result = new EmployeeImportResult();
+            var result = new EmployeeImportResult();
 
             //dictionary that groups together all the entities to be processed by each handler
             var groupedImportEntities = new Dictionary<ImportType, IEnumerable<ImportMethodData>>();
@@ -35,7 +35,7 @@ namespace Autoenrolment.AppServices
             if (importResult.Succeeded)
             {
                 //convert the data back to the common structure using DynamicCast to enumerate the data the intermediate format cannot determine the type of and must be worked out.
-                foreach (dynamic row in importResult.Data.Rows)
+                foreach (dynamic row in ((dynamic)importResult.Data).Rows)
                 {
                     //map the correct strategy for import
                     EnumMapper.Map<ImportType, SDK.API.Interfaces.Enumerations.ImportType>(row.ImportType);

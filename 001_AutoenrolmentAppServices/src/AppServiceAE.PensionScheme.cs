@@ -9,6 +9,7 @@ using SDK.API.Interfaces.Enumerations;
 using SDK.AppServices;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
+using AEProvider = SDK.API.Interfaces.Enumerations.AEProvider;
 
 namespace Autoenrolment.AppServices
 {

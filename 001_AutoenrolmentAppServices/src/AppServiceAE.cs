@@ -18,6 +18,8 @@ using AccessRightIdentifier = SDK.DomainServices.AccessRightIdentifier;
 using EmployeeEntity = SDK.DomainServices.EmployeeEntity;
 using ICommonContext = SDK.DomainServices.ICommonContext;
 using UserNameIdentifier = SDK.DomainServices.UserNameIdentifier;
+using IValidationResult = SDK.API.Interfaces.IValidationResult;
+using ValidationResultType = SDK.API.Interfaces.ValidationResultType;
 
 namespace Autoenrolment.AppServices
 {
@@ -317,9 +319,9 @@ namespace Autoenrolment.AppServices
             // Provider opt-outs use the same handler as member opt-outs.
             _importDelegates = new ImportMethodDictionary
             {
-                { ImportType.OptOut, ImportOptOut },
+                { ImportType.PensionOptOuts, ImportOptOut },
                 { ImportType.ProviderOptOut, ImportOptOut },
-                { ImportType.OptIn, ImportOptIn }
+                { ImportType.PensionOptIns, ImportOptIn }
             };
 
             _dataProvisionFolderPath = PensionDataPath();

@@ -1,54 +1,20 @@
-using SDK.CrossCutting.Conversion.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SDK.CrossCutting.Conversion.Converters;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices;
-using SDK.CrossCutting.Group.Interfaces;
 using SDK.CrossCutting;
 using SDK.AppServices;
 using SDK.API.Interfaces.Enumerations;
 using SDK.API.Interfaces;
 using SDK.DataProvision.Interfaces;
-using SDK.CrossCutting.Group.Events;
-using SDK.API.Enumerations;
-using SDK.CrossCutting.Group;
 using SDK.ExternalServices.Interfaces;
-using SDK.Serialiser.Interfaces;
-using SDK.CrossCutting.Provider;
-using SDK.CrossCutting.CopyObject.Interfaces;
-using SDK.Provider.Interfaces;
-using SDK.Transaction.Interfaces;
-using SDK.Serialiser.Provider;
-using SDK.CrossCutting.ConfigurationManager;
-using SDK.CrossCutting.ODataOperations.Interfaces;
 using System.Collections;
-using SDK.CrossCutting.ODataOperations.OData;
-using SDK.CrossCutting.WebApi;
-using SDK.CrossCutting.Date;
-using SDK.CrossCutting.Serialisation;
-using SDK.API.Interfaces.Validation;
-using SDK.CrossCutting.Slicer.Interfaces;
-using MoreLinq;
-using SDK.CrossCutting.Copyist;
-using SDK.CrossCutting.Account;
-using SDK.CrossCutting.Currency;
-using SDK.CrossCutting.Duration;
-using SDK.CrossCutting.Global;
-using SDK.CrossCutting.Link;
-using SDK.CrossCutting.Logging;
-using SDK.CrossCutting.Mapper;
-using SDK.CrossCutting.Number;
-using SDK.CrossCutting.OData;
-using SDK.CrossCutting.Value;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
-using Autoenrolment.AppServices.Interfaces.Specifications.DTOs;
 using Autoenrolment.DataProvision.Interfaces;
 using Autoenrolment.DomainServices.Interfaces;
 using QuaviTia.DALRONO.People.Payroll.Interprocess;
-using QuaviTia.ZALVADOR.Modules.Common.Services;
 
 namespace Autoenrolment.AppServices
 {
@@ -58,7 +24,7 @@ namespace Autoenrolment.AppServices
         {
             // Only the first validation message is surfaced, so a caller sees one problem per
             // attempt even when there are several.
-            IEmployeeImportResult validationResult = _importExportOperationsValidator.Validate(ImportMechanism.CSV, ImportOperation.Preview, providerDTO, fileName, null);
+            IEmployeeImportResult validationResult = _importExportOperationsValidator.Validate(ImportMechanism.File, ImportOperation.Preview, providerDTO, fileName, null);
             //Validation here
             if (!validationResult.Validation.Succeeded)
             {
@@ -83,7 +49,7 @@ namespace Autoenrolment.AppServices
         public IEmployeeImportResult ImportFromFile(CommandOperation operation, ProviderDTO providerDTO, IEnumerable<EmployeeDTO> employees, string fileName)
         {
             // Commit validation also receives the employees, which preview validation does not.
-            IEmployeeImportResult validationResult = _importExportOperationsValidator.Validate(ImportMechanism.CSV, ImportOperation.Commit, providerDTO, fileName, employees);
+            IEmployeeImportResult validationResult = _importExportOperationsValidator.Validate(ImportMechanism.File, ImportOperation.Import, providerDTO, fileName, employees);
             //Validation here
             if (!validationResult.Validation.Succeeded)
             {
@@ -161,7 +127,7 @@ namespace Autoenrolment.AppServices
                                 m.Employee.NINumber,
                                 m.Employee.Reference.ToString(),
                                 "Employee not in pension scheme",
-                                SDK.API.Interfaces.Enumerations.ImportType.OptOut)
+                                SDK.API.Interfaces.Enumerations.ImportType.PensionOptOuts)
                             );
                     }
 
@@ -187,7 +153,7 @@ namespace Autoenrolment.AppServices
                                 EmployeeAlternativeUniqueId = m.RowData.AlternativeUniqueId,
                                 PensionScheme = m.Employee.PensionScheme.UID,
                                 JobHolderStatus = m.Employee.AEType,
-                                AutoEnrolmentStatus = AutoEnrolmentStatus.OptOut, // 20.5+ - automatically opt employee out
+                                AutoEnrolmentStatus = SDK.API.Interfaces.Enumerations.AutoEnrolmentStatus.OptOut, // 20.5+ - automatically opt employee out
                                 OptOutNoticeReceived = optoutDate,
                                 EmployeeRefundAmount = Convert.ToDouble(m.RowData.MemberContributionRefund),
                                 EmployerRefundAmount = Convert.ToDouble(m.RowData.EmployerContributionRefund),

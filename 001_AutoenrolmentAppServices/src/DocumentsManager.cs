@@ -145,7 +145,7 @@ namespace Autoenrolment.AppServices
                                                 {
                                                     DebugInformation = ex.ToString(), 
                                                     Description = "Unable to copy file to documents folder", 
-                                                    ResultType = SDK.API.Interfaces.ValidationResultType.Debug 
+                                                    ResultType = SDK.API.Interfaces.ValidationResultType.Information 
                                                 });
                         return false;
                     }
@@ -189,7 +189,7 @@ namespace Autoenrolment.AppServices
                         new ValidationResultClientImpl
                         {
                             Description = "There are too many copies with the same filename in the documents folder; file cannot be copied.",
-                            ResultType = SDK.API.Interfaces.ValidationResultType.Debug
+                            ResultType = SDK.API.Interfaces.ValidationResultType.Information
                         });
                     return string.Empty;
                 }
@@ -233,7 +233,7 @@ namespace Autoenrolment.AppServices
                                     {
                                         DebugInformation = ex.ToString(),
                                         Description = "Unable to create employee document folder",
-                                        ResultType = SDK.API.Interfaces.ValidationResultType.Debug
+                                        ResultType = SDK.API.Interfaces.ValidationResultType.Information
                                     });
                 return false;
             }

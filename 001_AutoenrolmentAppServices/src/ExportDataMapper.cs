@@ -90,7 +90,7 @@ namespace Autoenrolment.AppServices
             {
                 throw new InvalidOperationException("Employee cannot be null");
             }
-            if (exportType == ExportType.Contribution)
+            if (exportType == ExportType.PensionContributions)
             {
                 if (history is null)
                 {
@@ -102,7 +102,7 @@ namespace Autoenrolment.AppServices
                 }
             }
 
-            if (exportType == ExportType.Joiner || exportType == ExportType.Leaver)
+            if (exportType == ExportType.PensionEnrolments || exportType == ExportType.PensionCancellations)
             {
                 if (eeEnrolment is null && dateJoinedScheme is null)
                 {
@@ -151,7 +151,7 @@ namespace Autoenrolment.AppServices
                 NiNumber = employee.NINumber,
                 AlternativeUniqueId = employee.PayrollId.Length > 30 ? employee.PayrollId.Substring(0, 30) : employee.PayrollId,
                 PayFrequency = EnumMapper.Map<EmployeePaymentPeriod, Frequency>(employee.PaymentPeriod),
-                ReducedPaymentReason = ContributionReducedPaymentReason.None,
+                ReducedPaymentReason = ContributionReducedPaymentReason.NotSet,
                 OptOutNotice = eeEnrolment is object,
                 Forename = employee.Forename,
                 DateOfBirth = employee.DateOfBirth,
@@ -205,7 +205,7 @@ namespace Autoenrolment.AppServices
                         // every amount. A history below still overwrites these amounts.
                         pensionDataRecord.StarterLeaverFlag = StarterLeaverStatus.Leaver;
                         pensionDataRecord.OptOutDate = date;
-                        pensionDataRecord.ReducedPaymentReason = ContributionReducedPaymentReason.OPTOUT;
+                        pensionDataRecord.ReducedPaymentReason = ContributionReducedPaymentReason.OptedOut;
                         pensionDataRecord.EmployerContribution = 0.00M;
                         pensionDataRecord.MemberContribution = 0.00M;
                         pensionDataRecord.PensionableEarnings = 0.00M;
@@ -232,7 +232,7 @@ namespace Autoenrolment.AppServices
                 pensionDataRecord.MemberContribution = Convert.ToDecimal(history.EmployeeContributionAmount);
                 pensionDataRecord.MemberContribution += Convert.ToDecimal(history.EmployeeAdvancedAmount);
 
-                // Marked as nil only when both totals are exactly zero. This replaces any OPTOUT
+                // Marked as nil only when both totals are exactly zero. This replaces any OptedOut
                 // reason set above.
                 if (pensionDataRecord.EmployerContribution == 0.0M && pensionDataRecord.MemberContribution == 0.0M)
                 {
@@ -247,7 +247,7 @@ namespace Autoenrolment.AppServices
             {
                 // A joiner without an enrolment is treated as an opt-in rejoinee and must have a
                 // join date, which the earlier check does not fully enforce.
-                if (exportType == ExportType.Joiner && eeEnrolment is null)
+                if (exportType == ExportType.PensionEnrolments && eeEnrolment is null)
                 {
                     if (dateJoinedScheme is null)
                     {
@@ -265,25 +265,25 @@ namespace Autoenrolment.AppServices
         private static StarterLeaverStatus MapStarterLeaverFlag(Autoenrolment.DomainServices.Projections.EmployeeAssessment employee, DateTime periodStart, DateTime periodEnd)
         {
             // Starter takes precedence over leaver when both apply in the same period.
-            if (employee.ChangedThisPeriod.HasFlag(ChangeReason.Started))
+            if (employee.ChangedThisPeriod.HasFlag(ChangeReason.NewStarter))
             {
                 return StarterLeaverStatus.Starter;
             }
 
             // Both ends are inclusive. A null WorkEndDate compares false, so the result is
-            // NoChange.
+            // None.
             if (employee.WorkEndDate >= periodStart && employee.WorkEndDate <= periodEnd)
             {
                 return StarterLeaverStatus.Leaver;
             }
 
-            return StarterLeaverStatus.NoChange;
+            return StarterLeaverStatus.None;
         }
 
 
         /// <summary>
         /// Matches on the enum description text, with case and spacing exact. An unmatched or null
-        /// title gives Title.None, never null.
+        /// title gives Title.Unknown, never null.
         /// </summary>
         private static Title? MapTitle(string title)
         {
@@ -294,7 +294,7 @@ namespace Autoenrolment.AppServices
                     return enumTitle;
                 }
             }
-            return Title.None;
+            return Title.Unknown;
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ namespace Autoenrolment.AppServices
             empDto.ExportAction = EnumMapper.Map<ExportType, SDK.API.Interfaces.Enumerations.ExportType>(exportType);
             empDto.Reference = employee.TypedUID.Reference;
 
-            if (exportType == ExportType.Contribution)
+            if (exportType == ExportType.PensionContributions)
             {
                 if (rowData.MemberContribution != null)
                 {

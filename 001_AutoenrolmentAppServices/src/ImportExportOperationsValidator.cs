@@ -40,7 +40,7 @@ namespace Autoenrolment.AppServices
             // it.
             commandOperationResult.Validation = _validation.ValidationResults;
 
-            if (operation == ImportOperation.Add && !_validation.ValidateEmployeesRequired(employees))
+            if (operation == ImportOperation.Import && !_validation.ValidateEmployeesRequired(employees))
             {
                 return commandOperationResult;
             }

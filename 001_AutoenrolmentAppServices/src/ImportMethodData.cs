@@ -9,6 +9,6 @@ namespace Autoenrolment.AppServices
     public class ImportMethodData
     {
         public Interfaces.DTOs.EmployeeDTO Employee { get; set; }
-        public object RowData { get; set; }
+        public dynamic RowData { get; set; }
     }
 }

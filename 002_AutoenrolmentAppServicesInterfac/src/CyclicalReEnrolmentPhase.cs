@@ -18,6 +18,8 @@ namespace Autoenrolment.AppServices.Interfaces
         [Description("Post Critical Pahse during CR Window")]
         PostCriticalInCRWindow,
         [Description("Post Critical Phase after CR Window")]
-        PostCriticalAfterCRWindow
+        PostCriticalAfterCRWindow,
+        [Description("Before the Information phase")]
+        None = PreInfo
     }
 }

@@ -30,6 +30,7 @@ namespace Autoenrolment.DataProvision.Interfaces
         
         MoreThanOneEnrolmentType = 11,
 
-        ChangedProvider = 12
+        ChangedProvider = 12,
+        NIL_CONTRIBUTIONS = 13
     }
 }

@@ -11,6 +11,14 @@ namespace Autoenrolment.DataProvision.Interfaces
         WWQE,
         OPTIN,
         VOLUNTARY,
-        OTHERS
+        OTHERS,
+        // The enrolment kinds the provider export (001) writes for each auto-enrolment status.
+        Automatic,
+        TransitionalAutomatic,
+        AutomaticRejoinee,
+        JoinerEntitled,
+        JoinerNonEntitled,
+        OptInRejoinee,
+        OptOut
     }
 }

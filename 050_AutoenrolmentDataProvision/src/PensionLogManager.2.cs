@@ -138,7 +138,7 @@ namespace Autoenrolment.DataProvision
             {
                 var processedLog = ReadProcessedLog(providerName);
                 // Only exports in the most recent processed group are editable (see
-                // UpdateCanUndoExportStatusFlag). Any other status flips to Complete.
+                // UpdateCanUndoExportStatusFlag). Any other status flips to Accepted.
                 var editableExports = processedLog.Exports.FindAll(e => e.CanEditExportStatus == true);
                 foreach (var exportId in exportIds)
                 {

@@ -22,6 +22,104 @@ namespace SDK.API.Interfaces.Enumerations
         [Description("Cessation")] Cessation = 7,
         [Description("Joined")] Joined = 8,
         [Description("Left")] Left = 9,
-        [Description("Re-enrolled")] CyclicallyReEnrolled = 10
+        [Description("Re-enrolled")] CyclicallyReEnrolled = 10,
+        // The other members of the domain enum of the same name (aliases and the assessment's
+        // own states), with the same values, since the app services map between the two by
+        // member name and the DTO mapper by value.
+        [Description("Not applicable")]
+        NotEnrolled = None,
+        [Description("Not applicable")]
+        RefusedOrNotApplicable = None,
+        [Description("Not applicable")]
+        Unavailable = None,
+        // The names the auto-enrolment assessment (004) gives the same states.
+        [Description("Not applicable")]
+        NotSet = None,
+        [Description("Not applicable")]
+        NotSpecified = None,
+        [Description("Not applicable")]
+        Unknown = None,
+        [Description("Not applicable")]
+        NotAssessedAiTypeA = None,
+        [Description("Opt-out")]
+        OptedOut = OptOut,
+        [Description("Opt-out")]
+        EnrolledAiExistingTypeAOptedOut = OptOut,
+        [Description("Opt-in")]
+        OptedIn = OptIn,
+        [Description("Opt-in")]
+        Opted_In = OptIn,
+        [Description("Auto-enrolled")]
+        Enrolled = AutoEnrolled,
+        [Description("Auto-enrolled")]
+        Autoenrolled = AutoEnrolled,
+        [Description("Auto-enrolled")]
+        AE = AutoEnrolled,
+        [Description("Auto-enrolled")]
+        ActiveMember = AutoEnrolled,
+        [Description("Auto-enrolled")]
+        EnrolledAiExistingTypeADutyStart = AutoEnrolled,
+        [Description("Postponed (E)")]
+        PostponedByCompany = EligibleJobholderPostponed,
+        [Description("Postponed (E)")]
+        NotYetEnrolledExistingTypeAJO = EligibleJobholderPostponed,
+        [Description("Postponed (C)")]
+        PostponedByWorker = CompanyPostponed,
+        [Description("Postponed (C)")]
+        NotYetEnrolledExistingTypeAWorker = CompanyPostponed,
+        [Description("Re-enrolled")]
+        Cyclical = CyclicallyReEnrolled,
+        // States of the assessment with no display name of their own above.
+        [Description("Enrolled (existing member)")]
+        EnrolledAiExistingTypeA = 11,
+        [Description("Member")]
+        EnrolledAiExistingTypeAExitNotProcessed = 12,
+        [Description("Notice to leave (worker)")]
+        EnrolledAiExistingTypeAWorkerExpired = 13,
+        [Description("Notice to leave (jobholder)")]
+        EnrolledAiExistingTypeAJOExpired = 14,
+        [Description("Did not need to re-enrol")]
+        DidNotNeedToReEnrol = 15,
+        [Description("Opt-out after deadline")]
+        OptOutAfterDeadline = 16,
+        [Description("Do not assess")]
+        DoNotAssess = 17,
+        [Description("Other employer's qualifying scheme")]
+        RearrangedOtherEmployerQualifyingScheme = 18,
+        [Description("Induction period")]
+        InductionPeriod = 19,
+        [Description("Basic enrolment")]
+        BasicEnrollment = 20,
+        [Description("Deferred member")]
+        DeferredMember = 21,
+        [Description("Postponed")]
+        Postponed = 22,
+        // The states the Hill Valley set-up and the provider export (001) name.
+        [Description("Eligible jobholder")]
+        EligibleJobholder = 23,
+        [Description("Enquiry made")]
+        EnquiryMade = 24,
+        [Description("Transitional (carry on)")]
+        TransitionalCarryOn = 25,
+        [Description("Transitional (automatic)")]
+        TransitionalAutomatic = 26,
+        [Description("Automatic rejoinee")]
+        AutomaticRejoinee = 27,
+        [Description("Automatic reactivation")]
+        AutomaticReactivation = 28,
+        [Description("Opt-in (carry on)")]
+        OptInCarryOn = 29,
+        [Description("Auto-enrolled")]
+        Active = AutoEnrolled,
+        [Description("Auto-enrolled")]
+        Enrol = AutoEnrolled,
+        [Description("Opt-in")]
+        OptInScheme = OptIn,
+        [Description("Opt-in")]
+        OptInEligible = OptIn,
+        [Description("Joined")]
+        Staged = Joined,
+        [Description("Left")]
+        HistoricLeaver = Left
     }
 }

@@ -10,6 +10,11 @@ namespace SDK.API.Interfaces.Enumerations
     public enum CorrespondenceFormat
     {
         [Description("Print")] Print = 0,
-        [Description("Email")] Email = 1
+        [Description("Email")] Email = 1,
+        /// <summary>
+        /// No format chosen yet.
+        /// </summary>
+        [Description("None")] None = 2,
+        [Description("Print")] Letter = Print
     }
 }

@@ -25,6 +25,21 @@ namespace SDK.API.Interfaces.Enumerations
     [Description("Unknown")]
     Unknown,
     [Description("Annually")]
-    Annually
+    Annually,
+    // The other names of the domain enum, which the app services map by name.
+    [Description("Unknown")]
+    NotSpecified = Unknown,
+    [Description("Annually")]
+    Annual = Annually,
+    [Description("Four Weekly")]
+    Forthly = FourWeekly,
+    [Description("Fortnightly")]
+    FortnightlyB = Fortnightly,
+    [Description("Four Weekly")]
+    LunarMonthlyA = FourWeekly,
+    [Description("Annually")]
+    Yearly = Annually,
+    [Description("Annually")]
+    Single = Annually
   }
 }

@@ -17,6 +17,18 @@ namespace SDK.API.Interfaces.Enumerations
     [Description("Member Enrolments")]
     PensionEnrolments    = 2,
     [Description("Member Cancellations")]
-    PensionCancellations = 3
+    PensionCancellations = 3,
+    [Description("Export")]
+    Export               = 4,
+    [Description("Export All")]
+    ExportAll            = 5,
+    [Description("Configured")]
+    Configured           = 6,
+    [Description("Failed")]
+    Failed               = 7,
+    [Description("Reconcile")]
+    Reconcile            = 8,
+    [Description("Success")]
+    Success              = 9
   }
 }

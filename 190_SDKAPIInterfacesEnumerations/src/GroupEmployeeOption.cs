@@ -17,6 +17,15 @@ namespace SDK.API.Interfaces.Enumerations
     CostCentre,
 
     [Description("Department")]
-    Department
+    Department,
+    // The other names of the domain enum, which the app services map by name.
+    [Description("Cost Centre")]
+    Reference1 = CostCentre,
+    [Description("Department")]
+    Reference2 = Department,
+    [Description("None")]
+    PayReferenceOnly = None,
+    [Description("Cost Centre")]
+    Cost_Centre = CostCentre
   }
 }

@@ -20,6 +20,20 @@ namespace SDK.API.Interfaces.Enumerations
     [Description("Contributions changed")]
     PensionChangedContributions = 3,
     [Description("Contributions stopped")]
-    PensionStoppedContributions = 4
+    PensionStoppedContributions = 4,
+    [Description("Create")]
+    Create                      = 5,
+    [Description("Induce Change")]
+    InduceChange                = 6,
+    [Description("Payroll")]
+    Payroll                     = 7,
+    [Description("Pre-validation")]
+    PreValidation               = 8,
+    [Description("File")]
+    File                        = 9,
+    [Description("Refund")]
+    Refund                      = 10,
+    [Description("Provider Opt-outs")]
+    ProviderOptOut              = 11
   }
 }

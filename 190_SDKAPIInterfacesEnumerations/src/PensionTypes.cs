@@ -46,6 +46,10 @@ namespace SDK.API.Interfaces.Enumerations
         [Description("Non-qualifying (established)")]
         NonQualifyingEstablished = 14,
         [Description("Non-qualifying AVC")]
-        NonQualifyingAVC = 15
+        NonQualifyingAVC = 15,
+        [Description("Simple")]
+        Simple = 16,
+        [Description("Non-qualifying (established)")]
+        NonQualifying = NonQualifyingEstablished
     }
 }

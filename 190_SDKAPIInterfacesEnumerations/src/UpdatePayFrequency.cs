@@ -10,6 +10,8 @@ namespace SDK.API.Interfaces.Enumerations
     [Serializable, Flags]
     public enum UpdatePayFrequency
     {
+        [Description("None")]
+        None = 0,
         [Description("Four Weekly")]
         FourWeekly = 1,
         [Description("Fortnightly")]

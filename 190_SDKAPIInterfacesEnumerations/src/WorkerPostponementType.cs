@@ -18,6 +18,14 @@ namespace SDK.API.Interfaces.Enumerations
         [Description("Worker Postponement Period")]
         WorkerPostponementPeriod,
         [Description("Worker Postponement Date")]
-        WorkerPostponementDate
+        WorkerPostponementDate,
+        // The names the auto-enrolment settings (001) give the same choices: no postponement of
+        // the duty start date, a number of months from it, or a date of the employer's choosing.
+        [Description("No postponement")]
+        EmployerSpecified = WorkerPostponementNone,
+        [Description("Worker Postponement Period")]
+        MonthsFromDutiesStart = WorkerPostponementPeriod,
+        [Description("Worker Postponement Date")]
+        SpecifiedDate = WorkerPostponementDate
     }
 }

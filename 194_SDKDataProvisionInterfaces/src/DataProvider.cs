@@ -61,5 +61,6 @@ namespace SDK.DataProvision.Interfaces
         Yearly,
         TaxWeekly,
         TaxMonthly,
+        Continuous,
     }
 }

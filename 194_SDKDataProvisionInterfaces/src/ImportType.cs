@@ -29,5 +29,7 @@ namespace SDK.DataProvision.Interfaces
         File = 9,
         [Description("Refund")]
         Refund = 10,
+        [Description("Provider Opt-outs")]
+        ProviderOptOut = 11,
     }
 }

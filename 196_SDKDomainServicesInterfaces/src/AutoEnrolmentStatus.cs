@@ -99,6 +99,33 @@ namespace SDK.DomainServices.Interfaces
         [Description("Deferred member")]
         DeferredMember = 21,
         [Description("Postponed")]
-        Postponed = 22
+        Postponed = 22,
+        // The states the Hill Valley set-up and the provider export (001) name.
+        [Description("Eligible jobholder")]
+        EligibleJobholder = 23,
+        [Description("Enquiry made")]
+        EnquiryMade = 24,
+        [Description("Transitional (carry on)")]
+        TransitionalCarryOn = 25,
+        [Description("Transitional (automatic)")]
+        TransitionalAutomatic = 26,
+        [Description("Automatic rejoinee")]
+        AutomaticRejoinee = 27,
+        [Description("Automatic reactivation")]
+        AutomaticReactivation = 28,
+        [Description("Opt-in (carry on)")]
+        OptInCarryOn = 29,
+        [Description("Auto-enrolled")]
+        Active = AutoEnrolled,
+        [Description("Auto-enrolled")]
+        Enrol = AutoEnrolled,
+        [Description("Opt-in")]
+        OptInScheme = OptIn,
+        [Description("Opt-in")]
+        OptInEligible = OptIn,
+        [Description("Joined")]
+        Staged = Joined,
+        [Description("Left")]
+        HistoricLeaver = Left
     }
 }

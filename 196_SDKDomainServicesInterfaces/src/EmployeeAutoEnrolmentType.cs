@@ -25,6 +25,12 @@ namespace SDK.DomainServices.Interfaces
         [Description("AutoEnrolled (existing member)")]
         EnrolledAutomaticExisting,
 
+        [Description("Not AutoEnrolled")]
+        NotAutoEnroled,
+
+        [Description("Postponement Exists")]
+        PostponementExists,
+
         // The names the auto-enrolment services (004) give the same records: an opt-out is
         // logged as StillActive, the joiners of an export are the automatic, opt-in and
         // re-enrolment records, its leavers the opt-outs.
@@ -56,5 +62,18 @@ namespace SDK.DomainServices.Interfaces
         CyclicalReenrolled = CyclicallyReenrolled,
         [Description("Cyclically Re-enrolled")]
         ChangeToPostponed = CyclicallyReenrolled,
+        // The names the app services (001) give the records: the provider export reads an opt-in
+        // as an entitled joiner and a re-enrolment as a rejoiner; the Hill Valley set-up logs its
+        // enrolments on the payroll.
+        [Description("AutoEnrolled")]
+        Automatic = AutoEnrolled,
+        [Description("AutoEnrolled")]
+        OnPayroll = AutoEnrolled,
+        [Description("AutoEnrolled (existing member)")]
+        AlreadyAutoEnroled = EnrolledAutomaticExisting,
+        [Description("Opted In")]
+        EntitledJoiner = OptIn,
+        [Description("Cyclically Re-enrolled")]
+        Rejoinder = CyclicallyReenrolled,
     }
 }

@@ -14,6 +14,7 @@ namespace Autoenrolment.AppServices.DataProxies
     using SDK.DomainServices;
 
     using SDK.DomainServices.Security;
+    using UserName = Autoenrolment.DomainServices.Projections.UserName;
 
     public class AEServicesDataProxy : BaseDataProxy, IAEServicesDataProxy
     {

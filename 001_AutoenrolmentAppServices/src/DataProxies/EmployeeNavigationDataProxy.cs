@@ -5,7 +5,6 @@ using SDK.DomainServices;
 using Autoenrolment.DomainServices.Projections;
 using Autoenrolment.DomainServices.Specifications;
 using Autoenrolment.DomainServices.Interfaces.DataProxies.Navigation;
-using SDK.DomainServices.Interfaces.DataServices;
 using LinqSpecs;
 using SDK.DomainServices.Interfaces;
 
@@ -33,7 +32,7 @@ namespace Autoenrolment.AppServices.DataProxies
         {
             return Context.EmployerNotices.Find<EmployerAENotice>(new EmployerAENoticeEntitySpecification()
                 .WithEmployeeReference(employeeUid)
-                .WithNoticeType(AENoticeType.OptOut)
+                .WithNoticeType(AENoticeType.OptOutNotice)
             );
         }
 

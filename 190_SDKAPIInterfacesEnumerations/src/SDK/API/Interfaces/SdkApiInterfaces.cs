@@ -231,7 +231,25 @@ namespace SDK.API.Interfaces
         /// <summary>
         /// Runs the command and commits its changes: the same operation as Execute.
         /// </summary>
-        Save = Execute
+        Save = Execute,
+
+        /// <summary>
+        /// The names the auto-enrolment services give a command that is run and committed: the
+        /// same operation as Execute.
+        /// </summary>
+        Add = Execute,
+        Change = Execute,
+        Insert = Execute,
+        Write = Execute,
+        Import = Execute,
+        Defer = Execute,
+        AllowInvalid = Execute,
+        None = Execute,
+
+        /// <summary>
+        /// Reads only: a command run with it is rolled back.
+        /// </summary>
+        Read = 3
     }
 
     public interface IApi : IServiceApi, IDisposable
@@ -649,7 +667,28 @@ namespace SDK.API.Interfaces.Enumerations
         [Description("Automatic Enrolment Company Postponement Letter")]
         AutomaticEnrolmentCompanyPostponementLetter,
         [Description("Automatic Enrolment Re-enrolment Notice")]
-        AutomaticEnrolmentReenrolmentNotice
+        AutomaticEnrolmentReenrolmentNotice,
+        // The members the domain enum of the same name adds, which the app services map by name.
+        [Description("P45")]
+        P45 = 5,
+        [Description("Automatic Enrolment Joint Notice")]
+        JointNotice = 6,
+        [Description("Automatic Enrolment Worker Notice")]
+        WorkerNotice = 7,
+        [Description("Automatic Enrolment JobHolder Letter")]
+        JobholderInformation = AutomaticEnrolmentJobHolderLetter,
+        [Description("Automatic Enrolment Eligible Postponement Letter")]
+        EligibleJobholderPostponement = AutomaticEnrolmentEligiblePostponementLetter,
+        [Description("Automatic Enrolment General Notice")]
+        GeneralNotice = AutomaticEnrolmentGeneralNotice,
+        [Description("Automatic Enrolment Company Postponement Letter")]
+        CompanyPostponement = AutomaticEnrolmentCompanyPostponementLetter,
+        [Description("Automatic Enrolment Company Postponement Letter")]
+        WorkerPostponement = AutomaticEnrolmentCompanyPostponementLetter,
+        [Description("Automatic Enrolment Company Postponement Letter")]
+        Deferment = AutomaticEnrolmentCompanyPostponementLetter,
+        [Description("Automatic Enrolment Re-enrolment Notice")]
+        ReenrolmentDate = AutomaticEnrolmentReenrolmentNotice
     }
 
     /// <summary>
