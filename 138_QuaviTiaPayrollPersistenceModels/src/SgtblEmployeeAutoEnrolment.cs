@@ -36,6 +36,13 @@ namespace QuaviTia.Payroll.Persistence.Models
         [Column(TypeName = "timestamp")]
         public DateTime? DateDone { get; set; }
 
+        /// <summary>
+        /// When the enrolment event was completed, as the SDK's auto-enrolment mapping (197) loads
+        /// it.
+        /// </summary>
+        [Column(TypeName = "timestamp")]
+        public DateTime? DateCompleted { get; set; }
+
         [Column(TypeName = "varchar (20)")]
         public string Status { get; set; }
 

@@ -62,8 +62,6 @@ namespace SDK.DomainServices.Interfaces
         [Description("Auto-enrolled")]
         AE = AutoEnrolled,
         [Description("Auto-enrolled")]
-        ActiveMember = AutoEnrolled,
-        [Description("Auto-enrolled")]
         EnrolledAiExistingTypeADutyStart = AutoEnrolled,
         [Description("Postponed (E)")]
         PostponedByCompany = EligibleJobholderPostponed,
@@ -92,29 +90,33 @@ namespace SDK.DomainServices.Interfaces
         DoNotAssess = 17,
         [Description("Other employer's qualifying scheme")]
         RearrangedOtherEmployerQualifyingScheme = 18,
-        [Description("Induction period")]
-        InductionPeriod = 19,
-        [Description("Basic enrolment")]
-        BasicEnrollment = 20,
+        // The members the enrolled check (EnrolmentStatusHelper) counts; a worker the assessment
+        // has just auto-enrolled is not one of them yet.
+        [Description("Active member")]
+        ActiveMember = 19,
         [Description("Deferred member")]
-        DeferredMember = 21,
+        DeferredMember = 20,
+        [Description("Active member")]
+        BasicEnrollment = ActiveMember,
+        [Description("Deferred member")]
+        InductionPeriod = DeferredMember,
         [Description("Postponed")]
-        Postponed = 22,
+        Postponed = 21,
         // The states the Hill Valley set-up and the provider export (001) name.
         [Description("Eligible jobholder")]
-        EligibleJobholder = 23,
+        EligibleJobholder = 22,
         [Description("Enquiry made")]
-        EnquiryMade = 24,
+        EnquiryMade = 23,
         [Description("Transitional (carry on)")]
-        TransitionalCarryOn = 25,
+        TransitionalCarryOn = 24,
         [Description("Transitional (automatic)")]
-        TransitionalAutomatic = 26,
+        TransitionalAutomatic = 25,
         [Description("Automatic rejoinee")]
-        AutomaticRejoinee = 27,
+        AutomaticRejoinee = 26,
         [Description("Automatic reactivation")]
-        AutomaticReactivation = 28,
+        AutomaticReactivation = 27,
         [Description("Opt-in (carry on)")]
-        OptInCarryOn = 29,
+        OptInCarryOn = 28,
         [Description("Auto-enrolled")]
         Active = AutoEnrolled,
         [Description("Auto-enrolled")]

@@ -14,9 +14,10 @@ namespace SDK.Persistence.nHibernate
         /// </summary>
         public ConstraintSpecification(T domainEntity)
         {
-            // The entity is captured in the expression and compared by the query provider. A null
-            // entity matches records that have no parent.
-            AndExpression(m => m.Parent == domainEntity, "ConstraintSpecification", domainEntity);
+            // The entity's parent is captured in the expression and compared by the query
+            // provider, so the records of the same parent match.
+            var parent = domainEntity.Parent;
+            AndExpression(m => m.Parent == parent, "ConstraintSpecification", parent);
         }
     }
 }
