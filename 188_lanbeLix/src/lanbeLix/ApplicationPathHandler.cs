@@ -14,11 +14,19 @@ namespace lanbeLix
         #region IClientHandler Members
 
         /// <summary>
-        /// Supplies only the key "ApplicationPath"; the value is the base empty string.
+        /// Supplies the key "ApplicationPath".
         /// </summary>
         public override string GetName()
         {
             return "ApplicationPath";
+        }
+
+        /// <summary>
+        /// The folder the payroll program runs from.
+        /// </summary>
+        public override string GetValue()
+        {
+            return System.AppDomain.CurrentDomain.BaseDirectory;
         }
 
        

@@ -1,6 +1,5 @@
 using System.ComponentModel.Composition;
 using lanbeLix.Interfaces;
-using Sage.Msg.PaPersistence;
 using Sage.Msg.PayrollRules;
 namespace lanbeLix
 {
@@ -9,8 +8,15 @@ namespace lanbeLix
     {
         public override string GetName()
         {
-            // Key only; with no GetValue override the value is empty.
             return "CyclicalDeclarationOfCompliance";
+        }
+
+        /// <summary>
+        /// The open company's value, as the payroll program gives it for this key; empty without one.
+        /// </summary>
+        public override string GetValue()
+        {
+            return PayrollNative.GetCompanyValue(GetName());
         }
     }
 }
