@@ -1,6 +1,6 @@
 // Stand-in for the EntityFrameworkCore.Jet provider: the DDL it would send to Jet, written for
 // SQLite. Jet's column defaults (Yes/No, "text", Now()) become SQLite's, Yes/No columns default
-// to No as in Jet, and index names, which Jet keeps per table, are made unique in the database as
+// to No as in Jet, text compares without regard to case as in Jet, and index names, which Jet keeps per table, are made unique in the database as
 // SQLite requires.
 using System.Text.RegularExpressions;
 using Microsoft.EntityFrameworkCore.Metadata;
@@ -34,6 +34,12 @@ namespace EntityFrameworkCore.Jet
             }
 
             base.ColumnDefinition(schema, table, name, operation, model, builder);
+
+            if (operation.ClrType == typeof(string))
+            {
+                // Jet compares text without regard to case.
+                builder.Append(" COLLATE NOCASE");
+            }
         }
 
         protected override void Generate(CreateIndexOperation operation, IModel model, MigrationCommandListBuilder builder, bool terminate)
