@@ -4,7 +4,6 @@ namespace GARRADEX.DomainServices
     using SDK.DomainServices;
     using SDK.DomainServices.Interfaces;
     using SDK.DomainServices.Projections;
-    using SDK.DomainServices.View;
 
     /// <summary>
     /// Projected view over EmployeeGARRADEXPensionInfoEntity that holds one employee's GARRADEX pension

@@ -17,26 +17,26 @@ namespace GARRADEX.DomainServices
         public EmployeeGARRADEXDataEntitySpecification()
         {
             // exclude annually paid employee
-            AndExpression(e => e.PaymentPeriod != EmployeePaymentPeriod.Year, "ExcludeAnnuallyPaidEmployees");
+            AndExpression(e => e.PaymentPeriod != EmployeePaymentPeriod.Annually, "ExcludeAnnuallyPaidEmployees", null);
         }
 
         public EmployeeGARRADEXDataEntitySpecification WithEmployeeReference(EmployeeIdentifier employeeUid)
         {
-            AndExpression(arg => arg.TypedUID().Reference == employeeUid.Reference, "WithEmployeeReference", employeeUid.Reference);
+            AndExpression(arg => ((EmployeeGARRADEXPensionInfoIdentifier)arg.UID).Reference == employeeUid.Reference, "WithEmployeeReference", employeeUid.Reference);
 			return this;
         }
 
         public EmployeeGARRADEXDataEntitySpecification WithEmployeeReferences(int[] employeeReferences)
         {
             // The expression captures the array. An empty array matches no record.
-            AndExpression(arg => employeeReferences.Contains(arg.TypedUID().Reference), "WithEmployeeReferences", employeeReferences);
+            AndExpression(arg => employeeReferences.Contains(((EmployeeGARRADEXPensionInfoIdentifier)arg.UID).Reference), "WithEmployeeReferences", employeeReferences);
             return this;
         }
 
         public EmployeeGARRADEXDataEntitySpecification ExcludeAnnuallyPaidEmployees()
             {
             // exclude annually paid employee
-            AndExpression(e => e.PaymentPeriod != EmployeePaymentPeriod.Year, "ExcludeAnnuallyPaidEmployees");
+            AndExpression(e => e.PaymentPeriod != EmployeePaymentPeriod.Annually, "ExcludeAnnuallyPaidEmployees", null);
             return this;
             }
 

@@ -28,7 +28,7 @@ namespace GARRADEX.DomainServices
                         Parent = domainEntity.Parent,
                         Surname = domainEntity.Surname,
                         Forename = domainEntity.Forename,
-                        Reference = domainEntity.UID.Reference,
+                        Reference = ((EmployeeIdentifier)domainEntity.UID).Reference,
                         EmploymentType = FilterEmploymentType(domainEntity.EmploymentType),
                         PaymentPeriod = domainEntity.PaymentPeriod,
                         LastCalculatedDate = domainEntity.LastCalculatedDate
@@ -45,14 +45,15 @@ namespace GARRADEX.DomainServices
         }
 
         /// <summary>
-        /// Any employment type other than Contractor or Employee becomes None, so callers see only
-        /// those three values.
+        /// Any employment type other than full time or part time becomes NotSpecified, so callers
+        /// see only those three values (the employee service seeds the scheme's employment type
+        /// from the first two).
         /// </summary>
         private EmploymentStatusType FilterEmploymentType(EmploymentStatusType employmentType)
         {
-            if (employmentType == EmploymentStatusType.Contractor || employmentType == EmploymentStatusType.Employee)
+            if (employmentType == EmploymentStatusType.FullTime || employmentType == EmploymentStatusType.PartTime)
                 return employmentType;
-            return EmploymentStatusType.None;
+            return EmploymentStatusType.NotSpecified;
         }
     }
 }

@@ -34,7 +34,7 @@ namespace GARRADEX.DomainServices
         public EmployeePayValuesEntitySpecification ExcludeAnnuallyPaidEmployees()
         {
             // exclude annually paid employee
-            AndExpression(e => e.PaymentPeriod != EmployeePaymentPeriod.Year, "ExcludeAnnuallyPaidEmployees");
+            AndExpression(e => e.PaymentPeriod != EmployeePaymentPeriod.Annually, "ExcludeAnnuallyPaidEmployees", null);
             return this;
         }
     }

@@ -146,7 +146,7 @@ namespace GARRADEX.DomainServices
                 // Setting the amount and the Adjust override together keeps the two consistent.
                 // Setting the amount alone would leave the previous override type in force.
                 EmployeeOverrideAmount = employeeAdjustment;
-                Override = PensionOverrideType.Adjust;
+                Override = PensionOverrideType.AdditionalAmount;
             }
 
             public override IValidationData GetValidationData()

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using SDK.DomainServices;
+using SDK.DomainServices.Interfaces;
 
 namespace GARRADEX.DomainServices
 {
@@ -14,19 +15,19 @@ namespace GARRADEX.DomainServices
         /// </summary>
         public EmployeePensionEntitySpecification WithEmployeeReference(EmployeeIdentifier employeeUid)
         {
-            AndExpression(m => m.UID.EmployeeReference == employeeUid.Reference, "WithEmployeeReference", employeeUid);
+            AndExpression(m => ((EmployeePensionIdentifier)m.UID).EmployeeReference == employeeUid.Reference, "WithEmployeeReference", employeeUid);
             return this;
         }
 
         public EmployeePensionEntitySpecification WithEmployeeReferences(ICollection<int> employeeReferences)
         {
             // If the collection is empty, nothing matches.
-            AndExpression(arg => employeeReferences.Contains(arg.UID.EmployeeReference), "WithEmployeeReferences", employeeReferences);
+            AndExpression(arg => employeeReferences.Contains(((EmployeePensionIdentifier)arg.UID).EmployeeReference), "WithEmployeeReferences", employeeReferences);
             return this;
         }
         public EmployeePensionEntitySpecification WithPensionScheme(PensionSchemeIdentifier pensionSchemeUid)
         {
-            AndExpression(m => m.UID.SchemeReference == pensionSchemeUid.PensionReference, "WithPensionScheme", pensionSchemeUid);
+            AndExpression(m => ((EmployeePensionIdentifier)m.UID).SchemeReference == pensionSchemeUid.PensionReference, "WithPensionScheme", pensionSchemeUid);
             return this;
         }
 
@@ -44,7 +45,7 @@ namespace GARRADEX.DomainServices
         {
             // The label repeats "WithPensionScheme", even though this filters on a raw reference
             // number.
-            AndExpression(arg => arg.UID.SchemeReference == reference, "WithPensionScheme", reference);
+            AndExpression(arg => ((EmployeePensionIdentifier)arg.UID).SchemeReference == reference, "WithPensionScheme", reference);
             return this;
         }
 

@@ -4,7 +4,6 @@ namespace GARRADEX.DomainServices
     using System.Linq.Expressions;
     using SDK.DomainServices;
     using SDK.DomainServices.Interfaces;
-    using SDK.DomainServices.View;
 
     /// <summary>
     /// Maps stored employee pension records to and from the EmployeePension view.

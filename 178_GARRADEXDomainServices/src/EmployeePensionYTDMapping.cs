@@ -4,7 +4,6 @@ namespace GARRADEX.DomainServices
     using System.Linq.Expressions;
     using SDK.DomainServices;
     using SDK.DomainServices.Interfaces;
-    using SDK.DomainServices.View;
 
     public class EmployeePensionYTDMapping : BaseProjectionMapping<EmployeePensionYTDEntity, EmployeePensionYTD>
     {

@@ -1,4 +1,3 @@
-using GARRADEX.CrossCutting;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 using System;
@@ -42,7 +41,7 @@ namespace GARRADEX.DomainServices
       {
         // Only part-time and full-time statuses are copied across; any other employee status
         // leaves the type NotSet.
-        data.EmploymentType = employee.EmploymentType;
+        data.EmploymentType = (GARRADEXEmploymentType)employee.EmploymentType;
       }
 
       // Ensure that New Contribution Structure is only active after pensions reform.

@@ -43,8 +43,8 @@ namespace GARRADEX.DomainServices
 
                 // Hours times rate times pay factor, rounded to the penny. Example: 37.5 × 10.00 ×
                 // 52 = 19,500.00.
-                var officerSalary = Convert.ToDouble((employeeGARRADEXData.ContractedHours * employeeGARRADEXData.HourlyRate *
-                                                      employeeGARRADEXData.CompanyPayFactor).ToNearestPenny());
+                var officerSalary = Convert.ToDouble(MonetaryCalculator.ToNearestPenny(employeeGARRADEXData.ContractedHours * employeeGARRADEXData.HourlyRate *
+                                                      employeeGARRADEXData.CompanyPayFactor));
                 employeeGARRADEXData.OfficerSalary = officerSalary;
 
                 // The adjustment is added after rounding, so the annualised figure carries
@@ -66,7 +66,7 @@ namespace GARRADEX.DomainServices
                 }
 
                 // value should be zero when not calculated because of (ContractedHours = 0)
-                employeeGARRADEXData.GARRADEXAnnualisedSalary = Convert.ToDouble(garradexAnnualisedSalary.ToNearestPenny());
+                employeeGARRADEXData.GARRADEXAnnualisedSalary = Convert.ToDouble(MonetaryCalculator.ToNearestPenny(garradexAnnualisedSalary));
 
             }
         }
@@ -162,7 +162,7 @@ namespace GARRADEX.DomainServices
                     // Weekly conversion treats fortnightly pay as two weeks and lunar pay as four
                     // weeks. Weekly and unlisted periods are returned unchanged.
                     return value / 2.0;
-                case EmployeePaymentPeriod.Lunarly:
+                case EmployeePaymentPeriod.FourWeekly:
                     return value / 4.0;
                 case EmployeePaymentPeriod.Monthly:
                     {
@@ -195,7 +195,7 @@ namespace GARRADEX.DomainServices
                 // Example: fortnightly 200 → 100 × 52 = 5,200.
                 case EmployeePaymentPeriod.Weekly:
                 case EmployeePaymentPeriod.Fortnightly:
-                case EmployeePaymentPeriod.Lunarly:
+                case EmployeePaymentPeriod.FourWeekly:
                     return (ConvertToWeekly(value, period, payFactor) * payFactor);
                 case EmployeePaymentPeriod.Monthly:
                     return value * 12.0;

@@ -1,4 +1,3 @@
-using GARRADEX.CrossCutting;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 using System;

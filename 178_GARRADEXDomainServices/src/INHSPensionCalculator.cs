@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
-using GARRADEX.CrossCutting;
 using System;
 
 namespace GARRADEX.DomainServices

@@ -36,7 +36,7 @@ namespace GARRADEX.DomainServices
             return new PensionScheme(State)
             {
                 PensionDescription = name,
-                PensionType = SDK.DomainServices.Interfaces.PensionTypes.MoneyPurchaseNonTax,
+                PensionType = SDK.DomainServices.Interfaces.PensionTypes.TieredGARRADEX,
                 SCONReference = settings.SconRef,
                 EmployerPercentageOrAmountToDeduct = employerContributionRate,
                 QualifyingScheme = true,

@@ -13,7 +13,7 @@ namespace GARRADEX.DomainServices
         /// <returns></returns>
         public PensionTierEntitySpecification EffectiveOnOrBefore(DateTime date)
         {
-            AndExpression(m => m.UID.ValidFrom <= date, "EffectiveOnOrBefore", date);
+            AndExpression(m => ((GARRADEXPensionsTierIdentifier)m.UID).ValidFrom <= date, "EffectiveOnOrBefore", date);
             return this;
         }
 
@@ -26,7 +26,7 @@ namespace GARRADEX.DomainServices
         {
             // The label is "EffectiveOnOrBefore" even though this condition filters on the
             // contribution basis.
-            AndExpression(m => m.UID.ContributionBasedOn == basis, "EffectiveOnOrBefore", basis);
+            AndExpression(m => ((GARRADEXPensionsTierIdentifier)m.UID).ContributionBasedOn == basis, "EffectiveOnOrBefore", basis);
             return this;
         }
     }

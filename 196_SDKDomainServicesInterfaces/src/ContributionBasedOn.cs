@@ -13,6 +13,12 @@ namespace SDK.DomainServices.Interfaces
         PensionablePayPreviousYear,
 
         [Description("PensionablePayCurrentYear")]
-        PensionablePayCurrentYear
+        PensionablePayCurrentYear,
+        /// <summary>
+        /// No basis chosen (before the 2022 contribution structure): the column's default 0, which
+        /// tiers and employees written before the basis existed hold.
+        /// </summary>
+        [Description("PensionablePayPreviousYear")]
+        NotSet = PensionablePayPreviousYear
     }
 }
