@@ -1,16 +1,14 @@
 using GARRADEX.AppServices.DataProxies;
-using GARRADEX.AppServices.Extensions;
 using GARRADEX.AppServices.Interfaces;
 using GARRADEX.AppServices.Interfaces.DTOs;
-using GARRADEX.AppServices.Validations;
 using GARRADEX.DomainServices;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
 using SDK.AppServices;
-using SDK.AppServices.DTOHelpers;
+using static SDK.AppServices.DTOHelpers;
 using SDK.AppServices.Mappers;
 using SDK.CrossCutting;
-using SDK.CrossCutting.Extensions;
+using SDK.ExternalServices.Interfaces;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
@@ -19,6 +17,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
+using GARRADEXEmployerType = SDK.DomainServices.Interfaces.GARRADEXEmployerType;
+using PensionContributionType = SDK.DomainServices.Interfaces.PensionContributionType;
 
 namespace GARRADEX.AppServices
 {
@@ -686,7 +686,7 @@ namespace GARRADEX.AppServices
                 // These tiers are limited to the employee's ContributionBasedOn, unlike the plain
                 // process date tiers used when loading. The tier calculation therefore follows the
                 // basis shown in the DTO.
-                var tiers = company.Navigation.Settings().Navigation.PensionTiersForProcessDateWithContributionBasis(company.CurrentProcessDate, employeeDTO.ContributionBasedOn);
+                var tiers = company.Navigation.Settings().Navigation.PensionTiersForProcessDateWithContributionBasis(company.CurrentProcessDate, EnumMapper.Map<SDK.API.Interfaces.Enumerations.ContributionBasedOn, SDK.DomainServices.Interfaces.ContributionBasedOn>(employeeDTO.ContributionBasedOn));
 
                 var employee = GARRADEXDataMapper.Map(employeeDTO);
                 var employeeGARRADEXData = GARRADEXDataMapper.Map(employeeDTO.GARRADEXData);

@@ -2,7 +2,7 @@ using GARRADEX.DomainServices;
 using SDK.API.Interfaces;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using SDK.AppServices.DTOHelpers;
+using static SDK.AppServices.DTOHelpers;
 using SDK.DomainServices.Projections;
 using SDK.DomainServices;
 

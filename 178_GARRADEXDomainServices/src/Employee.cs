@@ -24,7 +24,7 @@ namespace GARRADEX.DomainServices
 
         #endregion
 
-        public IEmployeeNavigation Navigation { get { return base.Navigation as IEmployeeNavigation; } }
+        public IEmployeeNavigation Navigation { get { return base.Navigation as IEmployeeNavigation; } set { base.Navigation = value; } }
         public string Surname { get; set; }
         public string Forename { get; set; }
         public int Reference { get; set; }

@@ -7,7 +7,7 @@ namespace SDK.CrossCutting
     /// the table needs to be Authenticated when saving
     /// </summary>
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface)]
-    public class AuthenticationRequiredAttribute : Attribute
+    public class AuthenticationRequiredAttribute : System.Attribute
     {
         /// <summary>
         /// The flag is stored as given, so an attribute constructed with false marks a type as not

@@ -6,7 +6,7 @@ namespace SDK.CrossCutting
     /// Attribute to refine which classes to check authorisation for
     /// </summary>
 	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Method | AttributeTargets.Interface)]
-    public class AuthorisationRequiredAttribute : Attribute
+    public class AuthorisationRequiredAttribute : System.Attribute
     {
 		/// <summary>
 		/// Rights may be empty; the array is kept as passed, not copied.

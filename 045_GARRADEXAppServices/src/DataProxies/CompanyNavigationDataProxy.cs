@@ -213,7 +213,7 @@ namespace GARRADEX.AppServices.DataProxies
 
             foreach (var pensionScheme in pensionSchemes)
             {
-                if (pensionScheme.PensionType != SDK.DomainServices.Interfaces.PensionTypes.GARRADEXPensions)
+                if (pensionScheme.PensionType != SDK.DomainServices.Interfaces.PensionTypes.TieredGARRADEX)
                 {
                     var pensionSchemeEntitySpecification = new EmployeePensionEntitySpecification()
                                                     .WithPensionScheme(pensionScheme.TypedUID)
@@ -240,7 +240,7 @@ namespace GARRADEX.AppServices.DataProxies
         {
             // Only one GARRADEX scheme is expected, and the method returns FindOne's result for that
             // type.
-            var pensionSchemeEntitySpecification = new PensionSchemeEntitySpecification().OfType(SDK.DomainServices.Interfaces.PensionTypes.GARRADEXPensions);
+            var pensionSchemeEntitySpecification = new PensionSchemeEntitySpecification().OfType(SDK.DomainServices.Interfaces.PensionTypes.TieredGARRADEX);
 
             return this.Context.PensionSchemes.FindOne<PensionScheme>(pensionSchemeEntitySpecification);
         }

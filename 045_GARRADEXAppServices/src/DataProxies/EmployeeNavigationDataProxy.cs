@@ -2,9 +2,7 @@ using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 using System;
 using GARRADEX.DomainServices;
-using SDK.DomainServices.Exceptions;
 using SDK.DomainServices.Projections;
-using SDK.DomainServices.SpecificationBuilders;
 
 namespace GARRADEX.AppServices.DataProxies
 {

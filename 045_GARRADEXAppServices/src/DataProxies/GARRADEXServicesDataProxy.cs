@@ -1,5 +1,4 @@
 using GARRADEX.DomainServices;
-using GARRADEX.DomainServices.Plugins;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 using System.Linq;

@@ -231,7 +231,17 @@ namespace SDK.API.Interfaces
         /// <summary>
         /// Runs the command and commits its changes: the same operation as Execute.
         /// </summary>
-        Save = Execute
+        Save = Execute,
+
+        /// <summary>
+        /// Runs the command that updates records and commits them: the same operation as Execute.
+        /// </summary>
+        Update = Execute,
+
+        /// <summary>
+        /// Runs the command that changes records and commits them: the same operation as Execute.
+        /// </summary>
+        Modify = Execute
     }
 
     public interface IApi : IServiceApi, IDisposable
