@@ -10,6 +10,7 @@ namespace Sage.IntegratedPayments.Service
     using ICreditTransferTransactionStatusSummary = Sage.IntegratedPayments.Service.Model.ICreditTransferTransactionStatusSummary;
     using IBankAccount = Sage.IntegratedPayments.Model.IBankAccount;
     using IPostalAddress = Sage.IntegratedPayments.Model.IPostalAddress;
+    using ICreditor = Sage.IntegratedPayments.Service.Model.ICreditor;
 
     /// <summary>
     /// Converts internal records into client contracts and masks bank details unless full details
