@@ -17,7 +17,7 @@ namespace Payments.AppServices.Interfaces
         /// <summary>
         ///     Default no-args constructor
         /// </summary>
-        public PayeeStatusDTO() : this(CreditorStatus.Unknown)
+        public PayeeStatusDTO() : this(CreditorStatus.NotSubmittedToSIPS)
         {
         }
 
@@ -41,13 +41,14 @@ namespace Payments.AppServices.Interfaces
             get
             {
                 // Payee statuses that keep an alert open until the user acts or dismisses it;
-                // every other status, Unknown included, needs nothing.
+                // every other status, not submitted included, needs nothing.
                 switch (Status)
                 {
-                    case CreditorStatus.InReview:
-                    case CreditorStatus.Refused:
-                    case CreditorStatus.Failed:
-                    case CreditorStatus.PotentialMatch:
+                    case CreditorStatus.Query:
+                    case CreditorStatus.Rejected:
+                    case CreditorStatus.InvalidPayeeDetails:
+                    case CreditorStatus.UnableToProcess:
+                    case CreditorStatus.FailedInternalChecks:
                         return true;
                     default:
                         return false;

@@ -18,7 +18,7 @@ namespace Payments.AppServices.Interfaces
         /// <summary>
         ///     Default no-args constructor
         /// </summary>
-        public PaymentStatusDTO() : this(TransactionStatus.Unknown)
+        public PaymentStatusDTO() : this(TransactionStatus.NotSubmittedToSIPS)
         {
         }
 
@@ -45,12 +45,13 @@ namespace Payments.AppServices.Interfaces
                 // falls to default and never raises an alert unless it is added here.
                 switch (Status)
                 {
-                    case TransactionStatus.Refused:
-                    case TransactionStatus.Declined:
-                    case TransactionStatus.Return:
-                    case TransactionStatus.Failed:
-                    case TransactionStatus.Inactive:
-                    case TransactionStatus.PotentialMatch:
+                    case TransactionStatus.Rejected:
+                    case TransactionStatus.Query:
+                    case TransactionStatus.Returned:
+                    case TransactionStatus.FailedTier1:
+                    case TransactionStatus.FailedPreProcessing:
+                    case TransactionStatus.FailedPostProcessing:
+                    case TransactionStatus.FailedTier2:
                         return true;
 
                     default:

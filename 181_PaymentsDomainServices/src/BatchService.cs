@@ -21,7 +21,9 @@ namespace Payments.DomainServices
         /// </summary>
         public Batch CreateBatch(Batch batch)
         {
-            return State.UnitOfWork.Add(batch);
+            // The unit of work gives the added projection its stored key in place.
+            State.UnitOfWork.Add(batch);
+            return batch;
         }
     }
 }

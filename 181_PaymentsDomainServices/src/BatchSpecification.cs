@@ -12,14 +12,14 @@ namespace Payments.DomainServices
     {
         public BatchSpecification WithId(int id)
         {
-            AndExpression(t => t.UID.ID == id, nameof(WithId), id);
+            AndExpression(t => ((PaymentsBatchReferenceIdentifier)t.UID).ID == id, nameof(WithId), id);
             return this;
         }
 
         public BatchSpecification WithId(int[] ids)
         {
             // Matches a batch whose ID is any element of ids; an empty array matches nothing.
-            AndExpression(t => ids.Contains(t.UID.ID), nameof(WithId), ids);
+            AndExpression(t => ids.Contains(((PaymentsBatchReferenceIdentifier)t.UID).ID), nameof(WithId), ids);
             return this;
         }
     }

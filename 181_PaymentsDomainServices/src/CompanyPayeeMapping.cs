@@ -40,7 +40,7 @@ namespace Payments.DomainServices
                 {
                     new PayeeBankAccount(state,null,null,null)
                     {
-                        // The single account is always Primary, Active, GBP and GB with a personal
+                        // The single account is always Primary, not validated, GBP and GB with a personal
                         // checking type, whatever the source account holds. BIC, IBAN and roll
                         // number are not copied.
                         AccountName = domainEntity.HMRCBankAccount.AccountName,
@@ -48,7 +48,7 @@ namespace Payments.DomainServices
                         AccountPriority =  BankAccountPriority.Primary,
                         SortCode = domainEntity.HMRCBankAccount.SortCode,
                         AccountType = PaymentsAccountTypes.PersonalCheckingAccount,
-                        Status = BankAccountStatus.Active,
+                        Status = BankAccountStatus.NotValidated,
                         Currency = CurrencyCode.GBP,
                         CountryCode = ISOCountryCodes.GB
                     }

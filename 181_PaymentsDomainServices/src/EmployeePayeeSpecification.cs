@@ -21,7 +21,7 @@ namespace Payments.DomainServices
         public EmployeePayeeSpecification WithReference(int[] references)
         {
             // Matches employees whose UID.Reference is in the array; an empty array matches none.
-            AndExpression(m => references.Contains(m.UID.Reference), nameof(WithReference), references);
+            AndExpression(m => references.Contains(((EmployeeIdentifier)m.UID).Reference), nameof(WithReference), references);
             return this;
         }
 

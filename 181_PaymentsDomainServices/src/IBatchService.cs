@@ -1,7 +1,6 @@
 namespace Payments.DomainServices
 {
     using System;
-    using SDK.CrossCutting.Interfaces;
     using SDK.DomainServices.Interfaces;
     using Payments.DomainServices.Interfaces;
     using SDK.DomainServices;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Payments.DomainServices.Projections;
-using SDK.CrossCutting.Interfaces;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 

@@ -2,7 +2,6 @@ namespace Payments.DomainServices
 {
     using System;
     using System.Collections.Generic;
-    using SDK.CrossCutting.Interfaces;
     using SDK.DomainServices.Interfaces;
     using Payments.DomainServices.Interfaces;
     using SDK.DomainServices;

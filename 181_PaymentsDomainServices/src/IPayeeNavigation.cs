@@ -2,7 +2,6 @@ namespace Payments.DomainServices
 {
     using System.Collections.Generic;
     using Payments.DomainServices.Projections;
-    using SDK.CrossCutting.Interfaces;
     using Payments.DomainServices.Interfaces;
     using SDK.DomainServices.Interfaces;
 

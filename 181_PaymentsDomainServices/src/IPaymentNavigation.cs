@@ -3,7 +3,6 @@ namespace Payments.DomainServices
     using System;
     using Payments.DomainServices.Interfaces;
     using Payments.DomainServices.Projections;
-    using SDK.CrossCutting.Interfaces;
     using SDK.DomainServices.Interfaces;
 
     public interface IPaymentNavigation : INavigation

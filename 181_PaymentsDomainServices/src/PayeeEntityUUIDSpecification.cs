@@ -11,7 +11,7 @@ namespace Payments.DomainServices
         public PayeeEntityUUIDSpecification WithUUID(string UUID)
         {
             // Exact match on UID.UUID; chained calls AND together.
-            AndExpression(m => m.UID.UUID == UUID, nameof(WithUUID), UUID);
+            AndExpression(m => ((PaymentsCreditorIdentifier)m.UID).UUID == UUID, nameof(WithUUID), UUID);
             return this;
         }
 
@@ -19,7 +19,7 @@ namespace Payments.DomainServices
         public PayeeEntityUUIDSpecification WithUUIDs(string[] UUIDs)
         {
             // Matches creditors whose UUID is in the array; an empty array yields no results.
-            AndExpression(m => UUIDs.Contains(m.UID.UUID), nameof(WithUUIDs), UUIDs);
+            AndExpression(m => UUIDs.Contains(((PaymentsCreditorIdentifier)m.UID).UUID), nameof(WithUUIDs), UUIDs);
             return this;
         }
     }

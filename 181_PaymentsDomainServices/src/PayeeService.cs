@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Payments.DomainServices.Datasets;
 using Payments.DomainServices.Interfaces;
 using Payments.DomainServices.Interfaces.DataProxy;
 using Payments.DomainServices.Projections;
@@ -79,7 +78,7 @@ namespace Payments.DomainServices
 
         /// <summary>
         /// A payee that is not an IBaseDomainEntity is skipped silently. A creditor type not listed
-        /// in the switch is ignored as well, while CompanyBankAccount throws.
+        /// in the switch is ignored as well, while a pension provider payee throws.
         /// </summary>
         public void UpdatePayeeAssociation(IPayee payee, string oldSagePaymentsPayeeID = null)
         {
@@ -89,7 +88,7 @@ namespace Payments.DomainServices
             {
                 switch (payee.CreditorType)
                 {
-                    case CreditorType.Company:
+                    case CreditorType.CollectorOfTaxes:
 
                         CompanyPayeeAssociation companyPayeeAssociation = null;
                         // With an old ID, the association is first built holding that old ID. Its
@@ -137,7 +136,7 @@ namespace Payments.DomainServices
                         }
                         State.UnitOfWork.Update<EmployeePayeeAssociation>(employeePayeeAssociation);
                         break;
-                    case CreditorType.CompanyBankAccount:
+                    case CreditorType.PensionProvider:
                         throw new NotImplementedException();
                 }
             }
@@ -151,11 +150,11 @@ namespace Payments.DomainServices
         {
             switch(payee.CreditorType)
             {
-                case CreditorType.Company:
+                case CreditorType.CollectorOfTaxes:
                     return _dataProxy.GetCompanyPayeeAssociation();
                 case CreditorType.Employee:
                     return _dataProxy.GetEmployeePayeeAssociation(payee.TypedUID.UUID);
-                case CreditorType.CompanyBankAccount:
+                case CreditorType.PensionProvider:
                     throw new NotImplementedException();
                 default:
                     throw new InvalidOperationException();
@@ -182,7 +181,7 @@ namespace Payments.DomainServices
                 payee.Country = other.Country;
                 if (hasSignificantlyChanged)
                 {
-                    payee.CreditorStatus = payee.CreditorStatus == CreditorStatus.New ? CreditorStatus.New : CreditorStatus.Changed;
+                    payee.CreditorStatus = payee.CreditorStatus == CreditorStatus.NotSubmittedToSIPS ? CreditorStatus.NotSubmittedToSIPS : CreditorStatus.PayeeDetailsChanged;
                 }
                 State.UnitOfWork.Update<Payee>(payee);
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Payments.DomainServices.Datasets;
 using Payments.DomainServices.Interfaces;
 using Payments.DomainServices.Interfaces.DataProxy;
 using Payments.DomainServices.Projections;
@@ -65,6 +64,11 @@ namespace Payments.DomainServices
         public ICollection<Payment> GetPayments()
         {
             return _dataProxy.GetPayments();
+        }
+
+        public ICollection<Payment> GetPaymentsForPayee(Payee payee)
+        {
+            return _dataProxy.GetPayments(payee);
         }
 
         public ICollection<Batch> GetBatches()

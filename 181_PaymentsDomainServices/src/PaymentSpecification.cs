@@ -12,14 +12,14 @@ namespace Payments.DomainServices
     {
         public PaymentSpecification WithBatchId(int batchId)
         {
-            this.AndExpression(p => p.BatchReferenceID == batchId);
+            this.AndExpression(p => p.BatchReferenceID == batchId, nameof(WithBatchId), batchId);
 
             return this;
         }
 
         public PaymentSpecification WithPayeeId(string payeeId)
         {
-            this.AndExpression(p => p.UID.CreditorID == payeeId);
+            this.AndExpression(p => ((PaymentsTransactionIdentifier)p.UID).CreditorID == payeeId, nameof(WithPayeeId), payeeId);
 
             return this;
         }
@@ -29,21 +29,21 @@ namespace Payments.DomainServices
         /// </summary>
         public PaymentSpecification WithStates(params SDK.DomainServices.Interfaces.TransactionStatus[] states)
         {
-            this.AndExpression(p => states.Contains(p.TransactionStatus));
+            this.AndExpression(p => states.Contains(p.TransactionStatus), nameof(WithStates), states);
 
             return this;
         }
 
         public PaymentSpecification WithUUID(string UUID)
         {
-            this.AndExpression(m => m.UID.UUID == UUID);
+            this.AndExpression(m => ((PaymentsTransactionIdentifier)m.UID).UUID == UUID, nameof(WithUUID), UUID);
 
             return this;
         }
 
         public PaymentSpecification WithUUIDs(string[] UUIDs)
         {
-            this.AndExpression(m => UUIDs.Contains(m.UID.UUID));
+            this.AndExpression(m => UUIDs.Contains(((PaymentsTransactionIdentifier)m.UID).UUID), nameof(WithUUIDs), UUIDs);
 
             return this;
         }
@@ -54,7 +54,7 @@ namespace Payments.DomainServices
         /// </summary>
         public PaymentSpecification IsOverdue()
         {
-            AndExpression(m => m.DateToBePaid < DateCalculator.Today && m.PaymentCompletedDate == null && m.TransactionStatus != SDK.DomainServices.Interfaces.TransactionStatus.Confirmed && m.TransactionStatus != SDK.DomainServices.Interfaces.TransactionStatus.Cancelled && m.TransactionStatus != SDK.DomainServices.Interfaces.TransactionStatus.CancelRequested && m.TransactionStatus != SDK.DomainServices.Interfaces.TransactionStatus.Validated && m.TransactionStatus != SDK.DomainServices.Interfaces.TransactionStatus.Processed && m.TransactionStatus != SDK.DomainServices.Interfaces.TransactionStatus.CancelPreProcess && m.TransactionStatus != SDK.DomainServices.Interfaces.TransactionStatus.FailedAtBACS);
+            AndExpression(m => m.DateToBePaid < DateCalculator.Today && m.PaymentCompletedDate == null && m.TransactionStatus != SDK.DomainServices.Interfaces.TransactionStatus.Paid && m.TransactionStatus != SDK.DomainServices.Interfaces.TransactionStatus.Rejected && m.TransactionStatus != SDK.DomainServices.Interfaces.TransactionStatus.DoNotPayThroughSIPS && m.TransactionStatus != SDK.DomainServices.Interfaces.TransactionStatus.PassedToClearing && m.TransactionStatus != SDK.DomainServices.Interfaces.TransactionStatus.CompleteInOrigin && m.TransactionStatus != SDK.DomainServices.Interfaces.TransactionStatus.FailedPreProcessing && m.TransactionStatus != SDK.DomainServices.Interfaces.TransactionStatus.Returned, nameof(IsOverdue), null);
             return this;
         }
     }

@@ -1,4 +1,3 @@
-using Payments.DomainServices.Datasets;
 using Payments.DomainServices.Interfaces.DataProxy;
 using Payments.DomainServices.Projections;
 using SDK.DomainServices;

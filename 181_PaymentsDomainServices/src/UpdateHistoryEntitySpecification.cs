@@ -16,25 +16,25 @@ namespace Payments.DomainServices
 
         public UpdateHistoryEntitySpecification WithEmployeeReference(int employeeReference)
         {
-            AndExpression(arg => arg.UID.EmployeeReference == employeeReference);
+            AndExpression(arg => ((UpdateHistoryIdentifier)arg.UID).EmployeeReference == employeeReference, nameof(WithEmployeeReference), employeeReference);
             return this;
         }
 
         public UpdateHistoryEntitySpecification WithHistoryRef(string historyRef)
         {
-            AndExpression(arg => arg.UID.HistoryReference == historyRef);
+            AndExpression(arg => ((UpdateHistoryIdentifier)arg.UID).HistoryReference == historyRef, nameof(WithHistoryRef), historyRef);
             return this;
         }
 
         public UpdateHistoryEntitySpecification WithPeriodStartDateOnOrAfter(DateTime periodStart)
         {
-            AndExpression(arg => arg.PeriodStart >= periodStart);
+            AndExpression(arg => arg.PeriodStart >= periodStart, nameof(WithPeriodStartDateOnOrAfter), periodStart);
             return this;
         }
 
         public UpdateHistoryEntitySpecification WithPeriodEndDateOnOrBefore(DateTime periodEnd)
         {
-            AndExpression(arg => arg.PeriodEnd <= periodEnd);
+            AndExpression(arg => arg.PeriodEnd <= periodEnd, nameof(WithPeriodEndDateOnOrBefore), periodEnd);
             return this;
         }
 
@@ -44,13 +44,13 @@ namespace Payments.DomainServices
         /// </summary>
         public UpdateHistoryEntitySpecification WithDateRange(DateTime start, DateTime end)
         {
-            AndExpression(arg => (arg.ProcessDate >= start) && (arg.ProcessDate <= end));
+            AndExpression(arg => (arg.ProcessDate >= start) && (arg.ProcessDate <= end), nameof(WithDateRange), new object[] { start, end });
             return this;
         }
 
         public UpdateHistoryEntitySpecification WithProcessDate(DateTime processDate)
         {
-            AndExpression(arg => arg.ProcessDate == processDate);
+            AndExpression(arg => arg.ProcessDate == processDate, nameof(WithProcessDate), processDate);
             return this;
         }
 
@@ -60,7 +60,7 @@ namespace Payments.DomainServices
         /// </summary>
         public UpdateHistoryEntitySpecification WithDateWithinPeriod(DateTime? date)
         {
-            if (date.HasValue) AndExpression(arg => (arg.PeriodStart <= date) && (arg.PeriodEnd >= date));
+            if (date.HasValue) AndExpression(arg => (arg.PeriodStart <= date) && (arg.PeriodEnd >= date), nameof(WithDateWithinPeriod), date);
             return this;
         }
     }

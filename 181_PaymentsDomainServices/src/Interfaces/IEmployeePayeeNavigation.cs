@@ -1,7 +1,6 @@
 namespace Payments.DomainServices.Interfaces
 {
     using System;
-    using SDK.CrossCutting.Interfaces;
     using SDK.DomainServices.Interfaces;
     using Payments.DomainServices;
 

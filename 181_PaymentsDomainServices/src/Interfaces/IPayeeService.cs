@@ -1,6 +1,5 @@
 namespace Payments.DomainServices.Interfaces
 {
-    using SDK.CrossCutting.Interfaces;
     using SDK.DomainServices.Interfaces;
     using Payments.DomainServices;
     using SDK.DomainServices;

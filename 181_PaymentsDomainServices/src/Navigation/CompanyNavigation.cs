@@ -179,13 +179,13 @@ namespace Payments.DomainServices.Navigation
         {
             return GetPayments(new List<TransactionStatus>
                 {
-                    TransactionStatus.StatusFailedDataOnBankOrBankFieldsDoNotMatch,
-                    TransactionStatus.StatusBankingProviderReturnedError,
-                    TransactionStatus.StatusInvalidBankingProviderResponse,
-                    TransactionStatus.StatusProcessingFailed,
-                    TransactionStatus.StatusHalted,
-                    TransactionStatus.StatusFailedRejectedByBankDueToDateOrCutOffTime,
-                    TransactionStatus.StatusHMRCRejection
+                    TransactionStatus.FailedTier1,
+                    TransactionStatus.FailedPreProcessing,
+                    TransactionStatus.FailedPostProcessing,
+                    TransactionStatus.FailedTier2,
+                    TransactionStatus.Returned,
+                    TransactionStatus.Rejected,
+                    TransactionStatus.Query
                 }
             );
         }

@@ -47,11 +47,11 @@ namespace Payments.DomainServices.Navigation
         {
             switch (_domainEntity.CreditorType)
             {
-                case CreditorType.Company:
+                case CreditorType.CollectorOfTaxes:
                     return DataProxy.GetCompanyPayeeAssociation();
                 case CreditorType.Employee:
                     return DataProxy.GetEmployeePayeeAssociation(_domainEntity.UID as PaymentsCreditorIdentifier);
-                case CreditorType.External:
+                case CreditorType.PensionProvider:
                     throw new NotImplementedException();
             }
 

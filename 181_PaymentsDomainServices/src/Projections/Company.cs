@@ -1,9 +1,6 @@
 using Payments.DomainServices.Interfaces;
 using SDK.CrossCutting;
 using SDK.DomainServices;
-using SDK.DomainServices.Entity;
-using SDK.DomainServices.Impl;
-using SDK.DomainServices.Impl.FullState;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 using System;

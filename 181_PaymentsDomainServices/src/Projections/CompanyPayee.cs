@@ -23,7 +23,7 @@ namespace Payments.DomainServices.Projections
             get { return typeof(CompanyEntity); }
         }
 
-        public override CreditorType CreditorType { get { return CreditorType.Company; } }
+        public override CreditorType CreditorType { get { return CreditorType.CollectorOfTaxes; } }
 
         /// <summary>
         /// The payee counts as linked only when a payee ID is stored.

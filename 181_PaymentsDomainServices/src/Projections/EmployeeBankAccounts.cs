@@ -1,11 +1,8 @@
 using Payments.DomainServices.Interfaces;
 using SDK.CrossCutting;
 using SDK.DomainServices;
-using SDK.DomainServices.Impl;
-using SDK.DomainServices.Impl.FullState;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
-using SDK.DomainServices.Server;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -134,8 +134,8 @@ namespace Payments.DomainServices.Projections
 		{
 			get
 			{
-				// Throws unless exactly one Prime account exists.
-				return Navigation.BankAccounts().Single(ba => ba.AccountPriority == BankAccountPriority.Prime);
+				// Throws unless exactly one Primary account exists.
+				return Navigation.BankAccounts().Single(ba => ba.AccountPriority == BankAccountPriority.Primary);
 			}
 		}
 

@@ -1,6 +1,5 @@
 using Payments.DomainServices.Interfaces;
 using SDK.CrossCutting;
-using SDK.DomainServices.Entity;
 using SDK.DomainServices.Projections;
 using System;
 

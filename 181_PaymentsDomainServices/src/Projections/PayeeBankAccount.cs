@@ -1,8 +1,5 @@
 using SDK.CrossCutting;
 using SDK.DomainServices;
-using SDK.DomainServices.Entity;
-using SDK.DomainServices.Impl.Entity;
-using SDK.DomainServices.Impl.FullState;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 using System;

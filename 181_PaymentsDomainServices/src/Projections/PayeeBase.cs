@@ -1,7 +1,6 @@
 using Payments.DomainServices.Interfaces;
 using SDK.CrossCutting;
 using SDK.DomainServices;
-using SDK.DomainServices.Entity;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 using System;
@@ -22,9 +21,9 @@ namespace Payments.DomainServices.Projections
 		public PayeeBase(SDK.DomainServices.Interfaces.IState state)
 			: base(state)
 		{
-			// New payees start Normal with an empty account list, so hashing never meets a null
-			// collection.
-			CreditorStatus = CreditorStatus.Normal;
+			// New payees start not submitted with an empty account list, so hashing never meets a
+			// null collection.
+			CreditorStatus = CreditorStatus.NotSubmittedToSIPS;
 			BankAccounts = new List<IPayeeBankAccount>();
 		}
 

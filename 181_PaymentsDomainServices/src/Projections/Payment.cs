@@ -2,12 +2,10 @@ namespace Payments.DomainServices.Projections
 {
     using System;
     using SDK.CrossCutting;
-    using SDK.CrossCutting.Interfaces;
     using SDK.DomainServices;
     using SDK.DomainServices.Interfaces;
     using Payments.DomainServices.Interfaces;
     using SDK.DomainServices.Projections;
-    using Sage.CBE.CrossCutting;
     using Payments.DomainServices;
 
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using SDK.CrossCutting;
 using SDK.DomainServices;
 using SDK.DomainServices.Projections;
-using SDK.DomainServices.Server.Projections.Navigation;
 using SDK.DomainServices.Interfaces;
 
 namespace Payments.DomainServices.Projections

@@ -1,8 +1,6 @@
 using System;
 using Payments.DomainServices.Projections;
-using SDK.CrossCutting.Interfaces;
 using SDK.DomainServices;
-using SDK.DomainServices.State;
 using SDK.DomainServices.Interfaces;
 using System.Collections;
 
