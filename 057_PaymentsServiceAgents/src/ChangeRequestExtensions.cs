@@ -6,6 +6,7 @@ using Sage.IntegratedPayments.Service;
 using Sage.IntegratedPayments.Service.Client;
 using Sage.IntegratedPayments.Service.Model;
 using Common.Services.Interfaces;
+using ICreditor = Sage.IntegratedPayments.Service.Model.ICreditor;
 
 namespace Payments.ServiceAgents
 {

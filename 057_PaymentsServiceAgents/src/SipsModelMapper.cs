@@ -9,7 +9,8 @@ using Sage.IntegratedPayments.Service;
 using Sage.IntegratedPayments.Service.Model;
 using System.Collections.ObjectModel;
 using SvcModel = Sage.IntegratedPayments.Service.Model;
-using AppBankAccountType = Payments.AppServices.Interfaces.BankAccountType;
+using AppBankAccountType = SDK.API.Interfaces.Enumerations.BankAccountType;
+using IBankAccount = Sage.IntegratedPayments.Model.IBankAccount;
 namespace Payments.ServiceAgents
 {
     /// <summary>
@@ -119,7 +120,7 @@ namespace Payments.ServiceAgents
                 IBAN = dto.IBAN,
                 Currency = this.Map(dto.Currency),
                 CountryCode = "GB",
-                AccountType = this.Map(dto.AccountType),
+                AccountType = this.Map(dto.BankAccountType),
                 Status = this.Map(dto.Status),
                 UUID = dto.UUID
             };
@@ -132,7 +133,7 @@ namespace Payments.ServiceAgents
 
             // The roll number is copied only for building-society accounts. Other types keep
             // whatever the service model's default is.
-            if (dto.BankAccountType == SDK.API.Interfaces.Enumerations.BankAccountType.BUILDINGSOCIETY)
+            if (dto.BankAccountType == SDK.API.Interfaces.Enumerations.BankAccountType.BuildingSocietyAccount)
                 result.RollNumber = dto.RollNumber;
 
             // These three assignments run after the initializer and replace its values. Every
@@ -236,33 +237,32 @@ namespace Payments.ServiceAgents
         }
 
         /// <summary>
-        /// Any payroll account type other than the three listed becomes Undefined.
+        /// A payroll building society account is a building society account, a payroll bank account
+        /// a current account; anything else becomes Undefined.
         /// </summary>
         internal SvcModel.BankAccountType Map(AppBankAccountType value)
         {
             switch (value)
             {
-                case AppBankAccountType.BUILDINGSOCIETY:
+                case AppBankAccountType.BuildingSocietyAccount:
                     return SvcModel.BankAccountType.BuildingSociety;
-                case AppBankAccountType.CURRENT:
+                case AppBankAccountType.BankAccount:
                     return SvcModel.BankAccountType.Current;
-                case AppBankAccountType.SAVINGS:
-                    return SvcModel.BankAccountType.Savings;
                 default:
                     return SvcModel.BankAccountType.Undefined;
             }
         }
 
         /// <summary>
-        /// Only Valid and Failed have direct counterparts. Every other validation status becomes
+        /// Validated is Valid and NotValidated is Failed. Every other validation status becomes
         /// Unknown.
         /// </summary>
         internal SvcModel.BankAccountStatus Map(ValidationStatus value)
         {
             switch (value)
             {
-                case ValidationStatus.Valid: return SvcModel.BankAccountStatus.Valid;
-                case ValidationStatus.Failed: return SvcModel.BankAccountStatus.Failed;
+                case ValidationStatus.Validated: return SvcModel.BankAccountStatus.Valid;
+                case ValidationStatus.NotValidated: return SvcModel.BankAccountStatus.Failed;
                 default: return SvcModel.BankAccountStatus.Unknown;
             }
         }

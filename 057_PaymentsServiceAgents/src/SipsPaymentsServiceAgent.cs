@@ -1,4 +1,3 @@
-using Common.Diagnostics;
 using Common.Services.Interfaces;
 using Payments.AppServices.Interfaces;
 using Payments.ServiceAgents.Interfaces;
