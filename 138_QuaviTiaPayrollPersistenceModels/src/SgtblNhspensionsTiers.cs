@@ -23,6 +23,7 @@ namespace QuaviTia.Payroll.Persistence.Models
         /// </summary>
         public double? EmployeeContributionRate { get; set; }
         public double EmployerContributionRate { get; set; }
+        public double MedicalSchoolContributionRate { get; set; }
         public int SequenceId { get; set; }
         public short ContributionBasedOn { get; set; }
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Reflection;
 using Omu.ValueInjecter;
 using SDK.API.Interfaces;
 using SDK.DomainServices.Interfaces;
@@ -57,7 +58,7 @@ namespace SDK.AppServices
                 return null;
             }
 
-            var entity = (TEntity)Activator.CreateInstance(typeof(TEntity), true);
+            var entity = (TEntity)CreateEntity(typeof(TEntity));
             entity.InjectFrom<NullableMapper>(dto)
                   .InjectFrom<EnumValueMapper>(dto)
                   .InjectFrom<NullableEnumValueMapper>(dto)
@@ -76,6 +77,21 @@ namespace SDK.AppServices
             }
 
             return entity;
+        }
+
+        /// <summary>
+        /// Entities with a parameterless constructor are made with it; a projection, which is made
+        /// with the state of the scope that reads it, is made from a DTO without one.
+        /// </summary>
+        private static object CreateEntity(Type type)
+        {
+            const BindingFlags constructors = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            if (type.GetConstructor(constructors, null, Type.EmptyTypes, null) == null &&
+                type.GetConstructor(constructors, null, new[] { typeof(IState) }, null) != null)
+            {
+                return Activator.CreateInstance(type, constructors, null, new object[] { null }, null);
+            }
+            return Activator.CreateInstance(type, true);
         }
 
         public TJson MapJson<TJson, TDTO>(TDTO dto) where TJson : class, IJson where TDTO : class, IDTO

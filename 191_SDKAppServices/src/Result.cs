@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using SDK.API.Interfaces;
 
 namespace SDK.AppServices
@@ -23,5 +25,16 @@ namespace SDK.AppServices
     public class Result<T> : Result, IResult<T>
     {
         public T Data { get; set; }
+    }
+
+    /// <summary>
+    /// A result whose data is a collection, which starts empty so that items can be added to it.
+    /// </summary>
+    public class CollectionResult<T> : Result<ICollection<T>>
+    {
+        public CollectionResult()
+        {
+            Data = new Collection<T>();
+        }
     }
 }

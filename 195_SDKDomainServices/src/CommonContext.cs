@@ -33,8 +33,10 @@ namespace SDK.DomainServices
             }
             _generator = generator;
             // Pushes any token set before initialisation onto the generator, so assigning Token
-            // first and initialising later still reaches the repositories.
-            _generator.Token = Token;
+            // first and initialising later still reaches the repositories; without one, the
+            // generator keeps the token it already holds (an app service sets it on its manager).
+            if (Token != null)
+                _generator.Token = Token;
             _initialised = true;
         }
 

@@ -37,7 +37,21 @@ namespace SDK.DomainServices.Projections
 
         public Type IdentityType { get; set; }
 
-        public Type ParentIdentityType { get; private set; }
+        /// <summary>
+        /// The parent identifier type of the domain entity this projects, so that a parent that
+        /// comes back from the client can be read as one.
+        /// </summary>
+        public Type ParentIdentityType
+        {
+            get
+            {
+                if (_parentIdentityType == null)
+                    _parentIdentityType = ((IBaseDomainEntity)Activator.CreateInstance(EntityType, true)).ParentIdentityType;
+                return _parentIdentityType;
+            }
+        }
+
+        private Type _parentIdentityType;
 
         public bool HasParent { get; private set; }
 
