@@ -3,7 +3,6 @@ using Payments.AppServices.DataProxies;
 using Payments.AppServices.Helpers;
 using Payments.AppServices.Interfaces;
 using Payments.DomainServices;
-using Payments.DomainServices.DataMapping;
 using Payments.DomainServices.Interfaces.DataProxy;
 using Payments.DomainServices.Interfaces;
 using Payments.DomainServices.Projections;
@@ -25,10 +24,11 @@ using System.Linq;
 using TransactionStatus = SDK.API.Interfaces.Enumerations.TransactionStatus;
 using CreditorStatus = SDK.API.Interfaces.Enumerations.CreditorStatus;
 using BankAccountPriority = SDK.API.Interfaces.Enumerations.BankAccountPriority;
+using ValidationResultType = SDK.API.Interfaces.ValidationResultType;
 
 namespace Payments.AppServices
 {
-    public class AppServicePayments : BaseAppServices, IAppServicePayments
+    public class AppServicePayments : BaseAppServices, IAppServicePayments, ISettingsOperations, IDatasetOperations, IPayeeOperations, IPaymentOperations, IEmployeeOperations, IRefreshOperations
     {
         /// <summary>
         /// Amounts whose absolute value is below this are treated as zero. For example, 0.0000004
@@ -757,8 +757,8 @@ namespace Payments.AppServices
                     // The company must have a current process date. .Value throws when there is
                     // none.
                     var date = company.CurrentProcessDate.Value;
-                    // Only employees paid by direct credit produce payment summaries.
-                    foreach (var e in company.GetEmployees(employees.ToArray()).Where(e => e.PaymentMethod == SDK.DomainServices.Interfaces.EmployeePaymentMethod.DirectCredit))
+                    // Only employees paid through salary payments produce payment summaries.
+                    foreach (var e in company.GetEmployees(employees.ToArray()).Where(e => e.PaymentMethod == SDK.DomainServices.Interfaces.EmployeePaymentMethod.SagePayments))
                     {
                         // A null change means the employee has no update history for the process
                         // date, so nothing is produced for them.
@@ -1499,7 +1499,7 @@ namespace Payments.AppServices
                                     Amount = summary.Amount,
                                     DateToBePaid = currentDate,
                                     BatchReference = string.Empty,
-                                    Status = TransactionStatus.Created
+                                    Status = TransactionStatus.NotSubmittedToSIPS
                                 };
                                 paymentDTOs.Add(paymentDto);
                             }
@@ -1524,10 +1524,10 @@ namespace Payments.AppServices
 
             Transaction.Command<IPaymentService>(operation, result.Validation, scope =>
             {
-                // Only payments still in Created status are deleted. Payments in any other status
+                // Only payments still not submitted are deleted. Payments in any other status
                 // are ignored without a message.
                 var deleteseeds =
-                    payments.Where(p => p.Status == TransactionStatus.Created).ToList();
+                    payments.Where(p => p.Status == TransactionStatus.NotSubmittedToSIPS).ToList();
 
                 // When nothing qualifies, a validation entry is added and nothing is committed.
                 if (deleteseeds.Count > 0)
@@ -2034,9 +2034,9 @@ namespace Payments.AppServices
                             if (localPayee != null)
                             {
                                 var status = PaymentsServiceDTOMapper.MapStatus(sipsPayee.Status);
-                                // A locally Held payee never takes the service's status. Its
+                                // A locally on-hold payee never takes the service's status. Its
                                 // message note is still refreshed.
-                                if ((localPayee.CreditorStatus != SDK.DomainServices.Interfaces.CreditorStatus.Held) &&
+                                if ((localPayee.CreditorStatus != SDK.DomainServices.Interfaces.CreditorStatus.OnHold) &&
                                     (localPayee.CreditorStatus != status))
                                 {
                                     localPayee.CreditorStatus = status;

@@ -34,7 +34,7 @@ namespace Payments.AppServices
 				Country = payeeInfo.Country,
 			};
 
-			// keepCreditorStatus overrides the Pending default. With neither set, the status is
+			// keepCreditorStatus overrides the submitted-for-approval default. With neither set, the status is
 			// left as the Payee constructor made it.
 			if (keepCreditorStatus)
 			{
@@ -42,7 +42,7 @@ namespace Payments.AppServices
 			}
 			else if (!String.IsNullOrEmpty (newSagePaymentsPayeeID))
 			{
-				payee.CreditorStatus = CreditorStatus.Pending;
+				payee.CreditorStatus = CreditorStatus.SubmittedForApproval;
 			}
 
 			payee.TagsObject.CompanyGuid = _company.GetCompanyIdentifier();

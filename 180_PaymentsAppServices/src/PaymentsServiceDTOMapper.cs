@@ -162,7 +162,7 @@ namespace Payments.AppServices
 
 
         /// <summary>
-        /// Every payment built from a DTO starts Unsubmitted in pounds with an empty message,
+        /// Every payment built from a DTO starts not submitted in pounds with an empty message,
         /// whatever status or currency the DTO carried.
         /// </summary>
         public Payment MapPayment(PaymentDTO dto, PaymentsTransactionIdentifier paymentId, PaymentsCreditorIdentifier payeeId)
@@ -170,12 +170,12 @@ namespace Payments.AppServices
             return new Payment(_state, paymentId, payeeId, dto.BankAccountId.ToString("N"))
             {
                 Amount = dto.Amount,
-                Currency = SDK.DomainServices.Interfaces.CurrencyCode.POUND,
+                Currency = SDK.DomainServices.Interfaces.CurrencyCode.GBP,
                 DateToBePaid = dto.DateToBePaid,
                 SubmittedDate = dto.SubmittedDate,
                 AuthorisedDate = dto.AuthorisedDate,
                 CompletedDate = dto.CompletedDate,
-                Status = SDK.DomainServices.Interfaces.TransactionStatus.Unsubmitted,
+                Status = SDK.DomainServices.Interfaces.TransactionStatus.NotSubmittedToSIPS,
                 Message = string.Empty,
                 TagsObject =
 				{
@@ -194,12 +194,12 @@ namespace Payments.AppServices
             return new Payment(_state, payeeId, dto.BankAccountId.ToString("N"))
             {
                 Amount = dto.Amount,
-                Currency = SDK.DomainServices.Interfaces.CurrencyCode.POUND,
+                Currency = SDK.DomainServices.Interfaces.CurrencyCode.GBP,
                 DateToBePaid = dto.DateToBePaid,
                 SubmittedDate = dto.SubmittedDate,
                 AuthorisedDate = dto.AuthorisedDate,
                 CompletedDate = dto.CompletedDate,
-                Status = SDK.DomainServices.Interfaces.TransactionStatus.Unsubmitted,
+                Status = SDK.DomainServices.Interfaces.TransactionStatus.NotSubmittedToSIPS,
                 Message = string.Empty,
 				TagsObject =
 				{

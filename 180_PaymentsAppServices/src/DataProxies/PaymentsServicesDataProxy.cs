@@ -80,9 +80,9 @@ namespace Payments.AppServices.DataProxies
         }
         public ICollection<Payee> GetAllPayeesForReconcile()
         {
-            // Only ID_VERIFIED and NEW payees are offered for reconciliation; every other status
+            // Only approved and not-submitted payees are offered for reconciliation; every other status
             // is excluded.
-            return GetAllPayees().Where(p => p.CreditorStatus == CreditorStatus.ID_VERIFIED || p.CreditorStatus == CreditorStatus.NEW).ToList();
+            return GetAllPayees().Where(p => p.CreditorStatus == CreditorStatus.Approved || p.CreditorStatus == CreditorStatus.NotSubmittedToSIPS).ToList();
         }
         public ICollection<Payee> GetSuggestedPayeesForReconciliation(string firstName, string lastName, List<Tuple<string, string>> bankDetails)
         {
@@ -269,10 +269,10 @@ namespace Payments.AppServices.DataProxies
         }
         public ICollection<EmployeePayee> GetEmployees()
         {
-            // Only employees paid by DD_CREDIT_TR are returned; the filter runs after every
+            // Only employees paid through salary payments are returned; the filter runs after every
             // employee is read.
             return Context.Employees.Read<EmployeePayee>()
-                          .Where(e => e.PaymentMethod == EmployeePaymentMethod.DD_CREDIT_TR).ToList();
+                          .Where(e => e.PaymentMethod == EmployeePaymentMethod.SagePayments).ToList();
         }
         public UpdateHistory UpdateHistory(EmployeeIdentifier uid, DateTime processDate)
         {
