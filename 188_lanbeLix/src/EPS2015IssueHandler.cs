@@ -1,3 +1,4 @@
+using lanbeLix;
 using lanbeLix.Interfaces;
 using System.ComponentModel.Composition;
 
@@ -12,5 +13,13 @@ public class EPS2015IssueHandler : ClientHandler
     {
         // The query name orders its parts differently from the class name.
         return "EPSIssue2015";
+    }
+
+    /// <summary>
+    /// "True" when the payroll program reports this option set for the open company.
+    /// </summary>
+    public override string GetValue()
+    {
+        return (PayrollNative.IsCompanyOptionSet(GetName()) == 1).ToString();
     }
 }

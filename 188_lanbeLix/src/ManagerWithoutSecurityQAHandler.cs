@@ -1,12 +1,8 @@
-using lanbeLix.Browser.Interfaces.Models_Legacy;
+using lanbeLix;
 using lanbeLix.Interfaces;
 using TelvaRel;
-using SYSTEMSTATSLib;
 using System.ComponentModel.Composition;
 
-/// <summary>
-/// Only the name is overridden here; value and handling come from ClientHandler.
-/// </summary>
 [Export(typeof(IClientHandler))]
 public class ManagerWithoutSecurityQAHandler : ClientHandler
 {
@@ -17,5 +13,13 @@ public class ManagerWithoutSecurityQAHandler : ClientHandler
     public override string GetName()
     {
         return "ManagerWithoutSecurityQA";
+    }
+
+    /// <summary>
+    /// "True" when the payroll program reports this option set for the open company.
+    /// </summary>
+    public override string GetValue()
+    {
+        return (PayrollNative.IsCompanyOptionSet(GetName()) == 1).ToString();
     }
 }

@@ -1,5 +1,4 @@
 using System.ComponentModel.Composition;
-using Sage.Msg.PaPersistence;
 using Sage.Msg.PayrollRules;
 using lanbeLix.Interfaces;
 
@@ -9,12 +8,17 @@ namespace lanbeLix
     public class AccountsOfficeReferenceHandler : ClientHandler
     {
 
-        /// <summary>
-        /// Supplies only the key; GetValue stays the base empty string.
-        /// </summary>
         public override string GetName()
         {
             return "AccountsOfficeReference";
+        }
+
+        /// <summary>
+        /// The open company's value, as the payroll program gives it for this key; empty without one.
+        /// </summary>
+        public override string GetValue()
+        {
+            return PayrollNative.GetCompanyValue(GetName());
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.ComponentModel.Composition;
 using lanbeLix.Interfaces;
-using Sage.Dsm.Engine.Interfaces;
 using CalbeTro.SentryException;
 using Sage.SentryConfiguration;
 
@@ -9,12 +8,17 @@ namespace lanbeLix
     [Export(typeof(IClientHandler))]
     public class CanAccessFPS : ClientHandler
     {
-        /// <summary>
-        /// Key only; with no GetValue override the value is empty.
-        /// </summary>
         public override string GetName()
         {
             return "CanAccessFPS";
+        }
+
+        /// <summary>
+        /// "True" when the payroll program reports this option set for the open company.
+        /// </summary>
+        public override string GetValue()
+        {
+            return (PayrollNative.IsCompanyOptionSet(GetName()) == 1).ToString();
         }
     }
 }
