@@ -757,8 +757,8 @@ namespace Payments.AppServices
                     // The company must have a current process date. .Value throws when there is
                     // none.
                     var date = company.CurrentProcessDate.Value;
-                    // Only employees paid through salary payments produce payment summaries.
-                    foreach (var e in company.GetEmployees(employees.ToArray()).Where(e => e.PaymentMethod == SDK.DomainServices.Interfaces.EmployeePaymentMethod.SagePayments))
+                    // Only employees paid by direct credit (BACS) produce payment summaries.
+                    foreach (var e in company.GetEmployees(employees.ToArray()).Where(e => e.PaymentMethod == SDK.DomainServices.Interfaces.EmployeePaymentMethod.BACS))
                     {
                         // A null change means the employee has no update history for the process
                         // date, so nothing is produced for them.

@@ -42,8 +42,11 @@ namespace SDK.AppServices
             DTOMapper = new DTOMapper();
             Events = new EventBus();
 
-            // The manager's state carries the token, so domain services work as this user.
+            // The manager's state carries the token, so domain services work as this user; the
+            // token's company database is open from here on, as services read it while they are
+            // made.
             manager.Token = token;
+            manager.Initialise(token.DatabasePath, token.InstallationPath, mapperAssembly);
 
             _domainServices = new DomainServiceLocator();
             _domainServices.Initialise(manager, manager.State);
@@ -225,13 +228,10 @@ namespace SDK.AppServices
         #region IAppService
 
         /// <summary>
-        /// Opens the company database of the token for this service's repository manager, then
-        /// lets the service open itself.
+        /// Lets the service open itself on the company database its manager opened.
         /// </summary>
         public virtual void Startup()
         {
-            AbstractManager.Initialise(Token.DatabasePath, Token.InstallationPath, MapperAssembly);
-
             OpenAppService();
         }
 

@@ -5,7 +5,7 @@ using SDK.DomainServices.Interfaces;
 namespace SDK.Persistence.nHibernate
 {
     /// <summary>
-    /// Restricts a query to the entities whose Parent is the given entity.
+    /// Restricts a query to the entities that share the given entity's Parent.
     /// </summary>
     public class ConstraintSpecification<T> : CompositeSpecification<T> where T : class, IDomainEntity
     {
@@ -14,9 +14,10 @@ namespace SDK.Persistence.nHibernate
         /// </summary>
         public ConstraintSpecification(T domainEntity)
         {
-            // The entity is captured in the expression and compared by the query provider. A null
-            // entity matches records that have no parent.
-            AndExpression(m => m.Parent == domainEntity, "ConstraintSpecification", domainEntity);
+            // The parent is captured in the expression and compared by the query provider. A null
+            // parent matches records that have no parent.
+            var parent = domainEntity.Parent;
+            AndExpression(m => m.Parent == parent, "ConstraintSpecification", parent);
         }
     }
 }

@@ -269,10 +269,10 @@ namespace Payments.AppServices.DataProxies
         }
         public ICollection<EmployeePayee> GetEmployees()
         {
-            // Only employees paid through salary payments are returned; the filter runs after every
+            // Only employees paid by direct credit (BACS) are returned; the filter runs after every
             // employee is read.
             return Context.Employees.Read<EmployeePayee>()
-                          .Where(e => e.PaymentMethod == EmployeePaymentMethod.SagePayments).ToList();
+                          .Where(e => e.PaymentMethod == EmployeePaymentMethod.BACS).ToList();
         }
         public UpdateHistory UpdateHistory(EmployeeIdentifier uid, DateTime processDate)
         {
