@@ -7,9 +7,8 @@ using QuaviTia.Payroll.Persistence.Models;
 using SDK.API;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
-using SDK.API.IoC;
 using SDK.AppServices;
-using SDK.CrossCutting;
+using SDK.Launcher;
 
 namespace Pensions.Tests
 {
@@ -104,11 +103,9 @@ namespace Pensions.Tests
         [TestMethod]
         public void ATieredSchemeIsCreatedAndAnOfficerIsRecalculatedEachSideOfTheOctober2022Change()
         {
-            using (var container = new NinjectAdapter())
+            using (var api = Api.GetOrCreateApi(new ClientLogin { Company = Company, UserName = "MANAGER", Password = "letmein", PayrollMdwPath = _folder }))
             {
-                var token = container.Resolve<IAuthentication>().AuthenticateUser(new BasicLogin { Company = Company.Convert(), UserName = "MANAGER", Password = "letmein", MdwPath = _folder });
-                var service = new AppServiceProxyFactory(container).Create<IAppServiceGARRADEX>(token, null, container.Resolve<IAuthorisation>());
-                service.Startup();
+                var service = api.Get<IAppServiceGARRADEX>();
 
                 var scheme = service.PensionOperations.CreateGARRADEXPensionScheme(CommandOperation.Execute, "NHS Pension Scheme");
                 Assert.IsTrue(scheme.Validation.Succeeded, Messages(scheme));
@@ -150,7 +147,6 @@ namespace Pensions.Tests
                 // The tier chosen before the change stays until the user takes the new one.
                 Assert.AreEqual(4, after.CurrentTier);
                 Assert.IsTrue(after.AlertTierChangeRecommended);
-                service.Dispose();
             }
         }
     }
