@@ -149,13 +149,13 @@ namespace Common.Services
 
         private bool CheckForUserCancellation(Response response)
         {
-            if (response.Error == ErrorType.ApiUnauthenticated)
+            if (response.Error == Interfaces.ErrorCodes.ApiUnauthenticated)
             {
                 _log.Add(new ValidationResultClientImpl()
                 {
                     Id = 0,
                     Description = "To continue, please sign in to your Sage account.",
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                 });
                 return true;
             }
@@ -330,7 +330,7 @@ namespace Common.Services
                     {
                         Id = 0,
                         Description = "To continue, please sign in to your Sage account.",
-                        ResultType = ValidationResultType.Failure,
+                        ResultType = ValidationResultType.Error,
                     });
                 }
                 else
@@ -339,7 +339,7 @@ namespace Common.Services
                     {
                         Id = 0,
                         Description = "We are currently unable to connect to the service." + Environment.NewLine + "Please try again later.",
-                        ResultType = ValidationResultType.Failure,
+                        ResultType = ValidationResultType.Error,
                     });
                 }
             }
