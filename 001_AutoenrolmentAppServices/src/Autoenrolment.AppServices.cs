@@ -15,6 +15,7 @@ using Autoenrolment.AppServices.Interfaces.DTOs;
 using Autoenrolment.DataProvision.Interfaces;
 using Autoenrolment.DomainServices.Interfaces;
 using QuaviTia.DALRONO.People.Payroll.Interprocess;
+using Common.Services;
 
 namespace Autoenrolment.AppServices
 {

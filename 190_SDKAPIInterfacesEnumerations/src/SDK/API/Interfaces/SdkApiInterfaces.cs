@@ -234,6 +234,16 @@ namespace SDK.API.Interfaces
         Save = Execute,
 
         /// <summary>
+        /// Runs the command that updates records and commits them: the same operation as Execute.
+        /// </summary>
+        Update = Execute,
+
+        /// <summary>
+        /// Runs the command that changes records and commits them: the same operation as Execute.
+        /// </summary>
+        Modify = Execute,
+
+        /// <summary>
         /// The names the auto-enrolment services give a command that is run and committed: the
         /// same operation as Execute.
         /// </summary>
