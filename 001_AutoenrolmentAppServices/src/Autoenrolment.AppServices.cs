@@ -15,7 +15,6 @@ using Autoenrolment.AppServices.Interfaces.DTOs;
 using Autoenrolment.DataProvision.Interfaces;
 using Autoenrolment.DomainServices.Interfaces;
 using QuaviTia.DALRONO.People.Payroll.Interprocess;
-using Common.Services;
 
 namespace Autoenrolment.AppServices
 {
