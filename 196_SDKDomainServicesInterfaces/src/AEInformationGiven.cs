@@ -40,6 +40,11 @@ namespace SDK.DomainServices.Interfaces
         [Description("Automatic Enrolment Company Postponement Letter")]
         Deferment = AutomaticEnrolmentCompanyPostponementLetter,
         [Description("Automatic Enrolment Re-enrolment Notice")]
-        ReenrolmentDate = AutomaticEnrolmentReenrolmentNotice
+        ReenrolmentDate = AutomaticEnrolmentReenrolmentNotice,
+        // The spellings the AE screens (158-160) use.
+        [Description("Automatic Enrolment Eligible Postponement Letter")]
+        EligibleJobHolderPostponement = AutomaticEnrolmentEligiblePostponementLetter,
+        [Description("Automatic Enrolment Re-enrolment Notice")]
+        ReEnrolment = AutomaticEnrolmentReenrolmentNotice
     }
 }

@@ -128,6 +128,27 @@ namespace SDK.DomainServices.Interfaces
         [Description("Joined")]
         Staged = Joined,
         [Description("Left")]
-        HistoricLeaver = Left
+        HistoricLeaver = Left,
+        // The spellings the AE screens (158-160) use for the same states.
+        [Description("Opt-in")]
+        Opt_In = OptIn,
+        [Description("Opt-out")]
+        Opt_Out = OptOut,
+        [Description("Opt-out")]
+        Opted_out = OptOut,
+        [Description("Auto-enrolled")]
+        AutoEnroled = AutoEnrolled,
+        [Description("Auto-enrolled")]
+        AutomaticEnrolment = AutoEnrolled,
+        [Description("Postponed (E)")]
+        JobholderPostponed = EligibleJobholderPostponed,
+        [Description("Contractual")]
+        ContractuallyEnrolledOrFTC = ContractuallyEnrolled,
+        [Description("Left")]
+        LeftTheCompany = Left,
+        [Description("Joined")]
+        HasJoined = Joined,
+        [Description("Eligible jobholder")]
+        EligibleJobHolder = EligibleJobholder
     }
 }

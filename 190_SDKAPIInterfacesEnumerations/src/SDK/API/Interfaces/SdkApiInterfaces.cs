@@ -698,7 +698,12 @@ namespace SDK.API.Interfaces.Enumerations
         [Description("Automatic Enrolment Company Postponement Letter")]
         Deferment = AutomaticEnrolmentCompanyPostponementLetter,
         [Description("Automatic Enrolment Re-enrolment Notice")]
-        ReenrolmentDate = AutomaticEnrolmentReenrolmentNotice
+        ReenrolmentDate = AutomaticEnrolmentReenrolmentNotice,
+        // The spellings the AE screens (158-160) use.
+        [Description("Automatic Enrolment Eligible Postponement Letter")]
+        EligibleJobHolderPostponement = AutomaticEnrolmentEligiblePostponementLetter,
+        [Description("Automatic Enrolment Re-enrolment Notice")]
+        ReEnrolment = AutomaticEnrolmentReenrolmentNotice
     }
 
     /// <summary>
