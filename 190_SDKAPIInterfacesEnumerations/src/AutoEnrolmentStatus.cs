@@ -143,6 +143,13 @@ namespace SDK.API.Interfaces.Enumerations
         [Description("Joined")]
         HasJoined = Joined,
         [Description("Eligible jobholder")]
-        EligibleJobHolder = EligibleJobholder
+        EligibleJobHolder = EligibleJobholder,
+        // The arrangement states the AE screens (158) test for, which no assessment gives.
+        [Description("Apply arrangement")]
+        ApplyArrangement = 29,
+        [Description("Defer or apply arrangement")]
+        DeferOrApplyArrangement = 30,
+        [Description("Defer and apply arrangement")]
+        DeferAndApplyArrangement = 31
     }
 }

@@ -50,6 +50,8 @@ namespace SDK.API.Interfaces.Enumerations
         [Description("Simple")]
         Simple = 16,
         [Description("Non-qualifying (established)")]
-        NonQualifying = NonQualifyingEstablished
+        NonQualifying = NonQualifyingEstablished,
+        [Description("Third party")]
+        ThirdParty = 17
     }
 }

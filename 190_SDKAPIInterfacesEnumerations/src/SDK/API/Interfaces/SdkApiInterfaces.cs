@@ -755,7 +755,9 @@ namespace SDK.API.Interfaces.Enumerations
         /// Nest = 1 and Peoples = 2, so default(AEProvider) is Other, not None.
         /// </summary>
         [Description("None")]
-        None = -1
+        None = -1,
+        [Description("None")]
+        Unknown = None
     }
 
     /// <summary>
