@@ -12,6 +12,9 @@ namespace Common.UI.Helpers
 
         Cancelled,
 
-        Error
+        Error,
+
+        /// <summary>Still running; a finished processor never reports it.</summary>
+        Processing
     }
 }

@@ -1,14 +1,7 @@
 using System;
 using System.Windows.Input;
 using Common.UI.Helpers;
-using DataServices.UI.Modules.Getting_Started.DataServicesInitialisation;
-using DataServices.UI.Modules.Getting_Started.ErrorHandling;
 using DataServices.UI.Views;
-using DataServices.UI.Views.ErrorHandling;
-using DataServices.UI.Wizards.ExportSetupWizard;
-using DataServices.UI.Wizards.ImportConfigurationWizard;
-using DataServices.UI.Wizards.PDXSetupWizard;
-using DataServices.UI.Wizards.SetupWizard.Providers.PDX.ViewModels;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using CommonServiceLocator;

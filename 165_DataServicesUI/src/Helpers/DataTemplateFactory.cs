@@ -7,7 +7,6 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using System.Windows.Controls;
 using System.Windows.Data;
-using DataServices.UI.Converters;
 
 namespace DataServices.UI.Helpers
 {

@@ -1,4 +1,3 @@
-using AECommon.DTO.Provider;
 using DataServices.UI.ViewModels;
 using Druid.MVVM.WPF.Services;
 using PensionProviders.AppServices.Interfaces;

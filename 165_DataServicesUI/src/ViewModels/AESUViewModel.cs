@@ -1,15 +1,12 @@
 using DataServices.UI.Helpers;
 using DataServices.UI.Messaging;
-using DataServices.UI.Models;
 using DataServices.UI.ViewModels.Export;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;
-using Druid.MVVM.WPF.ViewModels;
 using GalaSoft.MvvmLight.Messaging;
 using PensionProviders.AppServices.Interfaces;
 using PensionProviders.AppServices.Interfaces.Providers;
-using QuaviTia.ZALVADOR.Modules.AE.Common.UI.Messaging;
 using Common.UI;
 using Common.UI.Helpers;
 using Common.UI.Messaging;
@@ -105,7 +102,7 @@ namespace DataServices.UI.ViewModels
             // ever connected, cleanup is skipped.
             if (Connection != null)
             {
-                _pdxService.ExportOperations.DeleteAllFoldersIfAllRequestsComplete(CommandOperation.SQL, Connection);
+                _pdxService.ExportOperations.DeleteAllFoldersIfAllRequestsComplete(CommandOperation.Read, Connection);
             }
 
             base.OnClosed();
@@ -436,7 +433,7 @@ namespace DataServices.UI.ViewModels
             // Create a connection to the drive service
             if (Connection == null)
             {
-                var exe = _pdxService.DriveOperations.Connect();
+                var exe = _pdxService.DriveOperations.Connect(CommandOperation.Read);
                 log.Add(exe);
 
                 // Succeeded covers the whole log, which so far holds only the connect result. The
@@ -461,7 +458,7 @@ namespace DataServices.UI.ViewModels
                 }
 
                 // Call the service to get the employee count data
-                var employees = _pdxService.PayrollOperations.GetEmployeesInfoForPDXSummaries();
+                var employees = _pdxService.PayrollOperations.GetEmployeesInfoForPDXSummaries(CommandOperation.Read);
                 log.Add(employees);
                 if (employees.Validation.Succeeded)
                 {
@@ -487,7 +484,7 @@ namespace DataServices.UI.ViewModels
 
                     if (provider.Valid)
                     {
-                        var exports = _pdxService.ExportOperations.Preview(CommandOperation.SQL, new PreviewDTO()
+                        var exports = _pdxService.ExportOperations.Preview(CommandOperation.Read, new PreviewDTO()
                         {
                             DriveFolder = Connection.DriveFolder,
                             AccessToken = Connection.AccessToken,
@@ -502,7 +499,7 @@ namespace DataServices.UI.ViewModels
                         if (exports.Validation.Any(v => v.Id == 1012))
                         {
                             _dialogService.ShowMessage(View, new MessageArgs(Druid.MVVM.WPF.Services.MessageTypeEnum.Warning, ResourceHelper.GetString("ModuleName"), String.Format(ResourceHelper.GetString("PreviewInProgress"), provider.friendlyName), MessageBoxButton.OK));
-                            var previewReq = _pdxService.ExportOperations.CheckServiceStatus(CommandOperation.SQL, new ExportTypeDTO()
+                            var previewReq = _pdxService.ExportOperations.CheckServiceStatus(CommandOperation.Read, new ExportTypeDTO()
                             {
                                 AccessToken = Connection.AccessToken,
                                 DriveFolder = Connection.DriveFolder,
@@ -547,7 +544,7 @@ namespace DataServices.UI.ViewModels
 
         private void HandleAllDataResult(CallbackArgs<DataServiceResult<ICollection<ExportStatusDTO>>> args)
         {
-            var errorHandler = new DataServiceErrorHandler("", _dialogService, _view);
+            var errorHandler = new DataServiceErrorHandler("", _dialogService, View);
             // Errors in the log are checked before the processor state, so a failed log never
             // triggers DataRefreshed or a date update.
             if (errorHandler.HasErrorsAndReport(args.Result?.Validation, ""))
@@ -556,7 +553,7 @@ namespace DataServices.UI.ViewModels
                 return;
             }
 
-            if (args.State == AsyncProcessorState.Completed)
+            if (args.State == AsyncProcessorState.Successful)
             {
                 IsProcessing = false;
                 // Send that we now have some data loaded
@@ -584,7 +581,7 @@ namespace DataServices.UI.ViewModels
             // Create a connection to the drive service
             if (Connection == null)
             {
-                var exe = _pdxService.DriveOperations.Connect();
+                var exe = _pdxService.DriveOperations.Connect(CommandOperation.Read);
                 if (exe.Validation.Succeeded)
                 {
                     Connection = exe.Data;
@@ -595,7 +592,7 @@ namespace DataServices.UI.ViewModels
             if (Connection != null)
             {
                 // Send request for an update of all of the exports
-                var exports = _pdxService.ExportOperations.CheckServiceStatus(CommandOperation.SQL, new ExportTypeDTO()
+                var exports = _pdxService.ExportOperations.CheckServiceStatus(CommandOperation.Read, new ExportTypeDTO()
                 {
                     AccessToken = Connection.AccessToken,
                     DriveFolder = Connection.DriveFolder,
@@ -626,7 +623,7 @@ namespace DataServices.UI.ViewModels
 
         private void HandleRefreshedDataResult(CallbackArgs<DataServiceResult<ICollection<ExportStatusDTO>>> args)
         {
-            var errorHandler = new DataServiceErrorHandler("", _dialogService, _view);
+            var errorHandler = new DataServiceErrorHandler("", _dialogService, View);
             if (errorHandler.HasErrorsAndReport(args.Result?.Validation, "An error occurred refreshing your data"))
             {
                 IsProcessing = false;
@@ -635,7 +632,7 @@ namespace DataServices.UI.ViewModels
 
             // This mirrors HandleAllDataResult, so listeners handle a refresh the same way as a
             // full load.
-            if (args.State == AsyncProcessorState.Completed)
+            if (args.State == AsyncProcessorState.Successful)
             {
                 IsProcessing = false;
                 // Send that we now have some data loaded

@@ -287,7 +287,7 @@ namespace DataServices.UI.ViewModels
                     try
                     {
                         // All removals go in a single call, before any group is synced.
-                        _pdxService.PayrollOperations.RemoveSyncOnPDXSchemes(CommandOperation.Sync, pdxSchemesToRemove);
+                        _pdxService.PayrollOperations.RemoveSyncOnPDXSchemes(CommandOperation.Execute, pdxSchemesToRemove);
                     }
                     catch (Exception)
                     {
@@ -312,7 +312,7 @@ namespace DataServices.UI.ViewModels
                     var pdxRtn = GetPDXSchemes(possibleMatch, possibleMatch.Reference);
 
                     // no point checking data duplication here, as this already done via the duplication service
-                    _pdxService.PayrollOperations.UpdateSyncedPDXSchemes(CommandOperation.Sync, pdxRtn, matchedReference);
+                    _pdxService.PayrollOperations.UpdateSyncedPDXSchemes(CommandOperation.Execute, pdxRtn, matchedReference);
                 }
                 catch (Exception)
                 {
@@ -335,7 +335,7 @@ namespace DataServices.UI.ViewModels
                     var pdxRtn = GetPDXSchemes(possibleMatch, possibleMatch.Reference);
 
                     // no point checking data duplication here, as this already done via the duplication service
-                    _pdxService.PayrollOperations.UpdateSyncedPDXSchemes(CommandOperation.Sync, pdxRtn, matchedReference);
+                    _pdxService.PayrollOperations.UpdateSyncedPDXSchemes(CommandOperation.Execute, pdxRtn, matchedReference);
                 }
                 catch (Exception)
                 {

@@ -126,7 +126,7 @@ namespace DataServices.UI.ViewModels
                     // does not create a second payroll scheme.
                     if (!_addedSchemes.Contains(addedScheme))
                     {
-                        _aeService.JsonImportOperations.CreatePensionScheme(SDK.API.Interfaces.CommandOperation.Create, addedScheme);
+                        _aeService.JsonImportOperations.CreatePensionScheme(SDK.API.Interfaces.CommandOperation.Execute, addedScheme);
                     }
                 }
                 catch (Exception e)
@@ -219,7 +219,7 @@ namespace DataServices.UI.ViewModels
             if (payrollScheme.ProvidersReference != pdxScheme.ProvidersReference)
             {
                 payrollScheme.ProvidersReference = pdxScheme.ProvidersReference;
-                _aeService.JsonImportOperations.UpdatePensionScheme(SDK.API.Interfaces.CommandOperation.Create, payrollScheme.Save());
+                _aeService.JsonImportOperations.UpdatePensionScheme(SDK.API.Interfaces.CommandOperation.Execute, payrollScheme.Save());
             }
 
             HookPropertyChanged(MatchedPDXSchemes);
@@ -750,7 +750,7 @@ namespace DataServices.UI.ViewModels
                     {
                         try
                         {
-                            _aeService.JsonImportOperations.DeletePensionScheme(SDK.API.Interfaces.CommandOperation.Create, addedScheme);
+                            _aeService.JsonImportOperations.DeletePensionScheme(SDK.API.Interfaces.CommandOperation.Execute, addedScheme);
                         }
                         catch (Exception e)
                         {

@@ -282,7 +282,7 @@ namespace DataServices.UI.ViewModels
             RaisePropertyChanged(() => IsValid);
             if (IsValid)
             {
-                var response = _pdxService.ExportOperations.ExportV2(CommandOperation.Pending, new ExportDTO { Provider = _dto.Provider.name, DriveFolder = _connection.DriveFolder, AccessToken = _connection.AccessToken, DataSetId = _connection.DatasetID, Preview = false, 
+                var response = _pdxService.ExportOperations.ExportV2(CommandOperation.Execute, new ExportDTO { Provider = _dto.Provider.name, DriveFolder = _connection.DriveFolder, AccessToken = _connection.AccessToken, DataSetId = _connection.DatasetID, Preview = false, 
                     RequestType = _manualUpload ? ImportExportRequestType.Manual : ImportExportRequestType.Automatic, Date = _aeService.PaymentOperations.GetProcessDate().Data.Value}, _dto);
                 if (response.Validation.Succeeded)
                 {

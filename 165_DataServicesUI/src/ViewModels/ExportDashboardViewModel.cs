@@ -2,13 +2,11 @@ namespace DataServices.UI.ViewModels
 {
     using DataServices.UI.Helpers;
     using DataServices.UI.Messaging;
-    using DataServices.UI.View;
 
     using GalaSoft.MvvmLight.Command;
     using GalaSoft.MvvmLight.Messaging;
 
-    using QuaviTia.ZALVADOR.Modules.AE.Common.Helpers;
-    using Common.UI.APIProcessors.PDX;
+    using AECommon.Helpers;
     using Common.UI.Helpers;
     using Common.UI.ViewModel;
     using PensionProviders.AppServices.Interfaces;
@@ -128,7 +126,7 @@ namespace DataServices.UI.ViewModels
             {
                 // Runs only with a live connection; folders are removed only when every request
                 // has completed.
-                this._pdxService.ExportOperations.DeleteAllFoldersIfAllRequestsComplete(CommandOperation.PopulateUI, this.Connection);
+                this._pdxService.ExportOperations.DeleteAllFoldersIfAllRequestsComplete(CommandOperation.Read, this.Connection);
             }
 
             base.OnClosed();
@@ -150,7 +148,7 @@ namespace DataServices.UI.ViewModels
         {
             if (this.Connection == null || force)
             {
-                var drive = this._pdxService.DriveOperations.Connect(CommandOperation.PopulateUI);
+                var drive = this._pdxService.DriveOperations.Connect(CommandOperation.Read);
                 log.Add(drive);
                 if (drive.Validation.Succeeded)
                 {
@@ -200,7 +198,7 @@ namespace DataServices.UI.ViewModels
                         requestType = this._overridePreferentialRequestType[provider.name];
                     }
 
-                    var previewResults = this._pdxService.ExportOperations.Preview(CommandOperation.PopulateUI, 
+                    var previewResults = this._pdxService.ExportOperations.Preview(CommandOperation.Read, 
                                               new PreviewDTO
                                                   {
                                                       DriveFolder = this.Connection.DriveFolder, 
@@ -227,7 +225,7 @@ namespace DataServices.UI.ViewModels
                         if (previewResults.Validation.Any(a => a.Id == 1012))
                         {
                             this._dialogService.ShowMessage(this.View, new MessageArgs(MessageTypeEnum.Info, ResourceHelper.GetString("ModuleName"), string.Format(ResourceHelper.GetString("PreviewInProgress"), provider.friendlyName), MessageBoxButton.OK));
-                            var items = this._pdxService.ExportOperations.CheckServiceStatus(CommandOperation.PopulateUI, new ExportTypeDTO(){
+                            var items = this._pdxService.ExportOperations.CheckServiceStatus(CommandOperation.Read, new ExportTypeDTO(){
                                 AccessToken = this.Connection.AccessToken,
                                 DriveFolder = this.Connection.DriveFolder, DatasetID = this.Connection.DatasetID, Preview = false});
                             if (items.Validation.Succeeded)
@@ -901,7 +899,7 @@ namespace DataServices.UI.ViewModels
 
         private void ppropertyLoadCompleted2(CallbackArgs<DataServiceResult<bool>> args)
         {
-            var handler = new DataServiceErrorHandler(string.Empty, this._dialogService, this._view);
+            var handler = new DataServiceErrorHandler(string.Empty, this._dialogService, this.View);
 
             // Result may be null; the handler reports any errors and processing stops.
             if (handler.HasErrorsAndReport(args.Result?.Validation, string.Empty))
@@ -910,7 +908,7 @@ namespace DataServices.UI.ViewModels
                 return;
             }
 
-            if (args.State == AsyncProcessorState.Completed)
+            if (args.State == AsyncProcessorState.Successful)
             {
                 this.IsProcessing = false;
                 // This view model receives its own DataRefreshed message, which filters the lists
@@ -938,7 +936,7 @@ namespace DataServices.UI.ViewModels
             // No forced reconnect here; an existing connection is reused as is.
             if (this.Connection == null)
             {
-                var drive = this._pdxService.DriveOperations.Connect(CommandOperation.PopulateUI);
+                var drive = this._pdxService.DriveOperations.Connect(CommandOperation.Read);
 
                 if (drive.Validation.Succeeded)
                 {
@@ -950,7 +948,7 @@ namespace DataServices.UI.ViewModels
 
             if (this.Connection != null)
             {
-                var data = this._pdxService.ExportOperations.CheckServiceStatus(CommandOperation.PopulateUI, new ExportTypeDTO()
+                var data = this._pdxService.ExportOperations.CheckServiceStatus(CommandOperation.Read, new ExportTypeDTO()
                 {
                     AccessToken = this.Connection.AccessToken,
                     DriveFolder = this.Connection.DriveFolder, DatasetID = this.Connection.DatasetID, Preview = false});
@@ -982,7 +980,7 @@ namespace DataServices.UI.ViewModels
 
         private void ppropertyLoadCompleted(CallbackArgs<DataServiceResult<ICollection<ExportStatusDTO>>> args)
         {
-            var handler = new DataServiceErrorHandler(string.Empty, this._dialogService, this._view);
+            var handler = new DataServiceErrorHandler(string.Empty, this._dialogService, this.View);
 
             if (handler.HasErrorsAndReport(args.Result?.Validation, "An error occurred refreshing your data"))
             {
@@ -990,7 +988,7 @@ namespace DataServices.UI.ViewModels
                 return;
             }
 
-            if (args.State == AsyncProcessorState.Completed)
+            if (args.State == AsyncProcessorState.Successful)
             {
                 this.IsProcessing = false;
                 this.MessengerInstance.Send(new ExportRefreshDataMessage(RefreshDataMessageEnum.DataRefreshed));

@@ -6,15 +6,10 @@ using System.Windows;
 using System.Windows.Threading;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
-using AutoEnrolment.Payrolls.IPs;
 using Common.UI.Helpers;
 using Common.UI.ViewModel;
-using DataServices.AppServices;
-using DataServices.AppServices.Interfaces;
-using DataServices.UI.Events;
 using DataServices.UI.Helpers;
 using DataServices.UI.Messaging;
-using DataServices.UI.Services;
 using DataServices.UI.ViewModels.Import;
 using DataServices.UI.Wrappers;
 using Druid.MVVM.WPF;
@@ -22,10 +17,8 @@ using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;
 using PensionProviders.AppServices.Interfaces;
-using PensionProviders.AppServices.Interfaces.Extras;
 using PensionProviders.AppServices.Interfaces.Providers;
 using SDK.API.Interfaces;
-using SDK.Helpers;
 using System.Collections.Generic;
 using System.Linq;
 using UK.Payroll.Common.Theme;
@@ -33,8 +26,6 @@ using SDK.AppServices;
 using Common.UI.Interfaces;
 using GalaSoft.MvvmLight.CommandWpf;
 using AECommon.Helpers;
-using DataServices.UI.Model;
-using Common.UI.LinkManager;
 using Druid.MVVM.WPF.Wrappers;
 using PensionProviders.AppServices.Interfaces.Providers;
 
@@ -356,7 +347,7 @@ namespace DataServices.UI.ViewModels
         /// </summary>
         void dm(CallbackArgs<DataServiceResult<bool>> ca)
         {
-            var es = new DataServiceErrorHandler("", _dialogService, _view);
+            var es = new DataServiceErrorHandler("", _dialogService, View);
 
             if (es.HasErrorsAndReport(ca.Result?.Validation, ""))
             {
@@ -364,7 +355,7 @@ namespace DataServices.UI.ViewModels
                 return;
             }
 
-            if (ca.State == AsyncProcessorState.Completed)
+            if (ca.State == AsyncProcessorState.Successful)
             {
                 IsProcessing = false;
 
@@ -701,7 +692,7 @@ namespace DataServices.UI.ViewModels
             }
             else
             {
-                _dialogService.ShowMessage(_view, new MessageArgs(MessageTypeEnum.Error, "Error", "There was a problem retrieving the list of providers.", MessageBoxButton.OK));
+                _dialogService.ShowMessage(View, new MessageArgs(MessageTypeEnum.Error, "Error", "There was a problem retrieving the list of providers.", MessageBoxButton.OK));
             }
         }
         #endregion Refresh

@@ -320,7 +320,7 @@ namespace DataServices.UI.ViewModels
                 {
                     _openPensionsCentreCommand = new RelayCommand(() =>
                         {
-                            AEWebRedirectHelper.Launch(WebPage.OpenPensionsCentre, ResourceHelper.GetString("ModuleName"));
+                            AEWebRedirectHelper.Launch(WebPage.PensionCentreV21_Welcome, ResourceHelper.GetString("ModuleName"));
                         });
                 }
                 return _openPensionsCentreCommand;

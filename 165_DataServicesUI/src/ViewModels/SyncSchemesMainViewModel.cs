@@ -9,7 +9,6 @@ using DataServices.UI.Wrappers;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;
-using GalaSoft.MvvmLight;
 using PensionProviders.AppServices.Interfaces;
 using PensionProviders.AppServices.Interfaces.Providers;
 using SDK.API.Interfaces;
@@ -179,7 +178,7 @@ namespace DataServices.UI.ViewModels
             ISyncSchemesWrapperProvider prevWp = null;
             // Items are handed on only when moving forwards. On the first step or after Back,
             // Schemes and RemovedSchemes stay null.
-            if (!IsCurrentStepFirstStep() && Direction == DirectionEnum.Forwards)
+            if (!IsCurrentStepFirstStep() && Direction == DirectionEnum.Forward)
             {
                 // lets get the readonlyoc from the previous vm
                 var prevVm = GetViewModelForStep(PreviousStep.Value);
@@ -244,7 +243,7 @@ namespace DataServices.UI.ViewModels
                     {
                         // connect to pdx
                         IValidationCollection vc = _pdxService.CreateLog();
-                        var connectResult = _pdxService.DriveOperations.Connect();
+                        var connectResult = _pdxService.DriveOperations.Connect(CommandOperation.Read);
                         vc.Add(connectResult);
                         if(connectResult.Validation.Succeeded)
                         {
@@ -255,7 +254,7 @@ namespace DataServices.UI.ViewModels
                             if (pdxProviders.Validation.Succeeded)
                             { 
                                 // get pdx schemes available in pdx
-                                var pdxSchemes = _pdxService.ImportOperations.GetPDXPensionSchemes(SDK.API.Interfaces.CommandOperation.ReadNoUpdate, pdxProviders.Data, connectResult.Data);
+                                var pdxSchemes = _pdxService.ImportOperations.GetPDXPensionSchemes(SDK.API.Interfaces.CommandOperation.Read, pdxProviders.Data, connectResult.Data);
                                 vc.Add(pdxSchemes);
                                 if (pdxSchemes.Validation.Succeeded && pdxSchemes.Data != null)
                                 {
@@ -277,7 +276,7 @@ namespace DataServices.UI.ViewModels
                     (ca) =>
                     {
                         // handle the logging
-                        var core = new DataServiceErrorHandler("", _dialogService, _view);
+                        var core = new DataServiceErrorHandler("", _dialogService, View);
                         // Reported errors keep the wizard open with the loader hidden. A null
                         // result passes null validation to the handler.
                         if (core.HasErrorsAndReport(ca.Result != null ? ca.Result.Validation : null, ""))
@@ -288,7 +287,7 @@ namespace DataServices.UI.ViewModels
                         }
                         // Any other outcome, such as an incomplete state or a failure with nothing
                         // reported, closes the window without asking.
-                        if(ca.State == AsyncProcessorState.Complete && ca.Result.Validation.Succeeded)
+                        if(ca.State == AsyncProcessorState.Successful && ca.Result.Validation.Succeeded)
                         {
                             // hide the loader
                             IsProcessing = false;

@@ -858,7 +858,7 @@ namespace DataServices.UI.Wrappers
             };
 
             IResult result =
-                _pdxService.ExportOperations.ManuallySetSubmissionState(CommandOperation.Create, exportManualStateDTO);
+                _pdxService.ExportOperations.ManuallySetSubmissionState(CommandOperation.Execute, exportManualStateDTO);
             if (!result.Validation.Succeeded)
             {
                 _dialogService.ShowMessage(this._parent?.View?.GetParentView(),
@@ -1335,12 +1335,12 @@ namespace DataServices.UI.Wrappers
                         State = ImportExportStateType.Confirmed
                     };
 
-                    _pdxService.ExportOperations.ManuallySetSubmissionState(CommandOperation.Create,
+                    _pdxService.ExportOperations.ManuallySetSubmissionState(CommandOperation.Execute,
                         exportManualStateDto);
                 }
                 setDtos.Add(wrapper.DTO);
             }
-            _pdxService.ExportOperations.MarkUpdateAsCompleted(CommandOperation.Create, Provider, setDtos,null);
+            _pdxService.ExportOperations.MarkUpdateAsCompleted(CommandOperation.Execute, Provider, setDtos,null);
             this.MessengerInstance.Send(new ExportRefreshDataMessage(RefreshDataMessageEnum.RequestReload));
         }
 
@@ -1392,7 +1392,7 @@ namespace DataServices.UI.Wrappers
                 var exportStatus = ParentWrapper.Save();
 
                 // Reads the DTO's Submissions, not the Submissions property of this wrapper.
-                if (_dto.Submissions != null && _dto.Submissions.Any())
+                if (DTO.Submissions != null && DTO.Submissions.Any())
                 {
                     var constraintViewModel = _vml.Resolve<ConstraintViewModel>();
 
@@ -1439,7 +1439,7 @@ namespace DataServices.UI.Wrappers
                         Date = _aeService.PaymentOperations.GetProcessDate().Data.Value
                     };
 
-                    var exportresult = _pdxService.ExportOperations.ExportV2(CommandOperation.Create, dto, exportStatus);
+                    var exportresult = _pdxService.ExportOperations.ExportV2(CommandOperation.Execute, dto, exportStatus);
                     if (!exportresult.Validation.Succeeded)
                     {
                         _dialogService.ShowMessage(_parent?.View?.GetParentView(),

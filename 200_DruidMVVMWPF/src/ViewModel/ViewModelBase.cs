@@ -46,18 +46,19 @@ namespace Druid.MVVM.WPF.ViewModel
 
         public bool IsInitialised { get; protected set; }
 
-        private object _initialiseArgs;
+        /// <summary>The arguments the view model was last initialised with.</summary>
+        protected object _arguments;
 
         public virtual void Initialise(IView view)
         {
             View = view;
             IsInitialised = true;
-            OnInitialised(new InitialisedEventArgs(view, _initialiseArgs));
+            OnInitialised(new InitialisedEventArgs(view, _arguments));
         }
 
         public virtual void Initialise<A>(IView view, A args)
         {
-            _initialiseArgs = args;
+            _arguments = args;
             Initialise(view);
         }
 
@@ -106,7 +107,7 @@ namespace Druid.MVVM.WPF.ViewModel
         protected Action<Action<bool>> RequestCloseAction => OnRequestClose;
 
         /// <summary>Asks the view to close; the result says whether it closed.</summary>
-        protected virtual void OnRequestClose(Action<bool> closeResult)
+        protected virtual void OnRequestClose(Action<bool> closeResult = null)
         {
             if (View != null)
             {

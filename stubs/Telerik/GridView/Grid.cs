@@ -340,6 +340,9 @@ namespace Telerik.Windows.Controls.GridView
         GridViewColumn Column { get; }
 
         bool IsActive { get; }
+
+        /// <summary>The filter as a condition on the item the parameter expression stands for.</summary>
+        System.Linq.Expressions.Expression CreateFilterExpression(System.Linq.Expressions.Expression instance);
     }
 
     /// <summary>Arguments of AddingNewDataItem: a handler may supply the new object or cancel.</summary>

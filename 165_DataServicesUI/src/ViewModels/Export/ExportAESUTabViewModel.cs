@@ -5,13 +5,11 @@ using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using DataServices.UI.Messaging;
 using DataServices.UI.Wrappers;
-using Druid.MVVM.WPF.Messaging;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.ViewModel;
 using Druid.MVVM.WPF.Wrappers;
 using GalaSoft.MvvmLight.Messaging;
 using PensionProviders.AppServices.Interfaces;
-using QuaviTia.ZALVADOR.Modules.AE.Common.CommonEnums;
 using Common.UI.Reporting;
 using UK.Payroll.Common.Theme;
 
@@ -125,7 +123,7 @@ namespace DataServices.UI.ViewModels.Export
                 // An export is kept if any preview has a summary whose EventType string equals the
                 // enum member name PensionEnrolments. If none match, Exports becomes empty rather
                 // than null.
-                var unsent = message.Unsent.Where(e => e.PreviewDatas.Any(p => p.Summaries.Any(s => s.EventType == nameof(ExportEventType.PensionEnrolments))));
+                var unsent = message.Unsent.Where(e => e.PreviewDatas.Any(p => p.Summaries.Any(s => s.EventType == nameof(SDK.API.Interfaces.Enumerations.ExportType.PensionEnrolments))));
 
                 Exports = new ObservableCollection<ExportStatusWrapper>(
                     WrapperFactory.WrapObjects<ExportStatusWrapper, ExportStatusDTO>(unsent,

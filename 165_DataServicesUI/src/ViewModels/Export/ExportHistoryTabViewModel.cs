@@ -343,7 +343,7 @@ namespace DataServices.UI.ViewModels.Export
                 return new AsyncProperty<IResult<ICollection<ExportStatusDTO>>>(
                     () =>
                     {
-                        var result = _pdxService.ExportOperations.LoadHistoricalData();
+                        var result = _pdxService.ExportOperations.LoadHistoricalData(CommandOperation.Read);
 
                         var allowed = ApplyAccessFilter(result.Data);
                         // ApplyAccessFilter returns only exports with previews, so this count
@@ -367,7 +367,7 @@ namespace DataServices.UI.ViewModels.Export
                         // the state is no longer Processing.
                         IsBusy = true;
 
-                        var result = _pdxService.ExportOperations.LoadHistoricalData();
+                        var result = _pdxService.ExportOperations.LoadHistoricalData(CommandOperation.Read);
 
                         var allowed = ApplyAccessFilter(result.Data);
 

@@ -35,7 +35,7 @@ namespace DataServices.UI.ViewModels.Export
         #region Overrrides
 
         public override void Initialise(IView view) {
-            _view = view;
+            View = view;
             // The argument must be a PrintSummaryArguments. Any other type throws
             // InvalidCastException here.
             var args = (PrintSummaryArguments) _arguments;

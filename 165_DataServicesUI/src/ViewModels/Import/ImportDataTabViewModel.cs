@@ -220,7 +220,7 @@ namespace DataServices.UI.ViewModels.Import
                     FailedFiles = ImportedFiles;
                 }
                 List<PDXSchemeDTO> syncedPDXPensionSchemes = new List<PDXSchemeDTO>();
-                List<ProviderDTO> providers = new List<ProviderDTO>();
+                List<PensionProviders.AppServices.Interfaces.ProviderDTO> providers = new List<PensionProviders.AppServices.Interfaces.ProviderDTO>();
                 var allEmployees = _aeService.EmployeeOperations.GetEmployees(null);
                 if (allEmployees.Validation.Succeeded) {
                     foreach (var emp in allEmployees.Data.Where(emp => emp.PayrollId != null && emp.PayrollId.Length > 30)) {
@@ -316,7 +316,7 @@ namespace DataServices.UI.ViewModels.Import
             List<OptOutDTO> optOutRequest = OptOutParameters();
             // Opt-outs are written first. If they fail, the method returns before import history
             // is stored, and the view stays on DataToImport.
-            var optOutResult = _aeService.OptOutOperations.OptOutEmployees(CommandOperation.Do, optOutRequest);
+            var optOutResult = _aeService.OptOutOperations.OptOutEmployees(CommandOperation.Execute, optOutRequest);
             if (!optOutResult.Validation.Succeeded) {
                 _dialogService.ShowMessage(this.View, new MessageArgs(MessageTypeEnum.Error, ResourceHelper.GetString("ModuleName"),
                                                                         optOutResult.Validation.Last().Description, MessageBoxButton.OK));
@@ -324,7 +324,7 @@ namespace DataServices.UI.ViewModels.Import
             }
 
             List<PayrollImportSummaryDTO> importData = ConstructImportHistoryData();
-            optOutResult = _pdxService.ImportOperations.StoreImportHistoryData(CommandOperation.Do, importData);
+            optOutResult = _pdxService.ImportOperations.StoreImportHistoryData(CommandOperation.Execute, importData);
             // A history failure only shows a message. The opt-outs stay recorded, the view moves
             // to UpToDate and DataPersisted is still sent.
             if (!optOutResult.Validation.Succeeded) {
@@ -391,13 +391,13 @@ namespace DataServices.UI.ViewModels.Import
 
         private OptOutDTO GenerateImportDTO(EmployeeImportWrapper employee)
         {
-            // Status is always Enroled, and Extended and RefundPaidDirectlyByProvider are always
+            // Status is always AutoEnrolled, and Extended and RefundPaidDirectlyByProvider are always
             // false. Only the dates, type and refund figures come from the employee.
             return new OptOutDTO
             {
                 Employee = employee.UID,
                 JobHolderStatus = employee.AEType,
-                AutoEnrolmentStatus = AutoEnrolmentStatus.Enroled,
+                AutoEnrolmentStatus = AutoEnrolmentStatus.AutoEnrolled,
                 OptOutNoticeReceived = employee.OptOutDate,
                 Extended = false,
                 RefundContribution = employee.RefundContribution,
@@ -424,7 +424,7 @@ namespace DataServices.UI.ViewModels.Import
                 if (fileNames.Any()) {
                     // Connection holds the access token, dataset and folder from the last
                     // DataLoaded message that carried one.
-                    var uploadResult = _pdxService.ImportOperations.UploadCSVFiles(CommandOperation.Do, new ImportDTO() {
+                    var uploadResult = _pdxService.ImportOperations.UploadCSVFiles(CommandOperation.Execute, new ImportDTO() {
                         RequestType = ImportExportRequestType.NewAdded,
                         AccessToken = Connection.AccessToken,
                         DatasetID = Connection.DatasetID,

@@ -338,14 +338,14 @@ namespace DataServices.UI.ViewModels.Import
         {
             // Fetches every import history. Each entry is wrapped with the dialog and reporting
             // services and the current view.
-            var historyResult = this._pdxService.PersistenceOperations.GetEmployeeImportHistories(CommandOperation.Fetch);
+            var historyResult = this._pdxService.PersistenceOperations.GetEmployeeImportHistories(CommandOperation.Read);
 
             if (historyResult.Validation.Succeeded)
             {
                 this.AllHistoricalImports = 
                     new ObservableCollection<HistoricalImportWrapper>(
                         WrapperFactory.WrapObjects(historyResult.Data, 
-                        dto => new HistoricalImportWrapper(dto, this._dialogService, this._reportingService, this._view)));
+                        dto => new HistoricalImportWrapper(dto, this._dialogService, this._reportingService, this.View)));
 
                 // The current date range is reapplied to the reloaded list, so an active filter
                 // survives a refresh.

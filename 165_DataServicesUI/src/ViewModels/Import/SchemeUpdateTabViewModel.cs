@@ -136,7 +136,7 @@ namespace DataServices.UI.ViewModels.Import
                         // the loop stops, the lists are kept, IsCancellable stays false and no
                         // DataPersisted message is sent.
                         this._pdxService.PayrollOperations
-                            .UpdateSyncedPDXSchemes(CommandOperation.Fetch, new[] { pDXData }, companyData);
+                            .UpdateSyncedPDXSchemes(CommandOperation.Execute, new[] { pDXData }, companyData);
                     }
                     catch (System.Exception)
                     {
