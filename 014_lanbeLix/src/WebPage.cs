@@ -35,6 +35,8 @@ namespace lanbeLix
         AdviceCentreV21,
         ShowMeHow_AP_AdditionalSupport,
         PaymentsCentreV21_Welcome,
-        PensionCentreV21_CommunicateToEmployees
+        PensionCentreV21_CommunicateToEmployees,
+        ReadyToOptIn,
+        AutoEnrolmentOptOut
     }
 }

@@ -5,8 +5,6 @@ using System.Threading.Tasks;
 using Common.UI;
 using Common.UI.Commands;
 using Common.UI.Services;
-using Common.UI.ViewModels;
-using Druid.Interfaces;
 using Druid.MVVM.WPF.Common;
 using AECommon.Commands;
 using AECommon.ViewModels;
@@ -21,18 +19,14 @@ using Common.UI.Reporting;
 using SDK.API.Interfaces;
 using Reporting.AppServices.Interfaces;
 using AE.UI.Helpers.Reporting;
-using Common.UI.ExtensionsManager;
 using GalaSoft.MvvmLight.Command;
 using AE.UI.Wrappers;
 using Druid.MVVM.WPF.Helpers;
-using Druid.MVVM.WPF.Theme;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using SDK.API.Interfaces.Enumerations;
-using SDK.API.Launcher.Common;
 using AE.UI.ViewModels;
 using AECommon.Helpers;
-using ReportingOperationParameterDTO = Common.UI.Interfaces.ReportingOperationParameterDTO;
 using AE.UI.Views;
 
 namespace AE.UI

@@ -60,7 +60,7 @@ namespace AE.UI
                     else if (employee.AEType == JobHolderStatus.Eligible)
                     {
                         eligibleEmployees++;
-                        employee.AEStatus = AutoEnrolmentStatus.Joiner;
+                        employee.AEStatus = AutoEnrolmentStatus.Joined;
                     }
 
                     changedEmployeesIDs.Add(employee.Reference);
@@ -80,7 +80,7 @@ namespace AE.UI
                 }
             }
 
-            var optInResult = _aeService.OptInOperations.OptInEmployees(CommandOperation.Commit, optInDTOList);
+            var optInResult = _aeService.OptInOperations.OptInEmployees(CommandOperation.Execute, optInDTOList);
 
             // Any validation entry, warnings included, counts as failure here.
             if (optInResult.Validation.Count == 0)

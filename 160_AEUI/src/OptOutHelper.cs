@@ -72,7 +72,7 @@ namespace AE.UI
                 }
             }
 
-            var optOutResult = _aeService.OptOutOperations.OptOutEmployees(CommandOperation.Commit, employeesToChange);
+            var optOutResult = _aeService.OptOutOperations.OptOutEmployees(CommandOperation.Execute, employeesToChange);
 
             // Only entries of type Error fail the save. Other entries are kept, because the
             // message reads them.

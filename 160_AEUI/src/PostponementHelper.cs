@@ -49,7 +49,7 @@ namespace AE.UI
                         postponementDTOList.Add(new PostponementDTO
                         {
                             Employee = employee.Reference,
-                            PostponementType = AEPostponementType.Manual,
+                            PostponementType = AEPostponementType.Worker,
                             DateTo = (DateTime)employee.PostponementEnd
                         });
 
@@ -59,7 +59,7 @@ namespace AE.UI
                     }
                 }
             }
-            var postponeEmployeesResult = _aeService.PostponementOperations.PostponeEmployees(CommandOperation.Commit, postponementDTOList);
+            var postponeEmployeesResult = _aeService.PostponementOperations.PostponeEmployees(CommandOperation.Execute, postponementDTOList);
 
             // Any validation entry, warnings included, counts as failure.
             if (postponeEmployeesResult.Validation.Count == 0)

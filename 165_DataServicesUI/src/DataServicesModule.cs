@@ -57,7 +57,10 @@ namespace DataServices
             }
         }
 
-        public IEnumerable<ILauncherCommand> Commands => NoCommands;
+        public IEnumerable<ILauncherCommand> Commands => StaticCommands;
+
+        /// <summary>The extension's launch commands, which the host adds to its own: none.</summary>
+        public static IEnumerable<ILauncherCommand> StaticCommands => NoCommands;
 
         public void Closedown()
         {

@@ -150,6 +150,13 @@ namespace SDK.API.Interfaces.Enumerations
         [Description("Defer or apply arrangement")]
         DeferOrApplyArrangement = 30,
         [Description("Defer and apply arrangement")]
-        DeferAndApplyArrangement = 31
+        DeferAndApplyArrangement = 31,
+        // The states the AE screens (160) test and show that no assessment gives.
+        [Description("Opt-in pending")]
+        OptInPending = 32,
+        [Description("Postponed")]
+        DWOPOSTPONE = 33,
+        [Description("Postponed")]
+        NB = 34
     }
 }

@@ -39,7 +39,7 @@ namespace Autoenrolment.AppServices.Interfaces.DTOs
         /// <summary>
         /// The current phase of the cylcical reenrollment process.
         /// </summary>
-        public CyclicalReEnrolmentPhase Phase { get; set; }
+        public Autoenrolment.AppServices.Interfaces.CyclicalReEnrolmentPhase Phase { get; set; }
 
         /// <summary>
         /// if TRUE all employees that are membed of a pension scheme and opted out will be excluded from cyclical reenrollment.

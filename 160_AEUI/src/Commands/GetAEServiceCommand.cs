@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Common.UI.Enumerations;
 using Common.UI.Interfaces;
 using Common.UI.Services;
 using Common.UI.Services.Commands;
@@ -75,7 +74,7 @@ namespace AE.UI.Commands
                     PensionProviders.AppServices.Interfaces.IAppServiceProviders providersService = api.Get<PensionProviders.AppServices.Interfaces.IAppServiceProviders>();
                     _container.RegisterInstance(providersService);
 
-                    Reporting.AppServices.Interfaces.IAppServiceReporting reportingService = api.Get<Reporting.AppServices.Interfaces.IAppServiceReporting>();
+                    global::Reporting.AppServices.Interfaces.IAppServiceReporting reportingService = api.Get<global::Reporting.AppServices.Interfaces.IAppServiceReporting>();
                     _container.RegisterInstance(reportingService);
                 }                
             }

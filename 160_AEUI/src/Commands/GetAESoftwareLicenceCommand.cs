@@ -61,8 +61,8 @@ namespace AE.UI.Commands
                         var softwareLicenceResponse = service.GetSoftwareLicence(customerDescriptor, softwareDescriptor);
                         // An offline response is accepted as well as a successful one, so a cached
                         // licence can still be used when the service cannot be reached.
-                        if (softwareLicenceResponse.State == SLSResponseState.Successful ||
-                            softwareLicenceResponse.State == SLSResponseState.Offline)
+                        if (softwareLicenceResponse.State == SLSResponseState.Success ||
+                            softwareLicenceResponse.State == SLSResponseState.PartialSuccess)
                         {
                             if (softwareLicenceResponse.SoftwareLicences.Count > 0)
                             {

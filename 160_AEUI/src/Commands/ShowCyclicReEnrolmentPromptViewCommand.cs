@@ -13,6 +13,7 @@ using Druid.MVVM.WPF.Services;
 using GalaSoft.MvvmLight.Messaging;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
+using CyclicalReEnrolmentPhase = Autoenrolment.AppServices.Interfaces.CyclicalReEnrolmentPhase;
 
 namespace AE.UI.Commands
 {
@@ -32,7 +33,7 @@ namespace AE.UI.Commands
             var appService = ContainerHelper.Instance.Resolve<IAppServiceAE>().CyclicalReEnrolmentOperations;
             // The first history record is created before the details are read, so that the read
             // that follows can see it.
-            appService.CreateFirstCyclicalHistoryRecord(CommandOperation.Normal);
+            appService.CreateFirstCyclicalHistoryRecord(CommandOperation.Execute);
             var details = appService.GetCyclicalReEnrolmentDetails().Data;
             // The phase comes from the selected employees and replaces any phase in the loaded
             // details.
@@ -83,10 +84,10 @@ namespace AE.UI.Commands
         /// </summary>
         private static bool DontShowPrompt(CyclicalReEnrolmentDetailsDTO cyclicalDetails)
         {
-            return cyclicalDetails.Phase == CyclicalReEnrolmentPhase.OutsideCycle ||
+            return cyclicalDetails.Phase == CyclicalReEnrolmentPhase.PostCriticalAfterCRWindow ||
                    cyclicalDetails.SettingsConfirmed ||
-                   (cyclicalDetails.PromptOption == ShowReenrolmentPromptOption.Yes &&
-                    cyclicalDetails.Phase == CyclicalReEnrolmentPhase.CycleCommencing);
+                   (cyclicalDetails.PromptOption == ShowReenrolmentPromptOption.Always &&
+                    cyclicalDetails.Phase == CyclicalReEnrolmentPhase.Info);
         }
 
         /// <summary>

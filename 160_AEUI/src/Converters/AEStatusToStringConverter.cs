@@ -15,7 +15,7 @@ namespace AE.UI.Converters
         {
             //if it is a Joiner show the status for preExisting
             if (((AutoEnrolmentStatus)value) == AutoEnrolmentStatus.HasJoined) {
-                return base.Convert(AutoEnrolmentStatus.PreExisting, targetType, parameter, culture);
+                return base.Convert(AutoEnrolmentStatus.EnrolledAiExistingTypeA, targetType, parameter, culture);
             }
             return base.Convert(value, targetType, parameter, culture);
         }

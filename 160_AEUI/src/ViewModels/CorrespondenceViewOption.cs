@@ -17,7 +17,7 @@ namespace AE.UI.ViewModels
         {
             get
             {
-                return Option == SendPensionCorrespondenceViewModel.CorrespondenceViewOptionEnum.Outstanding ? string.Format("{0} - ({1})", Caption, Count) : Caption;
+                return Option == SendPensionCorrespondenceViewModel.CorrespondenceViewOptionEnum.LettersToBeSent ? string.Format("{0} - ({1})", Caption, Count) : Caption;
             }
         }
 

@@ -1,12 +1,10 @@
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
-using Autoenrolment.Reporting.Resources;
 using AE.UI.Views;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;
 using GalaSoft.MvvmLight.Command;
-using Persistence.Interfaces.Extensions;
 using SDK.Launcher;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -20,6 +18,7 @@ using Druid.MVVM.WPF.Validation;
 using System.ComponentModel.DataAnnotations;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
+using CyclicalReEnrolmentPhase = Autoenrolment.AppServices.Interfaces.CyclicalReEnrolmentPhase;
 
 namespace AE.UI.ViewModels
 {
@@ -232,7 +231,7 @@ namespace AE.UI.ViewModels
             {
                 // None is treated the same as Info1: an informational prompt that needs no
                 // confirmation.
-                return Args.CyclicalDetails.Phase == CyclicalReEnrolmentPhase.Info1 ||
+                return Args.CyclicalDetails.Phase == CyclicalReEnrolmentPhase.Info ||
                     Args.CyclicalDetails.Phase == CyclicalReEnrolmentPhase.None;
             }
         }
@@ -241,7 +240,7 @@ namespace AE.UI.ViewModels
         {
             get
             {
-                return Args.CyclicalDetails.Phase == CyclicalReEnrolmentPhase.HistoricalInWindow;
+                return Args.CyclicalDetails.Phase == CyclicalReEnrolmentPhase.PostCriticalInCRWindow;
             }
         }
 
@@ -249,10 +248,10 @@ namespace AE.UI.ViewModels
         {
             get
             {
-                // The phase test matches HistoricalInWindow, the same phase
+                // The phase test matches PostCriticalInCRWindow, the same phase
                 // HistoricalInCRWindowPromptVisibility checks.
                 return (_details != null) && _details.WindowEnd.HasValue &&
-                    (Args.CyclicalDetails.Phase == CyclicalReEnrolmentPhase.HistoricalInWindow);
+                    (Args.CyclicalDetails.Phase == CyclicalReEnrolmentPhase.PostCriticalInCRWindow);
             }
         }
 
@@ -291,10 +290,10 @@ namespace AE.UI.ViewModels
             // The info phases only store a remind option. Other phases save confirmation only when
             // the user chose assessment, and a failed save cancels the next action and shows the
             // first error.
-            if ((Args.CyclicalDetails.Phase == CyclicalReEnrolmentPhase.Info1) || 
+            if ((Args.CyclicalDetails.Phase == CyclicalReEnrolmentPhase.Info) || 
                 (Args.CyclicalDetails.Phase == CyclicalReEnrolmentPhase.None))
             {
-                _aeService.CyclicalReEnrolmentOperations.SavePromptOption(CommandOperation.Add, ShowReenrolmentPromptOption.Remind);
+                _aeService.CyclicalReEnrolmentOperations.SavePromptOption(CommandOperation.Add, ShowReenrolmentPromptOption.Always);
             }
             else 
             {

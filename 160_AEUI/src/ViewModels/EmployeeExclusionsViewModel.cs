@@ -9,9 +9,7 @@ using AE.UI.Wrappers;
 using AECommon.Helpers;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
-using Common.UI.Constants;
 using Common.UI.Helpers;
-using Common.UI.Menu;
 using Common.UI.Reporting;
 using Common.UI.ViewModel;
 using Druid.MVVM.WPF.Services;
@@ -20,9 +18,7 @@ using Druid.MVVM.WPF.Wrappers;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
 using Reporting.AppServices.Interfaces;
-using Reporting.AppServices.Interfaces.DTOs;
 using SDK.API.Interfaces;
-using SDK.API.Interfaces.CommandParameters;
 using SDK.API.Interfaces.Enumerations;
 using UK.Payroll.Common.Theme;
 
@@ -274,7 +270,7 @@ namespace AE.UI.ViewModels
         {
             return (r) =>
             {
-                if (r.State == AsyncProcessorState.Completed)
+                if (r.State == AsyncProcessorState.Successful)
                 {
                     // A null result gives an empty list, so AllItems is never null after a
                     // completed load.
@@ -302,16 +298,16 @@ namespace AE.UI.ViewModels
                            AllItems.Where(i => i.ExclusionReason == ExclusionReason.NoExclusion);
                 case ExclusionReasonFilterEnum.LimitedLiabilityPartner:
                     return (l) =>
-                           AllItems.Where(i => i.ExclusionReason == ExclusionReason.Partner);
+                           AllItems.Where(i => i.ExclusionReason == ExclusionReason.LimitedLiabilityPartner);
                 case ExclusionReasonFilterEnum.MaximumContributionReached:
                     return (l) =>
                            AllItems.Where(i => i.ExclusionReason == ExclusionReason.MaximumContributionReached);
                 case ExclusionReasonFilterEnum.ReceivedWindingUpLumpsum:
                     return (l) =>
-                           AllItems.Where(i => i.ExclusionReason == ExclusionReason.ReceivedWindingUpLumpSum);
+                           AllItems.Where(i => i.ExclusionReason == ExclusionReason.ReceivedWindingUpLumpsum);
                 case ExclusionReasonFilterEnum.WorkingNoticePeriod:
                     return (l) =>
-                           AllItems.Where(i => i.ExclusionReason == ExclusionReason.WorkingOutNoticePeriod);
+                           AllItems.Where(i => i.ExclusionReason == ExclusionReason.WorkingNoticePeriod);
                 default:
                     return (l) => l;
             }

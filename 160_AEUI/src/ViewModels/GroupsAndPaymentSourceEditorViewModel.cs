@@ -1,8 +1,6 @@
-using AECommon.DTOs.Enums;
 using AECommon.Wrappers;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using AE.UI.Wrappers;
-using AE.UI.Services;
 using Common.UI.ViewModel;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.ViewModel;

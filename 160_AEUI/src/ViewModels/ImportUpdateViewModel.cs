@@ -1,4 +1,3 @@
-using Common.UI.Constants;
 using DataServices.UI.ViewModels;
 using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;

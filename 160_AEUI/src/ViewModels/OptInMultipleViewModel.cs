@@ -14,6 +14,7 @@ using GalaSoft.MvvmLight.Command;
 using lanbeLix;
 using UK.Payroll.Common.Theme;
 using Common.UI.Reporting;
+using Common.UI.ViewModel;
 
 namespace AE.UI.ViewModels
 {
@@ -162,7 +163,7 @@ namespace AE.UI.ViewModels
         {
             if (args is OptInArguments)
             {
-                EmployeeWrapper.Mode = EmployeeModeEnum.Opt;
+                EmployeeWrapper.Mode = EmployeeModeEnum.OptIn;
 
                 OptInArguments arguments = args as OptInArguments;
                 // Ineligible employees are dropped here. _partialInvalidSelection then records
@@ -487,7 +488,7 @@ namespace AE.UI.ViewModels
             {
                 Action tidyUpAction = () =>
                 {
-                    EmployeeWrapper.Mode = EmployeeModeEnum.Standard;
+                    EmployeeWrapper.Mode = EmployeeModeEnum.Normal;
 
                     UnHookEmployees(AllItems);
 

@@ -12,6 +12,7 @@ using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;
 using lanbeLix;
 using UK.Payroll.Common.Theme;
+using Common.UI.ViewModel;
 
 namespace AE.UI.ViewModels
 {
@@ -115,7 +116,7 @@ namespace AE.UI.ViewModels
         {
             // The mode is static on EmployeeWrapper, so it affects every wrapper until closing
             // sets it back to Standard.
-            EmployeeWrapper.Mode = EmployeeModeEnum.Opt;
+            EmployeeWrapper.Mode = EmployeeModeEnum.OptIn;
 
             // Initialise is called here to ensure PensionType value set on Employee object below.
             base.Initialise(view, args);
@@ -228,7 +229,7 @@ namespace AE.UI.ViewModels
                 {
                     if (canClose)
                     {
-                        EmployeeWrapper.Mode = EmployeeModeEnum.Standard;
+                        EmployeeWrapper.Mode = EmployeeModeEnum.Normal;
                         ValidationHelper.ClearValidationErrors(Employee);
                         Employee = null;
                     }

@@ -7,8 +7,6 @@ using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Input;
 using AE.UI.Helpers;
-using AE.UI.Providers.Interfaces;
-using AECommon.BusinessLogic;
 using AECommon.Wrappers;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
@@ -20,9 +18,9 @@ using Druid.MVVM.WPF.View;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Threading;
-using SlsCommon;
 using lanbeLix;
 using Theme = UK.Payroll.Common.Theme.ResourceHelper;
+using Common.UI.ViewModel;
 
 namespace AE.UI.ViewModels
 {
@@ -474,7 +472,7 @@ namespace AE.UI.ViewModels
                 // Clears the validation for all the employee wrappers and unhooks validation handling.
                 Action tidyUpAction = () =>
                                       {
-                                          EmployeeWrapper.Mode = EmployeeModeEnum.List;
+                                          EmployeeWrapper.Mode = EmployeeModeEnum.OptOut;
                                           UnHookEmployees(AllItems);
 
                                           foreach (EmployeeWrapper employee in AllItems)

@@ -1,4 +1,3 @@
-using AE.Lib.Common.Extensions;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using Common.UI.Reporting;
@@ -15,8 +14,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
-using static SDK.API.Interfaces.Enumerations;
+using SDK.API.Interfaces.Enumerations;
 using UK.Payroll.Common.Theme;
+using Common.UI.ViewModel;
 
 namespace AE.UI.ViewModels
 {
@@ -39,7 +39,7 @@ namespace AE.UI.ViewModels
 
         public override WebPage HelpId
         {
-            get { return WebPage.OptOutSingle; }
+            get { return WebPage.AutoEnrolmentOptOut; }
         }
 
         private EmployeeWrapper _employee;
@@ -201,7 +201,7 @@ namespace AE.UI.ViewModels
                 {
                     if (canClose)
                     {
-                        EmployeeWrapper.Mode = EmployeeModeEnum.None;
+                        EmployeeWrapper.Mode = EmployeeModeEnum.Normal;
                         Employee.ClearValidationErrors();
                         Employee = null;
                     }

@@ -73,7 +73,7 @@ namespace AE.UI.ViewModels
                 {
                     // Applies the phasing changes with no schemes and an unavailable operation,
                     // for the current tax year end.
-                    _aeService.PhasingOperations.ApplyPhaseChanges(CommandOperation.Unavailable, new List<PhasedPensionSchemeDTO>(),
+                    _aeService.PhasingOperations.ApplyPhaseChanges(CommandOperation.Read, new List<PhasedPensionSchemeDTO>(),
                         TaxYearEnd);
 
                     // Close view (does not effect result)

@@ -132,7 +132,7 @@ namespace AE.UI.ViewModels
         {
             switch (args.State)
             {
-                case AsyncProcessorState.Complete:
+                case AsyncProcessorState.Successful:
                     // A null result gives an empty collection so filters and validation never see
                     // a null AllItems.
                     AllItems = args.Result != null ? new ObservableCollection<PhasedPensionSchemeWrapper>(args.Result.Data) : new ObservableCollection<PhasedPensionSchemeWrapper>();

@@ -123,7 +123,7 @@ namespace AE.UI.ViewModels
         {
             return args =>
             {
-                if (args.State == AsyncProcessorState.Success)
+                if (args.State == AsyncProcessorState.Successful)
                 {
                     // A success state with a null result still gives an empty collection, so
                     // filters and CanPrint see an empty list rather than null.

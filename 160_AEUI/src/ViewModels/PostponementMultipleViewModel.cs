@@ -1,7 +1,5 @@
-using AE.Common.UI;
 using AECommon.Wrappers;
 using Autoenrolment.AppServices.Interfaces;
-using Autoenrolment.AppServices.Interfaces.Enumerations;
 using Common.UI.Reporting;
 using Druid.MVVM.WPF.Common;
 using Druid.MVVM.WPF.Services;
@@ -21,6 +19,7 @@ using Druid.MVVM.WPF;
 using UK.Payroll.Common.Theme;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using Telerik.Windows.Data;
+using Common.UI.ViewModel;
 
 namespace AE.UI.ViewModels
 {
@@ -66,7 +65,7 @@ namespace AE.UI.ViewModels
 
         public override WebPage HelpId
         {
-            get { return WebPage.Postponement; }
+            get { return WebPage.PensionCentreV20_Postponement; }
         }
 
         public string Tip
@@ -180,7 +179,7 @@ namespace AE.UI.ViewModels
                 // land on the same wrappers the caller holds.
                 _originalEmployees = arguments.Employees;
 
-                EmployeeWrapper.Mode = EmployeeModeEnum.Postponing;
+                EmployeeWrapper.Mode = EmployeeModeEnum.Postpone;
 
                 // DoLoad starts a background worker, so base initialisation runs while the load
                 // may still be going. IsInitialised is set later, in OnInitialised.
@@ -515,7 +514,7 @@ namespace AE.UI.ViewModels
                     if (canClose)
                     {
                         // Close the Wrapper for editing
-                        EmployeeWrapper.Mode = EmployeeModeEnum.ReadOnly;
+                        EmployeeWrapper.Mode = EmployeeModeEnum.Normal;
 
                         // Need to unhook from the events to allow garbage collect to function
                         UnHookEmployees(AllItems);

@@ -15,6 +15,7 @@ using System.ComponentModel;
 using System.Linq;
 using UK.Payroll.Common.Theme;
 using Telerik.Windows.Data;
+using Common.UI.ViewModel;
 
 namespace AE.UI.ViewModels
 {
@@ -58,7 +59,7 @@ namespace AE.UI.ViewModels
 
         public override WebPage HelpId
         {
-            get { return WebPage.Postponement; }
+            get { return WebPage.PensionCentreV20_Postponement; }
         }
 
         #endregion
@@ -71,7 +72,7 @@ namespace AE.UI.ViewModels
             base.Initialise(view);
 
             //Open the Wrapper for editing
-            EmployeeWrapper.Mode = EmployeeModeEnum.Postponing;
+            EmployeeWrapper.Mode = EmployeeModeEnum.Postpone;
 
             // switch on validation for this page
             EnableValidation(true);
@@ -245,7 +246,7 @@ namespace AE.UI.ViewModels
                     if (canClose)
                     {
                         // Close the Wrapper for editing
-                        EmployeeWrapper.Mode = EmployeeModeEnum.ReadOnly;
+                        EmployeeWrapper.Mode = EmployeeModeEnum.Normal;
 
                         // Tidy up 
                         ValidationHelper.ClearValidationErrors(Employee);

@@ -1,6 +1,5 @@
 using Autoenrolment.AppServices.Interfaces;
 using Reporting.AppServices.Interfaces;
-using Druid.Interfaces;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
 using GalaSoft.MvvmLight.Command;

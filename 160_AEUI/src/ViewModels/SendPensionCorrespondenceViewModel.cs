@@ -29,11 +29,10 @@ using Reporting.AppServices.Interfaces;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.DTOs;
 using SDK.API.Interfaces.Enumerations;
-using UK.Payroll.Common.Interfaces;
 using UK.Payroll.Common.Theme;
-using UK.Payroll.Modules.AE;
 using lanbeLix;
 using BackgroundWorker = System.ComponentModel.BackgroundWorker;
+using Common.UI.ViewModel;
 
 namespace AE.UI.ViewModels
 {
@@ -126,7 +125,7 @@ namespace AE.UI.ViewModels
 
     public override WebPage HelpId
     {
-      get { return WebPage.SendPensionCorrespondence; }
+      get { return WebPage.PensionCentreV20_CommunicateToEmployees; }
     }
 
     public void SuspendSelectionEvents()
@@ -688,13 +687,13 @@ namespace AE.UI.ViewModels
         case EmployeeCorrespondenceFilters.LetterGeneralNotice:
           return l => l.Where(ec => ec.InformationType == AEInformationGiven.GeneralNotice);
         case EmployeeCorrespondenceFilters.LetterAutoEnrolment:
-          return l => l.Where(ec => ec.InformationType == AEInformationGiven.AutoEnrolment);
+          return l => l.Where(ec => ec.InformationType == AEInformationGiven.AutomaticEnrolmentJobHolderLetter);
         case EmployeeCorrespondenceFilters.LetterReenrolment:
           return l => l.Where(ec => ec.InformationType == AEInformationGiven.ReEnrolment);
         case EmployeeCorrespondenceFilters.LetterEligibleJobHolderPostponement:
           return l => l.Where(ec => ec.InformationType == AEInformationGiven.EligibleJobHolderPostponement);
         case EmployeeCorrespondenceFilters.LetterCompanyPostponement:
-          return l => l.Where(ec => ec.InformationType == AEInformationGiven.CompanyEligiblePostponement);
+          return l => l.Where(ec => ec.InformationType == AEInformationGiven.AutomaticEnrolmentCompanyPostponementLetter);
         case EmployeeCorrespondenceFilters.Print:
           return l => l.Where(ec => ec.Format == CorrespondenceFormat.Print);
         case EmployeeCorrespondenceFilters.Email:
@@ -886,13 +885,13 @@ namespace AE.UI.ViewModels
             case AEInformationGiven.GeneralNotice:
               rpt = @"GeneralNotice.report";
               break;
-            case AEInformationGiven.CompanyEligiblePostponement:
+            case AEInformationGiven.AutomaticEnrolmentCompanyPostponementLetter:
               rpt = @"CompanyPostponement.report";
               break;
             case AEInformationGiven.EligibleJobHolderPostponement:
               rpt = @"EligiblePostponement.report";
               break;
-            case AEInformationGiven.AutoEnrolment:
+            case AEInformationGiven.AutomaticEnrolmentJobHolderLetter:
               rpt = @"Jobholder.report";
               break;
             case AEInformationGiven.ReEnrolment:
@@ -976,10 +975,10 @@ namespace AE.UI.ViewModels
     {
       // Selections and extra data from any earlier report are cleared first, so the report holds
       // only this set of employees.
-      _reportingService.ReportingOperations.ClearSelectedEmployees(CommandOperation.Assessment);
-      _reportingService.ReportingOperations.ClearAdditionalInfo(CommandOperation.Assessment);
+      _reportingService.ReportingOperations.ClearSelectedEmployees(CommandOperation.Execute);
+      _reportingService.ReportingOperations.ClearAdditionalInfo(CommandOperation.Execute);
       var refs = new ObservableCollection<int>(correspondence.Select(e => e.Reference));
-      _reportingService.ReportingOperations.SelectEmployees(CommandOperation.Assessment, refs.ToArray());
+      _reportingService.ReportingOperations.SelectEmployees(CommandOperation.Execute, refs.ToArray());
 
       var paramData = new Collection<AdditionalReportDataDTO>();
       foreach (var e in correspondence)
@@ -990,7 +989,7 @@ namespace AE.UI.ViewModels
         paramData.Add(data);
       }
 
-      _reportingService.ReportingOperations.AddAdditionalInformation(CommandOperation.Assessment, paramData);
+      _reportingService.ReportingOperations.AddAdditionalInformation(CommandOperation.Execute, paramData);
     }
 
     /// <summary>

@@ -10,7 +10,6 @@ using Druid.MVVM.WPF.Wrappers;
 using GalaSoft.MvvmLight.Command;
 using PensionProviders.AppServices.Interfaces;
 using SDK.API.Interfaces.Enumerations;
-using SDK.DataProvision.Interfaces.Reporting;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -35,7 +34,7 @@ namespace AE.UI.ViewModels
         private const string DATE_TIME_FORMAT = "d MMMM yyyy";
         private readonly IAppServiceAE _aeService;
         private readonly IDialogService _dialogService;
-        private readonly ISettingsOperations _settings;
+        private readonly Autoenrolment.AppServices.Interfaces.ISettingsOperations _settings;
         private readonly IReportHelperService _reportHelperService;
         private readonly IAppServiceProviders _pdxService;
 

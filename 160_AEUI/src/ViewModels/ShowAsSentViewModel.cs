@@ -10,7 +10,7 @@ namespace AE.UI.ViewModels
     using Druid.MVVM.WPF.Services;
     using Druid.MVVM.WPF.View;
 
-    using Reporting.AppServices.Interfaces;
+    using global::Reporting.AppServices.Interfaces;
 
     using SDK.API.Interfaces;
     using SDK.API.Interfaces.DTOs;
@@ -98,7 +98,7 @@ namespace AE.UI.ViewModels
                     // Used only as the dismiss action of the validation error message, so closing
                     // that message also closes this view.
                     Action<MessageArgs> closeAction = ma => OnRequestClose(closeResult => { });
-                    var result = _reportingService.CorrespondenceOperations.MarkAsSent(CommandOperation.Create, PrintDuplicate, newEmployees);
+                    var result = _reportingService.CorrespondenceOperations.MarkAsSent(CommandOperation.Execute, PrintDuplicate, newEmployees);
                     // A missing result or missing validation list is treated as an internal
                     // failure and reported through the catch block below rather than as a
                     // validation problem.

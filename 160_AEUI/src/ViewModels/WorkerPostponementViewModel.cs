@@ -229,7 +229,7 @@ namespace AE.UI.ViewModels
 		    };
             switch (workerPostponement.WorkerPostponementType)
 		    {
-                case WorkerPostponementType.WorkerPostponement:
+                case WorkerPostponementType.WorkerPostponementPeriod:
 					workerPostponement.WorkerPostponementPeriod = WorkerPostponement.WorkerPostponementPeriod;
 		            break;
 
@@ -237,7 +237,7 @@ namespace AE.UI.ViewModels
 					workerPostponement.WorkerPostponementEndDate = WorkerPostponement.WorkerPostponementEndDate;
 		            break;
 
-                case WorkerPostponementType.None:
+                case WorkerPostponementType.WorkerPostponementNone:
 		        default:
 			            break;
             }

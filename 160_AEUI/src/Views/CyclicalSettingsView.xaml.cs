@@ -1,5 +1,4 @@
 using AE.UI.ViewModels;
-using QuaviTia.ZALVADOR.Modules.AE.Common.interfaces;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;

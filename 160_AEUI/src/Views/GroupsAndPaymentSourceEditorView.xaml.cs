@@ -1,6 +1,5 @@
 using AE.UI.ViewModels;
 using GalaSoft.MvvmLight.Command;
-using QuaviTia.ZALVADOR.Modules.AE.Common.interfaces;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;

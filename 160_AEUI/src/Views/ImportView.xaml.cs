@@ -1,8 +1,4 @@
 using AE.UI.ViewModels;
-using Druid.Interfaces.Dialog.CommonDialog;
-using Druid.MVVM.WPF.Regions;
-using QuaviTia.ZALVADOR.Modules.AE.Common;
-using QuaviTia.ZALVADOR.Modules.AE.Common.interfaces;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;

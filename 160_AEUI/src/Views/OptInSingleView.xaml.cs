@@ -1,5 +1,4 @@
 using AE.UI.ViewModels;
-using QuaviTia.ZALVADOR.Modules.AE.Common.interfaces;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;
@@ -23,7 +22,7 @@ namespace AE.UI.Views
         /// </summary>
         private void AttachmentButton_Click(object sender, RoutedEventArgs e)
         {
-            var viewModel = _viewModel as OptInSingleViewModel;
+            var viewModel = ViewModel as OptInSingleViewModel;
 
             if (viewModel != null)
             {

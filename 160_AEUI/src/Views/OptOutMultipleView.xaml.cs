@@ -1,4 +1,3 @@
-using QuaviTia.ZALVADOR.Modules.AE.Common.interfaces;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;

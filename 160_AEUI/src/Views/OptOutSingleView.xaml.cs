@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
-using AE.UI.Interfaces;
 using AE.UI.ViewModels;
 
 namespace AE.UI.Views
@@ -19,7 +18,7 @@ namespace AE.UI.Views
         /// </summary>
         private void AttachmentButton_Click(object sender, RoutedEventArgs e)
         {
-            var vm = _viewModel as OptOutSingleViewModel;
+            var vm = ViewModel as OptOutSingleViewModel;
 
             if (vm == null)
                 return;

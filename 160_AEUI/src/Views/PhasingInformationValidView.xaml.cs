@@ -1,4 +1,3 @@
-using System.Core.Extensions;
 using System.Windows;
 using System.Windows.Controls;
 

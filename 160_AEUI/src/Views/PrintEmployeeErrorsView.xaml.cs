@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;
-using QuaviTia.ZALVADOR.Modules.AE.Common.interfaces;
 
 namespace AE.UI.Views
 {

@@ -1,5 +1,4 @@
 using Druid.MVVM.WPF.View;
-using QuaviTia.ZALVADOR.Modules.AE.Common.interfaces;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;

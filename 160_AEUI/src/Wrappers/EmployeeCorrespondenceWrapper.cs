@@ -32,7 +32,7 @@ namespace AE.UI.Wrappers
         private DateTime? _schemeStartDate = DateTime.MinValue;
         private string _employeeName = string.Empty;
         private string _group = string.Empty;
-        private CorrespondenceFormat _format = CorrespondenceFormat.PrintedLetter;
+        private CorrespondenceFormat _format = CorrespondenceFormat.Print;
         private AEInformationGiven _informationType;
         private string _niNumber = string.Empty;
         private int _reference;

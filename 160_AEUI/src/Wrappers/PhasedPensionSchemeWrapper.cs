@@ -201,5 +201,11 @@ namespace AE.UI.Wrappers
 			base.Initialise(view);
 			EnableValidation(true);
 		}
+	
+		/// <summary>Writes this scheme's values into another DTO.</summary>
+		public void CopyValues(PhasedPensionSchemeDTO dto)
+		{
+			Save(dto);
+		}
 	}
 }

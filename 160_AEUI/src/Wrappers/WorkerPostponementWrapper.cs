@@ -1,4 +1,3 @@
-using AE.UI.Validation;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using Druid.MVVM.WPF.Helpers;
 using Druid.MVVM.WPF.Validation;
@@ -9,7 +8,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text;
 using AE.UI.Helpers;
-using AE.UI.ViewModel.ActionConfirmations.Display;
 using SDK.API.Interfaces.DTOs;
 
 namespace AE.UI.Wrappers
@@ -64,9 +62,9 @@ namespace AE.UI.Wrappers
                     {
                         // The guard keeps the type setter from re-entering this setter while it is
                         // already being set from the type switch.
-                        if (WorkerPostponementType != WorkerPostponementType.Period)
+                        if (WorkerPostponementType != WorkerPostponementType.WorkerPostponementPeriod)
                         {
-                            WorkerPostponementType = WorkerPostponementType.Period;
+                            WorkerPostponementType = WorkerPostponementType.WorkerPostponementPeriod;
                         }
                         // Clearing the other two flags keeps exactly one option checked; their
                         // setters do nothing further when given false.
@@ -93,9 +91,9 @@ namespace AE.UI.Wrappers
                 {
                     if (value)
                     {
-                        if (WorkerPostponementType != WorkerPostponementType.EndDate)
+                        if (WorkerPostponementType != WorkerPostponementType.WorkerPostponementDate)
                         {
-                            WorkerPostponementType = WorkerPostponementType.EndDate;
+                            WorkerPostponementType = WorkerPostponementType.WorkerPostponementDate;
                         }
                         WorkerPostponementPeriodChecked = false;
                         WorkerPostponementNoneChecked = false;
@@ -120,9 +118,9 @@ namespace AE.UI.Wrappers
                 {
                     if (value)
                     {
-                        if (WorkerPostponementType != WorkerPostponementType.Undefined)
+                        if (WorkerPostponementType != WorkerPostponementType.WorkerPostponementNone)
                         {
-                            WorkerPostponementType = WorkerPostponementType.Undefined;
+                            WorkerPostponementType = WorkerPostponementType.WorkerPostponementNone;
                         }
                         WorkerPostponementPeriodChecked = false;
                         WorkerPostponementDateChecked = false;
@@ -146,13 +144,13 @@ namespace AE.UI.Wrappers
                      */
                     switch (_workerPostponementType)
                     {
-                        case WorkerPostponementType.Period:
+                        case WorkerPostponementType.WorkerPostponementPeriod:
                             WorkerPostponementPeriodChecked = true;
                             break;
-                        case WorkerPostponementType.EndDate:
+                        case WorkerPostponementType.WorkerPostponementDate:
                             WorkerPostponementDateChecked = true;
                             break;
-                        case WorkerPostponementType.Undefined:
+                        case WorkerPostponementType.WorkerPostponementNone:
                         // Any type without its own option falls back to "none".
                         default:
                             WorkerPostponementNoneChecked = true;
@@ -299,7 +297,7 @@ namespace AE.UI.Wrappers
             else if (WorkerPostponementPeriodChecked && propertyName == "SelectedWorkerPostponementPeriod")
             {
                 // Only the Undefined period counts as no selection; any other enum value passes.
-                if (WorkerPostponementPeriod == WorkerPostponementPeriod.Undefined)
+                if (WorkerPostponementPeriod == WorkerPostponementPeriod.None)
                 {
                     errorMessage = "A postponement period must be selected.";
                 }                   

@@ -6,11 +6,19 @@ namespace Druid.MVVM.WPF.Common
     /// <summary>Passed to a view model once it has been given its view.</summary>
     public class InitialisedEventArgs : EventArgs
     {
+        public InitialisedEventArgs()
+        {
+        }
+
         public InitialisedEventArgs(IView view, object args = null)
         {
             View = view;
             Args = args;
+            Result = true;
         }
+
+        /// <summary>Whether the view model's data was loaded (set by view models that load in the background).</summary>
+        public bool Result { get; set; }
 
         public IView View { get; }
 

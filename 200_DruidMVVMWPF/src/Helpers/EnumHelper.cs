@@ -33,7 +33,7 @@ namespace Druid.MVVM.WPF.Helpers
     /// <summary>Descriptions of enum values: the [Description] text, else the value's name.</summary>
     public static class EnumHelper
     {
-        public static string GetEnumDescription(Enum value)
+        public static string GetEnumDescription(this Enum value)
         {
             if (value == null)
             {
@@ -54,7 +54,7 @@ namespace Druid.MVVM.WPF.Helpers
             return new ObservableCollection<EnumInfo<T>>(Enum.GetValues(typeof(T)).Cast<T>().Distinct().Select(v => new EnumInfo<T>(v)));
         }
 
-        public static TAttribute GetAttribute<TAttribute, TEnum>(TEnum value) where TAttribute : Attribute
+        public static TAttribute GetAttribute<TAttribute, TEnum>(this TEnum value) where TAttribute : Attribute
         {
             return GetAttribute<TAttribute>(value as Enum);
         }

@@ -15,6 +15,9 @@ namespace Druid.MVVM.WPF.Services
         string ShowFileOpenDialog(string initialDirectory, string filter);
 
         string ShowFileOpenDialog(string title, string initialDirectory, string filter);
+
+        /// <summary>Asks where to save a file; the chosen path, or null when cancelled.</summary>
+        string ShowFileSaveAsDialog(string title, string initialDirectory, string fileName, string filter, string defaultExtension);
     }
 
     /// <summary>Shows each message in a message box owned by the owner view's window.</summary>
@@ -42,6 +45,22 @@ namespace Druid.MVVM.WPF.Services
         public string ShowFileOpenDialog(string initialDirectory, string filter)
         {
             return ShowFileOpenDialog(null, initialDirectory, filter);
+        }
+
+        public virtual string ShowFileSaveAsDialog(string title, string initialDirectory, string fileName, string filter, string defaultExtension)
+        {
+            var dialog = new Microsoft.Win32.SaveFileDialog
+            {
+                Filter = filter ?? string.Empty,
+                InitialDirectory = initialDirectory ?? string.Empty,
+                FileName = fileName ?? string.Empty,
+                DefaultExt = defaultExtension ?? string.Empty
+            };
+            if (!string.IsNullOrEmpty(title))
+            {
+                dialog.Title = title;
+            }
+            return dialog.ShowDialog() == true ? dialog.FileName : null;
         }
 
         public virtual string ShowFileOpenDialog(string title, string initialDirectory, string filter)

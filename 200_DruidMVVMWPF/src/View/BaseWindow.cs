@@ -50,6 +50,12 @@ namespace Druid.MVVM.WPF.View
                 Owner = ownerWindow;
                 WindowStartupLocation = WindowStartupLocation.CenterOwner;
             }
+            if (ViewModel is ViewModelBase viewModel)
+            {
+                // A window of its own always shows in the taskbar; one owned by another only when
+                // its view model asks.
+                ShowInTaskbar = viewModel.ShowInTaskbar || Owner == null;
+            }
             if (BlurOwner && Owner != null)
             {
                 _ownerEffect = Owner.Effect;

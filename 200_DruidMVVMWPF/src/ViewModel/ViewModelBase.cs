@@ -103,6 +103,35 @@ namespace Druid.MVVM.WPF.ViewModel
             IsInitialised = false;
         }
 
+        /// <summary>Whether the view model's window shows in the taskbar.</summary>
+        public bool ShowInTaskbar { get; set; }
+
+        /// <summary>The worker that view models load and save on in the background.</summary>
+        protected readonly BackgroundWorker _backgroundWorker = new BackgroundWorker { WorkerSupportsCancellation = true };
+
+        /// <summary>Starts the background worker (busy until stopped).</summary>
+        protected void StartBackgroundWorker(object argument)
+        {
+            IsBusy = true;
+            _backgroundWorker.RunWorkerAsync(argument);
+        }
+
+        /// <summary>Marks the background work as finished; with cancel a running worker is asked to stop.</summary>
+        protected void StopBackgroundWorker(bool cancel = false)
+        {
+            if (cancel && _backgroundWorker.IsBusy)
+            {
+                _backgroundWorker.CancelAsync();
+            }
+            IsBusy = false;
+        }
+
+        /// <summary>Raises PropertyChanged for the named property.</summary>
+        public void RaisePropertyChangedEvent(string propertyName)
+        {
+            RaisePropertyChanged(propertyName);
+        }
+
         /// <summary>Asks the view to close (OnRequestClose) and passes on whether it closed.</summary>
         protected Action<Action<bool>> RequestCloseAction => OnRequestClose;
 
@@ -234,6 +263,18 @@ namespace Druid.MVVM.WPF.ViewModel
                 }
                 IsValid = true;
             }
+        }
+
+        /// <summary>Forgets the recorded errors: the view model counts as valid until validated again.</summary>
+        public void ClearValidationErrors()
+        {
+            var cleared = _errors.Keys.ToList();
+            _errors.Clear();
+            foreach (var name in cleared)
+            {
+                RaisePropertyChanged(name);
+            }
+            IsValid = true;
         }
 
         /// <summary>

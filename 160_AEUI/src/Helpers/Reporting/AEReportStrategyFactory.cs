@@ -4,6 +4,7 @@ using AE.HillValley.Reporting;
 using Common.UI.Reporting;
 using DataServices.UI.Reporting;
 using AE.UIHelpers;
+using AE.UI.Reporting;
 
 namespace AE.UI.Helpers.Reporting
 {

@@ -28,7 +28,7 @@ namespace Common.UI.ViewModel
 		protected readonly IReportHelperService _reportHelperService;
 		private string _title = "[Title Required]";
 		private string _pagePrompt = "[Page Prompt Required]";
-		private WebPage _helpId = WebPage.AE_MODULE_PAGE;
+		private WebPage _helpId = WebPage.PensionCentreV20_Welcome;
 		private string _context1 = "[Context 1 Required]";
 		private string _context2 = "[Context 2 Required]";
 		private readonly FooterMessagesViewModel _footerMessages;
