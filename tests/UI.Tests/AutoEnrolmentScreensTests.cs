@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Linq;
+using AE.HillValley.ViewModels;
+using AE.UI.ViewModels;
+using Autoenrolment.AppServices.Interfaces;
+using Common.UI.Workflow.WorkflowModel;
+using Druid.MVVM.WPF.Services;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using QuaviTia.Payroll.Persistence.Models;
+using SDK.API;
+using SDK.API.Interfaces.Enumerations;
+using SDK.AppServices;
+using SDK.Launcher;
+
+namespace UI.Tests
+{
+    /// <summary>
+    /// The auto-enrolment screens' view models over the auto-enrolment service of an SDK session,
+    /// as the module's service command gets it: a user logs in to a company database (made from
+    /// 138's model) with a company staged in 2017 and two monthly-paid employees, one earning above
+    /// the trigger and one below the lower threshold.
+    /// </summary>
+    [TestClass]
+    public class AutoEnrolmentScreensTests
+    {
+        private const int Ann = 1;
+        private const int Bob = 2;
+
+        private string _folder;
+        private Api _api;
+
+        [TestInitialize]
+        public void CreateCompany()
+        {
+            _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(_folder);
+            var databaseFile = Path.Combine(_folder, "PAYROLL.MDB");
+            File.WriteAllText(Path.Combine(_folder, "secure.mdw"), string.Empty);
+
+            using (var context = new ModelContext(databaseFile, Path.Combine(_folder, "secure.mdw")))
+            {
+                context.Database.EnsureCreated();
+                context.SgtblUserNames.Add(new SgtblUserNames { Reference = 1, UserName = "MANAGER", Password = "letmein", SecurityClearance = 1, Uuid = Guid.NewGuid().ToString("B") });
+                context.SgtblCompanyAddress.Add(new SgtblCompanyAddress
+                {
+                    Id = 1,
+                    Name = "Test Company",
+                    SgtblCompanyDetails = new SgtblCompanyDetails
+                    {
+                        Id = 1, ProcessDate = new DateTime(2021, 5, 5), StartTaxYear = new DateTime(2021, 4, 6), EndTaxYear = new DateTime(2022, 4, 5),
+                        CurrTaxMonth = 1, CurrTaxWeek = 5, RetireMale = 65, RetireFemale = 65
+                    }
+                });
+                context.SgtblAutoEnrolmentSettings.Add(new SgtblAutoEnrolmentSettings { Id = 1, TprstagingDate = new DateTime(2017, 4, 1), StagingDate = new DateTime(2017, 4, 1), DefaultPensionScheme = 1 });
+                context.SgtblPensionScheme.Add(new SgtblPensionScheme { PensionReference = 1, PensionDescription = "Workplace pension", QualifyingScheme = true, UseQualifyingEarnings = true, EmployeePercFixFlag = "P", EmployeePercFix = 5, EmployerPercFixFlag = "P", EmployerPercFix = 3 });
+                context.SgtblAutoEnrolmentBands.Add(new SgtblAutoEnrolmentBands
+                {
+                    ValidFrom = new DateTime(2021, 4, 6), EndOfTaxYear = new DateTime(2022, 4, 5),
+                    LowerThreshold = 6240, EarningsTrigger = 10000, UpperThreshold = 50270,
+                    LowerThresholdMonthly = 520, EarningsTriggerMonthly = 833, UpperThresholdMonthly = 4189,
+                    LowerThresholdWeekly = 120, EarningsTriggerWeekly = 192, UpperThresholdWeekly = 967,
+                    LowerThreshold2Weekly = 240, EarningsTrigger2Weekly = 384, UpperThreshold2Weekly = 1934,
+                    LowerThreshold4Weekly = 480, EarningsTrigger4Weekly = 768, UpperThreshold4Weekly = 3867
+                });
+                AddEmployee(context, Ann, "Ann", "Smith", 2500);
+                AddEmployee(context, Bob, "Bob", "Jones", 400);
+                context.SaveChanges();
+            }
+
+            var company = new ClientCompany { DataFolder = _folder + Path.DirectorySeparatorChar, Path = databaseFile, Name = "Test Company" };
+            _api = Api.GetOrCreateApi(new ClientLogin { Company = company, UserName = "MANAGER", Password = "letmein", PayrollMdwPath = _folder });
+        }
+
+        private static void AddEmployee(ModelContext context, int reference, string forename, string surname, double earnings)
+        {
+            context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
+            {
+                Reference = reference, Uuid = Guid.NewGuid().ToString("B"), PaymentPeriod = "Monthly", TaxCode = "1257L", Nicat = "A", Sensitivity = 0,
+                SgtblEmployeePersonal = new SgtblEmployeePersonal
+                {
+                    Reference = reference, Forename = forename, Surname = surname, Gender = "F", Ninumber = "AB12345" + reference + "C",
+                    DateOfBirth = new DateTime(1980, 1, 1), WorkStartDate = new DateTime(2015, 1, 1), PayStatus = 0, Country = "England"
+                }
+            });
+            context.SgtblEmployeePayValues.Add(new SgtblEmployeePayValues { Reference = reference });
+            context.SgtblEmployeePayValues2.Add(new SgtblEmployeePayValues2 { Reference = reference, ProcessDate = new DateTime(2021, 5, 5), QualifyingEarnings = earnings, QualifyingEarningsForAssessment = earnings });
+        }
+
+        [TestCleanup]
+        public void DeleteCompany()
+        {
+            _api?.Dispose();
+            Directory.Delete(_folder, true);
+        }
+
+        [TestMethod]
+        public void The_pension_assessment_screen_shows_the_employees_as_the_assessment_leaves_them()
+        {
+            var service = _api.Get<IAppServiceAE>();
+            var viewModel = new PensionAssessmentViewModel(null, service, new DefaultDialogService(), null);
+
+            viewModel.Initialise(null);
+
+            Assert.AreEqual("2 employees", viewModel.Context1);
+            Assert.IsTrue(viewModel.AllItems.All(e => e.AEStatus == AutoEnrolmentStatus.None));
+
+            viewModel.Assess();
+
+            var ann = viewModel.AllItems.Single(e => e.Reference == Ann);
+            var bob = viewModel.AllItems.Single(e => e.Reference == Bob);
+            Assert.AreEqual(AutoEnrolmentStatus.AutoEnrolled, ann.AEStatus);
+            Assert.AreEqual(JobHolderStatus.EligibleJobHolder, ann.AEType);
+            Assert.AreNotEqual(AutoEnrolmentStatus.AutoEnrolled, bob.AEStatus);
+            Assert.IsFalse(viewModel.FooterMessages.Messages.Any(m => m.MessageType == MessageTypeEnum.Error));
+        }
+
+        [TestMethod]
+        public void The_pension_assessment_screen_assesses_only_the_selected_employees()
+        {
+            var service = _api.Get<IAppServiceAE>();
+            var viewModel = new PensionAssessmentViewModel(null, service, new DefaultDialogService(), null);
+            viewModel.Initialise(null);
+
+            viewModel.AllItems.Single(e => e.Reference == Bob).IsSelected = true;
+            viewModel.Assess();
+
+            Assert.AreEqual(AutoEnrolmentStatus.None, viewModel.AllItems.Single(e => e.Reference == Ann).AEStatus);
+        }
+
+        [TestMethod]
+        public void The_startup_wizard_starts_the_workflow_for_a_staging_date_long_past()
+        {
+            var service = _api.Get<IAppServiceAE>();
+            var viewModel = new HelloViewModel(service, new DefaultDialogService());
+
+            viewModel.Initialise(null);
+            Assert.AreEqual(new DateTime(2017, 4, 1), viewModel.StagingDate);
+
+            // The staging date the wizard commits (as its Next does) before it works out the workflow.
+            var saved = service.SettingsOperations.SetHillValleyPostStagingDate(SDK.API.Interfaces.CommandOperation.Execute, viewModel.StagingDate);
+            Assert.IsTrue(saved.Validation.Succeeded, string.Join("; ", saved.Validation.Select(v => v.Description)));
+
+            Assert.AreEqual(WorkflowEnum.StagingDateOver6WeeksAgo, viewModel.CalculateWorkflowType());
+        }
+    }
+}
