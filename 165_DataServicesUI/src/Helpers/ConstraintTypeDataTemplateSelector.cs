@@ -26,11 +26,11 @@ namespace DataServices.UI.Helpers
             // Any preview type not listed, including ones added later, gets the text box template.
             switch (constraintInfo.PreviewType)
             {
-                case PreviewFieldType.DateField:
+                case PreviewFieldType.DateTimePicker:
                     return DatePickerDataTemplate;
-                case PreviewFieldType.BooleanField:
+                case PreviewFieldType.CheckBox:
                     return CheckBoxDataTemplate;
-                case PreviewFieldType.OptionsField:
+                case PreviewFieldType.ComboBox:
                     return ComboBoxDataTemplate;
                 default:
                     return TextBoxDataTemplate;

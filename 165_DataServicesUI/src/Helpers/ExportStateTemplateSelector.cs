@@ -25,7 +25,7 @@ namespace DataServices.UI.Helpers
                 {
                     return UnsentTemplate;
                 }
-                else if (wrapper.State == ImportExportStateType.WaitingForConfirmation)
+                else if (wrapper.State == ImportExportStateType.Pending)
                 {
                     return FilesCreatedTemplate;
                 }

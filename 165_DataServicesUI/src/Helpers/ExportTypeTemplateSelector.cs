@@ -25,7 +25,7 @@ namespace DataServices.UI.Helpers
                 var wrapper = ((ExportStatusWrapper)item).PreviewWrappers.FirstOrDefault();
                 if (wrapper != null)
                 {
-                    return wrapper.ExportType == ImportExportRequestType.Automatic ? AutomaticTransmissionTemplate : ManualTransmissionTemplate;
+                    return wrapper.ExportType == ImportExportRequestType.Web ? AutomaticTransmissionTemplate : ManualTransmissionTemplate;
                 }
                 // A status with no preview wrappers defaults to the automatic template.
                 return AutomaticTransmissionTemplate;

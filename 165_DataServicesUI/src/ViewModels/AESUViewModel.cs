@@ -366,7 +366,7 @@ namespace DataServices.UI.ViewModels
                                         }
                                         UnsentExports.Add(export);
                                         break;
-                                    case ImportExportStateType.Failed:
+                                    case ImportExportStateType.Rejected:
                                         if (!UnsentExports.Contains(export))
                                         {
                                             UnsentExports.Add(export);

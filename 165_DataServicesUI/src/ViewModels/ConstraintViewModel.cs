@@ -241,11 +241,11 @@ namespace DataServices.UI.ViewModels
                         var regexV = new Regex(constraint.Validation);
                                 switch (constraint.PreviewType)
                                 {
-                                    case PreviewFieldType.Date:
+                                    case PreviewFieldType.DateTimePicker:
                                         // Dates are stored as text in the field's own Format.
                                         value = constraint.Value == null ? null : ((DateTime)constraint.Value).ToString(constraint.Format);
                                         break;
-                                    case PreviewFieldType.Boolean:
+                                    case PreviewFieldType.CheckBox:
 
                                         bool val;
 
@@ -256,7 +256,7 @@ namespace DataServices.UI.ViewModels
                                             value = val;
                                         else value = constraint.Value;
                                         break;
-                                    case PreviewFieldType.List:
+                                    case PreviewFieldType.ComboBox:
                                         // For lists, the selected item's Value is stored, not the
                                         // item itself.
                                         value = constraint.Value == null ? null : ((ListItemViewModel)constraint.Value).Value;
@@ -283,7 +283,7 @@ namespace DataServices.UI.ViewModels
             if (IsValid)
             {
                 var response = _pdxService.ExportOperations.ExportV2(CommandOperation.Execute, new ExportDTO { Provider = _dto.Provider.name, DriveFolder = _connection.DriveFolder, AccessToken = _connection.AccessToken, DataSetId = _connection.DatasetID, Preview = false, 
-                    RequestType = _manualUpload ? ImportExportRequestType.Manual : ImportExportRequestType.Automatic, Date = _aeService.PaymentOperations.GetProcessDate().Data.Value}, _dto);
+                    RequestType = _manualUpload ? ImportExportRequestType.Csv : ImportExportRequestType.Web, Date = _aeService.PaymentOperations.GetProcessDate().Data.Value}, _dto);
                 if (response.Validation.Succeeded)
                 {
                     // Lets the caller tell, after the view closes, whether the submission went

@@ -746,7 +746,7 @@ namespace DataServices.UI.ViewModels
                             {
                                 switch (pd.State)
                                 {
-                                    case ImportExportStateType.Created:
+                                    case ImportExportStateType.Unsent:
                                         if (this.UnsentExports.Contains(export))
                                         {
                                             // continue applies to the foreach and moves to the
@@ -758,8 +758,8 @@ namespace DataServices.UI.ViewModels
                                         this.UnsentExports.Add(export);
                                         break;
 
-                                    case ImportExportStateType.Queued:
-                                    case ImportExportStateType.Working:
+                                    case ImportExportStateType.Pending:
+                                    case ImportExportStateType.AwaitingFiles:
                                         if (this.PendingExports.Contains(export))
                                         {
                                             continue;
@@ -777,7 +777,7 @@ namespace DataServices.UI.ViewModels
                                         this.RejectedExports.Add(export);
                                         break;
 
-                                    case ImportExportStateType.Finished:
+                                    case ImportExportStateType.Completed:
                                         if (this.CompletedExports.Contains(export))
                                         {
                                             continue;

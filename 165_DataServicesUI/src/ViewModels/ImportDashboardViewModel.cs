@@ -333,9 +333,9 @@ namespace DataServices.UI.ViewModels
                 }
             }
 
-            // A Repeat request set by RequestRefresh applies to this one load only. Later loads go
+            // An Import request set by RequestRefresh applies to this one load only. Later loads go
             // back to the default request.
-            _requestType = ImportExportRequestType.Default;
+            _requestType = ImportExportRequestType.GetEmployeeListingAndPayData;
 
             return new DataServiceResult<bool>(log, successfulReceipt);
         }
@@ -537,7 +537,7 @@ namespace DataServices.UI.ViewModels
                 case RefreshDataMessageEnum.RequestRefresh:
 
                     CSVFiles = new List<string>();
-                    _requestType = ImportExportRequestType.Repeat;
+                    _requestType = ImportExportRequestType.Import;
                     CSVFiles = message.CSVFiles;
                     ReloadData();
                     break;

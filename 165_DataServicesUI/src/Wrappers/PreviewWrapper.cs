@@ -127,8 +127,8 @@ namespace DataServices.UI.Wrappers
                 }
             }
 
-            // Both flags are false here, so CanShowStatusButtons depends only on State being Sent.
-            if (ExportType == ImportExportRequestType.Manual && State == ImportExportStateType.Sent)
+            // Both flags are false here, so CanShowStatusButtons depends only on State being Pending.
+            if (ExportType == ImportExportRequestType.Csv && State == ImportExportStateType.Pending)
             {
                 IsConfirmed = false;
                 IsRejected = false;
@@ -137,7 +137,7 @@ namespace DataServices.UI.Wrappers
             SubmissionErrors = new ObservableCollection<SubmissionErrorWrapper>();
             PreviewSubmissionErrors = new ObservableCollection<SubmissionErrorWrapper>();
             // The field is set directly, so construction sends no ExportTypeChanged message.
-            _manualUpload = (ExportType == ImportExportRequestType.Manual);
+            _manualUpload = (ExportType == ImportExportRequestType.Csv);
 
             if (SubmissionProviderValidationResults != null)
             {
@@ -305,8 +305,8 @@ namespace DataServices.UI.Wrappers
                     var starLength = new GridViewLength(1, GridViewLengthUnitType.Star);
                     if (Headers != null)
                     {
-                        // The selection checkbox column appears only while the export is Waiting.
-                        if (State == ImportExportStateType.Waiting)
+                        // The selection checkbox column appears only while the export is Unsent.
+                        if (State == ImportExportStateType.Unsent)
                             columns.Add(new GridViewColumn()
                             {
                                 IsFilterable = false,
@@ -358,7 +358,7 @@ namespace DataServices.UI.Wrappers
 
                         // For confirmed or rejected exports, every typed header becomes a
                         // read-only text column, with no combo lookups and no batch keys.
-                        if (State == ImportExportStateType.Confirmed || State == ImportExportStateType.Rejected)
+                        if (State == ImportExportStateType.Completed || State == ImportExportStateType.Rejected)
                         {
                             foreach (HeaderDTO additionalDataItem in Headers)
                             {
@@ -397,7 +397,7 @@ namespace DataServices.UI.Wrappers
                                     {
                                         switch (header.Type)
                                         {
-                                            case PreviewFieldType.Combo:
+                                            case PreviewFieldType.ComboBox:
                                                 IEnumerable<string> data = new List<string>();
                                                 try
                                                 {
@@ -438,10 +438,10 @@ namespace DataServices.UI.Wrappers
                                                 template = DataTemplateFactory.CreateComboBoxDataTemplateFromHeader(header);
                                                 footerStyle = DataTemplateFactory.CreateComboFooterStyle(header);
                                                 break;
-                                            case PreviewFieldType.Text:
+                                            case PreviewFieldType.TextBox:
                                                 template = DataTemplateFactory.CreateTextBoxDataTemplateFromHeader(header);
                                                 break;
-                                            case PreviewFieldType.Date:
+                                            case PreviewFieldType.DateTimePicker:
                                                 template = DataTemplateFactory.CreateDateTimePickerDataTemplateFromHeader(header);
                                                 break;
                                             default:
@@ -731,7 +731,7 @@ namespace DataServices.UI.Wrappers
             get
             {
                 bool outputValue = true;
-                if (ExportType == ImportExportRequestType.Manual && !_isConfirmed && !_isRejected)
+                if (ExportType == ImportExportRequestType.Csv && !_isConfirmed && !_isRejected)
                 {
                     outputValue = false;
                 }
@@ -747,7 +747,7 @@ namespace DataServices.UI.Wrappers
             get
             {
                 bool outputValue = true;
-                if (ExportType == ImportExportRequestType.Manual && !_isSent)
+                if (ExportType == ImportExportRequestType.Csv && !_isSent)
                 {
                     outputValue = false;
                 }
@@ -756,12 +756,12 @@ namespace DataServices.UI.Wrappers
         }
 
         /// <summary>
-        /// The buttons show only while the export is Sent and has been neither confirmed nor
+        /// The buttons show only while the export is Pending and has been neither confirmed nor
         /// rejected.
         /// </summary>
         public bool CanShowStatusButtons
         {
-            get { return !_isConfirmed && !_isRejected && State == ImportExportStateType.Sent; }
+            get { return !_isConfirmed && !_isRejected && State == ImportExportStateType.Pending; }
         }
 
         public bool CanShowSentButton
@@ -831,13 +831,13 @@ namespace DataServices.UI.Wrappers
             switch (type)
             {
                 case SubmissionType.Sent:
-                    IsSent = SetSubmissionState(ImportExportStateType.Sent);
+                    IsSent = SetSubmissionState(ImportExportStateType.Pending);
                     break;
                 case SubmissionType.Rejected:
                     IsRejected = SetSubmissionState(ImportExportStateType.Rejected);
                     break;
                 case SubmissionType.Confirmed:
-                    IsConfirmed = SetSubmissionState(ImportExportStateType.Confirmed);
+                    IsConfirmed = SetSubmissionState(ImportExportStateType.Completed);
                     break;
                 default:
                     break;
@@ -957,7 +957,7 @@ namespace DataServices.UI.Wrappers
                     {
                         if (this.Provider != null)
                         {
-                            MessengerInstance.Send(new ExportRefreshDataMessage(RefreshDataMessageEnum.ExportTypeChanged) { Provider = this.Provider, ExportType = ImportExportRequestType.Manual });
+                            MessengerInstance.Send(new ExportRefreshDataMessage(RefreshDataMessageEnum.ExportTypeChanged) { Provider = this.Provider, ExportType = ImportExportRequestType.Csv });
                         }
 
                     }
@@ -965,7 +965,7 @@ namespace DataServices.UI.Wrappers
                     {
                         if (this.Provider != null)
                         {
-                            MessengerInstance.Send(new ExportRefreshDataMessage(RefreshDataMessageEnum.ExportTypeChanged) { Provider = this.Provider, ExportType = ImportExportRequestType.Auto });
+                            MessengerInstance.Send(new ExportRefreshDataMessage(RefreshDataMessageEnum.ExportTypeChanged) { Provider = this.Provider, ExportType = ImportExportRequestType.Web });
                         }
                     }
                 }
@@ -1079,7 +1079,7 @@ namespace DataServices.UI.Wrappers
 
             foreach (var dto in InputHeaders)
             {
-                if (dto.Type != null && dto.Type == PreviewFieldType.Combo)
+                if (dto.Type != null && dto.Type == PreviewFieldType.ComboBox)
                 {
                     IEnumerable<string> data = new List<string>();
                     try
@@ -1332,7 +1332,7 @@ namespace DataServices.UI.Wrappers
                     {
                         Provider = Provider,
                         ExportId = wrapper.DTO.ExportId,
-                        State = ImportExportStateType.Confirmed
+                        State = ImportExportStateType.Completed
                     };
 
                     _pdxService.ExportOperations.ManuallySetSubmissionState(CommandOperation.Execute,
@@ -1435,7 +1435,7 @@ namespace DataServices.UI.Wrappers
                         AccessToken = _connection.AccessToken,
                         DataSetId = _connection.DatasetID,
                         Preview = false,
-                        RequestType = ManualUpload ? ImportExportRequestType.Manual : ImportExportRequestType.Auto,
+                        RequestType = ManualUpload ? ImportExportRequestType.Csv : ImportExportRequestType.Web,
                         Date = _aeService.PaymentOperations.GetProcessDate().Data.Value
                     };
 

@@ -263,8 +263,8 @@ namespace DataServices.UI.ViewModels.Import
                     FailedFiles = ImportedFiles;
                 }
                 else {
-                    // Only rows of type NewAdded mark their file as succeeded.
-                    List<string> successFiles = Employees.Where(a => a.RequestType == ImportExportRequestType.NewAdded).Select(a => a.Filename).Distinct().ToList();
+                    // Only rows of type Upload mark their file as succeeded.
+                    List<string> successFiles = Employees.Where(a => a.RequestType == ImportExportRequestType.Upload).Select(a => a.Filename).Distinct().ToList();
 
                     //When one csv added csv contains failed employees
                     if (successFiles != null && ImportedFiles != null && successFiles.Any()) {
@@ -425,7 +425,7 @@ namespace DataServices.UI.ViewModels.Import
                     // Connection holds the access token, dataset and folder from the last
                     // DataLoaded message that carried one.
                     var uploadResult = _pdxService.ImportOperations.UploadCSVFiles(CommandOperation.Execute, new ImportDTO() {
-                        RequestType = ImportExportRequestType.NewAdded,
+                        RequestType = ImportExportRequestType.Upload,
                         AccessToken = Connection.AccessToken,
                         DatasetID = Connection.DatasetID,
                         DriveFolder = Connection.DriveFolder,
