@@ -91,7 +91,7 @@ namespace GDPR.UI.DesignTime
                 Data = new DataCheckTaskDTO()
 				{
 					TaskIdentifier = task.TaskIdentifier,
-					State = DataCheckTaskState.Started
+					State = DataCheckTaskState.Running
 				}
             };
         }

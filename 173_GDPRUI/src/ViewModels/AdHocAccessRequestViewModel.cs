@@ -292,7 +292,7 @@ namespace GDPR.UI.ViewModels
                            // search term and match count, for example {"smith", "3"}, which the
                            // view shows as the group header. Array keys compare by reference, so
                            // lookups must use the existing key instances.
-                           if (ca.State == AsyncProcessorState.Completed)
+                           if (ca.State == AsyncProcessorState.Successful)
                            {
                                var dict = new Dictionary<string[], IList<AdHocResponseResultWrapper>>();
 
@@ -374,18 +374,18 @@ namespace GDPR.UI.ViewModels
                         // Previous selections and extra info held by the reporting service are
                         // cleared before this report's rows are added, so rows from an earlier
                         // report don't carry over.
-                        _reportingService.ReportingOperations.ClearSelectedEmployees(CommandOperation.Add);
-                        _reportingService.ReportingOperations.ClearAdditionalInfo(CommandOperation.Add);
+                        _reportingService.ReportingOperations.ClearSelectedEmployees(CommandOperation.Execute);
+                        _reportingService.ReportingOperations.ClearAdditionalInfo(CommandOperation.Execute);
 
                         AdHocRequestReportStrategy adHocStrategy = new AdHocRequestReportStrategy();
                         var additionalData = adHocStrategy.GetAdditionalReportData<AdditionalReportDataDTO>(reportData);
 
-                        var result = _reportingService.ReportingOperations.AddAdditionalInformation(CommandOperation.Add, additionalData);
+                        var result = _reportingService.ReportingOperations.AddAdditionalInformation(CommandOperation.Execute, additionalData);
 
                         return new DataServiceResult<bool>(result.Validation, true);
                     }, ca =>
                 {
-                    if (ca.State == AsyncProcessorState.Completed)
+                    if (ca.State == AsyncProcessorState.Successful)
                     {
                         // The report preview expects a Windows Forms owner, so the WPF main
                         // window's handle is wrapped for it.

@@ -229,7 +229,7 @@ namespace GDPR.UI.ViewModels
                             // Kept so the cancel call below can name the task. It is cleared once
                             // the loop ends.
                             _currentTaskIdentifier = result.Data?.TaskIdentifier;
-                            while (result.Data != null && result.Data.State == DataCheckTaskState.InProgress)
+                            while (result.Data != null && result.Data.State == DataCheckTaskState.Running)
                             {
                                 // Blocks for one second between status checks.
                                 Thread.Sleep(1000);
@@ -258,7 +258,7 @@ namespace GDPR.UI.ViewModels
                         {
                             // Only a completed load replaces AllItems. A cancelled or failed load
                             // keeps the previous rows and only resets the cancel state.
-                            if (ca.State == AsyncProcessorState.Done)
+                            if (ca.State == AsyncProcessorState.Successful)
                             {
                                 
                                     IEnumerable<DataCheckWrapper> items = WrapperFactory.WrapObjects<DataCheckWrapper,
@@ -318,17 +318,17 @@ namespace GDPR.UI.ViewModels
                         Collection<AdditionalReportDataDTO> what = GetReportData();
                         // The shared report context is cleared before the rows are added, so data
                         // from an earlier report does not carry into this one.
-                        _rep.ReportingOperations.ClearSelectedEmployees(CommandOperation.Process);
-                        _rep.ReportingOperations.ClearAdditionalInfo(CommandOperation.Process);
+                        _rep.ReportingOperations.ClearSelectedEmployees(CommandOperation.Execute);
+                        _rep.ReportingOperations.ClearAdditionalInfo(CommandOperation.Execute);
 
                         var ReportDataStrat = new DataCheckReportStrategy();
                         ICollection<AdditionalReportDataDTO> result = ReportDataStrat.GetAdditionalReportData<AdditionalReportDataDTO>(what);
-                        IResult res = _rep.ReportingOperations.AddAdditionalInformation(CommandOperation.Process, result);
+                        IResult res = _rep.ReportingOperations.AddAdditionalInformation(CommandOperation.Execute, result);
                         return new DataServiceResult<bool>(res.Validation,true);
                     },
                     ca =>
                     {
-                        if (ca.State == AsyncProcessorState.Done)
+                        if (ca.State == AsyncProcessorState.Successful)
                         {
                             // The Windows Forms report preview needs an IWin32Window owner, so the
                             // handle of the WPF main window is wrapped in a NativeWindow.

@@ -20,6 +20,7 @@ using GDPR.UI.Helpers;
 using GDPR.UI.Interfaces;
 using GDPR.UI.Wrappers;
 using Reporting.AppServices.Interfaces;
+using SDK.API.Interfaces;
 using ResourceHelper = UK.Payroll.Common.Theme.ResourceHelper;
 
 namespace GDPR.UI.ViewModels
@@ -150,13 +151,13 @@ namespace GDPR.UI.ViewModels
                             IsGeneratingReport = true;
                             // Clearing first stops employees picked for an earlier report from
                             // being included.
-                            _reportingService.ReportingOperations.ClearSelectedEmployees(CommandOperation.Process);
-                            IResult res = _reportingService.ReportingOperations.SelectEmployees(CommandOperation.Process, FilteredItems.Where( e => e.IsSelected).Select( e => e.Reference).ToArray());
+                            _reportingService.ReportingOperations.ClearSelectedEmployees(CommandOperation.Execute);
+                            IResult res = _reportingService.ReportingOperations.SelectEmployees(CommandOperation.Execute, FilteredItems.Where( e => e.IsSelected).Select( e => e.Reference).ToArray());
                             return new DataServiceResult<bool>(res.Validation, res.Validation.Succeeded); 
                         },
                         ca =>
                         {
-                            if (ca.State == AsyncProcessorState.Done)
+                            if (ca.State == AsyncProcessorState.Successful)
                             {
                                 // The Windows Forms report preview needs an IWin32Window owner, so
                                 // the handle of the WPF main window is wrapped in a NativeWindow.
@@ -210,7 +211,7 @@ namespace GDPR.UI.ViewModels
         /// </summary>
         private void OnDataLoaded(CallbackArgs<DataServiceResult<IEnumerable<StandardRequestWrapper>>> r)
         {
-            if (r.State == AsyncProcessorState.Done)
+            if (r.State == AsyncProcessorState.Successful)
             {
                 AllItems = r.Result != null
                                ? new ObservableCollection<StandardRequestWrapper>(r.Result.Data)
