@@ -45,8 +45,7 @@ namespace GDPR.UI.UserControls
                 string newValue = e.NewValue.ToString();
                 if (!string.IsNullOrEmpty(newValue))
                 {
-                    AEWebRedirectHelper.StringToUri(newValue);
-                    ((SinglePageHeader)obj).hlReadMore.NavigateUri = new Uri("https://www.vendor.example");
+                    ((SinglePageHeader)obj).hlReadMore.NavigateUri = AEWebRedirectHelper.StringToUri(newValue);
                 }
             }
         }
