@@ -273,6 +273,21 @@ namespace Common.UI.ViewModel
 			return new ObservableCollection<TWrapper>(SearchItems(SelectedFilter.ApplyFilter(), FreeSearchFilter));
 		}
 
+		/// <summary>
+		/// The employees the screen was launched for (the launch command's employee list), or null
+		/// when it was launched for all.
+		/// </summary>
+		protected IEnumerable<int> _arguments;
+
+		/// <summary>The worker that screens run their saves on.</summary>
+		protected readonly BackgroundWorker _backgroundWorker = new BackgroundWorker();
+
+		public override void Initialise<A>(Druid.MVVM.WPF.View.IView view, A args)
+		{
+			_arguments = args as IEnumerable<int>;
+			base.Initialise(view, args);
+		}
+
 		public override void Initialise(Druid.MVVM.WPF.View.IView view)
 		{
 			base.Initialise(view);

@@ -102,7 +102,7 @@ namespace GARRADEX.UI.ViewModels
                 }
 
                 // run the schemes to process migration
-                _garradexService.PensionOperations.MigrateOldPensionSchemes(CommandOperation.ltInsert, pensionDtosToMigrate);
+                _garradexService.PensionOperations.MigrateOldPensionSchemes(CommandOperation.Execute, pensionDtosToMigrate);
             }
 
             // Runs whether or not Items was loaded, so the screen always closes after save.
@@ -116,7 +116,7 @@ namespace GARRADEX.UI.ViewModels
 
         private void LaunchPensionCentre()
         {
-            LaunchpadHelper.Launch(WebPage.ltPensionCentre, ResourceHelper.GetString("ModuleName"), false);
+            LaunchpadHelper.Launch(WebPage.PensionCentreV21_Welcome, ResourceHelper.GetString("ModuleName"), false);
         }
     }
 }

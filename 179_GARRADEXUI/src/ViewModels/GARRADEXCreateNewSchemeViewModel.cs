@@ -76,12 +76,12 @@ namespace GARRADEX.UI.ViewModels
         {
             if (_pensionSchemeDTO == null)
             {
-                _garradexService.PensionOperations.CreateGARRADEXPensionScheme(CommandOperation.Create, PensionSchemeName);
+                _garradexService.PensionOperations.CreateGARRADEXPensionScheme(CommandOperation.Execute, PensionSchemeName);
             }
             else
             {
-                // Rename mode edits the existing DTO, and it still passes CommandOperation.Create.
-                _garradexService.PensionOperations.UpdatePensionScheme(CommandOperation.Create, _pensionSchemeDTO);
+                // Rename mode edits the existing DTO, and it still passes CommandOperation.Execute.
+                _garradexService.PensionOperations.UpdatePensionScheme(CommandOperation.Execute, _pensionSchemeDTO);
             }
 
             // Clears the DTO before closing, so if the view model is reused, create mode applies

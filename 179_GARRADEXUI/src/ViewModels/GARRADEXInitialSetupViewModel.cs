@@ -93,7 +93,7 @@ namespace GARRADEX.UI.ViewModels
             if(byPass)
                 _dialogService.ShowMessage(View, new MessageArgs(MessageTypeEnum.Information, ResourceHelper.GetString("SaveChangesCaption"), ResourceHelper.GetString("WelcomeStep3Popup"), null, MessageBoxButton.OK));
 
-            _garradexService.PensionOperations.BypassPensionMigrateStep(CommandOperation.ltInsert, byPass);
+            _garradexService.PensionOperations.BypassPensionMigrateStep(CommandOperation.Execute, byPass);
             // Reloads status so step 3 reflects the stored bypass value.
             RefreshAllData();
         }
@@ -160,7 +160,7 @@ namespace GARRADEX.UI.ViewModels
 
         private void LaunchPensionCentre()
         {
-            LaunchpadHelper.Launch(WebPage.ltPensions, ResourceHelper.GetString("ModuleName"), false);
+            LaunchpadHelper.Launch(WebPage.PensionCentreV21_TP_CreatingYourGARRADEXScheme, ResourceHelper.GetString("ModuleName"), false);
         }
     }
 }

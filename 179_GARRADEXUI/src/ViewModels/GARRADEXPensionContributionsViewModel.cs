@@ -1,4 +1,3 @@
-using Druid.Interfaces;
 using Druid.MVVM.WPF.Helpers;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.Wrappers;

@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Windows;
-using Druid.MVVM.WPF.Commands;
-using Druid.MVVM.WPF.Core;
 using Druid.MVVM.WPF.Helpers;
 using Druid.MVVM.WPF.Services;
 using GARRADEX.AppServices.Interfaces;
@@ -150,11 +148,11 @@ namespace GARRADEX.UI.ViewModels
         {
             // Contribution rates and whole-time hours are shown in turn, never together. Which one
             // appears depends on the process date.
-            get { return _contributionVisibility = ProcessDate.UseNewContributionStructure() ? Visibility.Visible : Visibility.Collapsed; }
+            get { return _contributionVisibility = GARRADEXHelper.UseNewContributionStructure(ProcessDate) ? Visibility.Visible : Visibility.Collapsed; }
         }
         public Visibility WholeTimeEquivalentVisibility
         {
-            get { return _wholeTimeEquivalentVisibility = ProcessDate.UseNewContributionStructure() ? Visibility.Collapsed : Visibility.Visible; }
+            get { return _wholeTimeEquivalentVisibility = GARRADEXHelper.UseNewContributionStructure(ProcessDate) ? Visibility.Collapsed : Visibility.Visible; }
         }
         [Required(ErrorMessage = "You must enter a whole time equivalent value.")]
         [Range(typeof(double), "00.0", "99.9", ErrorMessage = "You must enter a whole time equivalent value.")]
@@ -231,7 +229,7 @@ namespace GARRADEX.UI.ViewModels
         {
             // Reads the stored settings on each access, so it reflects the last save, not the
             // unsaved selection.
-            get { return _settings.GetSettings().Data.PensionProvider.GetAttribute<DescriptionAttribute, TieredPensionProvider>().Description; }
+            get { return EnumHelper.GetAttribute<DescriptionAttribute, TieredPensionProvider>(_settings.GetSettings().Data.PensionProvider).Description; }
         }
 
         private void UpdateEmployerContributionRate(EnumInfo<GARRADEXEmployerType> selectedGARRADEXEmployerType)
@@ -255,14 +253,14 @@ namespace GARRADEX.UI.ViewModels
         }
         public bool IsPreviousYearBasis
         {
-            get { return ContributionBasedOn == ContributionBasedOn.PreviousYear; }
+            get { return ContributionBasedOn == ContributionBasedOn.PensionablePayPreviousYear; }
             set
             {
                 // The backing field only tracks the last value set. The getter always derives from
                 // ContributionBasedOn, so setting false leaves the basis as it was.
                 Set("IsPreviousYearBasis", ref _isPreviousYearBasis, value);
                 if (_isPreviousYearBasis)
-                    ContributionBasedOn = ContributionBasedOn.PreviousYear;
+                    ContributionBasedOn = ContributionBasedOn.PensionablePayPreviousYear;
                 // Both flags are raised so the paired option buttons stay in step.
                 RaisePropertyChanged("IsPreviousYearBasis");
                 RaisePropertyChanged("IsCurrentYearBasis");
@@ -271,12 +269,12 @@ namespace GARRADEX.UI.ViewModels
 
         public bool IsCurrentYearBasis
         {
-            get { return ContributionBasedOn == ContributionBasedOn.CurrentYear; }
+            get { return ContributionBasedOn == ContributionBasedOn.PensionablePayCurrentYear; }
             set
             {
                 Set("IsCurrentYearBasis", ref _isCurrentYearBasis, value);
                 if (_isCurrentYearBasis)
-                    ContributionBasedOn = ContributionBasedOn.CurrentYear;
+                    ContributionBasedOn = ContributionBasedOn.PensionablePayCurrentYear;
                 RaisePropertyChanged("IsPreviousYearBasis");
                 RaisePropertyChanged("IsCurrentYearBasis");
             }
@@ -325,7 +323,7 @@ namespace GARRADEX.UI.ViewModels
                 updatedSettings.Legislation.PayFactor = SelectedPayFactor;
                 updatedSettings.EmployerType = SelectedGARRADEXEmployerType.Value;
                 // On a failed validation, IsBusy is cleared and the screen stays open.
-                var result = _settings.UpdateSettings(CommandOperation.Update, updatedSettings);
+                var result = _settings.UpdateSettings(CommandOperation.Execute, updatedSettings);
 
                 if (result.Validation.Succeeded)
                 {

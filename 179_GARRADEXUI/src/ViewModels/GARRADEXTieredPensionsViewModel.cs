@@ -183,25 +183,25 @@ namespace GARRADEX.UI.ViewModels
                 case ReviewPayFilter.CapacityMedicalStaff:
                     return l => l.Where(e => e.CapacityCode == CapacityCode.MedicalStaff);
                 case ReviewPayFilter.CapacityNurseMidWifeHealthVisitorPhysio:
-                    return l => l.Where(e => e.CapacityCode == CapacityCode.NurseMidwifeHealthVisitorPhysio);
+                    return l => l.Where(e => e.CapacityCode == CapacityCode.Nurse);
                 case ReviewPayFilter.CapacityNurseTutor:
-                    return l => l.Where(e => e.CapacityCode == CapacityCode.NurseTutorLecturer);
+                    return l => l.Where(e => e.CapacityCode == CapacityCode.NurseTutor);
                 case ReviewPayFilter.CapacityOthersNonManual:
-                    return l => l.Where(e => e.CapacityCode == CapacityCode.GARRADEXOthersNonmanual);
+                    return l => l.Where(e => e.CapacityCode == CapacityCode.OthersNonManual);
                 case ReviewPayFilter.CapacityOthersManual:
-                    return l => l.Where(e => e.CapacityCode == CapacityCode.GARRADEXOthersManual);
+                    return l => l.Where(e => e.CapacityCode == CapacityCode.OthersManual);
                 case ReviewPayFilter.CapacityOthersDentalStaff:
-                    return l => l.Where(e => e.CapacityCode == CapacityCode.DentalStaff);
+                    return l => l.Where(e => e.CapacityCode == CapacityCode.Dental);
                 case ReviewPayFilter.CapacityOthersOphthalmicPractitioner:
-                    return l => l.Where(e => e.CapacityCode == CapacityCode.OphthalmicPractitioner);
+                    return l => l.Where(e => e.CapacityCode == CapacityCode.Ophthalmic);
                 //Status
                 case ReviewPayFilter.Incomplete:
                     return l => l.Where(e => e.Status == StatusEnum.InvalidData);
                 //EmploymentType
                 case ReviewPayFilter.FullTime:
-                    return l => l.Where(e => e.EmploymentType == EmploymentStatusType.Full);
+                    return l => l.Where(e => e.EmploymentType == EmploymentStatusType.FullTime);
                 case ReviewPayFilter.PartTime:
-                    return l => l.Where(e => e.EmploymentType == EmploymentStatusType.Part);
+                    return l => l.Where(e => e.EmploymentType == EmploymentStatusType.PartTime);
                 default:
                     return l => l;
             }
@@ -295,7 +295,7 @@ namespace GARRADEX.UI.ViewModels
             DispatcherHelper.CheckBeginInvokeOnUI(() => ProcessingStarted("Saving..."));
             AllItems.ToList().ForEach(i=> i.SaveOriginal());
             IEnumerable<EmployeeDTO> updatedEmployeeDTOs = AllItems.Select(i=> i.HackedDTO);
-            ResultDTO<bool> update = _garradexService.EmployeeOperations.UpdateEmployees(updatedEmployeeDTOs.ToList());
+            SDK.API.Interfaces.IResult update = _garradexService.EmployeeOperations.UpdateEmployees(updatedEmployeeDTOs.ToList());
             // Only the validation outcome is returned. The bool becomes the worker result and is
             // read by SaveDoneAction.
             return update.Validation.Succeeded;
@@ -373,7 +373,7 @@ namespace GARRADEX.UI.ViewModels
                 {
                     RaisePropertyChanged(() => JobFamilyItems);
                     // Raised so the job family editor rebinds after JobFamilyItems is replaced.
-                    _currentItem.RaisePropertyChangedEvent("JobFamily");
+                    _currentItem.RaisePropertyChanged("JobFamily");
                     MovePreviousCommand.RaiseCanExecuteChanged();
                     MoveNextCommand.RaiseCanExecuteChanged();
                 }
@@ -415,7 +415,7 @@ namespace GARRADEX.UI.ViewModels
 
         private void LaunchTieredPensionHelp()
         {
-            LaunchpadHelper.Launch(lanbeLix.WebPage.GARRADEXTieredPension, ResourceHelper.GetString("ModuleName"), false, "");
+            LaunchpadHelper.Launch(lanbeLix.WebPage.PensionCentreV21_TP_Contributions, ResourceHelper.GetString("ModuleName"), false, "");
         }
 
         public ICommand LaunchTieredPensionsTiersHelpCommand
@@ -432,7 +432,7 @@ namespace GARRADEX.UI.ViewModels
 
         private void LaunchTieredPensionsTiersHelp()
         {
-            LaunchpadHelper.Launch(lanbeLix.WebPage.GARRADEXTieredPensionTiers, ResourceHelper.GetString("ModuleName"), false, "");
+            LaunchpadHelper.Launch(lanbeLix.WebPage.PensionCentreV21_TP_Tiers, ResourceHelper.GetString("ModuleName"), false, "");
         }
 
         public RelayCommand MovePreviousCommand
@@ -580,13 +580,13 @@ namespace GARRADEX.UI.ViewModels
                         _emailCommand = new RelayCommand(() => ReportManager.SendReport(
                             ProcessDate, _reportingService,
                             _strategyFactory, "pensiontiers.report",
-                            ReportFormat.Pdf, string.Empty, FilteredItems),
+                            ReportFormat.PDF, string.Empty, FilteredItems),
                     () => { return FilteredItems != null && FilteredItems.Count > 0; });
                     else
                         _emailCommand = new RelayCommand(() => ReportManager.SendReport(
                                                 ProcessDate, _reportingService,
                                                 _strategyFactory, "pensiontiers2.report",
-                                                ReportFormat.Pdf, string.Empty, FilteredItems),
+                                                ReportFormat.PDF, string.Empty, FilteredItems),
                                     () => { return FilteredItems != null && FilteredItems.Count > 0; });
 
                 }
@@ -654,9 +654,9 @@ namespace GARRADEX.UI.ViewModels
                 // hit.
                 for (int i=0;i<employees.Count;i++)
                 {
-                    // A BandHours contribution basis is flagged only when the process date falls
+                    // A current-year contribution basis is flagged only when the process date falls
                     // under the older contribution structure (ShowPaymentYearBasis false).
-                    if (!ShowPaymentYearBasis && employees.ElementAt(i).ContributionBasedOn == ContributionBasedOn.BandHours)
+                    if (!ShowPaymentYearBasis && employees.ElementAt(i).ContributionBasedOn == ContributionBasedOn.PensionablePayCurrentYear)
                     {
                         ServiceContainer.Instance.Resolve<IDialogService>().ShowMessage(View, new MessageArgs(MessageTypeEnum.Warning, ResourceHelper.GetString("CboValidationCaption"), ResourceHelper.GetString("CboValidationText"), null, System.Windows.MessageBoxButton.OK));
                         break;

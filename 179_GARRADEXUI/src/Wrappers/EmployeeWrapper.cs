@@ -9,7 +9,6 @@ using System.Windows.Threading;
 using Common.UI;
 using Common.UI.CustomControls;
 using Common.UI.Validation;
-using Druid.Core;
 using Druid.Core.Extensions;
 using Druid.MVVM.WPF.Common;
 using Druid.MVVM.WPF.Helpers;
@@ -425,7 +424,7 @@ namespace GARRADEX.UI.Wrappers
                 var extra = DTO.Validators;
 
                 if (extra != null)
-                    validators = validators.Union(extra);
+                    validators = validators.Union(extra).ToList();
 
                _dtoValidators = new DTOValidators<EmployeeWrapper>(validators);
             }
@@ -447,7 +446,7 @@ namespace GARRADEX.UI.Wrappers
 
             // The snapshot feeds HasChanged. The UIDs are copied separately so the snapshot
             // carries the same identity as the loaded record.
-            CopyValues(_originalDTOCopy);
+            Save(_originalDTOCopy);
 
             _originalDTOCopy.UID = dto.UID;
             _originalDTOCopy.GARRADEXData.UID = dto.GARRADEXData.UID;
@@ -509,19 +508,19 @@ namespace GARRADEX.UI.Wrappers
 
         public bool IsPreviousYearBasis
         {
-            get => ContributionBasedOn == ContributionBasedOn.PreviousYear;
+            get => ContributionBasedOn == ContributionBasedOn.PensionablePayPreviousYear;
             set
             {
-                if (value) ContributionBasedOn = ContributionBasedOn.PreviousYear;
+                if (value) ContributionBasedOn = ContributionBasedOn.PensionablePayPreviousYear;
             }
         }
 
         public bool IsCurrentYearBasis
         {
-            get => ContributionBasedOn == ContributionBasedOn.CurrentYear;
+            get => ContributionBasedOn == ContributionBasedOn.PensionablePayCurrentYear;
             set
             {
-                if (value) ContributionBasedOn = ContributionBasedOn.CurrentYear;
+                if (value) ContributionBasedOn = ContributionBasedOn.PensionablePayCurrentYear;
             }
         }
 
@@ -707,11 +706,11 @@ namespace GARRADEX.UI.Wrappers
             HourlyRate = 0;
             OfficerSalaryAdjustment = 0;
             ContractedHours = 0;
-            CapacityCode = CapacityCode.Null;
+            CapacityCode = CapacityCode.Blank;
             SelectedTier = null;
             GARRADEXCalculatedTier = 0;
             PayrollCalculatedTier = 0;
-            ContributionBasedOn = ContributionBasedOn.PreviousYear;
+            ContributionBasedOn = ContributionBasedOn.PensionablePayPreviousYear;
 
 
             if (JobFamily == JobFamily.Practitioner)
@@ -867,7 +866,7 @@ namespace GARRADEX.UI.Wrappers
             set => Set(() => TierRange, ref _tierRange, value);
         }
 
-        protected override void RaisePropertyChanged<T>(Expression<Func<T>> propertyExpression)
+        public override void RaisePropertyChanged<T>(Expression<Func<T>> propertyExpression)
         {
             base.RaisePropertyChanged(propertyExpression);
 
@@ -1174,7 +1173,7 @@ namespace GARRADEX.UI.Wrappers
 
                 if (!isPractitioner)
                 {
-                    warning = InvalidProperties!=null && InvalidProperties.Count(p => !p.Value.StartsWith("WARNING")) > 0;
+                    warning = Errors!=null && Errors.Count(p => !p.Value.StartsWith("WARNING")) > 0;
                 }
 
                 return warning;

@@ -44,7 +44,7 @@ namespace Druid.MVVM.WPF.ViewModel
 
         public IView View { get; protected set; }
 
-        public bool IsInitialised { get; private set; }
+        public bool IsInitialised { get; protected set; }
 
         private object _initialiseArgs;
 

@@ -26,10 +26,11 @@ namespace Druid.MVVM.WPF.Wrappers
         /// <summary>The wrapped DTO.</summary>
         public T DTO { get; private set; }
 
-        /// <summary>Writes the wrapper's values back to its DTO.</summary>
-        public void Save()
+        /// <summary>Writes the wrapper's values back to its DTO, and returns the DTO.</summary>
+        public T Save()
         {
             Save(DTO);
+            return DTO;
         }
 
         /// <summary>Copies the wrapper's mapped property values into the DTO.</summary>
@@ -49,16 +50,28 @@ namespace Druid.MVVM.WPF.Wrappers
         }
 
         /// <summary>Whether any mapped property differs from the DTO's value.</summary>
-        public virtual bool HasChanged
+        public virtual bool HasChanged => GetChanges(DTO, null);
+
+        /// <summary>
+        /// Whether any mapped property differs from its value in the given DTO (a copy of the
+        /// original, say); the names of those that differ are added to changedProperties.
+        /// </summary>
+        protected bool GetChanges(T original, ICollection<string> changedProperties)
         {
-            get
+            if (original == null)
             {
-                if (DTO == null)
-                {
-                    return false;
-                }
-                return MappedProperties.Any(p => p.Wrapper.CanRead && p.Dto.CanRead && !Equals(p.Wrapper.GetValue(this), p.Dto.GetValue(DTO)));
+                return false;
             }
+            var changed = false;
+            foreach (var (wrapperProperty, dtoProperty) in MappedProperties)
+            {
+                if (wrapperProperty.CanRead && dtoProperty.CanRead && !Equals(wrapperProperty.GetValue(this), dtoProperty.GetValue(original)))
+                {
+                    changed = true;
+                    changedProperties?.Add(wrapperProperty.Name);
+                }
+            }
+            return changed;
         }
 
         /// <summary>Throws away the edits: every mapped property takes the DTO's value again.</summary>

@@ -20,13 +20,13 @@ namespace Telerik.Windows.Controls
         public SelectionChangeEventArgs(RoutedEvent routedEvent, IList<object> removedItems, IList<object> addedItems)
             : base(routedEvent)
         {
-            Removed = new ReadOnlyCollection<object>(removedItems ?? new List<object>());
-            Added = new ReadOnlyCollection<object>(addedItems ?? new List<object>());
+            RemovedItems = new ReadOnlyCollection<object>(removedItems ?? new List<object>());
+            AddedItems = new ReadOnlyCollection<object>(addedItems ?? new List<object>());
         }
 
-        public IList<object> Added { get; }
+        public IList<object> AddedItems { get; }
 
-        public IList<object> Removed { get; }
+        public IList<object> RemovedItems { get; }
     }
 
     public class RadGridView : GridViewDataControl

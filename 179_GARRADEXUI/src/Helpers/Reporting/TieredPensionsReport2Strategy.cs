@@ -70,7 +70,7 @@ namespace GARRADEX.UI.Helpers.Reporting
                     // A stored tier above zero wins; otherwise the calculated tier is reported.
                     o.Value8 = employee.CurrentTier > 0 ? employee.CurrentTier : employee.GARRADEXCalculatedTier;
                     // Anything other than PREVIOUS_YEAR is shown as the current year.
-                    o.Text4 = employee.ContributionBasedOn == ContributionBasedOn.PREVIOUS_YEAR ? "Previous Year" : "Current Year";
+                    o.Text4 = employee.ContributionBasedOn == ContributionBasedOn.PensionablePayPreviousYear ? "Previous Year" : "Current Year";
                     retVal.Add(o);
                 }
             }

@@ -1,0 +1,13 @@
+namespace GARRADEX.UI.Views
+{
+    /// <summary>
+    /// The window of GARRADEXTieredPensionsViewModel.
+    /// </summary>
+    public partial class GARRADEXTieredPensionsView : BaseGARRADEXView
+    {
+        public GARRADEXTieredPensionsView()
+        {
+            InitializeComponent();
+        }
+    }
+}
