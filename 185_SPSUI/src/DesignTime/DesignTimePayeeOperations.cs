@@ -328,6 +328,16 @@ namespace SPS.UI.DesignTime
             return new DesignTimeResult();
         }
 
+        /// <summary>
+        /// Removes the payees of the given employees from the design-time list; true when any went.
+        /// </summary>
+        public IResult<bool> DeleteEmployeePayee(CommandOperation operation, params int[] refs)
+        {
+            InitialisePayees();
+            var removed = _payees.RemoveAll(p => p.EmployeeReference.HasValue && refs.Contains(p.EmployeeReference.Value));
+            return new DesignTimeResult<bool>() { Data = removed > 0 };
+        }
+
         public IResult<string> GetMessageForPayee(PayeeDTO payee)
         {
             Thread.Sleep(3000);

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using Common.UI.Helpers;
 using Common.UI.Services;
-using Druid.MVVM.WPF.Collections;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.ViewModel;
 using Druid.MVVM.WPF.Wrappers;

@@ -6,8 +6,6 @@ namespace SPS.UI.ViewModels
     using System.Linq;
     using System.Text;
 
-    using Druid.Interfaces;
-    using Druid.MVVM.WPF.Input;
     using Druid.MVVM.WPF.Services;
     using Druid.MVVM.WPF.View;
     using Druid.MVVM.WPF.ViewModel;

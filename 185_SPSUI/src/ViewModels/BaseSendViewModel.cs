@@ -7,7 +7,6 @@ namespace SPS.UI.ViewModels
     using GalaSoft.MvvmLight.Threading;
     using Payments.AppServices.Interfaces;
     using SDK.API.Interfaces;
-    using SPS.UI.Properties;
     using System;
     using System.Collections.Generic;
     using System.Text;

@@ -80,7 +80,7 @@ namespace SPS.UI.ViewModels
         base.IsProcessing = value;
         // Each change of the processing state also broadcasts a load start or end message with the
         // dashboard loading text.
-        MessengerInstance.Send(new GeneralMessage(value ? GeneralMessagesEnum.LoadStart : GeneralMessagesEnum.LoadEnd)
+        MessengerInstance.Send(new GeneralMessage(value ? GeneralMessagesEnum.ProcessingStarted : GeneralMessagesEnum.ProcessingComplete)
         {
           Message = ResourceHelper.GetString("LoadingDashbaordMessage")
         });

@@ -5,8 +5,6 @@ namespace SPS.UI.ViewModels
     using System.Collections.ObjectModel;
     using System.Linq;
     using System.Text;
-    using Druid.Interfaces;
-    using Druid.MVVM.WPF.Input;
     using Druid.MVVM.WPF.Services;
     using Druid.MVVM.WPF.View;
     using Druid.MVVM.WPF.ViewModel;

@@ -12,7 +12,6 @@ namespace SPS.UI.ViewModels
     using SDK.API.Interfaces;
     using UK.Payroll.Common.Theme;
 
-    using Common.UI.Base;
     using Common.UI.ViewModel;
 
     using SPS.UI.Messaging;
@@ -54,7 +53,7 @@ namespace SPS.UI.ViewModels
 
         private void HandleAuthorisationMessage(AuthorisationMessage gm)
         {
-            if (gm.MessageId == AuthorisationMessage.MessageEnum.UserNotAuthorised)
+            if (gm.MessageId == AuthorisationMessageEnum.UserNotAuthorised)
             {
                 // Closes with a no-op callback when the user turns out not to be authorised.
                 this.OnRequestClose(a => { });

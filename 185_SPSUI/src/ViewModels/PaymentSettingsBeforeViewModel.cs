@@ -16,8 +16,6 @@ namespace SPS.UI.ViewModels
     using UK.Payroll.Common.Theme;
 
     using Common.UI;
-    using Common.UI.Base;
-    using Common.UI.Extensions;
     using Common.UI.ViewModel;
     using SDK.API.Interfaces;
 

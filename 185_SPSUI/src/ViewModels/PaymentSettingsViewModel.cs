@@ -14,8 +14,6 @@ namespace SPS.UI.ViewModels
     using Payments.AppServices.Interfaces;
 
     using Common.UI;
-    using Common.UI.Base;
-    using Common.UI.Extensions;
     using Common.UI.ViewModel;
     using SDK.API.Interfaces;
 
@@ -55,7 +53,7 @@ namespace SPS.UI.ViewModels
 
         private void HandleAuthorisationMessage(AuthorisationMessage gm)
         {
-            if (gm.MessageId == AuthorisationMessage.MessageEnum.UserNotAuthorised)
+            if (gm.MessageId == AuthorisationMessageEnum.UserNotAuthorised)
             {
                 this.OnCancel();
             }

@@ -59,8 +59,8 @@ namespace SPS.UI.ViewModels
             // is selected first, then any NavigatedTo callback runs.
             Messenger.Default.Register<TabMessage>(this, tm =>
             {
-                SelectedItem = tm.item.ViewModel;
-                tm.item.NavigatedTo?.Invoke();
+                SelectedItem = tm.Item.ViewModel;
+                tm.Item.NavigatedTo?.Invoke();
             });
             MessengerInstance.Register<GeneralMessage>(this, HandleGeneralMessages);
             MessengerInstance.Register<AuthorisationMessage>(this, HandleAuthorisationMessage);

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using Common.UI.Helpers;
 using Druid.MVVM.WPF.Extensions;
-using Druid.MVVM.WPF.Messaging;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.Validation;
 using Druid.MVVM.WPF.View;

@@ -8,7 +8,6 @@ using UK.Payroll.Common.Theme;
 namespace SPS.UI.ViewModels
 {
     using Common.UI.ViewModel;
-    using Common.UI.ViewModel.Base;
 
     public class SendReconcileViewModel : BaseSendViewModel<SendReconcileArgs>
     {

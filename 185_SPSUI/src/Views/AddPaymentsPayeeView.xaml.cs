@@ -5,7 +5,6 @@ using System.Windows.Input;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
-using Telerik.Windows.Controls.Input;
 using Druid.MVVM.WPF.Extensions;
 using Druid.MVVM.WPF.View;
 

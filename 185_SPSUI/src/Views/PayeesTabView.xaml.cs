@@ -1,8 +1,6 @@
 using System.Windows.Controls.Primitives;
-using Druid.MVVM.WPF.Command.Result.Frame;
 using Telerik.Windows.Controls.GridView;
 using Druid.MVVM.WPF.View;
-using SPS.UI.Commands.EventArgs;
 using SPS.UI.Helpers;
 
 namespace SPS.UI.Views

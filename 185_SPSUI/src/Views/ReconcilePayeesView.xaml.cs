@@ -1,8 +1,6 @@
 using System.Windows;
-using Druid.MVVM.WPF.Command.Result.Frame;
 using Druid.MVVM.WPF.View;
 using Telerik.Windows.Controls.GridView;
-using SPS.UI.Commands.EventArgs;
 using SPS.UI.Wrappers;
 
 namespace SPS.UI.Views

@@ -1,5 +1,4 @@
 using Common.UI.Reporting;
-using Common.UI.Resources;
 using Druid.MVVM.WPF;
 using Druid.MVVM.WPF.Helpers;
 using Payments.AppServices.Interfaces;

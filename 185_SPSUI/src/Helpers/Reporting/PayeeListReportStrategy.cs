@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Common.UI.Reporting;
-using Common.UI.Resources;
 using Druid.MVVM.WPF;
 using Druid.MVVM.WPF.Helpers;
 using Payments.AppServices.Interfaces;

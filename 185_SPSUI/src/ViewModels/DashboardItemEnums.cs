@@ -1,0 +1,21 @@
+namespace SPS.UI.ViewModels
+{
+    /// <summary>
+    /// What a dashboard line is: something to do, or information.
+    /// </summary>
+    public enum DashboardItemType
+    {
+        ToDo,
+        Info
+    }
+
+    /// <summary>
+    /// Whether a dashboard line has work pending (Active), none (Resolved), or failed to load.
+    /// </summary>
+    public enum DashboardItemStatus
+    {
+        Active,
+        Resolved,
+        Error
+    }
+}
