@@ -7,7 +7,6 @@ using Common.UI.Reporting;
 using SPS.UI.Commands;
 using SPS.UI.Helpers.Reporting;
 using SPS.UI.ViewModels;
-using Commands = Common.UI.Commands;
 using Services = Common.UI.Services;
 using UIReports = Common.UI.Reporting;
 using SDK.API.Interfaces;
@@ -31,7 +30,7 @@ namespace SPS.UI
             // The command must be registered before the messenger call below can run it.
             RegisterServiceCommand(new GetSPSServiceCommand(container));
 
-            const string serviceCommand = Services.ServiceCommandIdentifiers.GET_SPSSERVICE_COMMAND;
+            string serviceCommand = Services.ServiceCommandIdentifiers.GET_SPSSERVICE_COMMAND;
 
             var commandRunSuccessfully = StartServiceViaMessenger(serviceCommand, launcherArguments);
 
@@ -115,10 +114,10 @@ namespace SPS.UI
                 _commands = _commands ?? new ILauncherCommand[]
                 {
                     new LaunchPaymentSettingsCommand(null, null),
-                    new Commands.ViewLauncherCommand<LinkAccountViewModel>(SPSCommandIdentifiers.SHOW_ACCOUNTS_LINK_COMMAND),
-                    new Commands.ViewLauncherCommand<PaymentsModuleViewModel>(SPSCommandIdentifiers.SHOW_PAYMENTS_DASHBOARD_COMMAND),
-                    new Commands.ViewLauncherCommand<CreateTransactionViewModel>(SPSCommandIdentifiers.SHOW_CREATE_TRANSACTION_COMMAND),
-                    new Commands.ViewLauncherCommand<AddPaymentsMainViewModel>(SPSCommandIdentifiers.SHOW_ADD_PAYMENTS_COMMAND),
+                    new Common.UI.Commands.ViewLauncherCommand<LinkAccountViewModel>(SPSCommandIdentifiers.SHOW_ACCOUNTS_LINK_COMMAND),
+                    new Common.UI.Commands.ViewLauncherCommand<PaymentsModuleViewModel>(SPSCommandIdentifiers.SHOW_PAYMENTS_DASHBOARD_COMMAND),
+                    new Common.UI.Commands.ViewLauncherCommand<CreateTransactionViewModel>(SPSCommandIdentifiers.SHOW_CREATE_TRANSACTION_COMMAND),
+                    new Common.UI.Commands.ViewLauncherCommand<AddPaymentsMainViewModel>(SPSCommandIdentifiers.SHOW_ADD_PAYMENTS_COMMAND),
                 };
                 return _commands;
             }

@@ -12,5 +12,8 @@ namespace Common.UI.Helpers
             : base(operation, callback)
         {
         }
+
+        /// <summary>A property that has no value yet (the type's default), for bindings with nothing assigned.</summary>
+        public static AsyncProperty<TR> Default { get; } = new AsyncProperty<TR>(() => default(TR));
     }
 }

@@ -63,7 +63,7 @@ namespace SPS.UI.DesignTime
         {
             t.UID = new DesignTimeUID() { Value = i.ToString() };
             // Index 0 stands for the tax collector. It has no NI number, and CreatePayee gives it
-            // CreditorType.HMRC.
+            // CreditorType.CollectorOfTaxes.
             t.FirstName = i == 0 ? "HMRC" : "David";
             t.LastName = i == 0 ? "-" : $"the {i}";
 
@@ -117,11 +117,11 @@ namespace SPS.UI.DesignTime
             t.Status = result;
 
             var message = System.String.Empty;
-            if (result == CreditorStatus.Closing)
+            if (result == CreditorStatus.OnHold)
             {
                 message = "Why would you want to do something like that?";
             }
-            else if (result == CreditorStatus.ConfirmationOfPaymentFailedSortCodeInvalid)
+            else if (result == CreditorStatus.InvalidPayeeDetails)
             {
                 message = "Sort code is invalid for this account number";
             }
@@ -132,7 +132,7 @@ namespace SPS.UI.DesignTime
 
             t.Message = message;
 
-            t.CreditorType = (i == 0) ? CreditorType.HMRC : CreditorType.Default;
+            t.CreditorType = (i == 0) ? CreditorType.CollectorOfTaxes : CreditorType.Employee;
 
             return t;
         }
@@ -256,7 +256,7 @@ namespace SPS.UI.DesignTime
             foreach (var payee in payees)
             {
                 // Statuses are changed on the caller's own objects, not on copies.
-                payee.Status = CreditorStatus.AwaitingApproval;
+                payee.Status = CreditorStatus.SubmittedForApproval;
             }
 
             // Longer pause to imitate submission to a remote service.
@@ -280,7 +280,7 @@ namespace SPS.UI.DesignTime
                 // Payees with a suppressed alert are left out only when SubmissionFailed is among
                 // the requested statuses. For any other set of statuses, every payee with a
                 // matching status is counted.
-                if (statuses.Contains(CreditorStatus.SubmissionFailed))
+                if (statuses.Contains(CreditorStatus.FailedInternalChecks))
                     suppressed = !p.IsAlertSuppressed;
 
                 return suppressed && statuses.Contains(p.Status);

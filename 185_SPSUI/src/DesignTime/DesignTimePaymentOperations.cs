@@ -74,7 +74,7 @@ namespace SPS.UI.DesignTime
                             TaxPeriod = "Something",
                         };
                         // Alternates priority: even indexes get Second, odd ones First.
-                        payment.AccountPriority = (index % 2 == 0 ? SDK.API.Interfaces.Enumerations.BankAccountPriority.Second : SDK.API.Interfaces.Enumerations.BankAccountPriority.First);
+                        payment.AccountPriority = (index % 2 == 0 ? SDK.API.Interfaces.Enumerations.BankAccountPriority.Secondary : SDK.API.Interfaces.Enumerations.BankAccountPriority.Primary);
 
                         _outstandingPayments.Add(payment);
                     }
@@ -96,7 +96,7 @@ namespace SPS.UI.DesignTime
                 // Next(1, RECORD_COUNT) yields 1..499, so after the -1 the indexes run 0..498 and
                 // the last payment is never flagged.
                 var paymentNumber = _random.Next(1, RECORD_COUNT);
-                _outstandingPayments[paymentNumber - 1].Status = index % 2 == 0 ? TransactionStatus.Error : TransactionStatus.Alert;
+                _outstandingPayments[paymentNumber - 1].Status = index % 2 == 0 ? TransactionStatus.FailedTier1 : TransactionStatus.Query;
                 _outstandingPayments[paymentNumber - 1].Message = EXAMPLE_MESSAGE;
             }
         }
@@ -137,7 +137,7 @@ namespace SPS.UI.DesignTime
                         {
                             payment.SubmittedDate = DateTime.Now;
                             payment.BatchReference = batch.Reference;
-                            payment.Status = TransactionStatus.AwaitingAuthorisation;
+                            payment.Status = TransactionStatus.AuthorisationRequired;
                             payment.Message = "Awaiting authorisation";
                             _authorisedPayments.Add(payment);
                             _outstandingPayments.Remove(payment);
@@ -145,13 +145,13 @@ namespace SPS.UI.DesignTime
                         else
                         {
                             payment.Message = "Already authorised";
-                            payment.Status = TransactionStatus.AlreadyAuthorised;
+                            payment.Status = TransactionStatus.Authorised;
                         }
                     }
                     else
                     {
                         payment.Message = "Invalid payment - not in pending list";
-                        payment.Status = TransactionStatus.Error;
+                        payment.Status = TransactionStatus.FailedTier1;
                     }
                 }
                 // Always added, even when no payment was accepted.
@@ -258,7 +258,7 @@ namespace SPS.UI.DesignTime
         {
             InitialisePayments();
             // Suppressed alerts are excluded, so SuppressAlert lowers this count.
-            return new DesignTimeResult<ICollection<PaymentDTO>> { Data = new Collection<PaymentDTO>(_outstandingPayments.Where(p => p.IsAlertSuppressed == false && (p.Status == TransactionStatus.Error || p.Status == TransactionStatus.Alert)).ToList()) };
+            return new DesignTimeResult<ICollection<PaymentDTO>> { Data = new Collection<PaymentDTO>(_outstandingPayments.Where(p => p.IsAlertSuppressed == false && (p.Status == TransactionStatus.FailedTier1 || p.Status == TransactionStatus.Query)).ToList()) };
         }
 
         public IResult<int> GetPaymentsWithIssuesToResolveCount()

@@ -88,7 +88,7 @@ namespace SPS.UI.ViewModels
                 _currentView.PropertyChanged += CurrentViewOnPropertyChanged;
                 // Passes true unless navigating back, so the payee page gets a different argument
                 // on return than on first entry.
-                _currentView.Initialise<bool>(null, Direction != DirectionEnum.Previous);
+                _currentView.Initialise<bool>(null, Direction != DirectionEnum.Back);
                 break;
               default:
                 // The payment page rebuilds its payments from the payees that currently have
@@ -153,7 +153,7 @@ namespace SPS.UI.ViewModels
       PaymentViewModel?.OnClosed();
       PayeeViewModel?.OnClosed();
 
-      Direction    = DirectionEnum.Default;
+      Direction    = DirectionEnum.None;
       // Set through the field so the property setter does not reinitialise a page while closing.
       _currentView = null;
       base.OnClosed();
@@ -186,7 +186,7 @@ namespace SPS.UI.ViewModels
       // Last page we now add all the payments
       Cancelled = false;
       List<PaymentDTO> payments = PaymentViewModel.AllItems.Select(p => p.DTO).ToList();
-      _paymentOperations.AddPayments(CommandOperation.SaveAndClose, payments);
+      _paymentOperations.AddPayments(CommandOperation.Execute, payments);
       OnRequestClose(b => { });
     }
 
@@ -202,7 +202,7 @@ namespace SPS.UI.ViewModels
       // Does nothing on the first page, and also when the current view is not in the page list.
       if (index > 0)
       {
-        Direction   = DirectionEnum.Previous;
+        Direction   = DirectionEnum.Back;
         CurrentView = _pages[index - 1];
       }
     }
@@ -213,7 +213,7 @@ namespace SPS.UI.ViewModels
 
       if (index < _pages.Count - 1)
       {
-        Direction   = DirectionEnum.Next;
+        Direction   = DirectionEnum.Forward;
         CurrentView = _pages[index + 1];
       }
     }

@@ -75,7 +75,7 @@ namespace SPS.UI.ViewModels
             {
                 // If an exception has been fired, the AllItems is identified 
                 // as null and therefore are processed by the base class.
-                if (r.State == AsyncProcessorState.Finished)
+                if (r.State == AsyncProcessorState.Successful)
                 {
                     // Errors are not shown here. A failed check also leaves AllItems null and the
                     // flags unchanged.

@@ -72,7 +72,7 @@ namespace SPS.UI.ViewModels
                                                    NINumber        = b.payee.NiNumber,
                                                    Amount          = (double) b.bpv.Amount,
                                                    DateToBePaid    = b.bpv.DateToPay,
-                                                   Status          = TransactionStatus.Editable
+                                                   Status          = TransactionStatus.NotSubmittedToSIPS
                                                  })
                                                  .ToList();
 

@@ -107,7 +107,7 @@ namespace SPS.UI.ViewModels
                 },
                 (CallbackArgs<DataServiceResult<IEnumerable<BatchPaymentWrapper>>> r) =>
                 {
-                    if (r.State == AsyncProcessorState.ENDED && this.CheckDataResult(r.Result.Validation))
+                    if (r.State == AsyncProcessorState.Successful && this.CheckDataResult(r.Result.Validation))
                     {
                         // Remember the current batch by its reference before Batches is replaced,
                         // because the new wrappers are different objects and a reference match is
@@ -164,7 +164,7 @@ namespace SPS.UI.ViewModels
                     // The result is used only if the load ended, validation passed, a batch is
                     // still selected and data came back. In every other case the grid is cleared,
                     // so it never shows stale payments.
-                    if (r.State == AsyncProcessorState.ENDED && this.CheckDataResult(r.Result.Validation) && _selectedBatch != null && r.Result.Data != null)
+                    if (r.State == AsyncProcessorState.Successful && this.CheckDataResult(r.Result.Validation) && _selectedBatch != null && r.Result.Data != null)
                     {
                         // Only the Payments are copied onto the selected wrapper. The batch that
                         // was fetched is thrown away, so the wrapper bound to the list keeps its

@@ -152,7 +152,7 @@ namespace SPS.UI.ViewModels
                                 // On a failed or invalid load the payee list and selection are
                                 // left as they were, and IsProcessing stays set until a payee is
                                 // chosen.
-                                if (r.State == AsyncProcessorState.Completed && this.CheckDataResult(r.Result.Validation))
+                                if (r.State == AsyncProcessorState.Successful && this.CheckDataResult(r.Result.Validation))
                                 {
                                     // Taken before Payees is replaced, so the same employee can be
                                     // found again among the new wrapper objects.
@@ -212,7 +212,7 @@ namespace SPS.UI.ViewModels
                                        // Payments are only replaced on a completed, valid result;
                                        // otherwise the grid stays empty after the setter cleared
                                        // it.
-                                       if (result.State == AsyncProcessorState.Completed && this.CheckDataResult(result.Result.Validation))
+                                       if (result.State == AsyncProcessorState.Successful && this.CheckDataResult(result.Result.Validation))
                                        {
                                            var r = result.Result.Data;
                                            // A null data set is shown as an empty grid rather than

@@ -276,7 +276,7 @@ namespace SPS.UI.ViewModels
                         = new RelayCommand(
                               () =>
                               {
-                                  this.OnRequestClose();
+                                  this.OnRequestClose(closed => { });
                               });
                 }
 

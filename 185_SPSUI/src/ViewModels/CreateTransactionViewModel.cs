@@ -86,7 +86,7 @@ namespace SPS.UI.ViewModels
             if (records.Count() > 0)
             {
                 string message = string.Empty;
-                if (this.CheckDataResult(this._paymentService.PaymentOperations.AddPayments(CommandOperation.Add, records)))
+                if (this.CheckDataResult(this._paymentService.PaymentOperations.AddPayments(CommandOperation.Execute, records)))
                 {
                     message = string.Format("{0} payments were created. Be sure to go to the payments dashboard and submit them.", records.Count());
 

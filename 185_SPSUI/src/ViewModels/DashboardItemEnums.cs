@@ -18,4 +18,12 @@ namespace SPS.UI.ViewModels
         Resolved,
         Error
     }
+
+    /// <summary>
+    /// The tabs' Tag is the count shown on the tab; the dashboard's is always this (no count).
+    /// </summary>
+    public enum DashboardItemEnum
+    {
+        Dashboard = 0
+    }
 }

@@ -47,7 +47,7 @@ namespace SPS.UI.ViewModels
                     {
                         SetMessage(ResourceHelper.GetString("MessagePopupRetrievingFailed"));
                     }
-                    else if (ca.State == AsyncProcessorState.Complete)
+                    else if (ca.State == AsyncProcessorState.Successful)
                     {
                         // When validation fails, the failure text is shown instead of whatever
                         // data came back.
@@ -90,7 +90,7 @@ namespace SPS.UI.ViewModels
                     {
                         SetMessage(ResourceHelper.GetString("MessagePopupRetrievingFailed"));
                     }
-                    else if (ca.State == AsyncProcessorState.Complete)
+                    else if (ca.State == AsyncProcessorState.Successful)
                     {
                         if (this.CheckDataResult(ca.Result.Validation, string.Empty, true))
                         {

@@ -99,7 +99,7 @@ namespace SPS.UI.ViewModels
                 {
                     // Nothing is replaced on a failed or invalid load, so the grid keeps the
                     // previous data.
-                    if (r.State == AsyncProcessorState.Completed && this.CheckDataResult(r.Result.Validation))
+                    if (r.State == AsyncProcessorState.Successful && this.CheckDataResult(r.Result.Validation))
                     {
                         this.AllItems = r.Result == null
                                             ? new ObservableCollection<PaymentWrapper>()
@@ -211,7 +211,7 @@ namespace SPS.UI.ViewModels
                 }
 
                 // All dismissed payments go to the server in one call, as a list of their DTOs.
-                this._paymentOperations.SuppressAlert(CommandOperation.NotPaid, items.Select(p => p.DTO).ToList());
+                this._paymentOperations.SuppressAlert(CommandOperation.Execute, items.Select(p => p.DTO).ToList());
 
                 // Both flags depend on IsAlertSuppressed, which has just changed on the dismissed
                 // rows.

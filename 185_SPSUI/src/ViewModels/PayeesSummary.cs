@@ -35,12 +35,12 @@ namespace SPS.UI.ViewModels
         /// </summary>
         public static Dictionary<PayeeFilterTypes, SDK.API.Interfaces.Enumerations.CreditorStatus[]> StatusFilters = new Dictionary<PayeeFilterTypes, SDK.API.Interfaces.Enumerations.CreditorStatus[]>
         {
-            { PayeeFilterTypes.RequiresSubmission, new[] { CreditorStatus.Submit, CreditorStatus.NewOffline } },
-            { PayeeFilterTypes.RequiresApproval, new[] { CreditorStatus.NewPendingApproval } },
-            { PayeeFilterTypes.Pending, new[] { CreditorStatus.AdminPending, CreditorStatus.PendingGatewayControl } },
-            { PayeeFilterTypes.Rejected, new[] { CreditorStatus.NotApproved } },
-            { PayeeFilterTypes.UnableToProcess, new[] { CreditorStatus.NoFundsAvailable, CreditorStatus.UnableToProcess } },
-            { PayeeFilterTypes.Queried, new[] { CreditorStatus.Queried } },
+            { PayeeFilterTypes.RequiresSubmission, new[] { CreditorStatus.NotSubmittedToSIPS, CreditorStatus.PayeeDetailsChanged } },
+            { PayeeFilterTypes.RequiresApproval, new[] { CreditorStatus.RequiresApproval } },
+            { PayeeFilterTypes.Pending, new[] { CreditorStatus.SubmittedForApproval, CreditorStatus.OnHold } },
+            { PayeeFilterTypes.Rejected, new[] { CreditorStatus.Rejected } },
+            { PayeeFilterTypes.UnableToProcess, new[] { CreditorStatus.InvalidPayeeDetails, CreditorStatus.UnableToProcess } },
+            { PayeeFilterTypes.Queried, new[] { CreditorStatus.Query } },
             { PayeeFilterTypes.Approved, new[] { CreditorStatus.Approved } }
         };
 
@@ -102,7 +102,7 @@ namespace SPS.UI.ViewModels
                     () => _servicePayments.PayeeOperations.GetCount(StatusFilters[PayeeFilterTypes.RequiresSubmission], true).Data,
                     args =>
                     {
-                        if (args.State == Common.UI.Helpers.AsyncProcessorState.Complete)
+                        if (args.State == Common.UI.Helpers.AsyncProcessorState.Successful)
                         {
                             _toSubmit.Message = string.Format(UK.Payroll.Common.Theme.ResourceHelper.GetString("SummaryPayeesToSubmit"), args.Result);
                             _toSubmit.Status = GetStatus(args.Result);
@@ -128,7 +128,7 @@ namespace SPS.UI.ViewModels
                     },
                     args =>
                     {
-                        if (args.State == Common.UI.Helpers.AsyncProcessorState.Complete)
+                        if (args.State == Common.UI.Helpers.AsyncProcessorState.Successful)
                         {
                             _toResolve.Message = string.Format(UK.Payroll.Common.Theme.ResourceHelper.GetString("SummaryPayeesToResolve"), args.Result);
                             _toResolve.Status = GetStatus(args.Result);
@@ -148,7 +148,7 @@ namespace SPS.UI.ViewModels
                     () => _servicePayments.PayeeOperations.GetPayeesForReconciliationCount().Data,
                     args =>
                     {
-                        if (args.State == Common.UI.Helpers.AsyncProcessorState.Complete)
+                        if (args.State == Common.UI.Helpers.AsyncProcessorState.Successful)
                         {
                             // Above zero the item is flagged Error and added once; at zero it is
                             // taken off the dashboard.
@@ -188,7 +188,7 @@ namespace SPS.UI.ViewModels
                     () => _servicePayments.PayeeOperations.GetCount(StatusFilters[PayeeFilterTypes.RequiresApproval], true).Data,
                     args =>
                     {
-                        if (args.State == Common.UI.Helpers.AsyncProcessorState.Complete)
+                        if (args.State == Common.UI.Helpers.AsyncProcessorState.Successful)
                         {
                             _toApprove.Message = string.Format(UK.Payroll.Common.Theme.ResourceHelper.GetString("SummaryPayeesToApprove"), args.Result);
                             _toApprove.Status = GetStatus(args.Result);

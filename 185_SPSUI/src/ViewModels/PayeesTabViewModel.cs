@@ -230,7 +230,7 @@ namespace SPS.UI.ViewModels
 
             // The backend is told first; local wrappers are updated only after this call returns.
             _paymentsService.PayeeOperations.SuppressAlert(
-                SDK.API.Interfaces.CommandOperation.Toggle,
+                SDK.API.Interfaces.CommandOperation.Execute,
                 uids.ToList()
             );
 
@@ -322,7 +322,7 @@ namespace SPS.UI.ViewModels
             return ((r) =>
             {
                 // Make sure we show errors...
-                if (r.State == AsyncProcessorState.Success && this.CheckDataResult(r.Result.Validation))
+                if (r.State == AsyncProcessorState.Successful && this.CheckDataResult(r.Result.Validation))
                 {
                     // A null result yields an empty collection rather than a null AllItems.
                     this.AllItems =  r.Result == null ? new System.Collections.ObjectModel.ObservableCollection<PayeeWrapper>() : new System.Collections.ObjectModel.ObservableCollection<PayeeWrapper>(r.Result.Data);
@@ -346,11 +346,10 @@ namespace SPS.UI.ViewModels
             switch (filter)
             {
 
-                case PayeeFilterTypes.NotSubmitted:
-                case PayeeFilterTypes.DisqualifiedPendingApproval:
-                case PayeeFilterTypes.PendingApproval:
-                case PayeeFilterTypes.PendingAudit:
-                case PayeeFilterTypes.Qualified:
+                case PayeeFilterTypes.RequiresSubmission:
+                case PayeeFilterTypes.RequiresApproval:
+                case PayeeFilterTypes.Pending:
+                case PayeeFilterTypes.Approved:
                 case PayeeFilterTypes.Queried:
                 case PayeeFilterTypes.Rejected:
                 case PayeeFilterTypes.UnableToProcess:
@@ -362,7 +361,7 @@ namespace SPS.UI.ViewModels
                 case PayeeFilterTypes.GovernmentPayees:
                     return (list) =>
                     {
-                        return list.Where(i => i.CreditorType == CreditorType.Government);
+                        return list.Where(i => i.CreditorType == CreditorType.CollectorOfTaxes);
                     };
 
                 // Unlisted filter types apply no filtering and return the whole list.

@@ -112,7 +112,7 @@ namespace SPS.UI.ViewModels
                     }, ca =>
                     {
                         // Wait for the request to complete, then publish messages to other view models
-                        if (ca.State == AsyncProcessorState.Complete)
+                        if (ca.State == AsyncProcessorState.Successful)
                         {
                             // Runs only in the Complete state. IsProcessing is cleared so the
                             // refresh command re-enables. DataRefreshed tells the payments tab to
@@ -234,7 +234,7 @@ namespace SPS.UI.ViewModels
                 if (Set(() => SelectedItem, ref _selectedItem, value))
                 {
                     if (_viewModelLocator.Resolve(value.GetType()) is ViewModelBase vm)
-                        ((DefaultNavigationService) _localNavService).ShowViewModel(vm);
+                        _localNavService.ShowViewModel(vm);
                 }
             }
         }

@@ -12,10 +12,20 @@ namespace SPS.UI.ViewModels
 	public class PaymentsSummary : DashboardSummary
 	{
 		/// <summary>
-		/// This is never assigned here and must be filled before any loader runs or GetFilterType
-		/// is called. Otherwise the indexers and First throw.
+		/// The statuses each payment filter shows (All shows every payment). A status in no group
+		/// makes GetFilterType throw.
 		/// </summary>
-		public static Dictionary<PaymentFilterTypes, TransactionStatus[]> StatusFilters;
+		public static Dictionary<PaymentFilterTypes, TransactionStatus[]> StatusFilters = new Dictionary<PaymentFilterTypes, TransactionStatus[]>
+		{
+			{ PaymentFilterTypes.RequiresSubmission, new[] { TransactionStatus.NotSubmittedToSIPS } },
+			{ PaymentFilterTypes.RequiresApproval, new[] { TransactionStatus.PayeeRequiresApproval } },
+			{ PaymentFilterTypes.RequiresAuthorisation, new[] { TransactionStatus.AuthorisationRequired, TransactionStatus.SubmittedForAuthorisation } },
+			{ PaymentFilterTypes.Authorised, new[] { TransactionStatus.Authorised, TransactionStatus.ReadyToSubmit, TransactionStatus.TransferredToBank, TransactionStatus.ReceivedByBank, TransactionStatus.PassedToClearing, TransactionStatus.OnHold } },
+			{ PaymentFilterTypes.Paid, new[] { TransactionStatus.Paid, TransactionStatus.CompleteInOrigin } },
+			{ PaymentFilterTypes.Failed, new[] { TransactionStatus.FailedTier1, TransactionStatus.FailedPreProcessing, TransactionStatus.FailedPostProcessing, TransactionStatus.FailedTier2, TransactionStatus.FailedTier3, TransactionStatus.Returned } },
+			{ PaymentFilterTypes.Rejected, new[] { TransactionStatus.Rejected } },
+			{ PaymentFilterTypes.Query, new[] { TransactionStatus.Query } }
+		};
 		private PaymentsTabViewModel _paymentsViewModel;
 		private IAppServicePayments _servicePayments;
 		DashboardItem _toMake;
@@ -85,12 +95,12 @@ namespace SPS.UI.ViewModels
 			get
 			{
 				return _toMakeLoader ?? (_toMakeLoader = new AsyncProperty<int>(
-					loadFunc: () => _servicePayments.PaymentOperations.GetCount(StatusFilters[PaymentFilterTypes.RequiresSubmission]).Data,
-					loadedAction: (args) =>
+					operation: () => _servicePayments.PaymentOperations.GetCount(StatusFilters[PaymentFilterTypes.RequiresSubmission]).Data,
+					callback: (args) =>
 					{
 						// Results that are not Ready leave the previous message and status in
 						// place.
-						if (args.State == AsyncProcessorState.Ready)
+						if (args.State == AsyncProcessorState.Successful)
 						{
 							_toMake.Message = string.Format(
 								ResourceHelper.GetString("SummaryPaymentsToMake"), 
@@ -106,10 +116,10 @@ namespace SPS.UI.ViewModels
 			get
 			{
 				return _toResolveLoader ?? (_toResolveLoader = new AsyncProperty<int>(
-					loadFunc: () => _servicePayments.PaymentOperations.GetPaymentsWithIssuesToResolveCount().Data,
-					loadedAction: (args) =>
+					operation: () => _servicePayments.PaymentOperations.GetPaymentsWithIssuesToResolveCount().Data,
+					callback: (args) =>
 					{
-						if (args.State == AsyncProcessorState.Ready)
+						if (args.State == AsyncProcessorState.Successful)
 						{
 							_toResolve.Message = string.Format(
 								ResourceHelper.GetString("SummaryPaymentsToResolve"), 
@@ -127,10 +137,10 @@ namespace SPS.UI.ViewModels
 			get
 			{
 				return _toAuthLoader ?? (_toAuthLoader = new AsyncProperty<int>(
-					loadFunc: () => _servicePayments.PaymentOperations.GetCount(StatusFilters[PaymentFilterTypes.RequiresAuthorisation]).Data,
-					loadedAction: (args) =>
+					operation: () => _servicePayments.PaymentOperations.GetCount(StatusFilters[PaymentFilterTypes.RequiresAuthorisation]).Data,
+					callback: (args) =>
 					{
-						if (args.State == AsyncProcessorState.Ready)
+						if (args.State == AsyncProcessorState.Successful)
 						{
 							_toAuth.Message = string.Format(
 								ResourceHelper.GetString("SummaryPaymentsToAuth"), 
@@ -146,10 +156,10 @@ namespace SPS.UI.ViewModels
 			get
 			{
 				return _toWaitLoader ?? (_toWaitLoader = new AsyncProperty<int>(
-					loadFunc: () => _servicePayments.PaymentOperations.GetOverduePaymentsCount().Data,
-					loadedAction: (args) =>
+					operation: () => _servicePayments.PaymentOperations.GetOverduePaymentsCount().Data,
+					callback: (args) =>
 					{
-						if (args.State == AsyncProcessorState.Ready)
+						if (args.State == AsyncProcessorState.Successful)
 						{
 							// Only a count of exactly 1 uses the singular text, so 0 and 2 both
 							// use the plural.

@@ -112,7 +112,7 @@ namespace SPS.UI.ViewModels
                 // Created once. On completion the count is copied into Tag.
                 return _countOfIssuesProperty ?? (_countOfIssuesProperty = new AsyncProperty<int>(() => _paymentOps.GetPaymentsWithIssuesToResolveCount().Data, ca =>
                 {
-                    if (ca.State == AsyncProcessorState.Complete) Tag = ca.Result;
+                    if (ca.State == AsyncProcessorState.Successful) Tag = ca.Result;
                 }));
             }
         }

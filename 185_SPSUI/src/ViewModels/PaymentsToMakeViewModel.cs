@@ -26,7 +26,7 @@ namespace SPS.UI.ViewModels
 		/// <summary>
 		/// Only New transactions count as not submitted for this screen.
 		/// </summary>
-		public static readonly List<TransactionStatus> NotSubmittedStatusList = new List<TransactionStatus>() {TransactionStatus.New};
+		public static readonly List<TransactionStatus> NotSubmittedStatusList = new List<TransactionStatus>() {TransactionStatus.NotSubmittedToSIPS};
 
 		private readonly INavigationService _ns;
 		private readonly IDialogService _ds;
@@ -67,7 +67,7 @@ namespace SPS.UI.ViewModels
 		{
 			return (r)=>
 		    {
-			    if (r.State == AsyncProcessorState.Ready)
+			    if (r.State == AsyncProcessorState.Successful)
 			    {
 					// r.Result.Validation is dereferenced before the null check on r.Result, so
 					// the fallback to an empty collection applies only after CheckDataResult has
@@ -102,13 +102,13 @@ namespace SPS.UI.ViewModels
 			return
 				new[]
 				{
-					GetTypePropertyName<PaymentWrapper, string>(x => x.PayeeName),
-					GetTypePropertyName<PaymentWrapper, string>(x => x.AccountNumber),
-					GetTypePropertyName<PaymentWrapper, string>(x => x.NINumber),
-					GetTypePropertyName<PaymentWrapper, string>(x => x.AccountPriorityDescription),
-					GetTypePropertyName<PaymentWrapper, DateTime?>(x => x.DateToBePaid),
-					GetTypePropertyName<PaymentWrapper, string>(x => x.TaxPeriod),
-					GetTypePropertyName<PaymentWrapper, double>(x => x.Amount),
+					GetTypePropertyName<string>(x => x.PayeeName),
+					GetTypePropertyName<string>(x => x.AccountNumber),
+					GetTypePropertyName<string>(x => x.NINumber),
+					GetTypePropertyName<string>(x => x.AccountPriorityDescription),
+					GetTypePropertyName<DateTime?>(x => x.DateToBePaid),
+					GetTypePropertyName<string>(x => x.TaxPeriod),
+					GetTypePropertyName<double>(x => x.Amount),
 				};
 		}
 		
@@ -196,7 +196,7 @@ namespace SPS.UI.ViewModels
 								{
 									// Deletion uses the selection at the moment the user answers,
 									// not the moment the question was asked.
-									var res = _paymentOperations.DeletePayments(CommandOperation.Local, SelectedItems.Select(p => p.DTO).ToList());
+									var res = _paymentOperations.DeletePayments(CommandOperation.Execute, SelectedItems.Select(p => p.DTO).ToList());
 									
 									if(this.CheckDataResult(res, ResourceHelper.GetString("PaymentDeletionFailedMessage")))
 									{

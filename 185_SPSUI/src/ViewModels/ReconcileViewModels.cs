@@ -137,7 +137,7 @@ namespace SPS.UI.ViewModels
             {
                 // Cancelled or failed loads leave the current list untouched and send no refresh
                 // message.
-                if (r.State != AsyncProcessorState.Success)
+                if (r.State != AsyncProcessorState.Successful)
                 {
                     return;
                 }
@@ -465,7 +465,7 @@ namespace SPS.UI.ViewModels
                            },
                                ca =>
                                {
-                                   if (ca.State != AsyncProcessorState.Success)
+                                   if (ca.State != AsyncProcessorState.Successful)
                                    {
                                        return;
                                    }
@@ -502,7 +502,7 @@ namespace SPS.UI.ViewModels
         {
             return ca =>
             {
-                if (ca.State != AsyncProcessorState.Success)
+                if (ca.State != AsyncProcessorState.Successful)
                 {
                     return;
                 }

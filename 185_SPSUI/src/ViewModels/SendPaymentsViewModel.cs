@@ -99,10 +99,10 @@ namespace SPS.UI.ViewModels
 
 		private bool HasFailed(TransactionStatus status)
 		{
-			return status == TransactionStatus.AuthRejected ||
-				   status == TransactionStatus.Failed ||
-				   status == TransactionStatus.NotProcessed ||
-				   status == TransactionStatus.NotSent ||
+			return status == TransactionStatus.Rejected ||
+				   status == TransactionStatus.FailedTier1 ||
+				   status == TransactionStatus.FailedPreProcessing ||
+				   status == TransactionStatus.FailedPostProcessing ||
 				   status == TransactionStatus.Rejected;
 		}
 	}

@@ -1,5 +1,6 @@
 using System.Linq;
 using Druid.MVVM.WPF.View;
+using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using SPS.UI.ViewModels;
 using SPS.UI.Wrappers;

@@ -64,7 +64,7 @@ namespace SPS.UI.Wrappers
                 {
                     // Building the wrappers also raises a change for BatchTotal so that the total
                     // is shown alongside them.
-                    _paymentWrappers = new ObservableCollection<PaymentWrapper>(Payments.WrapObjects<PaymentWrapper, PaymentDTO>());
+                    _paymentWrappers = new ObservableCollection<PaymentWrapper>(WrapperFactory.WrapObjects<PaymentWrapper, PaymentDTO>(Payments));
                     RaisePropertyChanged(()=> BatchTotal);
                 }
                 return _paymentWrappers;

@@ -196,7 +196,7 @@ namespace SPS.UI.Wrappers
         /// </summary>
         public Boolean IsDismissable
         {
-            get { return !IsAlertSuppressed && (Status == TransactionStatus.FAILURE || Status == TransactionStatus.REJECTED || Status == TransactionStatus.BARRED || Status == TransactionStatus.REQUIRESATTENTION); }
+            get { return !IsAlertSuppressed && (Status == TransactionStatus.FailedTier1 || Status == TransactionStatus.Rejected || Status == TransactionStatus.FailedTier2 || Status == TransactionStatus.Query); }
         }
 
         public bool SelectionRestricted

@@ -33,6 +33,28 @@ namespace Druid.MVVM.WPF.Extensions
             return current as T;
         }
 
+        /// <summary>The visual descendants of the given type, depth first in tree order.</summary>
+        public static System.Collections.Generic.IEnumerable<T> GetVisualChildren<T>(this DependencyObject element) where T : DependencyObject
+        {
+            if (element == null)
+            {
+                yield break;
+            }
+            var count = element is Visual || element is System.Windows.Media.Media3D.Visual3D ? VisualTreeHelper.GetChildrenCount(element) : 0;
+            for (var i = 0; i < count; i++)
+            {
+                var child = VisualTreeHelper.GetChild(element, i);
+                if (child is T match)
+                {
+                    yield return match;
+                }
+                foreach (var descendant in child.GetVisualChildren<T>())
+                {
+                    yield return descendant;
+                }
+            }
+        }
+
         /// <summary>The first visual descendant of the given type, breadth first.</summary>
         public static T FindChildByType<T>(this DependencyObject element) where T : DependencyObject
         {

@@ -57,6 +57,18 @@ namespace Druid.MVVM.WPF.Services
             return IsCancellable;
         }
 
+        /// <summary>Has the save command ask CanSave again.</summary>
+        protected void RaiseCanSave()
+        {
+            (SaveCommand as RelayCommand)?.RaiseCanExecuteChanged();
+        }
+
+        /// <summary>Has the cancel command ask CanCancel again.</summary>
+        protected void RaiseCanCancel()
+        {
+            (CancelCommand as RelayCommand)?.RaiseCanExecuteChanged();
+        }
+
         private void CreateCommands()
         {
             SaveCommand = new RelayCommand(() => OnSave(), () => CanSave());

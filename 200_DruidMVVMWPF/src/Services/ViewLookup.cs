@@ -13,6 +13,9 @@ namespace Druid.MVVM.WPF.Services
 
         void Register(Type viewModelType, Type viewType);
 
+        /// <summary>Drops the view model type's registered view (the naming convention applies again).</summary>
+        void Unregister(Type viewModelType);
+
         Type GetViewType(Type viewModelType);
     }
 
@@ -34,6 +37,11 @@ namespace Druid.MVVM.WPF.Services
         public void Register(Type viewModelType, Type viewType)
         {
             _views[viewModelType] = viewType;
+        }
+
+        public void Unregister(Type viewModelType)
+        {
+            _views.TryRemove(viewModelType, out _);
         }
 
         public Type GetViewType(Type viewModelType)

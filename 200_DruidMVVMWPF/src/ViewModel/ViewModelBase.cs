@@ -65,12 +65,16 @@ namespace Druid.MVVM.WPF.ViewModel
         {
         }
 
+        /// <summary>Whether the view has loaded (and not closed since).</summary>
+        public bool IsViewLoaded { get; private set; }
+
         public virtual void ViewHasLoaded(IView view)
         {
             if (View == null)
             {
                 View = view;
             }
+            IsViewLoaded = true;
             OnViewLoaded(new ViewLoadedEventArgs(view));
         }
 
@@ -97,8 +101,19 @@ namespace Druid.MVVM.WPF.ViewModel
             closingAction?.Invoke(true);
         }
 
+        /// <summary>
+        /// Whether the view model keeps its message registrations when its view closes; by
+        /// default closing unregisters it from its messenger.
+        /// </summary>
+        public bool PersistMessageListeners { get; set; }
+
         public virtual void OnClosed()
         {
+            if (!PersistMessageListeners)
+            {
+                MessengerInstance.Unregister(this);
+            }
+            IsViewLoaded = false;
             IsInitialised = false;
         }
 
@@ -114,6 +129,9 @@ namespace Druid.MVVM.WPF.ViewModel
                 closeResult?.Invoke(false);
             }
         }
+
+        /// <summary>Asks the view to close (OnRequestClose), for callers outside the view model too.</summary>
+        public Action<Action<bool>> RequestCloseAction => OnRequestClose;
 
         /// <summary>The outermost view that holds this view model's view.</summary>
         public IView GetParentView()

@@ -95,6 +95,15 @@ namespace Telerik.Windows.Controls.GridView
 
         public ObservableCollection<object> SelectedItems => _selectedItems;
 
+        /// <summary>Selects every item not yet selected.</summary>
+        public void SelectAll()
+        {
+            foreach (var item in Items.Cast<object>().Where(i => !_selectedItems.Contains(i)).ToList())
+            {
+                _selectedItems.Add(item);
+            }
+        }
+
         public SelectionMode SelectionMode
         {
             get => (SelectionMode)GetValue(SelectionModeProperty);

@@ -101,6 +101,9 @@ namespace Telerik.Windows.Controls.GridView
 
         public GridViewRow ParentRow { get; internal set; }
 
+        /// <summary>The cell's column, when it is bound to a member of the item.</summary>
+        public GridViewDataColumn DataColumn => Column as GridViewDataColumn;
+
         public bool IsInEditMode { get; private set; }
 
         public object Value => Column.GetValueForItem(DataContext);

@@ -52,7 +52,7 @@ namespace SPS.UI.Helpers.Reporting
             dto.Text3 = payee.EmployeeReference.HasValue ? payee.EmployeeReference.ToString() : string.Empty;
             dto.Text4 = payee.NiNumber;
             // With no bank account the account column is an empty string.
-            dto.Text5 = bank != null ? bank.AccountPriority.GetEnumDescription() : string.Empty;
+            dto.Text5 = bank != null ? EnumHelper.GetEnumDescription(bank.AccountPriority) : string.Empty;
             dto.Text6 = payee.StatusDescription;
 
             if (bank != null)
