@@ -6,6 +6,8 @@ using Common.UI.Helpers;
 using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;
 
+using SPS.UI.Properties;
+
 
 using SPS.UI.ViewModels;
 using Telerik.Windows.Controls.GridView;

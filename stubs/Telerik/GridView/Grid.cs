@@ -183,6 +183,18 @@ namespace Telerik.Windows.Controls.GridView
                    .Select(x => x.c)
                    .ToList();
 
+        /// <summary>The current item of the grid's items (their currency).</summary>
+        public object CurrentItem
+        {
+            get => Items.CurrentItem;
+            set => Items.MoveCurrentTo(value);
+        }
+
+        public void BringIndexIntoView(int index)
+        {
+            (ItemContainerGenerator.ContainerFromIndex(index) as FrameworkElement)?.BringIntoView();
+        }
+
         public void ScrollIntoView(object item)
         {
             (ItemContainerGenerator.ContainerFromItem(item) as FrameworkElement)?.BringIntoView();
