@@ -57,8 +57,7 @@ namespace SPS.UI.Helpers
                 {
                     toShow.Insert(0, message);
                 }
-                Show(viewModel, new MessageArgs(succeeded ? MessageTypeEnum.Warning : MessageTypeEnum.Error,
-                    ResourceHelper.GetString("ModuleName"), string.Join(Environment.NewLine, toShow), MessageBoxButton.OK));
+                Show(viewModel, succeeded ? MessageTypeEnum.Warning : MessageTypeEnum.Error, string.Join(Environment.NewLine, toShow));
             }
 
             return succeeded;
@@ -67,7 +66,7 @@ namespace SPS.UI.Helpers
         /// <summary>Tells the user an action succeeded.</summary>
         public static void ShowSuccessMessage(this ViewModelBase viewModel, string message)
         {
-            Show(viewModel, new MessageArgs(MessageTypeEnum.Information, ResourceHelper.GetString("ModuleName"), message, MessageBoxButton.OK));
+            Show(viewModel, MessageTypeEnum.Information, message);
         }
 
         /// <summary>Whether a message shown for the view model is still open.</summary>
@@ -76,13 +75,19 @@ namespace SPS.UI.Helpers
             return ShowingMessage.TryGetValue(viewModel, out _);
         }
 
-        private static void Show(ViewModelBase viewModel, MessageArgs args)
+        /// <summary>
+        /// Shows the text in an OK message titled with the module's name, through the module's
+        /// dialog service.
+        /// </summary>
+        private static void Show(ViewModelBase viewModel, MessageTypeEnum messageType, string text)
         {
             var dialogService = ServiceContainer.Instance.Resolve<IDialogService>();
             if (dialogService == null)
             {
                 return;
             }
+
+            var args = new MessageArgs(messageType, ResourceHelper.GetString("ModuleName"), text, MessageBoxButton.OK);
 
             ShowingMessage.Remove(viewModel);
             ShowingMessage.Add(viewModel, args);

@@ -9,8 +9,8 @@ namespace Druid.MVVM.WPF.Wrappers
 {
     /// <summary>
     /// A view model over a DTO. The wrapper's own public properties that have the same name and type
-    /// as a DTO property are filled from the DTO when the wrapper is made (and again by UndoAll),
-    /// written back to it by Save, and compared with it by HasChanged.
+    /// (or its nullable form) as a DTO property are filled from the DTO when the wrapper is made (and
+    /// again by UndoAll), written back to it by Save, and compared with it by HasChanged.
     /// </summary>
     public class WrapperBase<T> : ViewModelBase where T : class
     {
@@ -120,7 +120,7 @@ namespace Druid.MVVM.WPF.Wrappers
                     {
                         continue;
                     }
-                    if (dtoProperties.TryGetValue(property.Name, out var dtoProperty) && property.PropertyType == dtoProperty.PropertyType
+                    if (dtoProperties.TryGetValue(property.Name, out var dtoProperty) && SameValueType(property.PropertyType, dtoProperty.PropertyType)
                         && result.All(r => r.Item1.Name != property.Name))
                     {
                         result.Add((property, dtoProperty));
@@ -128,6 +128,17 @@ namespace Druid.MVVM.WPF.Wrappers
                 }
                 return result;
             });
+
+        /// <summary>
+        /// The same type, or a value type and its nullable form (a DTO's missing value loads as the
+        /// type's default).
+        /// </summary>
+        private static bool SameValueType(Type wrapperType, Type dtoType)
+        {
+            return wrapperType == dtoType
+                   || Nullable.GetUnderlyingType(dtoType) == wrapperType
+                   || Nullable.GetUnderlyingType(wrapperType) == dtoType;
+        }
 
         private static bool IsDeclaredBelowWrapperBase(Type declaringType)
         {
