@@ -8,8 +8,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
 using ESSClient.Helpers;
-using FileParameter = ESSClient.Client.FileParameter;
-using OpenAPIDateConverter = ESSClient.Client.OpenAPIDateConverter;
 
 namespace ESSClient.Model
 {

@@ -8,8 +8,6 @@ using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System.ComponentModel.DataAnnotations;
-using FileParameter = ESSClient.Client.FileParameter;
-using OpenAPIDateConverter = ESSClient.Client.OpenAPIDateConverter;
 using ESSClient.Helpers;
 
 namespace ESSClient.Model

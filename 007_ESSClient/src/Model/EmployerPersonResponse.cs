@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+using ESSClient.Helpers;
+
+namespace ESSClient.Model
+{
+    /// <summary>
+    /// One page of a company's portal users: NextToken asks for the page after it, PrevToken for the one
+    /// before; both are null at the ends.
+    /// </summary>
+    [DataContract]
+    public class EmployerPersonResponse
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="EmployerPersonResponse" /> class.
+        /// </summary>
+        public EmployerPersonResponse(List<Person> items = default(List<Person>), string nextToken = default(string), string prevToken = default(string))
+        {
+            this.Items = items;
+            this.NextToken = nextToken;
+            this.PrevToken = prevToken;
+        }
+
+        /// <summary>
+        /// For the serialiser.
+        /// </summary>
+        public EmployerPersonResponse()
+        {
+        }
+
+        [DataMember(Name = "items", EmitDefaultValue = false)]
+        public List<Person> Items { get; set; }
+
+        [DataMember(Name = "nextToken", EmitDefaultValue = false)]
+        public string NextToken { get; set; }
+
+        [DataMember(Name = "prevToken", EmitDefaultValue = false)]
+        public string PrevToken { get; set; }
+
+        /// <summary>
+        /// Returns the JSON string presentation of the object
+        /// </summary>
+        public virtual string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+    }
+}
