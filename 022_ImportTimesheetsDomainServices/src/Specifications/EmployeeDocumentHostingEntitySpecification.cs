@@ -18,7 +18,7 @@ namespace ImportTimesheets.DomainServices.Specifications
         {
             // Adds an AND condition that keeps only records whose reference is in the array. An
             // empty array matches nothing.
-            this.AndExpression(arg => employees.Contains(arg.UID.Reference), "WithEmployeeReferences", employees);
+            this.AndExpression(arg => employees.Contains(((EmployeeDocumentHostingIdentifier)arg.UID).Reference), "WithEmployeeReferences", employees);
             return this;
         }
     }

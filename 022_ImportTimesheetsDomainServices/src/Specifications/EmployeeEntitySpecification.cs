@@ -25,7 +25,7 @@ namespace ImportTimesheets.DomainServices.Specifications
         {
             // Adds an AND condition that keeps only employees whose reference is in the array. An
             // empty array matches nothing.
-            this.AndExpression(arg => employees.Contains(arg.UID.Reference), "WithEmployeeReferences", employees);
+            this.AndExpression(arg => employees.Contains(((EmployeeIdentifier)arg.UID).Reference), "WithEmployeeReferences", employees);
             return this;
         }
 
@@ -42,7 +42,7 @@ namespace ImportTimesheets.DomainServices.Specifications
         {
             // Each call adds another AND condition. Two calls with different references therefore
             // match no employee.
-            this.AndExpression(arg => arg.UID.Reference == employeeReference, "WithEmployeeReference", employeeReference);
+            this.AndExpression(arg => ((EmployeeIdentifier)arg.UID).Reference == employeeReference, "WithEmployeeReference", employeeReference);
             return this;
         }
 
@@ -98,7 +98,7 @@ namespace ImportTimesheets.DomainServices.Specifications
         public EmployeeEntitySpecification WithoutNonUKWorkers()
         {
             // Keeps only employees whose NonUKWorker flag is false.
-            this.AndExpression(arg => arg.NonUKWorker == false, "WithoutNonUKWorkers");
+            this.AndExpression(arg => arg.NonUKWorker == false, "WithoutNonUKWorkers", null);
             return this;
         }
 
@@ -106,7 +106,7 @@ namespace ImportTimesheets.DomainServices.Specifications
         public EmployeeEntitySpecification WithoutLeavers()
         {
             // Keeps only employees with no WorkEndDate at all.
-            this.AndExpression(arg => arg.WorkEndDate == null, "WithoutLeavers");
+            this.AndExpression(arg => arg.WorkEndDate == null, "WithoutLeavers", null);
             return this;
         }
 
@@ -115,7 +115,7 @@ namespace ImportTimesheets.DomainServices.Specifications
         {
             // Strictly after: an end date equal to workEndDate is excluded. Employees with no end
             // date are kept.
-            this.AndExpression(arg => arg.WorkEndDate == null || arg.WorkEndDate > workEndDate, "WithoutLeavers");
+            this.AndExpression(arg => arg.WorkEndDate == null || arg.WorkEndDate > workEndDate, "WithoutLeavers", workEndDate);
             return this;
         }
 
@@ -124,7 +124,7 @@ namespace ImportTimesheets.DomainServices.Specifications
         {
             // Strictly before: an end date equal to workEndDate is excluded. Employees with no end
             // date are kept.
-            this.AndExpression(arg => arg.WorkEndDate == null || arg.WorkEndDate < workEndDate, "WithoutLeavers");
+            this.AndExpression(arg => arg.WorkEndDate == null || arg.WorkEndDate < workEndDate, "WithoutLeavers", workEndDate);
             return this;
         }
 
@@ -132,7 +132,7 @@ namespace ImportTimesheets.DomainServices.Specifications
         public EmployeeEntitySpecification WithoutOnHold()
         {
             // Removes only the OnHold status; every other PayStatus passes.
-            this.AndExpression(arg => arg.PayStatus != PayStatus.OnHold, "WithoutOnHold");
+            this.AndExpression(arg => arg.PayStatus != PayStatus.OnHold, "WithoutOnHold", null);
             return this;
         }
 
@@ -141,7 +141,7 @@ namespace ImportTimesheets.DomainServices.Specifications
         {
             // Keeps employees with no return date, or whose return date is strictly before
             // processDate.
-            this.AndExpression(arg => arg.WorkReturnedDate == null || arg.WorkReturnedDate < processDate, "WithoutOnHoliday");
+            this.AndExpression(arg => arg.WorkReturnedDate == null || arg.WorkReturnedDate < processDate, "WithoutOnHoliday", processDate);
             return this;
         }
 

@@ -17,7 +17,7 @@ namespace ImportTimesheets.DomainServices.Specifications
         [CheckedForSdkCompatibility(SdkCompatibility.V1)]
         public EmployeePaymentSpecification WithEmployeeReferences(Int32[] employees)
         {
-            this.AndExpression(arg => employees.Contains(arg.UID.Reference), "WithEmployeeReferences", employees);
+            this.AndExpression(arg => employees.Contains(((EmployeePaymentIdentifier)arg.UID).Reference), "WithEmployeeReferences", employees);
             return this;
         }
 
@@ -26,7 +26,7 @@ namespace ImportTimesheets.DomainServices.Specifications
         {
             // Exact, case-sensitive comparison, so only a Status of exactly "Global" is removed. A
             // null Status is kept.
-            this.AndExpression(arg => arg.Status != "Global", "WithoutGlobal");
+            this.AndExpression(arg => arg.Status != "Global", "WithoutGlobal", null);
             return this;
         }
     }

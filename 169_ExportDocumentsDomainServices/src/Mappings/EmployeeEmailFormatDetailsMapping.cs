@@ -48,5 +48,37 @@ namespace ExportDocuments.DomainServices.Mappings
                 EmergencyContactDetails = domainEntity.EmergencyContactDetails
             };
         }
+
+        /// <summary>
+        /// Writes the projected details back onto the employee; the identity stays as stored.
+        /// </summary>
+        public override void FromProjection(EmployeeEmailFormatDetails projectedEntity, ref EmployeeEntity domainEntity)
+        {
+            domainEntity.Title = projectedEntity.Title;
+            domainEntity.Initials = projectedEntity.Initials;
+            domainEntity.Address = projectedEntity.Address;
+            domainEntity.ContactTelephone = projectedEntity.ContactTelephone;
+            domainEntity.EPayslip = projectedEntity.EPayslip;
+            domainEntity.Gender = projectedEntity.Gender;
+            domainEntity.MaritalStatus = projectedEntity.MaritalStatus;
+            domainEntity.DateOfBirth = projectedEntity.DateOfBirth;
+            domainEntity.EmergencyContact = projectedEntity.EmergencyContact;
+            domainEntity.TaxCode = projectedEntity.TaxCode;
+            domainEntity.NICategory = projectedEntity.NICategory;
+            domainEntity.NINumber = projectedEntity.NINumber;
+            domainEntity.WorksNumber = projectedEntity.WorksNumber;
+            domainEntity.WorkStartDate = projectedEntity.WorkStartDate;
+            domainEntity.WorkEndDate = projectedEntity.WorkEndDate;
+            domainEntity.DirectorStatus = projectedEntity.DirectorStatus;
+            domainEntity.PaymentMethod = projectedEntity.PaymentMethod;
+            domainEntity.StudentLoanFromDate = projectedEntity.StudentLoanFromDate;
+            domainEntity.StudentLoanToDate = projectedEntity.StudentLoanToDate;
+            domainEntity.PayStatus = projectedEntity.PayStatus;
+            domainEntity.PensionableSalary = projectedEntity.PensionableSalary;
+            domainEntity.Forename = projectedEntity.Forename;
+            domainEntity.Surname = projectedEntity.Surname;
+            domainEntity.Relationship = projectedEntity.Relationship;
+            domainEntity.EmergencyContactDetails = projectedEntity.EmergencyContactDetails;
+        }
     }
 }

@@ -23,5 +23,15 @@ namespace ExportDocuments.DomainServices.Mappings
                 WorkStartDate = domainEntity.WorkStartDate
             };
         }
+
+        /// <summary>
+        /// Writes the pay-by-net flag and start date back onto the employee.
+        /// </summary>
+        public override void FromProjection(EmployeePayByNet projectedEntity, ref EmployeeEntity domainEntity)
+        {
+            domainEntity.SalaryDetails = Initialise(domainEntity.SalaryDetails);
+            domainEntity.SalaryDetails.PayByNet = projectedEntity.PayByNet ?? domainEntity.SalaryDetails.PayByNet;
+            domainEntity.WorkStartDate = projectedEntity.WorkStartDate;
+        }
     }
 }

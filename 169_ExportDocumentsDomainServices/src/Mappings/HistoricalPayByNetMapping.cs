@@ -22,5 +22,14 @@ namespace ExportDocuments.DomainServices.Mappings
                 ProcessDate = domainEntity.ProcessDate // Process date
             };
         }
+
+        /// <summary>
+        /// Writes the pay-by-net flag and process date back onto the history row.
+        /// </summary>
+        public override void FromProjection(HistoricalPayByNet projectedEntity, ref UpdateHistoryEntity domainEntity)
+        {
+            domainEntity.PayByNet = projectedEntity.PayByNet ?? domainEntity.PayByNet;
+            domainEntity.ProcessDate = projectedEntity.ProcessDate ?? domainEntity.ProcessDate;
+        }
     }
 }

@@ -22,5 +22,14 @@ namespace ExportDocuments.DomainServices.Mappings
                 PayPeriod   = domainEntity.PaymentPeriod
             };
         }
+
+        /// <summary>
+        /// Writes the process date and pay period back onto the history row.
+        /// </summary>
+        public override void FromProjection(HistoricalSummaryEmployeeUpdate projectedEntity, ref UpdateHistoryEntity domainEntity)
+        {
+            domainEntity.ProcessDate = projectedEntity.ProcessDate;
+            domainEntity.PaymentPeriod = projectedEntity.PayPeriod;
+        }
     }
 }

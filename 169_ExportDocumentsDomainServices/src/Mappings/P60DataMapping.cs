@@ -115,5 +115,102 @@ namespace ExportDocuments.DomainServices.Mappings
                 YearStart = domainEntity.YearStart
             };
         }
+
+        /// <summary>
+        /// Writes the projected figures back onto the P60 row, field for field; the identity stays as stored.
+        /// </summary>
+        public override void FromProjection(P60Data projectedEntity, ref P60DataEntity domainEntity)
+        {
+            domainEntity.DOBDay = projectedEntity.DOBDay;
+            domainEntity.DOBMonth = projectedEntity.DOBMonth;
+            domainEntity.DOBYear = projectedEntity.DOBYear;
+            domainEntity.EmpContrib1 = projectedEntity.EmpContrib1;
+            domainEntity.EmpContrib2 = projectedEntity.EmpContrib2;
+            domainEntity.EmpContrib3 = projectedEntity.EmpContrib3;
+            domainEntity.EmpContrib4 = projectedEntity.EmpContrib4;
+            domainEntity.EmpContribContractOut1 = projectedEntity.EmpContribContractOut1;
+            domainEntity.EmpContribContractOut2 = projectedEntity.EmpContribContractOut2;
+            domainEntity.EmpContribContractOut3 = projectedEntity.EmpContribContractOut3;
+            domainEntity.EmpContribContractOut4 = projectedEntity.EmpContribContractOut4;
+            domainEntity.EmpEarnContractOut1 = projectedEntity.EmpEarnContractOut1;
+            domainEntity.EmpEarnContractOut2 = projectedEntity.EmpEarnContractOut2;
+            domainEntity.EmpEarnContractOut3 = projectedEntity.EmpEarnContractOut3;
+            domainEntity.EmpEarnContractOut4 = projectedEntity.EmpEarnContractOut4;
+            domainEntity.EmpEarnings1 = projectedEntity.EmpEarnings1;
+            domainEntity.EmpEarnings2 = projectedEntity.EmpEarnings2;
+            domainEntity.EmpEarnings3 = projectedEntity.EmpEarnings3;
+            domainEntity.EmpEarnings4 = projectedEntity.EmpEarnings4;
+            domainEntity.EmpEarnsToET1 = projectedEntity.EmpEarnsToET1;
+            domainEntity.EmpEarnsToET2 = projectedEntity.EmpEarnsToET2;
+            domainEntity.EmpEarnsToET3 = projectedEntity.EmpEarnsToET3;
+            domainEntity.EmpEarnsToET4 = projectedEntity.EmpEarnsToET4;
+            domainEntity.EmpEarnsToLEL1 = projectedEntity.EmpEarnsToLEL1;
+            domainEntity.EmpEarnsToLEL2 = projectedEntity.EmpEarnsToLEL2;
+            domainEntity.EmpEarnsToLEL3 = projectedEntity.EmpEarnsToLEL3;
+            domainEntity.EmpEarnsToLEL4 = projectedEntity.EmpEarnsToLEL4;
+            domainEntity.EmpEarnsToUAP1 = projectedEntity.EmpEarnsToUAP1;
+            domainEntity.EmpEarnsToUAP2 = projectedEntity.EmpEarnsToUAP2;
+            domainEntity.EmpEarnsToUAP3 = projectedEntity.EmpEarnsToUAP3;
+            domainEntity.EmpEarnsToUAP4 = projectedEntity.EmpEarnsToUAP4;
+            domainEntity.EmpEarnsToUEL1 = projectedEntity.EmpEarnsToUEL1;
+            domainEntity.EmpEarnsToUEL2 = projectedEntity.EmpEarnsToUEL2;
+            domainEntity.EmpEarnsToUEL3 = projectedEntity.EmpEarnsToUEL3;
+            domainEntity.EmpEarnsToUEL4 = projectedEntity.EmpEarnsToUEL4;
+            domainEntity.Forename1 = projectedEntity.Forename1;
+            domainEntity.Forename2 = projectedEntity.Forename2;
+            domainEntity.Gender = projectedEntity.Gender;
+            domainEntity.Initials = projectedEntity.Initials;
+            domainEntity.LeaveDateDay = projectedEntity.LeaveDateDay;
+            domainEntity.LeaveDateMonth = projectedEntity.LeaveDateMonth;
+            domainEntity.LeaveDateYear = projectedEntity.LeaveDateYear;
+            domainEntity.LeavePrevEmploymentDateDay = projectedEntity.LeavePrevEmploymentDateDay;
+            domainEntity.LeavePrevEmploymentDateMonth = projectedEntity.LeavePrevEmploymentDateMonth;
+            domainEntity.LeavePrevEmploymentDateYear = projectedEntity.LeavePrevEmploymentDateYear;
+            domainEntity.NICat1 = projectedEntity.NICat1;
+            domainEntity.NICat2 = projectedEntity.NICat2;
+            domainEntity.NICat3 = projectedEntity.NICat3;
+            domainEntity.NICat4 = projectedEntity.NICat4;
+            domainEntity.NINumber1 = projectedEntity.NINumber1;
+            domainEntity.NINumber2 = projectedEntity.NINumber2;
+            domainEntity.NINumber3 = projectedEntity.NINumber3;
+            domainEntity.NINumber4 = projectedEntity.NINumber4;
+            domainEntity.NINumber5 = projectedEntity.NINumber5;
+            domainEntity.P45LastTaxMonth = projectedEntity.P45LastTaxMonth;
+            domainEntity.P45LastTaxWeek = projectedEntity.P45LastTaxWeek;
+            domainEntity.P45PrevEmploymentWk1BasisX = projectedEntity.P45PrevEmploymentWk1BasisX;
+            domainEntity.P45StudentLoanContinue = projectedEntity.P45StudentLoanContinue;
+            domainEntity.P45Wk1BasisX = projectedEntity.P45Wk1BasisX;
+            domainEntity.P45Tax = projectedEntity.P45Tax;
+            domainEntity.P45Gross = projectedEntity.P45Gross;
+            domainEntity.SCONRef1 = projectedEntity.SCONRef1;
+            domainEntity.SCONRef2 = projectedEntity.SCONRef2;
+            domainEntity.SCONRef3 = projectedEntity.SCONRef3;
+            domainEntity.SCONRef4 = projectedEntity.SCONRef4;
+            domainEntity.SLRPaidTD = projectedEntity.SLRPaidTD;
+            domainEntity.PGLRPaidTD = projectedEntity.PGLRPaidTD;
+            domainEntity.SMPPaidTD = projectedEntity.SMPPaidTD;
+            domainEntity.SAPPaidTD = projectedEntity.SAPPaidTD;
+            domainEntity.SPPPaidTD = projectedEntity.SPPPaidTD;
+            domainEntity.ShPPPaidTD = projectedEntity.ShPPPaidTD;
+            domainEntity.SPBPPaidTD = projectedEntity.SPBPPaidTD;
+            domainEntity.SNCPPaidTD = projectedEntity.SNCPPaidTD;
+            domainEntity.SSPPaid = projectedEntity.SSPPaid;
+            domainEntity.StartDateDay = projectedEntity.StartDateDay;
+            domainEntity.StartDateMonth = projectedEntity.StartDateMonth;
+            domainEntity.StartDateYear = projectedEntity.StartDateYear;
+            domainEntity.Surname = projectedEntity.Surname;
+            domainEntity.TaxCode = projectedEntity.TaxCode;
+            domainEntity.TaxGrossTD = projectedEntity.TaxGrossTD;
+            domainEntity.TaxRefund = projectedEntity.TaxRefund;
+            domainEntity.TotalContrib1 = projectedEntity.TotalContrib1;
+            domainEntity.TotalContrib2 = projectedEntity.TotalContrib2;
+            domainEntity.TotalContrib3 = projectedEntity.TotalContrib3;
+            domainEntity.TotalContrib4 = projectedEntity.TotalContrib4;
+            domainEntity.TotalTaxTD = projectedEntity.TotalTaxTD;
+            domainEntity.Week53 = projectedEntity.Week53;
+            domainEntity.WorksNumber = projectedEntity.WorksNumber;
+            domainEntity.YearEnd = projectedEntity.YearEnd;
+            domainEntity.YearStart = projectedEntity.YearStart;
+        }
     }
 }

@@ -26,5 +26,16 @@ namespace ExportDocuments.DomainServices.Mappings
                     , Tax = domainEntity.TaxPaid ?? 0
             };
         }
+
+        /// <summary>
+        /// Writes the summary figures back onto the pay values.
+        /// </summary>
+        public override void FromProjection(CurrentPayslipSummaryFigures projectedEntity, ref EmployeePayValuesEntity domainEntity)
+        {
+            domainEntity.TotalGross = projectedEntity.GrossPay;
+            domainEntity.RndNetPay = projectedEntity.NetPay;
+            domainEntity.EmployeeNIC = projectedEntity.NI;
+            domainEntity.TaxPaid = projectedEntity.Tax;
+        }
     }
 }

@@ -19,5 +19,13 @@ namespace ExportDocuments.DomainServices.Mappings
                 Name = domainEntity.Name
             };
         }
+
+        /// <summary>
+        /// Writes the name back onto the user; the identity stays as stored.
+        /// </summary>
+        public override void FromProjection(UserName projectedEntity, ref UserNameEntity domainEntity)
+        {
+            domainEntity.Name = projectedEntity.Name;
+        }
     }
 }

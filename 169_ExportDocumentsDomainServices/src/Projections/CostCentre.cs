@@ -1,17 +1,8 @@
 using System;
 using System.Transactions;
 using SDK.DomainServices;
-using SDK.DomainServices.Services;
-using SDK.DomainServices.Interfaces.Entities;
 using SDK.DomainServices.Projections;
 using SDK.DomainServices.Interfaces;
-using SDK.DomainServices.Specifications;
-using SDK.DomainServices.Specifications.Builders;
-using SDK.DomainServices.Exceptions;
-using SDK.DomainServices.Specifications.Sorting;
-using SDK.DomainServices.Specifications.Paging;
-using ExportDocuments.DomainServices.Interfaces.ServiceAgents;
-using ExportDocuments.DomainServices.Interfaces.DataProxies.Entities;
 using ExportDocuments.DomainServices.Interfaces.DataProxies.Navigation;
 
 namespace ExportDocuments.DomainServices.Projections

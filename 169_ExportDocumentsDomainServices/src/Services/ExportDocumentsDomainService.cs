@@ -1,5 +1,4 @@
 using SDK.DomainServices;
-using SDK.DomainServices.Interfaces.Services;
 
 namespace ExportDocuments.DomainServices.Services
 {

@@ -6,6 +6,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using SDK.DomainServices.Security;
+using UserName = ExportDocuments.DomainServices.Projections.UserName;
 using SDK.DomainServices.Projections;
 
 namespace ExportDocuments.DomainServices.Interfaces.DataProxies
