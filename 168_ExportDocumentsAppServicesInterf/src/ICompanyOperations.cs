@@ -1,7 +1,6 @@
 using System;
 using ExportDocuments.AppServices.Interfaces.DTOs;
 using SDK.API.Interfaces;
-using SDK.API.Interfaces.Domain;
 
 namespace ExportDocuments.AppServices.Interfaces
 {
