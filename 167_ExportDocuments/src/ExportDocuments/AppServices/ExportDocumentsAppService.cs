@@ -1,5 +1,4 @@
 using System;
-using Rapid.WebClient;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -8,7 +7,6 @@ using System.Text.RegularExpressions;
 
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
-using SDK.API.Interfaces.Enumerations.Payroll;
 using SDK.AppServices;
 using SDK.AppServices.Mappers;
 using SDK.CrossCutting;
@@ -17,7 +15,7 @@ using SDK.DomainServices.Interfaces;
 using SDK.ExternalServices.Interfaces;
 
 
-using Rapid.WebClient.ESS;
+using employee = Employee.Self.Service.employee;
 
 using Common.Services;
 using Common.Services.Extensions;
@@ -28,7 +26,6 @@ using ESSClient.Model;
 using ExportDocuments.AppServices.DataProxies;
 using ExportDocuments.AppServices.Interfaces;
 using ExportDocuments.AppServices.Interfaces.DTOs;
-using ExportDocuments.AppServices.Interfaces.DTOs.Employee;
 using ExportDocuments.AppServices.Interfaces.DTOs.OnlineDocuments;
 using ExportDocuments.AppServices.Interfaces.Enums;
 using ExportDocuments.AppServices.Interfaces.ServiceCache;
@@ -59,12 +56,10 @@ using ESSClient.Client;
 
 // Online License
 
-using ExportDocuments.AppServices.Operations.License;
 
 using System.Threading;
 using System.Diagnostics.CodeAnalysis;
 using ExportDocuments.AppServices.Settings;
-using ESSClient.api;
 using AccessRights = SDK.API.Interfaces.Enumerations.AccessRights;
 using Enums = ExportDocuments.AppServices.Interfaces.Enums;
 using ServiceCache = ExportDocuments.AppServices.Interfaces.ServiceCache;

@@ -11,11 +11,11 @@ namespace Online.Documents
     /// </summary>
     public class Settings : Rapid.IResponse, System.ComponentModel.DataAnnotations.IValidatableObject
     {
-        public Online.Documents.Settings_setupProgress setupProgress { get; set; }
+        public Online.Documents.IEmployerSettings_setupProgress setupProgress { get; set; }
         
-        public Online.Documents.Settings_manageEmails manageEmails { get; set; }
+        public Online.Documents.IEmployerSettings_manageEmails manageEmails { get; set; }
         
-        public Online.Documents.Settings_manageEmployees manageEmployees { get; set; }
+        public Online.Documents.IEmployerSettings_manageEmployees manageEmployees { get; set; }
 
         public System.Collections.Generic.IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> Validate(System.ComponentModel.DataAnnotations.ValidationContext validationContext)
         {

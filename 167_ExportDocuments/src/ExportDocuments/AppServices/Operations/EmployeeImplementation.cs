@@ -11,18 +11,13 @@ using ExportDocuments.AppServices.Service.ESS;
 using ExportDocuments.AppServices.Service.ESS.Interfaces;
 using ExportDocuments.DomainServices.Interfaces.DataProxies;
 using ExportDocuments.DomainServices.Interfaces.DataProxies.Navigation;
-using ExportDocuments.DomainServices.Interfaces.Helpers;
 using ExportDocuments.DomainServices.Projections;
-using Rapid.WebClient.SDK;
 using SDK.API.Interfaces;
 using SDK.AppServices;
 using SDK.CrossCutting;
 using SDK.DomainServices.Interfaces;
 using SDK.ExternalServices.Interfaces;
-using Common.DomainServices.Models;
-using Common.Services.DomainServices;
 using Common.Services.Extensions;
-using Common.Services.Services.Bearer;
 using Newtonsoft.Json;
 using EmployeeOnlineReportsSettings = ExportDocuments.DomainServices.Projections.EmployeeOnlineReportsSettings;
 

@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.Services.AppServices.Extensions;
 using Common.Services.Extensions;
 using ExportDocuments.AppServices.Interfaces;
 using ExportDocuments.AppServices.Interfaces.DTOs;
-using ExportDocuments.AppServices.Interfaces.DTOs.Configuration;
 using ExportDocuments.AppServices.Interfaces.Enums;
 using ExportDocuments.AppServices.Mappers;
-using ExportDocuments.AppServices.Resources;
 using ExportDocuments.AppServices.Service.ESS;
 using ExportDocuments.AppServices.Service.ESS.Interfaces;
 using ExportDocuments.DomainServices.Interfaces;

@@ -1,14 +1,9 @@
 using SDK.API.Interfaces;
-using SDK.API.Validation;
 using SDK.CrossCutting;
 using Common.Services;
 using Common.Services.CloudID;
 using Common.Services.Interfaces;
 using Common.Services.Interfaces.CloudId;
-using Common.Services.Interfaces.CloudId.v6;
-using Common.Services.AppServices;
-using Common.Services.AppServices.Utilities;
-using Common.Services.Helpers;
 using ExportDocuments.AppServices.Settings;
 using System;
 using System.Threading.Tasks;

@@ -1,5 +1,4 @@
 using SDK.API.Interfaces;
-using SDK.API.Validation;
 using SDK.CrossCutting;
 using Common.Services;
 using Common.Services.Interfaces;

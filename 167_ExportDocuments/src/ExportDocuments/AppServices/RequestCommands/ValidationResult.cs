@@ -1,5 +1,4 @@
 using SDK.API.Interfaces;
-using SDK.API.Validation;
 using System.Collections.Generic;
 
 namespace ExportDocuments.AppServices.RequestCommands

@@ -7,7 +7,6 @@ using ExportDocuments.AppServices.Interfaces.DTOs;
 using ExportDocuments.AppServices.Mappers;
 using ExportDocuments.AppServices.Service.ESS.Interfaces;
 using ExportDocuments.AppServices.Settings;
-using ExportDocuments.AppServices.Utilility;
 using ExportDocuments.DomainServices.Projections;
 using SDK.API.Interfaces;
 using SDK.CrossCutting;

@@ -1,0 +1,9 @@
+namespace Rapid
+{
+    /// <summary>
+    /// A model a service's answer is read into.
+    /// </summary>
+    public interface IResponse
+    {
+    }
+}
