@@ -28,6 +28,29 @@ namespace ExportDocuments.AppServices.Interfaces
 		/// <summary>
 		/// An unknown service
 		/// </summary>
-		Unknown
+		Unknown,
+		/// <summary>
+		/// Company services of the portal and the services an employee is registered for.
+		/// </summary>
+		Payslip,
+		Payroll,
+		PayrollGroup,
+		CakeHRInvitation,
+		EmployerPortalInvitation,
+		MyDetails,
+		P60s,
+		P11d,
+		WorkplaceViewWithPayroll,
+		/// <summary>
+		/// Other names callers give the services above.
+		/// </summary>
+		Docs = Documents,
+		Starters = StartersLeavers,
+		Unspecified = Unknown,
+		Cake = Hr,
+		OnlinePayslips = Payslips,
+		OnlineTimesheets = Timesheets,
+		OnlineDocuments = Documents,
+		OnlineStarters = StartersLeavers
 	}
 }

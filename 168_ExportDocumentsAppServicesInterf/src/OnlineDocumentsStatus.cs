@@ -10,6 +10,21 @@ namespace ExportDocuments.AppServices.Interfaces
 		Error,
 		Pending,
 		Published,
-		Cancelled
+		Cancelled,
+		/// <summary>
+		/// A document that failed validation, one being uploaded, one with errors, one imported.
+		/// </summary>
+		Failed,
+		InProgress,
+		HasErrors,
+		Imported,
+		/// <summary>
+		/// Other names callers give the states above.
+		/// </summary>
+		Cancel = Cancelled,
+		Ready = Ok,
+		Valid = Ok,
+		Success = Published,
+		ValidationError = Failed
     }
 }

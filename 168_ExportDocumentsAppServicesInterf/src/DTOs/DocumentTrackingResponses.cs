@@ -10,6 +10,13 @@ namespace ExportDocuments.AppServices.Interfaces.DTOs
 		/// </summary>
 		Unknown = 0,
 		Complete = 1,
-		Processing = 2
+		Processing = 2,
+		/// <summary>
+		/// The names the document service gives these responses.
+		/// </summary>
+		UnknownError = Unknown,
+		Ready = Complete,
+		Success = Complete,
+		Pending = Processing
 	}
 }

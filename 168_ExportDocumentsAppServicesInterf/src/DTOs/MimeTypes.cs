@@ -39,6 +39,32 @@ namespace ExportDocuments.AppServices.Interfaces.DTOs
 		/// an unset value.
 		/// </summary>
 		[Description("application/x-mspublisher")]
-		ApplicationXMspublisher = 0x9
+		ApplicationXMspublisher = 0x9,
+		[Description("text/html")]
+		HTML = 0xA,
+		[Description("image/jpeg")]
+		JPEG = 0xB,
+		[Description("image/png")]
+		PNG = 0xC,
+		[Description("text/plain")]
+		TXT = 0xD,
+		[Description("application/xml")]
+		XML = 0xE,
+		/// <summary>
+		/// The file extensions' names for the types above.
+		/// </summary>
+		Csv = TextCsv,
+		CSV = TextCsv,
+		Doc = ApplicationMsword,
+		Docx = ApplicationVndOpenxmlformatsOfficedocumentWordprocessingmlDocument,
+		DOCX = ApplicationVndOpenxmlformatsOfficedocumentWordprocessingmlDocument,
+		Pdf = ApplicationPdf,
+		PDF = ApplicationPdf,
+		Xls = ApplicationVndMsExcel,
+		Xlsx = ApplicationVndOpenxmlformatsOfficedocumentSpreadsheetmlSheet,
+		XLSX = ApplicationVndOpenxmlformatsOfficedocumentSpreadsheetmlSheet,
+		Ppt = ApplicationVndMsPowerpoint,
+		Pptx = ApplicationVndOpenxmlformatsOfficedocumentPresentationmlPresentation,
+		Pub = ApplicationXMspublisher
 	}
 }

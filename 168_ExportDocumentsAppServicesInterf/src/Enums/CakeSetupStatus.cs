@@ -11,6 +11,14 @@ namespace ExportDocuments.AppServices.Interfaces.Enums
 		NotStarted = 0,
 		InProgress = 1,
 		Complete = 2,
-		Error = 3
+		Error = 3,
+		/// <summary>
+		/// Other names callers give these states.
+		/// </summary>
+		Started = InProgress,
+		Pending = InProgress,
+		Completed = Complete,
+		Errored = Error,
+		Failed = Error
 	}
 }

@@ -10,6 +10,13 @@ namespace ExportDocuments.AppServices.Interfaces.Enums
 		/// </summary>
 		ExistsInService = 0,
 		AddToService = 1,
-		DeleteFromService = 2
+		DeleteFromService = 2,
+		/// <summary>
+		/// Other names callers give these states.
+		/// </summary>
+		ACTIVE = ExistsInService,
+		Existing = ExistsInService,
+		New = AddToService,
+		Removed = DeleteFromService
 	}
 }

@@ -16,6 +16,13 @@ using SDK.ExternalServices.Interfaces;
 
 
 using employee = Employee.Self.Service.employee;
+using ExportDocuments.DomainServices.Interfaces.DataProxies;
+using IValidationResult = SDK.API.Interfaces.IValidationResult;
+using Payslip = ExportDocuments.AppServices.Interfaces.DTOs.Payslip;
+using ValidationResultType = SDK.API.Interfaces.ValidationResultType;
+using ValidationResult = ExportDocuments.AppServices.RequestCommands.ValidationResult;
+using CompanyMapper = ExportDocuments.AppServices.Mappers.CompanyMapper;
+using CreateDocumentRequest = ExportDocuments.AppServices.Interfaces.DTOs.CreateDocumentRequest;
 
 using Common.Services;
 using Common.Services.Extensions;
@@ -67,7 +74,9 @@ using ESS_Service_Objects = ExportDocuments.AppServices.Interfaces.DTOs.ESS_Serv
 
 namespace ExportDocuments.AppServices
 {
-    public class ExportDocumentsAppService : BaseAppServices, IExportDocumentsAppService
+    public class ExportDocumentsAppService : BaseAppServices, IExportDocumentsAppService, IHistoricalOperations, IStatusOperations, IEmployeeOperations,
+        IManageEmployeeOperations, ICompanyOperations, IAccessRightsOperations, IPayslipsServiceOperations, IOnlineDocumentsOperations,
+        ICakeServiceOperations, ICacheOperations, IStarterOperations
     {
 
         /// <summary>
@@ -641,7 +650,7 @@ namespace ExportDocuments.AppServices
             return $"{DataPath()}\\ServiceCache\\";
         }
 
-        protected override string DataPath()
+        protected new string DataPath()
         {
             // This takes the parent of the database file's directory, so it needs
             // Token.DatabasePath to include at least two levels.
@@ -753,7 +762,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find HR information",
                     DebugInformation = "Cannot find the HR Managers permission group"
                 });
@@ -767,7 +776,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find HR information",
                     DebugInformation = "Cannot find the HR Managers permission group"
                 });
@@ -779,7 +788,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find Payslips information",
                     DebugInformation = "Cannot find the Payslips Managers permission group"
                 });
@@ -793,7 +802,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find Payslips information",
                     DebugInformation = "Cannot find the Payslips Managers permission group"
                 });
@@ -877,7 +886,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find HR information",
                     DebugInformation = "Cannot find the HR Managers permission group"
                 });
@@ -889,7 +898,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find HR information",
                     DebugInformation = "Cannot find the HR Managers permission group"
                 });
@@ -901,7 +910,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find Payslips information",
                     DebugInformation = "Cannot find the Payslips Managers permission group"
                 });
@@ -913,7 +922,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find Payslips information",
                     DebugInformation = "Cannot find the Payslips Managers permission group"
                 });
@@ -928,7 +937,7 @@ namespace ExportDocuments.AppServices
                 result.Data.AddRange(emailAddresses);
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "We were unable to delete the user from Online Services",
                     DebugInformation = "An active user cannot delete their own Sage account from Online Services"
                 });
@@ -1830,7 +1839,7 @@ namespace ExportDocuments.AppServices
                 result.Validation.Add(new ValidationResultClientImpl
                 {
                     Description =  "Unable to find any employees.",
-                    ResultType = ValidationResultType.Failure
+                    ResultType = ValidationResultType.Error
                 });
 
                 return result;
@@ -2119,7 +2128,7 @@ namespace ExportDocuments.AppServices
             {
                 Name = fileName,
                 Description = description, // used as label so we'll use the actual file name so that the employee sees it intact
-                Size = Convert.ToDouble(dto.FileSize),
+                Size = System.Convert.ToDouble(dto.FileSize),
                 MimeType = DocumentHelper.GetMimeType(dto.FileExtension),
                 Employee = employee == null ? null :
                 new EmployeeDocumentProperty()
@@ -2139,7 +2148,7 @@ namespace ExportDocuments.AppServices
                 if (!result.Validation.Any())
                 {
                     //If we don't get any error from the api calls, add a generic error message back to the client
-                    result.Validation.Add(new ValidationResultClientImpl() { Id = 0, Description = "Create Document: Unknown error", ResultType = ValidationResultType.Failure });
+                    result.Validation.Add(new ValidationResultClientImpl() { Id = 0, Description = "Create Document: Unknown error", ResultType = ValidationResultType.Error });
                 }
 
                 var create = result.Validation.Last();
@@ -2157,7 +2166,7 @@ namespace ExportDocuments.AppServices
                 {
                     if (!uploadResult.Validation.Any())
                     {
-                        uploadResult.Validation.Add(new ValidationResultClientImpl() { Id = 0, Description = "Upload Document: Unknown error", ResultType = ValidationResultType.Failure });
+                        uploadResult.Validation.Add(new ValidationResultClientImpl() { Id = 0, Description = "Upload Document: Unknown error", ResultType = ValidationResultType.Error });
                     }
 
                     var upload = uploadResult.Validation.Last();

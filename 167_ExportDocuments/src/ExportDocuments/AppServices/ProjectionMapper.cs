@@ -132,7 +132,7 @@ namespace ExportDocuments.AppServices
         public static Payslip Map(List<ViewOnlinepayslipsProjection> values,
                                   List<EssEmployee> employees,
                                   List<EmployeePayByNet> payByNets,
-                                  ESSClient.Model.Payslip.StatusEnum payslipStatus = ESSClient.Model.Payslip.StatusEnum.Pending,
+                                  ESSClient.Model.Payslip.StatusEnum payslipStatus = ESSClient.Model.Payslip.StatusEnum.PENDING,
                                   DateTime? publishDate = null)
         {
             // All rows in values are expected to belong to one payslip. The first row gives the
@@ -241,7 +241,7 @@ namespace ExportDocuments.AppServices
             {
                 Id = ToGuid(currentValues.TypedUID.PayslipUUID).ToString("D").ToLowerInvariant(),
                 EmploymentId = GetEmploymentId(currentValues.TypedUID.Reference, employees),
-                Status = ESSClient.Model.Payslip.StatusEnum.Pending,
+                Status = ESSClient.Model.Payslip.StatusEnum.PENDING,
                 PublishedDate = null,
                 Forename = currentValues.Forename,
                 Surname = currentValues.Surname,
@@ -833,7 +833,7 @@ namespace ExportDocuments.AppServices
             // Only the exact text "Pending" is Pending; anything else, including null, is Final.
             if ((value) == "Pending")
             {
-                return ESSClient.Model.Payslip.StatusEnum.Pending;
+                return ESSClient.Model.Payslip.StatusEnum.PENDING;
             }
             else
             {

@@ -35,7 +35,7 @@ namespace ExportDocuments.AppServices.DataProxies
                 }
                 // This path deliberately ignores the filter built above. Contains on the array is
                 // a linear scan per row, so the cost grows with employees times references.
-                var employees = Context.Employees.Find<HistoricalEmployee>()
+                var employees = Context.Employees.Read<HistoricalEmployee>()
                     .Where(e => employeeReferences.Contains(e.TypedUID.Reference)).ToList();
                 return new System.Collections.ObjectModel.Collection<HistoricalEmployee>(employees);
             }
@@ -99,7 +99,7 @@ namespace ExportDocuments.AppServices.DataProxies
             // returned.
             if (employeeReferences == null)
             {
-                return Context.EmployeeDocumentHosting.Find<EmployeeOnlineReportsSettings>();
+                return Context.EmployeeDocumentHosting.Read<EmployeeOnlineReportsSettings>();
             }
             var filter = new EmployeeDocumentHostingEntitySpecification()
                 .WithEmployeeReferences(employeeReferences);
@@ -108,7 +108,7 @@ namespace ExportDocuments.AppServices.DataProxies
                 return Context.EmployeeDocumentHosting.Find<EmployeeOnlineReportsSettings>(filter);
             }
 
-            var settings = Context.EmployeeDocumentHosting.Find<EmployeeOnlineReportsSettings>()
+            var settings = Context.EmployeeDocumentHosting.Read<EmployeeOnlineReportsSettings>()
                 .Where(e => employeeReferences.Contains(e.TypedUID.Reference)).ToList();
             return new System.Collections.ObjectModel.Collection<EmployeeOnlineReportsSettings>(settings);
         }
@@ -119,7 +119,7 @@ namespace ExportDocuments.AppServices.DataProxies
             // settings.
             if (employeeReferences == null)
             {
-                return Context.EmployeeBankAccounts.Find<EssEmployeeBankDetails>();
+                return Context.EmployeeBankAccounts.Read<EssEmployeeBankDetails>();
             }
             else
             {
@@ -130,7 +130,7 @@ namespace ExportDocuments.AppServices.DataProxies
                     return Context.EmployeeBankAccounts.Find<EssEmployeeBankDetails>(filter);
                 }
 
-                var settings = Context.EmployeeBankAccounts.Find<EssEmployeeBankDetails>()
+                var settings = Context.EmployeeBankAccounts.Read<EssEmployeeBankDetails>()
                     .Where(e => employeeReferences.Contains(e.TypedUID.Reference)).ToList();
                 return new System.Collections.ObjectModel.Collection<EssEmployeeBankDetails>(settings);
             }
@@ -138,7 +138,7 @@ namespace ExportDocuments.AppServices.DataProxies
         
         public ICollection<EmployeeOnlineReportsSettings> GetEmployeeOnlineReportsSettings()
         {
-            return Context.EmployeeDocumentHosting.Find<EmployeeOnlineReportsSettings>();
+            return Context.EmployeeDocumentHosting.Read<EmployeeOnlineReportsSettings>();
         }
 
         public ICollection<CostCentre> GetCostCentres()
@@ -184,7 +184,7 @@ namespace ExportDocuments.AppServices.DataProxies
                 {
                     return Context.Employees.Find<EmployeeSetup>(filter);
                 }
-                var employees = Context.Employees.Find<EmployeeSetup>()
+                var employees = Context.Employees.Read<EmployeeSetup>()
                     .Where(e => employeeReferences.Contains(e.TypedUID.Reference)).ToList();
                 return new System.Collections.ObjectModel.Collection<EmployeeSetup>(employees);
             }
@@ -204,7 +204,7 @@ namespace ExportDocuments.AppServices.DataProxies
             {
                 return Context.Employees.Find<EmployeeEmailFormatDetails>(filter);
             }
-            var employees = Context.Employees.Find<EmployeeEmailFormatDetails>()
+            var employees = Context.Employees.Read<EmployeeEmailFormatDetails>()
                 .Where(e => employeeReferences.Contains(e.TypedUID.Reference)).ToList();
             return new System.Collections.ObjectModel.Collection<EmployeeEmailFormatDetails>(employees);
         }
@@ -220,7 +220,7 @@ namespace ExportDocuments.AppServices.DataProxies
                 {
                     return Context.EmployeePayValues.Find<CurrentPayslipSummaryFigures>(filter);
                 }
-                var figures = Context.EmployeePayValues.Find<CurrentPayslipSummaryFigures>()
+                var figures = Context.EmployeePayValues.Read<CurrentPayslipSummaryFigures>()
                     .Where(e => employeeReferences.Contains(e.TypedUID.Reference)).ToList();
                 return new System.Collections.ObjectModel.Collection<CurrentPayslipSummaryFigures>(figures);
             }
@@ -267,7 +267,7 @@ namespace ExportDocuments.AppServices.DataProxies
                 {
                     return Context.Employees.Find<EmployeeName>(filter);
                 }
-                var employees = Context.Employees.Find<EmployeeName>()
+                var employees = Context.Employees.Read<EmployeeName>()
                     .Where(e => employeeReferences.Contains(e.TypedUID.Reference)).ToList();
                 return new System.Collections.ObjectModel.Collection<EmployeeName>(employees);
             }
@@ -283,7 +283,7 @@ namespace ExportDocuments.AppServices.DataProxies
             {
                 return Context.Employees.Find<EssEmployee>(filter);
             }
-            var employees = Context.Employees.Find<EssEmployee>()
+            var employees = Context.Employees.Read<EssEmployee>()
                 .Where(e => employeeReferences.Contains(e.TypedUID.Reference)).ToList();
             return new System.Collections.ObjectModel.Collection<EssEmployee>(employees);
         }

@@ -6,6 +6,7 @@ using SDK.CrossCutting;
 using SDK.DomainServices;
 using SDK.DomainServices.Projections;
 using SDK.DomainServices.Security;
+using UserName = ExportDocuments.DomainServices.Projections.UserName;
 
 using ExportDocuments.DomainServices.Interfaces.DataProxies;
 using ExportDocuments.DomainServices.Projections;

@@ -11,7 +11,7 @@ namespace ExportDocuments.AppServices.Mappers
         /// name when no Description exists; the first match in enum order wins, so "united" returns
         /// whichever matching code is declared first.
         /// </summary>
-        public static string GetCountryCodeFromCountry(string country)
+        public static string GetCountryCodeFromCountry(this string country)
         {
             var values = Enum.GetValues(typeof(ISOCountryCodes));
             try

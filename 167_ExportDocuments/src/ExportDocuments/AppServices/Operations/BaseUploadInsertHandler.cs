@@ -1,4 +1,5 @@
 using SDK.API.Interfaces;
+using IValidationResult = SDK.API.Interfaces.IValidationResult;
 using SDK.AppServices;
 using SDK.CrossCutting;
 using SDK.DomainServices.Interfaces;
@@ -47,7 +48,7 @@ namespace ExportDocuments.AppServices.Operations
             CacheOperations = cacheOperations;
         }
 
-        internal abstract List<T> GetData(List<int> employeeReferences, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.Unpublish, DateTime? publishDate = null);
+        internal abstract List<T> GetData(List<int> employeeReferences, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.PENDING, DateTime? publishDate = null);
 
         internal abstract bool DoesCacheExist();
 
@@ -80,7 +81,7 @@ namespace ExportDocuments.AppServices.Operations
         }
 
         internal IResult InsertOrUpdate(ICollection<int> employeeReferences, string accessToken = null, bool suppressEmail = false,
-                                        ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.Unpublish, DateTime? publishDate = null, bool suppressNotifications = false)
+                                        ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.PENDING, DateTime? publishDate = null, bool suppressNotifications = false)
         {
             var result = new Result();
 

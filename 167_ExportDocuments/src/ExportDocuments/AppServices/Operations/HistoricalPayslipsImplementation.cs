@@ -55,7 +55,7 @@ namespace ExportDocuments.AppServices.Operations
             this.payslipService = null;
         }
 
-        internal override List<ExportDocuments.AppServices.Interfaces.DTOs.Payslip> GetData(List<int> employeeReferences, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.Published, DateTime? publishDate = null)
+        internal override List<ExportDocuments.AppServices.Interfaces.DTOs.Payslip> GetData(List<int> employeeReferences, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.PUBLISHED, DateTime? publishDate = null)
         {
             ICollection<EssEmployee> payrollEmployees = Navigation.EssEmployees(employeeReferences.ToArray());
 
@@ -117,7 +117,7 @@ namespace ExportDocuments.AppServices.Operations
             {
                 foreach (var item in itemsToInsert)
                 {
-                    item.Status = ESSClient.Model.Payslip.StatusEnum.Published;
+                    item.Status = ESSClient.Model.Payslip.StatusEnum.PUBLISHED;
                     item.PublishedDate = DateTime.Today;
                 }
             }
@@ -131,7 +131,7 @@ namespace ExportDocuments.AppServices.Operations
             // behave alike when email is suppressed.
             if (suppressEmail)
             {
-                itemToInsert.Status = ESSClient.Model.Payslip.StatusEnum.Published;
+                itemToInsert.Status = ESSClient.Model.Payslip.StatusEnum.PUBLISHED;
                 itemToInsert.PublishedDate = DateTime.Today;
             }
 

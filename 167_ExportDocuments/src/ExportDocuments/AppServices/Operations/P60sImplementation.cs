@@ -74,7 +74,7 @@ namespace ExportDocuments.AppServices.Operations
             this.taxYears = null;
         }
 
-        internal override List<P60> GetData(List<int> employeeReferences, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.Published, DateTime? publishDate = null)
+        internal override List<P60> GetData(List<int> employeeReferences, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.PUBLISHED, DateTime? publishDate = null)
         {
             var result = new Result();
             List<P60Data> p60s = null;

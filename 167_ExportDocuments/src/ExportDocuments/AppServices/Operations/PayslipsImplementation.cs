@@ -77,7 +77,7 @@ namespace ExportDocuments.AppServices.Operations
         /// Groups payslips by Uuid, so every projection sharing one Uuid is mapped together into a
         /// single Payslip.
         /// </summary>
-        internal override List<Payslip> GetData(List<int> employeeReferences, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.View, DateTime? publishDate = null)
+        internal override List<Payslip> GetData(List<int> employeeReferences, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.PUBLISHED, DateTime? publishDate = null)
         {
             var employees = employeeReferences.ToArray();
 
@@ -234,18 +234,18 @@ namespace ExportDocuments.AppServices.Operations
         }
 
         /// <summary>
-        /// An unmapped status falls back to View, the same value as the GetData default.
+        /// An unmapped status falls back to PUBLISHED, the same value as the GetData default.
         /// </summary>
         private ESSClient.Model.Payslip.StatusEnum MapSdkStatusEnumToEssClient(ExportDocumentPublishStatus sdkStatus)
         {
             switch (sdkStatus)
             {
-                case ExportDocumentPublishStatus.View:
-                    return ESSClient.Model.Payslip.StatusEnum.View;
-                case ExportDocumentPublishStatus.Print:
-                    return ESSClient.Model.Payslip.StatusEnum.Print;
+                case ExportDocumentPublishStatus.PUBLISHED:
+                    return ESSClient.Model.Payslip.StatusEnum.PUBLISHED;
+                case ExportDocumentPublishStatus.PENDING:
+                    return ESSClient.Model.Payslip.StatusEnum.PENDING;
                 default:
-                    return ESSClient.Model.Payslip.StatusEnum.View;
+                    return ESSClient.Model.Payslip.StatusEnum.PUBLISHED;
             }
         }
     }

@@ -103,7 +103,7 @@ namespace ExportDocuments.AppServices.Service.ESS
                                         previousEmploymentTaxDeducted: p60.PreviousEmploymentTaxDeducted,
                                         publishedOn: p60.PublishedOn,
                                         sharedParental: p60.SharedParental,
-                                        status: CreateP60Request.StatusEnum.Published,
+                                        status: CreateP60Request.StatusEnum.PUBLISHED,
                                         studentLoanDeductions: Convert.ToInt32(p60.StudentLoanDeductions),
                                         taxYear: taxYearId,
                                         totalForYearEmploymentPay: p60.TotalForYearEmploymentPay,
@@ -159,7 +159,7 @@ namespace ExportDocuments.AppServices.Service.ESS
                                 previousEmploymentTaxDeducted: p60.PreviousEmploymentTaxDeducted,
                                 publishedOn: p60.PublishedOn,
                                 sharedParental: p60.SharedParental,
-                                status: UpdateP60Request.StatusEnum.Published,
+                                status: UpdateP60Request.StatusEnum.PUBLISHED,
                                 studentLoanDeductions: Convert.ToInt32(p60.StudentLoanDeductions),
                                 totalForYearEmploymentPay: p60.TotalForYearEmploymentPay,
                                 totalForYearEmploymentTaxDeducted: p60.TotalForYearEmploymentTaxDeducted);
@@ -270,7 +270,7 @@ namespace ExportDocuments.AppServices.Service.ESS
         /// Returns null when the request fails, when the response has no data, or when an exception
         /// is handled. Callers must tell null apart from an empty list.
         /// </summary>
-        public List<(ushort startYear, string id)> GetTaxYearIds(string bearerToken)
+        public List<(ushort StartOfTaxYear, string VisibleFromDate)> GetTaxYearIds(string bearerToken)
         {
             try
             {
@@ -368,7 +368,7 @@ namespace ExportDocuments.AppServices.Service.ESS
                 {
                     foreach (var item in requestBody.P60s)
                     {
-                        item.Status = CreateP60Request.StatusEnum.Draft;
+                        item.Status = CreateP60Request.StatusEnum.PENDING;
                         // DateTime.Today is local midnight, and the quoted Z is literal text, not
                         // a UTC conversion. The time part is therefore always zero, for example
                         // "2024-04-06T00:00:00Z".
@@ -402,7 +402,7 @@ namespace ExportDocuments.AppServices.Service.ESS
 
                 if (suppressEmail)
                 {
-                    requestBody.Status = UpdateP60Request.StatusEnum.Draft;
+                    requestBody.Status = UpdateP60Request.StatusEnum.PENDING;
                     // This uses the same literal-Z, local-midnight stamp as InsertP60, replacing
                     // any PublishedOn the certificate carried.
                     requestBody.PublishedOn = DateTime.Today.ToString("yyyy'-'MM'-'dd'T'HH':'mm':'ss'Z'");

@@ -275,6 +275,58 @@ namespace ExportDocuments.AppServices.Service.ESS
             }
         }
 
+        /// <summary>
+        /// Asynchronous form of GetPayslips: the same paging, and an empty list on any exception.
+        /// </summary>
+        public async Task<IList<Payslip>> GetPayslipsAsync(string bearerToken, string companyId)
+        {
+            try
+            {
+                var payslips = new List<Payslip>();
+                var token = (string)null;
+                do
+                {
+                    var response = await _coreApi.PayslipsCompaniesCompanyIdPayslipsGetAsyncWithHttpInfo(companyId, bearerToken, null, null, token, null, null);
+
+                    if (response.StatusCode != 200)
+                    {
+                        this.AddError(response);
+                        token = null;
+                        continue;
+                    }
+
+                    token = response?.Data?.NextToken;
+
+                    payslips.AddRange(GetPayslipsFromResponse(response.Data.Items));
+                } while (!string.IsNullOrEmpty(token));
+                return payslips;
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+            return new List<Payslip>();
+        }
+
+        /// <summary>
+        /// Creates the one payslip as a create request of its own; only 201 Created counts as
+        /// success.
+        /// </summary>
+        public async Task InsertPayslipAsync(Payslip payslip, string bearerToken, string companyId, string employmentId, bool suppressEmail = false)
+        {
+            try
+            {
+                var request = GetCreateRequest(new List<Payslip> { payslip }, suppressEmail);
+                JsonMapper.Log(request);
+                var response = await _coreApi.PayslipsCompaniesCompanyIdPayslipsPostAsyncWithHttpInfo(request, bearerToken, companyId);
+                if (response.StatusCode != 201) { this.AddError(response); }
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+        }
+
         #region ESS Interface
 
         /// <summary>

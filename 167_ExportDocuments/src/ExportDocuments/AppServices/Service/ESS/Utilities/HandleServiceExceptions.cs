@@ -163,7 +163,7 @@ namespace ExportDocuments.AppServices.Service.ESS.Utilities
                         new ValidationResultClientImpl
                         {
                             Id = 403,
-                            ResultType = ValidationResultType.Fatal,
+                            ResultType = ValidationResultType.Error,
                             Description = we.InnerException?.Message ?? we.Message
                         }
                     );
@@ -255,7 +255,7 @@ namespace ExportDocuments.AppServices.Service.ESS.Utilities
                 case HttpStatusCode.Unauthorized:
                 case HttpStatusCode.Forbidden:
                 case HttpStatusCode.NotFound:
-                    return ValidationResultType.Fatal;
+                    return ValidationResultType.Error;
             }
 
             if (statusCode == HttpStatusCode.OK ||
@@ -263,7 +263,7 @@ namespace ExportDocuments.AppServices.Service.ESS.Utilities
                 statusCode == HttpStatusCode.Accepted ||
                 statusCode == HttpStatusCode.NoContent)
             {
-                return ValidationResultType.Success;
+                return ValidationResultType.Information;
             }
 
             return ValidationResultType.Error;

@@ -1,0 +1,28 @@
+using System;
+using System.Linq;
+using SDK.CrossCutting;
+using SDK.DomainServices;
+
+namespace ExportDocuments.DomainServices.Specifications
+{
+	/// <summary>
+	/// Filters the payroll users' access rights by user and by right; each filter adds to the
+	/// others, so a right is kept only when it passes all of them.
+	/// </summary>
+	public class AccessRightsSpecification : CompositeSpecification<AccessRightEntity>
+	{
+		public AccessRightsSpecification WithUserIds( int[] userIds )
+		{
+			AndExpression( arg => userIds.Contains( ( (AccessRightIdentifier)arg.UID ).UserReference ), "WithUserIds", userIds );
+
+			return this;
+		}
+
+		public AccessRightsSpecification WithAccessRights( AccessRights[] accessRights )
+		{
+			AndExpression( arg => accessRights.Contains( ( (AccessRightIdentifier)arg.UID ).AccessRightReference ), "WithAccessRights", accessRights );
+
+			return this;
+		}
+	}
+}
