@@ -3,7 +3,7 @@ namespace Common.Services.Extensions
     using SDK.API.Interfaces;
 
     /// <summary>
-    /// Reads whether a result or a log holds no error.
+    /// Reads whether a result or a log holds no error, and gathers one result's log into another's.
     /// </summary>
     public static class TypeHelpers
     {
@@ -20,6 +20,23 @@ namespace Common.Services.Extensions
         public static bool Fail(this IValidationCollection log)
         {
             return !log.Succeeded;
+        }
+
+        /// <summary>
+        /// Adds every entry of another result's log to this result's log; a null result adds
+        /// nothing.
+        /// </summary>
+        public static void AddToLog(this IResult result, IResult other)
+        {
+            if (other?.Validation == null)
+            {
+                return;
+            }
+
+            foreach (var entry in other.Validation)
+            {
+                result.Validation.Add(entry);
+            }
         }
     }
 }

@@ -50,7 +50,7 @@ namespace ExportDocuments.AppServices
                 {
                     case SDK.DomainServices.Interfaces.EmployeePaymentPeriod.Annually:
                         return ESSClient.Model.Employment.PayFrequencyEnum.Annually;
-                    case SDK.DomainServices.Interfaces.EmployeePaymentPeriod.FortNightly:
+                    case SDK.DomainServices.Interfaces.EmployeePaymentPeriod.Fortnightly:
                         return ESSClient.Model.Employment.PayFrequencyEnum.Fortnightly;
                     case SDK.DomainServices.Interfaces.EmployeePaymentPeriod.FourWeekly:
                         return ESSClient.Model.Employment.PayFrequencyEnum.FourWeekly;
@@ -100,7 +100,7 @@ namespace ExportDocuments.AppServices
                                                hostingDTO?.OnlinePayslipsEmailAddress,
                                                null,
                                                MapPayFrequency(employee.PaymentPeriod),
-                                               employee.DirectorStatus != SDK.DomainServices.Interfaces.EmployeeDirectorStatus.No,
+                                               employee.DirectorStatus != SDK.DomainServices.Interfaces.DirectorStatus.NonDirector,
                                                departmentDTO?.DepartmentReference.ToString(),
                                                departmentDTO?.DepartmentName,
                                                costCentreDTO?.ShortReference.ToString(),
@@ -539,7 +539,7 @@ namespace ExportDocuments.AppServices
             {
                 Forename = employee.Forename,
                 Surname = employee.Surname,
-                IsDirector = employee.DirectorStatus != SDK.DomainServices.Interfaces.EmployeeDirectorStatus.No,
+                IsDirector = employee.DirectorStatus != SDK.DomainServices.Interfaces.DirectorStatus.NonDirector,
                 ReceiveOnlineReports = payslipSettings.UseOnlineReports,
                 Reference = employee.TypedUID.Reference,
                 HasDuplicateEmailAddress = false,
@@ -792,17 +792,17 @@ namespace ExportDocuments.AppServices
             switch (value)
             {
                 case "Annually":
-                    return ESSClient.Model.Payslip.PaymentPeriodEnum.Annually;
+                    return ESSClient.Model.Payslip.PaymentPeriodEnum.ANNUALLY;
                 case "Fortnightly":
-                    return ESSClient.Model.Payslip.PaymentPeriodEnum.Fortnightly;
+                    return ESSClient.Model.Payslip.PaymentPeriodEnum.FORTNIGHTLY;
                 case "Four Weekly":
-                    return ESSClient.Model.Payslip.PaymentPeriodEnum.FourWeekly;
+                    return ESSClient.Model.Payslip.PaymentPeriodEnum.FOURWEEKLY;
                 case "Monthly":
-                    return ESSClient.Model.Payslip.PaymentPeriodEnum.Monthly;
+                    return ESSClient.Model.Payslip.PaymentPeriodEnum.MONTHLY;
                 // Anything not listed, including null and unexpected spellings, becomes Weekly.
                 // Matching is exact and case-sensitive.
                 default:
-                    return ESSClient.Model.Payslip.PaymentPeriodEnum.Weekly;
+                    return ESSClient.Model.Payslip.PaymentPeriodEnum.WEEKLY;
             }
         }
 
@@ -811,33 +811,33 @@ namespace ExportDocuments.AppServices
             switch (value)
             {
                 case "BACS":
-                    return ESSClient.Model.Payslip.PaymentMethodEnum.Bacs;
+                    return ESSClient.Model.Payslip.PaymentMethodEnum.BACS;
                 case "Cheque":
-                    return ESSClient.Model.Payslip.PaymentMethodEnum.Cheque;
+                    return ESSClient.Model.Payslip.PaymentMethodEnum.CHEQUE;
                 case "Credit Transfer":
-                    return ESSClient.Model.Payslip.PaymentMethodEnum.CreditTransfer;
+                    return ESSClient.Model.Payslip.PaymentMethodEnum.CREDITTRANSFER;
                 case "Direct BACS":
-                    return ESSClient.Model.Payslip.PaymentMethodEnum.DirectBacs;
+                    return ESSClient.Model.Payslip.PaymentMethodEnum.DIRECTBACS;
                 case "Sage Payments":
-                    return ESSClient.Model.Payslip.PaymentMethodEnum.SagePayments;
+                    return ESSClient.Model.Payslip.PaymentMethodEnum.SAGEPAYMENTS;
                 case "Salary Payments":
-                    return ESSClient.Model.Payslip.PaymentMethodEnum.SalaryPayments;
+                    return ESSClient.Model.Payslip.PaymentMethodEnum.SALARYPAYMENTS;
                 // Unlisted or null methods are treated as Cash.
                 default:
-                    return ESSClient.Model.Payslip.PaymentMethodEnum.Cash;
+                    return ESSClient.Model.Payslip.PaymentMethodEnum.CASH;
             }
         }
 
         private static ESSClient.Model.Payslip.StatusEnum MapStatus(string value)
         {
-            // Only the exact text "Pending" is Pending; anything else, including null, is Final.
+            // Only the exact text "Pending" is PENDING; anything else, including null, is PUBLISHED.
             if ((value) == "Pending")
             {
                 return ESSClient.Model.Payslip.StatusEnum.PENDING;
             }
             else
             {
-                return ESSClient.Model.Payslip.StatusEnum.Final;
+                return ESSClient.Model.Payslip.StatusEnum.PUBLISHED;
             }
         }
 

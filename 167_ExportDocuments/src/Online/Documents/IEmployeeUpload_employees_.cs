@@ -163,8 +163,9 @@ namespace Online.Documents {
         }
 
         /// <summary>
-        /// This maps the period to the payFrequency code: Weekly 0, Monthly 1, Yearly 2, Daily 3,
-        /// FortNightly 4. Any other value gives -1, which ValidateEmployee then reports as invalid.
+        /// This maps the period to the payFrequency code: Weekly 0, Monthly 1, Annually 2,
+        /// Fortnightly 4 (code 3, daily, is a period the payroll does not have). Any other value
+        /// gives -1, which ValidateEmployee then reports as invalid.
         /// </summary>
         public static int ParseEmployeePaymentPeriod (EmployeePaymentPeriod period) {
             switch (period) {
@@ -174,13 +175,10 @@ namespace Online.Documents {
                 case EmployeePaymentPeriod.Monthly:
                     return 1;
 
-                case EmployeePaymentPeriod.Yearly:
+                case EmployeePaymentPeriod.Annually:
                     return 2;
 
-                case EmployeePaymentPeriod.Daily:
-                    return 3;
-
-                case EmployeePaymentPeriod.FortNightly:
+                case EmployeePaymentPeriod.Fortnightly:
                     return 4;
 
                 default:

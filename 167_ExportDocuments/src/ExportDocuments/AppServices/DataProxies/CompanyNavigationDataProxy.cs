@@ -239,7 +239,7 @@ namespace ExportDocuments.AppServices.DataProxies
                 {
                     return Context.P60Information.Find<P60Data>(filter);
                 }
-                var p60Data = Context.P60Information.Find<P60Data>()
+                var p60Data = Context.P60Information.Read<P60Data>()
                     .Where(e => employeeReferences.Contains(e.TypedUID.Reference)).ToList();
                 return new System.Collections.ObjectModel.Collection<P60Data>(p60Data);
             }

@@ -10,6 +10,7 @@ using SDK.AppServices;
 using SDK.CrossCutting;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
+using SDK.DomainServices.Projections;
 using SDK.ExternalServices.Interfaces;
 using System;
 using System.Collections.Generic;

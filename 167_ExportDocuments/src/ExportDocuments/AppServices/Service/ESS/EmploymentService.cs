@@ -187,7 +187,7 @@ namespace ExportDocuments.AppServices.Service.ESS
                 do
                 {
                     var response = _coreApi.CoreCompaniesCompanyIdEmploymentsGetWithHttpInfo(companyId, bearerToken,
-                        pageSize: RuntimeSettings.Instance.DownloadPageSize, nextToken: next);
+                        maxPageSize: RuntimeSettings.Instance.DownloadPageSize, nextToken: next);
 
                     // On a failed page, clearing next makes the continue fall through to the loop
                     // test and end the loop. Items from earlier pages are kept and returned.

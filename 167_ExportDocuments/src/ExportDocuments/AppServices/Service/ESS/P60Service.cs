@@ -105,7 +105,7 @@ namespace ExportDocuments.AppServices.Service.ESS
                                         sharedParental: p60.SharedParental,
                                         status: CreateP60Request.StatusEnum.PUBLISHED,
                                         studentLoanDeductions: Convert.ToInt32(p60.StudentLoanDeductions),
-                                        taxYear: taxYearId,
+                                        taxYearId: taxYearId,
                                         totalForYearEmploymentPay: p60.TotalForYearEmploymentPay,
                                         totalForYearEmploymentTaxDeducted: p60.TotalForYearEmploymentTaxDeducted)
                                     );
@@ -122,8 +122,8 @@ namespace ExportDocuments.AppServices.Service.ESS
         private UpdateP60Request GetUpdateRequest(P60 p60, bool suppressEmail = false, bool suppressNotifications = false)
         {
             return new UpdateP60Request(
-                                suppressemail: suppressEmail,
-                                suppressnotifications: suppressNotifications,
+                                suppressEmails: suppressEmail,
+                                suppressNotifications: suppressNotifications,
                                 adoption: p60.Adoption,
                                 bereavement: p60.Bereavement,
                                 neonatal: p60.Neonatal,

@@ -117,8 +117,8 @@ namespace ExportDocuments.AppServices.Service.ESS
                     Loans = p.Loans,
                     NationalInsurance = p.NationalInsurance,
                     NiNumber = p.NiNumber,
-                    PaymentMethod = p.PaymentMethod,
-                    PaymentPeriod = p.PaymentPeriod,
+                    PaymentMethod = ByName<PayslipRecord.PaymentMethodEnum, ESSClient.Model.Payslip.PaymentMethodEnum>(p.PaymentMethod),
+                    PaymentPeriod = ByName<PayslipRecord.PaymentPeriodEnum, ESSClient.Model.Payslip.PaymentPeriodEnum>(p.PaymentPeriod),
                     Payments = p.Payments,
                     Pension = p.Pension,
                     PensionInc = p.PensionInc,
@@ -138,7 +138,7 @@ namespace ExportDocuments.AppServices.Service.ESS
                     Spbp = p.Spbp,
                     Spp = p.Spp,
                     Ssp = p.Ssp,
-                    Status = p.Status.Value,
+                    Status = ByName<PayslipRecord.StatusEnum, ESSClient.Model.Payslip.StatusEnum>(p.Status).Value,
                     StudentLoan = p.StudentLoan,
                     Surname = p.Surname,
                     TaxCode = p.TaxCode,
@@ -150,6 +150,15 @@ namespace ExportDocuments.AppServices.Service.ESS
                 });
             }
             return collection;
+        }
+
+        /// <summary>
+        /// The record's enums number their members differently from the payslip's, so a value is
+        /// carried over by its name.
+        /// </summary>
+        private static TTo? ByName<TFrom, TTo>(TFrom? value) where TFrom : struct, Enum where TTo : struct, Enum
+        {
+            return value.HasValue ? (TTo?)Enum.Parse(typeof(TTo), value.Value.ToString()) : null;
         }
 
         /// <summary>
