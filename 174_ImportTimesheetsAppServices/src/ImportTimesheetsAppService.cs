@@ -22,6 +22,7 @@ namespace ImportTimesheets.AppServices
     using SDK.CrossCutting;
     using SDK.DomainServices.Interfaces;
     using SDK.DomainServices.Projections;
+    using ValidationResultType = SDK.API.Interfaces.ValidationResultType;
     using SDK.ExternalServices.Interfaces;
     using ESSClient.Api;
     using ESSClient.Client;
@@ -166,27 +167,27 @@ namespace ImportTimesheets.AppServices
 
                 var employeeCollection = company.Navigation.TimesheetsEmployees(query.IncludeHistoricalLeavers, query.IncludeCurrentYearLeavers, query.IncludeOnHold, query.IncludeOnHoliday, query.EmployeeReferences);
 
-                var refs = employeeCollection.Select(e => e.UID.Reference).ToArray();
+                var refs = employeeCollection.Select(e => e.TypedUID.Reference).ToArray();
                 var accessDetails = company.Navigation.EmployeeOnlineAccessSettings(refs);
 
                 result.Data.Employees = new List<TimesheetsEmployeeDTO>();
 
                 foreach (var employee in employeeCollection)
                 {
-                    var access = accessDetails.Where(d => d.UID.Reference == employee.UID.Reference).FirstOrDefault();
+                    var access = accessDetails.Where(d => d.TypedUID.Reference == employee.TypedUID.Reference).FirstOrDefault();
 
                     //find cost centre
                     CostCentre costCentre = null;
                     if (costCentres != null)
                     {
-                        costCentre = costCentres.Where(c => c.UID.Reference == employee.CostCentre.Reference).FirstOrDefault();
+                        costCentre = costCentres.Where(c => c.TypedUID.Reference == ((SDK.DomainServices.CostCentreIdentifier)employee.CostCentre).Reference).FirstOrDefault();
                     }
 
                     //find department
                     Department department = null;
                     if (departments != null)
                     {
-                        department = departments.Where(d => d.UID.Reference == employee.Department.Reference).FirstOrDefault();
+                        department = departments.Where(d => d.TypedUID.Reference == ((SDK.DomainServices.DepartmentIdentifier)employee.Department).Reference).FirstOrDefault();
                     }
 
                     if (query.IncludeServiceDetails)
@@ -549,12 +550,12 @@ namespace ImportTimesheets.AppServices
                         // Only employees named in the fetched timesheets are loaded, by their
                         // UUIDs.
                         ICollection<TimesheetsEmployee> employees = company.Navigation.TimesheetsEmployees(uuids.ToArray());
-                        int[] refs = employees.Select(e => e.UID.Reference).ToArray();
+                        int[] refs = employees.Select(e => e.TypedUID.Reference).ToArray();
                         ICollection<EmployeeOnlineAccessSettings> accessDetails = company.Navigation.EmployeeOnlineAccessSettings(refs);
                         ICollection<EmployeePayment> employeePayments = company.Navigation.EmployeePayments(refs);
                         // Lookups are loaded for every employee to build company-wide suggestions,
                         // while the matching set holds only these employees' own mappings.
-                        ICollection<EmployeeTimesheetLookup> allEmployeeTimesheetLookups = company.Navigation.EmployeeTimesheetLookups();
+                        ICollection<EmployeeTimesheetLookup> allEmployeeTimesheetLookups = company.Navigation.EmployeeTimesheetLookups(null);
                         ICollection<EmployeeTimesheetLookup> matchingEmployeeTimesheetLookups = company.Navigation.EmployeeTimesheetLookups(refs);
 
                         foreach (var timesheet in approvedTimesheets)
@@ -564,7 +565,7 @@ namespace ImportTimesheets.AppServices
                             TimesheetsEmployee employee = employees.Where(e => String.Compare(e.EmployeeUUID, timesheet.EmployeeId, true) == 0).FirstOrDefault();
                             if (employee != null)
                             {
-                                var access = accessDetails.Where(a => a.UID.Reference == employee.UID.Reference).FirstOrDefault();
+                                var access = accessDetails.Where(a => a.TypedUID.Reference == employee.TypedUID.Reference).FirstOrDefault();
                                 if (access != null)
                                 {
                                     //create the bucket list
@@ -597,7 +598,7 @@ namespace ImportTimesheets.AppServices
                                     }
 
                                     //Find payment lookup line
-                                    var payments = employeePayments.Where(p => p.Reference == employee.UID.Reference);
+                                    var payments = employeePayments.Where(p => p.Reference == employee.TypedUID.Reference);
                                     // An employee with no payroll payments is still returned,
                                     // mapped with an empty payment list, so the timesheet can be
                                     // shown.
@@ -612,7 +613,7 @@ namespace ImportTimesheets.AppServices
                                             {
                                                 DateTime currentPeriodStart = DateTime.MinValue;
                                                 DateTime currentPeriodEnd = DateTime.MinValue;
-                                                if (tx.FindTaxPeriod(employee.PaymentPeriod, company.CurrentProcessDate.HasValue ? company.CurrentProcessDate.Value : DateTime.MinValue, out currentPeriodStart, out currentPeriodEnd))
+                                                if (tx.FindTaxPeriod(employee.PaymentPeriod, company.CurrentProcessDate.HasValue ? company.CurrentProcessDate.Value : DateTime.MinValue, ref currentPeriodStart, ref currentPeriodEnd))
                                                 {
                                                     // The employee is flagged as already imported this
                                                     // period when the last import falls on or after the
@@ -638,7 +639,7 @@ namespace ImportTimesheets.AppServices
                                             {
                                                 DateTime currentPeriodStart = DateTime.MinValue;
                                                 DateTime currentPeriodEnd = DateTime.MinValue;
-                                                if (tx.FindTaxPeriod(employee.PaymentPeriod, company.CurrentProcessDate.HasValue ? company.CurrentProcessDate.Value : DateTime.MinValue, out currentPeriodStart, out currentPeriodEnd))
+                                                if (tx.FindTaxPeriod(employee.PaymentPeriod, company.CurrentProcessDate.HasValue ? company.CurrentProcessDate.Value : DateTime.MinValue, ref currentPeriodStart, ref currentPeriodEnd))
                                                 {
                                                     if (employeeDTO.LastImportProcessDate.Value >= currentPeriodStart)
                                                     {
@@ -885,7 +886,7 @@ namespace ImportTimesheets.AppServices
             if (uri != null)
             {
                 // A failed launch is logged as an entry carrying the given error code as its Id.
-                log.Add(uri.BrowseTo() ? new ValidationResultClientImpl { ResultType = ValidationResultType.Success, Description = "Successfully launched browser" } : new ValidationResultClientImpl { Description = "Unable to launch browser", Id = (int)errorCode });
+                log.Add(uri.BrowseTo() ? new ValidationResultClientImpl { ResultType = ValidationResultType.Information, Description = "Successfully launched browser" } : new ValidationResultClientImpl { Description = "Unable to launch browser", Id = (int)errorCode });
             }
         }
 #endregion

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ImportTimesheets.AppServices.DataProxies.SpecificationExtensions;
 using ImportTimesheets.DomainServices.Interfaces.DataProxies.Navigation;
 using ImportTimesheets.DomainServices.Projections;
 using ImportTimesheets.DomainServices.Specifications;
 using SDK.DomainServices;
-using SDK.DomainServices.Entities.Projections;
 using SDK.DomainServices.Interfaces;
 
 namespace ImportTimesheets.AppServices.DataProxies

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using ImportTimesheets.DomainServices.Interfaces.DataProxies;
-using ImportTimesheets.DomainServices.Interfaces.Services;
 using ImportTimesheets.DomainServices.Projections;
 using SDK.CrossCutting;
 using SDK.DomainServices;

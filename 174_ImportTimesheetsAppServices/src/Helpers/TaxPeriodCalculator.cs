@@ -88,7 +88,7 @@ namespace ImportTimesheets.AppServices.Helpers
         private void CalculateTaxPeriods()
         {
             _taxPeriods.Add(EmployeePaymentPeriod.Monthly, CalculateTaxPeriod(0, 1, 0));
-            _taxPeriods.Add(EmployeePaymentPeriod.Four_Weekly, CalculateTaxPeriod(0, 0, 28));
+            _taxPeriods.Add(EmployeePaymentPeriod.FourWeekly, CalculateTaxPeriod(0, 0, 28));
             _taxPeriods.Add(EmployeePaymentPeriod.Fortnightly, CalculateTaxPeriod(0, 0, 14));
             _taxPeriods.Add(EmployeePaymentPeriod.Weekly, CalculateTaxPeriod(0, 0, 7));
         }

@@ -16,6 +16,11 @@ namespace ImportTimesheets.AppServices.Interfaces.Enums
         NoInternet,
         UnableToBrowse,
         CannotLaunchManagementConsole,
-        ConnectionError
+        ConnectionError,
+
+        /// <summary>
+        /// Another name callers give UnableToBrowse.
+        /// </summary>
+        BrowserLaunchFailed = UnableToBrowse
     }
 }
