@@ -60,8 +60,10 @@ namespace SDK.Persistence.nHibernate
             _repositoryManager = null;
             _auditWrapper = null;
             _mappingProvider = null;
-            // The data provider is disposed here, so the repository cannot be used after Dispose.
-            _nHibernateDataProvider.Dispose();
+            // The data provider is disposed here, so the repository cannot be used after Dispose. A
+            // second Dispose (a singleton service is disposed by its session and again when the
+            // kernel releases it) finds it gone.
+            _nHibernateDataProvider?.Dispose();
             _nHibernateDataProvider = null;
             _comparer = null;
         }

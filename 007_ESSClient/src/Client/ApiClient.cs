@@ -29,7 +29,6 @@ namespace ESSClient.Client
             }
 
             RestClient = new RestClient(basePath);
-            Configuration = Configuration.Default;
         }
 
         public Configuration Configuration { get; set; }

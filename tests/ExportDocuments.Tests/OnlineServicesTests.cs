@@ -1,0 +1,196 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using ExportDocuments.AppServices.Interfaces;
+using ExportDocuments.AppServices.Interfaces.Enums;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Newtonsoft.Json.Linq;
+using QuaviTia.Payroll.Persistence.Models;
+using SDK.API;
+using SDK.API.Interfaces;
+using SDK.AppServices;
+using SDK.Launcher;
+
+namespace ExportDocuments.Tests
+{
+    /// <summary>
+    /// The export documents and import timesheets elements loaded by an SDK session over a company
+    /// database made from 138's model, talking to the ESS portal stand-in on this machine.
+    /// </summary>
+    [TestClass]
+    public class OnlineServicesTests
+    {
+        private static string _desktop;
+        private static string _oldDesktop;
+        private static EssPortal.EssPortal _portal;
+
+        private string _folder;
+        private string _databaseFile;
+        private string _companyUuid;
+        private string _annUuid;
+        private string _bobUuid;
+
+        [ClassInitialize]
+        public static void StartPortal(TestContext context)
+        {
+            var port = FreePort();
+            _portal = new EssPortal.EssPortal($"http://127.0.0.1:{port}/");
+            _portal.Start();
+
+            // The online services' addresses come from Payroll.json on the desktop; Mono takes
+            // the desktop from XDG_DESKTOP_DIR.
+            _desktop = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(_desktop);
+            _oldDesktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _desktop);
+            File.WriteAllText(Path.Combine(_desktop, "Payroll.json"),
+                $"{{ \"CloudID\": {{ \"Environment\": \"DEV\", \"ServiceUrl\": \"http://127.0.0.1:{port}/\", \"FilesAndFoldersUrl\": \"http://127.0.0.1:{port}/\" }} }}");
+        }
+
+        [ClassCleanup]
+        public static void StopPortal()
+        {
+            _portal.Dispose();
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _oldDesktop);
+            Directory.Delete(_desktop, true);
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        [TestInitialize]
+        public void CreateCompany()
+        {
+            _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(_folder, "PAYDATA"));
+            _databaseFile = Path.Combine(_folder, "PAYDATA", "PAYROLL.MDB");
+            // The workgroup file the payroll installs beside its writable files.
+            File.WriteAllText(Path.Combine(_folder, "secure.mdw"), string.Empty);
+
+            _companyUuid = Guid.NewGuid().ToString("B").ToUpperInvariant();
+            _annUuid = Guid.NewGuid().ToString("B").ToUpperInvariant();
+            _bobUuid = Guid.NewGuid().ToString("B").ToUpperInvariant();
+
+            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            {
+                context.Database.EnsureCreated();
+                context.SgtblUserNames.Add(new SgtblUserNames { Reference = 1, UserName = "MANAGER", Password = "letmein", SecurityClearance = 0, Uuid = Guid.NewGuid().ToString("B") });
+                context.SgtblCompanyAddress.Add(new SgtblCompanyAddress { Id = 1, Name = "Test Company", Addr1 = "1 High Street", Postcode = "NE1 1AA" });
+                context.SgtblCompanyDetails.Add(new SgtblCompanyDetails { Id = 1, Uuid = _companyUuid, ProcessDate = new DateTime(2024, 5, 31) });
+                AddEmployee(context, 1, _annUuid, "Ann", "Quennell", "ann@example.com");
+                AddEmployee(context, 2, _bobUuid, "Bob", "Smith", "bob@example.com");
+                context.SaveChanges();
+            }
+        }
+
+        private static void AddEmployee(ModelContext context, int reference, string uuid, string forename, string surname, string email)
+        {
+            context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
+            {
+                Reference = reference,
+                Uuid = uuid,
+                PaymentPeriod = "Monthly",
+                Sensitivity = 0,
+                SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = reference, Forename = forename, Surname = surname, WorkStartDate = new DateTime(2020, 4, 6) }
+            });
+            context.SgtblEmployeeDocumentHosting.Add(new SgtblEmployeeDocumentHosting { Reference = reference, Upload = true, Login = email });
+        }
+
+        [TestCleanup]
+        public void DeleteCompany()
+        {
+            Directory.Delete(_folder, true);
+        }
+
+        private Api Login()
+        {
+            var company = new ClientCompany { DataFolder = _folder + Path.DirectorySeparatorChar, Path = _databaseFile, Name = "Test Company" };
+            return Api.GetOrCreateApi(new ClientLogin { Company = company, UserName = "MANAGER", Password = "letmein", PayrollMdwPath = _folder });
+        }
+
+        private static string Describe(IResult result)
+        {
+            return string.Join("; ", result.Validation.Select(v => v.Id + " " + v.Description + ": " + v.DebugInformation));
+        }
+
+        private string PortalId(string uuid) => uuid.Trim('{', '}').ToLowerInvariant();
+
+        [TestMethod]
+        public void CurrentPayslipsOfTwoEmployeesAreUploadedToThePortal()
+        {
+            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            {
+                context.ViewOnlinePayslips.Add(Payslip(1, _annUuid, "Ann", "Quennell", 2500.00, 420.15, 1800.35));
+                context.ViewOnlinePayslips.Add(Payslip(2, _bobUuid, "Bob", "Smith", 1800.00, 210.40, 1400.60));
+                context.SaveChanges();
+            }
+
+            using (var api = Login())
+            {
+                var service = api.Get<IExportDocumentsAppService>();
+                var registration = service.ServiceStatus.RegisterCompanyAndService(EssServices.Payslips, new RegisterCompanyDto { companyName = "Test Company", suppressEmails = true }).Result;
+                Assert.IsTrue(registration == null || registration.Succeeded, string.Join("; ", registration?.Select(v => v.Description) ?? new string[0]));
+
+                var result = service.PayslipsServiceOperations.UploadCurrentPayslips(new UploadDTO { EmployeeReferences = new[] { 1, 2 }, Status = ExportDocumentPublishStatus.PUBLISHED });
+
+                Assert.IsTrue(result.Validation.Succeeded, Describe(result));
+            }
+
+            var companyId = PortalId(_companyUuid);
+            var employments = _portal.GetEmployments(companyId);
+            CollectionAssert.AreEquivalent(new[] { PortalId(_annUuid), PortalId(_bobUuid) }, employments.Select(e => (string)e["id"]).ToArray());
+
+            var payslips = _portal.GetPayslips(companyId).OrderBy(p => (string)p["surname"]).ToList();
+            Assert.AreEqual(2, payslips.Count);
+            Assert.AreEqual("Quennell|" + PortalId(_annUuid) + "|2500.00|420.15|1800.35|PUBLISHED", Summary(payslips[0]));
+            Assert.AreEqual("Smith|" + PortalId(_bobUuid) + "|1800.00|210.40|1400.60|PUBLISHED", Summary(payslips[1]));
+            Assert.AreEqual("Basic pay", (string)payslips[0]["payments"][0]["description"]);
+        }
+
+        private static string Summary(JObject payslip)
+        {
+            return string.Join("|", (string)payslip["surname"], (string)payslip["employmentId"], ((decimal)payslip["totalGross"]).ToString("0.00"),
+                ((decimal)payslip["taxPaid"]).ToString("0.00"), ((decimal)payslip["rndNetPay"]).ToString("0.00"), (string)payslip["status"]);
+        }
+
+        private static ViewOnlinePayslips Payslip(int reference, string uuid, string forename, string surname, double gross, double tax, double net)
+        {
+            return new ViewOnlinePayslips
+            {
+                Uuid = uuid,
+                Paye = "123/AB456",
+                ProcessPeriod = 2,
+                Reference = reference,
+                Forename = forename,
+                Surname = surname,
+                Line1 = "1 Low Street",
+                Postcode = "NE2 2BB",
+                Ni = "AB123456C",
+                ProcessDate = new DateTime(2024, 5, 31),
+                PayslipUUID = Guid.NewGuid().ToString("B"),
+                Taxpaid = tax,
+                NationalInsurance = gross - tax - net,
+                TaxCode = "1257L",
+                PaymentMethod = "BACS",
+                PaymentPeriod = "Monthly",
+                TotalGross = gross,
+                GrossForTax = gross,
+                RndNetPay = net,
+                PaymentRef = 1,
+                PaymentInstance = 1,
+                PaymentDescription = "Basic pay",
+                PaymentHours = 1,
+                PaymentRate = gross,
+                PaymentTotal = gross
+            };
+        }
+    }
+}
