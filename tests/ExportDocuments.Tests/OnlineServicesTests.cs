@@ -5,6 +5,9 @@ using System.Net;
 using System.Net.Sockets;
 using ExportDocuments.AppServices.Interfaces;
 using ExportDocuments.AppServices.Interfaces.Enums;
+using ImportTimesheets.AppServices.Interfaces;
+using ImportTimesheets.AppServices.Interfaces.DTOs;
+using System.Collections.Generic;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Newtonsoft.Json.Linq;
 using QuaviTia.Payroll.Persistence.Models;
@@ -136,7 +139,7 @@ namespace ExportDocuments.Tests
             using (var api = Login())
             {
                 var service = api.Get<IExportDocumentsAppService>();
-                var registration = service.ServiceStatus.RegisterCompanyAndService(EssServices.Payslips, new RegisterCompanyDto { companyName = "Test Company", suppressEmails = true }).Result;
+                var registration = service.ServiceStatus.RegisterCompanyAndService(EssServices.Payslips, new ExportDocuments.AppServices.Interfaces.RegisterCompanyDto { companyName = "Test Company", suppressEmails = true }).Result;
                 Assert.IsTrue(registration == null || registration.Succeeded, string.Join("; ", registration?.Select(v => v.Description) ?? new string[0]));
 
                 var result = service.PayslipsServiceOperations.UploadCurrentPayslips(new UploadDTO { EmployeeReferences = new[] { 1, 2 }, Status = ExportDocumentPublishStatus.PUBLISHED });
@@ -153,6 +156,79 @@ namespace ExportDocuments.Tests
             Assert.AreEqual("Quennell|" + PortalId(_annUuid) + "|2500.00|420.15|1800.35|PUBLISHED", Summary(payslips[0]));
             Assert.AreEqual("Smith|" + PortalId(_bobUuid) + "|1800.00|210.40|1400.60|PUBLISHED", Summary(payslips[1]));
             Assert.AreEqual("Basic pay", (string)payslips[0]["payments"][0]["description"]);
+        }
+
+        [TestMethod]
+        public void AnApprovedTimesheetIsImportedAsTheHoursOfTheEmployeesPayment()
+        {
+            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            {
+                context.SgtblPaymentType.Add(new SgtblPaymentType { PaymentReference = 1, Description = "Basic Hours", Status = "Local" });
+                context.SgtblPaymentType.Add(new SgtblPaymentType { PaymentReference = 2, Description = "Overtime", Status = "Local" });
+                context.SgtblEmployeePayment.Add(new SgtblEmployeePayment { Reference = 1, Instance = 1, PaymentReference = 1, HrsNoCur = 0 });
+                context.SgtblEmployeePayment.Add(new SgtblEmployeePayment { Reference = 1, Instance = 2, PaymentReference = 2, HrsNoCur = 0 });
+                context.SaveChanges();
+            }
+
+            var companyId = PortalId(_companyUuid);
+            // Ann's approved timesheet for May, and one she has only submitted, which is not imported.
+            _portal.AddTimesheet(companyId, Timesheet(_annUuid, "APPROVED", new DateTime(2024, 5, 20), 30, 90));
+            _portal.AddTimesheet(companyId, Timesheet(_annUuid, "SUBMITTED", new DateTime(2024, 5, 21), 8, 0));
+
+            using (var api = Login())
+            {
+                var operations = api.Get<IImportTimesheetsAppService>().ImportTimesheetOperations;
+
+                var found = operations.GetTimesheetsForEmployees(new EmployeeTimesheetQuery { Start = new DateTime(2024, 5, 1), End = new DateTime(2024, 5, 31), EmployeeReferences = new List<int> { 1, 2 } });
+
+                Assert.IsTrue(found.Validation.Succeeded, Describe(found));
+                var ann = found.Data.Employees.Single();
+                var basic = ann.Children.Single();
+                Assert.AreEqual(1, ann.Reference);
+                Assert.AreEqual(31.5, basic.TimesheetHours);
+                // The service's pay type is matched to the payroll payment of the same name.
+                Assert.AreEqual(1, basic.SelectedPayElement.Reference);
+
+                var imported = operations.ImportTimesheetsForEmployees(CommandOperation.Execute, new ImportTimesheetsDTO
+                {
+                    ProcessPeriod = found.Data.CurrentProcessDate,
+                    Employees = new List<ImportTimesheetsEmployeeDTO>
+                    {
+                        new ImportTimesheetsEmployeeDTO
+                        {
+                            EmployeeReference = ann.Reference,
+                            Payments = new List<ImportTimesheetsEmployeePaymentDTO>
+                            {
+                                new ImportTimesheetsEmployeePaymentDTO { PayrollPaymentReference = basic.SelectedPayElement.Reference, ServicePaymentReference = basic.PayTypeId, Hours = basic.TimesheetHours }
+                            }
+                        }
+                    }
+                });
+
+                Assert.IsTrue(imported.Validation.Succeeded, Describe(imported));
+            }
+
+            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            {
+                var payments = context.SgtblEmployeePayment.Where(p => p.Reference == 1).OrderBy(p => p.Instance).Select(p => p.HrsNoCur).ToList();
+                CollectionAssert.AreEqual(new double?[] { 31.5, 0 }, payments);
+                Assert.AreEqual(new DateTime(2024, 5, 31), context.SgtblEmployeeDocumentHosting.Single(h => h.Reference == 1).TimesheetsImportDate);
+                var lookup = context.SgtblEmployeeTimesheetMapping.Single();
+                Assert.AreEqual("1|basic|1", lookup.EmployeeReference + "|" + lookup.TimesheetPayTypeUid + "|" + lookup.PayrollPayTypeReference);
+            }
+        }
+
+        private JObject Timesheet(string employeeUuid, string status, DateTime date, double hours, double minutes)
+        {
+            return new JObject
+            {
+                ["id"] = Guid.NewGuid().ToString(),
+                ["employmentId"] = PortalId(employeeUuid),
+                ["timesheetDate"] = date.ToString("yyyy-MM-dd"),
+                ["status"] = status,
+                ["note"] = "Week of " + date.ToString("d MMMM"),
+                ["records"] = new JArray(new JObject { ["payTypeId"] = "basic", ["payTypeName"] = "Basic Hours", ["hours"] = hours, ["mins"] = minutes })
+            };
         }
 
         private static string Summary(JObject payslip)

@@ -116,9 +116,9 @@ namespace SDK.API
             {
                 var parameters = Array.ConvertAll(args, a => a);
                 // Parameters become constructor arguments matched by name, so the names must equal
-                // constructor parameter names. Any resolution failure is wrapped as
-                // ServiceNotFoundException.
-                return _container.Get(t, parameters.Select(kvp => new ConstructorArgument(kvp.Name, kvp.ValueCallback)).ToArray());
+                // constructor parameter names; inherited ones also reach the services a service
+                // needs. Any resolution failure is wrapped as ServiceNotFoundException.
+                return _container.Get(t, parameters.Select(kvp => new ConstructorArgument(kvp.Name, kvp.ValueCallback, kvp.ShouldInherit)).ToArray());
             }
             catch (Exception e)
             {

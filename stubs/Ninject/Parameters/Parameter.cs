@@ -58,5 +58,10 @@ namespace Ninject.Parameters
             : base(name, valueCallback, false)
         {
         }
+
+        public ConstructorArgument(string name, Func<IContext, ITarget, object> valueCallback, bool shouldInherit)
+            : base(name, valueCallback, shouldInherit)
+        {
+        }
     }
 }
