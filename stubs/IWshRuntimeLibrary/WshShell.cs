@@ -10,11 +10,8 @@ using System.Text;
 namespace IWshRuntimeLibrary
 {
     /// <summary>
-    /// The shortcut interface as the script host types it (the same interface identity as the one
-    /// its callers embed).
+    /// The shortcut interface as the script host types it.
     /// </summary>
-    [ComImport]
-    [TypeIdentifier("f935dc20-1cf0-11d0-adb9-00c04fd58a0b", "IWshRuntimeLibrary.IWshShortcut")]
     [Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B")]
     public interface IWshShortcut
     {
