@@ -159,6 +159,41 @@ namespace ExportDocuments.Tests
         }
 
         [TestMethod]
+        public void APayslipUploadedAgainAfterItChangedUpdatesThePortalsCopy()
+        {
+            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            {
+                context.ViewOnlinePayslips.Add(Payslip(1, _annUuid, "Ann", "Quennell", 2500.00, 420.15, 1800.35));
+                context.SaveChanges();
+            }
+
+            using (var api = Login())
+            {
+                var service = api.Get<IExportDocumentsAppService>();
+                service.ServiceStatus.RegisterCompanyAndService(EssServices.Payslips, new ExportDocuments.AppServices.Interfaces.RegisterCompanyDto { companyName = "Test Company", suppressEmails = true }).Wait();
+                var first = service.PayslipsServiceOperations.UploadCurrentPayslips(new UploadDTO { EmployeeReferences = new[] { 1 }, Status = ExportDocumentPublishStatus.PUBLISHED });
+                Assert.IsTrue(first.Validation.Succeeded, Describe(first));
+
+                // The payroll corrects the payslip and it is uploaded again: the payslip the
+                // portal already holds (known from the local cache) is updated, not sent twice.
+                using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+                {
+                    var payslip = context.ViewOnlinePayslips.Single();
+                    payslip.Taxpaid = 400.15;
+                    payslip.RndNetPay = 1820.35;
+                    context.SaveChanges();
+                }
+
+                var second = service.PayslipsServiceOperations.UploadCurrentPayslips(new UploadDTO { EmployeeReferences = new[] { 1 }, Status = ExportDocumentPublishStatus.PUBLISHED });
+                Assert.IsTrue(second.Validation.Succeeded, Describe(second));
+            }
+
+            var payslips = _portal.GetPayslips(PortalId(_companyUuid));
+            Assert.AreEqual(1, payslips.Count);
+            Assert.AreEqual("Quennell|" + PortalId(_annUuid) + "|2500.00|400.15|1820.35|PUBLISHED", Summary(payslips[0]));
+        }
+
+        [TestMethod]
         public void AnApprovedTimesheetIsImportedAsTheHoursOfTheEmployeesPayment()
         {
             using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
