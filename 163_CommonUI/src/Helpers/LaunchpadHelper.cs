@@ -1,22 +1,19 @@
 using System;
-using System.Diagnostics;
 using lanbeLix;
 
 namespace Common.UI.Helpers
 {
     /// <summary>
-    /// Opens a launchpad page (the payroll program's in-product web pages) for a module, over the
-    /// program's main window.
+    /// Opens a launchpad page from the modules' screens through the launchpad manager, with the
+    /// manager's own rules (connection, page version, "don't show again", snooze); forceShow
+    /// shows the page even when the user dismissed or snoozed it. The title is the name of the
+    /// module that asks; the launchpad window shows the page's own.
     /// </summary>
     public static class LaunchpadHelper
     {
-        /// <summary>
-        /// Shows the page; forceShow shows it even when the user chose not to see it again or
-        /// snoozed it. The module name says who asks; the launchpad window has its own title.
-        /// </summary>
-        public static void Launch(WebPage page, string moduleName, bool forceShow, string hash = "")
+        public static void Launch(WebPage page, string title, bool forceShow, string hash = "")
         {
-            new LaunchpadManager().Launch(Process.GetCurrentProcess().MainWindowHandle, (int)page, forceShow, hash ?? string.Empty);
+            new LaunchpadManager().Launch(IntPtr.Zero, (int)page, forceShow, hash ?? string.Empty);
         }
     }
 }

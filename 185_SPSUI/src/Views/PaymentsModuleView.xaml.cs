@@ -8,6 +8,7 @@ using Druid.MVVM.WPF.ViewModel;
 
 using SPS.UI.Properties;
 
+
 using SPS.UI.ViewModels;
 using Telerik.Windows.Controls.GridView;
 

@@ -46,12 +46,6 @@ namespace Druid.MVVM.WPF.Services
             OnRequestClose(closed => { });
         }
 
-        /// <summary>Tells the save command that CanSave may have changed.</summary>
-        protected void RaiseCanSave()
-        {
-            (SaveCommand as RelayCommand)?.RaiseCanExecuteChanged();
-        }
-
         protected virtual bool CanSave()
         {
             return IsValid && !IsBusy;
@@ -65,6 +59,18 @@ namespace Druid.MVVM.WPF.Services
         protected virtual bool CanCancel()
         {
             return IsCancellable;
+        }
+
+        /// <summary>Has the save command ask CanSave again.</summary>
+        protected void RaiseCanSave()
+        {
+            (SaveCommand as RelayCommand)?.RaiseCanExecuteChanged();
+        }
+
+        /// <summary>Has the cancel command ask CanCancel again.</summary>
+        protected void RaiseCanCancel()
+        {
+            (CancelCommand as RelayCommand)?.RaiseCanExecuteChanged();
         }
 
         private void CreateCommands()

@@ -66,12 +66,16 @@ namespace Druid.MVVM.WPF.ViewModel
         {
         }
 
+        /// <summary>Whether the view has loaded (and not closed since).</summary>
+        public bool IsViewLoaded { get; private set; }
+
         public virtual void ViewHasLoaded(IView view)
         {
             if (View == null)
             {
                 View = view;
             }
+            IsViewLoaded = true;
             OnViewLoaded(new ViewLoadedEventArgs(view));
         }
 
@@ -98,8 +102,19 @@ namespace Druid.MVVM.WPF.ViewModel
             closingAction?.Invoke(true);
         }
 
+        /// <summary>
+        /// Whether the view model keeps its message registrations when its view closes; by
+        /// default closing unregisters it from its messenger.
+        /// </summary>
+        public bool PersistMessageListeners { get; set; }
+
         public virtual void OnClosed()
         {
+            if (!PersistMessageListeners)
+            {
+                MessengerInstance.Unregister(this);
+            }
+            IsViewLoaded = false;
             IsInitialised = false;
         }
 
@@ -132,9 +147,6 @@ namespace Druid.MVVM.WPF.ViewModel
             RaisePropertyChanged(propertyName);
         }
 
-        /// <summary>Asks the view to close (OnRequestClose) and passes on whether it closed.</summary>
-        protected Action<Action<bool>> RequestCloseAction => OnRequestClose;
-
         /// <summary>Asks the view to close; the result says whether it closed.</summary>
         protected virtual void OnRequestClose(Action<bool> closeResult = null)
         {
@@ -147,6 +159,9 @@ namespace Druid.MVVM.WPF.ViewModel
                 closeResult?.Invoke(false);
             }
         }
+
+        /// <summary>Asks the view to close (OnRequestClose), for callers outside the view model too.</summary>
+        public Action<Action<bool>> RequestCloseAction => OnRequestClose;
 
         /// <summary>The outermost view that holds this view model's view.</summary>
         public IView GetParentView()

@@ -9,8 +9,8 @@ namespace Druid.MVVM.WPF.Wrappers
 {
     /// <summary>
     /// A view model over a DTO. The wrapper's own public properties that have the same name and type
-    /// as a DTO property are filled from the DTO when the wrapper is made (and again by UndoAll),
-    /// written back to it by Save, and compared with it by HasChanged.
+    /// (or its nullable form) as a DTO property are filled from the DTO when the wrapper is made (and
+    /// again by UndoAll), written back to it by Save, and compared with it by HasChanged.
     /// </summary>
     public class WrapperBase<T> : ViewModelBase where T : class
     {
@@ -26,7 +26,7 @@ namespace Druid.MVVM.WPF.Wrappers
         /// <summary>The wrapped DTO.</summary>
         public T DTO { get; private set; }
 
-        /// <summary>Writes the wrapper's values back to its DTO and returns the DTO.</summary>
+        /// <summary>Writes the wrapper's values back to its DTO, and returns the DTO.</summary>
         public T Save()
         {
             Save(DTO);
@@ -50,32 +50,35 @@ namespace Druid.MVVM.WPF.Wrappers
         }
 
         /// <summary>Whether any mapped property differs from the DTO's value.</summary>
-        public virtual bool HasChanged
+        public virtual bool HasChanged => GetChanges(DTO, null);
+
+        /// <summary>
+        /// Whether any mapped property differs from its value in the given DTO (a copy of the
+        /// original, say); the names of those that differ are added to changedProperties.
+        /// </summary>
+        protected bool GetChanges(T original, ICollection<string> changedProperties)
         {
-            get
+            if (original == null)
             {
-                if (DTO == null)
-                {
-                    return false;
-                }
-                return MappedProperties.Any(p => p.Wrapper.CanRead && p.Dto.CanRead && !Equals(p.Wrapper.GetValue(this), p.Dto.GetValue(DTO)));
+                return false;
             }
+            var changed = false;
+            foreach (var (wrapperProperty, dtoProperty) in MappedProperties)
+            {
+                if (wrapperProperty.CanRead && dtoProperty.CanRead && !Equals(wrapperProperty.GetValue(this), dtoProperty.GetValue(original)))
+                {
+                    changed = true;
+                    changedProperties?.Add(wrapperProperty.Name);
+                }
+            }
+            return changed;
         }
 
         /// <summary>Throws away the edits: every mapped property takes the DTO's value again.</summary>
         public virtual void UndoAll()
         {
-            UndoAll(true);
-        }
-
-        /// <summary>Throws away the edits; with raiseChanges false the bindings are not told.</summary>
-        public virtual void UndoAll(bool raiseChanges)
-        {
             Load(DTO);
-            if (raiseChanges)
-            {
-                RaiseAllPropertyChanged();
-            }
+            RaiseAllPropertyChanged();
         }
 
         /// <summary>Replaces the wrapped DTO and reloads the wrapper from it.</summary>
@@ -117,7 +120,7 @@ namespace Druid.MVVM.WPF.Wrappers
                     {
                         continue;
                     }
-                    if (dtoProperties.TryGetValue(property.Name, out var dtoProperty) && property.PropertyType == dtoProperty.PropertyType
+                    if (dtoProperties.TryGetValue(property.Name, out var dtoProperty) && SameValueType(property.PropertyType, dtoProperty.PropertyType)
                         && result.All(r => r.Item1.Name != property.Name))
                     {
                         result.Add((property, dtoProperty));
@@ -125,6 +128,17 @@ namespace Druid.MVVM.WPF.Wrappers
                 }
                 return result;
             });
+
+        /// <summary>
+        /// The same type, or a value type and its nullable form (a DTO's missing value loads as the
+        /// type's default).
+        /// </summary>
+        private static bool SameValueType(Type wrapperType, Type dtoType)
+        {
+            return wrapperType == dtoType
+                   || Nullable.GetUnderlyingType(dtoType) == wrapperType
+                   || Nullable.GetUnderlyingType(wrapperType) == dtoType;
+        }
 
         private static bool IsDeclaredBelowWrapperBase(Type declaringType)
         {
@@ -139,14 +153,14 @@ namespace Druid.MVVM.WPF.Wrappers
     /// <summary>Wraps DTOs: each one through the given factory, or through the wrapper's constructor that takes the DTO.</summary>
     public static class WrapperFactory
     {
-        public static IEnumerable<TWrapper> WrapObjects<TWrapper, TDTO>(this IEnumerable<TDTO> dtos)
+        public static IEnumerable<TWrapper> WrapObjects<TWrapper, TDTO>(IEnumerable<TDTO> dtos)
         {
             var constructor = typeof(TWrapper).GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(TDTO) }, null)
                               ?? throw new InvalidOperationException($"{typeof(TWrapper).FullName} has no constructor taking a {typeof(TDTO).FullName}.");
             return WrapObjects(dtos, dto => (TWrapper)constructor.Invoke(new object[] { dto }));
         }
 
-        public static IEnumerable<TWrapper> WrapObjects<TWrapper, TDTO>(this IEnumerable<TDTO> dtos, Func<TDTO, TWrapper> factory)
+        public static IEnumerable<TWrapper> WrapObjects<TWrapper, TDTO>(IEnumerable<TDTO> dtos, Func<TDTO, TWrapper> factory)
         {
             return dtos == null ? new List<TWrapper>() : dtos.Select(factory).ToList();
         }

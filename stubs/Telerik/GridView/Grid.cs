@@ -20,13 +20,13 @@ namespace Telerik.Windows.Controls
         public SelectionChangeEventArgs(RoutedEvent routedEvent, IList<object> removedItems, IList<object> addedItems)
             : base(routedEvent)
         {
-            Removed = new ReadOnlyCollection<object>(removedItems ?? new List<object>());
-            Added = new ReadOnlyCollection<object>(addedItems ?? new List<object>());
+            RemovedItems = new ReadOnlyCollection<object>(removedItems ?? new List<object>());
+            AddedItems = new ReadOnlyCollection<object>(addedItems ?? new List<object>());
         }
 
-        public IList<object> Added { get; }
+        public IList<object> AddedItems { get; }
 
-        public IList<object> Removed { get; }
+        public IList<object> RemovedItems { get; }
     }
 
     public class RadGridView : GridViewDataControl
@@ -94,6 +94,15 @@ namespace Telerik.Windows.Controls.GridView
         }
 
         public ObservableCollection<object> SelectedItems => _selectedItems;
+
+        /// <summary>Selects every item not yet selected.</summary>
+        public void SelectAll()
+        {
+            foreach (var item in Items.Cast<object>().Where(i => !_selectedItems.Contains(i)).ToList())
+            {
+                _selectedItems.Add(item);
+            }
+        }
 
         public SelectionMode SelectionMode
         {
@@ -173,6 +182,18 @@ namespace Telerik.Windows.Controls.GridView
                    .OrderBy(x => x.c.DisplayIndex < 0 ? x.i : x.c.DisplayIndex)
                    .Select(x => x.c)
                    .ToList();
+
+        /// <summary>The current item of the grid's items (their currency).</summary>
+        public object CurrentItem
+        {
+            get => Items.CurrentItem;
+            set => Items.MoveCurrentTo(value);
+        }
+
+        public void BringIndexIntoView(int index)
+        {
+            (ItemContainerGenerator.ContainerFromIndex(index) as FrameworkElement)?.BringIntoView();
+        }
 
         public void ScrollIntoView(object item)
         {

@@ -7,7 +7,6 @@ using ExportDocuments.AppServices.Interfaces.DTOs;
 using ExportDocuments.AppServices.Mappers;
 using ExportDocuments.AppServices.Service.ESS.Interfaces;
 using ExportDocuments.AppServices.Settings;
-using ExportDocuments.AppServices.Utilility;
 using ExportDocuments.DomainServices.Projections;
 using SDK.API.Interfaces;
 using SDK.CrossCutting;
@@ -118,8 +117,8 @@ namespace ExportDocuments.AppServices.Service.ESS
                     Loans = p.Loans,
                     NationalInsurance = p.NationalInsurance,
                     NiNumber = p.NiNumber,
-                    PaymentMethod = p.PaymentMethod,
-                    PaymentPeriod = p.PaymentPeriod,
+                    PaymentMethod = ByName<PayslipRecord.PaymentMethodEnum, ESSClient.Model.Payslip.PaymentMethodEnum>(p.PaymentMethod),
+                    PaymentPeriod = ByName<PayslipRecord.PaymentPeriodEnum, ESSClient.Model.Payslip.PaymentPeriodEnum>(p.PaymentPeriod),
                     Payments = p.Payments,
                     Pension = p.Pension,
                     PensionInc = p.PensionInc,
@@ -139,7 +138,7 @@ namespace ExportDocuments.AppServices.Service.ESS
                     Spbp = p.Spbp,
                     Spp = p.Spp,
                     Ssp = p.Ssp,
-                    Status = p.Status.Value,
+                    Status = ByName<PayslipRecord.StatusEnum, ESSClient.Model.Payslip.StatusEnum>(p.Status).Value,
                     StudentLoan = p.StudentLoan,
                     Surname = p.Surname,
                     TaxCode = p.TaxCode,
@@ -151,6 +150,15 @@ namespace ExportDocuments.AppServices.Service.ESS
                 });
             }
             return collection;
+        }
+
+        /// <summary>
+        /// The record's enums number their members differently from the payslip's, so a value is
+        /// carried over by its name.
+        /// </summary>
+        private static TTo? ByName<TFrom, TTo>(TFrom? value) where TFrom : struct, Enum where TTo : struct, Enum
+        {
+            return value.HasValue ? (TTo?)Enum.Parse(typeof(TTo), value.Value.ToString()) : null;
         }
 
         /// <summary>
@@ -269,6 +277,58 @@ namespace ExportDocuments.AppServices.Service.ESS
                 // A PATCH succeeds only with 204 No Content. Any other status, including 200, is
                 // recorded as an error.
                 if (response.StatusCode != 204) { this.AddError(response); }
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+        }
+
+        /// <summary>
+        /// Asynchronous form of GetPayslips: the same paging, and an empty list on any exception.
+        /// </summary>
+        public async Task<IList<Payslip>> GetPayslipsAsync(string bearerToken, string companyId)
+        {
+            try
+            {
+                var payslips = new List<Payslip>();
+                var token = (string)null;
+                do
+                {
+                    var response = await _coreApi.PayslipsCompaniesCompanyIdPayslipsGetAsyncWithHttpInfo(companyId, bearerToken, null, null, token, null, null);
+
+                    if (response.StatusCode != 200)
+                    {
+                        this.AddError(response);
+                        token = null;
+                        continue;
+                    }
+
+                    token = response?.Data?.NextToken;
+
+                    payslips.AddRange(GetPayslipsFromResponse(response.Data.Items));
+                } while (!string.IsNullOrEmpty(token));
+                return payslips;
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+            return new List<Payslip>();
+        }
+
+        /// <summary>
+        /// Creates the one payslip as a create request of its own; only 201 Created counts as
+        /// success.
+        /// </summary>
+        public async Task InsertPayslipAsync(Payslip payslip, string bearerToken, string companyId, string employmentId, bool suppressEmail = false)
+        {
+            try
+            {
+                var request = GetCreateRequest(new List<Payslip> { payslip }, suppressEmail);
+                JsonMapper.Log(request);
+                var response = await _coreApi.PayslipsCompaniesCompanyIdPayslipsPostAsyncWithHttpInfo(request, bearerToken, companyId);
+                if (response.StatusCode != 201) { this.AddError(response); }
             }
             catch (Exception ex)
             {
