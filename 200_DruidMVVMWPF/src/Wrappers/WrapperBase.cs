@@ -77,8 +77,17 @@ namespace Druid.MVVM.WPF.Wrappers
         /// <summary>Throws away the edits: every mapped property takes the DTO's value again.</summary>
         public virtual void UndoAll()
         {
+            UndoAll(true);
+        }
+
+        /// <summary>Throws away the edits; with raiseChanges false the bindings are not told.</summary>
+        public virtual void UndoAll(bool raiseChanges)
+        {
             Load(DTO);
-            RaiseAllPropertyChanged();
+            if (raiseChanges)
+            {
+                RaiseAllPropertyChanged();
+            }
         }
 
         /// <summary>Replaces the wrapped DTO and reloads the wrapper from it.</summary>
@@ -153,14 +162,14 @@ namespace Druid.MVVM.WPF.Wrappers
     /// <summary>Wraps DTOs: each one through the given factory, or through the wrapper's constructor that takes the DTO.</summary>
     public static class WrapperFactory
     {
-        public static IEnumerable<TWrapper> WrapObjects<TWrapper, TDTO>(IEnumerable<TDTO> dtos)
+        public static IEnumerable<TWrapper> WrapObjects<TWrapper, TDTO>(this IEnumerable<TDTO> dtos)
         {
             var constructor = typeof(TWrapper).GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(TDTO) }, null)
                               ?? throw new InvalidOperationException($"{typeof(TWrapper).FullName} has no constructor taking a {typeof(TDTO).FullName}.");
             return WrapObjects(dtos, dto => (TWrapper)constructor.Invoke(new object[] { dto }));
         }
 
-        public static IEnumerable<TWrapper> WrapObjects<TWrapper, TDTO>(IEnumerable<TDTO> dtos, Func<TDTO, TWrapper> factory)
+        public static IEnumerable<TWrapper> WrapObjects<TWrapper, TDTO>(this IEnumerable<TDTO> dtos, Func<TDTO, TWrapper> factory)
         {
             return dtos == null ? new List<TWrapper>() : dtos.Select(factory).ToList();
         }
