@@ -10,14 +10,6 @@ namespace Druid.MVVM.WPF.Services
         void ShowMessage(IView owner, MessageArgs args);
 
         void ShowMessage<T>(IView owner, MessageArgs<T> args);
-
-        /// <summary>Asks for a file to open; the chosen path, or null when cancelled.</summary>
-        string ShowFileOpenDialog(string initialDirectory, string filter);
-
-        string ShowFileOpenDialog(string title, string initialDirectory, string filter);
-
-        /// <summary>Asks where to save a file; the chosen path, or null when cancelled.</summary>
-        string ShowFileSaveAsDialog(string title, string initialDirectory, string fileName, string filter, string defaultExtension);
     }
 
     /// <summary>Shows each message in a message box owned by the owner view's window.</summary>
@@ -40,37 +32,6 @@ namespace Druid.MVVM.WPF.Services
         public virtual void ShowMessage<T>(IView owner, MessageArgs<T> args)
         {
             ShowMessage(owner, (MessageArgs)args);
-        }
-
-        public string ShowFileOpenDialog(string initialDirectory, string filter)
-        {
-            return ShowFileOpenDialog(null, initialDirectory, filter);
-        }
-
-        public virtual string ShowFileSaveAsDialog(string title, string initialDirectory, string fileName, string filter, string defaultExtension)
-        {
-            var dialog = new Microsoft.Win32.SaveFileDialog
-            {
-                Filter = filter ?? string.Empty,
-                InitialDirectory = initialDirectory ?? string.Empty,
-                FileName = fileName ?? string.Empty,
-                DefaultExt = defaultExtension ?? string.Empty
-            };
-            if (!string.IsNullOrEmpty(title))
-            {
-                dialog.Title = title;
-            }
-            return dialog.ShowDialog() == true ? dialog.FileName : null;
-        }
-
-        public virtual string ShowFileOpenDialog(string title, string initialDirectory, string filter)
-        {
-            var dialog = new Microsoft.Win32.OpenFileDialog { Filter = filter ?? string.Empty, InitialDirectory = initialDirectory ?? string.Empty };
-            if (!string.IsNullOrEmpty(title))
-            {
-                dialog.Title = title;
-            }
-            return dialog.ShowDialog() == true ? dialog.FileName : null;
         }
 
         protected static MessageBoxImage GetImage(MessageTypeEnum messageType)
@@ -107,6 +68,43 @@ namespace Druid.MVVM.WPF.Services
                 default:
                     return MessageResultEnum.None;
             }
+        }
+    }
+
+    /// <summary>The file dialogs the view models ask for through their dialog service.</summary>
+    public static class DialogServiceExtensions
+    {
+        /// <summary>Asks for a file to open; the chosen path, or null when cancelled.</summary>
+        public static string ShowFileOpenDialog(this IDialogService dialogService, string initialDirectory, string filter)
+        {
+            return dialogService.ShowFileOpenDialog(null, initialDirectory, filter);
+        }
+
+        public static string ShowFileOpenDialog(this IDialogService dialogService, string title, string initialDirectory, string filter)
+        {
+            var dialog = new Microsoft.Win32.OpenFileDialog { Filter = filter ?? string.Empty, InitialDirectory = initialDirectory ?? string.Empty };
+            if (!string.IsNullOrEmpty(title))
+            {
+                dialog.Title = title;
+            }
+            return dialog.ShowDialog() == true ? dialog.FileName : null;
+        }
+
+        /// <summary>Asks where to save a file; the chosen path, or null when cancelled.</summary>
+        public static string ShowFileSaveAsDialog(this IDialogService dialogService, string title, string initialDirectory, string fileName, string filter, string defaultExtension)
+        {
+            var dialog = new Microsoft.Win32.SaveFileDialog
+            {
+                Filter = filter ?? string.Empty,
+                InitialDirectory = initialDirectory ?? string.Empty,
+                FileName = fileName ?? string.Empty,
+                DefaultExt = defaultExtension ?? string.Empty
+            };
+            if (!string.IsNullOrEmpty(title))
+            {
+                dialog.Title = title;
+            }
+            return dialog.ShowDialog() == true ? dialog.FileName : null;
         }
     }
 }
