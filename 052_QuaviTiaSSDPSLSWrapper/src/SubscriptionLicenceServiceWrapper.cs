@@ -36,8 +36,8 @@ namespace QuaviTia.SSDP.SLS.Wrapper
     #endregion
 
     #region Helpers
-    internal static string LICENCE_NAMESPACE = "lic";
-    internal static string LICENCE_NAMESPACE_URL = "http://licence.lic.ssdp.sage.com/types";
+    internal const string LICENCE_NAMESPACE = "lic";
+    internal const string LICENCE_NAMESPACE_URL = "http://licence.lic.ssdp.sage.com/types";
     /// <summary>
     /// Maps the fault element in the SOAP detail to codes 1 to 17. When several fault elements are
     /// present, the last matching check wins.

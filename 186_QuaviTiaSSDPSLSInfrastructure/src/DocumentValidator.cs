@@ -57,15 +57,15 @@ namespace QuaviTia.SSDP.SLS.Infrastructure
 				XmlNodeList nodeList = xmlDocument.GetElementsByTagName("Signature", SignedXml.XmlDsigNamespaceUrl);
 				if (nodeList.Count <= 0)
 				{
-					_log.Warn(string.Format("{0} - Returning {1}", methodName, DocumentState.NOT_SIGNED));
-					return DocumentState.NOT_SIGNED;
+					_log.Warn(string.Format("{0} - Returning {1}", methodName, DocumentState.DocumentCertificateNotPresent));
+					return DocumentState.DocumentCertificateNotPresent;
 				}
 				// More than one signature is refused outright rather than checking just the first,
 				// so a second signature cannot sit beside the checked one.
 				if (nodeList.Count >= 2)
 				{
-					_log.Warn(string.Format("{0} - Returning {1}", methodName, DocumentState.MULTIPLE_SIGNATURES));
-					return DocumentState.MULTIPLE_SIGNATURES;
+					_log.Warn(string.Format("{0} - Returning {1}", methodName, DocumentState.DocumentMuliptleCertificatesPresent));
+					return DocumentState.DocumentMuliptleCertificatesPresent;
 				}
 				XmlElement xmlElement = (XmlElement)nodeList[0];
 
@@ -74,7 +74,7 @@ namespace QuaviTia.SSDP.SLS.Infrastructure
 
 				// The certificate comes from the document's own KeyInfo; a missing KeyInfo,
 				// X509Data or X509Certificate element throws a NullReferenceException and the
-				// outer catch returns ERROR.
+				// outer catch returns DocumentUnknownError.
 				X509Certificate2 x509Certificate2 = new X509Certificate2(Convert.FromBase64String(xmlElement["KeyInfo"]["X509Data"]["X509Certificate"].InnerText));
 
 				// The certificate from the certificate service is the trust anchor; the embedded
@@ -98,44 +98,44 @@ namespace QuaviTia.SSDP.SLS.Infrastructure
 				try
 				{
 					// Throws if the embedded certificate was not signed by the service
-					// certificate's key; the inner catch maps that to RESIGNED, not INVALID.
+					// certificate's key; the inner catch maps that to DocumentCertificateInvalid, not DocumentSignatureInvalid.
 					bouncyDocumentCertificate.Verify(bouncyCommitCertificate.GetPublicKey());
 
 					// Check the signature on the document
 					if (x509Certificate2.PublicKey != null && x509Certificate2.PublicKey.Key != null)
 					{
-						// Runs only after the issuer check passes, so VALID needs both a trusted
+						// Runs only after the issuer check passes, so DocumentSignatureValid needs both a trusted
 						// signing certificate and an intact XML signature over the document.
 						if (!signedXml.CheckSignature(x509Certificate2.PublicKey.Key))
 						{
-							_log.Warn(string.Format("{0} - Returning {1}", methodName, DocumentState.INVALID));
-							return DocumentState.INVALID;
+							_log.Warn(string.Format("{0} - Returning {1}", methodName, DocumentState.DocumentSignatureInvalid));
+							return DocumentState.DocumentSignatureInvalid;
 						}
 					}
 					else
 					{
-						_log.Warn(string.Format("{0} - No public key found, returning {1}", methodName, DocumentState.INVALID));
-						return DocumentState.INVALID;
+						_log.Warn(string.Format("{0} - No public key found, returning {1}", methodName, DocumentState.DocumentSignatureInvalid));
+						return DocumentState.DocumentSignatureInvalid;
 					}
 				}
 				catch (Exception ex)
 				{
 					// Any exception from Verify or CheckSignature lands here, so an error inside
-					// CheckSignature is also reported as RESIGNED.
-					_log.Warn(string.Format("{0} - Caught exception. Returning {1}:", methodName, DocumentState.RESIGNED), ex);
-					return DocumentState.RESIGNED;
+					// CheckSignature is also reported as DocumentCertificateInvalid.
+					_log.Warn(string.Format("{0} - Caught exception. Returning {1}:", methodName, DocumentState.DocumentCertificateInvalid), ex);
+					return DocumentState.DocumentCertificateInvalid;
 				}
 			}
 			catch (Exception ex)
 			{
 				// Covers failures before the inner try, such as a malformed KeyInfo, bad Base64 or
 				// a certificate service error.
-				_log.Warn(string.Format("{0} - Caught exception. Returning {1}:", methodName, DocumentState.ERROR), ex);
-				return DocumentState.ERROR;
+				_log.Warn(string.Format("{0} - Caught exception. Returning {1}:", methodName, DocumentState.DocumentUnknownError), ex);
+				return DocumentState.DocumentUnknownError;
 			}
 
-			_log.Debug(string.Format("Leaving  {0}. Return value = {1}", methodName, DocumentState.VALID));
-			return DocumentState.VALID;
+			_log.Debug(string.Format("Leaving  {0}. Return value = {1}", methodName, DocumentState.DocumentSignatureValid));
+			return DocumentState.DocumentSignatureValid;
 		}
 
 		#endregion Private methods
@@ -150,9 +150,8 @@ namespace QuaviTia.SSDP.SLS.Infrastructure
 			var methodName = MethodInfo.GetCurrentMethod().Name;
 			_log.Debug(string.Format("Entering {0}", methodName));
 
-			// Only VALID counts; NOT_SIGNED, MULTIPLE_SIGNATURES, INVALID, RESIGNED and ERROR all
-			// give false.
-			bool isSignatureValid = Validate(xmlDocument) == DocumentState.VALID;
+			// Only DocumentSignatureValid counts; every other state gives false.
+			bool isSignatureValid = Validate(xmlDocument) == DocumentState.DocumentSignatureValid;
 
 			_log.Debug(string.Format("Leaving  {0}. Return value = {1}", methodName, isSignatureValid));
 			return isSignatureValid;

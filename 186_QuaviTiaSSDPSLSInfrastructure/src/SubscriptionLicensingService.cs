@@ -86,7 +86,7 @@ namespace QuaviTia.SSDP.SLS.Infrastructure
 
                     Error errorSelectingMatchingLicences = null;
                     // The selection error is added even when this returns true, which gives
-                    // Warning rather than Fail.
+                    // PartialSuccess rather than Fail.
                     bSuccess = _softwareRepository.SelectMatchingLicences(entitlement, softwareDescriptor, out licences, out errorSelectingMatchingLicences);
 
                     if (errorSelectingMatchingLicences != null)
@@ -101,12 +101,12 @@ namespace QuaviTia.SSDP.SLS.Infrastructure
                     // Fail takes precedence: any step returning false fails the call, whatever
                     // errors were gathered. Otherwise any gathered error, including those from
                     // optional steps such as RegisterMissingHardware, downgrades Success to
-                    // Warning.
+                    // PartialSuccess.
                     response.State = SLSResponseState.Fail;
                 }
                 else if (response.Errors.Count > 0)
                 {
-                    response.State = SLSResponseState.Warning;
+                    response.State = SLSResponseState.PartialSuccess;
                 }
                 else
                 {
@@ -128,7 +128,7 @@ namespace QuaviTia.SSDP.SLS.Infrastructure
             }
 
             // The state has already been decided by this point. The "No Internet Connection" error
-            // (207) added here never turns Success into Warning, so callers see it only through
+            // (207) added here never turns Success into PartialSuccess, so callers see it only through
             // Errors and IsInternetConnectionAvailable. This runs after the catch block, so failed
             // calls report connectivity too.
             SetInternetFlag(response);
@@ -180,12 +180,12 @@ namespace QuaviTia.SSDP.SLS.Infrastructure
                 if (!bSuccess)
                 {
                     // Same precedence as GetSoftwareLicence: a false result means Fail, and
-                    // otherwise any gathered error means Warning.
+                    // otherwise any gathered error means PartialSuccess.
                     response.State = SLSResponseState.Fail;
                 }
                 else if (response.Errors.Count > 0)
                 {
-                    response.State = SLSResponseState.Warning;
+                    response.State = SLSResponseState.PartialSuccess;
                 }
                 else
                 {
@@ -439,7 +439,7 @@ namespace QuaviTia.SSDP.SLS.Infrastructure
 
 
                     // Registration has already succeeded by this point. Errors from refreshing or
-                    // validating the local installations file only add to Errors and give Warning,
+                    // validating the local installations file only add to Errors and give PartialSuccess,
                     // never Fail.
                     if (bForceRefresh) // Only run if CreateOrRefresh was successful. Could, plausibly not be if there is no internet
                     {
@@ -469,7 +469,7 @@ namespace QuaviTia.SSDP.SLS.Infrastructure
                 }
                 else if (response.Errors.Count > 0)
                 {
-                    response.State = SLSResponseState.Warning;
+                    response.State = SLSResponseState.PartialSuccess;
                 }
                 else
                 {
@@ -861,7 +861,7 @@ namespace QuaviTia.SSDP.SLS.Infrastructure
                 // Check and refresh all the signed entitlement documents on local disk
                 List<Error> refreshErrors = null;
                 // Errors from this refresh are kept even when it reports success. A successful
-                // refresh that still returns errors therefore yields Warning in the public
+                // refresh that still returns errors therefore yields PartialSuccess in the public
                 // response.
                 bSuccess = _softwareRepository.CreateOrRefreshSignedDocuments(
                     customerDescriptor, softwareDescriptor, out refreshErrors);

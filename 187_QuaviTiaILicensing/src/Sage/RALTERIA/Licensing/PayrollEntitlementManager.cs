@@ -5,9 +5,9 @@ using System.Reflection;
 using System.Security;
 using QuaviTia.SSDP.SLS.Core;
 using QuaviTia.SSDP.SLS.Infrastructure;
-using Sage.RALTERIA.Licensing.Model.Helpers;
+using QuaviTiaI.Licensing.Model.Helpers;
 
-namespace Sage.RALTERIA.Licensing
+namespace QuaviTiaI.Licensing
 {
     public class PayrollEntitlementManager : IPayrollEntitlementManager
     {

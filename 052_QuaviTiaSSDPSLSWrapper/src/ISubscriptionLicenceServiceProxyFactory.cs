@@ -1,0 +1,7 @@
+namespace QuaviTia.SSDP.SLS.Wrapper
+{
+  internal interface ISubscriptionLicenceServiceProxyFactory
+  {
+    SubscriptionLicenceServiceProxy CreateSubscriptionLicenceServiceProxy();
+  }
+}
