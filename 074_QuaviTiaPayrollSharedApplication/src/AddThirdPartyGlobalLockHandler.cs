@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using MediatR;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Shared.Domain;
+using Activity = QuaviTia.Payroll.Shared.Domain.Activity;
 
 namespace QuaviTia.Payroll.Shared.Application
 {
