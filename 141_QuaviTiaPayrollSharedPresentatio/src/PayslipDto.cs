@@ -4,7 +4,7 @@ namespace QuaviTia.Payroll.Shared.Presentation
     using System.ComponentModel;
     using AutoMapper;
     using Common;
-    using Domain.Core.Model;
+    using QuaviTia.Payroll.Domain.Core.Model;
 
     /// <summary>
     /// Maps both ways to the domain Payslip, so property names must keep matching Payslip's

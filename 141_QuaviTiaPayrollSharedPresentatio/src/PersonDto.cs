@@ -5,7 +5,7 @@ namespace QuaviTia.Payroll.Shared.Presentation
     using System.ComponentModel;
     using AutoMapper;
     using Common;
-    using Domain.Core.Model;
+    using QuaviTia.Payroll.Domain.Core.Model;
     using QuaviTia.Services.WebServices.Interfaces.Dto;
 
     /// <summary>

@@ -3,7 +3,7 @@ namespace QuaviTia.Payroll.Shared.Presentation
     using System;
     using System.ComponentModel;
     using AutoMapper;
-    using Domain.Core.Model;
+    using QuaviTia.Payroll.Domain.Core.Model;
 
     /// <summary>
     /// Maps both ways to the domain PostGraduateLoan.

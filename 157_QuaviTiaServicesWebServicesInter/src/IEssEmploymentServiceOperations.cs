@@ -1,4 +1,4 @@
-using QuaviTia.Payroll.Common.Interfaces;
+using QuaviTia.Payroll.Common;
 using QuaviTia.Services.WebServices.Interfaces.Dto;
 using QuaviTia.Services.WebServices.Interfaces.Enums;
 

@@ -1,6 +1,6 @@
 using AutoMapper;
 using QuaviTia.Payroll.Domain.Core.Model.Types;
-using QuaviTia.Payroll.Domain.Core.Model.Types.Core;
+using QuaviTia.Payroll.Common;
 
 namespace QuaviTia.Services.WebServices.Interfaces.Dto
 {

@@ -1,5 +1,5 @@
 using QuaviTia.Payroll.Domain.Core.Model.Types;
-using QuaviTia.Payroll.Domain.Core.Model.Types.Core;
+using QuaviTia.Payroll.Common;
 using System;
 
 namespace QuaviTia.Services.WebServices.Interfaces.Dto

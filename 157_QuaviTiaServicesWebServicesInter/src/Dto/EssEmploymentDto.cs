@@ -1,7 +1,7 @@
 using AutoMapper;
 using QuaviTia.Payroll.Domain.Core.Model;
 using QuaviTia.Payroll.Domain.Core.Model.Types;
-using QuaviTia.Payroll.Domain.Core.Model.Types.Core;
+using QuaviTia.Payroll.Common;
 using System;
 
 namespace QuaviTia.Services.WebServices.Interfaces.Dto
