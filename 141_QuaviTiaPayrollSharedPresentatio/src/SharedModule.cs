@@ -58,6 +58,7 @@ namespace QuaviTia.Payroll.Shared.Presentation
             container.Register<ICompanyController, CompanyController>();
             container.Register<ILicenseController, LicenseController>();
             container.Register<IFileController, FileController>();
+            container.Register<IPayrollUserController, PayrollUserController>();
         }
 
         internal static void RegisterPersistence(IContainer container)

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using AutoMapper;
+using QuaviTia.Payroll.API.Session;
+using QuaviTia.Payroll.Persistence.Models;
+
+namespace QuaviTia.Payroll.API.Helpers
+{
+    public static class MapperFactory
+    {
+        /// <summary>
+        /// A mapper with the maps between the company database and the domain, the session's, and
+        /// those of the given profiles.
+        /// </summary>
+        public static IMapper CreateMapper(IEnumerable<Type> profileTypes = null)
+        {
+            return new MapperConfiguration(cfg =>
+            {
+                cfg.AddMaps(typeof(ModelContext).Assembly);
+                cfg.AddProfile<SessionProfile>();
+                foreach (var profileType in (profileTypes ?? Enumerable.Empty<Type>()).Distinct())
+                {
+                    cfg.AddProfile(profileType);
+                }
+            }).CreateMapper();
+        }
+    }
+}
