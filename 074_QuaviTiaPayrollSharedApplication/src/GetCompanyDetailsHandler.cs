@@ -19,8 +19,7 @@ namespace QuaviTia.Payroll.Shared.Application
 
         public async Task<GetCompanyDetailsResponse> Handle(GetCompanyDetailsRequest request, CancellationToken cancellationToken)
         {
-            // Succeeded is never set here, so it keeps its default; query exceptions are not
-            // caught.
+            // Query exceptions are not caught.
             var response = new GetCompanyDetailsResponse();
 
             // Call synchronous query and populate response
@@ -30,6 +29,7 @@ namespace QuaviTia.Payroll.Shared.Application
             response.Sautref = companyDetails.Sautref;
             response.Econ = companyDetails.Econ;
             response.CompanyName = companyDetails.CompanyName;
+            response.Succeeded = true;
 
             return response;
         }
