@@ -149,11 +149,9 @@ public class PayrollManagementApi : IDisposable, IPayrollManagementApi
         //dynamically register the Shared module    
         LoadModule(typeof(SharedModule));
 
-        //register behaviours
-        Container.Register(typeof(IPipelineBehavior<,>), typeof(RequestPreProcessorBehavior<,>));
-        // These two behaviours make MediatR call the pre- and post-processors registered below.
-        // Removing either one stops that whole set from running.
-        Container.Register(typeof(IPipelineBehavior<,>), typeof(RequestPostProcessorBehavior<,>));
+        //behaviours: the MediatR registration above holds the pre- and post-processor behaviours
+        // that make MediatR call the processors registered below; registering them again would run
+        // every processor twice.
 
         //pre- and post-processors
         Container.Register(typeof(IRequestPreProcessor<>), typeof(PreProcessorLoggerBehaviour<>));
