@@ -55,10 +55,10 @@ namespace QuaviTia.Payroll.Validation
 
             var SessionStudentLoanPlanTypeStartDate2 = new DateTime(2021, 4, 6);
 
-            // ApplyConditionTo.AllValidators makes the start-date check run only for Plan23, and
+            // ApplyConditionTo.AllValidators makes the start-date check run only for Plan4, and
             // the message is attached to that check.
             RuleFor(person => person.StudentLoan.StartDate).GreaterThanOrEqualTo(SessionStudentLoanPlanTypeStartDate2)
-                .When(person => GetStudentLoanPlanType(person) == StudentLoanPlanType.Plan23, ApplyConditionTo.AllValidators)
+                .When(person => GetStudentLoanPlanType(person) == StudentLoanPlanType.Plan4, ApplyConditionTo.AllValidators)
                 .WithMessage($"'Student Loan: Start Date' must be greater than {SessionStudentLoanPlanTypeStartDate2.ToShortDateString()}");
 
             RuleForEach(person => person.Employments).SetValidator(new EmploymentValidator());
@@ -87,7 +87,7 @@ namespace QuaviTia.Payroll.Validation
                     return employment.P45.StudentLoanPlanType;
                 }
 
-                if (employment.StartingWorkForm == StartingWorkForm.Checklist && employment.StarterChecklist != null)
+                if (employment.StartingWorkForm == StartingWorkForm.NoP45 && employment.StarterChecklist != null)
                 {
                     return employment.StarterChecklist.StudentLoanPlanType;
                 }

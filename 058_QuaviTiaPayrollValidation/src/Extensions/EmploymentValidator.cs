@@ -50,7 +50,7 @@ namespace QuaviTia.Payroll.Validation.Extensions
 
             RuleFor(e => e.DirectorshipStartDate)
                 .NotEmpty().WithMessage("Please specify a 'Directorship Start Date'.")
-                .When(e => e.DirectorStatus != Common.DirectorStatus.None);
+                .When(e => e.DirectorStatus != Common.DirectorStatus.NonDirector);
 
             RuleFor(employment => employment.DirectorStatus)
                 .Custom(ValidDirectorStatus);
