@@ -1,3 +1,4 @@
+using lanbeLix;
 using lanbeLix.Interfaces;
 using System.ComponentModel.Composition;
 using TelvaRel;
@@ -11,5 +12,13 @@ public class HistoricDataRententionDurationHandler : ClientHandler
     public override string GetName()
     {
         return "HistoricDataRententionDuration";
+    }
+
+    /// <summary>
+    /// The open company's value, as the payroll program gives it for this key; empty without one.
+    /// </summary>
+    public override string GetValue()
+    {
+        return PayrollNative.GetCompanyValue(GetName());
     }
 }
