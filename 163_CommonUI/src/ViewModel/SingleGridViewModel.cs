@@ -11,7 +11,6 @@ using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using Common.UI.Helpers;
 using Common.UI.Reporting;
 using Common.UI.Services;
-using Druid.Interfaces;
 using Druid.MVVM.WPF.Helpers;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.ViewModel;
@@ -272,6 +271,21 @@ namespace Common.UI.ViewModel
 		protected virtual ObservableCollection<TWrapper> CreateFilteredItemsCollection()
 		{
 			return new ObservableCollection<TWrapper>(SearchItems(SelectedFilter.ApplyFilter(), FreeSearchFilter));
+		}
+
+		/// <summary>
+		/// The employees the screen was launched for (the launch command's employee list), or null
+		/// when it was launched for all.
+		/// </summary>
+		protected IEnumerable<int> _arguments;
+
+		/// <summary>The worker that screens run their saves on.</summary>
+		protected readonly BackgroundWorker _backgroundWorker = new BackgroundWorker();
+
+		public override void Initialise<A>(Druid.MVVM.WPF.View.IView view, A args)
+		{
+			_arguments = args as IEnumerable<int>;
+			base.Initialise(view, args);
 		}
 
 		public override void Initialise(Druid.MVVM.WPF.View.IView view)

@@ -8,7 +8,7 @@ using Druid.MVVM.WPF.ViewModel;
 using GalaSoft.MvvmLight;
 using Payments.AppServices.Interfaces;
 using SDK.API.Interfaces.Enumerations;
-using QuaviTia.ZALVADOR.Modules.Common.UI.ViewModel;
+using Common.UI.ViewModel;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using SPS.UI.Wrappers;
 using UK.Payroll.Common.Theme;
@@ -72,7 +72,7 @@ namespace SPS.UI.ViewModels
                                                    NINumber        = b.payee.NiNumber,
                                                    Amount          = (double) b.bpv.Amount,
                                                    DateToBePaid    = b.bpv.DateToPay,
-                                                   Status          = TransactionStatus.Editable
+                                                   Status          = TransactionStatus.NotSubmittedToSIPS
                                                  })
                                                  .ToList();
 

@@ -4,8 +4,8 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using Payments.AppServices.Interfaces;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Services;
-using QuaviTia.ZALVADOR.Modules.Common.UI.ViewModel;
+using Common.UI.Services;
+using Common.UI.ViewModel;
 using SPS.UI.Messaging;
 using UK.Payroll.Common.Theme;
 
@@ -80,7 +80,7 @@ namespace SPS.UI.ViewModels
         base.IsProcessing = value;
         // Each change of the processing state also broadcasts a load start or end message with the
         // dashboard loading text.
-        MessengerInstance.Send(new GeneralMessage(value ? GeneralMessagesEnum.LoadStart : GeneralMessagesEnum.LoadEnd)
+        MessengerInstance.Send(new GeneralMessage(value ? GeneralMessagesEnum.ProcessingStarted : GeneralMessagesEnum.ProcessingComplete)
         {
           Message = ResourceHelper.GetString("LoadingDashbaordMessage")
         });

@@ -1,6 +1,6 @@
 using System;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Services;
+using Common.UI.Helpers;
+using Common.UI.Services;
 using SPS.UI.Helpers;
 using SPS.UI.Wrappers;
 using UK.Payroll.Common.Theme;
@@ -47,7 +47,7 @@ namespace SPS.UI.ViewModels
                     {
                         SetMessage(ResourceHelper.GetString("MessagePopupRetrievingFailed"));
                     }
-                    else if (ca.State == AsyncProcessorState.Complete)
+                    else if (ca.State == AsyncProcessorState.Successful)
                     {
                         // When validation fails, the failure text is shown instead of whatever
                         // data came back.
@@ -90,7 +90,7 @@ namespace SPS.UI.ViewModels
                     {
                         SetMessage(ResourceHelper.GetString("MessagePopupRetrievingFailed"));
                     }
-                    else if (ca.State == AsyncProcessorState.Complete)
+                    else if (ca.State == AsyncProcessorState.Successful)
                     {
                         if (this.CheckDataResult(ca.Result.Validation, string.Empty, true))
                         {

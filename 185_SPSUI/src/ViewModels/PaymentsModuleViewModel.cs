@@ -6,9 +6,9 @@ using Druid.MVVM.WPF.ViewModel;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using Payments.AppServices.Interfaces;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Services;
-using QuaviTia.ZALVADOR.Modules.Common.UI.ViewModel;
+using Common.UI.Helpers;
+using Common.UI.Services;
+using Common.UI.ViewModel;
 using SPS.UI.Helpers;
 using SPS.UI.Messaging;
 using UK.Payroll.Common.Theme;
@@ -59,8 +59,8 @@ namespace SPS.UI.ViewModels
             // is selected first, then any NavigatedTo callback runs.
             Messenger.Default.Register<TabMessage>(this, tm =>
             {
-                SelectedItem = tm.item.ViewModel;
-                tm.item.NavigatedTo?.Invoke();
+                SelectedItem = tm.Item.ViewModel;
+                tm.Item.NavigatedTo?.Invoke();
             });
             MessengerInstance.Register<GeneralMessage>(this, HandleGeneralMessages);
             MessengerInstance.Register<AuthorisationMessage>(this, HandleAuthorisationMessage);
@@ -112,7 +112,7 @@ namespace SPS.UI.ViewModels
                     }, ca =>
                     {
                         // Wait for the request to complete, then publish messages to other view models
-                        if (ca.State == AsyncProcessorState.Complete)
+                        if (ca.State == AsyncProcessorState.Successful)
                         {
                             // Runs only in the Complete state. IsProcessing is cleared so the
                             // refresh command re-enables. DataRefreshed tells the payments tab to
@@ -234,7 +234,7 @@ namespace SPS.UI.ViewModels
                 if (Set(() => SelectedItem, ref _selectedItem, value))
                 {
                     if (_viewModelLocator.Resolve(value.GetType()) is ViewModelBase vm)
-                        ((DefaultNavigationService) _localNavService).ShowViewModel(vm);
+                        _localNavService.ShowViewModel(vm);
                 }
             }
         }

@@ -4,8 +4,8 @@ using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;
 using Payments.AppServices.Interfaces;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
-using QuaviTia.ZALVADOR.Modules.Common.UI.ViewModel;
+using Common.UI.Helpers;
+using Common.UI.ViewModel;
 using SDK.API.Interfaces.Enumerations;
 using SPS.UI.Messaging;
 
@@ -112,7 +112,7 @@ namespace SPS.UI.ViewModels
                 // Created once. On completion the count is copied into Tag.
                 return _countOfIssuesProperty ?? (_countOfIssuesProperty = new AsyncProperty<int>(() => _paymentOps.GetPaymentsWithIssuesToResolveCount().Data, ca =>
                 {
-                    if (ca.State == AsyncProcessorState.Complete) Tag = ca.Result;
+                    if (ca.State == AsyncProcessorState.Successful) Tag = ca.Result;
                 }));
             }
         }

@@ -4,7 +4,7 @@ using Payments.AppServices.Interfaces;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using SDK.API.Interfaces.Enumerations;
 using Druid.MVVM.WPF.Helpers;
-using QuaviTia.ZALVADOR.Modules.Common.UI.Helpers;
+using Common.UI.Helpers;
 
 namespace SPS.UI.Wrappers
 {
@@ -196,7 +196,7 @@ namespace SPS.UI.Wrappers
         /// </summary>
         public Boolean IsDismissable
         {
-            get { return !IsAlertSuppressed && (Status == TransactionStatus.FAILURE || Status == TransactionStatus.REJECTED || Status == TransactionStatus.BARRED || Status == TransactionStatus.REQUIRESATTENTION); }
+            get { return !IsAlertSuppressed && (Status == TransactionStatus.FailedTier1 || Status == TransactionStatus.Rejected || Status == TransactionStatus.FailedTier2 || Status == TransactionStatus.Query); }
         }
 
         public bool SelectionRestricted
