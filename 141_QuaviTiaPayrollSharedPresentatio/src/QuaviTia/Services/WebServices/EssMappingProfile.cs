@@ -3,7 +3,6 @@ using QuaviTia.Payroll.Common;
 using System.Linq;
 using ESSModel = ESSClient.Model;
 using EssDtos = QuaviTia.Services.WebServices.Interfaces.Dto;
-using SagePersistence = QuaviTia.Payroll.Persistence.Sqlite;
 using QuaviTia.Payroll.Domain.Core.Model;
 using QuaviTia.Payroll.Shared.Presentation;
 
