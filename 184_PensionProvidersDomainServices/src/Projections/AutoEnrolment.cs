@@ -5,8 +5,6 @@ using Newtonsoft.Json.Converters;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
-using MetadataBroker = PensionProviders.DomainServices.Interfaces.DataProxies.Metadata.IAutoEnrolmentMetadata;
-using Navigation = PensionProviders.DomainServices.Interfaces.DataProxies.Navigation.IAutoEnrolmentNavigation;
 
 namespace PensionProviders.DomainServices.Projections
 {
@@ -48,6 +46,14 @@ namespace PensionProviders.DomainServices.Projections
 		public EmployeeAutoEnrolmentType EnrolmentType { get; set; }
 
 		#region Auto-Generated Entity
+
+		/// <summary>
+		/// A shallow copy sharing State; every property is a value.
+		/// </summary>
+		public override object Clone()
+		{
+			return MemberwiseClone();
+		}
 
 		/// <summary>
 		/// Names the entity type this projection maps to. DateCompleted stays null until

@@ -315,11 +315,11 @@ namespace PensionProviders.DomainServices.Projections
                     divisor = 13;
                     multiplier = 1;
                     break;
-                case QualifyingEarningsPeriod.BiAnnual:
+                case QualifyingEarningsPeriod.Biannual:
                     divisor = 2;
                     multiplier = 1;
                     break;
-                case QualifyingEarningsPeriod.TriAnnual:
+                case QualifyingEarningsPeriod.FourMonthly:
                     divisor = 3;
                     multiplier = 1;
                     break;

@@ -1,10 +1,8 @@
 using System;
-using PensionProviders.DomainServices.Interfaces.DataProxies.Metadata;
 using PensionProviders.DomainServices.Interfaces.DataProxies.Navigation;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
-using MetadataBroker = PensionProviders.DomainServices.Interfaces.DataProxies.Metadata.ICompanyMetadata;
 
 namespace PensionProviders.DomainServices.Projections
 {

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using PensionProviders.DomainServices.Interfaces.DataProxies.Metadata;
 using PensionProviders.DomainServices.Interfaces.DataProxies.Navigation;
-using PensionProviders.DomainServices.Interfaces.DataProxies.Navigation.Employee_Derived_Data;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
-using ICompanyLocationMetadata = PensionProviders.DomainServices.Interfaces.DataProxies.Metadata.ICompanyLocationMetadata;
-using MetadataBroker = PensionProviders.DomainServices.Interfaces.DataProxies.Metadata.IEmployeeMetadata;
 
 namespace PensionProviders.DomainServices.Projections
 {
@@ -319,6 +315,15 @@ namespace PensionProviders.DomainServices.Projections
 		#endregion
 
 		#region Auto-Generated Entity
+
+		/// <summary>
+		/// A shallow copy: the copy shares State, the update histories, the AE status and the
+		/// additional data.
+		/// </summary>
+		public override object Clone()
+		{
+			return MemberwiseClone();
+		}
 
 		/// <summary>
 		/// Names the entity type this projection maps to. JobholderInformationToPensionSchemeGiven

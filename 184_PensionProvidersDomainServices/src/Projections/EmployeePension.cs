@@ -2,12 +2,10 @@ using System;
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using PensionProviders.Autoenrolment.UniqueIdentifier;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 using SDK.DomainServices.Projections;
 using Employee = PensionProviders.DomainServices.Projections.Employee;
-using MetadataBroker = PensionProviders.DomainServices.Interfaces.DataProxies.Metadata.IEmployeePensionMetadata;
 
 namespace PensionProviders.DomainServices.Projections
 {

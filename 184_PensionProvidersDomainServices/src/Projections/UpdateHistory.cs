@@ -93,6 +93,14 @@ namespace PensionProviders.DomainServices.Projections
         {
         }
 
+        /// <summary>
+        /// A shallow copy sharing State; every property is a value.
+        /// </summary>
+        public override object Clone()
+        {
+            return MemberwiseClone();
+        }
+
         public override Type EntityType => typeof(UpdateHistoryEntity);
     }
 }

@@ -14,9 +14,9 @@ namespace PensionProviders.DomainServices.Specifications
         public EmployeeSpecification()
             : base()
         {
-            AndExpression(e => e.PaymentPeriod != EmployeePaymentPeriod.Annually, "ExcludeAnnuallyPaidEmployees");
+            AndExpression(e => e.PaymentPeriod != EmployeePaymentPeriod.Annually, "ExcludeAnnuallyPaidEmployees", null);
             // A null employment type is kept, so only workers marked as deemed are left out.
-            AndExpression(arg => arg.EmploymentType != EmploymentStatusType.DeemedWorker || arg.EmploymentType == null, "ExcludeDeemedEmployees");
+            AndExpression(arg => arg.EmploymentType != EmploymentStatusType.Deemed || arg.EmploymentType == null, "ExcludeDeemedEmployees", null);
         }
         public EmployeeSpecification WithPayrollIDs(List<string> payrollIDs)
         {
@@ -37,7 +37,7 @@ namespace PensionProviders.DomainServices.Specifications
         {
             // This repeats the rule the constructor already adds, so calling it does not change
             // the result.
-            AndExpression(e => e.PaymentPeriod != EmployeePaymentPeriod.Annually, "ExcludeAnnuallyPaidEmployees");
+            AndExpression(e => e.PaymentPeriod != EmployeePaymentPeriod.Annually, "ExcludeAnnuallyPaidEmployees", null);
             return this;
         }
     }

@@ -10,7 +10,7 @@ namespace PensionProviders.DomainServices.Specifications
         public SchemesToUpload ForDataServiceSchemes()
         {
             // Only schemes whose QualifyingScheme is true pass this filter.
-            AndExpression(arg => arg.QualifyingScheme == true, "WithQualifyingScheme");
+            AndExpression(arg => arg.QualifyingScheme == true, "WithQualifyingScheme", null);
             return this;
         }
 

@@ -13,7 +13,7 @@ namespace PensionProviders.DomainServices.Specifications
         public UpdateHistoriesToUpload()
             : base()
         {
-            AndExpression(arg => arg.PaymentPeriod != EmployeePaymentPeriod.Annually, "ExcludeAnnuallyPaidEmployees");
+            AndExpression(arg => arg.PaymentPeriod != EmployeePaymentPeriod.Annually, "ExcludeAnnuallyPaidEmployees", null);
         }
 
         /// <summary>
