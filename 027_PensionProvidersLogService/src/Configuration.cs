@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using SDK.DataProvision;
 
 namespace PensionProviders.LogService
 {

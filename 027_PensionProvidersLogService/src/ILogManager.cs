@@ -1,6 +1,8 @@
 namespace PensionProviders.LogService
 {
     using System.Collections.Generic;
+    using Autoenrolment.DataProvision;
+    using Autoenrolment.DataProvision.Interfaces;
 
     public interface ILogManager
     {

@@ -1,4 +1,4 @@
-using PensionProviders.LogService;
+using Autoenrolment.DataProvision.Interfaces;
 using System.Collections.Generic;
 
 namespace PensionProviders.LogService

@@ -3,6 +3,8 @@ namespace PensionProviders.LogService
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using Autoenrolment.DataProvision;
+    using Autoenrolment.DataProvision.Interfaces;
 
     public class PensionLogManager : IPensionLogManager
     {

@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
+using SDK.DataProvision;
 
 namespace PensionProviders.LogService
 {
