@@ -5,22 +5,15 @@ using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using Newtonsoft.Json;
-using PensionProviders.AppServices.AppServices.Interfaces.Providers;
 using PensionProviders.AppServices.Interfaces;
 using PensionProviders.AppServices.Interfaces.Providers;
-using PensionProviders.AppServices.Interfaces.Providers.Exceptions;
-using PensionProviders.AppServices.Logging;
 using PensionProviders.AppServices.Persistence;
 using PensionProviders.AppServices.MockData;
 using PensionProviders.AppServices.Providers;
 using PensionProviders.AppServices.Providers.Json;
 using PensionProviders.AppServices.Providers.Request_Commands;
 using PensionProviders.DomainServices;
-using PensionProviders.DomainServices.Factories;
 using PensionProviders.DomainServices.Interfaces.DataProxies;
-using PensionProviders.DomainServices.Interfaces.Repositories;
-using PensionProviders.DomainServices.Queries.Auto_Enrolment_Band;
-using PensionProviders.DomainServices.Queries.Pension_Scheme;
 using PensionProviders.DomainServices.Projections;
 using SDK.API.Interfaces;
 using SDK.AppServices;
@@ -33,10 +26,6 @@ using DomainContributionType = SDK.DomainServices.Interfaces.PensionContribution
 using ApiPensionTypes = SDK.API.Interfaces.Enumerations.PensionTypes;
 using Common.Services;
 using Newtonsoft.Json.Serialization;
-using PensionProviders.AppServices.Providers.Json.Serialisation;
-using PensionProviders.AppServices.Extensions;
-using PensionProviders.AppServices.Providers.Json.Serialisation.Encapsulation;
-using Common.Services.Interfaces.Services;
 
 
 

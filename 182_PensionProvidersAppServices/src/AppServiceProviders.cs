@@ -25,7 +25,6 @@ using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
 using SDK.ExternalServices.Interfaces;
 using DTOHelpers = SDK.AppServices.DTOHelpers;
-using RuntimeSettings = PensionProviders.AppServices.Interfaces.RuntimeSettings;
 
 #endregion
 

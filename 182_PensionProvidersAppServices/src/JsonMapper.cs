@@ -1,12 +1,10 @@
 using PensionProviders.AppServices.Providers.Json;
-using PensionProviders.AppServices.SpineProviders;
 using PensionProviders.DomainServices.Projections;
 using SDK.AppServices.Mappers;
 using System;
 using System.Collections.Generic;
 using PensionProviders.AppServices.Interfaces;
 using PensionProviders.AppServices.Interfaces.Providers;
-using PensionProviders.AppServices.Interfaces.Reports;
 using Status = PensionProviders.AppServices.Interfaces.Status;
 using PensionsProvider = PensionProviders.AppServices.Providers.Json.PensionSchemes;
 
@@ -93,7 +91,7 @@ namespace PensionProviders.AppServices
         /// The cast keeps the underlying numeric value, so both PreviewFieldType enums must keep
         /// matching member values.
         /// </summary>
-        internal static PensionProviders.AppServices.Interfaces.PreviewFieldType? Map(PensionProviders.AppServices.Providers.Json.PreviewFieldType? json)
+        internal static PensionProviders.AppServices.Interfaces.PreviewFieldType? Map(PensionProviders.AppServices.PreviewFieldType? json)
         {
             if (json != null && json.HasValue)
             {
@@ -327,15 +325,15 @@ namespace PensionProviders.AppServices
         /// The cast keeps the numeric value, so the two CsNotificationStatus enums must stay
         /// aligned member for member.
         /// </summary>
-        internal static SpineProviders.CsNotificationStatus? Map(PensionProviders.AppServices.Interfaces.CsNotificationStatus? value)
+        internal static PensionProviders.AppServices.CsNotificationStatus? Map(PensionProviders.AppServices.Interfaces.CsNotificationStatus? value)
         {
-            return value == null ? null : new SpineProviders.CsNotificationStatus?
+            return value == null ? null : new PensionProviders.AppServices.CsNotificationStatus?
             (
-                (SpineProviders.CsNotificationStatus)value
+                (PensionProviders.AppServices.CsNotificationStatus)value
             );
         }
 
-        internal static PensionProviders.AppServices.Interfaces.CsNotificationStatus? Map(SpineProviders.CsNotificationStatus? value)
+        internal static PensionProviders.AppServices.Interfaces.CsNotificationStatus? Map(PensionProviders.AppServices.CsNotificationStatus? value)
         {
             return value == null ? null : new PensionProviders.AppServices.Interfaces.CsNotificationStatus?
             (

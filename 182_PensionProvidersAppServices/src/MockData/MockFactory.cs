@@ -6,7 +6,6 @@ using PensionProviders.AppServices.Interfaces.Providers;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
 using SDK.AppServices;
-using SDK.CrossCutting.Enumerations;
 
 namespace PensionProviders.AppServices.MockData
 {
@@ -136,14 +135,14 @@ namespace PensionProviders.AppServices.MockData
                                   new HeaderDTO
                                       {
                                           Name = "Group",
-                                          Type = PreviewFieldType.Text,
+                                          Type = PreviewFieldType.TextBox,
                                           Validation = "XlthLXpBLVowLTldWzAtOUEtWmEteiMkJTpfQCA9IS8nKClbXF17fT9cLSorLiYiXXsxLDM5fSQ=",
                                           ValidationMessage = "Should be between 1 and 40 characters, with the following characters allowed: alpha-numeric, quote, apostrophe, #$%&()[]{}-*+.:/=?@ !_",
                                           Key = "grp"
                                       },
                                   new HeaderDTO        {
                                           Name = "PaySrc",
-                                          Type = PreviewFieldType.Text,
+                                          Type = PreviewFieldType.TextBox,
                                           Validation = "XlthLXpBLVowLTldWzAtOUEtWmEteiMkJTpfQCA9IS8nKClbXF17fT9cLSorLiYiXXsxLDM5fSQ=",
                                           ValidationMessage = "Should be between 1 and 40 characters, with the following characters allowed: alpha-numeric, quote, apostrophe, #$%&()[]{}-*+.:/=?@ !_",
                                           Key = "ps"
@@ -151,7 +150,7 @@ namespace PensionProviders.AppServices.MockData
                                   new HeaderDTO
                                       {
                                           Name = "OptOutReferenceNumber",
-                                          Type = PreviewFieldType.Password,
+                                          Type = PreviewFieldType.TextBox,
                                           Validation = "Xig/Oi4pezEsMjB9JA===",
                                           ValidationMessage = "Should be between 1 and 20 characters.",
                                           Key = "grp"

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PensionProviders.AppServices.Providers.Json;
-using PensionProviders.AppServices.Providers.PersistObjs;
 
 namespace PensionProviders.AppServices.Persistence
 {

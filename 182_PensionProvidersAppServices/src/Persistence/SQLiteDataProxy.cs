@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PensionProviders.AppServices.Common.Attributes;
-using PensionProviders.AppServices.Common.DataObjects;
-using PensionProviders.AppServices.Persistence.Interfaces;
-using PensionProviders.AppServices.Persistence.Sqllite;
 
 namespace PensionProviders.AppServices.Persistence
 {

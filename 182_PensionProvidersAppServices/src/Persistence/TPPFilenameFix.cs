@@ -1,3 +1,4 @@
+using Autoenrolment.DataProvision;
 using PensionProviders.LogService;
 using System;
 using System.IO;

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using SDK.DomainServices.Converters;
 using System;
 using System.ComponentModel;
 

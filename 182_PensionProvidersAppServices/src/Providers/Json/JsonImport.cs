@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using PensionProviders.DomainServices.Converters;
 using SDK.API.Interfaces;
 using SDK.DomainServices.Interfaces;
 

@@ -1,13 +1,9 @@
 using System;
 using Common.Services;
-using PensionProviders.AppServices.Providers.Answers;
 using PensionProviders.AppServices.Providers.Json;
 using PensionProviders.AppServices.Providers.Uris;
-using PensionProviders.AppServices.Providers.Xml;
-using PensionProviders.DomainServices.Converters;
 using SDK.API.Interfaces;
 using SDK.CrossCutting;
-using SDK.DomainServices.Converters;
 
 namespace PensionProviders.AppServices.Providers.Request_Commands
 {

@@ -1,7 +1,4 @@
-using Autoenrolment.Web.Services.Mobile.Persistence.Tables;
-using PensionProviders.AppServices.Persistence;
-
-namespace Autoenrolment.Services.Persistence {
+namespace PensionProviders.AppServices.Persistence {
 	static class PersistenceExtensions {
 		#region SystemLog
 		/// <summary>
@@ -20,19 +17,19 @@ namespace Autoenrolment.Services.Persistence {
 		/// <summary>
 		/// Returns null when there is no repository.
 		/// </summary>
-		internal static System.Version DatabaseVersion(this SQLiteRepository repository) {
-			return repository == null ? null : repository.ReadSingleton<System.Version>();
+		internal static Version DatabaseVersion(this SQLiteRepository repository) {
+			return repository == null ? null : repository.ReadSingleton<Version>();
 		}
 
 		/// <summary>
 		/// Writes only when both arguments are non-null, and always returns 0.0.0 rather than the
 		/// stored version.
 		/// </summary>
-		internal static System.Version SetDatabaseVersion(this SQLiteRepository repository, System.Version version) {
+		internal static Version SetDatabaseVersion(this SQLiteRepository repository, Version version) {
 			if (repository != null && version != null) {
 				repository.WriteSingleton(version);
 			}
-			return new System.Version(0, 0, 0);
+			return new Version(0, 0, 0);
 		}
 		#endregion Database Version
 	}

@@ -1,7 +1,6 @@
-using Autoenrolment.DomainServices.Contracts.DataProxies.Persistence;
 using System;
 
-namespace Autoenrolment.Web.Services.Mobile.Persistence.Tables {
+namespace PensionProviders.AppServices.Persistence {
 	internal class SystemLog : SQLiteTable {
 		/// <summary>
 		/// The timestamp is local time, taken when the object is constructed.
