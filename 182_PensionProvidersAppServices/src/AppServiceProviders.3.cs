@@ -436,7 +436,7 @@ namespace PensionProviders.AppServices
                     FullName = s.FullName,
                     ExportSubmissionId = submission.Guid,
                     FileName = s.FileName,
-                    PaymentPeriod = s.PaymentPeriod,
+                    PaymentPeriod = SDK.AppServices.Mappers.EnumMapper.Map<SDK.API.Interfaces.Enumerations.EmployeePaymentPeriod, SDK.DomainServices.Interfaces.EmployeePaymentPeriod>(s.PaymentPeriod),
                     ProvidersReference = s.ProvidersReference,
                     PayrollId = s.PayrollId,
                     PayPeriodStart = s.PayPeriodStart,
@@ -453,7 +453,7 @@ namespace PensionProviders.AppServices
                 var summary = new ExportSummary()
                 {
                     DateOfBirth = s.DateOfBirth,
-                    PaymentPeriod = s.PaymentPeriod,
+                    PaymentPeriod = SDK.AppServices.Mappers.EnumMapper.Map<SDK.API.Interfaces.Enumerations.EmployeePaymentPeriod, SDK.DomainServices.Interfaces.EmployeePaymentPeriod>(s.PaymentPeriod),
                     PensionableEarnings = (decimal)s.PensionableEarnings,
                     ProvidersReference = s.ProvidersReference,
                     PayrollId = s.PayrollId,
@@ -492,7 +492,7 @@ namespace PensionProviders.AppServices
                         // Exists checks the cached list, and each new value is added to the cache
                         // before saving, so a repeated key and value pair is saved only once per
                         // provider during this run.
-                        if (!this.Exists(ref additionalData, ad))
+                        if (!Exists(ref additionalData, ad))
                         {
                             additionalData.Add(ad);
                             persister.Repository.AddOrUpdate(ad);
@@ -607,7 +607,7 @@ namespace PensionProviders.AppServices
                                 Provider = provider
                             };
 
-                            if (!this.Exists(ref additionalData, ad))
+                            if (!Exists(ref additionalData, ad))
                             {
                                 additionalData.Add(ad);
                                 persister.Repository.AddOrUpdate(ad);

@@ -100,7 +100,7 @@ namespace PensionProviders.AppServices
                             summary.Reference = employee.Reference;
                             summary.FullName = employee.FullName;                           
                             summary.FileName = employee.FileName;
-                            summary.PaymentPeriod = SDK.AppServices.Mappers.EnumMapper.Map<EmployeePaymentPeriod, SDK.API.Interfaces.Enumerations.EmployeePaymentPeriod>(employee.PaymentPeriod);
+                            summary.PaymentPeriod = SDK.AppServices.Mappers.EnumMapper.Map<SDK.DomainServices.Interfaces.EmployeePaymentPeriod, SDK.API.Interfaces.Enumerations.EmployeePaymentPeriod>(employee.PaymentPeriod);
                             summary.ProvidersReference = employee.ProvidersReference;
                             summary.PayrollId = employee.PayrollId;
                             summary.PayPeriodStart = employee.PayPeriodStart;
@@ -672,7 +672,7 @@ namespace PensionProviders.AppServices
                         command.Execute();
 
                         //if it's still new then we just report this...
-                        if (command.Status == Status.New)
+                        if (command.Status == Interfaces.Status.New)
                         {
                             // An event with the Web flag set is reported as an upload in Pending
                             // state; any other event is reported as a download in Processing
@@ -687,7 +687,7 @@ namespace PensionProviders.AppServices
                         }
 
                         //if the status is timeout we need to just return from the function....
-                        else if (command.Status == Status.TimeOut)
+                        else if (command.Status == Interfaces.Status.TimeOut)
                         {
                             // A timeout stops the polling of all remaining events and returns only
                             // the statuses gathered so far.

@@ -341,9 +341,9 @@ namespace PensionProviders.AppServices
                     // The loop ends when the status stops being Waiting or when maxIterations
                     // polls have run. After the limit, importData.Data is whatever the last status
                     // call gave, which is null while still waiting.
-                    while (importData.Status == Status.Waiting && iteration < maxIterations)
+                    while (importData.Status == Interfaces.Status.Waiting && iteration < maxIterations)
                     {
-                        if (importData.Status == Status.Failed)
+                        if (importData.Status == Interfaces.Status.Failed)
                         {
                             break;
                         }
@@ -364,13 +364,13 @@ namespace PensionProviders.AppServices
             ImportData result = new ImportData();
             statusCommand.Execute();
                                      // messages sent here will appear in trace and will be seen by products like financial director.
-            if (log.Fail() || statusCommand.Status == Status.Failed)
+            if (log.Fail() || statusCommand.Status == Interfaces.Status.Failed)
             {
                 result.Status = statusCommand.Status;
                 return result ;
             }
             
-            if (statusCommand.Status == Status.Waiting)
+            if (statusCommand.Status == Interfaces.Status.Waiting)
             {
                 result.Status = statusCommand.Status;
                 return result;
@@ -429,7 +429,7 @@ namespace PensionProviders.AppServices
                     }
                     else
                     {
-                        result.Status = Status.Waiting;
+                        result.Status = Interfaces.Status.Waiting;
                         return result;
                     }
                 }
@@ -440,7 +440,7 @@ namespace PensionProviders.AppServices
             }
             // A ready status with no files is reported as Complete with null data. The caller then
             // treats it as nothing to import.
-            result.Status = Status.Complete;
+            result.Status = Interfaces.Status.Complete;
             return result;
         }
 
@@ -477,8 +477,8 @@ namespace PensionProviders.AppServices
                     var data = new PDXSchemeDTO();
                     pension.Map(data);
                                                                                 // You should not be in a situation where you are trying to load pensions from 
-                    data.IsEmployeeDeductionPercentageOrAmount = PensionContributionType.Amount;  // a provider that you do not have a supported provider id against.
-                    data.IsEmployerDeductionPercentageOrAmount = PensionContributionType.Amount;  // so we should be OK but if this happens in the future we will need to store it in our own database and hence make the provider name a helpful one.
+                    data.IsEmployeeDeductionPercentageOrAmount = SDK.API.Interfaces.Enumerations.PensionContributionType.Amount;  // a provider that you do not have a supported provider id against.
+                    data.IsEmployerDeductionPercentageOrAmount = SDK.API.Interfaces.Enumerations.PensionContributionType.Amount;  // so we should be OK but if this happens in the future we will need to store it in our own database and hence make the provider name a helpful one.
                     data.Provider = provider;
                     // When the provider is not in the cached list, its internal name is used as
                     // the display name.
@@ -506,7 +506,7 @@ namespace PensionProviders.AppServices
             {
                 var uri = new providerinfo { url = RuntimeSettings.Instance.serviceurl };
                 var response = SendRequest(log, uri, Verb.GET);
-                if (response.status == 200)
+                if (response.status == HttpStatus.OK)
                 {
                     var result = Convert.FromJson<SupportedProviders>(response.Result);
                     // Only the providers listed as Valid are cached.
@@ -576,7 +576,7 @@ namespace PensionProviders.AppServices
             var response = SendRequest(result.Validation, uri, Verb.GET);
             // On any non-200 response Data stays null. Any details are left in the validation by
             // SendRequest.
-            if (response.status == 200)
+            if (response.status == HttpStatus.OK)
             {
                 var data = Convert.FromJson<ProviderInfo>(response.Result);
                 result.Data = data.Map();

@@ -19,6 +19,7 @@ using PensionProviders.AppServices.Providers.Request_Commands;
 using PensionProviders.DomainServices.Projections;
 using PensionProviders.DomainServices.Services;
 using SDK.API.Interfaces;
+using ValidationResultType = SDK.API.Interfaces.ValidationResultType;
 using SDK.AppServices;
 using SDK.CrossCutting;
 using SDK.DomainServices;
@@ -507,7 +508,7 @@ namespace PensionProviders.AppServices
                         // drive file name is used otherwise. LocalFilePath can throw IOException
                         // here, which the catch below turns into a FileWriteFailure entry rather
                         // than a connection failure.
-                        File.WriteAllText(LocalFilePath(dto.LocalFolder, response.UnzippedFilename ?? dto.DriveFile),
+                        System.IO.File.WriteAllText(LocalFilePath(dto.LocalFolder, response.UnzippedFilename ?? dto.DriveFile),
                                           response.Result);
                         result.Data = new DriveStatusDTO() { Status = Interfaces.Status.Downloaded };
                     }

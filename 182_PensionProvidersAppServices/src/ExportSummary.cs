@@ -55,7 +55,7 @@ namespace PensionProviders.AppServices
                 AddEntry(_dateOfBirthKey, value); } }
         public EmployeePaymentPeriod PaymentPeriod { get {
                 // A missing period defaults to Month.
-                if (!CheckKeyAndValue(_paymentPeriodKey)) return EmployeePaymentPeriod.Month;
+                if (!CheckKeyAndValue(_paymentPeriodKey)) return EmployeePaymentPeriod.Monthly;
                 // Convert.ToInt32 copes with the value stored as an enum, an int or a long from
                 // JSON before the cast to the enum.
                 return (EmployeePaymentPeriod)Convert.ToInt32(this[_paymentPeriodKey]);  

@@ -6,6 +6,7 @@ using Common.Services;
 using Common.Services.Extensions;
 using PensionProviders.AppServices.Interfaces;
 using SDK.API.Interfaces;
+using ValidationResultType = SDK.API.Interfaces.ValidationResultType;
 using SDK.AppServices;
 using SDK.CrossCutting;
 using SDK.DomainServices.Interfaces;

@@ -16,7 +16,7 @@ namespace PensionProviders.AppServices
         {
             try
             {
-                if (File.Exists(filename))
+                if (System.IO.File.Exists(filename))
                 {
                     var serializer = new XmlSerializer(typeof(T));
                     using (var reader = new StreamReader(filename))

@@ -21,6 +21,41 @@ namespace PensionProviders.AppServices.Interfaces {
     /// The submission is local.
     /// </summary>
     Local,
+
+    /// <summary>
+    /// No type chosen yet.
+    /// </summary>
+    None,
+
+    /// <summary>
+    /// The full submission as the provider's file, the preference a provider starts with.
+    /// </summary>
+    IEXML_FULL,
+
+    /// <summary>
+    /// Sent by the service to the provider: the web submission.
+    /// </summary>
+    Upload = Web,
+
+    /// <summary>
+    /// Files the payroll downloads: the csv submission.
+    /// </summary>
+    Download = Csv,
+
+    /// <summary>
+    /// Payroll data going to a provider.
+    /// </summary>
+    Export,
+
+    /// <summary>
+    /// Provider data coming into the payroll.
+    /// </summary>
+    Import,
+
+    /// <summary>
+    /// The provider's employee listing with pay data, the import that moves the watermark.
+    /// </summary>
+    GetEmployeeListingAndPayData,
   }
 
   /// <summary>
@@ -59,5 +94,28 @@ namespace PensionProviders.AppServices.Interfaces {
     /// Awaiting CSV Files
     /// </summary>
     AwaitingFiles = 5,
+
+    /// <summary>
+    /// The service could not process the submission.
+    /// </summary>
+    FAILED = 6,
+
+    /// <summary>
+    /// The submission failed the provider's validation.
+    /// </summary>
+    VALIDATION_FAILED = 7,
+
+    /// <summary>
+    /// The names the service and the submission history give the states above.
+    /// </summary>
+    COMPLETED = Completed,
+    IN_PROGRESS = Pending,
+    Failure = FAILED,
+    Processing = AwaitingFiles,
+    NotReadyToProcess = Unsent,
+    Created = FilesCreated,
+    AwaitingConfirmation = Pending,
+    Processed = Completed,
+    Error = FAILED,
   }
 }

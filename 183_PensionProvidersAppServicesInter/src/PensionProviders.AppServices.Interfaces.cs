@@ -18,7 +18,28 @@ namespace PensionProviders.AppServices.Interfaces {
     /// <summary>
     /// An error has occurred.
     /// </summary>
-    Error
+    Error,
+
+    /// <summary>
+    /// A file has been downloaded from the drive.
+    /// </summary>
+    Downloaded,
+
+    /// <summary>
+    /// The service did not finish within the time allowed.
+    /// </summary>
+    TimeOut,
+
+    /// <summary>
+    /// The names the request commands give the states above: a request the service has accepted
+    /// is started, new and waiting until it completes or fails.
+    /// </summary>
+    Started = InProgress,
+    New = InProgress,
+    Waiting = InProgress,
+    Accepted = InProgress,
+    Completed = Complete,
+    Failed = Error
   };
 
   /// <summary>
@@ -82,6 +103,19 @@ namespace PensionProviders.AppServices.Interfaces {
     UserCancelled = 1014,
     CannotLaunchBrowser = 1015,
     DatasetNotFound = 1016,
-    NoProviderAccount = 1017
+    NoProviderAccount = 1017,
+    ConnectionFailure = 1018,
+    FileWriteFailure = 1019,
+    DeletionFailed = 1020,
+    RegistrationFail = 1021,
+    ServiceUnavailable = 1022
+  }
+
+  /// <summary>
+  /// The HTTP status an export event keeps while the service is still dispatching it (the
+  /// Accepted answer to the request or to a status poll).
+  /// </summary>
+  public static class ProviderProductStatus {
+    public const Common.Services.HttpStatus DispatchInProgress = Common.Services.HttpStatus.Accepted;
   }
 }

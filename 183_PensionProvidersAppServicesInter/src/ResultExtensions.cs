@@ -165,5 +165,32 @@ namespace PensionProviders.AppServices.Interfaces
         log.Add(other.Validation);
       }
     }
+
+    /// <summary>
+    /// Add the entries of another collection to the log (the same as Add)
+    /// </summary>
+    public static void AddRange(this IValidationCollection log, IValidationCollection other)
+    {
+      log.Add(other);
+    }
+
+    /// <summary>
+    /// Add the validation of another result to this result's
+    /// </summary>
+    public static void AddToLog(this IResult result, IResult other)
+    {
+      if (result != null)
+      {
+        result.Validation.Add(other);
+      }
+    }
+
+    /// <summary>
+    /// Check that the log holds no error
+    /// </summary>
+    public static bool Success(this IValidationCollection log)
+    {
+      return log.Succeeded;
+    }
   }
 }

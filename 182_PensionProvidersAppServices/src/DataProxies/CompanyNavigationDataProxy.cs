@@ -27,7 +27,7 @@ namespace PensionProviders.AppServices.DataProxies
             var p11DUploadLimit =  Context.Company.Read<Company>().FirstOrDefault().CurrentProcessDate;
             // With no process date, DateTime.MinValue is used as the cutoff;
             // MinValue.AddMonths(-3) would throw ArgumentOutOfRangeException.
-            var usefulEmployeeProcessDate = p11DUploadLimit.HasValue ? p11DUploadLimit.Value.GetStartOfTaxYear() : DateTime.MinValue;
+            var usefulEmployeeProcessDate = p11DUploadLimit.HasValue ? AEDateCalculator.GetStartOfTaxYear(p11DUploadLimit.Value) : DateTime.MinValue;
             var spec = new EmployeeSpecification()
                         .WithActiveStatusOrLeftAfterDate(usefulEmployeeProcessDate.AddMonths(-3))
                         .ExcludeAnnuallyPaidEmployees();

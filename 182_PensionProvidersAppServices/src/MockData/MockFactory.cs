@@ -135,14 +135,14 @@ namespace PensionProviders.AppServices.MockData
                                   new HeaderDTO
                                       {
                                           Name = "Group",
-                                          Type = PreviewFieldType.TextBox,
+                                          Type = Interfaces.PreviewFieldType.TextBox,
                                           Validation = "XlthLXpBLVowLTldWzAtOUEtWmEteiMkJTpfQCA9IS8nKClbXF17fT9cLSorLiYiXXsxLDM5fSQ=",
                                           ValidationMessage = "Should be between 1 and 40 characters, with the following characters allowed: alpha-numeric, quote, apostrophe, #$%&()[]{}-*+.:/=?@ !_",
                                           Key = "grp"
                                       },
                                   new HeaderDTO        {
                                           Name = "PaySrc",
-                                          Type = PreviewFieldType.TextBox,
+                                          Type = Interfaces.PreviewFieldType.TextBox,
                                           Validation = "XlthLXpBLVowLTldWzAtOUEtWmEteiMkJTpfQCA9IS8nKClbXF17fT9cLSorLiYiXXsxLDM5fSQ=",
                                           ValidationMessage = "Should be between 1 and 40 characters, with the following characters allowed: alpha-numeric, quote, apostrophe, #$%&()[]{}-*+.:/=?@ !_",
                                           Key = "ps"
@@ -150,7 +150,7 @@ namespace PensionProviders.AppServices.MockData
                                   new HeaderDTO
                                       {
                                           Name = "OptOutReferenceNumber",
-                                          Type = PreviewFieldType.TextBox,
+                                          Type = Interfaces.PreviewFieldType.TextBox,
                                           Validation = "Xig/Oi4pezEsMjB9JA===",
                                           ValidationMessage = "Should be between 1 and 20 characters.",
                                           Key = "grp"

@@ -134,9 +134,9 @@ namespace PensionProviders.AppServices.Persistence
             {
                 // An existing destination is removed first, because File.Move throws when the
                 // target already exists.
-                if (File.Exists(file) && FileReady(file))
+                if (System.IO.File.Exists(file) && FileReady(file))
                 {
-                    File.Delete(file);
+                    System.IO.File.Delete(file);
                     Thread.Sleep(100);
                     Debug.Log("Deleted destination: " + file);
                 }
@@ -155,7 +155,7 @@ namespace PensionProviders.AppServices.Persistence
                 // is left in place.
                 if (FileReady(oldFile))
                 {
-                    File.Move(oldFile, newFile);
+                    System.IO.File.Move(oldFile, newFile);
                     Debug.Log("Moved from to: " + oldFile + ", " + newFile);
                 }
             }

@@ -21,7 +21,7 @@ namespace PensionProviders.AppServices.Persistence
                 // The pay period start plus the payment period gives the inclusive end date that
                 // the cancellation date must fall within.
                 var periodEnd = ValidationHelper.CalculatePeriodEnd(emp.PayPeriodStart, emp.PaymentPeriod);
-                var enrolment = autoEnrolments.FirstOrDefault(e => e.EmployeeReference == emp.Reference && e.EnrolmentType == SDK.DomainServices.Interfaces.EmployeeAutoEnrolmentType.Cancelation && e.DateLogged >= emp.PayPeriodStart && e.DateLogged <= periodEnd);
+                var enrolment = autoEnrolments.FirstOrDefault(e => e.EmployeeReference == emp.Reference && e.EnrolmentType == SDK.DomainServices.Interfaces.EmployeeAutoEnrolmentType.OptOut && e.DateLogged >= emp.PayPeriodStart && e.DateLogged <= periodEnd);
                 if (enrolment != null)
                 {
                     emp.EventType = "PensionCancellations";

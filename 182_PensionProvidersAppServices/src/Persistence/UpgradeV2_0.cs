@@ -221,7 +221,7 @@ namespace PensionProviders.AppServices.Persistence
             return new ExportSummary()
             {
                 ExportId = employee.LogManagerExportId,
-                PaymentPeriod = employee.PaymentPeriod,
+                PaymentPeriod = SDK.AppServices.Mappers.EnumMapper.Map<SDK.API.Interfaces.Enumerations.EmployeePaymentPeriod, SDK.DomainServices.Interfaces.EmployeePaymentPeriod>(employee.PaymentPeriod),
                 PayPeriodStart = employee.PayPeriodStart,
                 ProvidersReference = employee.ProvidersReference,
                 PayrollId = employee.PayrollId,

@@ -3,6 +3,7 @@ using Common.Services;
 using PensionProviders.AppServices.Providers.Json;
 using PensionProviders.AppServices.Providers.Uris;
 using SDK.API.Interfaces;
+using SDK.DomainServices.Interfaces;
 using SDK.CrossCutting;
 
 namespace PensionProviders.AppServices.Providers.Request_Commands

@@ -4,6 +4,7 @@ using Common.Services.Interfaces;
 using PensionProviders.AppServices.Interfaces;
 using PensionProviders.AppServices.Providers.Json;
 using PensionProviders.AppServices.Providers.Uris;
+using SDK.DomainServices.Interfaces;
 
 namespace PensionProviders.AppServices.Providers.Request_Commands
 {

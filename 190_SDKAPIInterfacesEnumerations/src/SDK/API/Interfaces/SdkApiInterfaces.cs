@@ -219,6 +219,13 @@ namespace SDK.API.Interfaces
         Execute,
 
         /// <summary>
+        /// The names the pension providers service gives a command it runs outside the caller's
+        /// UI: the same operation as Execute.
+        /// </summary>
+        Market = Execute,
+        Local = Execute,
+
+        /// <summary>
         /// Only runs the validation functions
         /// </summary>
         Validate,
