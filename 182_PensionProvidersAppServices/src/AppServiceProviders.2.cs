@@ -304,6 +304,10 @@ namespace PensionProviders.AppServices
         #endregion
         #region again
 
+#if PAYROLL_CALLOUT
+        // Left out of the build: nothing calls it, and the payroll call-out model it fills
+        // (ExportResponse.PAYROLL_EMPLOYEES, PENSION_SCHEMES and ServiceToken, the Employee and
+        // PensionScheme converters, FileStreamFactory, GZipHelper) stands in no folder.
         /// <summary>
         /// Builds the payroll export JSON for the response into an in-memory stream. The synced
         /// schemes are copied into the response before serialising. Failures in the serialising
@@ -388,6 +392,7 @@ namespace PensionProviders.AppServices
 
             return json;
         }
+#endif
 
         #endregion
 

@@ -407,8 +407,8 @@ namespace PensionProviders.AppServices
                             driveInfoDto,
                             provider,
                             RuntimeSettings.Instance.serviceurl,
-                            incrementalLogData: LogUpdateAdditionalDataItems,
-                            profilingService: base.Profiler,
+                            logUpdateAdditionalDataItems: LogUpdateAdditionalDataItems,
+                            profiler: base.Profiler,
                             persister: persist)
                         { DriveFileName = data.DriveFileName, RealFileName = data.RealFilename };
 
@@ -452,7 +452,7 @@ namespace PensionProviders.AppServices
                 foreach (var summary in downloadedData.summaries)
                 {
                     var summaryDTO = new PDXImportSummaryDTO();
-                    summary.Map(summaryDTO);
+                    JsonMapper.Map(summary, summaryDTO);
                     // Every summary is stamped with the request type passed in, rather than any
                     // value in the downloaded data.
                     summaryDTO.RequestType = requestType;
@@ -475,7 +475,7 @@ namespace PensionProviders.AppServices
                 foreach (var pension in downloadedData.pensionSchemes)
                 {
                     var data = new PDXSchemeDTO();
-                    pension.Map(data);
+                    JsonMapper.Map(pension, data);
                                                                                 // You should not be in a situation where you are trying to load pensions from 
                     data.IsEmployeeDeductionPercentageOrAmount = SDK.API.Interfaces.Enumerations.PensionContributionType.Amount;  // a provider that you do not have a supported provider id against.
                     data.IsEmployerDeductionPercentageOrAmount = SDK.API.Interfaces.Enumerations.PensionContributionType.Amount;  // so we should be OK but if this happens in the future we will need to store it in our own database and hence make the provider name a helpful one.
@@ -579,7 +579,7 @@ namespace PensionProviders.AppServices
             if (response.status == HttpStatus.OK)
             {
                 var data = Convert.FromJson<ProviderInfo>(response.Result);
-                result.Data = data.Map();
+                result.Data = JsonMapper.Map(data);
             }
             return result;
         }

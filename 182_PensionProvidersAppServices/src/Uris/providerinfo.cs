@@ -17,5 +17,13 @@ namespace PensionProviders.AppServices.Uris
             url = string.Format("{0}provider={1}", url, provider);
             return this;
         }
+
+        public providerinfo Page(int page, int pageSize)
+        {
+            // Appends the page wanted and its size, chained like Provider.
+            url = AddQueryFormatter(url);
+            url = string.Format("{0}page={1}&pageSize={2}", url, page, pageSize);
+            return this;
+        }
     }
 }
