@@ -175,17 +175,6 @@ namespace PensionProviders.AppServices.Interfaces
     }
 
     /// <summary>
-    /// Add the validation of another result to this result's
-    /// </summary>
-    public static void AddToLog(this IResult result, IResult other)
-    {
-      if (result != null)
-      {
-        result.Validation.Add(other);
-      }
-    }
-
-    /// <summary>
     /// Check that the log holds no error
     /// </summary>
     public static bool Success(this IValidationCollection log)

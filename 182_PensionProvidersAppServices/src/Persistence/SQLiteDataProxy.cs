@@ -115,7 +115,7 @@ namespace PensionProviders.AppServices.Persistence
 
         public ExportEvent GetExportEvent(Guid requestId)
         {
-            return Repository.Read<ExportEvent>().FirstOrDefault(e => e.RequestID == requestId);
+            return Repository.Read<ExportEvent>().FirstOrDefault(e => e.Guid == requestId);
         }
 
         public ExportEvent GetExportEvent(Providers.Json.RequestType requestType)
