@@ -181,7 +181,7 @@ namespace Pensions.Tests
                 Assert.IsTrue(preview.Validation.Succeeded, Messages(preview));
                 Assert.IsTrue(preview.Validation.Any(v => v.Id == (int)ErrorCode.ExportInProgress), Messages(preview));
 
-                var request = _dataServices.Requests.Single();
+                var request = _dataServices.Requests.Single(r => (string)r["dataset"] == connection.Data.DatasetID);
                 Assert.AreEqual(connection.Data.DatasetID, (string)request["dataset"]);
                 Assert.AreEqual("export", (string)request["kind"]);
                 Assert.AreEqual(connection.Data.DriveFolder, (string)request["body"]["folderName"]);
@@ -193,6 +193,24 @@ namespace Pensions.Tests
                 var rows = upload["employees"].SelectMany(e => e["UpdateHistories"].Select(h => string.Join("|",
                     (string)e["Forename"], ((DateTime)h["PeriodStart"]).ToString("yyyy-MM-dd"), (double)h["QualifyingEarnings"], (double)h["EmployeePensionCurrent"], (double)h["EmployerPensionCurrent"])));
                 CollectionAssert.AreEqual(new[] { "Ann|2024-09-01|2500|125|75", "Bob|2024-09-01|1800|90|54" }, rows.ToArray());
+            }
+        }
+
+        [TestMethod]
+        public void APreviewTheServiceIsStillWorkingOnIsNotSentAgain()
+        {
+            using (var api = Login())
+            {
+                var service = api.Get<IAppServiceProviders>();
+                var connection = service.DriveOperations.Connect(CommandOperation.Execute).Data;
+                var dto = new PreviewDTO { AccessToken = connection.AccessToken, DataSetId = connection.DatasetID, DriveFolder = connection.DriveFolder, Provider = Provider, RequestType = ImportExportRequestType.Csv };
+                var requestsBefore = _dataServices.Requests.Count;
+
+                service.ExportOperations.Preview(CommandOperation.Execute, dto);
+                var again = service.ExportOperations.Preview(CommandOperation.Execute, dto);
+
+                Assert.IsTrue(again.Validation.Any(v => v.Id == (int)ErrorCode.ExportInProgress), Messages(again));
+                Assert.AreEqual(requestsBefore + 1, _dataServices.Requests.Count);
             }
         }
     }
