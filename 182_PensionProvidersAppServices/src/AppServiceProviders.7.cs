@@ -9,7 +9,6 @@ using PensionProviders.AppServices.Interfaces;
 using PensionProviders.AppServices.Persistence;
 using PensionProviders.AppServices.Providers.Json;
 using PensionProviders.AppServices.Providers.Request_Commands;
-using PensionProviders.DomainServices.Projections;
 using SDK.API.Interfaces;
 using SDK.AppServices;
 
