@@ -5,32 +5,21 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Net;
 using System.Reflection;
-using DomainServices.PayrollEmail;
 using PensionProviders.AppServices.Interfaces;
-using PensionProviders.AppServices.Interfaces.Converters;
-using PensionProviders.AppServices.Interfaces.HistoricalExports;
 using PensionProviders.AppServices.Interfaces.Providers;
 using PensionProviders.AppServices.Providers;
-using PensionProviders.AppServices.Providers.Converters;
-using PensionProviders.AppServices.Providers.Helpers;
 using PensionProviders.AppServices.Providers.Json;
-using PensionProviders.AppServices.Providers.Operations;
 using PensionProviders.AppServices.Providers.Request_Commands;
-using PensionProviders.AppServices.Providers.Specifications;
-using PensionProviders.AppServices.Results;
 using PensionProviders.DomainServices;
 using PensionProviders.DomainServices.Interfaces.DataProxies;
 using PensionProviders.DomainServices.Projections;
-using Sage.CA.SBS.ERP.Sage300.ExternalServices.Entities;
 using Common.Services;
 using Common.Services.Extensions;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
-using SDK.API.Interfaces.Interceptors;
 using SDK.AppServices;
 using SDK.AppServices.Mappers;
 using SDK.CrossCutting;
-using SDK.CrossCutting.Exceptions;
 using SDK.DomainServices.Interfaces;
 using SDK.ExternalServices.Interfaces;
 using DateTime = System.DateTime;
@@ -111,7 +100,7 @@ namespace PensionProviders.AppServices
                             summary.Reference = employee.Reference;
                             summary.FullName = employee.FullName;                           
                             summary.FileName = employee.FileName;
-                            summary.PaymentPeriod = SDK.AppServices.Mappers.EnumMapper.Map<EmployeePaymentPeriod, SDK.API.Interfaces.Enumerations.EmployeePaymentPeriod>(employee.PaymentPeriod);
+                            summary.PaymentPeriod = SDK.AppServices.Mappers.EnumMapper.Map<SDK.DomainServices.Interfaces.EmployeePaymentPeriod, SDK.API.Interfaces.Enumerations.EmployeePaymentPeriod>(employee.PaymentPeriod);
                             summary.ProvidersReference = employee.ProvidersReference;
                             summary.PayrollId = employee.PayrollId;
                             summary.PayPeriodStart = employee.PayPeriodStart;
@@ -683,7 +672,7 @@ namespace PensionProviders.AppServices
                         command.Execute();
 
                         //if it's still new then we just report this...
-                        if (command.Status == Status.New)
+                        if (command.Status == Interfaces.Status.New)
                         {
                             // An event with the Web flag set is reported as an upload in Pending
                             // state; any other event is reported as a download in Processing
@@ -698,7 +687,7 @@ namespace PensionProviders.AppServices
                         }
 
                         //if the status is timeout we need to just return from the function....
-                        else if (command.Status == Status.TimeOut)
+                        else if (command.Status == Interfaces.Status.TimeOut)
                         {
                             // A timeout stops the polling of all remaining events and returns only
                             // the statuses gathered so far.
