@@ -1,8 +1,5 @@
 using Common.UI.Helpers;
 using Common.UI.Services;
-using Common.UI.Services.Interfaces;
-using Druid.Interfaces;
-using Druid.MVVM.WPF.Navigation;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;
@@ -12,11 +9,8 @@ using ED.UI.Wrappers;
 using ExportDocuments.AppServices.Interfaces;
 using ExportDocuments.AppServices.Interfaces.DTOs;
 using ExportDocuments.AppServices.Interfaces.Enums;
-using Reporting.AppServices.Interfaces.DTOs;
-using Reporting.AppServices.Interfaces.Operations;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
-using SDK.API.Interfaces.Enums;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -29,7 +23,6 @@ using UK.Payroll.Common.Theme;
 
 namespace ED.UI
 {
-    using Enums = SDK.API.Interfaces.Enums;
 
     public class CakeAccessRightsViewModel : GridViewModel<EmployeesGrantAccessCollection, UserAccessRightsWrapper, ReadUserAccessRights, NofiltersEnum>
     {

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Druid.MVVM.WPF.View;
-using Common.UI.Controls;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using DataGridColumn = System.Windows.Controls.DataGridColumn;

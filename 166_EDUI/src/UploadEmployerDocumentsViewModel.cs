@@ -5,8 +5,6 @@ using Ninject;
 
 using SDK.AppServices;
 
-using Druid.Interfaces.Enums;
-using Druid.Interfaces.Services;
 using Druid.MVVM.WPF.Services;
 
 using ED.UI.Helpers;
@@ -15,16 +13,12 @@ using ED.UI.Wrappers;
 using ExportDocuments.AppServices.Interfaces;
 using ExportDocuments.AppServices.Interfaces.DTOs;
 
-using Common.UI.Interfaces.Services;
-using Common.UI.Shared.Common.Enums;
-using Common.UI.Shared.Common.Helpers;
 
 using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 
-using Druid.Interfaces;
 using System.Threading.Tasks;
 
 using GalaSoft.MvvmLight.Command;

@@ -1,8 +1,5 @@
 using System.Windows;
 using Common.UI.Helpers;
-using Common.UI.Helpers.Visibility;
-using Druid.Extensions;
-using Druid.Interfaces;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.ViewModel;
 using GalaSoft.MvvmLight.Command;

@@ -1,6 +1,4 @@
 using Common.UI.Interfaces;
-using Druid.AppServices.Interfaces;
-using Druid.Interfaces;
 using Ninject;
 using Ninject.Modules;
 using System.Windows;

@@ -1,5 +1,4 @@
 using System;
-using Druid.MVVM.WPF.ViewModel.Commands;
 
 namespace ED.UI.Commands
 {

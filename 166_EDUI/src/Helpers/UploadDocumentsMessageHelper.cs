@@ -1,4 +1,3 @@
-using Druid.MVVM.WPF.ViewModel.Commands;
 using ED.UI.Views.Messages;
 using ExportDocuments.AppServices.Interfaces;
 using System;

@@ -5,14 +5,13 @@ using Druid.MVVM.WPF;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.Validation;
 using Druid.MVVM.WPF.View;
-using ED.Common.UI.Helpers;
+using Common.UI.Helpers;
 using GalaSoft.MvvmLight.Command;
 using UK.Payroll.Common.Theme;
 
 namespace ED.UI.ViewModels
 {
-    using ED.Common.UI.ViewModel.Extensions;
-    using ED.Common.UI.Interfaces;
+    using Common.UI.Interfaces;
 
     public class SelectDateRangeViewModel : StageViewModelBase
     {

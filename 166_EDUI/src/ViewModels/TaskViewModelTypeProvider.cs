@@ -1,5 +1,5 @@
 using System;
-using ED.Common.Workflow.WorkflowModel;
+using Common.Workflow.WorkflowModel;
 
 namespace ED.UI.ViewModels
 {

@@ -17,14 +17,11 @@ using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.Validation;
 using ExportDocuments.AppServices.Interfaces;
 using ExportDocuments.AppServices.Interfaces.DTOs;
-using ExportDocuments.UI.Common;
-using ExportDocuments.UI.Common.MVVM;
 using GalaSoft.MvvmLight.Command;
 using SDK.API.Interfaces;
 using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.Wrappers;
 using UK.Payroll.Common.Theme;
-using ED.UI.Common;
 #endregion
 
 namespace ED.UI.ViewModels

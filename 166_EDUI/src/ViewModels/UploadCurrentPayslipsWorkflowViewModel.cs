@@ -5,28 +5,24 @@ using Druid.MVVM.WPF;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.ViewModel;
 using Druid.MVVM.WPF.View;
-using ED.Common.Presentation;
-using ED.UI.ExportDocuments;
 using ED.UI.Helpers;
-using ED.UI.Localisation;
-using ED.Common.Workflow.WorkflowModel;
-using ED.Common.UI;
-using ED.Common.UI.Extensions;
-using ED.Common.UI.ViewModel.Extensions;
-using ED.Common.UI.Helpers;
-using ED.Common.UI.Steps;
+using Common.Workflow.WorkflowModel;
+using Common.UI;
+using Common.UI.Helpers;
+using Common.UI.ViewModel.Extensions;
+using Common.UI.Steps;
 using ExportDocuments.AppServices.Interfaces;
 using ExportDocuments.AppServices.Interfaces.Enums;
 using GalaSoft.MvvmLight.Command;
 using UK.Payroll.Common.Theme;
-using ED.Common.Workflow.Workflows;
+using Common.Workflow.Workflows;
 
 namespace ED.UI.ViewModels
 {
     using System.Linq.Expressions;
     using System.Threading.Tasks;
 
-    using ED.Common.UI.Interfaces;
+    using Common.UI.Interfaces;
 
     using SDK.API.Interfaces;
     using SDK.API.Interfaces.Enumerations;

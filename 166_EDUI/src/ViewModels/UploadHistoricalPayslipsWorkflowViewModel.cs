@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows;
 using System.Threading.Tasks;
-using Druid.Interfaces.Helpers;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;

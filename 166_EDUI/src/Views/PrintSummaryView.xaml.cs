@@ -1,7 +1,5 @@
 namespace ED.UI.Views
 {
-    using ED.UI.Views.Base;
-    using Common.UI.Services.Enumerations;
     using System.Windows;
     using System.Windows.Controls;
 

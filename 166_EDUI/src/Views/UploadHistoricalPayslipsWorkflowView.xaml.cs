@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using ED.UI.Views;
 using System.Windows.Threading;
-using Druid.Interfaces;
 using Druid.MVVM.WPF.View;
 using ED.UI.Helpers;
 

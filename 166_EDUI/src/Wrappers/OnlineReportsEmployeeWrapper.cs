@@ -1,13 +1,11 @@
 using System;
 using System.Windows;
-using SDK.API.Interfaces.Enums;
 using SDK.API.Interfaces.Enumerations;
 using Common.UI.Helpers;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using Druid.MVVM.WPF.Validation;
 using ED.UI.Helpers;
 using ExportDocuments.AppServices.Interfaces;
-using Druid.Interfaces;
 using Druid.MVVM.WPF.View;
 using UK.Payroll.Common.Theme;
 using ExportDocuments.AppServices.Interfaces.DTOs;

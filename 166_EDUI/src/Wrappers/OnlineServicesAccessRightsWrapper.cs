@@ -1,7 +1,6 @@
 using ED.UI.Helpers;
 using QuaviTia.ZALVADOR.Modules.Common.UI.Wrappers;
 using Druid.MVVM.WPF.Validation;
-using Druid.Interfaces;
 using Druid.MVVM.WPF.View;
 using ExportDocuments.AppServices.Interfaces.DTOs;
 using ExportDocuments.AppServices.Interfaces.Enums;

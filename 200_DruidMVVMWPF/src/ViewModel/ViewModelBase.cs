@@ -44,20 +44,21 @@ namespace Druid.MVVM.WPF.ViewModel
 
         public IView View { get; protected set; }
 
-        public bool IsInitialised { get; private set; }
+        public bool IsInitialised { get; protected set; }
 
-        private object _initialiseArgs;
+        /// <summary>The arguments the view model was last initialised with.</summary>
+        protected object _arguments;
 
         public virtual void Initialise(IView view)
         {
             View = view;
             IsInitialised = true;
-            OnInitialised(new InitialisedEventArgs(view, _initialiseArgs));
+            OnInitialised(new InitialisedEventArgs(view, _arguments));
         }
 
         public virtual void Initialise<A>(IView view, A args)
         {
-            _initialiseArgs = args;
+            _arguments = args;
             Initialise(view);
         }
 
@@ -103,7 +104,7 @@ namespace Druid.MVVM.WPF.ViewModel
         }
 
         /// <summary>Asks the view to close; the result says whether it closed.</summary>
-        protected virtual void OnRequestClose(Action<bool> closeResult)
+        protected virtual void OnRequestClose(Action<bool> closeResult = null)
         {
             if (View != null)
             {
@@ -114,6 +115,9 @@ namespace Druid.MVVM.WPF.ViewModel
                 closeResult?.Invoke(false);
             }
         }
+
+        /// <summary>Asks the view to close (OnRequestClose), for callers that hold it as an action.</summary>
+        protected Action<Action<bool>> RequestCloseAction => OnRequestClose;
 
         /// <summary>The outermost view that holds this view model's view.</summary>
         public IView GetParentView()

@@ -129,14 +129,14 @@ namespace Druid.MVVM.WPF.Wrappers
     /// <summary>Wraps DTOs: each one through the given factory, or through the wrapper's constructor that takes the DTO.</summary>
     public static class WrapperFactory
     {
-        public static IEnumerable<TWrapper> WrapObjects<TWrapper, TDTO>(IEnumerable<TDTO> dtos)
+        public static IEnumerable<TWrapper> WrapObjects<TWrapper, TDTO>(this IEnumerable<TDTO> dtos)
         {
             var constructor = typeof(TWrapper).GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(TDTO) }, null)
                               ?? throw new InvalidOperationException($"{typeof(TWrapper).FullName} has no constructor taking a {typeof(TDTO).FullName}.");
             return WrapObjects(dtos, dto => (TWrapper)constructor.Invoke(new object[] { dto }));
         }
 
-        public static IEnumerable<TWrapper> WrapObjects<TWrapper, TDTO>(IEnumerable<TDTO> dtos, Func<TDTO, TWrapper> factory)
+        public static IEnumerable<TWrapper> WrapObjects<TWrapper, TDTO>(this IEnumerable<TDTO> dtos, Func<TDTO, TWrapper> factory)
         {
             return dtos == null ? new List<TWrapper>() : dtos.Select(factory).ToList();
         }

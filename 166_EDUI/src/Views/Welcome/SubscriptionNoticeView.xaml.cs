@@ -4,8 +4,6 @@ namespace ED.UI.Views.Welcome
     using System.Windows.Controls;
     using Druid.MVVM.WPF.View;
     using GalaSoft.MvvmLight.Messaging;
-    using SDK.Common;
-    using Common.Workflow.Enumerations;
 
     /// <summary>
     /// The Subscription Notice View
