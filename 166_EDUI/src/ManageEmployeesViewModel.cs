@@ -287,7 +287,7 @@ namespace ED.UI
             // duplicate and invalid scan. The scan runs once afterwards.
             if ((propertyName == "ReceiveOnlineReports") && (IsInitialised) && (!SuspendValidation))
             {
-                RaisePropertyChangedEvent("Filters");
+                RaisePropertyChanged("Filters");
                 RaisePropertyChanged(() => AreAllSelected);
                 // The map is keyed by employee Reference, so a changed row overwrites its own
                 // entry and never adds a second one.
@@ -435,7 +435,7 @@ namespace ED.UI
         #region Supporting Methods
         private void HandleMessages(SetEmailMessage message)
         {
-            if (message.MessageId == SetEmailMessage.SetEmailAddress)
+            if (message.MessageId == SetEmailMessageEnum.SetEmail)
             {
                 // Save on each wrapper returns the DTO sent to the service, so the address pattern
                 // is applied to the values currently shown.

@@ -106,7 +106,7 @@ namespace ED.UI
 
         protected virtual void OnSelect()
         {
-            var view = _view as SetEmailView;
+            var view = View as SetEmailView;
 
             // Only leaf Field items are inserted; selecting a Category does nothing.
             if (view.AvailableFields.SelectedItem != null && view.AvailableFields.SelectedItem is Field)

@@ -100,7 +100,7 @@ namespace ED.UI
 
         private void LoadData()
         {
-            var ss = _vml.Resolve<QuaviTia.ZALVADOR.Modules.Common.UI.Interfaces.ISettingsService>();
+            var ss = _vml.Resolve<Common.UI.Interfaces.ISettingsService>();
 
             var companyResult = this._opService.CompanyOperations.GetCompanyDetails();
             var validationSuccess = false;

@@ -33,7 +33,7 @@ namespace ED.UI
         #endregion
 
         #region ----- Public Constructors -----
-        public UploadP60sViewModel(INavigationService ns, IExportDocumentsAppService opService, IDialogService ds) : base(ns, ds, autoEnableValidation: false)
+        public UploadP60sViewModel(INavigationService ns, IExportDocumentsAppService opService, IDialogService ds) : base(ns, ds, false)
         {
             _navigationService = ns;
             _opService = opService;

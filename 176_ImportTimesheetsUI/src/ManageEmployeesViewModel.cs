@@ -324,7 +324,7 @@ namespace ImportTimesheets.UI
             {
                 if (IsInitialised && !SuspendValidation)
                 {
-                    RaisePropertyChangedEvent("Filters");
+                    RaisePropertyChanged("Filters");
 
                     RaisePropertyChanged(() => AreAllSelected);
                     // The dictionary is keyed by employee reference, so a tick change overwrites
@@ -578,7 +578,7 @@ namespace ImportTimesheets.UI
         {
             switch (message.MessageId)
             {
-                case SetEmailMessageEnum.EmailCandidates:
+                case SetEmailMessageEnum.SetEmail:
                     IsBusy = true;
                     // Suspended so that each EmailAddress assignment below does not rerun the
                     // email checks; the list is rebuilt in full once all addresses are set.

@@ -94,7 +94,7 @@ namespace ImportTimesheets.UI
 
         protected virtual void OnSelect()
         {
-            SetEmailView setEmailView = _view as SetEmailView;
+            SetEmailView setEmailView = View as SetEmailView;
             if (setEmailView.AvailableFields.SelectedItem != null && setEmailView.AvailableFields.SelectedItem is Field)
             {
                 Field field = setEmailView.AvailableFields.SelectedItem as Field;

@@ -12,6 +12,13 @@ namespace Common.UI.Helpers
 
         Cancelled,
 
-        Error
+        Error,
+
+        /// <summary>
+        /// The names the screens give a finished operation: the same state as Successful.
+        /// </summary>
+        Completed = Successful,
+        Complete = Successful,
+        Ready = Successful
     }
 }

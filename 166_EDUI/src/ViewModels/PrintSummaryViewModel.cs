@@ -30,7 +30,7 @@ namespace ED.UI.ViewModels
 
         public override void Initialise(IView view)
         {
-            _view = view;
+            View = view;
             // The arguments must be a PrintSummaryArguments; any other type throws
             // InvalidCastException here.
             var args = (PrintSummaryArguments)_arguments;

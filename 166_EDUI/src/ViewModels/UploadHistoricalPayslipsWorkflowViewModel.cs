@@ -97,7 +97,7 @@ namespace ED.UI.ViewModels
             Args.ReloadData = false;
 
             // Values are copied only when moving forwards. Going back keeps Args as it was.
-            if (Direction == DirectionEnum.Forwards)
+            if (Direction == DirectionEnum.Forward)
             {
                 if (CurrentStep.Value == StageEnum.SelectEmployees)
                 {
@@ -149,7 +149,7 @@ namespace ED.UI.ViewModels
             // The window style is switched to None for the duration of the upload. The await
             // resumes on the UI thread, so both values are restored there.
             WindowStyle = WindowStyle.None;
-            var response = await Task.Run(() => UploadPayslips());
+            var response = await System.Threading.Tasks.Task.Run(() => UploadPayslips());
             IsProcessing = false;
             WindowStyle = WindowStyle.SingleBorderWindow;
 

@@ -57,7 +57,7 @@ namespace ED.UI.ViewModels
         {
             // The duplicate check covers every online-reports employee the service returns, not
             // just the selected ones.
-            var onlineReportsEmployeeWrappers = WrapperFactory.WrapObjects<OnlineReportsEmployeeWrapper, OnlineReportsEmployeeDTO>(_payslipsService.ManageEmployeeOperations.GetOnlineReportsEmployees().Data);
+            var onlineReportsEmployeeWrappers = WrapperFactory.WrapObjects<OnlineReportsEmployeeWrapper, OnlineReportsEmployeeDTO>(_payslipsService.ManageEmployeeOperations.GetOnlineReportsEmployees(null).Data);
             _emailAddresses = EmailHelper.BuildEmailList(onlineReportsEmployeeWrappers);
             // The result of this call is discarded. The messages on the next line therefore depend
             // on it having already run over the same wrapper list, so keep this order.

@@ -40,7 +40,7 @@ namespace ED.UI.Wrappers
             EnableValidation(true);
         }
 
-        public string EmployeeName => string.Format("{0} {1}", _dto.Forename, _dto.Surname);
+        public string EmployeeName => string.Format("{0} {1}", DTO.Forename, DTO.Surname);
 
         public int Reference { get; set; }
 

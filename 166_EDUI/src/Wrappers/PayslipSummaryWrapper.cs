@@ -17,7 +17,7 @@ namespace ED.UI.Wrappers
         /// <summary>
         /// Joined with a single space, so a blank forename gives a leading space.
         /// </summary>
-        public string FullName => $"{_dto.Forename} {_dto.Surname}";
+        public string FullName => $"{DTO.Forename} {DTO.Surname}";
         public double GrossPay { get; set; }
         public double NetPay { get; set; }
         public EmployeePaymentPeriod PaymentPeriod { get; set; }

@@ -103,8 +103,27 @@ namespace Druid.MVVM.WPF.View
             base.OnClosing(e);
         }
 
+        /// <summary>Whether the owner window is blurred while this window is open.</summary>
+        public bool BlurOwner { get; set; }
+
+        private System.Windows.Media.Effects.Effect _ownerEffect;
+
+        protected override void OnSourceInitialized(EventArgs e)
+        {
+            base.OnSourceInitialized(e);
+            if (BlurOwner && Owner != null)
+            {
+                _ownerEffect = Owner.Effect;
+                Owner.Effect = new System.Windows.Media.Effects.BlurEffect();
+            }
+        }
+
         protected override void OnClosed(EventArgs e)
         {
+            if (BlurOwner && Owner != null)
+            {
+                Owner.Effect = _ownerEffect;
+            }
             ViewModel?.OnClosed();
             base.OnClosed(e);
         }

@@ -251,7 +251,7 @@ namespace Druid.MVVM.WPF.ViewModel
         }
 
         /// <summary>The errors recorded by the last validation, by property name.</summary>
-        public IReadOnlyDictionary<string, string> Errors => _errors;
+        public IReadOnlyDictionary<string, string> InvalidProperties => _errors;
 
         string IDataErrorInfo.Error => string.Join(Environment.NewLine, _errors.Values);
 

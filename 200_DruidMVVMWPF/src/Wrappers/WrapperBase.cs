@@ -27,9 +27,11 @@ namespace Druid.MVVM.WPF.Wrappers
         public T DTO { get; private set; }
 
         /// <summary>Writes the wrapper's values back to its DTO.</summary>
-        public void Save()
+        /// <summary>Writes the wrapper's values to its DTO and returns the DTO.</summary>
+        public T Save()
         {
             Save(DTO);
+            return DTO;
         }
 
         /// <summary>Copies the wrapper's mapped property values into the DTO.</summary>

@@ -24,6 +24,24 @@ namespace Telerik.Windows.Controls
 
     public class RadTreeView : TreeView
     {
+        /// <summary>Expands every item, generating the nested items' containers as it goes.</summary>
+        public void ExpandAll()
+        {
+            Expand(this);
+        }
+
+        private static void Expand(ItemsControl parent)
+        {
+            foreach (var item in parent.Items)
+            {
+                if (parent.ItemContainerGenerator.ContainerFromItem(item) is TreeViewItem container)
+                {
+                    container.IsExpanded = true;
+                    container.UpdateLayout();
+                    Expand(container);
+                }
+            }
+        }
     }
 
     public class RadTreeViewItem : TreeViewItem

@@ -73,6 +73,11 @@ namespace Telerik.Windows.Controls.GridView
                 Items.Refresh();
             };
             _selectedItems.CollectionChanged += OnSelectedItemsChanged;
+            KeyboardCommandProvider = new DefaultKeyboardCommandProvider(this);
+            CommandBindings.Add(new CommandBinding(RadGridViewCommands.CommitEdit, (s, e) => ForEachCell(c => c.CommitEdit())));
+            CommandBindings.Add(new CommandBinding(RadGridViewCommands.BeginEdit, (s, e) => CurrentCell()?.BeginEdit()));
+            CommandBindings.Add(new CommandBinding(RadGridViewCommands.MoveDown, (s, e) => MoveSelection(1)));
+            CommandBindings.Add(new CommandBinding(RadGridViewCommands.MoveUp, (s, e) => MoveSelection(-1)));
             ItemContainerGenerator.StatusChanged += (s, e) =>
             {
                 if (ItemContainerGenerator.Status == System.Windows.Controls.Primitives.GeneratorStatus.ContainersGenerated && _dataPending)
@@ -86,6 +91,66 @@ namespace Telerik.Windows.Controls.GridView
         private bool _dataPending;
 
         public GridViewColumnCollection Columns { get; }
+
+        /// <summary>Gives the commands the grid carries out for a pressed key.</summary>
+        public IKeyboardCommandProvider KeyboardCommandProvider { get; set; }
+
+        /// <summary>The column of the cell last edited, whose cell F2 edits in the selected row.</summary>
+        internal GridViewColumn CurrentColumn { get; set; }
+
+        protected override void OnPreviewKeyDown(KeyEventArgs e)
+        {
+            base.OnPreviewKeyDown(e);
+            var commands = KeyboardCommandProvider?.ProvideCommandsForKey(e.Key)?.ToList();
+            if (commands == null || commands.Count == 0)
+            {
+                return;
+            }
+            foreach (var command in commands)
+            {
+                if (command is RoutedCommand routed)
+                {
+                    routed.Execute(null, this);
+                }
+                else if (command.CanExecute(null))
+                {
+                    command.Execute(null);
+                }
+            }
+            e.Handled = true;
+        }
+
+        private IEnumerable<GridViewCell> Cells =>
+            Items.Cast<object>()
+                 .Select(i => ItemContainerGenerator.ContainerFromItem(i) as GridViewRow)
+                 .Where(r => r != null)
+                 .SelectMany(r => r.Cells.OfType<GridViewCell>());
+
+        private void ForEachCell(Action<GridViewCell> action)
+        {
+            foreach (var cell in Cells.ToList())
+            {
+                action(cell);
+            }
+        }
+
+        private GridViewCell CurrentCell()
+        {
+            var row = SelectedItem == null ? null : ItemContainerGenerator.ContainerFromItem(SelectedItem) as GridViewRow;
+            var cells = row?.Cells.OfType<GridViewCell>().ToList();
+            return cells?.FirstOrDefault(c => c.Column == CurrentColumn) ?? cells?.FirstOrDefault(c => !c.Column.IsReadOnly);
+        }
+
+        private void MoveSelection(int offset)
+        {
+            var index = SelectedItem == null ? -1 : Items.IndexOf(SelectedItem);
+            var next = index + offset;
+            if (next >= 0 && next < Items.Count)
+            {
+                SelectedItem = Items[next];
+                ScrollIntoView(SelectedItem);
+            }
+        }
 
         public object SelectedItem
         {

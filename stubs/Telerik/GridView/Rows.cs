@@ -112,6 +112,10 @@ namespace Telerik.Windows.Controls.GridView
                 return;
             }
             IsInEditMode = true;
+            if (ParentRow?.GridViewDataControl != null)
+            {
+                ParentRow.GridViewDataControl.CurrentColumn = Column;
+            }
             Content = Column.CreateCellEditElement(this, DataContext);
         }
 
