@@ -71,7 +71,7 @@ namespace ExportDocuments.AppServices.Interfaces
 		/// </summary>
 		/// <param name="operation">The command operation.</param>
 		/// <returns></returns>
-		IResult<CakeSetupStatus> UpdateStatus(CommandOperation operation);
+		IResult<CakeSetupStatus> UpdateStatus(CommandOperation operation = CommandOperation.Default);
 
 		/// <summary>
 		/// Gets the current CloudId Email.

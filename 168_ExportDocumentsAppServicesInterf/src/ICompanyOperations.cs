@@ -15,7 +15,7 @@ namespace ExportDocuments.AppServices.Interfaces
 		/// </summary>
 		/// <param name="operation">The command operation.</param>
 		/// <returns></returns>
-		IResult<CompanyDTO> GetCompanyDetails(CommandOperation operation);
+		IResult<CompanyDTO> GetCompanyDetails(CommandOperation operation = CommandOperation.Default);
 
 		/// <summary>
 		/// Sets the Online reports setup.
@@ -23,14 +23,14 @@ namespace ExportDocuments.AppServices.Interfaces
 		/// <param name="isSetup">The is setup.</param>
 		/// <param name="operation">The command operation.</param>
 		/// <returns></returns>
-		IResult SetOnlineReportsSetup(bool isSetup, CommandOperation operation);
+		IResult SetOnlineReportsSetup(bool isSetup, CommandOperation operation = CommandOperation.Default);
 
 		/// <summary>
 		/// Gets the tax year start date.
 		/// </summary>
 		/// <param name="operation">The command operation.</param>
 		/// <returns></returns>
-		IResult<DateTime?> GetTaxYearStartDate(CommandOperation operation);
+		IResult<DateTime?> GetTaxYearStartDate(CommandOperation operation = CommandOperation.Default);
 
 		/// <summary>
 		/// Sets the Online Documents setup.
@@ -38,7 +38,7 @@ namespace ExportDocuments.AppServices.Interfaces
 		/// <param name="isSetup">The is setup.</param>
 		/// <param name="operation">The command operation.</param>
 		/// <returns></returns>
-		IResult SetOnlineDocumentsSetup(bool isSetup, CommandOperation operation);
+		IResult SetOnlineDocumentsSetup(bool isSetup, CommandOperation operation = CommandOperation.Default);
 
 		/// <summary>
 		/// Sets the Online TimeSheets setup.
@@ -46,7 +46,7 @@ namespace ExportDocuments.AppServices.Interfaces
 		/// <param name="isSetup">The is setup.</param>
 		/// <param name="operation">The command operation.</param>
 		/// <returns></returns>
-		IResult SetOnlineTimeSheetsSetup(bool isSetup, CommandOperation operation);
+		IResult SetOnlineTimeSheetsSetup(bool isSetup, CommandOperation operation = CommandOperation.Default);
 
 		/// <summary>
 		/// Sets the Online Started setup.
@@ -54,6 +54,6 @@ namespace ExportDocuments.AppServices.Interfaces
 		/// <param name="isSetup">The is setup.</param>
 		/// <param name="operation">The command operation.</param>
 		/// <returns></returns>
-		IResult SetOnlineStartersSetup(bool isSetup, CommandOperation operation);
+		IResult SetOnlineStartersSetup(bool isSetup, CommandOperation operation = CommandOperation.Default);
 	}
 }

@@ -1,6 +1,7 @@
 using System.Windows;
 using Common.UI.Helpers;
 using Druid.MVVM.WPF.Services;
+using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
@@ -204,7 +205,7 @@ public class ImportTimesheetsViewModel : GridViewModel<ImportTimesheetsCollectio
     /// This is null when no arguments were passed. The query then sends a null employee list
     /// instead of an empty one.
     /// </summary>
-    private int[] SelectedEmployees => _arguments?.ToArray();
+    private int[] SelectedEmployees => (_arguments as IEnumerable<int>)?.ToArray();
 
 
     /// <summary>

@@ -1,4 +1,6 @@
 using Druid.MVVM.WPF.Services;
+using Druid.MVVM.WPF.View;
+using RegisterCompanyDto = ImportTimesheets.AppServices.Interfaces.RegisterCompanyDto;
 using Druid.MVVM.WPF.ViewModel;
 using Druid.MVVM.WPF.Wrappers;
 using ExportDocuments.AppServices.Interfaces;
@@ -106,7 +108,7 @@ namespace ImportTimesheets.UI
 
             // Employees are sorted by reference. A null employee list from a failed call is passed
             // on to WrapObjects.
-            var list = WrapperFactory.WrapObjects(employees.Data?.Employees).OrderBy(e => e.Reference);
+            var list = WrapperFactory.WrapObjects<TimesheetsEmployeeWrapper, TimesheetsEmployeeDTO>(employees.Data?.Employees).OrderBy(e => e.Reference);
 
             // The email map is built before the duplicate and invalid checks because both checks
             // read it.

@@ -16,6 +16,7 @@ using Druid.MVVM.WPF.Wrappers;
 using ImportTimesheets.UI.Helpers;
 using System.Linq.Expressions;
 using SDK.API.Interfaces.Enumerations;
+using RegisterCompanyDto = ExportDocuments.AppServices.Interfaces.RegisterCompanyDto;
 
 namespace ImportTimesheets.UI
 {

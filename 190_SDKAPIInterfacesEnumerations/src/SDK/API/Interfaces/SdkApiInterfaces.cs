@@ -257,6 +257,14 @@ namespace SDK.API.Interfaces
         None = Execute,
 
         /// <summary>
+        /// The names the online documents and timesheets screens give a command that is run and
+        /// committed: the same operation as Execute.
+        /// </summary>
+        Default = Execute,
+        InsertOrUpdate = Execute,
+        ExternalSource = Execute,
+
+        /// <summary>
         /// Reads only: a command run with it is rolled back.
         /// </summary>
         Read = 3
@@ -645,7 +653,18 @@ namespace SDK.API.Interfaces
 
         Information,
 
-        Authorisation
+        Authorisation,
+
+        /// <summary>
+        /// The results the online documents screens tell apart: the company refused by the online
+        /// service, an employer reference the service does not accept, and a note on the whole
+        /// upload.
+        /// </summary>
+        CompanyError,
+
+        UKPRInvalidEmployerReference,
+
+        Common
     }
 }
 namespace SDK.API.Interfaces.Enumerations
