@@ -89,7 +89,7 @@ namespace UK.Payroll.Common.Theme
             {
                 return FindInApplication(key);
             }
-            catch (FileNotFoundException)
+            catch (Exception e) when (e is FileNotFoundException || e is TypeLoadException)
             {
                 _wpfAvailable = false;
                 return null;

@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using QuaviTia.Payroll.Persistence.Models;
+using SDK.API;
+using SDK.AppServices;
+using SDK.Launcher;
+
+namespace UI.Tests
+{
+    /// <summary>
+    /// A company database made from 138's model in a folder of its own, which a user can log in to
+    /// through SDK.API; the session loads the elements deployed beside it.
+    /// </summary>
+    internal sealed class CompanyDatabase : IDisposable
+    {
+        private readonly string _folder;
+
+        public CompanyDatabase(Action<ModelContext> fill)
+        {
+            _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(_folder, "PAYDATA"));
+            DatabaseFile = Path.Combine(_folder, "PAYDATA", "PAYROLL.MDB");
+            // The workgroup file the payroll installs beside its writable files.
+            File.WriteAllText(Path.Combine(_folder, "secure.mdw"), string.Empty);
+
+            using (var context = Open())
+            {
+                context.Database.EnsureCreated();
+                context.SgtblUserNames.Add(new SgtblUserNames { Reference = 1, UserName = "MANAGER", Password = "letmein", SecurityClearance = 0, Uuid = Guid.NewGuid().ToString("B") });
+                context.SgtblCompanyAddress.Add(new SgtblCompanyAddress { Id = 1, Name = "Test Company", Addr1 = "1 High Street", Postcode = "NE1 1AA" });
+                fill(context);
+                context.SaveChanges();
+            }
+        }
+
+        public string DatabaseFile { get; }
+
+        public ModelContext Open()
+        {
+            return new ModelContext(DatabaseFile, Path.Combine(_folder, "secure.mdw"));
+        }
+
+        public Api Login()
+        {
+            var company = new ClientCompany { DataFolder = _folder + Path.DirectorySeparatorChar, Path = DatabaseFile, Name = "Test Company" };
+            return Api.GetOrCreateApi(new ClientLogin { Company = company, UserName = "MANAGER", Password = "letmein", PayrollMdwPath = _folder });
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
+        }
+    }
+}

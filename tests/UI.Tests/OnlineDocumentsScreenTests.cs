@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Druid.MVVM.WPF.Services;
+using Druid.MVVM.WPF.View;
+using ED.UI;
+using ExportDocuments.AppServices.Interfaces;
+using GalaSoft.MvvmLight.Messaging;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using QuaviTia.Payroll.Persistence.Models;
+using SDK.API.Interfaces.Enumerations;
+
+namespace UI.Tests
+{
+    /// <summary>
+    /// The online documents screens (166) over the export documents service of an SDK session.
+    /// </summary>
+    [TestClass]
+    public class OnlineDocumentsScreenTests
+    {
+        /// <summary>
+        /// Counts the messages a screen shows (their arguments name WPF's button types, which Mono
+        /// lacks, so they are not kept).
+        /// </summary>
+        internal class CountingDialogService : IDialogService
+        {
+            public int Messages { get; private set; }
+
+            public void ShowMessage(IView owner, MessageArgs args)
+            {
+                Messages++;
+            }
+
+            public void ShowMessage<T>(IView owner, MessageArgs<T> args)
+            {
+                Messages++;
+            }
+        }
+
+        private static void AddEmployee(ModelContext context, int reference, string forename, string surname, string email, bool onlinePayslips)
+        {
+            context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
+            {
+                Reference = reference,
+                Uuid = Guid.NewGuid().ToString("B"),
+                PaymentPeriod = "Monthly",
+                Sensitivity = 0,
+                SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = reference, Forename = forename, Surname = surname, WorkStartDate = new DateTime(2020, 4, 6) }
+            });
+            context.SgtblEmployeeDocumentHosting.Add(new SgtblEmployeeDocumentHosting { Reference = reference, Upload = onlinePayslips, Login = email });
+        }
+
+        internal static void WaitUntil(Func<bool> done)
+        {
+            var until = DateTime.Now.AddMinutes(1);
+            while (!done() && DateTime.Now < until)
+                Thread.Sleep(50);
+        }
+
+        [TestMethod]
+        public void ManageEmployeesShowsSharedAndInvalidAddressesOfEmployeesReceivingOnlinePayslips()
+        {
+            using (var company = new CompanyDatabase(context =>
+            {
+                context.SgtblCompanyDetails.Add(new SgtblCompanyDetails { Id = 1, Uuid = Guid.NewGuid().ToString("B"), ProcessDate = new DateTime(2024, 5, 31) });
+                context.SgtblAccessRights.Add(new SgtblAccessRights { UserReference = 1, AccessRightReference = (short)AccessRights.ManageNewEmployeeStartEventForms });
+                AddEmployee(context, 1, "Ann", "Quennell", "ann@example.com", true);
+                AddEmployee(context, 2, "Bob", "Smith", "ANN@example.com", true);
+                AddEmployee(context, 3, "Cat", "Jones", "cat at example.com", true);
+                // Dan does not receive online payslips: his address clashes with nobody's.
+                AddEmployee(context, 4, "Dan", "Brown", "ann@example.com", false);
+            }))
+            using (var api = company.Login())
+            {
+                var dialogs = new CountingDialogService();
+                var viewModel = new ManageEmployeesViewModel(null, api.Get<IExportDocumentsAppService>(), dialogs, new Messenger());
+
+                viewModel.Initialise(null);
+                WaitUntil(() => viewModel.AllItems != null);
+
+                Assert.AreEqual(0, dialogs.Messages);
+                CollectionAssert.AreEqual(new[]
+                {
+                    "1|ann@example.com|True|duplicate",
+                    "2|ANN@example.com|True|duplicate",
+                    "3|cat at example.com|True|invalid",
+                    "4|ann@example.com|False|"
+                }, viewModel.AllItems.OrderBy(e => e.Reference)
+                    .Select(e => $"{e.Reference}|{e.EmailAddress}|{e.ReceiveOnlineReports}|{(e.HasDuplicateEmailAddress ? "duplicate" : e.HasInvalidEmailAddress ? "invalid" : "")}")
+                    .ToArray());
+                Assert.IsFalse(viewModel.IsValid);
+            }
+        }
+    }
+}
