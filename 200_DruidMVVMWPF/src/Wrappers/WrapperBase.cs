@@ -9,8 +9,8 @@ namespace Druid.MVVM.WPF.Wrappers
 {
     /// <summary>
     /// A view model over a DTO. The wrapper's own public properties that have the same name and type
-    /// as a DTO property are filled from the DTO when the wrapper is made (and again by UndoAll),
-    /// written back to it by Save, and compared with it by HasChanged.
+    /// (or its nullable form) as a DTO property are filled from the DTO when the wrapper is made (and
+    /// again by UndoAll), written back to it by Save, and compared with it by HasChanged.
     /// </summary>
     public class WrapperBase<T> : ViewModelBase where T : class
     {
@@ -26,8 +26,7 @@ namespace Druid.MVVM.WPF.Wrappers
         /// <summary>The wrapped DTO.</summary>
         public T DTO { get; private set; }
 
-        /// <summary>Writes the wrapper's values back to its DTO.</summary>
-        /// <summary>Writes the wrapper's values to its DTO and returns the DTO.</summary>
+        /// <summary>Writes the wrapper's values back to its DTO, and returns the DTO.</summary>
         public T Save()
         {
             Save(DTO);
@@ -51,16 +50,28 @@ namespace Druid.MVVM.WPF.Wrappers
         }
 
         /// <summary>Whether any mapped property differs from the DTO's value.</summary>
-        public virtual bool HasChanged
+        public virtual bool HasChanged => GetChanges(DTO, null);
+
+        /// <summary>
+        /// Whether any mapped property differs from its value in the given DTO (a copy of the
+        /// original, say); the names of those that differ are added to changedProperties.
+        /// </summary>
+        protected bool GetChanges(T original, ICollection<string> changedProperties)
         {
-            get
+            if (original == null)
             {
-                if (DTO == null)
-                {
-                    return false;
-                }
-                return MappedProperties.Any(p => p.Wrapper.CanRead && p.Dto.CanRead && !Equals(p.Wrapper.GetValue(this), p.Dto.GetValue(DTO)));
+                return false;
             }
+            var changed = false;
+            foreach (var (wrapperProperty, dtoProperty) in MappedProperties)
+            {
+                if (wrapperProperty.CanRead && dtoProperty.CanRead && !Equals(wrapperProperty.GetValue(this), dtoProperty.GetValue(original)))
+                {
+                    changed = true;
+                    changedProperties?.Add(wrapperProperty.Name);
+                }
+            }
+            return changed;
         }
 
         /// <summary>Throws away the edits: every mapped property takes the DTO's value again.</summary>
@@ -109,7 +120,7 @@ namespace Druid.MVVM.WPF.Wrappers
                     {
                         continue;
                     }
-                    if (dtoProperties.TryGetValue(property.Name, out var dtoProperty) && property.PropertyType == dtoProperty.PropertyType
+                    if (dtoProperties.TryGetValue(property.Name, out var dtoProperty) && SameValueType(property.PropertyType, dtoProperty.PropertyType)
                         && result.All(r => r.Item1.Name != property.Name))
                     {
                         result.Add((property, dtoProperty));
@@ -117,6 +128,17 @@ namespace Druid.MVVM.WPF.Wrappers
                 }
                 return result;
             });
+
+        /// <summary>
+        /// The same type, or a value type and its nullable form (a DTO's missing value loads as the
+        /// type's default).
+        /// </summary>
+        private static bool SameValueType(Type wrapperType, Type dtoType)
+        {
+            return wrapperType == dtoType
+                   || Nullable.GetUnderlyingType(dtoType) == wrapperType
+                   || Nullable.GetUnderlyingType(wrapperType) == dtoType;
+        }
 
         private static bool IsDeclaredBelowWrapperBase(Type declaringType)
         {
