@@ -37,6 +37,12 @@ namespace ED.UI
         internal INavigationService _navigationService;
         internal Druid.MVVM.WPF.ViewModel.IViewModelLocator _vml;
         private RelayCommand _openPortalCommand;
+
+        /// <summary>
+        /// The documents screens are launched with the files to upload (an object array), not with
+        /// an employee list, so they keep the launch arguments as given.
+        /// </summary>
+        protected new object _arguments;
         #endregion
 
         #region "Ctor"
@@ -57,6 +63,12 @@ namespace ED.UI
         #endregion
 
         #region Methods
+
+        public override void Initialise<A>(IView view, A args)
+        {
+            _arguments = args;
+            base.Initialise(view, args);
+        }
 
         /// <summary>
         /// Checks the are all selected.

@@ -205,7 +205,7 @@ public class ImportTimesheetsViewModel : GridViewModel<ImportTimesheetsCollectio
     /// This is null when no arguments were passed. The query then sends a null employee list
     /// instead of an empty one.
     /// </summary>
-    private int[] SelectedEmployees => (_arguments as IEnumerable<int>)?.ToArray();
+    private int[] SelectedEmployees => _arguments?.ToArray();
 
 
     /// <summary>

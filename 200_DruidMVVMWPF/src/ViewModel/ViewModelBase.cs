@@ -266,6 +266,9 @@ namespace Druid.MVVM.WPF.ViewModel
         }
 
         /// <summary>The errors recorded by the last validation, by property name.</summary>
+        public IReadOnlyDictionary<string, string> Errors => _errors;
+
+        /// <summary>The same errors, under the name the online documents screens read them by.</summary>
         public IReadOnlyDictionary<string, string> InvalidProperties => _errors;
 
         string IDataErrorInfo.Error => string.Join(Environment.NewLine, _errors.Values);
