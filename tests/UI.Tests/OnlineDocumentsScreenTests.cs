@@ -1,9 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
-using Druid.MVVM.WPF.Services;
-using Druid.MVVM.WPF.View;
 using ED.UI;
 using ExportDocuments.AppServices.Interfaces;
 using GalaSoft.MvvmLight.Messaging;
@@ -19,25 +15,6 @@ namespace UI.Tests
     [TestClass]
     public class OnlineDocumentsScreenTests
     {
-        /// <summary>
-        /// Counts the messages a screen shows (their arguments name WPF's button types, which Mono
-        /// lacks, so they are not kept).
-        /// </summary>
-        internal class CountingDialogService : IDialogService
-        {
-            public int Messages { get; private set; }
-
-            public void ShowMessage(IView owner, MessageArgs args)
-            {
-                Messages++;
-            }
-
-            public void ShowMessage<T>(IView owner, MessageArgs<T> args)
-            {
-                Messages++;
-            }
-        }
-
         private static void AddEmployee(ModelContext context, int reference, string forename, string surname, string email, bool onlinePayslips)
         {
             context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
@@ -49,13 +26,6 @@ namespace UI.Tests
                 SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = reference, Forename = forename, Surname = surname, WorkStartDate = new DateTime(2020, 4, 6) }
             });
             context.SgtblEmployeeDocumentHosting.Add(new SgtblEmployeeDocumentHosting { Reference = reference, Upload = onlinePayslips, Login = email });
-        }
-
-        internal static void WaitUntil(Func<bool> done)
-        {
-            var until = DateTime.Now.AddMinutes(1);
-            while (!done() && DateTime.Now < until)
-                Thread.Sleep(50);
         }
 
         [TestMethod]
@@ -77,7 +47,7 @@ namespace UI.Tests
                 var viewModel = new ManageEmployeesViewModel(null, api.Get<IExportDocumentsAppService>(), dialogs, new Messenger());
 
                 viewModel.Initialise(null);
-                WaitUntil(() => viewModel.AllItems != null);
+                OnlineServices.WaitUntil(() => viewModel.AllItems != null);
 
                 Assert.AreEqual(0, dialogs.Messages);
                 CollectionAssert.AreEqual(new[]

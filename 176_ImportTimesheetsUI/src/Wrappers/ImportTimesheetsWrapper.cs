@@ -28,7 +28,7 @@ namespace ImportTimesheets.UI.Wrappers
         public EmployeeTimesheetPayElementDTO _selectedPayElement;
         public double _timesheetHours;
         public IEnumerable<ImportTimesheetsWrapper> _payEntries;
-        private List<EmployeeTimesheetDTO> _children;
+        private ICollection<EmployeeTimesheetDTO> _children;
         private ImportTimesheetsWrapper _parent;
 
         public ImportTimesheetsWrapper(EmployeeTimesheetDTO dto)
@@ -215,7 +215,7 @@ namespace ImportTimesheets.UI.Wrappers
             }
         }
 
-        public List<EmployeeTimesheetDTO> Children
+        public ICollection<EmployeeTimesheetDTO> Children
         {
             get => _children;
             set => _children = value;
