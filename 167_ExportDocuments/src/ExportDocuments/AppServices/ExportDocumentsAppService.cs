@@ -1,5 +1,4 @@
 using System;
-using Rapid.WebClient;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -8,7 +7,6 @@ using System.Text.RegularExpressions;
 
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
-using SDK.API.Interfaces.Enumerations.Payroll;
 using SDK.AppServices;
 using SDK.AppServices.Mappers;
 using SDK.CrossCutting;
@@ -17,7 +15,14 @@ using SDK.DomainServices.Interfaces;
 using SDK.ExternalServices.Interfaces;
 
 
-using Rapid.WebClient.ESS;
+using employee = Employee.Self.Service.employee;
+using ExportDocuments.DomainServices.Interfaces.DataProxies;
+using IValidationResult = SDK.API.Interfaces.IValidationResult;
+using Payslip = ExportDocuments.AppServices.Interfaces.DTOs.Payslip;
+using ValidationResultType = SDK.API.Interfaces.ValidationResultType;
+using ValidationResult = ExportDocuments.AppServices.RequestCommands.ValidationResult;
+using CompanyMapper = ExportDocuments.AppServices.Mappers.CompanyMapper;
+using CreateDocumentRequest = ExportDocuments.AppServices.Interfaces.DTOs.CreateDocumentRequest;
 
 using Common.Services;
 using Common.Services.Extensions;
@@ -28,7 +33,6 @@ using ESSClient.Model;
 using ExportDocuments.AppServices.DataProxies;
 using ExportDocuments.AppServices.Interfaces;
 using ExportDocuments.AppServices.Interfaces.DTOs;
-using ExportDocuments.AppServices.Interfaces.DTOs.Employee;
 using ExportDocuments.AppServices.Interfaces.DTOs.OnlineDocuments;
 using ExportDocuments.AppServices.Interfaces.Enums;
 using ExportDocuments.AppServices.Interfaces.ServiceCache;
@@ -59,12 +63,10 @@ using ESSClient.Client;
 
 // Online License
 
-using ExportDocuments.AppServices.Operations.License;
 
 using System.Threading;
 using System.Diagnostics.CodeAnalysis;
 using ExportDocuments.AppServices.Settings;
-using ESSClient.api;
 using AccessRights = SDK.API.Interfaces.Enumerations.AccessRights;
 using Enums = ExportDocuments.AppServices.Interfaces.Enums;
 using ServiceCache = ExportDocuments.AppServices.Interfaces.ServiceCache;
@@ -72,7 +74,9 @@ using ESS_Service_Objects = ExportDocuments.AppServices.Interfaces.DTOs.ESS_Serv
 
 namespace ExportDocuments.AppServices
 {
-    public class ExportDocumentsAppService : BaseAppServices, IExportDocumentsAppService
+    public class ExportDocumentsAppService : BaseAppServices, IExportDocumentsAppService, IHistoricalOperations, IStatusOperations, IEmployeeOperations,
+        IManageEmployeeOperations, ICompanyOperations, IAccessRightsOperations, IPayslipsServiceOperations, IOnlineDocumentsOperations,
+        ICakeServiceOperations, ICacheOperations, IStarterOperations
     {
 
         /// <summary>
@@ -646,7 +650,7 @@ namespace ExportDocuments.AppServices
             return $"{DataPath()}\\ServiceCache\\";
         }
 
-        protected override string DataPath()
+        protected new string DataPath()
         {
             // This takes the parent of the database file's directory, so it needs
             // Token.DatabasePath to include at least two levels.
@@ -758,7 +762,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find HR information",
                     DebugInformation = "Cannot find the HR Managers permission group"
                 });
@@ -772,7 +776,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find HR information",
                     DebugInformation = "Cannot find the HR Managers permission group"
                 });
@@ -784,7 +788,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find Payslips information",
                     DebugInformation = "Cannot find the Payslips Managers permission group"
                 });
@@ -798,7 +802,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find Payslips information",
                     DebugInformation = "Cannot find the Payslips Managers permission group"
                 });
@@ -882,7 +886,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find HR information",
                     DebugInformation = "Cannot find the HR Managers permission group"
                 });
@@ -894,7 +898,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find HR information",
                     DebugInformation = "Cannot find the HR Managers permission group"
                 });
@@ -906,7 +910,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find Payslips information",
                     DebugInformation = "Cannot find the Payslips Managers permission group"
                 });
@@ -918,7 +922,7 @@ namespace ExportDocuments.AppServices
             {
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "Unable to find Payslips information",
                     DebugInformation = "Cannot find the Payslips Managers permission group"
                 });
@@ -933,7 +937,7 @@ namespace ExportDocuments.AppServices
                 result.Data.AddRange(emailAddresses);
                 result.Validation.Add(new ValidationResult()
                 {
-                    ResultType = ValidationResultType.Failure,
+                    ResultType = ValidationResultType.Error,
                     Description = "We were unable to delete the user from Online Services",
                     DebugInformation = "An active user cannot delete their own Sage account from Online Services"
                 });
@@ -1835,7 +1839,7 @@ namespace ExportDocuments.AppServices
                 result.Validation.Add(new ValidationResultClientImpl
                 {
                     Description =  "Unable to find any employees.",
-                    ResultType = ValidationResultType.Failure
+                    ResultType = ValidationResultType.Error
                 });
 
                 return result;
@@ -2124,7 +2128,7 @@ namespace ExportDocuments.AppServices
             {
                 Name = fileName,
                 Description = description, // used as label so we'll use the actual file name so that the employee sees it intact
-                Size = Convert.ToDouble(dto.FileSize),
+                Size = System.Convert.ToDouble(dto.FileSize),
                 MimeType = DocumentHelper.GetMimeType(dto.FileExtension),
                 Employee = employee == null ? null :
                 new EmployeeDocumentProperty()
@@ -2144,7 +2148,7 @@ namespace ExportDocuments.AppServices
                 if (!result.Validation.Any())
                 {
                     //If we don't get any error from the api calls, add a generic error message back to the client
-                    result.Validation.Add(new ValidationResultClientImpl() { Id = 0, Description = "Create Document: Unknown error", ResultType = ValidationResultType.Failure });
+                    result.Validation.Add(new ValidationResultClientImpl() { Id = 0, Description = "Create Document: Unknown error", ResultType = ValidationResultType.Error });
                 }
 
                 var create = result.Validation.Last();
@@ -2162,7 +2166,7 @@ namespace ExportDocuments.AppServices
                 {
                     if (!uploadResult.Validation.Any())
                     {
-                        uploadResult.Validation.Add(new ValidationResultClientImpl() { Id = 0, Description = "Upload Document: Unknown error", ResultType = ValidationResultType.Failure });
+                        uploadResult.Validation.Add(new ValidationResultClientImpl() { Id = 0, Description = "Upload Document: Unknown error", ResultType = ValidationResultType.Error });
                     }
 
                     var upload = uploadResult.Validation.Last();

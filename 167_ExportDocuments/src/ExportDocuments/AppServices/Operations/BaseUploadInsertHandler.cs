@@ -1,10 +1,10 @@
 using SDK.API.Interfaces;
+using IValidationResult = SDK.API.Interfaces.IValidationResult;
 using SDK.AppServices;
 using SDK.CrossCutting;
 using SDK.DomainServices.Interfaces;
 using SDK.ExternalServices.Interfaces;
 using Common.Services.Extensions;
-using ExportDocuments.AppServices.Constants;
 using ExportDocuments.AppServices.Interfaces;
 using ExportDocuments.AppServices.Interfaces.DTOs.ESS_Service_Objects;
 using ExportDocuments.AppServices.Interfaces.Enums;
@@ -12,7 +12,6 @@ using ExportDocuments.AppServices.Operations.Utilities;
 using ExportDocuments.AppServices.Service.ESS;
 using ExportDocuments.AppServices.Service.ESS.Interfaces;
 using ExportDocuments.AppServices.Settings;
-using ExportDocuments.DomainServices.Foundation;
 using ExportDocuments.DomainServices.Interfaces;
 using ExportDocuments.DomainServices.Interfaces.DataProxies;
 using ExportDocuments.DomainServices.Interfaces.DataProxies.Navigation;
@@ -49,7 +48,7 @@ namespace ExportDocuments.AppServices.Operations
             CacheOperations = cacheOperations;
         }
 
-        internal abstract List<T> GetData(List<int> employeeReferences, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.Unpublish, DateTime? publishDate = null);
+        internal abstract List<T> GetData(List<int> employeeReferences, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.PENDING, DateTime? publishDate = null);
 
         internal abstract bool DoesCacheExist();
 
@@ -82,7 +81,7 @@ namespace ExportDocuments.AppServices.Operations
         }
 
         internal IResult InsertOrUpdate(ICollection<int> employeeReferences, string accessToken = null, bool suppressEmail = false,
-                                        ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.Unpublish, DateTime? publishDate = null, bool suppressNotifications = false)
+                                        ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.PENDING, DateTime? publishDate = null, bool suppressNotifications = false)
         {
             var result = new Result();
 

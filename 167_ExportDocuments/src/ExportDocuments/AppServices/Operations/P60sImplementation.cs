@@ -10,6 +10,7 @@ using SDK.AppServices;
 using SDK.CrossCutting;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
+using SDK.DomainServices.Projections;
 using SDK.ExternalServices.Interfaces;
 using System;
 using System.Collections.Generic;
@@ -74,7 +75,7 @@ namespace ExportDocuments.AppServices.Operations
             this.taxYears = null;
         }
 
-        internal override List<P60> GetData(List<int> employeeReferences, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.Published, DateTime? publishDate = null)
+        internal override List<P60> GetData(List<int> employeeReferences, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.PUBLISHED, DateTime? publishDate = null)
         {
             var result = new Result();
             List<P60Data> p60s = null;
