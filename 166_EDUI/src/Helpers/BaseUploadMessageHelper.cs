@@ -16,17 +16,17 @@ namespace ED.UI.Helpers
     /// </summary>
     public abstract class BaseUploadMessageHelper
     {
+        /// <summary>
+        /// The derived helpers open the service's portals from the message's action button.
+        /// </summary>
         protected BaseUploadMessageHelper(IExportDocumentsAppService service)
         {
-            Service = service;
         }
 
         /// <summary>
         /// Raised when the shown message is closed; the sender is this helper.
         /// </summary>
         public event MessageClosedEventHandler MessageClosed;
-
-        protected IExportDocumentsAppService Service { get; }
 
         /// <summary>
         /// The service's log last shown; null until a message is shown or when none was given.
