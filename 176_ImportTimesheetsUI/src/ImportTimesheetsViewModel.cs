@@ -1,9 +1,7 @@
 using System.Windows;
 using Common.UI.Helpers;
-using Common.UI.Helpers.Visibility;
-using Druid.Extensions;
-using Druid.Interfaces;
 using Druid.MVVM.WPF.Services;
+using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
