@@ -2,7 +2,6 @@ using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using AE.HillValley.ViewModels.OrganiseData;
 using Common.UI.Reporting;
-using Druid.MVVM.WPF;
 using Druid.MVVM.WPF.Helpers;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.ComponentModel;
 using Autoenrolment.AppServices.Interfaces;
 using Common.UI.Helpers;
-using Druid.MVVM.WPF;
 using Druid.MVVM.WPF.Helpers;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;

@@ -15,6 +15,13 @@ namespace Common.UI.Helpers
         Error,
 
         /// <summary>Still running; a finished processor never reports it.</summary>
-        Processing
+        Processing,
+
+        /// <summary>
+        /// The names the screens give a finished operation: the same state as Successful.
+        /// </summary>
+        Completed = Successful,
+        Complete = Successful,
+        Ready = Successful
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
-using System.Windows.Media.Effects;
 using Druid.MVVM.WPF.Controls;
 using Druid.MVVM.WPF.ViewModel;
 
@@ -30,11 +29,6 @@ namespace Druid.MVVM.WPF.View
 
         public IView EmbeddingParent { get; set; }
 
-        /// <summary>Whether the owner window is blurred while this window is open.</summary>
-        public bool BlurOwner { get; set; }
-
-        private Effect _ownerEffect;
-
         public IView GetParentView() => _host.GetParentView();
 
         /// <summary>Shows a child view as the window's content; views with their own layout override this.</summary>
@@ -55,11 +49,6 @@ namespace Druid.MVVM.WPF.View
                 // A window of its own always shows in the taskbar; one owned by another only when
                 // its view model asks.
                 ShowInTaskbar = viewModel.ShowInTaskbar || Owner == null;
-            }
-            if (BlurOwner && Owner != null)
-            {
-                _ownerEffect = Owner.Effect;
-                Owner.Effect = new BlurEffect();
             }
             if (isModal)
             {
@@ -118,6 +107,21 @@ namespace Druid.MVVM.WPF.View
                 e.Cancel = answer != true;
             }
             base.OnClosing(e);
+        }
+
+        /// <summary>Whether the owner window is blurred while this window is open.</summary>
+        public bool BlurOwner { get; set; }
+
+        private System.Windows.Media.Effects.Effect _ownerEffect;
+
+        protected override void OnSourceInitialized(EventArgs e)
+        {
+            base.OnSourceInitialized(e);
+            if (BlurOwner && Owner != null)
+            {
+                _ownerEffect = Owner.Effect;
+                Owner.Effect = new System.Windows.Media.Effects.BlurEffect();
+            }
         }
 
         protected override void OnClosed(EventArgs e)

@@ -2,37 +2,29 @@ using System;
 using System.Linq;
 using System.Reflection;
 using Druid.MVVM.WPF.Services;
-using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;
 
 namespace Common.UI.ViewModel.Extensions
 {
+    /// <summary>
+    /// Shows a view model known only by its type, with arguments, through a given navigation
+    /// service: the stage of a wizard through the service that hosts the stages in the wizard's
+    /// window.
+    /// </summary>
     public static class ViewModelExtensions
     {
-        private static readonly MethodInfo ShowWithArgs = typeof(INavigationService).GetMethods()
+        private static readonly MethodInfo ShowViewModelWithArgs = typeof(INavigationService).GetMethods()
             .Single(m => m.Name == nameof(INavigationService.ShowViewModel) && m.IsGenericMethodDefinition && m.GetGenericArguments().Length == 2);
 
         /// <summary>
-        /// Shows the view model of the given type (known only at run time) with its arguments through
-        /// the navigation service. As a child in the host it is shown modally, owned by the calling
-        /// view model's view (a single-window service puts it in its host); otherwise on its own.
+        /// Shows the view model of the given type, initialised with the arguments. As a child in the
+        /// host the view takes the host's content; otherwise it is owned by the source's view.
         /// </summary>
-        public static void ShowViewModelEx<A>(this IViewModel viewModel, Type viewModelType, A args, INavigationService navigationService, bool asChildInHost = false)
+        public static void ShowViewModelEx<A>(this ViewModelBase source, Type viewModelType, A args, INavigationService navigationService, bool asChildInHost = false)
         {
-            if (viewModelType == null)
-            {
-                throw new ArgumentNullException(nameof(viewModelType));
-            }
-            IView parentView = asChildInHost ? viewModel.View : null;
-            try
-            {
-                ShowWithArgs.MakeGenericMethod(viewModelType, typeof(A))
-                    .Invoke(navigationService, new object[] { args, parentView, asChildInHost, false });
-            }
-            catch (TargetInvocationException ex) when (ex.InnerException != null)
-            {
-                throw new InvalidOperationException($"{viewModelType.Name} could not be shown.", ex.InnerException);
-            }
+            var parentView = asChildInHost ? null : source.GetParentView();
+            ShowViewModelWithArgs.MakeGenericMethod(viewModelType, typeof(A))
+                .Invoke(navigationService, new object[] { args, parentView, false, false });
         }
     }
 }
