@@ -11,7 +11,7 @@ namespace QuaviTia.Payroll.Common
     /// </summary>
     public static class EnumHelper
     {
-        public static string GetDescriptionFromValue<T>(T value)
+        public static string GetDescriptionFromValue<T>(this T value)
         {
             FieldInfo field = typeof(T).GetField(value.ToString());
             DescriptionAttribute attribute = field == null
