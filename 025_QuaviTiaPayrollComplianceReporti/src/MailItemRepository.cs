@@ -19,12 +19,12 @@ namespace QuaviTia.Payroll.ComplianceReporting.Persistence
         public IQueryable<HmrcMailItem> GetAll()
         {
             // Built as a projection so the query still runs in the database. A null state maps to
-            // FormState.None, and a null received date maps to DateTime.MinValue.
+            // FormState.IncomingStateNone, and a null received date maps to DateTime.MinValue.
             return _context.SgtblMailItems.
                 Select(m=> new HmrcMailItem
                 {
                     FormCategory = (FormCategory)m.FormCategory,
-                    FormState = m.State.HasValue ? (FormState)m.State.Value : FormState.None,
+                    FormState = m.State.HasValue ? (FormState)m.State.Value : FormState.IncomingStateNone,
                     Id = m.MailItemId,
                     IssueDate = m.DateReceived??DateTime.MinValue,
                     Subject = m.Subject

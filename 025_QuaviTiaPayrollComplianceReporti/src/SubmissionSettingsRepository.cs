@@ -57,12 +57,12 @@ namespace QuaviTia.Payroll.ComplianceReporting.Persistence
                     if (!string.IsNullOrEmpty(companyDetails.CorporationTaxRef))
                     {
                         submissionSettings.NonPAYETaxReference = companyDetails.CorporationTaxRef;
-                        submissionSettings.NonPAYETaxReferenceType = NonPAYETaxReferenceType.CorporationTax;
+                        submissionSettings.NonPAYETaxReferenceType = NonPAYETaxReferenceType.COTAXRef;
                     }
                     else if (!string.IsNullOrEmpty(companyDetails.Sautref))
                     {
                         submissionSettings.NonPAYETaxReference = companyDetails.Sautref;
-                        submissionSettings.NonPAYETaxReferenceType = NonPAYETaxReferenceType.SelfAssessment;
+                        submissionSettings.NonPAYETaxReferenceType = NonPAYETaxReferenceType.SelfAssessmentUTR;
                     }
 
                     if (!string.IsNullOrEmpty(companyDetails.Econ))

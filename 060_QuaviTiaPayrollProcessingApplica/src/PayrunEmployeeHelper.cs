@@ -58,7 +58,7 @@ namespace QuaviTia.Payroll.Processing.Application
                 var proposedPayRunDate = processDate.GetStartOfPayPeriod(payFrequency);
                 // True only when the proposed period starts exactly on the first day of the tax
                 // year.
-                var proposedPayRunDateIsStartOfNewTaxYear = proposedPayRunDate == proposedPayRunDate.GetStartOfTaxYear();
+                var proposedPayRunDateIsStartOfNewTaxYear = proposedPayRunDate == DateHelper.GetStartOfTaxYear(proposedPayRunDate);
 
                 // The last pay day plus 1 day must be a number of days greater than the number of days in the pay period selected
                 // Exception to the rule is last pay was 31st Dec in week 52 or 53 & new pay is in next tax year where week numbering resumes at week 1.
@@ -82,7 +82,7 @@ namespace QuaviTia.Payroll.Processing.Application
         /// <summary>
         /// True only for weekly, fortnightly and four-week pay, when the last period ended in tax
         /// week 52 and advancing one period from lastUpdated does not land in tax week 53. Monthly,
-        /// yearly, on-demand and a null date always give false.
+        /// yearly (annual) and a null date always give false.
         /// </summary>
         public static bool SkippingWeek53(DateTime? lastUpdated,
             EmployeePaymentPeriod payFrequency)
@@ -90,7 +90,7 @@ namespace QuaviTia.Payroll.Processing.Application
             var skippingWeek53 = false;
             if (lastUpdated != null)
             {
-                if (payFrequency == EmployeePaymentPeriod.Weekly || payFrequency == EmployeePaymentPeriod.Fortnightly || payFrequency == EmployeePaymentPeriod.FourWeek)
+                if (payFrequency == EmployeePaymentPeriod.Weekly || payFrequency == EmployeePaymentPeriod.Fortnightly || payFrequency == EmployeePaymentPeriod.FourWeekly)
                 {
                     // The week is taken from the end of the period that holds lastUpdated, not
                     // from lastUpdated itself.
@@ -118,7 +118,7 @@ namespace QuaviTia.Payroll.Processing.Application
             // Each frequency maps to its own user right. Any frequency not listed here is denied.
             switch (paymentFrequency)
             {
-                case EmployeePaymentPeriod.FourWeek:
+                case EmployeePaymentPeriod.FourWeekly:
                     return currentUser.AccessFour;
 
                 case EmployeePaymentPeriod.Fortnightly:
@@ -130,15 +130,9 @@ namespace QuaviTia.Payroll.Processing.Application
                 case EmployeePaymentPeriod.Monthly:
                     return currentUser.AccessMonthly;
 
-                case EmployeePaymentPeriod.Yearly:
+                case EmployeePaymentPeriod.Annually:
                     // Yearly needs both the user right and an annual-pay licence on the account.
                     return currentUser.AccessAnnually && HasAnnualAccess(licensingService, accountInfo);
-
-                // On-demand always gives false here, so the handlers return no employees for it.
-                case EmployeePaymentPeriod.OnDemand:
-                    // Access is currently not defined on the license for on-demand this must be checked 
-                    // separately
-                    return false;
 
                 default:
                     return false;
