@@ -172,10 +172,10 @@ namespace QuaviTia.Payroll.ComplianceReporting.WebServices
         {
             var newMailItem = new HmrcMailItem
             {
-                FormCategory = retrievedMailItem.Category,
+                FormCategory = (FormCategory)retrievedMailItem.Category,
                 Id = retrievedMailItem.ID,
                 IssueDate = retrievedMailItem.IssueDate,
-                FormState = retrievedMailItem.State,
+                FormState = (FormState)retrievedMailItem.State,
                 Subject = retrievedMailItem.Subject,
                 ESubMailItem = retrievedMailItem
             };

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-
+using ESubs.Model.Interfaces.Mailbox;
 using QuaviTia.Payroll.ComplianceReporting.Domain;
 
 namespace QuaviTia.Payroll.ComplianceReporting.WebServices
