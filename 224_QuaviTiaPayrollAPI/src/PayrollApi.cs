@@ -173,7 +173,8 @@ namespace QuaviTia.Payroll.API
         private void InitialiseAutoMapper()
         {
             var profileTypes = _loadedModules.OfType<IUsesProfiles>().SelectMany(m => m.GetProfileTypes());
-            Container.RegisterInstance(MapperFactory.CreateMapper(profileTypes), IfAlreadyRegistered.Replace);
+            var moduleAssemblies = _loadedModules.Select(m => m.GetType().Assembly);
+            Container.RegisterInstance(MapperFactory.CreateMapper(profileTypes, moduleAssemblies), IfAlreadyRegistered.Replace);
         }
 
         /// <summary>

@@ -78,8 +78,7 @@ namespace ESubs.Model
                     record.Status = SubmissionResult.eSuccess;
                     var messages = reply.Body?.Descendants().Where(e => e.Name.LocalName == "Message").ToList();
                     record.IRMarkReceipt = (string)messages?.FirstOrDefault(m => m.Parent?.Name.LocalName == "IRmarkReceipt");
-                    record.HMRCMessage = string.Join(Environment.NewLine,
-                        messages?.Where(m => m.Parent?.Name.LocalName != "IRmarkReceipt").Select(m => m.Value) ?? Enumerable.Empty<string>());
+                    record.HMRCMessage = string.Join(Environment.NewLine, messages?.Select(m => m.Value) ?? Enumerable.Empty<string>());
                 }
                 else if (reply.IsError)
                 {
