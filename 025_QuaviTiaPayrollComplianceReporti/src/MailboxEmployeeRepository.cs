@@ -115,7 +115,7 @@ namespace QuaviTia.Payroll.ComplianceReporting.Persistence
         /// A null input gives an empty list rather than null. Null Reference or Wk1BasisFlag values
         /// leave the defaults of TaxCodeHistory in place.
         /// </summary>
-        private ICollection<TaxCodeHistory> MapToTaxCodeHistory(ICollection<SgtblTaxCodeHistory> dbTaxCodeHistoryList)
+        private static ICollection<TaxCodeHistory> MapToTaxCodeHistory(ICollection<SgtblTaxCodeHistory> dbTaxCodeHistoryList)
         {
             if (dbTaxCodeHistoryList == null) { return new List<TaxCodeHistory>(); }
             var taxCodeHist = new List<TaxCodeHistory>();

@@ -88,11 +88,12 @@ namespace QuaviTia.Payroll.ComplianceReporting.WebServices
         /// </param>
         public int get_HighWatermark(ref FormCategory1 peFormCategory)
         {
-            // Copied to a local because a ref parameter cannot be captured in a lambda.
-            var cat = peFormCategory;
+            // Copied to a local because a ref parameter cannot be captured in a lambda; as its
+            // number, so that the query holds no value of the component's enum.
+            var cat = (int)peFormCategory;
             // Categories are compared as integers, which relies on the domain enum and the
             // component's enum sharing the same numeric values.
-            var mails = _mailItemRepository.GetAll().Where(m => (int)m.FormCategory == (int)cat).ToList();
+            var mails = _mailItemRepository.GetAll().Where(m => (int)m.FormCategory == cat).ToList();
             var maxHighWaterMarkId = 0;
 
             // Max throws on an empty sequence, so a category with no mail reports zero instead.
@@ -144,7 +145,8 @@ namespace QuaviTia.Payroll.ComplianceReporting.WebServices
         {
             // Reads the repository again on each call, so the list is a snapshot taken at
             // initialisation time, and state and category are mapped by numeric cast.
-            return _mailItemRepository.GetAll().Where(m => (int)m.FormCategory == (int)peFormCategory).Select(
+            var category = (int)peFormCategory;
+            return _mailItemRepository.GetAll().Where(m => (int)m.FormCategory == category).Select(
                 m => new MailItem
                 {
                     Category = (FormCategory1)m.FormCategory,

@@ -281,6 +281,12 @@ namespace ESubs.Model
             }
 
             item.Content = notice.Elements("Value").ToDictionary(v => (string)v.Attribute("Name"), v => v.Value);
+            if (!item.Content.ContainsKey("NiNumber") && !string.IsNullOrEmpty((string)notice.Attribute("NINO")))
+            {
+                // The employee the notice is about.
+                item.Content["NiNumber"] = (string)notice.Attribute("NINO");
+            }
+
             if (item.State == FormState1.eIncomingStateNone)
             {
                 item.State = FormState1.eIncomingStateRetrieved;
