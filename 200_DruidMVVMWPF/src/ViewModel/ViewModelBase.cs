@@ -46,18 +46,19 @@ namespace Druid.MVVM.WPF.ViewModel
 
         public bool IsInitialised { get; protected set; }
 
-        private object _initialiseArgs;
+        /// <summary>The arguments the view model was last initialised with.</summary>
+        protected object _arguments;
 
         public virtual void Initialise(IView view)
         {
             View = view;
             IsInitialised = true;
-            OnInitialised(new InitialisedEventArgs(view, _initialiseArgs));
+            OnInitialised(new InitialisedEventArgs(view, _arguments));
         }
 
         public virtual void Initialise<A>(IView view, A args)
         {
-            _initialiseArgs = args;
+            _arguments = args;
             Initialise(view);
         }
 
@@ -118,7 +119,7 @@ namespace Druid.MVVM.WPF.ViewModel
         }
 
         /// <summary>Asks the view to close; the result says whether it closed.</summary>
-        protected virtual void OnRequestClose(Action<bool> closeResult)
+        protected virtual void OnRequestClose(Action<bool> closeResult = null)
         {
             if (View != null)
             {
@@ -266,6 +267,9 @@ namespace Druid.MVVM.WPF.ViewModel
 
         /// <summary>The errors recorded by the last validation, by property name.</summary>
         public IReadOnlyDictionary<string, string> Errors => _errors;
+
+        /// <summary>The same errors, under the name the online documents screens read them by.</summary>
+        public IReadOnlyDictionary<string, string> InvalidProperties => _errors;
 
         string IDataErrorInfo.Error => string.Join(Environment.NewLine, _errors.Values);
 
