@@ -102,5 +102,33 @@ namespace PayrollCompliance.Tests
             StringAssert.Contains(record.HMRCMessage, "HMRC has received the HMRC-PAYE-RTI-FPS document");
             Assert.AreEqual(submission.Document.ToString(), XDocument.Load(record.FileName).Root.ToString());
         }
+            /// <summary>
+        /// The gateway refuses a sign-in that is not its user's: the submission fails with the
+        /// gateway's reason, and the log keeps it as failed with the gateway's error.
+        /// </summary>
+        [TestMethod]
+        public void ASubmissionTheGatewayRefusesFailsWithItsReasonAndIsLoggedAsFailed()
+        {
+            using (var context = _company.Open())
+            {
+                context.SgtblSubmissionSettings.Single().Password = "not-the-password";
+                context.SaveChanges();
+            }
+
+            using (var api = BuildApi())
+            {
+                var result = api.GetController<IHmrcRtiController>().SubmitFps(PayDay);
+
+                Assert.IsFalse(result.Succeeded);
+                Assert.IsFalse(result.Data.Success);
+                Assert.IsFalse(result.Data.Disconnected);
+                StringAssert.Contains(result.Data.ResultText, "Authentication Failure");
+            }
+
+            Assert.AreEqual(0, _gateway.GetSubmissions().Count);
+            var record = new SubmissionLog(Path.Combine(_company.Root, "Payroll", "Submissions", "SubmissionDataLog.xml")).Read().Single();
+            Assert.AreEqual(SubmissionResult.eFail, record.Status);
+            Assert.AreEqual("1046", record.SubmissionErrors.Single().Number);
+        }
     }
 }
