@@ -2,9 +2,9 @@
 // here. It takes GovTalk messages posted to its address on this machine, as the e-submissions
 // component sends them: a document submitted by a registered gateway user is kept and
 // acknowledged with a correlation id and a poll address; a poll for it is answered with the
-// success response and its receipt message (or, while HoldAnswers is set, with another
-// acknowledgement). A message from an unknown user or with a wrong password, without the
-// employer's PAYE reference keys or without a document, is answered with the gateway's errors.
+// success response and its receipt message. A message from an unknown user or with a wrong
+// password, without the employer's PAYE reference keys or without a document, is answered with
+// the gateway's errors.
 // The employer's mailbox (class HMRC-PAYE-DPS) hands out the notices its host adds with
 // AddNotice: "list" those of a kind after a high-water mark, "retrieve" the values of one.
 using System;
@@ -64,12 +64,6 @@ namespace HmrcGateway
             _uri = uri;
             _listener.Prefixes.Add(new Uri(uri).GetLeftPart(UriPartial.Authority) + "/");
         }
-
-        /// <summary>
-        /// While set, polls are answered with another acknowledgement, as the gateway does while
-        /// it has not finished with a document.
-        /// </summary>
-        public bool HoldAnswers { get; set; }
 
         public void AddUser(string senderId, string password)
         {
@@ -200,9 +194,7 @@ namespace HmrcGateway
                             Error("2000", "fatal", "The correlation id is not known to the gateway.", null));
                     }
 
-                    return HoldAnswers
-                        ? Acknowledgement(messageClass, function, correlationId)
-                        : Reply(messageClass, function, "response", correlationId, Success(submission), null);
+                    return Reply(messageClass, function, "response", correlationId, Success(submission), null);
                 }
 
                 if (senderId == null || !_users.TryGetValue(senderId, out var expected) || expected != password)
