@@ -101,7 +101,7 @@ namespace AE.HillValley.ViewModels
                 new PathRequestDTO
                 {
                     RequestedName = ResourceHelper.GetString("AeStatusSummaryFilename"),
-                    PathType = PathType.Reports,
+                    PathType = PathType.Company,
                     Exact = false,
                     IncludeCompanyName = true,
                     IncludeDateStamp = true
@@ -200,7 +200,7 @@ namespace AE.HillValley.ViewModels
             var postponed = viewModel.Postponed.Select(employee => new AdditionalReportDataDTO()
             {
                 Value1 = (double)SummaryGroupType.Postponed,
-                Text5 = employee.AEStatus.GetEnumDescription(),
+                Text5 = employee.AEStatus.Description(),
                 EmployeeReference = employee.Reference,
                 Date5 = employee.PostponementEnd
             });

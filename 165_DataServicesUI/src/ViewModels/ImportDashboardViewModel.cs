@@ -6,25 +6,18 @@ using System.Windows;
 using System.Windows.Threading;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
-using AutoEnrolment.Payrolls.IPs;
 using Common.UI.Helpers;
 using Common.UI.ViewModel;
-using DataServices.AppServices;
-using DataServices.AppServices.Interfaces;
-using DataServices.UI.Events;
 using DataServices.UI.Helpers;
 using DataServices.UI.Messaging;
-using DataServices.UI.Services;
 using DataServices.UI.ViewModels.Import;
 using DataServices.UI.Wrappers;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
 using Druid.MVVM.WPF.ViewModel;
 using PensionProviders.AppServices.Interfaces;
-using PensionProviders.AppServices.Interfaces.Extras;
 using PensionProviders.AppServices.Interfaces.Providers;
 using SDK.API.Interfaces;
-using SDK.Helpers;
 using System.Collections.Generic;
 using System.Linq;
 using UK.Payroll.Common.Theme;
@@ -32,8 +25,6 @@ using SDK.AppServices;
 using Common.UI.Interfaces;
 using GalaSoft.MvvmLight.CommandWpf;
 using AECommon.Helpers;
-using DataServices.UI.Model;
-using Common.UI.LinkManager;
 using Druid.MVVM.WPF.Wrappers;
 using PensionProviders.AppServices.Interfaces.Providers;
 
@@ -341,9 +332,9 @@ namespace DataServices.UI.ViewModels
                 }
             }
 
-            // A Repeat request set by RequestRefresh applies to this one load only. Later loads go
+            // An Import request set by RequestRefresh applies to this one load only. Later loads go
             // back to the default request.
-            _requestType = ImportExportRequestType.Default;
+            _requestType = ImportExportRequestType.GetEmployeeListingAndPayData;
 
             return new DataServiceResult<bool>(log, successfulReceipt);
         }
@@ -355,7 +346,7 @@ namespace DataServices.UI.ViewModels
         /// </summary>
         void dm(CallbackArgs<DataServiceResult<bool>> ca)
         {
-            var es = new DataServiceErrorHandler("", _dialogService, _view);
+            var es = new DataServiceErrorHandler("", _dialogService, View);
 
             if (es.HasErrorsAndReport(ca.Result?.Validation, ""))
             {
@@ -363,7 +354,7 @@ namespace DataServices.UI.ViewModels
                 return;
             }
 
-            if (ca.State == AsyncProcessorState.Completed)
+            if (ca.State == AsyncProcessorState.Successful)
             {
                 IsProcessing = false;
 
@@ -545,7 +536,7 @@ namespace DataServices.UI.ViewModels
                 case RefreshDataMessageEnum.RequestRefresh:
 
                     CSVFiles = new List<string>();
-                    _requestType = ImportExportRequestType.Repeat;
+                    _requestType = ImportExportRequestType.Import;
                     CSVFiles = message.CSVFiles;
                     ReloadData();
                     break;
@@ -700,7 +691,7 @@ namespace DataServices.UI.ViewModels
             }
             else
             {
-                _dialogService.ShowMessage(_view, new MessageArgs(MessageTypeEnum.Error, "Error", "There was a problem retrieving the list of providers.", MessageBoxButton.OK));
+                _dialogService.ShowMessage(View, new MessageArgs(MessageTypeEnum.Error, "Error", "There was a problem retrieving the list of providers.", MessageBoxButton.OK));
             }
         }
         #endregion Refresh

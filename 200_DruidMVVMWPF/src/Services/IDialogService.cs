@@ -70,4 +70,41 @@ namespace Druid.MVVM.WPF.Services
             }
         }
     }
+
+    /// <summary>The file dialogs the view models ask for through their dialog service.</summary>
+    public static class DialogServiceExtensions
+    {
+        /// <summary>Asks for a file to open; the chosen path, or null when cancelled.</summary>
+        public static string ShowFileOpenDialog(this IDialogService dialogService, string initialDirectory, string filter)
+        {
+            return dialogService.ShowFileOpenDialog(null, initialDirectory, filter);
+        }
+
+        public static string ShowFileOpenDialog(this IDialogService dialogService, string title, string initialDirectory, string filter)
+        {
+            var dialog = new Microsoft.Win32.OpenFileDialog { Filter = filter ?? string.Empty, InitialDirectory = initialDirectory ?? string.Empty };
+            if (!string.IsNullOrEmpty(title))
+            {
+                dialog.Title = title;
+            }
+            return dialog.ShowDialog() == true ? dialog.FileName : null;
+        }
+
+        /// <summary>Asks where to save a file; the chosen path, or null when cancelled.</summary>
+        public static string ShowFileSaveAsDialog(this IDialogService dialogService, string title, string initialDirectory, string fileName, string filter, string defaultExtension)
+        {
+            var dialog = new Microsoft.Win32.SaveFileDialog
+            {
+                Filter = filter ?? string.Empty,
+                InitialDirectory = initialDirectory ?? string.Empty,
+                FileName = fileName ?? string.Empty,
+                DefaultExt = defaultExtension ?? string.Empty
+            };
+            if (!string.IsNullOrEmpty(title))
+            {
+                dialog.Title = title;
+            }
+            return dialog.ShowDialog() == true ? dialog.FileName : null;
+        }
+    }
 }
