@@ -110,7 +110,9 @@ namespace QuaviTia.Payroll.Common
         [Description("Civil Partnership")]
         CivilPartnership = 4,
         [Description("Other")]
-        Other = 5
+        Other = 5,
+        [Description("Separated")]
+        Separated = 6
     }
 
     /// <summary>
@@ -225,7 +227,9 @@ namespace QuaviTia.Payroll.Common
         [Description("Annually")]
         Annually = 4,
         [Description("Unknown")]
-        Unknown = 5
+        Unknown = 5,
+        [Description("Quarterly")]
+        Quaterly = 6
 
     }
 
@@ -633,7 +637,15 @@ namespace QuaviTia.Payroll.Common
         Saved,
         Submitted,
         Accepted,
-        Rejected
+        Rejected,
+        // The other states of starters, leavers and employee updates on the online service.
+        Cancelled,
+        Complete,
+        InProgress,
+        Checked,
+        Updated,
+        Waiting,
+        PreApproved
     }
     public enum StatusTypes
     {

@@ -19,5 +19,14 @@ namespace QuaviTia.Payroll.Common
 
             return messages;
         }
+
+        /// <summary>
+        /// A failed result carrying the exception's message and the given data (e.g. the kind of
+        /// failure).
+        /// </summary>
+        public static IResult<T> ToFailure<T>(this Exception exception, T data)
+        {
+            return new Result<T> { Succeeded = false, Data = data, Messages = new List<string> { exception.Message } };
+        }
     }
 }

@@ -3,7 +3,6 @@ using ESSClient.Model;
 
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Common.Interfaces;
-using QuaviTia.Payroll.Common.Types;
 using QuaviTia.Payroll.Domain.Core.Model.Types;
 using QuaviTia.Services.WebServices.Helpers;
 using QuaviTia.Services.WebServices.Interfaces.Dto;
@@ -47,7 +46,7 @@ namespace QuaviTia.Services.WebServices
               person.NiNumber.StripTemporaryNiNumber(),
               person.EmailAddress,
               MapApiPayFrequencyToEssCreatePayFreq(person.PaymentFrequency),
-              person.DirectorStatus.HasValue && person.DirectorStatus != Payroll.Domain.Core.Model.Types.DirectorStatus.Director ? true : false,
+              person.DirectorStatus.HasValue && person.DirectorStatus != Payroll.Common.DirectorStatus.NonDirector ? true : false,
               person.DepartmentReference,
               person.DepartmentName,
               person.CostCentreReference,
@@ -99,7 +98,7 @@ namespace QuaviTia.Services.WebServices
               person.EmailAddress,
               true,
               MapApiPayFrequencytoEssUpdatePayFreq(person.PaymentFrequency),
-              person.DirectorStatus.HasValue && person.DirectorStatus != Payroll.Domain.Core.Model.Types.DirectorStatus.Director ? true : false,
+              person.DirectorStatus.HasValue && person.DirectorStatus != Payroll.Common.DirectorStatus.NonDirector ? true : false,
               person.DepartmentReference,
               person.DepartmentName,
               person.CostCentreReference,
@@ -145,7 +144,7 @@ namespace QuaviTia.Services.WebServices
                     return CreateEmploymentRequest.PayFrequencyEnum.Quarterly;
                 case EmployeePaymentPeriod.Monthly:
                     return CreateEmploymentRequest.PayFrequencyEnum.Monthly;
-                case EmployeePaymentPeriod.EveryFourWeeks:
+                case EmployeePaymentPeriod.FourWeekly:
                     return CreateEmploymentRequest.PayFrequencyEnum.FourWeekly;
                 case EmployeePaymentPeriod.Weekly:
                     return CreateEmploymentRequest.PayFrequencyEnum.Weekly;
@@ -173,7 +172,7 @@ namespace QuaviTia.Services.WebServices
                     return UpdateEmploymentRequest.PayFrequencyEnum.Quarterly;
                 case EmployeePaymentPeriod.Monthly:
                     return UpdateEmploymentRequest.PayFrequencyEnum.Monthly;
-                case EmployeePaymentPeriod.EveryFourWeeks:
+                case EmployeePaymentPeriod.FourWeekly:
                     return UpdateEmploymentRequest.PayFrequencyEnum.FourWeekly;
                 case EmployeePaymentPeriod.Weekly:
                     return UpdateEmploymentRequest.PayFrequencyEnum.Weekly;

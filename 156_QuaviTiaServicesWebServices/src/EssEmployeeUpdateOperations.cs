@@ -12,7 +12,7 @@ using QuaviTia.Services.WebServices.Interfaces;
 using QuaviTia.Services.WebServices.Interfaces.Dto;
 using QuaviTia.Services.WebServices.Interfaces.Enums;
 using UpdateEmployeeUpdateRequest = ESSClient.Model.UpdateEmployeeUpdateRequest;
-using ESSStates = QuaviTia.Payroll.Domain.Core.Model.Types.States;
+using ESSStates = QuaviTia.Payroll.Common.States;
 
 namespace QuaviTia.Services.WebServices
 {

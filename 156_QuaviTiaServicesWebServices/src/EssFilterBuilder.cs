@@ -58,14 +58,14 @@ namespace QuaviTia.Services.WebServices
                     var str = new StringBuilder();
                     foreach (EssStatusEnum state in states)
                     {
-                        str = str.Append("\"" + state.GetDescriptionFromValue() + "\", ");
+                        str = str.Append("\"" + EnumHelper.GetDescriptionFromValue(state) + "\", ");
                     }
 
                     // Trims the trailing ", " left by the loop.
                     return "status in [" + str.ToString().TrimEnd(' ').TrimEnd(',') + "]";
                 }
 
-                return "status eq " + states.First().GetDescriptionFromValue();
+                return "status eq " + EnumHelper.GetDescriptionFromValue(states.First());
             }
 
             return null;

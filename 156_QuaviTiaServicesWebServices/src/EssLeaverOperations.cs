@@ -10,7 +10,7 @@ using QuaviTia.Services.CloudID;
 using QuaviTia.Services.WebServices.Interfaces;
 using QuaviTia.Services.WebServices.Interfaces.Dto;
 using QuaviTia.Services.WebServices.Interfaces.Enums;
-using ESSStates = QuaviTia.Payroll.Domain.Core.Model.Types.States;
+using ESSStates = QuaviTia.Payroll.Common.States;
 
 namespace QuaviTia.Services.WebServices
 {

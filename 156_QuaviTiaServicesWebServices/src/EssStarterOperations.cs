@@ -9,7 +9,7 @@ using QuaviTia.Services.CloudID;
 using QuaviTia.Services.WebServices.Interfaces;
 using QuaviTia.Services.WebServices.Interfaces.Dto;
 using QuaviTia.Services.WebServices.Interfaces.Enums;
-using IResult = QuaviTia.Payroll.Common.Interfaces.IResult;
+using IResult = QuaviTia.Payroll.Common.IResult;
 using ESSClient.Model;
 using QuaviTia.Payroll.Domain.Core.Model.Types;
 

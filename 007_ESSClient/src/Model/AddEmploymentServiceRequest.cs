@@ -29,7 +29,19 @@ namespace ESSClient.Model
             P60 = 4,
 
             [EnumMember(Value = "UTILITY")]
-            UTILITY = 5
+            UTILITY = 5,
+
+            [EnumMember(Value = "HR")]
+            HR = 6,
+
+            [EnumMember(Value = "ABSENCE")]
+            Absence = 7,
+
+            [EnumMember(Value = "TIME_AND_ATTENDANCE")]
+            TimeAndAttendance = 8,
+
+            [EnumMember(Value = "PAY")]
+            Pay = 9
         }
 
         /// <summary>

@@ -29,7 +29,19 @@ namespace ESSClient.Model
             CakeHRInvitation = 4,
 
             [EnumMember(Value = "EMPLOYER_PORTAL_INVITATION")]
-            EmployerPortalInvitation = 5
+            EmployerPortalInvitation = 5,
+
+            [EnumMember(Value = "HR")]
+            HR = 6,
+
+            [EnumMember(Value = "ABSENCE")]
+            Absence = 7,
+
+            [EnumMember(Value = "TIME_AND_ATTENDANCE")]
+            TimeAndAttendance = 8,
+
+            [EnumMember(Value = "PAY")]
+            Pay = 9
         }
 
         /// <summary>

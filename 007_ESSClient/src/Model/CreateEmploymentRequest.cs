@@ -29,7 +29,23 @@ namespace ESSClient.Model
             EVERY_4_WEEK = 4,
 
             [EnumMember(Value = "MONTHLY")]
-            MONTHLY = 5
+            MONTHLY = 5,
+
+            [EnumMember(Value = "ANNUALLY")]
+            ANNUALLY = 6,
+
+            [EnumMember(Value = "QUARTERLY")]
+            QUARTERLY = 7,
+
+            Weekly = WEEKLY,
+
+            FourWeekly = EVERY_4_WEEK,
+
+            Monthly = MONTHLY,
+
+            Annually = ANNUALLY,
+
+            Quarterly = QUARTERLY
         }
 
         [JsonConverter(typeof(StringEnumConverter))]
@@ -51,7 +67,22 @@ namespace ESSClient.Model
             SEPARATED = 5,
 
             [EnumMember(Value = "UNKNOWN")]
-            UNKNOWN = 6
+            UNKNOWN = 6,
+
+            [EnumMember(Value = "CIVIL_PARTNERSHIP")]
+            CIVIL_PARTNERSHIP = 7,
+
+            Single = SINGLE,
+
+            Married = MARRIED,
+
+            Divorced = DIVORCED,
+
+            Widowed = WIDOWED,
+
+            Separated = SEPARATED,
+
+            CivilPartnership = CIVIL_PARTNERSHIP
         }
 
         /// <summary>

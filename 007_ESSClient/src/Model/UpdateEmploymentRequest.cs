@@ -29,7 +29,23 @@ namespace ESSClient.Model
             EVERY_4_WEEK = 4,
 
             [EnumMember(Value = "MONTHLY")]
-            MONTHLY = 5
+            MONTHLY = 5,
+
+            [EnumMember(Value = "ANNUALLY")]
+            ANNUALLY = 6,
+
+            [EnumMember(Value = "QUARTERLY")]
+            QUARTERLY = 7,
+
+            Weekly = WEEKLY,
+
+            FourWeekly = EVERY_4_WEEK,
+
+            Monthly = MONTHLY,
+
+            Annually = ANNUALLY,
+
+            Quarterly = QUARTERLY
         }
 
         [JsonConverter(typeof(StringEnumConverter))]
@@ -51,13 +67,28 @@ namespace ESSClient.Model
             SEPARATED = 5,
 
             [EnumMember(Value = "UNKNOWN")]
-            UNKNOWN = 6
+            UNKNOWN = 6,
+
+            [EnumMember(Value = "CIVIL_PARTNERSHIP")]
+            CIVIL_PARTNERSHIP = 7,
+
+            Single = SINGLE,
+
+            Married = MARRIED,
+
+            Divorced = DIVORCED,
+
+            Widowed = WIDOWED,
+
+            Separated = SEPARATED,
+
+            CivilPartnership = CIVIL_PARTNERSHIP
         }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="UpdateEmploymentRequest" /> class.
         /// </summary>
-        public UpdateEmploymentRequest(string firstname = default(string), string surname = default(string), string rtiPayrollId = default(string), string reference = default(string), string niNumber = default(string), string email = default(string), PayFrequencyEnum? payFrequency = default(PayFrequencyEnum?), bool? director = default(bool?), string deptRef = default(string), string deptName = default(string), string costCentreRef = default(string), string costCentreName = default(string), DateTime? empStartDate = default(DateTime?), DateTime? empEndDate = default(DateTime?), string worksNumber = default(string), DateTime? dateOfBirth = default(DateTime?), string telephone = default(string), string country = default(string), bool? wvOptOut = default(bool?), string postcode = default(string), string addressLine1 = default(string), string addressLine2 = default(string), string addressLine3 = default(string), string addressLine4 = default(string), string addressLine5 = default(string), string bankName = default(string), string bankAccountName = default(string), string bankAccountNumber = default(string), string bankSortCode = default(string), string mobilePhone = default(string), MaritalStatusEnum? maritalStatus = default(MaritalStatusEnum?))
+        public UpdateEmploymentRequest(string firstname = default(string), string surname = default(string), string rtiPayrollId = default(string), string reference = default(string), string niNumber = default(string), string email = default(string), bool? coreInvite = default(bool?), PayFrequencyEnum? payFrequency = default(PayFrequencyEnum?), bool? director = default(bool?), string deptRef = default(string), string deptName = default(string), string costCentreRef = default(string), string costCentreName = default(string), DateTime? empStartDate = default(DateTime?), DateTime? empEndDate = default(DateTime?), string worksNumber = default(string), DateTime? dateOfBirth = default(DateTime?), string telephone = default(string), string country = default(string), bool? wvOptOut = default(bool?), string postcode = default(string), string addressLine1 = default(string), string addressLine2 = default(string), string addressLine3 = default(string), string addressLine4 = default(string), string addressLine5 = default(string), string bankName = default(string), string bankAccountName = default(string), string bankAccountNumber = default(string), string bankSortCode = default(string), string mobilePhone = default(string), MaritalStatusEnum? maritalStatus = default(MaritalStatusEnum?))
         {
             this.Firstname = firstname;
             this.Surname = surname;
@@ -65,6 +96,7 @@ namespace ESSClient.Model
             this.Reference = reference;
             this.NiNumber = niNumber;
             this.Email = email;
+            this.CoreInvite = coreInvite;
             this.PayFrequency = payFrequency;
             this.Director = director;
             this.DeptRef = deptRef;
@@ -116,6 +148,9 @@ namespace ESSClient.Model
 
         [DataMember(Name = "email", EmitDefaultValue = false)]
         public string Email { get; set; }
+
+        [DataMember(Name = "coreInvite", EmitDefaultValue = false)]
+        public bool? CoreInvite { get; set; }
 
         [DataMember(Name = "payFrequency", EmitDefaultValue = false)]
         public PayFrequencyEnum? PayFrequency { get; set; }

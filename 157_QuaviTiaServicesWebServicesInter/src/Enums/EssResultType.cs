@@ -10,6 +10,16 @@ namespace QuaviTia.Services.WebServices.Interfaces.Enums
         Error = 2,
         Information = 3,
         NotSet = 4,
-        BadRequest = 5 
+        BadRequest = 5,
+        // The outcomes of the portal calls in QuaviTia.Services.WebServices, and the names it
+        // gives the kinds above.
+        Success = 6,
+        SuccessUpdated = 7,
+        Cancelled = 8,
+        ProgrammingError = 9,
+        NotAuthorized = Authorisation,
+        Conflicted = Conflict,
+        Exception = Error,
+        InvalidApiRequest = BadRequest
     }
 }

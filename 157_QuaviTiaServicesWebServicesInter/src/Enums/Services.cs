@@ -10,7 +10,11 @@ namespace QuaviTia.Services.WebServices.Interfaces.Enums
         Documents,
         Hr,
         StartersLeavers,
-        WageVerification
+        WageVerification,
+        Absence,
+        TimeAndAttendance,
+        MyPay,
+        Mileage
     }
 
     /// <summary>
