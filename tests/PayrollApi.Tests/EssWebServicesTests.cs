@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using QuaviTia.Payroll.Common;
+using QuaviTia.Services.WebServices;
+using QuaviTia.Services.WebServices.Interfaces.Dto;
+using EssResultType = QuaviTia.Services.WebServices.Interfaces.Enums.EssResultType;
+
+namespace PayrollApi.Tests
+{
+    /// <summary>
+    /// The payroll's ESS web-service operations (QuaviTia.Services.WebServices) against the ESS
+    /// portal stand-in on this machine, its address set by the online services' settings.
+    /// </summary>
+    [TestClass]
+    public class EssWebServicesTests
+    {
+        private const string Token = "Bearer test-token";
+
+        private static string _desktop;
+        private static string _oldDesktop;
+        private static EssPortal.EssPortal _portal;
+
+        [ClassInitialize]
+        public static void StartPortal(TestContext context)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            _portal = new EssPortal.EssPortal($"http://127.0.0.1:{port}/");
+            _portal.Start();
+
+            // The portal's address comes from Payroll.json on the desktop; Mono takes the desktop
+            // from XDG_DESKTOP_DIR.
+            _desktop = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(_desktop);
+            _oldDesktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _desktop);
+            File.WriteAllText(Path.Combine(_desktop, "Payroll.json"),
+                $"{{ \"CloudID\": {{ \"Environment\": \"DEV\", \"ServiceUrl\": \"http://127.0.0.1:{port}/\" }} }}");
+        }
+
+        [ClassCleanup]
+        public static void StopPortal()
+        {
+            _portal.Dispose();
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _oldDesktop);
+            Directory.Delete(_desktop, true);
+        }
+
+        private static string RegisterCompany()
+        {
+            var company = new EssCompanyDto { Id = Guid.NewGuid(), Name = "Harbour Lights Ltd", SuppressEmails = true };
+            var registered = new EssCoreOperations().RegisterCompany(company, Token);
+            Assert.IsTrue(registered.Succeeded, string.Join("; ", registered.Messages));
+            return company.Id.ToString("D");
+        }
+
+        private static EssPersonDto Director() => new EssPersonDto
+        {
+            Id = Guid.NewGuid(),
+            Reference = 7,
+            Forename = "Ann",
+            Surname = "Lee",
+            NiNumber = "AB123456C",
+            MaritalStatus = MaritalStatus.Married,
+            PaymentFrequency = EmployeePaymentPeriod.Monthly,
+            DirectorStatus = DirectorStatus.Director,
+            SuppressEssWelcomeEmails = true
+        };
+
+        [TestMethod]
+        public void AnEmployeeInsertedIsHeldByThePortalUnderItsCompany()
+        {
+            var companyId = RegisterCompany();
+            var person = Director();
+
+            var inserted = new EssEmploymentOperations().InsertEmployment(person, companyId, Token);
+
+            Assert.IsTrue(inserted.Succeeded, string.Join("; ", inserted.Messages));
+            Assert.AreEqual(EssResultType.Success, inserted.Data);
+            var employment = _portal.GetEmployments(companyId).Single();
+            Assert.AreEqual(person.Id.ToString("D"), (string)employment["id"]);
+            Assert.AreEqual("Ann", (string)employment["firstname"]);
+            Assert.AreEqual("7", (string)employment["reference"]);
+            Assert.AreEqual("AB123456C", (string)employment["niNumber"]);
+            Assert.AreEqual("MONTHLY", (string)employment["payFrequency"]);
+            Assert.AreEqual("MARRIED", (string)employment["maritalStatus"]);
+            Assert.IsTrue((bool)employment["director"]);
+        }
+
+        [TestMethod]
+        public void AnEmployeeThePortalAlreadyHoldsIsReportedAsAConflict()
+        {
+            var companyId = RegisterCompany();
+            var person = Director();
+            var operations = new EssEmploymentOperations();
+            Assert.IsTrue(operations.InsertEmployment(person, companyId, Token).Succeeded);
+
+            var again = operations.InsertEmployment(person, companyId, Token);
+
+            Assert.IsFalse(again.Succeeded);
+            Assert.AreEqual(EssResultType.Conflict, again.Data);
+            StringAssert.StartsWith(again.Messages.Single(), "Failed to upload employee to the Employee Self Service web portal -");
+            Assert.AreEqual(1, _portal.GetEmployments(companyId).Count);
+        }
+    }
+}
