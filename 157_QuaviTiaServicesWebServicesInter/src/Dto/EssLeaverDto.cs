@@ -12,7 +12,8 @@ namespace QuaviTia.Services.WebServices.Interfaces.Dto
             SAVED = 1,
             SUBMITTED,
             ACCEPTED,
-            REJECTED
+            REJECTED,
+            IdentifiedLeaver
         }
 
         public DateTime? Updated { get; set; }
