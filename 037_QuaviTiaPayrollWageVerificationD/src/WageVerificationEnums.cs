@@ -20,7 +20,14 @@ namespace QuaviTia.Payroll.WageVerification.Domain
 		Revoked,
 
         [Description("Consent previously given but reset by payroll")]
-        Reset
+        Reset,
+
+        // The names the application layer gives the same statuses.
+        ConsentRequired = NotSet,
+        Consent = Given,
+        HasConsent = Given,
+        ConsentNotGiven = NotGiven,
+        EmployerPending = Reset
 	}
 
 	/// <summary>
@@ -35,6 +42,11 @@ namespace QuaviTia.Payroll.WageVerification.Domain
         NextWeek,
 
         [Description("Next month")]
-        NextMonth
+        NextMonth,
+
+        // The names the application layer gives the same reminders.
+        Never = NextTime,
+        Week = NextWeek,
+        Month = NextMonth
     }
 }

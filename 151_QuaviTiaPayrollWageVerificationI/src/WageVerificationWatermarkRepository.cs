@@ -53,7 +53,7 @@ namespace QuaviTia.Payroll.WageVerification.Infrastructure.Persistence
                 var company = new WatermarkCompany()
                 {
                     Uuid = companyId,
-                    ConsentStatus = (short) WatermarkCompanyConsentStatus.NoConsent
+                    ConsentStatus = (short) WageVerificationConsentType.NotSet
                 };
 
                 collection.Insert(company);

@@ -4,7 +4,6 @@ using Newtonsoft.Json.Serialization;
 using System;
 using Sage.AuthService.Client.Library.Common.Interfaces;
 using System.Collections.Generic;
-using Sage.AuthService.Client.Library.Common.Extensions;
 using System.Net.Http;
 using Sage.AuthService.Client.Library.Properties;
 using Sage.AuthService.Client.Library.Common.Models;

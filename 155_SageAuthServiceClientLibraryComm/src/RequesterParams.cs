@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Logging;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 using Sage.AuthService.Client.Library.Common.Interfaces;
 
 namespace Sage.AuthService.Client.Library.Common

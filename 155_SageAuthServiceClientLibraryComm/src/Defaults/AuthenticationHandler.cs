@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using Microsoft.Extensions.Logging;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 using Sage.AuthService.Client.Library.Common.Interfaces;
 
 namespace Sage.AuthService.Client.Library.Common.Defaults

@@ -11,7 +11,7 @@ namespace Sage.AuthService.Client.Library.Common.Interfaces
     public interface IRequesterParams
     {
         PreviewAction PreviewAction { get; set; }
-        ILogger Logger { get; set; }
+        Microsoft.Extensions.Logging.ILogger Logger { get; set; }
         IRequestAuditor RequestAuditor { get; set; }
         /// <summary>
         /// Should read and write through KeyStorage.
