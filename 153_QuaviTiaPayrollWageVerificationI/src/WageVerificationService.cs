@@ -144,9 +144,9 @@ namespace QuaviTia.Payroll.WageVerification.Infrastructure.Services
             return result;
         }
 
-        public async Task<IResult<(bool ServiceOptedIn, bool? EmailOptedIn)>> GetCompanyOptInStatus(string accessToken, string companyId)
+        public async Task<IResult<(bool hasConsented, bool? optedIn)>> GetCompanyOptInStatus(string accessToken, string companyId)
         {
-            var result = new Result<(bool ServiceOptedIn, bool? EmailOptedIn)>();
+            var result = new Result<(bool hasConsented, bool? optedIn)>();
             try
             {
                 var apiInstance = CreateCoreApi(_baseApiPath, accessToken);
