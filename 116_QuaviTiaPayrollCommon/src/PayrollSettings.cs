@@ -21,6 +21,11 @@ namespace QuaviTia.Payroll.Common
         /// </summary>
         public bool KeepExportedReports { get; set; }
 
+        /// <summary>
+        /// Error reporting of the add-ons; none given leaves each add-on's default.
+        /// </summary>
+        public SentrySettingsSection SentrySettings { get; set; }
+
         public static PayrollSettings FromFile()
         {
             var path = Path.Combine(Path.GetDirectoryName(typeof(PayrollSettings).Assembly.Location) ?? string.Empty, FileName);
@@ -50,6 +55,31 @@ namespace QuaviTia.Payroll.Common
             /// How many uploads run at once.
             /// </summary>
             public int Concurrency { get; set; } = 4;
+
+            /// <summary>
+            /// The day an upload takes as today, in place of the clock's.
+            /// </summary>
+            public DateTime? DateOverride { get; set; }
+
+            /// <summary>
+            /// Address of the authentication service that registers the company's organisation and
+            /// issues the tokens the web API takes.
+            /// </summary>
+            public string AuthServiceApiPath { get; set; }
+
+            /// <summary>
+            /// Address of the token service that starts the sign-up with the authentication
+            /// service.
+            /// </summary>
+            public string TokenServiceApiPath { get; set; }
+        }
+
+        public class SentrySettingsSection
+        {
+            /// <summary>
+            /// Sends errors to the error reporting service from a release build.
+            /// </summary>
+            public bool EnableInRelease { get; set; }
         }
 
         public class DataConsentSettings

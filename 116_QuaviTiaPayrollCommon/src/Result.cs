@@ -8,6 +8,19 @@ namespace QuaviTia.Payroll.Common
     /// </summary>
     public class Result : IResult
     {
+        public Result()
+        {
+        }
+
+        /// <summary>
+        /// Carries over the outcome and messages of another result.
+        /// </summary>
+        public Result(IResult result)
+        {
+            Succeeded = result.Succeeded;
+            Messages = result.Messages;
+        }
+
         public bool Succeeded { get; set; }
 
         public IEnumerable<string> Messages { get; set; } = new List<string>();
@@ -18,6 +31,14 @@ namespace QuaviTia.Payroll.Common
     /// </summary>
     public class Result<T> : Result, IResult<T>
     {
+        public Result()
+        {
+        }
+
+        public Result(IResult result) : base(result)
+        {
+        }
+
         public T Data { get; set; }
     }
 }

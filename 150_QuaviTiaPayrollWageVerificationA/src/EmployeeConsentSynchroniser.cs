@@ -20,7 +20,7 @@ namespace QuaviTia.Payroll.WageVerification.Application
 
     public EmployeeConsentSynchroniser(ILogger<EmployeeConsentSynchroniser> logger)
     {
-      _logger = logger ?? NullLogger.Instance;
+      _logger = (ILogger)logger ?? NullLogger.Instance;
     }
 
     /// <summary>

@@ -29,9 +29,9 @@ namespace QuaviTia.Payroll.WageVerification.Application
         {
             var results = new Dictionary<HttpMethod?, IList<EmployeePayload>>
             {
-                {HttpMethod.Post, new List<EmployeePayload>()},
-                {HttpMethod.Patch, new List<EmployeePayload>()},
-                {HttpMethod.Delete, new List<EmployeePayload>()}
+                {HttpMethod.POST, new List<EmployeePayload>()},
+                {HttpMethod.PATCH, new List<EmployeePayload>()},
+                {HttpMethod.DELETE, new List<EmployeePayload>()}
             };
 
             foreach (var group in employeePeriodGroups)
@@ -54,9 +54,9 @@ namespace QuaviTia.Payroll.WageVerification.Application
                         {
                             results[employeePeriod.Method].Add(employeePayloads[(uuid, employeePeriod.Start, employeePeriod.End)]);
                         }
-                        else if (employeePeriod.Method == HttpMethod.Delete)
+                        else if (employeePeriod.Method == HttpMethod.DELETE)
                         {
-                            results[HttpMethod.Delete].Add(new EmployeePayload
+                            results[HttpMethod.DELETE].Add(new EmployeePayload
                             {
                                 Id = uuid, PeriodStart = employeePeriod.Start, PeriodEnd = employeePeriod.End
                             });

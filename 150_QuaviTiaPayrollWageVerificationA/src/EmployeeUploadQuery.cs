@@ -33,8 +33,8 @@ namespace QuaviTia.Payroll.WageVerification.Application
         {
             var results = new Dictionary<HttpMethod, List<ServiceEmployeeDetails>>()
             {
-                { HttpMethod.Post, new List<ServiceEmployeeDetails>() },
-                { HttpMethod.Patch, new List<ServiceEmployeeDetails>() }
+                { HttpMethod.POST, new List<ServiceEmployeeDetails>() },
+                { HttpMethod.PATCH, new List<ServiceEmployeeDetails>() }
             };
 
             // Any failure is swallowed, so callers get whatever was gathered up to that point,
@@ -56,12 +56,12 @@ namespace QuaviTia.Payroll.WageVerification.Application
                         // skipped.
                         if (!MatchingHash(employee, employeeWatermarks))
                         {
-                            results[HttpMethod.Post].Add(employee);
+                            results[HttpMethod.POST].Add(employee);
                         }
                     }
                     else if (EmployeeHasValidEmploymentEndDate(employee, processDate))
                     {
-                        results[HttpMethod.Patch].Add(employee);
+                        results[HttpMethod.PATCH].Add(employee);
                     }
                 }
             }

@@ -39,8 +39,7 @@ namespace QuaviTia.Payroll.WageVerification.Application
                 _logger.LogInformation("Requesting STS token. SigningKeyPresent={SigningKeyPresent}", !string.IsNullOrEmpty(employer?.STSSigningKey));
                 // A null employer throws here and is logged by the general catch with a null
                 // company id.
-                var (token, _) = _api.GetAccessToken(employer.STSOrganisationId, employer.STSCompanyId);
-                return token;
+                return _api.GetAccessToken(employer.STSOrganisationId, employer.STSCompanyId).token;
             }
             catch (WebException webException)
             {

@@ -47,18 +47,18 @@ namespace QuaviTia.Payroll.WageVerification.Application
         }
 
         var consentStatus = details.ConsentStatus;
-        if (consentStatus == ConsentStatus.Paused ||
-            consentStatus == ConsentStatus.Opted)
+        if (consentStatus == (short)WageVerificationConsentType.Revoked ||
+            consentStatus == (short)WageVerificationConsentType.Given)
         {
           // The boolean tells the service whether wage verification is paused.
           var result = await _service.PatchWageVerificationStatus(bearer, details.Uuid,
-            consentStatus == ConsentStatus.Paused);
+            consentStatus == (short)WageVerificationConsentType.Revoked);
 
           if (!result.Succeeded)
           {
             _analyticsService.TrackCompanyWageVerificationErrors("PatchWageVerificationStatus", string.Join(",", result.Messages ?? new string[] {}));
           }
-          else if (consentStatus == ConsentStatus.Paused)
+          else if (consentStatus == (short)WageVerificationConsentType.Revoked)
           {
             // Stored employee periods are removed only after the service accepts a pause.
             watermarkRepository.DeleteAllEmployeePeriods();

@@ -7,6 +7,7 @@ using Sage.AuthService.Client.Library.Common.Interfaces;
 using Sage.AuthService.Client.Library.Common.Models;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Shared.Domain;
+using Company = Sage.AuthService.Client.Library.Common.Models.Company;
 
 namespace QuaviTia.Payroll.WageVerification.Application
 {

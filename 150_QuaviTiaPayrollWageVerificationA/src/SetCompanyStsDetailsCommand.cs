@@ -28,7 +28,7 @@ namespace QuaviTia.Payroll.WageVerification.Application
         public SetCompanyStsDetailsCommand(ISessionSettings settings, IWageVerificationWatermarkRepository watermarkRepository, ILogger<SetCompanyStsDetailsCommand> logger)
             : base(settings, watermarkRepository)
         {
-            _logger = logger ?? NullLogger.Instance;
+            _logger = (ILogger)logger ?? NullLogger.Instance;
         }
 
         public virtual bool Execute(string stsOrganisationId, string stsCompanyId, string stsSigningKey)

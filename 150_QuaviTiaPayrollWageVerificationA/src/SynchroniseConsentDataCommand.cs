@@ -62,7 +62,7 @@ namespace QuaviTia.Payroll.WageVerification.Application
             _getPayrollCompanyDetails = getPayrollCompanyDetails;
             _wageVerificationEmployeeRepository = wageVerificationEmployeeRepository;
             _employeeConsentSynchroniser = employeeConsentSynchroniser;
-            _logger = logger ?? NullLogger.Instance;
+            _logger = (ILogger)logger ?? NullLogger.Instance;
         }
 
         /// <summary>

@@ -54,7 +54,7 @@ namespace QuaviTia.Payroll.WageVerification.Application
             _getAuthServiceTokenQuery = getAuthServiceTokenQuery;
             _companyRegistrationRepository = companyRegistrationRepository;
             _analyticsService = analyticsService;
-            _logger = logger ?? NullLogger.Instance;
+            _logger = (ILogger)logger ?? NullLogger.Instance;
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace QuaviTia.Payroll.WageVerification.Application
                 // matches neither branch below, so it is counted as a skip.
                 var consentStatus = watermarkCompany?.ConsentStatus == null
                     ? default(WageVerificationConsentType?)
-                    : (WageVerificationConsentType)watermarkCompany.ConsentStatus.GetValueOrDefault();
+                    : (WageVerificationConsentType)watermarkCompany.ConsentStatus;
 
                 _logger.LogInformation(
                     "WV upload starting. UploadId={UploadId} ConsentStatus={ConsentStatus}",

@@ -45,7 +45,7 @@ namespace QuaviTia.Payroll.WageVerification.Application
             _deleteWatermarksCommand = deleteWatermarksCommand;
             _service = service;
             _analyticsService = analyticsService;
-            _logger = logger ?? NullLogger.Instance;
+            _logger = (ILogger)logger ?? NullLogger.Instance;
         }
 
         /// <summary>

@@ -92,7 +92,7 @@ namespace QuaviTia.Payroll.WageVerification.Application
 
                 // Only records the skip in analytics. Deletes and watermark pruning still run
                 // below.
-                if (queryData[HttpMethod.Post].Count == 0 && queryData[HttpMethod.Patch].Count == 0)
+                if (queryData[HttpMethod.POST].Count == 0 && queryData[HttpMethod.PATCH].Count == 0)
                 {
                     _analyticsService.TrackEvent("WV_Upload", "Skipped", "NoPeriodData");
                 }
@@ -104,14 +104,14 @@ namespace QuaviTia.Payroll.WageVerification.Application
 
                 // The steps run in order: POST, then PATCH, then DELETE, then pruning. Each step
                 // waits for the one before it.
-                _logger.LogInformation("POST periods. Count={Count}", queryData[HttpMethod.Post].Count);
-                await UploadEmployeePeriods(companyId, queryData[HttpMethod.Post], bearer, concurrency, PostEmployeePeriod);
+                _logger.LogInformation("POST periods. Count={Count}", queryData[HttpMethod.POST].Count);
+                await UploadEmployeePeriods(companyId, queryData[HttpMethod.POST], bearer, concurrency, PostEmployeePeriod);
 
-                _logger.LogInformation("PATCH periods. Count={Count}", queryData[HttpMethod.Patch].Count);
-                await UploadEmployeePeriods(companyId, queryData[HttpMethod.Patch], bearer, concurrency, PatchEmployeePeriod);
+                _logger.LogInformation("PATCH periods. Count={Count}", queryData[HttpMethod.PATCH].Count);
+                await UploadEmployeePeriods(companyId, queryData[HttpMethod.PATCH], bearer, concurrency, PatchEmployeePeriod);
 
-                _logger.LogInformation("DELETE periods. Count={Count}", queryData[HttpMethod.Delete].Count);
-                await DeleteEmployeePeriods(companyId, queryData[HttpMethod.Delete], bearer, concurrency);
+                _logger.LogInformation("DELETE periods. Count={Count}", queryData[HttpMethod.DELETE].Count);
+                await DeleteEmployeePeriods(companyId, queryData[HttpMethod.DELETE], bearer, concurrency);
 
                 // Old watermarks are pruned only after every upload and delete step has finished
                 // without throwing.

@@ -7,7 +7,6 @@ using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Domain.Core.Model.Enums;
 using QuaviTia.Payroll.WageVerification.Domain;
 using QuaviTia.Services.Analytics.Interfaces;
-using QuaviTia.Services.AuthService;
 using QuaviTia.Services.Common.Interfaces;
 
 namespace QuaviTia.Payroll.WageVerification.Application

@@ -568,5 +568,8 @@ namespace QuaviTia.Payroll.Domain.Core.Model.Enums
 
         [Description("API Export")]
         ApiExport = 237,
+
+        [Description("Wage Verification")]
+        RUN_PAY_ONLINE_WAGE_VERIFICATION = 238,
     }
 }
