@@ -40,12 +40,12 @@ namespace QuaviTia.Payroll.WageVerification.Presentation
         /// Calls the back-end service to save consent status
         /// </summary>
         /// <param name="consentType">Consent Type</param>
-        public IResult<bool> SetConsentStatus(Shared.Presentation.WageVerificationConsentType consentType)
+        public IResult<bool> SetConsentStatus(WageVerificationConsentType consentType)
         {
             using (var unitOfWork = _unitOfWorkProvider.Start())
             {
                 var request = new SetConsentStatusRequest();
-                request.ConsentType = consentType;
+                request.ConsentType = (Domain.WageVerificationConsentType)consentType;
                 var result = unitOfWork.Mediator.Send(request).Result;
 
                 // Data mirrors Succeeded, and the response messages are dropped, so a failed save
@@ -73,7 +73,7 @@ namespace QuaviTia.Payroll.WageVerification.Presentation
             }
         }
 
-        public IResult<Shared.Presentation.WageVerificationConsentType> GetConsentStatus()
+        public IResult<WageVerificationConsentType> GetConsentStatus()
         {
             using (var unitOfWork = _unitOfWorkProvider.Start())
             {
@@ -81,23 +81,23 @@ namespace QuaviTia.Payroll.WageVerification.Presentation
                 var response = unitOfWork.Mediator.Send(request).Result;
                 // Starts as NotSet, but every domain value is mapped explicitly below, so this
                 // default is only what the compiler needs.
-                var result = Shared.Presentation.WageVerificationConsentType.NotSet;
+                var result = WageVerificationConsentType.NotSet;
                 switch (response.ConsentType)
                 {
                     case Domain.WageVerificationConsentType.NotSet:
-                        result = Shared.Presentation.WageVerificationConsentType.NotSet;
+                        result = WageVerificationConsentType.NotSet;
                         break;
                     case Domain.WageVerificationConsentType.Given:
-                        result = Shared.Presentation.WageVerificationConsentType.Given;
+                        result = WageVerificationConsentType.Given;
                         break;
                     case Domain.WageVerificationConsentType.NotGiven:
-                        result = Shared.Presentation.WageVerificationConsentType.NotGiven;
+                        result = WageVerificationConsentType.NotGiven;
                         break;
                     case Domain.WageVerificationConsentType.Revoked:
-                        result = Shared.Presentation.WageVerificationConsentType.Revoked;
+                        result = WageVerificationConsentType.Revoked;
                         break;
                     case Domain.WageVerificationConsentType.Reset:
-                        result = Shared.Presentation.WageVerificationConsentType.Reset;
+                        result = WageVerificationConsentType.Reset;
                         break;
                     // A domain value added without a matching case throws here instead of silently
                     // reporting NotSet.
@@ -105,7 +105,7 @@ namespace QuaviTia.Payroll.WageVerification.Presentation
                         throw new Exception("Unexpected Case");
                 }
 
-                return new Result<Shared.Presentation.WageVerificationConsentType>
+                return new Result<WageVerificationConsentType>
                 {
                     Data = result,
                     Succeeded = response.Succeeded,
@@ -155,7 +155,7 @@ namespace QuaviTia.Payroll.WageVerification.Presentation
             {
                 var request = new UpdateWageVerificationReminderRequest
                 {
-                    ReminderType = reminderType
+                    ReminderType = (Domain.WageVerificationReminder)reminderType
                 };
 
                 // The response is discarded; a failed reminder update is invisible to the caller

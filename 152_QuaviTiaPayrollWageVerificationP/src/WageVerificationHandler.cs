@@ -28,7 +28,11 @@ namespace QuaviTia.Payroll.WageVerification.Presentation
         /// withdrawing it.
         /// </summary>
         [System.ComponentModel.Description("Consent previously given but reset by payroll")]
-        Reset = 4
+        Reset = 4,
+
+        // The names the screens and the host give the same statuses.
+        None = NotSet,
+        All = Given
     }
 
     /// <summary>

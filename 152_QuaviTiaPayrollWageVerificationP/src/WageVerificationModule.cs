@@ -4,7 +4,9 @@ using System.Linq;
 using AutoMapper;
 using DryIoc;
 using MediatR;
+using Sage.AuthService.Client.Library.Common;
 using Sage.AuthService.Client.Library.Common.Interfaces;
+using QuaviTia.Common.Domain.Logic.Interfaces.Persistence;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.WageVerification.Application;
 using QuaviTia.Payroll.WageVerification.Domain;
@@ -66,6 +68,20 @@ namespace QuaviTia.Payroll.WageVerification.Presentation
                 r.Resolve<IWageVerificationPayloadWriter>(IfUnresolved.Throw),
                 r.Resolve<Microsoft.Extensions.Logging.ILogger<WageVerificationService>>(IfUnresolved.Throw)
             ));
+
+            // The use cases the handlers are built from
+            foreach (var type in typeof(UploadAllDataCommand).Assembly.GetTypes()
+                .Where(t => t.IsClass && !t.IsAbstract && (typeof(IBaseCommand).IsAssignableFrom(t) || typeof(IBaseQuery).IsAssignableFrom(t))))
+            {
+                container.Register(type, made: Made.Of(FactoryMethod.ConstructorWithResolvableArguments));
+            }
+            container.Register<HashGenerator>();
+            container.Register<EmployeeConsentSynchroniser>(made: Made.Of(FactoryMethod.ConstructorWithResolvableArguments));
+            container.RegisterDelegate(r => new ApiWrapperFactory(
+                PayrollSettings.FromFile().WageVerification.AuthServiceApiPath,
+                PayrollSettings.FromFile().WageVerification.TokenServiceApiPath,
+                r.Resolve<IKeyStorage>(IfUnresolved.Throw),
+                r.Resolve<Microsoft.Extensions.Logging.ILogger<ApiWrapper>>(IfUnresolved.Throw)));
 
             // Auth service controller and handlers for captcha URL, token, watermark company and
             // organisation registration.
