@@ -1,4 +1,6 @@
 using Druid.MVVM.WPF.Services;
+using Druid.MVVM.WPF.View;
+using RegisterCompanyDto = ImportTimesheets.AppServices.Interfaces.RegisterCompanyDto;
 using Druid.MVVM.WPF.ViewModel;
 using Druid.MVVM.WPF.Wrappers;
 using ExportDocuments.AppServices.Interfaces;
@@ -106,7 +108,7 @@ namespace ImportTimesheets.UI
 
             // Employees are sorted by reference. A null employee list from a failed call is passed
             // on to WrapObjects.
-            var list = WrapperFactory.WrapObjects(employees.Data?.Employees).OrderBy(e => e.Reference);
+            var list = WrapperFactory.WrapObjects<TimesheetsEmployeeWrapper, TimesheetsEmployeeDTO>(employees.Data?.Employees).OrderBy(e => e.Reference);
 
             // The email map is built before the duplicate and invalid checks because both checks
             // read it.
@@ -324,7 +326,7 @@ namespace ImportTimesheets.UI
             {
                 if (IsInitialised && !SuspendValidation)
                 {
-                    RaisePropertyChangedEvent("Filters");
+                    RaisePropertyChanged("Filters");
 
                     RaisePropertyChanged(() => AreAllSelected);
                     // The dictionary is keyed by employee reference, so a tick change overwrites
@@ -578,7 +580,7 @@ namespace ImportTimesheets.UI
         {
             switch (message.MessageId)
             {
-                case SetEmailMessageEnum.EmailCandidates:
+                case SetEmailMessageEnum.SetEmail:
                     IsBusy = true;
                     // Suspended so that each EmailAddress assignment below does not rerun the
                     // email checks; the list is rebuilt in full once all addresses are set.

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PensionProviders.AppServices.Common.Attributes;
-using PensionProviders.AppServices.Common.DataObjects;
-using PensionProviders.AppServices.Persistence.Interfaces;
-using PensionProviders.AppServices.Persistence.Sqllite;
 
 namespace PensionProviders.AppServices.Persistence
 {
@@ -119,7 +115,7 @@ namespace PensionProviders.AppServices.Persistence
 
         public ExportEvent GetExportEvent(Guid requestId)
         {
-            return Repository.Read<ExportEvent>().FirstOrDefault(e => e.RequestID == requestId);
+            return Repository.Read<ExportEvent>().FirstOrDefault(e => e.Guid == requestId);
         }
 
         public ExportEvent GetExportEvent(Providers.Json.RequestType requestType)

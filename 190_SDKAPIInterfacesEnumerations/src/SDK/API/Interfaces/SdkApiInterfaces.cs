@@ -219,6 +219,13 @@ namespace SDK.API.Interfaces
         Execute,
 
         /// <summary>
+        /// The names the pension providers service gives a command it runs outside the caller's
+        /// UI: the same operation as Execute.
+        /// </summary>
+        Market = Execute,
+        Local = Execute,
+
+        /// <summary>
         /// Only runs the validation functions
         /// </summary>
         Validate,
@@ -255,6 +262,14 @@ namespace SDK.API.Interfaces
         Defer = Execute,
         AllowInvalid = Execute,
         None = Execute,
+
+        /// <summary>
+        /// The names the online documents and timesheets screens give a command that is run and
+        /// committed: the same operation as Execute.
+        /// </summary>
+        Default = Execute,
+        InsertOrUpdate = Execute,
+        ExternalSource = Execute,
 
         /// <summary>
         /// Reads only: a command run with it is rolled back.
@@ -645,7 +660,18 @@ namespace SDK.API.Interfaces
 
         Information,
 
-        Authorisation
+        Authorisation,
+
+        /// <summary>
+        /// The results the online documents screens tell apart: the company refused by the online
+        /// service, an employer reference the service does not accept, and a note on the whole
+        /// upload.
+        /// </summary>
+        CompanyError,
+
+        UKPRInvalidEmployerReference,
+
+        Common
     }
 }
 namespace SDK.API.Interfaces.Enumerations
