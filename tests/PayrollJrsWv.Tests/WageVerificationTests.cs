@@ -1,13 +1,16 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Newtonsoft.Json.Linq;
 using QuaviTia.Payroll.API;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Persistence.Models;
+using WatermarkEmployeePeriod = QuaviTia.Payroll.WageVerification.Domain.WatermarkEmployeePeriod;
 using QuaviTia.Payroll.WageVerification.Infrastructure.Persistence;
 using QuaviTia.Payroll.WageVerification.Presentation;
 
@@ -89,36 +92,7 @@ namespace PayrollJrsWv.Tests
         [TestMethod]
         public void AnUploadSendsThePeriodsPaidSinceConsentAndRecordsThemAsSent()
         {
-            var employeeUuid = Guid.NewGuid();
-            var periodStart = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(-1);
-            var periodEnd = periodStart.AddMonths(1).AddDays(-1);
-            _company.Change(context =>
-            {
-                context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
-                {
-                    Reference = 1,
-                    Uuid = employeeUuid.ToString("B").ToUpperInvariant(),
-                    PaymentPeriod = "Monthly",
-                    PaymentMethod = "BACS",
-                    Nicat = "A",
-                    Sensitivity = 0,
-                    SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = 1, Forename = "Ann", Surname = "Smith", Ninumber = "AB123456C", WorkStartDate = new DateTime(2015, 4, 6) },
-                    SgtblEmployeeDocumentHosting = new SgtblEmployeeDocumentHosting { Reference = 1, WageVerificationStatus = true }
-                });
-                context.SgtblUpdateStatus.Add(new SgtblUpdateStatus
-                {
-                    Reference = 1,
-                    PeriodStart = periodStart,
-                    PeriodEnd = periodEnd,
-                    HistoryRef = "H1",
-                    ProcessDate = periodEnd,
-                    PaymentPeriod = "Monthly",
-                    PaymentMethod = "BACS",
-                    SystemDate = periodEnd,
-                    SgtblPayValuesHistory = new SgtblPayValuesHistory { HistoryRef = "H1", Reference = 1, ProcessDate = periodEnd, TotalGross = 2500, GrossForTax = 2500, TaxPaid = 291.6, EmployeeNic = 158.4, RndNetPay = 2050, TaxCode = "1257L" }
-                });
-                context.SgtblPaymentHistory.Add(new SgtblPaymentHistory { HistoryRef = "H1", Status = "A", Instance = 1, Reference = 1, PaymentReference = 1, ProcessDate = periodEnd, Description = "Salary", AmtTotal = 2500, TaxFlag = true, Nicflag = true });
-            });
+            var (employeeUuid, periodStart, periodEnd) = AddEmployeePaidLastMonth();
 
             using (var api = _company.OpenApi())
             {
@@ -154,6 +128,93 @@ namespace PayrollJrsWv.Tests
             {
                 watermarks.Close();
             }
+        }
+
+        /// <summary>
+        /// The upload tool, started for a process date, uploads in a process of its own: the
+        /// service gets last month's payroll record and the tool records the period as sent.
+        /// </summary>
+        [TestMethod]
+        public void TheUploadToolUploadsInAProcessOfItsOwn()
+        {
+            var (employeeUuid, _, periodEnd) = AddEmployeePaidLastMonth();
+
+            using (var api = _company.OpenApi())
+            {
+                Register(api);
+                var controller = api.GetController<IWageVerificationController>();
+                Assert.IsTrue(controller.UpdateWageVerificationEmployeesAsync().Result.Succeeded);
+
+                var started = controller.InvokeUploadTool(DateTime.Today);
+
+                Assert.IsTrue(started.Succeeded, string.Join("; ", started.Messages));
+            }
+
+            WatermarkEmployeePeriod sent = null;
+            var watermarks = new WageVerificationWatermarkRepository(new LiteDbConnector());
+            for (var wait = Stopwatch.StartNew(); sent == null && wait.Elapsed < TimeSpan.FromMinutes(2); Thread.Sleep(500))
+            {
+                try
+                {
+                    watermarks.Open(Path.Combine(_company.DataFolder, "WageVerification"));
+                    sent = watermarks.GetEmployeePeriods().SingleOrDefault();
+                }
+                catch (IOException)
+                {
+                    // The tool has the store open.
+                }
+                finally
+                {
+                    watermarks.Close();
+                }
+            }
+
+            Assert.IsNotNull(sent, "The upload tool recorded no period as sent.");
+            Assert.AreEqual(periodEnd, sent.PeriodEnd);
+            var payroll = _wageVerificationApi.GetPayrolls(_company.CompanyUuid.ToString("D"), employeeUuid.ToString("D")).Single();
+            Assert.AreEqual(sent.Uuid, (string)payroll["id"]);
+            Assert.AreEqual(2500m, (decimal)payroll["grossEarnings"]);
+        }
+
+        /// <summary>
+        /// An employee opted in to wage verification, paid monthly, whose pay for last month the
+        /// payroll has updated: a salary of 2500 with tax and NI taken off.
+        /// </summary>
+        private (Guid EmployeeUuid, DateTime PeriodStart, DateTime PeriodEnd) AddEmployeePaidLastMonth()
+        {
+            var employeeUuid = Guid.NewGuid();
+            var periodStart = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(-1);
+            var periodEnd = periodStart.AddMonths(1).AddDays(-1);
+            _company.Change(context =>
+            {
+                context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
+                {
+                    Reference = 1,
+                    Uuid = employeeUuid.ToString("B").ToUpperInvariant(),
+                    PaymentPeriod = "Monthly",
+                    PaymentMethod = "BACS",
+                    Nicat = "A",
+                    Sensitivity = 0,
+                    SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = 1, Forename = "Ann", Surname = "Smith", Ninumber = "AB123456C", WorkStartDate = new DateTime(2015, 4, 6) },
+                    SgtblEmployeeDocumentHosting = new SgtblEmployeeDocumentHosting { Reference = 1, WageVerificationStatus = true }
+                });
+                context.SgtblUpdateStatus.Add(new SgtblUpdateStatus
+                {
+                    Reference = 1,
+                    PeriodStart = periodStart,
+                    PeriodEnd = periodEnd,
+                    HistoryRef = "H1",
+                    ProcessDate = periodEnd,
+                    PaymentPeriod = "Monthly",
+                    PaymentMethod = "BACS",
+                    SystemDate = periodEnd,
+                    SgtblPayValuesHistory = new SgtblPayValuesHistory { HistoryRef = "H1", Reference = 1, ProcessDate = periodEnd, TotalGross = 2500, GrossForTax = 2500, TaxPaid = 291.6, EmployeeNic = 158.4, RndNetPay = 2050, TaxCode = "1257L" }
+                });
+                context.SgtblPaymentHistory.Add(new SgtblPaymentHistory { HistoryRef = "H1", Status = "A", Instance = 1, Reference = 1, PaymentReference = 1, ProcessDate = periodEnd, Description = "Salary", AmtTotal = 2500, TaxFlag = true, Nicflag = true });
+            });
+
+
+            return (employeeUuid, periodStart, periodEnd);
         }
 
         /// <summary>
