@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -127,6 +128,55 @@ namespace PayrollJrsWv.Tests
             finally
             {
                 watermarks.Close();
+            }
+        }
+
+        /// <summary>
+        /// Consent withdrawn after registration is recorded as revoked, and the service is told the
+        /// company has opted out.
+        /// </summary>
+        [TestMethod]
+        public void RevokedConsentOptsTheCompanyOutOfTheService()
+        {
+            using (var api = _company.OpenApi())
+            {
+                Register(api);
+                var controller = api.GetController<IWageVerificationController>();
+
+                var revoked = controller.RevokeConsentStatusAsync().Result;
+
+                Assert.IsTrue(revoked.Succeeded, string.Join("; ", revoked.Messages));
+                Assert.AreEqual(WageVerificationConsentType.Revoked, controller.GetConsentStatus().Data);
+            }
+
+            Assert.AreEqual(true, (bool)_wageVerificationApi.GetSetting(_company.CompanyUuid.ToString("D"))["wvOptOut"]);
+        }
+
+        /// <summary>
+        /// The payload of an employee's pay period, as it would be sent, comes through the
+        /// controller with a salary sacrifice deduction moved among the payments as a negative
+        /// amount.
+        /// </summary>
+        [TestMethod]
+        public void APeriodsPayloadCarriesItsSalarySacrificeAmongThePaymentsAsANegativeAmount()
+        {
+            var (_, periodStart, periodEnd) = AddEmployeePaidLastMonth();
+            _company.Change(context => context.SgtblDeductionHistory.Add(new SgtblDeductionHistory
+            {
+                HistoryRef = "H1", Instance = 1, Reference = 1, DeductionReference = 4, ProcessDate = periodEnd, Status = "A",
+                Description = "Pension (salary sacrifice)", AmtTotal = 125, SalarySacrifice = true
+            }));
+
+            using (var api = _company.OpenApi())
+            {
+                var payload = api.GetController<IWageVerificationController>().GetWageVerificationPayload(new List<int> { 1 }, periodStart, periodEnd);
+
+                Assert.IsTrue(payload.Succeeded, string.Join("; ", payload.Messages));
+                var period = payload.Data.Single();
+                Assert.AreEqual(2500m, period.GrossEarnings);
+                Assert.AreEqual(0, period.Deductions.Count);
+                CollectionAssert.AreEqual(new[] { "Salary", "Pension (salary sacrifice)" }, period.Payments.Select(p => p.Description).ToArray());
+                Assert.AreEqual(-125m, period.Payments[1].Total);
             }
         }
 

@@ -10,18 +10,28 @@ namespace QuaviTia.Payroll.API.Helpers
     public static class MapperFactory
     {
         /// <summary>
-        /// A mapper with the maps between the company database and the domain, the session's, and
-        /// those of the given profiles.
+        /// A mapper with the maps between the company database and the domain, the session's,
+        /// those of the given profiles, and those the DTOs of the profiles' assemblies declare
+        /// with [AutoMap].
         /// </summary>
         public static IMapper CreateMapper(IEnumerable<Type> profileTypes = null)
         {
+            var profiles = (profileTypes ?? Enumerable.Empty<Type>()).Distinct().ToList();
             return new MapperConfiguration(cfg =>
             {
                 cfg.AddMaps(typeof(ModelContext).Assembly);
                 cfg.AddProfile<SessionProfile>();
-                foreach (var profileType in (profileTypes ?? Enumerable.Empty<Type>()).Distinct())
+                foreach (var profileType in profiles)
                 {
                     cfg.AddProfile(profileType);
+                }
+
+                foreach (var type in profiles.Select(p => p.Assembly).Distinct().SelectMany(a => a.GetTypes()))
+                {
+                    foreach (var autoMap in type.GetCustomAttributes(typeof(AutoMapAttribute), false).Cast<AutoMapAttribute>())
+                    {
+                        autoMap.ApplyConfiguration(cfg.CreateMap(autoMap.SourceType, type));
+                    }
                 }
             }).CreateMapper();
         }
