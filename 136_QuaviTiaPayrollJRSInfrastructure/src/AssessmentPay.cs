@@ -6,6 +6,11 @@ namespace QuaviTia.Payroll.JRS.Infrastructure
     public class AssessmentPay : IAssessmentPay
     {
         /// <summary>
+        /// For the stored claim's mapper, which rebuilds a pay entry from its document.
+        /// </summary>
+        public AssessmentPay() { }
+
+        /// <summary>
         /// A null source leaves every property at its default: reference 0, no process date and
         /// zero earnings.
         /// </summary>

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using QuaviTia.Payroll.API;
 using QuaviTia.Payroll.WageVerification.Presentation;
 
@@ -9,7 +10,8 @@ namespace QuaviTia.Payroll.WageVerification.UploadTool
     /// runs in a process of its own: it reads the company, user and account from the configuration
     /// file it is given, opens the payroll API on the company as that user, and uploads the wage
     /// verification data of the configuration's process date. Exit code 0 when the upload
-    /// succeeded.
+    /// succeeded. The configuration holds the user's password and serves one run: the payroll
+    /// writes a new one each time it starts the tool, so the tool removes it once it is done.
     /// </summary>
     public static class Program
     {
@@ -52,6 +54,10 @@ namespace QuaviTia.Payroll.WageVerification.UploadTool
             {
                 Console.Error.WriteLine(e);
                 return 2;
+            }
+            finally
+            {
+                File.Delete(args[0]);
             }
         }
     }

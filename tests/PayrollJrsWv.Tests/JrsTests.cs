@@ -15,7 +15,7 @@ namespace PayrollJrsWv.Tests
     {
         /// <summary>
         /// A job retention scheme claim kept in the company's claim store (the JRS folder beside the
-        /// company folder) is read back through the JRS controller: its HMRC-funded amount is worked
+        /// company folder), with an employee's pay history, is read back through the JRS controller: its HMRC-funded amount is worked
         /// out again for an extension-phase claim (furlough pay plus employer NI plus employer
         /// pension, rounded), the employer-funded part counts as 0, and the company's bank account
         /// comes with it.
@@ -57,6 +57,7 @@ namespace PayrollJrsWv.Tests
                                 FurloughEarnings = 1000,
                                 EmployersNI = 50.5,
                                 EmployersPension = 30.125,
+                                EarningsHistories = new List<IAssessmentPay> { new AssessmentPay { EmployeeReference = 7, ProcessDate = new DateTime(2019, 3, 31), Earnings = 1250 } },
                                 ExtraPayments = new List<IExtraPay>
                                 {
                                     new ExtraPay { TaxPeriod = 2, TaxPeriodStart = new DateTime(2021, 5, 6), TaxPeriodEnd = new DateTime(2021, 6, 5), NormalHoursWorked = 37.5, ActualHoursWorked = 15 }

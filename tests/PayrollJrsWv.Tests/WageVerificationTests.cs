@@ -11,7 +11,6 @@ using Newtonsoft.Json.Linq;
 using QuaviTia.Payroll.API;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Persistence.Models;
-using WatermarkEmployeePeriod = QuaviTia.Payroll.WageVerification.Domain.WatermarkEmployeePeriod;
 using QuaviTia.Payroll.WageVerification.Infrastructure.Persistence;
 using QuaviTia.Payroll.WageVerification.Presentation;
 
@@ -200,25 +199,18 @@ namespace PayrollJrsWv.Tests
                 Assert.IsTrue(started.Succeeded, string.Join("; ", started.Messages));
             }
 
-            WatermarkEmployeePeriod sent = null;
-            var watermarks = new WageVerificationWatermarkRepository(new LiteDbConnector());
-            for (var wait = Stopwatch.StartNew(); sent == null && wait.Elapsed < TimeSpan.FromMinutes(2); Thread.Sleep(500))
+            // The tool removes its configuration once it has finished.
+            var configuration = Path.Combine(_company.DataFolder, "WageVerification", InvokeUploadToolHandler.ConfigurationFileName);
+            for (var wait = Stopwatch.StartNew(); File.Exists(configuration) && wait.Elapsed < TimeSpan.FromMinutes(2);)
             {
-                try
-                {
-                    watermarks.Open(Path.Combine(_company.DataFolder, "WageVerification"));
-                    sent = watermarks.GetEmployeePeriods().SingleOrDefault();
-                }
-                catch (IOException)
-                {
-                    // The tool has the store open.
-                }
-                finally
-                {
-                    watermarks.Close();
-                }
+                Thread.Sleep(500);
             }
 
+            Assert.IsFalse(File.Exists(configuration), "The upload tool did not finish.");
+            var watermarks = new WageVerificationWatermarkRepository(new LiteDbConnector());
+            watermarks.Open(Path.Combine(_company.DataFolder, "WageVerification"));
+            var sent = watermarks.GetEmployeePeriods().SingleOrDefault();
+            watermarks.Close();
             Assert.IsNotNull(sent, "The upload tool recorded no period as sent.");
             Assert.AreEqual(periodEnd, sent.PeriodEnd);
             var payroll = _wageVerificationApi.GetPayrolls(_company.CompanyUuid.ToString("D"), employeeUuid.ToString("D")).Single();
