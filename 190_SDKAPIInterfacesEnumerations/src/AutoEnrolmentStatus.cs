@@ -143,6 +143,20 @@ namespace SDK.API.Interfaces.Enumerations
         [Description("Joined")]
         HasJoined = Joined,
         [Description("Eligible jobholder")]
-        EligibleJobHolder = EligibleJobholder
+        EligibleJobHolder = EligibleJobholder,
+        // The arrangement states the AE screens (158) test for, which no assessment gives.
+        [Description("Apply arrangement")]
+        ApplyArrangement = 29,
+        [Description("Defer or apply arrangement")]
+        DeferOrApplyArrangement = 30,
+        [Description("Defer and apply arrangement")]
+        DeferAndApplyArrangement = 31,
+        // The states the AE screens (160) test and show that no assessment gives.
+        [Description("Opt-in pending")]
+        OptInPending = 32,
+        [Description("Postponed")]
+        DWOPOSTPONE = 33,
+        [Description("Postponed")]
+        NB = 34
     }
 }

@@ -14,6 +14,9 @@ namespace Common.UI.Helpers
 
         Error,
 
+        /// <summary>Still running; a finished processor never reports it.</summary>
+        Processing,
+
         /// <summary>
         /// The names the screens give a finished operation: the same state as Successful.
         /// </summary>

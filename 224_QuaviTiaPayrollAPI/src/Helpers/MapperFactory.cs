@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using AutoMapper;
 using QuaviTia.Payroll.API.Session;
 using QuaviTia.Payroll.Persistence.Models;
@@ -11,27 +12,18 @@ namespace QuaviTia.Payroll.API.Helpers
     {
         /// <summary>
         /// A mapper with the maps between the company database and the domain, the session's,
-        /// those of the given profiles, and those the DTOs of the profiles' assemblies declare
-        /// with [AutoMap].
+        /// those of the given profiles and those that the modules' DTOs declare (AutoMap).
         /// </summary>
-        public static IMapper CreateMapper(IEnumerable<Type> profileTypes = null)
+        public static IMapper CreateMapper(IEnumerable<Type> profileTypes = null, IEnumerable<Assembly> moduleAssemblies = null)
         {
-            var profiles = (profileTypes ?? Enumerable.Empty<Type>()).Distinct().ToList();
             return new MapperConfiguration(cfg =>
             {
                 cfg.AddMaps(typeof(ModelContext).Assembly);
+                cfg.AddMaps((moduleAssemblies ?? Enumerable.Empty<Assembly>()).Distinct());
                 cfg.AddProfile<SessionProfile>();
-                foreach (var profileType in profiles)
+                foreach (var profileType in (profileTypes ?? Enumerable.Empty<Type>()).Distinct())
                 {
                     cfg.AddProfile(profileType);
-                }
-
-                foreach (var type in profiles.Select(p => p.Assembly).Distinct().SelectMany(a => a.GetTypes()))
-                {
-                    foreach (var autoMap in type.GetCustomAttributes(typeof(AutoMapAttribute), false).Cast<AutoMapAttribute>())
-                    {
-                        autoMap.ApplyConfiguration(cfg.CreateMap(autoMap.SourceType, type));
-                    }
                 }
             }).CreateMapper();
         }
