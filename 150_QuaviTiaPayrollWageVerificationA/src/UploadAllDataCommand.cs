@@ -83,8 +83,8 @@ namespace QuaviTia.Payroll.WageVerification.Application
             try
             {
                 var watermarkCompany = _getWatermarkCompanyQuery.Execute();
-                // A missing watermark company and a missing ConsentStatus both give null. Null
-                // matches neither branch below, so it is counted as a skip.
+                // A missing watermark company gives null. Null matches neither branch below, so it
+                // is counted as a skip.
                 var consentStatus = watermarkCompany?.ConsentStatus == null
                     ? default(WageVerificationConsentType?)
                     : (WageVerificationConsentType)watermarkCompany.ConsentStatus;
