@@ -1,6 +1,8 @@
 // Stand-in for the pension data exchange's "Data Services" web API and its files-and-folders drive,
 // which cannot be had here. It serves, on this machine, the calls the pension providers service
 // (182, over 161's DriveManager and RequestHandler) makes, and keeps what it is sent:
+//   GET    {base}providerinfo                         the providers its host added (AddProvider),
+//          as { data: [ { name, friendlyName, description } ] }; read without signing in;
 //   PUT    {base}{dataset}/$drive/{folder}/{file}   asks where to upload a file: an upload and an
 //          end-upload address; PUT to the upload address keeps the content, POST to the end-upload
 //          address completes the file;
@@ -35,6 +37,7 @@ namespace DataServices
         private readonly Dictionary<string, string> _uploads = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, byte[]> _uploaded = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
         private readonly List<JObject> _requests = new List<JObject>();
+        private readonly List<JObject> _providers = new List<JObject>();
         private Thread _thread;
 
         /// <param name="baseUri">Where the API is served, e.g. http://127.0.0.1:18091/api/dataservices/.</param>
@@ -51,6 +54,18 @@ namespace DataServices
             _listener.Start();
             _thread = new Thread(Serve) { IsBackground = true };
             _thread.Start();
+        }
+
+        /// <summary>
+        /// Adds a provider to the list the service hands out, under its name (as the company's
+        /// pension schemes name their provider) and the name it is shown by.
+        /// </summary>
+        public void AddProvider(string name, string friendlyName, string description = null)
+        {
+            lock (_lock)
+            {
+                _providers.Add(new JObject { ["name"] = name, ["friendlyName"] = friendlyName, ["description"] = description });
+            }
         }
 
         /// <summary>
@@ -114,9 +129,9 @@ namespace DataServices
             var parts = (path.StartsWith(_basePath) ? path.Substring(_basePath.Length) : path).Trim('/').Split('/');
 
             // The upload and download addresses the drive hands out stand for themselves: they are
-            // used without the bearer token.
+            // used without the bearer token, as is the provider list.
             var authorisation = request.Headers["Authorization"];
-            var signedAddress = (parts[0] == "$uploads" && parts.Length == 2) || parts[0] == "$files";
+            var signedAddress = (parts[0] == "$uploads" && parts.Length == 2) || parts[0] == "$files" || parts[0] == "providerinfo";
             if (!signedAddress && (authorisation == null || !authorisation.StartsWith("Bearer ", StringComparison.OrdinalIgnoreCase) || authorisation.Length <= "Bearer ".Length))
             {
                 Reply(context, 401, new JObject { ["message"] = "Not signed in." });
@@ -132,7 +147,11 @@ namespace DataServices
 
             lock (_lock)
             {
-                if (parts.Length >= 2 && parts[0] == "$uploads")
+                if (parts.Length == 1 && parts[0] == "providerinfo" && request.HttpMethod == "GET")
+                {
+                    Reply(context, 200, new JObject { ["data"] = new JArray(_providers.Select(p => p.DeepClone())) });
+                }
+                else if (parts.Length >= 2 && parts[0] == "$uploads")
                 {
                     Upload(context, request.HttpMethod, parts, body);
                 }

@@ -11,8 +11,9 @@ namespace UI.Tests
 {
     /// <summary>
     /// The ESS portal stand-in on this machine, which the online documents and timesheets services
-    /// talk to. Their addresses come from Payroll.json on the desktop (under Mono, XDG_DESKTOP_DIR)
-    /// and are read once a process, so the portal runs for the whole test run.
+    /// talk to, and the Data Services stand-in, which the pension providers service talks to. Their
+    /// addresses come from Payroll.json on the desktop (under Mono, XDG_DESKTOP_DIR) and are read
+    /// once a process, so both run for the whole test run.
     /// </summary>
     [TestClass]
     public class OnlineServices
@@ -22,28 +23,41 @@ namespace UI.Tests
 
         public static EssPortal.EssPortal Portal { get; private set; }
 
+        public static DataServices.DataServices DataServices { get; private set; }
+
         [AssemblyInitialize]
         public static void StartPortal(TestContext context)
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            var port = FreePort();
             Portal = new EssPortal.EssPortal($"http://127.0.0.1:{port}/");
             Portal.Start();
+            var dataServicesUrl = $"http://127.0.0.1:{FreePort()}/api/dataservices/";
+            DataServices = new DataServices.DataServices(dataServicesUrl);
+            DataServices.Start();
 
             _desktop = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(_desktop);
             _oldDesktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _desktop);
             File.WriteAllText(Path.Combine(_desktop, "Payroll.json"),
-                $"{{ \"CloudID\": {{ \"Environment\": \"DEV\", \"ServiceUrl\": \"http://127.0.0.1:{port}/\", \"FilesAndFoldersUrl\": \"http://127.0.0.1:{port}/\" }} }}");
+                $"{{ \"CloudID\": {{ \"Environment\": \"DEV\", \"ServiceUrl\": \"http://127.0.0.1:{port}/\", \"FilesAndFoldersUrl\": \"http://127.0.0.1:{port}/\" }}, " +
+                $"\"PensionProviders\": {{ \"Environment\": \"DEV\", \"ServiceUrl\": \"{dataServicesUrl}\", \"ConfigTimeout\": 10, \"MaxWaitTime\": 100, \"NumberOfRetries\": 1 }} }}");
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         [AssemblyCleanup]
         public static void StopPortal()
         {
             Portal.Dispose();
+            DataServices.Dispose();
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _oldDesktop);
             Directory.Delete(_desktop, true);
         }
