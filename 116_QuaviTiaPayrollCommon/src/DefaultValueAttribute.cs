@@ -505,7 +505,12 @@ namespace QuaviTia.Payroll.Common
         [Description("Trade Dispute")]
         TradeDispute = 2,
         [Description("No Pay")]
-        NoPay = 3
+        NoPay = 3,
+        /// <summary>
+        /// The second held status the payroll stores (code 4, "Held (RTI)" in the SDK's PayStatus).
+        /// </summary>
+        [Description("On Hold (Retain Own Period)")]
+        HoldRetainOwnPeriod = 4
     }
 
     /// <summary>

@@ -24,7 +24,7 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
                 {
                     Line1 = string.Empty,
                     Line2 = string.Empty,
-                    CountryCode = EnumHelper.GetDescriptionFromValue(ISOCountryCodes.United_Kingdom)
+                    CountryCode = EnumHelper.GetDescriptionFromValue(ISOCountryCodes.GB)
                 };
         }
     }

@@ -23,7 +23,7 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
         /// <summary>
         /// Both hold statuses count as on hold.
         /// </summary>
-        public bool IsOnHold => this.PayStatus == PayStatus.Hold || this.PayStatus == PayStatus.HoldRetainOwnPeriod;
+        public bool IsOnHold => this.PayStatus == PayStatus.OnHold || this.PayStatus == PayStatus.HoldRetainOwnPeriod;
 
         //All leaver who left before the start of the current Tax Year (where the current Tax Year is based on the Process Date)
         public bool IsHistoricalLeaver(DateTime processDate)

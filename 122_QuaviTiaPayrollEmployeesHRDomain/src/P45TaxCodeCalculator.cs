@@ -158,7 +158,7 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
                     };
                 // When the P45 has no statement, it is treated as statement C with a fixed code
                 // and a non-cumulative basis.
-                case Statements.No_Statement:
+                case Statements.None:
                     return new InitialTaxCodeContext
                     {
                         TaxCode = "0T",

@@ -15,14 +15,14 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
                 return null;
             }
 
-            // A uses the year's emergency code on a cumulative basis, and B2 the same code on a
-            // week-1 basis. C uses BR cumulatively, and D uses 0T non-cumulatively.
+            // A uses the year's emergency code on a cumulative basis, and B the same code on a
+            // week-1 basis. C uses BR cumulatively, and no statement 0T non-cumulatively.
             return statement switch
             {
                 Statements.A => new InitialTaxCodeContext { TaxCode = context.EmergencyTaxCode, NonCumulativeBasis = false },
-                Statements.B2 => new InitialTaxCodeContext { TaxCode = context.EmergencyTaxCode, NonCumulativeBasis = true },
+                Statements.B => new InitialTaxCodeContext { TaxCode = context.EmergencyTaxCode, NonCumulativeBasis = true },
                 Statements.C => new InitialTaxCodeContext { TaxCode = "BR", NonCumulativeBasis = false },
-                Statements.D => new InitialTaxCodeContext { TaxCode = "0T", NonCumulativeBasis = true },
+                Statements.None => new InitialTaxCodeContext { TaxCode = "0T", NonCumulativeBasis = true },
                 _ => null,
             };
         }

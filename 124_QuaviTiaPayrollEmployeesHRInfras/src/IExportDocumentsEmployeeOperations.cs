@@ -1,6 +1,5 @@
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Domain.Core.Model;
-using QuaviTia.Payroll.Employees.HR.Infrastructure.Interfaces.DTOs.FileUpload;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
