@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 
 namespace QuaviTia.Payroll.Common
 {
@@ -21,6 +22,48 @@ namespace QuaviTia.Payroll.Common
         public static IResult<T> ToFailure<T>(this T data, Exception exception)
         {
             return data.ToFailure(exception.Message);
+        }
+
+        /// <summary>
+        /// Runs the action when the awaited result succeeded, and hands the result on.
+        /// </summary>
+        public static async Task<IResult<T>> OnSuccess<T>(this Task<IResult<T>> task, Action<IResult<T>> action)
+        {
+            var result = await task;
+            if (result != null && result.Succeeded)
+            {
+                action(result);
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Runs the action when the awaited result failed, and hands the result on.
+        /// </summary>
+        public static async Task<IResult<T>> OnFailure<T>(this Task<IResult<T>> task, Action<IResult<T>> action)
+        {
+            var result = await task;
+            if (result == null || !result.Succeeded)
+            {
+                action(result);
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// As OnFailure, awaiting an asynchronous action before handing the result on.
+        /// </summary>
+        public static async Task<IResult<T>> OnFailure<T>(this Task<IResult<T>> task, Func<IResult<T>, Task> action)
+        {
+            var result = await task;
+            if (result == null || !result.Succeeded)
+            {
+                await action(result);
+            }
+
+            return result;
         }
     }
 }

@@ -25,7 +25,7 @@ namespace QuaviTia.Payroll.Employees.HR.Application
             switch (request.StarterChecklist.Statement)
             {
                 // Statement A uses the emergency code on a cumulative basis.
-                case Statements.Statement_A:
+                case Statements.A:
                     response.TaxCode = new InitialTaxCodeContext
                     {
                         TaxCode = request.EmergencyTaxCode,
@@ -33,7 +33,7 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                     };
                     break;
                 // Statement B uses the same emergency code but on a non-cumulative basis.
-                case Statements.Statement_B:
+                case Statements.B:
                     response.TaxCode = new InitialTaxCodeContext
                     {
                         TaxCode = request.EmergencyTaxCode,
@@ -42,7 +42,7 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                     break;
                 // Statement C uses a fixed BR code on a cumulative basis and ignores the emergency
                 // code.
-                case Statements.Statement_C:
+                case Statements.C:
                     response.TaxCode = new InitialTaxCodeContext
                     {
                         TaxCode = "BR",

@@ -27,7 +27,7 @@ public class GetEmployeeUpdatesCountHandler(
         // slightly different moments.
         var starterRecords = _employeeUpdateRepository.GetByUpdateType(EmployeeUpdateType.Starter);
         var leaverRecords = _employeeUpdateRepository.GetByUpdateType(EmployeeUpdateType.Leaver);
-        var employeeRecords = _employeeUpdateRepository.GetByUpdateType(EmployeeUpdateType.Employee);
+        var employeeRecords = _employeeUpdateRepository.GetByUpdateType(EmployeeUpdateType.Update);
 
         return new GetEmployeeUpdatesCountResponse
         {

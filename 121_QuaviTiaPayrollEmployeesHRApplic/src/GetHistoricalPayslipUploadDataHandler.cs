@@ -174,7 +174,7 @@ namespace QuaviTia.Payroll.Employees.HR.Application
             {
                 var taxYearStart = DateHelper.GetStartOfTaxYear(currentValues.ProcessDate);
                 var pensionsForCumulative = pensionValues.Where(pd =>
-                    pd.Reference == currentValues.Reference && pd.ProcessDate >= taxYearStart.Date
+                    pd.Reference == currentValues.Reference && pd.ProcessDate >= taxYearStart.Value.Date
                     && pd.ProcessDate <= currentValues.ProcessDate).ToList();
 
                 // The per-period APC values are summed directly with no null fallback, unlike the

@@ -47,7 +47,7 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                 var employees = new List<CombinedEmployee>();
 
                 // Get all changes to Employee records.
-                var cachedEmployees = await _employeeUpdateRepository.GetByUpdateType(EmployeeUpdateType.Personal, request.OverrideDate).ToListAsync();
+                var cachedEmployees = await _employeeUpdateRepository.GetByUpdateType(EmployeeUpdateType.Starter, request.OverrideDate).ToListAsync();
 
 
                 // The full payroll person list is loaded only when the cache has entries.

@@ -53,6 +53,6 @@ namespace QuaviTia.Payroll.Employees.HR.Application
         /// <param name="employeeUpdateType"></param>
         /// <param name="lastUpdated"></param>
         /// <returns></returns>
-        IQueryable<Domain.EmployeeUpdate> GetByUpdateType(Domain.EmployeeUpdateType employeeUpdateType, DateTime? lastUpdated);
+        IQueryable<Domain.EmployeeUpdate> GetByUpdateType(Domain.EmployeeUpdateType employeeUpdateType, DateTime? lastUpdated = null);
     }
 }

@@ -45,7 +45,7 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                 var emp = person?.Employments?.FirstOrDefault();
                 if (emp == null) continue;
                 // 1) Starter checklist
-                if (emp.StartingWorkForm == Common.StartingWorkForm.StarterChecklist && emp.StarterChecklist != null)
+                if (emp.StartingWorkForm == Common.StartingWorkForm.NoP45 && emp.StarterChecklist != null)
                 {
                     var outCtx = _starter.CalculateTaxCode(emp.StarterChecklist.Statement, context);
                     // A null result from the calculator leaves the employment untouched.
@@ -59,7 +59,7 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                     continue;
                 }
                 // 2) P45
-                if (emp.StartingWorkForm == Common.StartingWorkForm.Previous_Employment_P45 && emp.P45 != null)
+                if (emp.StartingWorkForm == Common.StartingWorkForm.P45 && emp.P45 != null)
                 {
                     // Passes a copy to the calculator so it cannot change emp.P45 directly. The
                     // only change written back is the returned Statement.

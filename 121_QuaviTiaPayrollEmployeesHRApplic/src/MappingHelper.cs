@@ -71,7 +71,7 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                 case EmployeePaymentPeriod.Monthly:
                     processDatePeriod = DateHelper.GetTaxMonth(ProcessDate);
                     break;
-                case EmployeePaymentPeriod.OneOff:
+                case EmployeePaymentPeriod.Annually:
                     processDatePeriod = 1;
                     break;
                 default:

@@ -248,7 +248,7 @@ namespace QuaviTia.Payroll.Employees.HR.Application
             // the repository's Update, whose result decides success.
             var companyRegistrationDetails = await _companyDetails.GetAll().FirstOrDefaultAsync(cancellationToken);
 
-            companyRegistrationDetails.HrSetupStatus = HRSetupStatus.Registered;
+            companyRegistrationDetails.HrSetupStatus = HRSetupStatus.Complete;
 
             return _companyDetails.Update(companyRegistrationDetails);
         }

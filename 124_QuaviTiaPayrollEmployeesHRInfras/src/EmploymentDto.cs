@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using QuaviTia.Payroll.Common;
 
 namespace QuaviTia.Payroll.Employees.HR.Infrastructure.Interfaces
@@ -14,7 +15,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.Interfaces
         public string Surname { get; set; }
         public string Email { get; set; }
         public string RtiPayrollId { get; set; }
-        public string EmployeeReference { get; set; }
+        public int EmployeeReference { get; set; }
         public string NiNumber { get; set; }
         public EmployeePaymentPeriod? PayFrequency { get; set; }
         public bool Director { get; set; }
@@ -41,5 +42,10 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.Interfaces
         public string BankAccountNumber { get; set; }
         public string BankSortCode { get; set; }
         public MaritalStatus? MaritalStatus { get; set; }
+
+        /// <summary>
+        /// The online services the employment is enrolled in.
+        /// </summary>
+        public ICollection<ServiceType> Services { get; set; } = new List<ServiceType>();
     }
 }
