@@ -1,7 +1,7 @@
 namespace QuaviTia.Payroll.Employees.HR.Persistence.ImportCache
 {
     /// <summary>This class holds the configuration for the Export Repository</summary>
-    public class HrImportCacheConfig : Domain.Interfaces.Requirements.EmployeeExport.IHrImportCacheConfig
+    public class HrImportCacheConfig : IHrImportCacheConfig
     {
         /// <summary>Initialises a new instance of the <see cref="HrImportCacheConfig" />.</summary>
         /// <param name="databaseLocation">The location of the database to write to</param>

@@ -28,7 +28,7 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.ImportCache.Repositories
 		}
 
 		public async Task AddAsync(Watermark entity) {
-			await _context?.Watermarks?.AddAsync(entity);
+			await _context.Watermarks.AddAsync(entity);
 			await _context?.SaveChangesAsync();
 		}
 
