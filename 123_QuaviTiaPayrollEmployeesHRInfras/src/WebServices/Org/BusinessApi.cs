@@ -1,4 +1,3 @@
-using System = global::System;
 
 namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
 {
