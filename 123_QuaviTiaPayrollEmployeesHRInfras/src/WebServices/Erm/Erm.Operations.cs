@@ -1,9 +1,17 @@
 
 namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 {
+	using System = global::System;
+	using System.Linq;
+	using System.Collections.Generic;
+	using System.Collections.ObjectModel;
+	using System.CodeDom.Compiler;
+	using System.ComponentModel.DataAnnotations;
+	using System.Text.Json.Serialization;
+	using System.Text.Json;
     // The models of the operations this product calls, as their generator wrote them, taken from
     // files whose other models (of operations it does not call) name generated models that are in
-    // no file: Erm.cs Erm.2.cs EnterpriseResourceManagement.cs TypeGen.cs 
+    // no file: Erm.cs Erm.2.cs EnterpriseResourceManagement.cs TypeGen.cs Erm.Org.V2.cs 
 
 /// <summary>
 /// Patched bank account details
@@ -525,4 +533,166 @@ public class Anonymous80
 			return global::System.Text.Json.JsonSerializer.Deserialize<Addresses10>(data, options);
         }
     }
+
+	[GeneratedCode("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
+	public class Addresses
+	{
+		private IDictionary<string, object> _additionalProperties;
+
+		/// <summary>
+		/// Address Line 1, provides building name and street. e.g. '999 Loremipsum Rd'
+		/// </summary>
+		[JsonPropertyName("AddressLine1")]
+		[StringLength(255)]
+		public string AddressLine1 { get; set; }
+		/// <summary>
+		/// Address Line 2, provides additional address information e.g. 'Knightsbridge'
+		/// </summary>
+		[JsonPropertyName("AddressLine2")]
+		[StringLength(255)]
+		public string AddressLine2 { get; set; }
+		/// <summary>
+		/// The Province (or State/Region/County) where the business is located. For the UK this could be 'London' or may be hierachied by 'London/Greater London' to disambiguate for other global origanisations.
+		/// </summary>
+		[JsonPropertyName("Province")]
+		[StringLength(255)]
+		public string Province { get; set; }
+		/// <summary>
+		/// The city where the business is located. e.g. 'London'
+		/// </summary>
+		[JsonPropertyName("City")]
+		[StringLength(255)]
+		public string City { get; set; }
+		/// <summary>
+		/// The suburb where the business is located. e.g. 'Westminster'
+		/// </summary>
+		[JsonPropertyName("Suburb")]
+		[StringLength(255)]
+		public string Suburb { get; set; }
+		/// <summary>
+		/// The postcode/zipcode where the business is located. e.g. 'SW1A 1AA'
+		/// </summary>
+		[JsonPropertyName("PostCode")]
+		[StringLength(20)]
+		public string PostCode { get; set; }
+		/// <summary>
+		/// The 2-character sort code of the country where the business is located. e.g. 'UK'. This SHOULD primarily adhere to ISO3166 where the country is a member of the UN. Australia does not and has added 'AU (A)' to the address list. Other examples include: 'US' (United States), 'CA' (Canada)
+		/// </summary>
+		[JsonPropertyName("CountryCode")]
+		[StringLength(2, MinimumLength = 2)]
+		public string CountryCode { get; set; }
+		/// <summary>
+		/// Unique name of the address. e.g. 'MainRegisteredAddress'
+		/// </summary>
+		[JsonPropertyName("Name")]
+		[StringLength(50)]
+		public string Name { get; set; }
+		[JsonPropertyName("AddressTypes")]
+		[Required]
+		[MinLength(1)]
+		public ICollection<AddressTypes> AddressTypes { get; set; } = new Collection<AddressTypes>();
+		[JsonPropertyName("Locale")]
+		[Required]
+		public Locale Locale { get; set; } = new Locale();
+
+		[JsonExtensionData]
+		public IDictionary<string, object> AdditionalProperties
+		{
+			get { return _additionalProperties ?? (_additionalProperties = new Dictionary<string, object>()); }
+			set { _additionalProperties = value; }
+		}
+
+		/// <summary>
+		/// Serializes the current instance to a JSON string.
+		/// </summary>
+		/// <returns>The JSON string.</returns>
+		/// <exception cref="JsonException">A member of the current value is (or contains a member that is) a cyclic reference or deeper than <see cref="JsonSerializerOptions.MaxDepth"/>.
+		/// -or-
+		/// A <see cref="Type"/> member is not supported by the serializer by default.-or-
+		/// A value declared in a <see cref="JsonSerializerContext"/> is null.-or-
+		/// There is no compatible <see cref="System.Text.Json.Serialization.JsonConverter"/>
+		/// for a <see cref="Type"/> or value encountered.</exception>
+		public string ToJson()
+		{
+			var options = new JsonSerializerOptions();
+			return JsonSerializer.Serialize(this, options);
+		}
+
+		/// <summary>
+		/// Deserializes a JSON string to an instance of the current type.
+		/// </summary>
+		/// <param name="data">The JSON string to deserialize.</param>
+		/// <returns>The deserialized instance.</returns>
+		/// <exception cref="JsonException">The JSON is invalid.
+		/// -or-
+		/// <see cref="System.Type"/> is not compatible with the JSON.
+		/// -or-
+		/// There is remaining data in the string beyond a single JSON value.</exception>
+		public static Addresses FromJson(string data)
+		{
+			var options = new JsonSerializerOptions();
+			return JsonSerializer.Deserialize<Addresses>(data, options);
+		}
+	}
+
+	[GeneratedCode("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
+	public class External
+	{
+		private IDictionary<string, object> _additionalProperties;
+
+		/// <summary>
+		/// The ExternalID from, and matching, the source system (see below). This is often the ID the source system uses for the business.
+		/// </summary>
+		[JsonPropertyName("Id")]
+		[Required]
+		[StringLength(40, MinimumLength = 3)]
+		public string Id { get; set; }
+		/// <summary>
+		/// Name of the source system that the business originally came from. e.g. the company name, or 'HMRC' for Imported Businesses legacy 'EORI' lookups.
+		/// </summary>
+		[JsonPropertyName("Source")]
+		[Required]
+		[StringLength(25, MinimumLength = 3)]
+		public string Source { get; set; }
+
+		[JsonExtensionData]
+		public IDictionary<string, object> AdditionalProperties
+		{
+			get { return _additionalProperties ?? (_additionalProperties = new Dictionary<string, object>()); }
+			set { _additionalProperties = value; }
+		}
+
+		/// <summary>
+		/// Serializes the current instance to a JSON string.
+		/// </summary>
+		/// <returns>The JSON string.</returns>
+		/// <exception cref="JsonException">A member of the current value is (or contains a member that is) a cyclic reference or deeper than <see cref="JsonSerializerOptions.MaxDepth"/>.
+		/// -or-
+		/// A <see cref="Type"/> member is not supported by the serializer by default.-or-
+		/// A value declared in a <see cref="JsonSerializerContext"/> is null.-or-
+		/// There is no compatible <see cref="System.Text.Json.Serialization.JsonConverter"/>
+		/// for a <see cref="Type"/> or value encountered.</exception>
+		public string ToJson()
+		{
+			var options = new JsonSerializerOptions();
+			return JsonSerializer.Serialize(this, options);
+		}
+
+		/// <summary>
+		/// Deserializes a JSON string to an instance of the current type.
+		/// </summary>
+		/// <param name="data">The JSON string to deserialize.</param>
+		/// <returns>The deserialized instance.</returns>
+		/// <exception cref="JsonException">The JSON is invalid.
+		/// -or-
+		/// <see cref="System.Type"/> is not compatible with the JSON.
+		/// -or-
+		/// There is remaining data in the string beyond a single JSON value.</exception>
+		public static External FromJson(string data)
+		{
+			var options = new JsonSerializerOptions();
+			return JsonSerializer.Deserialize<External>(data, options);
+		}
+	}
+
 }

@@ -3,8 +3,8 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Profiles
     using System.Linq;
     using AutoMapper;
     using Common;
-    using Domain.Core.Model;
-    using Domain.Core.Model.Enums;
+    using QuaviTia.Payroll.Domain.Core.Model;
+    using QuaviTia.Payroll.Domain.Core.Model.Enums;
     using Erm;
     using Infrastructure.Interfaces.Enums;
 
