@@ -9,6 +9,13 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
 
         ACCEPTED = 2,
 
-        REJECTED = 3
+        REJECTED = 3,
+
+        // The names the absence mappings and the documents client give the same states.
+        Submitted = SUBMITTED,
+        Requested = SUBMITTED,
+        Accepted = ACCEPTED,
+        Approved = ACCEPTED,
+        Rejected = REJECTED
     }
 }

@@ -11,6 +11,16 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
 
         Modified,
 
-        Deleted
+        Deleted,
+
+        // The names the service patch builders and clients give the same states.
+        IsUnchanged = Unmodified,
+        Noop = Unmodified,
+        HasBeenAdded = New,
+        Added = New,
+        HasBeenModified = Modified,
+        Updated = Modified,
+        HasBeenRemoved = Deleted,
+        Cleared = Deleted
     }
 }

@@ -94,7 +94,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure
                 var isoCountryCode = value.GetValueFromDescription<ISOCountryCodes>();
                 // A removed country, or a description that matches no ISOCountryCodes value, ends
                 // as an empty string.
-                if (isoCountryCode != ISOCountryCodes.Undefined)
+                if (isoCountryCode != ISOCountryCodes.None)
                 {
                     return isoCountryCode.ToString();
                 }

@@ -58,16 +58,16 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices
 			{
 				case MaritalStatus.Single:
 					return SxpServiceIdentifiers.SxpTypeValues[SxpTypes.MaritalStatusSingle].Key;
-				case MaritalStatus.Unknown:
-					return SxpServiceIdentifiers.SxpTypeValues[SxpTypes.MaritalStatusUnknown].Key;
+				case MaritalStatus.Other:
+					return SxpServiceIdentifiers.SxpTypeValues[SxpTypes.MaritalStatus_Other].Key;
 				case MaritalStatus.Widowed:
 					return SxpServiceIdentifiers.SxpTypeValues[SxpTypes.MaritalStatusWidowed].Key;
 				case MaritalStatus.Married:
 					return SxpServiceIdentifiers.SxpTypeValues[SxpTypes.MaritalStatusMarried].Key;
 				case MaritalStatus.Divorced:
 					return SxpServiceIdentifiers.SxpTypeValues[SxpTypes.MaritalStatusDivorced].Key;
-				case MaritalStatus.Separated:
-					return SxpServiceIdentifiers.SxpTypeValues[SxpTypes.MaritalStatusSeperated].Key;
+				case MaritalStatus.CivilPartnership:
+					return SxpServiceIdentifiers.SxpTypeValues[SxpTypes.MaritalStatus_CivilPartnership].Key;
 				default:
 					return null;
 			}
@@ -217,16 +217,16 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices
 				{
 					case SxpTypes.MaritalStatusSingle:
 						return MaritalStatus.Single;
-					case SxpTypes.MaritalStatusUnknown:
-						return MaritalStatus.Unknown;
+					case SxpTypes.MaritalStatus_Other:
+						return MaritalStatus.Other;
 					case SxpTypes.MaritalStatusWidowed:
 						return MaritalStatus.Widowed;
 					case SxpTypes.MaritalStatusMarried:
 						return MaritalStatus.Married;
 					case SxpTypes.MaritalStatusDivorced:
 						return MaritalStatus.Divorced;
-					case SxpTypes.MaritalStatusSeperated:
-						return MaritalStatus.Separated;
+					case SxpTypes.MaritalStatus_CivilPartnership:
+						return MaritalStatus.CivilPartnership;
 				}
 			}
 

@@ -7,6 +7,13 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.Interfaces.Enums
     {
         PayrollAdmin,
         BusinessAdmin,
-        HRAdmin
+        HRAdmin,
+
+        // The roles a new HR user is given in the product instance, by the names the organisation
+        // client gives them: the core (business) role, the employees product role and the payroll
+        // module role.
+        CoreProduct = BusinessAdmin,
+        EmployeesProduct = HRAdmin,
+        EmployeesModule = PayrollAdmin
     }
 }

@@ -486,7 +486,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Profiles
             {
                 switch (payFreq)
                 {
-                    case Common.EmployeePaymentPeriod.Annual:
+                    case Common.EmployeePaymentPeriod.Annually:
                         return RequestModelPaymentPeriod.Annually;
 
                     case Common.EmployeePaymentPeriod.Weekly:
@@ -565,7 +565,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Profiles
             {
                 switch (payFreq)
                 {
-                    case Common.EmployeePaymentPeriod.Annual:
+                    case Common.EmployeePaymentPeriod.Annually:
                         return PaymentPeriod.Annually;
 
                     case Common.EmployeePaymentPeriod.Weekly:

@@ -170,19 +170,19 @@ public class PdsPersonProfile : Profile
         {
             case ContSlDed.YesPlanType1:
             {
-                return StudentLoanPlanType.Type1;
+                return StudentLoanPlanType.Plan1;
             }
             case ContSlDed.YesPlanType2:
             {
-                return StudentLoanPlanType.Type2;
+                return StudentLoanPlanType.Plan2;
             }
             case ContSlDed.YesPlanType4:
             {
-                return StudentLoanPlanType.Type4;
+                return StudentLoanPlanType.Plan4;
             }
             case ContSlDed.YesPlanType5:
             {
-                return StudentLoanPlanType.Type5;
+                return StudentLoanPlanType.Plan5;
             }
             case ContSlDed.No:
             default:
@@ -251,7 +251,7 @@ public class PdsPersonProfile : Profile
         [
             new Employment
             {
-                HasServices = new List<ServiceType> { ServiceType.Employment, ServiceType.Payroll },
+                HasServices = new List<ServiceType> { ServiceType.HR, ServiceType.Payslips },
                 DirectorStatus = MapDirectorStatus(src.Director),
                 DirectorshipStartDate = MapDateDirectorshipBegan(src),
                 TaxCodeHistory = MapTaxCode(src),
@@ -263,7 +263,7 @@ public class PdsPersonProfile : Profile
                 Salary = MapSalary(src),
                 StartingWorkForm = MapFormProvided(src.FormProvided),
                 P45 = MapPreviousEmployment(src),
-                RightToWork = RightToWorkConfirmStatus.NotSet
+                RightToWork = null
             }
         ];
     }
@@ -350,12 +350,11 @@ public class PdsPersonProfile : Profile
             }
             case QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.DocumentsService.FormProvided.StarterChecklist:
             {
-                return StartingWorkForm.ChecklistCompleted;
+                return StartingWorkForm.NoP45;
             }
-            case QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.DocumentsService.FormProvided.None:
             default:
             {
-                return StartingWorkForm.None;
+                return StartingWorkForm.ExistingEmployee;
             }
         }
     }
@@ -374,7 +373,7 @@ public class PdsPersonProfile : Profile
             }
             case ContractedHoursHoursPeriod.Fortnight:
             {
-                return SalaryEvery.Fortnight;
+                return SalaryEvery.TwoWeeks;
             }
             case ContractedHoursHoursPeriod.FourWeeks:
             {
@@ -406,7 +405,7 @@ public class PdsPersonProfile : Profile
                 }
                 case RateOfPayRatePeriod.Fortnight:
                 {
-                    return SalaryEvery.Fortnight;
+                    return SalaryEvery.TwoWeeks;
                 }
                 case RateOfPayRatePeriod.FourWeeks:
                 {
@@ -418,7 +417,7 @@ public class PdsPersonProfile : Profile
                 }
                 case RateOfPayRatePeriod.Year:
                 {
-                    return SalaryEvery.Annum;
+                    return SalaryEvery.Year;
                 }
 
             }
@@ -468,40 +467,39 @@ public class PdsPersonProfile : Profile
         switch (niCategory)
         {
             case NICategory.A:
-                return QuaviTia.Payroll.Common.NiCategory.AreaA;
+                return QuaviTia.Payroll.Common.NiCategory.A;
             case NICategory.B:
-                return QuaviTia.Payroll.Common.NiCategory.AreaB;
+                return QuaviTia.Payroll.Common.NiCategory.B;
             case NICategory.C:
-                return QuaviTia.Payroll.Common.NiCategory.AreaC;
+                return QuaviTia.Payroll.Common.NiCategory.C;
             case NICategory.D:
-                return QuaviTia.Payroll.Common.NiCategory.AreaNoContributionsInRespect16To17;
+                return QuaviTia.Payroll.Common.NiCategory.D;
             case NICategory.E:
-                return QuaviTia.Payroll.Common.NiCategory.AreaNoContributionsInRespectAge18To21;
+                return QuaviTia.Payroll.Common.NiCategory.E;
             case NICategory.F:
-                return QuaviTia.Payroll.Common.NiCategory.AreaF;
+                return QuaviTia.Payroll.Common.NiCategory.F;
             case NICategory.H:
-                return QuaviTia.Payroll.Common.NiCategory.AreaH;
+                return QuaviTia.Payroll.Common.NiCategory.H;
             case NICategory.I:
-                return QuaviTia.Payroll.Common.NiCategory.AreaI;
+                return QuaviTia.Payroll.Common.NiCategory.I;
             case NICategory.J:
-                return QuaviTia.Payroll.Common.NiCategory.AreaJ;
+                return QuaviTia.Payroll.Common.NiCategory.J;
             case NICategory.K:
-                return QuaviTia.Payroll.Common.NiCategory.AreaNoContributionsInRespectUnder18UnderApprenticeship;
+                return QuaviTia.Payroll.Common.NiCategory.K;
             case NICategory.L:
-                return QuaviTia.Payroll.Common.NiCategory.AreaL;
+                return QuaviTia.Payroll.Common.NiCategory.L;
             case NICategory.M:
-                return QuaviTia.Payroll.Common.NiCategory.AreaM;
+                return QuaviTia.Payroll.Common.NiCategory.M;
             case NICategory.N:
-                return QuaviTia.Payroll.Common.NiCategory.AreaNotContributingDueToEmploymentAllowanceLimitReached;
+                return QuaviTia.Payroll.Common.NiCategory.N;
             case NICategory.S:
-                return QuaviTia.Payroll.Common.NiCategory.AreaS;
+                return QuaviTia.Payroll.Common.NiCategory.S;
             case NICategory.V:
-                return QuaviTia.Payroll.Common.NiCategory.AreaV;
+                return QuaviTia.Payroll.Common.NiCategory.V;
             case NICategory.X:
-                return QuaviTia.Payroll.Common.NiCategory.AreaX;
+                return QuaviTia.Payroll.Common.NiCategory.X;
             case NICategory.Z:
-                return QuaviTia.Payroll.Common.NiCategory.AreaZ;
-            case NICategory.None:
+                return QuaviTia.Payroll.Common.NiCategory.Z;
             default:
                 throw new ArgumentOutOfRangeException(nameof(niCategory));
         }
@@ -603,7 +601,7 @@ public class PdsPersonProfile : Profile
         switch (payFrequency)
         {
             case PayFrequency.Annually:
-                return EmployeePaymentPeriod.Annual;
+                return EmployeePaymentPeriod.Annually;
             case PayFrequency.Fortnightly:
                 return EmployeePaymentPeriod.Fortnightly;
             case PayFrequency.FourWeekly:
@@ -631,13 +629,13 @@ public class PdsPersonProfile : Profile
         switch (src.StartingDeclaration)
         {
             case StartingDeclaration.StatementA:
-                statement = Statements.StatementA;
+                statement = Statements.A;
                 break;
             case StartingDeclaration.StatementB:
-                statement = Statements.StatementB;
+                statement = Statements.B;
                 break;
             case StartingDeclaration.StatementC:
-                statement = Statements.StatementC;
+                statement = Statements.C;
                 break;
             case StartingDeclaration.None:
                 statement = Statements.None;

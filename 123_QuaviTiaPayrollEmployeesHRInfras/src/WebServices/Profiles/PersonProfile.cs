@@ -64,7 +64,7 @@ public class PersonProfile : Profile
                         StartDate = (src.WorkStartDate.HasValue ? src.WorkStartDate.Value.Date : DateTime.Today), //Service requires a value (assuming current date if not provided)
                         EndDate = (src.WorkEndDate.HasValue ? src.WorkEndDate.Value.Date : (DateTime?)null),
                         IsOnHold = !src.IsActive,
-                        RightToWork = RightToWorkConfirmStatus.NotProvided
+                        RightToWork = null
                     }
                 }))
             .ForMember(target => target.TelephoneNumbers, opt => opt.MapFrom(src =>

@@ -78,7 +78,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Profiles
                         {
                             // The NI number is sent only when its status is Full; any other status
                             // leaves AdditionalRegistrationNumbers unmapped.
-                            opt.PreCondition(p => p.NiNumberStatus == NiNumberStatus.Full);
+                            opt.PreCondition(p => p.NiNumberStatus == NiNumberStatus.Permanent);
                             opt.MapFrom(
                                 p =>
                                 new System.Collections.Generic.List<AdditionalRegistrationNumbers2>

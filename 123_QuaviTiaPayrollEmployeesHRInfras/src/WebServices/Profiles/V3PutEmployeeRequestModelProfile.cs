@@ -51,7 +51,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Profiles
                     // The NI number is sent only when its status is Valid; otherwise
                     // AdditionalRegistrationNumbers is left unmapped rather than sent empty or
                     // unverified.
-                    opt.PreCondition(p => p.NiNumberStatus == NiNumberStatus.Valid);
+                    opt.PreCondition(p => p.NiNumberStatus == NiNumberStatus.Permanent);
                     opt.MapFrom(p => new List<AdditionalRegistrationNumbers4>
                     {
                        new AdditionalRegistrationNumbers4

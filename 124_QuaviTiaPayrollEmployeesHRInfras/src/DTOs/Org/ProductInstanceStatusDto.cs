@@ -12,6 +12,8 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.Interfaces.DTOs.Org {
         [EnumMember(Value = "Expired")] Expired,
         [EnumMember(Value = "Blocked")] Blocked,
         [EnumMember(Value = "Pending")] Pending,
-        [EnumMember(Value = "Reset")] Reset
+        [EnumMember(Value = "Reset")] Reset,
+        // An instance without a licence is inactive.
+        InactiveMissingLicense = NoLicense
     }
 }
