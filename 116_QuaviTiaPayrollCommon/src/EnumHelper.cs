@@ -25,7 +25,7 @@ namespace QuaviTia.Payroll.Common
         /// The member whose Description (or, without one, whose name) equals the text; the zero
         /// value when none does.
         /// </summary>
-        public static T GetValueFromDescription<T>(string description)
+        public static T GetValueFromDescription<T>(this string description)
         {
             foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Static))
             {

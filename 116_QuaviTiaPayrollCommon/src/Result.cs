@@ -24,7 +24,17 @@ namespace QuaviTia.Payroll.Common
 
         public IEnumerable<string> Messages { get; set; } = new List<string>();
 
+        /// <summary>
+        /// Adds messages after those the result already has.
+        /// </summary>
+        public void AddMessages(IEnumerable<string> messages)
+        {
+            Messages = (Messages ?? Enumerable.Empty<string>()).Concat(messages ?? Enumerable.Empty<string>()).ToList();
+        }
+
         public static Result Success() => new Result { Succeeded = true };
+
+        public static Result<T> Success<T>() => Success(default(T));
 
         public static Result<T> Success<T>(T data) => new Result<T> { Succeeded = true, Data = data };
 
@@ -35,6 +45,8 @@ namespace QuaviTia.Payroll.Common
         public static Result<T> Fail<T>(string message) => Fail<T>(new[] { message }, default(T));
 
         public static Result<T> Fail<T>(IEnumerable<string> messages) => Fail<T>(messages, default(T));
+
+        public static Result<T> Fail<T>(string message, T data) => Fail<T>(new[] { message }, data);
 
         public static Result<T> Fail<T>(IEnumerable<string> messages, T data) => new Result<T> { Succeeded = false, Data = data, Messages = (messages ?? Enumerable.Empty<string>()).ToList() };
 

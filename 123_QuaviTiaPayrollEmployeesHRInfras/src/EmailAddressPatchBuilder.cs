@@ -11,7 +11,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure
         /// CreateNew is true whenever any email changed. A body is null for a type whose address is
         /// unchanged or removed.
         /// </summary>
-        public static (bool CreateNew, Anonymous8 OnlineServiceEmail, Anonymous8 PersonalEmail) Build(PersonDifferences personDifferences)
+        public static (bool HasChanges, Anonymous8 OnlineServiceEmail, Anonymous8 PersonalEmail) Build(PersonDifferences personDifferences)
         {
             if (personDifferences?.EmailAddressDifferences != null && personDifferences?.EmailAddressDifferences?.HasChanges() == true)
             {

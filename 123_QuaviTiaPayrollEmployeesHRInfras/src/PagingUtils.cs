@@ -9,6 +9,15 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure
 {
     public static class PagingUtils
     {
+        /// <summary>
+        /// Reads every page of a service list operation: the items of each page's result.
+        /// </summary>
+        public static Task<IEnumerable<T>> GetPaginatedAsync<T>(
+            Func<int, Task<CalbeTro.Payroll.Business.Reporting.Core.Services.Erm.ClientResponse<ICollection<T>>>> requestPageFunc)
+        {
+            return GetPaginatedAsync<T, CalbeTro.Payroll.Business.Reporting.Core.Services.Erm.ClientResponse<ICollection<T>>>(requestPageFunc);
+        }
+
         public static async Task<IEnumerable<T>> GetPaginatedAsync<T, TResponse>(
             Func<int, Task<TResponse>> requestPageFunc)
         {

@@ -11,7 +11,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure
         /// serviceEmployee must be non-null whenever phone changes exist, because its PhoneNumbers
         /// are read to keep the current main flag.
         /// </summary>
-        public static (bool CreateNew, Anonymous13 MainPhoneNumber, Anonymous13 MobilePhoneNumber) Build(PersonDifferences differences, V2GetEmployeeResponseModel serviceEmployee)
+        public static (bool HasChanges, Anonymous13 Main, Anonymous13 Mobile) Build(PersonDifferences differences, V2GetEmployeeResponseModel serviceEmployee)
         {
             if (differences?.PhoneNumberDifferences?.HasChanges() == true)
             {

@@ -13,14 +13,14 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices
 		/// <summary>
 		/// Mutates and returns the same result instance that is passed in.
 		/// </summary>
-		internal static Result MarshalErrorsToResult<T>(T e, Result result) where T : Exception, IApiException
+		internal static Result MarshalErrorsToResult<T>(this T e, Result result) where T : Exception, IApiException
 		{
 			result.Succeeded = false;
 			result.Messages = GetErrorMessages(e.StatusCode, e.Message);
 			return result;
 		}
 
-		internal static Result<T2> MarshalErrorsToResult<T1, T2>(T1 e, Result<T2> result) where T1 : Exception, IApiException
+		internal static Result<T2> MarshalErrorsToResult<T1, T2>(this T1 e, Result<T2> result) where T1 : Exception, IApiException
 		{
 			result.Succeeded = false;
 			result.Messages = GetErrorMessages(e.StatusCode, e.Message);

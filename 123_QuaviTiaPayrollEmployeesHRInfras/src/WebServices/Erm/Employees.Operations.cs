@@ -453,6 +453,12 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
     /// </summary>
     public class V1UpdateAddressForClientRequestModel
     {
+        [JsonPropertyName("AddressTypes")]
+        public System.Collections.Generic.ICollection<AddressTypes> AddressTypes { get; set; }
+
+        [JsonPropertyName("Locale")]
+        public Locale Locale { get; set; }
+
         [JsonPropertyName("Name")]
         public string Name { get; set; }
 

@@ -88,7 +88,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Profiles
                 .ForMember(a => a.Province, opt => opt.MapFrom(e => e.Line4))
                 .ForMember(a => a.Suburb, opt => opt.MapFrom(e => e.Line5))
                 .ForMember(a => a.PostCode, opt => opt.MapFrom(e => e.Postcode))
-                .ForMember(a => a.CountryCode, opt => opt.MapFrom(e => e.EmployeeCountryCode))
+                .ForMember(a => a.CountryCode, opt => opt.MapFrom(e => e.CountryCode))
                 .ForMember(a => a.Name, opt => opt.MapFrom(e => CommonNames.MainAddressName))
                 .ForMember(a => a.Locale, opt => opt.MapFrom(e => new Locale { Id = SxpServiceIdentifiers.AddressLocaleId }));
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace CalbeTro.Payroll.Business.Reporting.Core.Services.Erm
@@ -23,6 +24,34 @@ namespace CalbeTro.Payroll.Business.Reporting.Core.Services.Erm
         public int StatusCode { get; }
 
         public IReadOnlyDictionary<string, IEnumerable<string>> Headers { get; }
+
+        /// <summary>
+        /// The whole-number value of a header (such as a paging header), or null when the answer
+        /// has no such header or its value is not a number.
+        /// </summary>
+        public int? GetIntFromHeaders(string name)
+        {
+            if (Headers == null)
+            {
+                return null;
+            }
+
+            foreach (var header in Headers)
+            {
+                if (string.Equals(header.Key, name, StringComparison.OrdinalIgnoreCase))
+                {
+                    foreach (var value in header.Value)
+                    {
+                        if (int.TryParse(value, out var number))
+                        {
+                            return number;
+                        }
+                    }
+                }
+            }
+
+            return null;
+        }
     }
 
     /// <summary>
