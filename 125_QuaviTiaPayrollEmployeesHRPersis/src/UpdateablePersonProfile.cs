@@ -3,7 +3,6 @@ using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Domain.Core.Model;
 using QuaviTia.Payroll.Employees.HR.Domain;
 using QuaviTia.Payroll.Persistence.Models;
-using QuaviTia.Payroll.Persistence.Models.ValueTypes;
 
 using System;
 using System.Collections.Generic;

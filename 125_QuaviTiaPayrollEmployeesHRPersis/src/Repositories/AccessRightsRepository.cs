@@ -4,7 +4,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Employees.HR.Domain;
-using QuaviTia.Payroll.Persistence.Common;
 using QuaviTia.Payroll.Persistence.Models;
 using QuaviTia.Payroll.Persistence.Repositories;
 using System;

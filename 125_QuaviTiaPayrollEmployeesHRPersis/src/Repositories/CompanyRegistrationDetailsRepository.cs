@@ -6,7 +6,6 @@ using Microsoft.Extensions.Logging;
 using QuaviTia.Common.Domain.Logic;
 using QuaviTia.Common.Domain.Logic.Interfaces.Persistence;
 using QuaviTia.Payroll.Employees.HR.Domain;
-using QuaviTia.Payroll.Persistence.Common;
 using QuaviTia.Payroll.Persistence.Models;
 using QuaviTia.Payroll.Persistence.Repositories;
 using System.Linq.Expressions;

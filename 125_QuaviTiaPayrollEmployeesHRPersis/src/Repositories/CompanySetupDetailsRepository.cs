@@ -1,7 +1,6 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
 using QuaviTia.Payroll.Employees.HR.Domain;
-using QuaviTia.Payroll.Persistence.Common;
 using QuaviTia.Payroll.Persistence.Models;
 using QuaviTia.Payroll.Persistence.Repositories;
 using System;

@@ -6,9 +6,7 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Repositories
     using Microsoft.EntityFrameworkCore;
     using Microsoft.Extensions.Logging;
     using QuaviTia.Common.Domain.Logic.Attributes;
-    using QuaviTia.Payroll.Domain.Logic.Services;
     using QuaviTia.Payroll.Employees.HR.Domain;
-    using QuaviTia.Payroll.Models.Enums;
     using QuaviTia.Payroll.Persistence;
     using QuaviTia.Payroll.Persistence.Models;
     using QuaviTia.Payroll.Persistence.Repositories;
