@@ -46,7 +46,7 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence
 
             //Employee Personal
             CreateMap<SgtblEmployeePersonal, UpdateablePerson>()
-                .ForMember(e => e.MaritalStatus, opt => opt.MapFrom(x => EnumHelper.MapStringToEnum<MaritalStatus>(x.MaritalStatus, MaritalStatus.NotSpecified)))
+                .ForMember(e => e.MaritalStatus, opt => opt.MapFrom(x => EnumHelper.MapStringToEnum<MaritalStatus>(x.MaritalStatus, MaritalStatus.Other)))
                 .ForMember(e => e.Surname, opt => opt.MapFrom(ep => ep.Surname))
                 .ForMember(e => e.Forename, opt => opt.MapFrom(ep => ep.Forename))
                 .ForMember(e => e.Addresses, opt => opt.MapFrom(ep => new List<Address>()
@@ -130,9 +130,9 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence
                 .ForMember(x => x.BankAcctType, opt =>
                 {
                     opt.PreCondition(p => p.BankAccounts != null && p.BankAccounts.Any());
-                    // The account type is stored as text, with Current passed as the fallback
+                    // The account type is stored as text, with a bank account passed as the fallback
                     // value.
-                    opt.MapFrom(x => EnumHelper.MapEnumToString(x.BankAccounts.First().AccountType, AccountType.Current));
+                    opt.MapFrom(x => EnumHelper.MapEnumToString(x.BankAccounts.First().AccountType, BankAccountType.BankAccount));
                 })
                 .ForMember(x => x.Bacsreference, opt => opt.Ignore())
                 .ForMember(x => x.Iban, opt => opt.Ignore())
@@ -215,7 +215,7 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence
                 {
                     opt.PreCondition(p => p.BankAccounts != null && p.BankAccounts.Count > 1);
                     // Uses the same Current fallback as the first account's type.
-                    opt.MapFrom(x => EnumHelper.MapEnumToString(x.BankAccounts.Skip(1).First().AccountType, AccountType.Current));
+                    opt.MapFrom(x => EnumHelper.MapEnumToString(x.BankAccounts.Skip(1).First().AccountType, BankAccountType.BankAccount));
                 })
                 .ForMember(x => x.SecondBacsreference, opt =>
                 {

@@ -19,7 +19,7 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Profiles
                 .ForMember(c => c.Id, opt => opt.MapFrom(sg => System.Guid.Parse(sg.Uuid)))
                 .ForMember(c => c.Reference, opt => opt.MapFrom(sg => sg.Reference))
                 .ForMember(c => c.WorksNumber, opt => opt.MapFrom(sg => sg.SgtblEmployeePersonal.WorksNumber))
-                .ForMember(c => c.PaymentFrequency, opt => opt.MapFrom(src => src.SgtblEmployeePersonal.PaymentFrequency))
+                .ForMember(c => c.PaymentFrequency, opt => opt.MapFrom(src => QuaviTia.Payroll.Common.EnumHelper.GetValueFromDescription<QuaviTia.Payroll.Common.EmployeePaymentPeriod>(src.PaymentPeriod)))
                 .ForMember(c => c.Forename, opt => opt.MapFrom(sg => sg.SgtblEmployeePersonal.Forename))
                 .ForMember(c => c.Surname, opt => opt.MapFrom(sg => sg.SgtblEmployeePersonal.Surname))
                 .ForMember(c => c.WorkEndDate, opt => opt.MapFrom(sg => sg.SgtblEmployeePersonal.WorkEndDate))

@@ -23,7 +23,7 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Profiles
                     opt => opt.MapFrom(sg => sg.Reference))
                 .ForMember(
                     c => (c.PayFrequency),
-                    opt => opt.MapFrom(sg => (EmployeePaymentPeriod)sg.PayFrequency))
+                    opt => opt.MapFrom(sg => QuaviTia.Payroll.Common.EnumHelper.GetValueFromDescription<QuaviTia.Payroll.Common.EmployeePaymentPeriod>(sg.PaymentPeriod)))
                 .ForMember(
                     c => (c.RegisteredForOnlineDocuments),
                     opt => opt.MapFrom(sg => sg.SgtblEmployeeDocumentHosting.Upload))

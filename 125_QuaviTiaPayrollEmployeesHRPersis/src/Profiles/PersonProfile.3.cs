@@ -64,7 +64,7 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Profiles
                                                                              = ep.SlrprotEarnings,
                                                                          PlanTypes = ep.StudentLoanPlanType.HasValue
                                                                                          ? (StudentLoanPlanType)ep.StudentLoanPlanType
-                                                                                         : StudentLoanPlanType.Unknown
+                                                                                         : StudentLoanPlanType.None
                                                                      }
                                                                    : null);
                                          })

@@ -187,7 +187,7 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Repository
         /// </returns>
         public async Task<CacheEmployeeAbsence> GetAsync(Guid id)
         {
-            return await _dbContext?.EmployeeAbsence?.FindAsync(id);
+            return await _dbContext.EmployeeAbsence.FindAsync(id);
         }
 
         /// <summary>
