@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Common.UI.Reporting;
-using Common.UI.Resources;
 using Druid.MVVM.WPF;
 using Druid.MVVM.WPF.Helpers;
 using Payments.AppServices.Interfaces;
@@ -53,7 +52,7 @@ namespace SPS.UI.Helpers.Reporting
             dto.Text3 = payee.EmployeeReference.HasValue ? payee.EmployeeReference.ToString() : string.Empty;
             dto.Text4 = payee.NiNumber;
             // With no bank account the account column is an empty string.
-            dto.Text5 = bank != null ? bank.AccountPriority.GetEnumDescription() : string.Empty;
+            dto.Text5 = bank != null ? EnumHelper.GetEnumDescription(bank.AccountPriority) : string.Empty;
             dto.Text6 = payee.StatusDescription;
 
             if (bank != null)
