@@ -1,0 +1,8 @@
+using QuaviTia.Payroll.Application.Common;
+
+namespace QuaviTia.Payroll.Employees.HR.Application
+{
+    public class RemoveEmployeeUpdatesFromImportCacheResponse : BaseResponse
+    {
+    }
+}
