@@ -25,6 +25,14 @@ namespace QuaviTia.Payroll.Common
         }
 
         /// <summary>
+        /// A failed result of type T carrying the exception's message.
+        /// </summary>
+        public static IResult<T> ToFailure<T>(this Exception exception)
+        {
+            return new Result<T> { Succeeded = false, Messages = new List<string> { exception.Message } };
+        }
+
+        /// <summary>
         /// Runs the action when the awaited result succeeded, and hands the result on.
         /// </summary>
         public static async Task<IResult<T>> OnSuccess<T>(this Task<IResult<T>> task, Action<IResult<T>> action)

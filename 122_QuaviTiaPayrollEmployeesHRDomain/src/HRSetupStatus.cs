@@ -8,6 +8,12 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
         NotStarted,
         InProgress,
         Complete,
-        Error
+        Error,
+
+        // The names the export documents controller gives the registration steps: not run, run
+        // but not yet approved, completed.
+        NOT_RUN = NotStarted,
+        RUN_NOT_APPROVE = InProgress,
+        COMPLETED_NOT_APPROVED = Complete
     }
 }

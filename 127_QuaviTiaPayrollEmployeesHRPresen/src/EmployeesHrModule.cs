@@ -39,6 +39,38 @@ using QuaviTia.Payroll.Employees.HR.Persistence.Services;
 using QuaviTia.Payroll.Employees.HR.Presentation.Employees.Controllers;
 using QuaviTia.Payroll.Persistence.Profile;
 using QuaviTia.Payroll.Persistence.Repositories;
+// The person jobs the module registers are the employees application's (120); the HR application
+// holds its own versions of the starter, leaver and update jobs, under the same names.
+using AddPersonAsyncHandler = QuaviTia.Payroll.Employees.Application.AddPersonAsyncHandler;
+using AddPersonAsyncRequest = QuaviTia.Payroll.Employees.Application.AddPersonAsyncRequest;
+using AddPersonAsyncResponse = QuaviTia.Payroll.Employees.Application.AddPersonAsyncResponse;
+using AddPersonHandler = QuaviTia.Payroll.Employees.Application.AddPersonHandler;
+using AddPersonRequest = QuaviTia.Payroll.Employees.Application.AddPersonRequest;
+using AddPersonResponse = QuaviTia.Payroll.Employees.Application.AddPersonResponse;
+using CountActiveEmployeesHandler = QuaviTia.Payroll.Employees.Application.CountActiveEmployeesHandler;
+using CountActiveEmployeesRequest = QuaviTia.Payroll.Employees.Application.CountActiveEmployeesRequest;
+using CountActiveEmployeesResponse = QuaviTia.Payroll.Employees.Application.CountActiveEmployeesResponse;
+using GetEmployeesWithInvalidNiCategoriesHandler = QuaviTia.Payroll.Employees.Application.GetEmployeesWithInvalidNiCategoriesHandler;
+using GetEmployeesWithInvalidNiCategoriesRequest = QuaviTia.Payroll.Employees.Application.GetEmployeesWithInvalidNiCategoriesRequest;
+using GetEmployeesWithInvalidNiCategoriesResponse = QuaviTia.Payroll.Employees.Application.GetEmployeesWithInvalidNiCategoriesResponse;
+using GetPeopleHandler = QuaviTia.Payroll.Employees.Application.GetPeopleHandler;
+using GetPeopleRequest = QuaviTia.Payroll.Employees.Application.GetPeopleRequest;
+using GetPeopleResponse = QuaviTia.Payroll.Employees.Application.GetPeopleResponse;
+using UpdatePersonAsyncHandler = QuaviTia.Payroll.Employees.Application.UpdatePersonAsyncHandler;
+using UpdatePersonAsyncRequest = QuaviTia.Payroll.Employees.Application.UpdatePersonAsyncRequest;
+using UpdatePersonAsyncResponse = QuaviTia.Payroll.Employees.Application.UpdatePersonAsyncResponse;
+using UpdatePersonHandler = QuaviTia.Payroll.Employees.Application.UpdatePersonHandler;
+using UpdatePersonRequest = QuaviTia.Payroll.Employees.Application.UpdatePersonRequest;
+using UpdatePersonResponse = QuaviTia.Payroll.Employees.Application.UpdatePersonResponse;
+using ValidatePaymentFrequenciesHandler = QuaviTia.Payroll.Employees.Application.ValidatePaymentFrequenciesHandler;
+using ValidatePaymentFrequenciesRequest = QuaviTia.Payroll.Employees.Application.ValidatePaymentFrequenciesRequest;
+using ValidatePaymentFrequenciesResponse = QuaviTia.Payroll.Employees.Application.ValidatePaymentFrequenciesResponse;
+using ValidatePersonHandler = QuaviTia.Payroll.Employees.Application.ValidatePersonHandler;
+using ValidatePersonRequest = QuaviTia.Payroll.Employees.Application.ValidatePersonRequest;
+using ValidatePersonResponse = QuaviTia.Payroll.Employees.Application.ValidatePersonResponse;
+// The HR import cache's update repository, not the payroll employee-update one of the same name.
+using IEmployeeUpdateRepository = QuaviTia.Payroll.Employees.HR.Application.IEmployeeUpdateRepository;
+using EmployeeUpdateRepository = QuaviTia.Payroll.Employees.HR.Persistence.ImportCache.Repositories.EmployeeUpdateRepository;
 
 namespace QuaviTia.Payroll.Employees.HR.Presentation
 {

@@ -16,7 +16,7 @@ public interface IExportDocumentsController : IBaseController
     /// Progress values are two numbers and a message, passed in that order.
     /// </summary>
     Task<IResult> StartCompanyRegistrationAsync(CompanyRegistrationDTO registerCompanyDto,
-        string authenticationToken, IProgress<(double, double, string)> progress);
+        string authenticationToken, IProgress<(double percentage, double filesizeUploaded, string message)> progress);
     Task<IResult<CompanyRegistrationSettingsDTO>> GetCompanyRegistrationSettingsAsync();
     Task<IResult> SetCompanyRegistrationSettingsAsync(CompanyRegistrationSettingsDTO companyRegistrationSettingsDTO);
     Task<IResult<ICollection<UserAccessRightsDTO>>> GetUserAccessRightsAsync(UserType type, IList<short> userIds,

@@ -3,6 +3,7 @@ namespace QuaviTia.Payroll.Employees.HR.Presentation
     using AutoMapper;
     using QuaviTia.Payroll.Common;
     using QuaviTia.Payroll.Employees.HR.Application;
+    using QuaviTia.Payroll.Employees.Application;
     using System.Collections.Generic;
     using System.Threading.Tasks;
 

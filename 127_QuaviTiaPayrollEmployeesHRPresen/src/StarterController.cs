@@ -6,6 +6,7 @@ namespace QuaviTia.Payroll.Employees.HR.Presentation
     using QuaviTia.Payroll.Common;
     using QuaviTia.Payroll.Domain.Core.Model;
     using QuaviTia.Payroll.Employees.HR.Application;
+    using GetPeopleRequest = QuaviTia.Payroll.Employees.Application.GetPeopleRequest;
     using QuaviTia.Payroll.Shared.Presentation;
     using QuaviTia.Payroll.Validation;
     using System;
