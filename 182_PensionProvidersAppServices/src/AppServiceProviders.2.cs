@@ -5,22 +5,15 @@ using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using Newtonsoft.Json;
-using PensionProviders.AppServices.AppServices.Interfaces.Providers;
 using PensionProviders.AppServices.Interfaces;
 using PensionProviders.AppServices.Interfaces.Providers;
-using PensionProviders.AppServices.Interfaces.Providers.Exceptions;
-using PensionProviders.AppServices.Logging;
 using PensionProviders.AppServices.Persistence;
 using PensionProviders.AppServices.MockData;
 using PensionProviders.AppServices.Providers;
 using PensionProviders.AppServices.Providers.Json;
 using PensionProviders.AppServices.Providers.Request_Commands;
 using PensionProviders.DomainServices;
-using PensionProviders.DomainServices.Factories;
 using PensionProviders.DomainServices.Interfaces.DataProxies;
-using PensionProviders.DomainServices.Interfaces.Repositories;
-using PensionProviders.DomainServices.Queries.Auto_Enrolment_Band;
-using PensionProviders.DomainServices.Queries.Pension_Scheme;
 using PensionProviders.DomainServices.Projections;
 using SDK.API.Interfaces;
 using SDK.AppServices;
@@ -33,10 +26,6 @@ using DomainContributionType = SDK.DomainServices.Interfaces.PensionContribution
 using ApiPensionTypes = SDK.API.Interfaces.Enumerations.PensionTypes;
 using Common.Services;
 using Newtonsoft.Json.Serialization;
-using PensionProviders.AppServices.Providers.Json.Serialisation;
-using PensionProviders.AppServices.Extensions;
-using PensionProviders.AppServices.Providers.Json.Serialisation.Encapsulation;
-using Common.Services.Interfaces.Services;
 
 
 
@@ -315,6 +304,10 @@ namespace PensionProviders.AppServices
         #endregion
         #region again
 
+#if PAYROLL_CALLOUT
+        // Left out of the build: nothing calls it, and the payroll call-out model it fills
+        // (ExportResponse.PAYROLL_EMPLOYEES, PENSION_SCHEMES and ServiceToken, the Employee and
+        // PensionScheme converters, FileStreamFactory, GZipHelper) stands in no folder.
         /// <summary>
         /// Builds the payroll export JSON for the response into an in-memory stream. The synced
         /// schemes are copied into the response before serialising. Failures in the serialising
@@ -399,6 +392,7 @@ namespace PensionProviders.AppServices
 
             return json;
         }
+#endif
 
         #endregion
 

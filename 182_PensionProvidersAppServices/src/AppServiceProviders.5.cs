@@ -1,17 +1,8 @@
 using Autoenrolment.DomainServices;
-using Autoenrolment.DomainServices.Local_Services.Import_Export;
-using Autoenrolment.DomainServices.Local_Services.Interfaces;
-using Autoenrolment.DomainServices.Local_Services.Local_Services;
-using Autoenrolment.DomainServices.Local_Services.Messaging;
-using PensionDataBase;
-using PensionProviders.AppServices.Client_Response_Commands;
-using PensionProviders.AppServices.Extensions;
 using PensionProviders.AppServices.Interfaces;
 using PensionProviders.AppServices.Interfaces.Providers;
 using PensionProviders.AppServices.Persistence;
 using PensionProviders.AppServices.Providers.Json;
-using PensionProviders.AppServices.Providers.Json.DRIVE;
-using PensionProviders.AppServices.Providers.Json.Providers;
 using PensionProviders.AppServices.Providers.Request_Commands;
 using PensionProviders.AppServices.Uris;
 using PensionProviders.DomainServices.Interfaces.DataProxies;
@@ -19,14 +10,12 @@ using PensionProviders.DomainServices.Projections;
 using PensionProviders.LogService;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
-using SDK.API.Interfaces.Services;
 using SDK.AppServices;
 using SDK.CrossCutting;
 using SDK.DomainServices.Interfaces;
 using SDK.ExternalServices.Interfaces;
 using Common.Services;
 using Common.Services.Interfaces;
-using SDK.API.Interfaces.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -352,9 +341,9 @@ namespace PensionProviders.AppServices
                     // The loop ends when the status stops being Waiting or when maxIterations
                     // polls have run. After the limit, importData.Data is whatever the last status
                     // call gave, which is null while still waiting.
-                    while (importData.Status == Status.Waiting && iteration < maxIterations)
+                    while (importData.Status == Interfaces.Status.Waiting && iteration < maxIterations)
                     {
-                        if (importData.Status == Status.Failed)
+                        if (importData.Status == Interfaces.Status.Failed)
                         {
                             break;
                         }
@@ -375,13 +364,13 @@ namespace PensionProviders.AppServices
             ImportData result = new ImportData();
             statusCommand.Execute();
                                      // messages sent here will appear in trace and will be seen by products like financial director.
-            if (log.Fail() || statusCommand.Status == Status.Failed)
+            if (log.Fail() || statusCommand.Status == Interfaces.Status.Failed)
             {
                 result.Status = statusCommand.Status;
                 return result ;
             }
             
-            if (statusCommand.Status == Status.Waiting)
+            if (statusCommand.Status == Interfaces.Status.Waiting)
             {
                 result.Status = statusCommand.Status;
                 return result;
@@ -418,8 +407,8 @@ namespace PensionProviders.AppServices
                             driveInfoDto,
                             provider,
                             RuntimeSettings.Instance.serviceurl,
-                            incrementalLogData: LogUpdateAdditionalDataItems,
-                            profilingService: base.Profiler,
+                            logUpdateAdditionalDataItems: LogUpdateAdditionalDataItems,
+                            profiler: base.Profiler,
                             persister: persist)
                         { DriveFileName = data.DriveFileName, RealFileName = data.RealFilename };
 
@@ -440,7 +429,7 @@ namespace PensionProviders.AppServices
                     }
                     else
                     {
-                        result.Status = Status.Waiting;
+                        result.Status = Interfaces.Status.Waiting;
                         return result;
                     }
                 }
@@ -451,7 +440,7 @@ namespace PensionProviders.AppServices
             }
             // A ready status with no files is reported as Complete with null data. The caller then
             // treats it as nothing to import.
-            result.Status = Status.Complete;
+            result.Status = Interfaces.Status.Complete;
             return result;
         }
 
@@ -463,7 +452,7 @@ namespace PensionProviders.AppServices
                 foreach (var summary in downloadedData.summaries)
                 {
                     var summaryDTO = new PDXImportSummaryDTO();
-                    summary.Map(summaryDTO);
+                    JsonMapper.Map(summary, summaryDTO);
                     // Every summary is stamped with the request type passed in, rather than any
                     // value in the downloaded data.
                     summaryDTO.RequestType = requestType;
@@ -486,10 +475,10 @@ namespace PensionProviders.AppServices
                 foreach (var pension in downloadedData.pensionSchemes)
                 {
                     var data = new PDXSchemeDTO();
-                    pension.Map(data);
+                    JsonMapper.Map(pension, data);
                                                                                 // You should not be in a situation where you are trying to load pensions from 
-                    data.IsEmployeeDeductionPercentageOrAmount = PensionContributionType.Amount;  // a provider that you do not have a supported provider id against.
-                    data.IsEmployerDeductionPercentageOrAmount = PensionContributionType.Amount;  // so we should be OK but if this happens in the future we will need to store it in our own database and hence make the provider name a helpful one.
+                    data.IsEmployeeDeductionPercentageOrAmount = SDK.API.Interfaces.Enumerations.PensionContributionType.Amount;  // a provider that you do not have a supported provider id against.
+                    data.IsEmployerDeductionPercentageOrAmount = SDK.API.Interfaces.Enumerations.PensionContributionType.Amount;  // so we should be OK but if this happens in the future we will need to store it in our own database and hence make the provider name a helpful one.
                     data.Provider = provider;
                     // When the provider is not in the cached list, its internal name is used as
                     // the display name.
@@ -517,7 +506,7 @@ namespace PensionProviders.AppServices
             {
                 var uri = new providerinfo { url = RuntimeSettings.Instance.serviceurl };
                 var response = SendRequest(log, uri, Verb.GET);
-                if (response.status == 200)
+                if (response.status == HttpStatus.OK)
                 {
                     var result = Convert.FromJson<SupportedProviders>(response.Result);
                     // Only the providers listed as Valid are cached.
@@ -587,10 +576,10 @@ namespace PensionProviders.AppServices
             var response = SendRequest(result.Validation, uri, Verb.GET);
             // On any non-200 response Data stays null. Any details are left in the validation by
             // SendRequest.
-            if (response.status == 200)
+            if (response.status == HttpStatus.OK)
             {
                 var data = Convert.FromJson<ProviderInfo>(response.Result);
-                result.Data = data.Map();
+                result.Data = JsonMapper.Map(data);
             }
             return result;
         }
