@@ -638,7 +638,15 @@ namespace QuaviTia.Payroll.Common
         Saved,
         Submitted,
         Accepted,
-        Rejected
+        Rejected,
+        // The other states of starters, leavers and employee updates on the online service.
+        Cancelled,
+        Complete,
+        InProgress,
+        Checked,
+        Updated,
+        Waiting,
+        PreApproved
     }
     public enum StatusTypes
     {
@@ -672,6 +680,7 @@ namespace QuaviTia.Payroll.Common
     }
     public enum CompanyWatermarkActionCategory : short
     {
-        Employees
+        Employees,
+        BankAccounts
     }
 }

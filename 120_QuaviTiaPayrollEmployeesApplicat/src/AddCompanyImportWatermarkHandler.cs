@@ -27,7 +27,7 @@ namespace QuaviTia.Payroll.Employees.Application
             {
                 // A synchronous command is run on the thread pool. Any exception is turned into a
                 // failed response rather than being rethrown.
-                await Task.Run(() => _command.Execute(CompanyWatermarkActionCategory.BankAccounts, WatermarkActionType.Imported));
+                await Task.Run(() => _command.Execute(CompanyWatermarkActionCategory.BankAccounts, WatermarkActionType.Import));
                 response.Succeeded = true;
             }
             catch (Exception ex)

@@ -25,7 +25,7 @@ namespace QuaviTia.Payroll.Employees.Application
 
             try
             {
-                await _command.ExecuteAsync(request.PayrollEmployees, WatermarkActionType.Imported);
+                await _command.ExecuteAsync(request.PayrollEmployees, WatermarkActionType.Import);
                 response.Succeeded = true;
             }
             catch (Exception e)

@@ -26,7 +26,7 @@ namespace QuaviTia.Payroll.Employees.Application
             try
             {
                 // The action type is the only difference from AddEmployeeWatermarkHandler.
-                await _command.ExecuteAsync(request.PayrollEmployees, WatermarkActionType.Exported);
+                await _command.ExecuteAsync(request.PayrollEmployees, WatermarkActionType.Export);
                 response.Succeeded = true;
             }
             catch (Exception e)

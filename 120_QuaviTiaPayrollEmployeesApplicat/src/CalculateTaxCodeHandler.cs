@@ -15,26 +15,26 @@ namespace QuaviTia.Payroll.Employees.Application
         {
             var response = new CalculateTaxCodeResponse();
 
-            // D1 and W1_M1 both use the emergency code given in the request; they differ only in
+            // A and B both use the emergency code given in the request; they differ only in
             // NonCumulativeBasis.
             switch (request.StarterChecklist.Statement)
             {
-                case Statements.D1:
+                case Statements.A:
                     response.TaxCode = new InitialTaxCodeContext
                     {
                         TaxCode = request.EmergencyTaxCode,
                         NonCumulativeBasis = false
                     };
                     break;
-                case Statements.W1_M1:
+                case Statements.B:
                     response.TaxCode = new InitialTaxCodeContext
                     {
                         TaxCode = request.EmergencyTaxCode,
                         NonCumulativeBasis = true
                     };
                     break;
-                // Statement No gives BR on a cumulative basis, whatever emergency code was passed.
-                case Statements.No:
+                // Statement C gives BR on a cumulative basis, whatever emergency code was passed.
+                case Statements.C:
                     response.TaxCode = new InitialTaxCodeContext
                     {
                         TaxCode = "BR",

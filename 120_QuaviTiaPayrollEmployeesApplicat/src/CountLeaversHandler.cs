@@ -76,15 +76,15 @@ namespace QuaviTia.Payroll.Employees.Application
             }
             if (user.AccessFort)
             {
-                listOfPayFreqs.Add(GetDescriptionFromEnumValue(EmployeePaymentPeriod.FortNightly));
+                listOfPayFreqs.Add(GetDescriptionFromEnumValue(EmployeePaymentPeriod.Fortnightly));
             }
             // Annual depends on the licence for the account rather than a per-user flag.
             if (CheckUserHasAnnualAccess(_sessionSettings.AccountInfo))
             {
-                listOfPayFreqs.Add(GetDescriptionFromEnumValue(EmployeePaymentPeriod.Annual));
+                listOfPayFreqs.Add(GetDescriptionFromEnumValue(EmployeePaymentPeriod.Annually));
             }
 
-            listOfPayFreqs.Add(GetDescriptionFromEnumValue(EmployeePaymentPeriod.Other));
+            listOfPayFreqs.Add(GetDescriptionFromEnumValue(EmployeePaymentPeriod.Unknown));
             return listOfPayFreqs;
         }
 

@@ -39,7 +39,7 @@ namespace QuaviTia.Payroll.Employees.Application
                 var frequencies = Helper.GetPayFrequenciesForCurrentUser(_sessionSettings.CurrentUser, _accountInfo, _iLicencingService);
                 // Four-weekly pay is always added after the user's permitted frequencies, so
                 // four-weekly starters are counted even when that list omits them.
-                frequencies.Add(Helper.GetDescriptionFromEnumValue(EmployeePaymentPeriod.PayCodeEveryWeeks4));
+                frequencies.Add(Helper.GetDescriptionFromEnumValue(EmployeePaymentPeriod.FourWeekly));
                 var countQuery = _query.WithStarterId().WithPayFrequencies(frequencies);
                 response.Data = countQuery.Count();
                 response.Succeeded = true;

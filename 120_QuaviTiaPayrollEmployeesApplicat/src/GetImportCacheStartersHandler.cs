@@ -35,7 +35,7 @@ namespace QuaviTia.Payroll.Employees.Application
                 var frequencies = Helper.GetPayFrequenciesForCurrentUser(_sessionSettings.CurrentUser, _accountInfo, _iLicencingService);
                 // Four-weekly pay is always included on top of the user's own frequencies,
                 // matching the count handler so the list length equals the count.
-                frequencies.Add(Helper.GetDescriptionFromEnumValue(EmployeePaymentPeriod.PayCodeEveryWeeks4));
+                frequencies.Add(Helper.GetDescriptionFromEnumValue(EmployeePaymentPeriod.FourWeekly));
                 // ToList runs the query inside the try block, so a failed read is caught here
                 // rather than later by the caller.
                 response.Data = _query.WithStarterId().WithPayFrequencies(frequencies).Execute().ToList();

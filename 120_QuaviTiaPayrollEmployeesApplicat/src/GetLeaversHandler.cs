@@ -193,9 +193,9 @@ namespace QuaviTia.Payroll.Employees.Application
                  result.Add(GetDescriptionFromEnumValue(EmployeePaymentPeriod.Fortnightly));
              
             if (CheckUserHasAnnualAccess(accountInfo))
-                 result.Add(GetDescriptionFromEnumValue(EmployeePaymentPeriod.Annual));
+                 result.Add(GetDescriptionFromEnumValue(EmployeePaymentPeriod.Annually));
              
-            result.Add(GetDescriptionFromEnumValue(EmployeePaymentPeriod.OffPayroll));
+            result.Add(GetDescriptionFromEnumValue(EmployeePaymentPeriod.Unknown));
              
             return result;
         }

@@ -49,7 +49,7 @@ namespace QuaviTia.Payroll.Employees.Application
                 Token = request.AuthenticationToken,
                 StatesToFilter = new List<EssStatusEnum>
                     {
-                        EssStatusEnum.Completed
+                        EssStatusEnum.Submitted
                     }
             };
 

@@ -181,7 +181,7 @@ namespace QuaviTia.Payroll.Employees.Application
                 payFrequencies.Add(GetDescriptionFromEnumValue(EmployeePaymentPeriod.Annually));
             }
 
-            payFrequencies.Add(GetDescriptionFromEnumValue(EmployeePaymentPeriod.Others));
+            payFrequencies.Add(GetDescriptionFromEnumValue(EmployeePaymentPeriod.Unknown));
 
             return payFrequencies;
         }

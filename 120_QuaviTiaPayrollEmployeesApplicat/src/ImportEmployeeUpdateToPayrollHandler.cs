@@ -73,7 +73,7 @@ namespace QuaviTia.Payroll.Employees.Application
                             new StarterLeaverStatus()
                             {
                                 StarterLeaverId = request.Person.EmployeeUpdateId,
-                                StatusType = StatusTypes.Employee,
+                                StatusType = StatusTypes.EmployeeUpdate,
                                 Status = States.Accepted
                             }
                         };
@@ -91,7 +91,7 @@ namespace QuaviTia.Payroll.Employees.Application
                                     new StarterLeaverStatus()
                                     {
                                         StarterLeaverId = eu.Id,
-                                        StatusType = StatusTypes.Employee,
+                                        StatusType = StatusTypes.EmployeeUpdate,
                                         Status = States.PreApproved
                                     }))
                                 {

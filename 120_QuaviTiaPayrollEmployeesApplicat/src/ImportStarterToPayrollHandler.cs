@@ -43,7 +43,7 @@ namespace QuaviTia.Payroll.Employees.Application
                 {
                     //Add to watermark
                     await _addEmployeeWatermarkCommand.ExecuteAsync(new List<Person> { request.Person },
-                        WatermarkActionType.AddEmployee);
+                        WatermarkActionType.Import);
                     //Now remove it from import cache
                     await _deleteEmployeesListCommand.ExecuteAsync(new List<Person> { request.Person });
                     response.Succeeded = true;

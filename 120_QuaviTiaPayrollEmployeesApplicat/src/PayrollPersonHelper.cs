@@ -31,7 +31,7 @@ namespace QuaviTia.Payroll.Employees.Application
             }
             if (currentUser.AccessFort)
             {
-                payFrequencies.Add(EmployeePaymentPeriod.FortNightly);
+                payFrequencies.Add(EmployeePaymentPeriod.Fortnightly);
             }
             // Annual access depends on the licence, not on the user's own flags.
             if (UserHasAnnualAccess(licensingService, accountInfo))
