@@ -212,9 +212,14 @@ namespace ConnectedServices
         private JObject Employee(Guid tenantId, Guid employeeId) =>
             Employees(tenantId).TryGetValue(employeeId, out var employee) ? employee : null;
 
+        /// <summary>
+        /// A new employee keeps the id of the record it came from (External.Id, as payroll sends
+        /// its employees' ids), so that payroll and the service name an employee alike; one sent
+        /// without it gets a new id.
+        /// </summary>
         private Guid Create(Guid tenantId, JObject request)
         {
-            var id = Guid.NewGuid();
+            var id = TryGuid((string)(request["External"] as JObject)?["Id"], out var external) && !Employees(tenantId).ContainsKey(external) ? external : Guid.NewGuid();
             var employee = new JObject
             {
                 ["Id"] = id,

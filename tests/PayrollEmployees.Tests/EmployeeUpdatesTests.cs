@@ -1,0 +1,169 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using ConnectedServices;
+using DryIoc;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Options;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Newtonsoft.Json.Linq;
+using QuaviTia.Payroll.API;
+using QuaviTia.Payroll.Employees.HR.Infrastructure.Interfaces;
+using QuaviTia.Payroll.Employees.HR.Presentation;
+using QuaviTia.Payroll.Persistence.Models;
+
+namespace PayrollEmployees.Tests
+{
+    /// <summary>
+    /// The HR employee jobs of the payroll API over a company database made from the payroll's own
+    /// model, talking to the stand-ins of the online employee records and documents services on
+    /// this machine.
+    /// </summary>
+    [TestClass]
+    public class EmployeeUpdatesTests
+    {
+        private const string Username = "MANAGER";
+        private const string Password = "secret";
+        private const string Token = "signed-in-user";
+
+        private static readonly Guid TenantId = Guid.NewGuid();
+
+        private ErmServer _erm;
+        private DocumentsServer _documents;
+        private string _folder;
+        private string _databaseFile;
+        private string _workgroupFile;
+        private Guid _annId;
+
+        [TestInitialize]
+        public void CreateCompany()
+        {
+            _erm = new ErmServer($"http://127.0.0.1:{FreePort()}/erm/");
+            _erm.Start();
+            _documents = new DocumentsServer($"http://127.0.0.1:{FreePort()}/documents/");
+            _documents.Start();
+
+            _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(_folder);
+            _databaseFile = Path.Combine(_folder, "Payroll.mdb");
+            _workgroupFile = Path.Combine(_folder, "SECURE.MDW");
+            _annId = Guid.NewGuid();
+
+            using (var context = new ModelContext(_databaseFile, _workgroupFile))
+            {
+                context.Database.EnsureCreated();
+                context.SgtblUserNames.Add(new SgtblUserNames { Reference = 1, UserName = Username, Password = Password, SecurityClearance = 0, Uuid = Guid.NewGuid().ToString("B") });
+                context.SgtblCompanyDetails.Add(new SgtblCompanyDetails
+                {
+                    Id = 1,
+                    Uuid = Guid.NewGuid().ToString("B").ToUpperInvariant(),
+                    ProcessDate = new DateTime(2024, 5, 31),
+                    SgtblCompanyAddress = new SgtblCompanyAddress { Id = 1, Name = "Harbour Lights Ltd" }
+                });
+                // The company's registration with the online services: its tenant there.
+                var userId = Guid.NewGuid().ToString();
+                context.SgtblServiceIds.Add(new SgtblServiceIds
+                {
+                    UserId = userId,
+                    AccountId = Guid.NewGuid().ToString(),
+                    BusinessId = Guid.NewGuid().ToString(),
+                    ProductSubscriptionId = Guid.NewGuid().ToString(),
+                    ProductInstances = new[] { new SgtblProductInstances { ID = Guid.NewGuid().ToString(), UserId = userId, TenantId = TenantId.ToString(), ProductCode = "HR" } }
+                });
+                context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
+                {
+                    Reference = 1,
+                    Uuid = _annId.ToString("B").ToUpperInvariant(),
+                    PaymentPeriod = "Monthly",
+                    Sensitivity = 0,
+                    SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = 1, Forename = "Ann", Surname = "Quennell", WorkStartDate = new DateTime(2020, 4, 6) }
+                });
+                context.SaveChanges();
+            }
+        }
+
+        [TestCleanup]
+        public void DeleteCompany()
+        {
+            // The employee filter's inputs are static: clear them for the next test.
+            using (var context = new ModelContext(_databaseFile, _workgroupFile))
+            {
+                context.PayrollUser = null;
+            }
+
+            _erm.Dispose();
+            _documents.Dispose();
+            Directory.Delete(_folder, true);
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// The payroll API, with the HR module's service addresses set to the stand-ins (the host
+        /// registers the options before the module is loaded; the module keeps what it finds).
+        /// </summary>
+        private IPayrollApi OpenApi()
+        {
+            var api = PayrollApiBuilder.CreateBuilder().Build("12345678", "COMPANY1", _databaseFile, Username, Password, _workgroupFile, "ABCD-1234");
+            var container = (IContainer)typeof(PayrollApi).GetProperty("Container", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(api);
+            container.RegisterInstance(Options.Create<IEmployeesHrOptions>(new EmployeesHrOptions
+            {
+                SageErmUrl = _erm.BaseUri,
+                SageDocumentsUrl = _documents.BaseUri,
+                SageOrgUrl = "http://127.0.0.1:1/",
+                SageConnectedBridgeUrl = "http://127.0.0.1:1/",
+                SageAccessControlUrl = "http://127.0.0.1:1/"
+            }));
+            return api;
+        }
+
+        [TestMethod]
+        public void AnEmployeeChangedInTheHrServiceIsImportedIntoPayroll()
+        {
+            // The HR user changes Ann's surname in the employee records service.
+            _erm.CreateEmployee(TenantId, new JObject
+            {
+                ["Name"] = "Ann Jones",
+                ["Person"] = new JObject { ["FirstNames"] = "Ann", ["LastNames"] = "Jones" },
+                ["WorkStartDate"] = "2020-04-06",
+                ["External"] = new JObject { ["Id"] = _annId.ToString("D"), ["Source"] = "payroll" }
+            });
+
+            using (var api = OpenApi())
+            {
+                var fetched = api.GetController<IEmployeesController>().GetEmployeeUpdatesFromServiceAsync(Token).Result;
+                Assert.IsTrue(fetched.Succeeded, string.Join("; ", fetched.Messages));
+                Assert.AreEqual(1, fetched.Data.UpdatedEmployeesCount);
+
+                var updates = api.GetController<IUpdateEmployeesController>();
+                var pending = updates.Get();
+                Assert.IsTrue(pending.Succeeded, string.Join("; ", pending.Messages));
+                var update = pending.Data.Single();
+                Assert.AreEqual("Quennell", update.PayrollEmployee.Surname);
+                Assert.AreEqual("Jones", update.CacheEmployee.Surname);
+
+                var imported = updates.ImportEmployeeUpdatesToPayrollAsync(Token, new[] { update.CacheEmployee }).Result;
+                Assert.IsTrue(imported.Succeeded, string.Join("; ", imported.Messages));
+                CollectionAssert.AreEqual(new[] { 1 }, imported.Data.ToArray());
+
+                // Imported, the update leaves the import cache.
+                Assert.AreEqual(0, updates.Get().Data.Count);
+            }
+
+            using (var context = new ModelContext(_databaseFile, _workgroupFile))
+            {
+                Assert.AreEqual("Jones", context.SgtblEmployeePersonal.Single(p => p.Reference == 1).Surname);
+            }
+        }
+    }
+}
