@@ -12,6 +12,16 @@ namespace Common.UI.Helpers
 
         Cancelled,
 
-        Error
+        Error,
+
+        /// <summary>Still running; a finished processor never reports it.</summary>
+        Processing,
+
+        /// <summary>
+        /// The names the screens give a finished operation: the same state as Successful.
+        /// </summary>
+        Completed = Successful,
+        Complete = Successful,
+        Ready = Successful
     }
 }

@@ -2,13 +2,11 @@ namespace DataServices.UI.ViewModels
 {
     using DataServices.UI.Helpers;
     using DataServices.UI.Messaging;
-    using DataServices.UI.View;
 
     using GalaSoft.MvvmLight.Command;
     using GalaSoft.MvvmLight.Messaging;
 
-    using QuaviTia.ZALVADOR.Modules.AE.Common.Helpers;
-    using Common.UI.APIProcessors.PDX;
+    using AECommon.Helpers;
     using Common.UI.Helpers;
     using Common.UI.ViewModel;
     using PensionProviders.AppServices.Interfaces;
@@ -127,7 +125,7 @@ namespace DataServices.UI.ViewModels
             {
                 // Runs only with a live connection; folders are removed only when every request
                 // has completed.
-                this._pdxService.ExportOperations.DeleteAllFoldersIfAllRequestsComplete(CommandOperation.PopulateUI, this.Connection);
+                this._pdxService.ExportOperations.DeleteAllFoldersIfAllRequestsComplete(CommandOperation.Read, this.Connection);
             }
 
             base.OnClosed();
@@ -149,7 +147,7 @@ namespace DataServices.UI.ViewModels
         {
             if (this.Connection == null || force)
             {
-                var drive = this._pdxService.DriveOperations.Connect(CommandOperation.PopulateUI);
+                var drive = this._pdxService.DriveOperations.Connect(CommandOperation.Read);
                 log.Add(drive);
                 if (drive.Validation.Succeeded)
                 {
@@ -199,7 +197,7 @@ namespace DataServices.UI.ViewModels
                         requestType = this._overridePreferentialRequestType[provider.name];
                     }
 
-                    var previewResults = this._pdxService.ExportOperations.Preview(CommandOperation.PopulateUI, 
+                    var previewResults = this._pdxService.ExportOperations.Preview(CommandOperation.Read, 
                                               new PreviewDTO
                                                   {
                                                       DriveFolder = this.Connection.DriveFolder, 
@@ -226,7 +224,7 @@ namespace DataServices.UI.ViewModels
                         if (previewResults.Validation.Any(a => a.Id == 1012))
                         {
                             this._dialogService.ShowMessage(this.View, new MessageArgs(MessageTypeEnum.Info, ResourceHelper.GetString("ModuleName"), string.Format(ResourceHelper.GetString("PreviewInProgress"), provider.friendlyName), MessageBoxButton.OK));
-                            var items = this._pdxService.ExportOperations.CheckServiceStatus(CommandOperation.PopulateUI, new ExportTypeDTO(){
+                            var items = this._pdxService.ExportOperations.CheckServiceStatus(CommandOperation.Read, new ExportTypeDTO(){
                                 AccessToken = this.Connection.AccessToken,
                                 DriveFolder = this.Connection.DriveFolder, DatasetID = this.Connection.DatasetID, Preview = false});
                             if (items.Validation.Succeeded)
@@ -747,7 +745,7 @@ namespace DataServices.UI.ViewModels
                             {
                                 switch (pd.State)
                                 {
-                                    case ImportExportStateType.Created:
+                                    case ImportExportStateType.Unsent:
                                         if (this.UnsentExports.Contains(export))
                                         {
                                             // continue applies to the foreach and moves to the
@@ -759,8 +757,8 @@ namespace DataServices.UI.ViewModels
                                         this.UnsentExports.Add(export);
                                         break;
 
-                                    case ImportExportStateType.Queued:
-                                    case ImportExportStateType.Working:
+                                    case ImportExportStateType.Pending:
+                                    case ImportExportStateType.AwaitingFiles:
                                         if (this.PendingExports.Contains(export))
                                         {
                                             continue;
@@ -778,7 +776,7 @@ namespace DataServices.UI.ViewModels
                                         this.RejectedExports.Add(export);
                                         break;
 
-                                    case ImportExportStateType.Finished:
+                                    case ImportExportStateType.Completed:
                                         if (this.CompletedExports.Contains(export))
                                         {
                                             continue;
@@ -900,7 +898,7 @@ namespace DataServices.UI.ViewModels
 
         private void ppropertyLoadCompleted2(CallbackArgs<DataServiceResult<bool>> args)
         {
-            var handler = new DataServiceErrorHandler(string.Empty, this._dialogService, this._view);
+            var handler = new DataServiceErrorHandler(string.Empty, this._dialogService, this.View);
 
             // Result may be null; the handler reports any errors and processing stops.
             if (handler.HasErrorsAndReport(args.Result?.Validation, string.Empty))
@@ -909,7 +907,7 @@ namespace DataServices.UI.ViewModels
                 return;
             }
 
-            if (args.State == AsyncProcessorState.Completed)
+            if (args.State == AsyncProcessorState.Successful)
             {
                 this.IsProcessing = false;
                 // This view model receives its own DataRefreshed message, which filters the lists
@@ -937,7 +935,7 @@ namespace DataServices.UI.ViewModels
             // No forced reconnect here; an existing connection is reused as is.
             if (this.Connection == null)
             {
-                var drive = this._pdxService.DriveOperations.Connect(CommandOperation.PopulateUI);
+                var drive = this._pdxService.DriveOperations.Connect(CommandOperation.Read);
 
                 if (drive.Validation.Succeeded)
                 {
@@ -949,7 +947,7 @@ namespace DataServices.UI.ViewModels
 
             if (this.Connection != null)
             {
-                var data = this._pdxService.ExportOperations.CheckServiceStatus(CommandOperation.PopulateUI, new ExportTypeDTO()
+                var data = this._pdxService.ExportOperations.CheckServiceStatus(CommandOperation.Read, new ExportTypeDTO()
                 {
                     AccessToken = this.Connection.AccessToken,
                     DriveFolder = this.Connection.DriveFolder, DatasetID = this.Connection.DatasetID, Preview = false});
@@ -981,7 +979,7 @@ namespace DataServices.UI.ViewModels
 
         private void ppropertyLoadCompleted(CallbackArgs<DataServiceResult<ICollection<ExportStatusDTO>>> args)
         {
-            var handler = new DataServiceErrorHandler(string.Empty, this._dialogService, this._view);
+            var handler = new DataServiceErrorHandler(string.Empty, this._dialogService, this.View);
 
             if (handler.HasErrorsAndReport(args.Result?.Validation, "An error occurred refreshing your data"))
             {
@@ -989,7 +987,7 @@ namespace DataServices.UI.ViewModels
                 return;
             }
 
-            if (args.State == AsyncProcessorState.Completed)
+            if (args.State == AsyncProcessorState.Successful)
             {
                 this.IsProcessing = false;
                 this.MessengerInstance.Send(new ExportRefreshDataMessage(RefreshDataMessageEnum.DataRefreshed));

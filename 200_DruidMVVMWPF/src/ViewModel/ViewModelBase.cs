@@ -46,18 +46,19 @@ namespace Druid.MVVM.WPF.ViewModel
 
         public bool IsInitialised { get; protected set; }
 
-        private object _initialiseArgs;
+        /// <summary>The arguments the view model was last initialised with.</summary>
+        protected object _arguments;
 
         public virtual void Initialise(IView view)
         {
             View = view;
             IsInitialised = true;
-            OnInitialised(new InitialisedEventArgs(view, _initialiseArgs));
+            OnInitialised(new InitialisedEventArgs(view, _arguments));
         }
 
         public virtual void Initialise<A>(IView view, A args)
         {
-            _initialiseArgs = args;
+            _arguments = args;
             Initialise(view);
         }
 
@@ -117,8 +118,37 @@ namespace Druid.MVVM.WPF.ViewModel
             IsInitialised = false;
         }
 
+        /// <summary>Whether the view model's window shows in the taskbar.</summary>
+        public bool ShowInTaskbar { get; set; }
+
+        /// <summary>The worker that view models load and save on in the background.</summary>
+        protected readonly BackgroundWorker _backgroundWorker = new BackgroundWorker { WorkerSupportsCancellation = true };
+
+        /// <summary>Starts the background worker (busy until stopped).</summary>
+        protected void StartBackgroundWorker(object argument)
+        {
+            IsBusy = true;
+            _backgroundWorker.RunWorkerAsync(argument);
+        }
+
+        /// <summary>Marks the background work as finished; with cancel a running worker is asked to stop.</summary>
+        protected void StopBackgroundWorker(bool cancel = false)
+        {
+            if (cancel && _backgroundWorker.IsBusy)
+            {
+                _backgroundWorker.CancelAsync();
+            }
+            IsBusy = false;
+        }
+
+        /// <summary>Raises PropertyChanged for the named property.</summary>
+        public void RaisePropertyChangedEvent(string propertyName)
+        {
+            RaisePropertyChanged(propertyName);
+        }
+
         /// <summary>Asks the view to close; the result says whether it closed.</summary>
-        protected virtual void OnRequestClose(Action<bool> closeResult)
+        protected virtual void OnRequestClose(Action<bool> closeResult = null)
         {
             if (View != null)
             {
@@ -184,6 +214,9 @@ namespace Druid.MVVM.WPF.ViewModel
 
         public bool IsValidationEnabled { get; private set; }
 
+        /// <summary>Whether a property change is being validated now.</summary>
+        public bool IsValidating => _validating;
+
         public virtual bool IsValid
         {
             get => _isValid;
@@ -247,6 +280,18 @@ namespace Druid.MVVM.WPF.ViewModel
             }
         }
 
+        /// <summary>Forgets the recorded errors: the view model counts as valid until validated again.</summary>
+        public void ClearValidationErrors()
+        {
+            var cleared = _errors.Keys.ToList();
+            _errors.Clear();
+            foreach (var name in cleared)
+            {
+                RaisePropertyChanged(name);
+            }
+            IsValid = true;
+        }
+
         /// <summary>
         /// Checks every validated property (when validation is on, or when forced) and returns whether
         /// all are valid; otherwise returns the last result.
@@ -266,6 +311,9 @@ namespace Druid.MVVM.WPF.ViewModel
 
         /// <summary>The errors recorded by the last validation, by property name.</summary>
         public IReadOnlyDictionary<string, string> Errors => _errors;
+
+        /// <summary>The same errors, under the name the online documents screens read them by.</summary>
+        public IReadOnlyDictionary<string, string> InvalidProperties => _errors;
 
         string IDataErrorInfo.Error => string.Join(Environment.NewLine, _errors.Values);
 
