@@ -37,6 +37,7 @@ namespace PayrollEmployees.Tests
         private string _databaseFile;
         private string _workgroupFile;
         private Guid _annId;
+        private Guid _companyId;
 
         [TestInitialize]
         public void CreateCompany()
@@ -51,6 +52,7 @@ namespace PayrollEmployees.Tests
             _databaseFile = Path.Combine(_folder, "Payroll.mdb");
             _workgroupFile = Path.Combine(_folder, "SECURE.MDW");
             _annId = Guid.NewGuid();
+            _companyId = Guid.NewGuid();
 
             using (var context = new ModelContext(_databaseFile, _workgroupFile))
             {
@@ -59,7 +61,7 @@ namespace PayrollEmployees.Tests
                 context.SgtblCompanyDetails.Add(new SgtblCompanyDetails
                 {
                     Id = 1,
-                    Uuid = Guid.NewGuid().ToString("B").ToUpperInvariant(),
+                    Uuid = _companyId.ToString("B").ToUpperInvariant(),
                     ProcessDate = new DateTime(2024, 5, 31),
                     SgtblCompanyAddress = new SgtblCompanyAddress { Id = 1, Name = "Harbour Lights Ltd" }
                 });
@@ -114,7 +116,7 @@ namespace PayrollEmployees.Tests
         /// </summary>
         private IPayrollApi OpenApi()
         {
-            var api = PayrollApiBuilder.CreateBuilder().Build("12345678", "COMPANY1", _databaseFile, Username, Password, _workgroupFile, "ABCD-1234");
+            var api = PayrollApiBuilder.CreateBuilder().Build("12345678", _companyId.ToString(), _databaseFile, Username, Password, _workgroupFile, "ABCD-1234");
             var container = (IContainer)typeof(PayrollApi).GetProperty("Container", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(api);
             container.RegisterInstance(Options.Create<IEmployeesHrOptions>(new EmployeesHrOptions
             {

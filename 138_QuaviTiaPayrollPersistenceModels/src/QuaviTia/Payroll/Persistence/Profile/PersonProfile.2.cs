@@ -3,6 +3,7 @@ using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Domain.Core.Model;
 using QuaviTia.Payroll.Persistence.Models;
 using System;
+using System.Collections.Generic;
 
 namespace QuaviTia.Payroll.Persistence.Profile
 {
@@ -95,7 +96,50 @@ namespace QuaviTia.Payroll.Persistence.Profile
                 opt.MapFrom(src => src.Details.SgtblEmployeeDocumentHosting != null
                     ? src.Details.SgtblEmployeeDocumentHosting.WageVerificationStatus
                     : null);
-            });
+            })
+            // The person's own details are on the personal row, one level below the members
+            // that name matching sees. Gender and marital status are stored as their
+            // descriptions ("Female", "Married"); a value that is none of them reads as unknown.
+            .ForMember(dest => dest.Reference, opt => opt.MapFrom(src => src.Details.Reference))
+            .ForMember(dest => dest.Title, opt => opt.MapFrom(src => src.Details.SgtblEmployeePersonal.Title))
+            .ForMember(dest => dest.Forename, opt => opt.MapFrom(src => src.Details.SgtblEmployeePersonal.Forename))
+            .ForMember(dest => dest.Initials, opt => opt.MapFrom(src => src.Details.SgtblEmployeePersonal.Initials))
+            .ForMember(dest => dest.Surname, opt => opt.MapFrom(src => src.Details.SgtblEmployeePersonal.Surname))
+            .ForMember(dest => dest.PreviousSurname, opt => opt.MapFrom(src => src.Details.SgtblEmployeePersonal.PreviousSurname))
+            .ForMember(dest => dest.DateOfBirth, opt => opt.MapFrom(src => src.Details.SgtblEmployeePersonal.DateOfBirth))
+            .ForMember(dest => dest.NiNumber, opt => opt.MapFrom(src => src.Details.SgtblEmployeePersonal.Ninumber))
+            .ForMember(dest => dest.Nationality, opt => opt.MapFrom(src => src.Details.SgtblEmployeePersonal.Nationality))
+            .ForMember(dest => dest.EthnicOrigin, opt => opt.MapFrom(src => src.Details.SgtblEmployeePersonal.EthnicOrigin))
+            .ForMember(dest => dest.Gender, opt => opt.MapFrom(src => EnumHelper.MapStringToEnum<Gender?>(src.Details.SgtblEmployeePersonal.Gender, null)))
+            .ForMember(dest => dest.MaritalStatus, opt => opt.MapFrom(src => EnumHelper.MapStringToEnum<MaritalStatus?>(src.Details.SgtblEmployeePersonal.MaritalStatus, null)))
+            // The payroll holds one address and one employment for each employee.
+            .ForMember(dest => dest.Addresses, opt => opt.MapFrom(src => new List<Address>
+            {
+                new Address
+                {
+                    Line1 = src.Details.SgtblEmployeePersonal.Address1,
+                    Line2 = src.Details.SgtblEmployeePersonal.Address2,
+                    Line3 = src.Details.SgtblEmployeePersonal.Address3,
+                    Line4 = src.Details.SgtblEmployeePersonal.Address4,
+                    Line5 = src.Details.SgtblEmployeePersonal.Address5,
+                    Postcode = src.Details.SgtblEmployeePersonal.Postcode,
+                    CountryCode = src.Details.SgtblEmployeePersonal.CountryCode
+                }
+            }))
+            .ForMember(dest => dest.Employments, opt => opt.MapFrom(src => new List<Employment>
+            {
+                new Employment
+                {
+                    WorksNumber = src.Details.SgtblEmployeePersonal.WorksNumber,
+                    JobTitle = src.Details.JobTitle,
+                    StartDate = src.Details.SgtblEmployeePersonal.WorkStartDate,
+                    EndDate = src.Details.SgtblEmployeePersonal.WorkEndDate,
+                    IsOnHold = src.Details.SgtblEmployeePersonal.OnHoldFlag,
+                    Sensitivity = src.Details.Sensitivity,
+                    PaymentFrequency = EnumHelper.MapStringToEnum<EmployeePaymentPeriod?>(src.Details.PaymentPeriod, null),
+                    RtiId = src.Details.PayrollId
+                }
+            }));
 
         //SgtblEmployeeDetails -> Person
         CreateMap<SgtblEmployeeDetails, Person>()
