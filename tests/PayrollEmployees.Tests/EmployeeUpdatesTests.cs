@@ -4,16 +4,26 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Threading;
+using AutoMapper;
 using ConnectedServices;
 using DryIoc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Options;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Newtonsoft.Json.Linq;
+using QuaviTia.Cache.Domain.Logic.UseCases.EmployeeUpdates.Commands;
+using QuaviTia.Cache.Domain.Logic.UseCases.EmployeeUpdates.Queries;
+using QuaviTia.ImportCache.Persistence.Repositories;
 using QuaviTia.Payroll.API;
+using QuaviTia.Payroll.Common;
+using QuaviTia.Payroll.Domain.Core.Model.UpdateEmployee;
+using QuaviTia.Payroll.Domain.Logic.UseCases.Person.Queries;
+using QuaviTia.Payroll.Employees.Application;
 using QuaviTia.Payroll.Employees.HR.Infrastructure.Interfaces;
 using QuaviTia.Payroll.Employees.HR.Presentation;
 using QuaviTia.Payroll.Persistence.Models;
+using ImportCacheContext = QuaviTia.ImportCache.Persistence.DbContext;
 
 namespace PayrollEmployees.Tests
 {
@@ -117,8 +127,7 @@ namespace PayrollEmployees.Tests
         private IPayrollApi OpenApi()
         {
             var api = PayrollApiBuilder.CreateBuilder().Build("12345678", _companyId.ToString(), _databaseFile, Username, Password, _workgroupFile, "ABCD-1234");
-            var container = (IContainer)typeof(PayrollApi).GetProperty("Container", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(api);
-            container.RegisterInstance(Options.Create<IEmployeesHrOptions>(new EmployeesHrOptions
+            ContainerOf(api).RegisterInstance(Options.Create<IEmployeesHrOptions>(new EmployeesHrOptions
             {
                 SageErmUrl = _erm.BaseUri,
                 SageDocumentsUrl = _documents.BaseUri,
@@ -128,6 +137,9 @@ namespace PayrollEmployees.Tests
             }));
             return api;
         }
+
+        private static IContainer ContainerOf(IPayrollApi api) =>
+            (IContainer)typeof(PayrollApi).GetProperty("Container", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(api);
 
         [TestMethod]
         public void AnEmployeeChangedInTheHrServiceIsImportedIntoPayroll()
@@ -165,6 +177,42 @@ namespace PayrollEmployees.Tests
             using (var context = new ModelContext(_databaseFile, _workgroupFile))
             {
                 Assert.AreEqual("Jones", context.SgtblEmployeePersonal.Single(p => p.Reference == 1).Surname);
+            }
+        }
+
+        /// <summary>
+        /// The employees application keeps employee updates in the import cache beside the company
+        /// database and reads them back paired with the payroll's records. Its module (128) does
+        /// not build, so the handlers are joined here as it would join them.
+        /// </summary>
+        [TestMethod]
+        public void AnEmployeeUpdateKeptInTheImportCacheIsReadBackWithThePayrollRecord()
+        {
+            using (var api = OpenApi())
+            {
+                var container = ContainerOf(api);
+                var session = container.Resolve<ISessionSettings>();
+                var update = new EmployeeUpdate { Id = Guid.NewGuid(), EmploymentId = _annId, Firstname = "Ann", Surname = "Jones", Updated = DateTime.UtcNow, Created = DateTime.UtcNow };
+
+                using (var cache = new ImportCacheContext(session))
+                {
+                    var stored = new AddEmployeeUpdatesToImportCacheHandler(new AddEmployeeUpdateToImportCacheCommand(new CacheEmployeeUpdateRepository(cache)))
+                        .Handle(new AddEmployeeUpdatesToImportCacheRequest(new[] { update }), CancellationToken.None).Result;
+                    Assert.IsTrue(stored.Succeeded, string.Join("; ", stored.Messages));
+                }
+
+                using (var cache = new ImportCacheContext(session))
+                {
+                    var read = new GetUpdatedEmployeesHandler(container.Resolve<IMapper>(), session,
+                            new GetEmployeeUpdatesListQuery(new CacheEmployeeUpdateRepository(cache)),
+                            container.Resolve<GetPersonListQuery>(), container.Resolve<GetEmployeeImportWatermarkQuery>())
+                        .Handle(new GetUpdatedEmployeesRequest(null, session.AccountInfo), CancellationToken.None).Result;
+                    Assert.IsTrue(read.Succeeded, string.Join("; ", read.Messages));
+                    var combined = read.CombinedEmployees.Single();
+                    Assert.AreEqual(_annId, combined.CacheEmployee.Id);
+                    Assert.AreEqual("Jones", combined.CacheEmployee.Surname);
+                    Assert.AreEqual("Quennell", combined.PayrollEmployee.Surname);
+                }
             }
         }
     }

@@ -48,8 +48,9 @@ namespace QuaviTia.Cache.Domain.Logic.UseCases.EmployeeUpdates.Queries
         public virtual GetEmployeeUpdatesListQuery WithLatestUpdate()
         {
             // Keeps one record per employment id, the one with the greatest Updated value; ties
-            // are resolved by whichever record the source yields first.
-            return new GetEmployeeUpdatesListQuery(_repository, _query.GroupBy(x => x.EmploymentId, (key, g) => g.OrderByDescending(e => e.Updated).First()));
+            // are resolved by whichever record the source yields first. The database cannot pick
+            // the latest of each group, so the records read so far are grouped in memory.
+            return new GetEmployeeUpdatesListQuery(_repository, _query.AsEnumerable().GroupBy(x => x.EmploymentId, (key, g) => g.OrderByDescending(e => e.Updated).First()).AsQueryable());
         }
 
         public virtual GetEmployeeUpdatesListQuery WithLastUpdatedSince(DateTime lastUpdate)
