@@ -20,6 +20,7 @@ using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Domain.Core.Model.UpdateEmployee;
 using QuaviTia.Payroll.Domain.Logic.UseCases.Person.Queries;
 using QuaviTia.Payroll.Employees.Application;
+using HRSetupStatus = QuaviTia.Payroll.Employees.HR.Domain.HRSetupStatus;
 using QuaviTia.Payroll.Employees.HR.Infrastructure.Interfaces;
 using QuaviTia.Payroll.Employees.HR.Presentation;
 using QuaviTia.Payroll.Persistence.Models;
@@ -43,6 +44,8 @@ namespace PayrollEmployees.Tests
 
         private ErmServer _erm;
         private DocumentsServer _documents;
+        private OrganisationServer _organisation;
+        private ProvisioningServer _provisioning;
         private string _folder;
         private string _databaseFile;
         private string _workgroupFile;
@@ -56,6 +59,10 @@ namespace PayrollEmployees.Tests
             _erm.Start();
             _documents = new DocumentsServer($"http://127.0.0.1:{FreePort()}/documents/");
             _documents.Start();
+            _organisation = new OrganisationServer($"http://127.0.0.1:{FreePort()}/organisation/");
+            _organisation.Start();
+            _provisioning = new ProvisioningServer($"http://127.0.0.1:{FreePort()}/bridge/", _organisation);
+            _provisioning.Start();
 
             _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(_folder);
@@ -73,17 +80,8 @@ namespace PayrollEmployees.Tests
                     Id = 1,
                     Uuid = _companyId.ToString("B").ToUpperInvariant(),
                     ProcessDate = new DateTime(2024, 5, 31),
-                    SgtblCompanyAddress = new SgtblCompanyAddress { Id = 1, Name = "Harbour Lights Ltd" }
-                });
-                // The company's registration with the online services: its tenant there.
-                var userId = Guid.NewGuid().ToString();
-                context.SgtblServiceIds.Add(new SgtblServiceIds
-                {
-                    UserId = userId,
-                    AccountId = Guid.NewGuid().ToString(),
-                    BusinessId = Guid.NewGuid().ToString(),
-                    ProductSubscriptionId = Guid.NewGuid().ToString(),
-                    ProductInstances = new[] { new SgtblProductInstances { ID = Guid.NewGuid().ToString(), UserId = userId, TenantId = TenantId.ToString(), ProductCode = "HR" } }
+                    CakeSetupStatus = 0,
+                    SgtblCompanyAddress = new SgtblCompanyAddress { Id = 1, Name = "Harbour Lights Ltd", Email = "office@harbourlights.example", Addr1 = "1 Quay Street", Postcode = "TR1 1AA", TaxDistrict = "123", TaxRef = "AB456" }
                 });
                 context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
                 {
@@ -108,6 +106,8 @@ namespace PayrollEmployees.Tests
 
             _erm.Dispose();
             _documents.Dispose();
+            _organisation.Dispose();
+            _provisioning.Dispose();
             Directory.Delete(_folder, true);
         }
 
@@ -131,8 +131,8 @@ namespace PayrollEmployees.Tests
             {
                 SageErmUrl = _erm.BaseUri,
                 SageDocumentsUrl = _documents.BaseUri,
-                SageOrgUrl = "http://127.0.0.1:1/",
-                SageConnectedBridgeUrl = "http://127.0.0.1:1/",
+                SageOrgUrl = _organisation.BaseUri,
+                SageConnectedBridgeUrl = _provisioning.BaseUri,
                 SageAccessControlUrl = "http://127.0.0.1:1/"
             }));
             return api;
@@ -141,9 +141,57 @@ namespace PayrollEmployees.Tests
         private static IContainer ContainerOf(IPayrollApi api) =>
             (IContainer)typeof(PayrollApi).GetProperty("Container", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(api);
 
+        /// <summary>
+        /// The company's registration with the online services: its tenant there.
+        /// </summary>
+        private void RegisterCompany()
+        {
+            using (var context = new ModelContext(_databaseFile, _workgroupFile))
+            {
+                var userId = Guid.NewGuid().ToString();
+                context.SgtblServiceIds.Add(new SgtblServiceIds
+                {
+                    UserId = userId,
+                    AccountId = Guid.NewGuid().ToString(),
+                    BusinessId = Guid.NewGuid().ToString(),
+                    ProductSubscriptionId = Guid.NewGuid().ToString(),
+                    ProductInstances = new[] { new SgtblProductInstances { ID = Guid.NewGuid().ToString(), UserId = userId, TenantId = TenantId.ToString(), ProductCode = "HR" } }
+                });
+                context.SaveChanges();
+            }
+        }
+
+        [TestMethod]
+        public void ACompanyRegisteredWithTheOnlineServicesKeepsTheIdsTheyGiveIt()
+        {
+            using (var api = OpenApi())
+            {
+                var registration = new CompanyRegistrationDTO { Email = "pat@harbourlights.example", FirstName = "Pat", LastName = "Jones", PayrollVersion = "1.0" };
+                var registered = api.GetController<IExportDocumentsController>().StartCompanyRegistrationAsync(registration, Token, null).Result;
+                Assert.IsTrue(registered.Succeeded, string.Join("; ", registered.Messages));
+            }
+
+            var (request, provisioned) = _provisioning.GetAccounts().Single();
+            Assert.AreEqual("pat@harbourlights.example", (string)request["UserInfo"]["Email"]);
+            Assert.AreEqual("123/AB456", (string)request["BusinessInfo"]["TaxNumber"]);
+            Assert.IsNotNull(_organisation.GetBusiness((Guid)provisioned["BusinessId"]));
+
+            using (var context = new ModelContext(_databaseFile, _workgroupFile))
+            {
+                var ids = context.SgtblServiceIds.Include(s => s.ProductInstances).Single();
+                Assert.AreEqual((Guid)provisioned["UserId"], Guid.Parse(ids.UserId));
+                Assert.AreEqual((Guid)provisioned["BusinessId"], Guid.Parse(ids.BusinessId));
+                CollectionAssert.AreEquivalent(
+                    provisioned["ProductInstances"].Select(i => (Guid)i["TenantId"]).ToArray(),
+                    ids.ProductInstances.Select(i => Guid.Parse(i.TenantId)).ToArray());
+                Assert.AreEqual(HRSetupStatus.Complete, (HRSetupStatus)(int)context.SgtblCompanyDetails.Single().CakeSetupStatus);
+            }
+        }
+
         [TestMethod]
         public void AnEmployeeChangedInTheHrServiceIsImportedIntoPayroll()
         {
+            RegisterCompany();
             // The HR user changes Ann's surname in the employee records service.
             _erm.CreateEmployee(TenantId, new JObject
             {
