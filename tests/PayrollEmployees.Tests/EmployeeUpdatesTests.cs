@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -20,6 +21,7 @@ using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Domain.Core.Model.UpdateEmployee;
 using QuaviTia.Payroll.Domain.Logic.UseCases.Person.Queries;
 using QuaviTia.Payroll.Employees.Application;
+using EmployeeAbsenceStatus = QuaviTia.Payroll.Employees.HR.Domain.EmployeeAbsenceStatus;
 using HRSetupStatus = QuaviTia.Payroll.Employees.HR.Domain.HRSetupStatus;
 using QuaviTia.Payroll.Employees.HR.Infrastructure.Interfaces;
 using QuaviTia.Payroll.Employees.HR.Presentation;
@@ -225,6 +227,55 @@ namespace PayrollEmployees.Tests
             using (var context = new ModelContext(_databaseFile, _workgroupFile))
             {
                 Assert.AreEqual("Jones", context.SgtblEmployeePersonal.Single(p => p.Reference == 1).Surname);
+            }
+        }
+
+        [TestMethod]
+        public void AnAbsenceRequestedInTheHrServiceIsImportedIntoPayroll()
+        {
+            RegisterCompany();
+            var absenceId = Guid.NewGuid();
+            _documents.AddAbsence(TenantId, new JObject
+            {
+                ["Id"] = absenceId,
+                ["TenantId"] = TenantId,
+                ["EmployeeId"] = _annId,
+                ["ExternalHrAbsenceId"] = 42,
+                ["AbsenceType"] = "Holiday",
+                ["Paid"] = true,
+                ["RequestType"] = "Days",
+                ["Units"] = "Days",
+                ["RequestedAmount"] = 2,
+                ["StartDate"] = "2024-06-03T00:00:00+00:00",
+                ["EndDate"] = "2024-06-04T00:00:00+00:00",
+                ["Status"] = "Submitted",
+                ["CreatedAt"] = "2024-05-20T09:00:00+00:00"
+            });
+
+            using (var api = OpenApi())
+            {
+                var absences = api.GetController<IImportAbsenceController>();
+                var fetched = absences.GetAndCacheEmployeeAbsencesFromServiceAsync(Token, new List<EmployeeAbsenceStatus> { EmployeeAbsenceStatus.Requested },
+                    new DateTime(2024, 5, 1), new DateTime(2024, 6, 1)).Result;
+                Assert.IsTrue(fetched.Succeeded, string.Join("; ", fetched.Messages));
+
+                var pending = absences.Get();
+                Assert.IsTrue(pending.Succeeded, string.Join("; ", pending.Messages));
+                var absence = pending.Data.Single();
+                Assert.AreEqual(absenceId, absence.CacheEmployeeAbsence.Id);
+                Assert.AreEqual("Quennell", absence.PayrollEmployee.Surname);
+
+                var imported = absences.ImportAbsencesToPayrollAsync(new[] { absence.CacheEmployeeAbsence }).Result;
+                Assert.IsTrue(imported.Succeeded, string.Join("; ", imported.Messages));
+                Assert.AreEqual(absenceId, imported.Data.Single().Id);
+            }
+
+            using (var context = new ModelContext(_databaseFile, _workgroupFile))
+            {
+                var notification = context.SgtblEmployeeAbsenceNotification.Single();
+                Assert.AreEqual(1, notification.Reference);
+                Assert.AreEqual(42, notification.HRAbsenceId);
+                Assert.AreEqual(new DateTime(2024, 6, 3), notification.StartDate);
             }
         }
 
