@@ -4,6 +4,10 @@ using System.Linq;
 
 namespace QuaviTia.Payroll.Common
 {
+    /// <summary>
+    /// Outcome of an operation: whether it succeeded and the messages it gave. Messages starts
+    /// empty, never null.
+    /// </summary>
     public class Result : IResult
     {
         public Result()
@@ -18,6 +22,15 @@ namespace QuaviTia.Payroll.Common
             var all = results?.ToList() ?? new List<IResult>();
             Succeeded = all.All(r => r != null && r.Succeeded);
             Messages = all.Where(r => r?.Messages != null).SelectMany(r => r.Messages).ToList();
+        }
+
+        /// <summary>
+        /// Carries over the outcome and messages of another result.
+        /// </summary>
+        public Result(IResult result)
+        {
+            Succeeded = result.Succeeded;
+            Messages = result.Messages;
         }
 
         public bool Succeeded { get; set; }
@@ -55,8 +68,19 @@ namespace QuaviTia.Payroll.Common
         public static Result<T> Fail<T>(Exception exception, T data) => Fail<T>(new[] { exception?.Message }, data);
     }
 
+    /// <summary>
+    /// Outcome of an operation together with the data it produced.
+    /// </summary>
     public class Result<T> : Result, IResult<T>
     {
+        public Result()
+        {
+        }
+
+        public Result(IResult result) : base(result)
+        {
+        }
+
         public T Data { get; set; }
     }
 
