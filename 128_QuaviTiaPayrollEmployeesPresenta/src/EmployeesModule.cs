@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using DryIoc;
 using MediatR;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Domain.Logic.Interfaces.Persistence;

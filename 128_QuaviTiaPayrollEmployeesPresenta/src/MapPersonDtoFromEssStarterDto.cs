@@ -11,6 +11,7 @@ namespace QuaviTia.Payroll.Employees.Presentation
     using NiCategory = QuaviTia.Payroll.Common.NiCategory;
     using EssDirectorStatus = QuaviTia.Services.WebServices.Interfaces.Enums.DirectorStatus;
     using EssNiCategory = QuaviTia.Services.WebServices.Interfaces.Enums.NiCategory;
+    using SalaryEvery = QuaviTia.Payroll.Common.SalaryEvery;
     using EssServices = QuaviTia.Services.WebServices.Interfaces.Enums.Services;
 
     /// <summary>

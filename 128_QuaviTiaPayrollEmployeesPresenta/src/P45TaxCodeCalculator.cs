@@ -73,11 +73,11 @@ namespace QuaviTia.Payroll.Employees.Presentation
             // here.
             if (SpecialTaxCodes.Contains(form.PreviousEmploymentTaxCode.ToUpper()))
             {
-                dto.Statement = Statements.P45PartC;
+                dto.Statement = Statements.C;
             }
             else
             {
-                dto.Statement = Statements.P45PartB;
+                dto.Statement = Statements.B;
             }
 
             return dto;
@@ -93,7 +93,7 @@ namespace QuaviTia.Payroll.Employees.Presentation
                 {
                     TaxCode = form.PreviousEmploymentTaxCode,
                     NonCumulativeBasis = form.PreviousEmploymentWeek1Basis,
-                    Statement = Statements.P45PartC
+                    Statement = Statements.C
                 };
             }
 
@@ -110,7 +110,7 @@ namespace QuaviTia.Payroll.Employees.Presentation
                     {
                         TaxCode = _emergencyTaxCode,
                         NonCumulativeBasis = true,
-                        Statement = Statements.P45PartB
+                        Statement = Statements.B
                     };
                 }
 
@@ -119,7 +119,7 @@ namespace QuaviTia.Payroll.Employees.Presentation
                 {
                     TaxCode = form.PreviousEmploymentTaxCode,
                     NonCumulativeBasis = form.PreviousEmploymentWeek1Basis,
-                    Statement = Statements.P45PartB
+                    Statement = Statements.B
                 };
             }
 
@@ -130,33 +130,33 @@ namespace QuaviTia.Payroll.Employees.Presentation
         {
             // The form's statement alone decides the result here. The week 1 flag on the form is
             // ignored in every branch.
-            if (form.Statement == Statements.P45PartA)
+            if (form.Statement == Statements.A)
             {
                 return new TaxCodeDto
                 {
                     TaxCode = _emergencyTaxCode,
                     NonCumulativeBasis = false, // Cumulative, regardless of Week 1 button value
-                    Statement = Statements.P45PartA
+                    Statement = Statements.A
                 };
             }
 
-            if (form.Statement == Statements.P45PartB)
+            if (form.Statement == Statements.B)
             {
                 return new TaxCodeDto
                 {
                     TaxCode = _emergencyTaxCode,
                     NonCumulativeBasis = true, // Non-Cumulative, regardless of Week 1 button value
-                    Statement = Statements.P45PartB
+                    Statement = Statements.B
                 };
             }
 
-            if (form.Statement == Statements.P45PartC)
+            if (form.Statement == Statements.C)
             {
                 return new TaxCodeDto
                 {
                     TaxCode = "BR",
                     NonCumulativeBasis = false, // Cumulative, regardless of Week 1 button value
-                    Statement = Statements.P45PartC
+                    Statement = Statements.C
                 };
             }
 
@@ -168,7 +168,7 @@ namespace QuaviTia.Payroll.Employees.Presentation
                 {
                     TaxCode = "0T",
                     NonCumulativeBasis = true, // Non-Cumulative, regardless of Week 1 button value
-                    Statement = Statements.P45PartC
+                    Statement = Statements.C
                 };
             }
 

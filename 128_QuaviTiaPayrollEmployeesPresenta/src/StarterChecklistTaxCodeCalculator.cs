@@ -25,21 +25,21 @@ namespace QuaviTia.Payroll.Employees.Presentation
 
             switch (starterChecklist.Statement)
             {
-                case Statements.P45PartA:
+                case Statements.A:
                     return new TaxCodeDto
                     {
                         TaxCode = _emergencyTaxCode,
                         NonCumulativeBasis = false // Cumulative, regardless of Week 1 button value 
                     };
 
-                case Statements.P45PartB:
+                case Statements.B:
                     return new TaxCodeDto
                     {
                         TaxCode = _emergencyTaxCode,
                         NonCumulativeBasis = true // Non-Cumulative, regardless of Week 1 button value 
                     };
 
-                case Statements.P45PartC:
+                case Statements.C:
                     return new TaxCodeDto
                     {
                         TaxCode = "BR",

@@ -3,7 +3,6 @@ using FluentValidation.Results;
 using Microsoft.Extensions.Logging;
 using QuaviTia.Payroll.Application.TaxParameters;
 using QuaviTia.Payroll.Common;
-using QuaviTia.Payroll.Common.Exceptions;
 using QuaviTia.Payroll.Domain.Core.Model;
 using QuaviTia.Payroll.Employees.Application;
 using QuaviTia.Payroll.Shared.Application;
