@@ -75,7 +75,7 @@ namespace QuaviTia.Payroll.WageVerification.Presentation
             {
                 container.Register(type, made: Made.Of(FactoryMethod.ConstructorWithResolvableArguments));
             }
-            container.Register<HashGenerator>();
+            container.Register<QuaviTia.Payroll.WageVerification.Application.HashGenerator>();
             container.Register<EmployeeConsentSynchroniser>(made: Made.Of(FactoryMethod.ConstructorWithResolvableArguments));
             container.RegisterDelegate(r => new ApiWrapperFactory(
                 PayrollSettings.FromFile().WageVerification.AuthServiceApiPath,
