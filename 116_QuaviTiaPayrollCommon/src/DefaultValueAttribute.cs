@@ -505,7 +505,9 @@ namespace QuaviTia.Payroll.Common
         [Description("Trade Dispute")]
         TradeDispute = 2,
         [Description("No Pay")]
-        NoPay = 3
+        NoPay = 3,
+        [Description("Off Payroll")]
+        OffPayroll = 4
     }
 
     /// <summary>

@@ -10,8 +10,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Repositories
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
-    using UK.Payroll.Persistence.Models;
-    using UK.Payroll.Persistence.Repositories;
+    using QuaviTia.Payroll.Persistence.Models;
+    using QuaviTia.Payroll.Persistence.Repositories;
 
     /// <inheritdoc cref="BaseRepository{TDomain, TKeyType, TDatabase}" />
     /// <inheritdoc cref="IHistoricalPayslipsSummaryRepository" />

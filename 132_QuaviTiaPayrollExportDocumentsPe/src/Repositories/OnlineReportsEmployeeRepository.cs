@@ -7,8 +7,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Repositories
     using Microsoft.Extensions.Logging;
     using System;
     using System.Linq;
-    using UK.Payroll.Persistence.Models;
-    using UK.Payroll.Persistence.Repositories;
+    using QuaviTia.Payroll.Persistence.Models;
+    using QuaviTia.Payroll.Persistence.Repositories;
 
     /// <inheritdoc cref="BaseRepository{TDomain, TKeyType, TDatabase}" />
     /// <inheritdoc cref="IOnlineReportsEmployeeRepository" />
