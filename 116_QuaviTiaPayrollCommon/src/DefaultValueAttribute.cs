@@ -505,9 +505,7 @@ namespace QuaviTia.Payroll.Common
         [Description("Trade Dispute")]
         TradeDispute = 2,
         [Description("No Pay")]
-        NoPay = 3,
-        [Description("Off Payroll")]
-        OffPayroll = 4
+        NoPay = 3
     }
 
     /// <summary>
