@@ -34,37 +34,37 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
         }
 
         /// <summary>
-        /// Answers from the stored status when it is already final (Registered or Failed), and
+        /// Answers from the stored status when it is already final (Complete or Error), and
         /// otherwise asks the HR service and saves the result.
         /// </summary>
         public async Task<GetCompanyRegistrationStatusResponse> Handle(GetCompanyRegistrationStatusRequest request, CancellationToken cancellationToken)
         {
             if (request == null)
             {
-                // Every validation failure also saves Failed locally, so a later call returns
-                // Failed from storage without asking the service again.
-                await UpdateCompanyDetails(HRSetupStatus.Failed);
+                // Every validation failure also saves Error locally, so a later call returns
+                // Error from storage without asking the service again.
+                await UpdateCompanyDetails(HRSetupStatus.Error);
                 _logger.LogWarning("GetCompanyRegistrationStatusHandler: Request must not be null.");
                 var nullRequestResponse = BaseResponse.Fail<GetCompanyRegistrationStatusResponse>("Request must not be null.");
-                nullRequestResponse.HrSetupStatus = HRSetupStatus.Failed;
+                nullRequestResponse.HrSetupStatus = HRSetupStatus.Error;
                 return nullRequestResponse;
             }
 
             if (string.IsNullOrWhiteSpace(request.CompanyId))
             {
-                await UpdateCompanyDetails(HRSetupStatus.Failed);
+                await UpdateCompanyDetails(HRSetupStatus.Error);
                 _logger.LogWarning("GetCompanyRegistrationStatusHandler: CompanyId must not be null or empty.");
                 var noCompanyResponse = BaseResponse.Fail<GetCompanyRegistrationStatusResponse>("CompanyId must not be null or empty.");
-                noCompanyResponse.HrSetupStatus = HRSetupStatus.Failed;
+                noCompanyResponse.HrSetupStatus = HRSetupStatus.Error;
                 return noCompanyResponse;
             }
 
             if (string.IsNullOrWhiteSpace(request.AuthenticationToken))
             {
-                await UpdateCompanyDetails(HRSetupStatus.Failed);
+                await UpdateCompanyDetails(HRSetupStatus.Error);
                 _logger.LogWarning("GetCompanyRegistrationStatusHandler: AuthenticationToken must not be null or empty.");
                 var noTokenResponse = BaseResponse.Fail<GetCompanyRegistrationStatusResponse>("AuthenticationToken must not be null or empty.");
-                noTokenResponse.HrSetupStatus = HRSetupStatus.Failed;
+                noTokenResponse.HrSetupStatus = HRSetupStatus.Error;
                 return noTokenResponse;
             }
 
@@ -74,10 +74,10 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
                 //return details if registered
                 if(companyDetails != null)
                 {
-                    // Registering, and any other status, goes on to query the service; only these
+                    // InProgress, and any other status, goes on to query the service; only these
                     // two are treated as final.
-                    if (companyDetails.HrSetupStatus == HRSetupStatus.Registered
-                        || companyDetails.HrSetupStatus == HRSetupStatus.Failed)
+                    if (companyDetails.HrSetupStatus == HRSetupStatus.Complete
+                        || companyDetails.HrSetupStatus == HRSetupStatus.Error)
                     {
                         var companyDetailsResponse = new GetCompanyRegistrationStatusResponse()
                         {
@@ -108,7 +108,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
                 var response = new GetCompanyRegistrationStatusResponse()
                 {
                     Succeeded = true,
-                    HrSetupStatus = string.IsNullOrEmpty(result.Data) ? HRSetupStatus.Registering : HRSetupStatus.Registered,
+                    HrSetupStatus = string.IsNullOrEmpty(result.Data) ? HRSetupStatus.InProgress : HRSetupStatus.Complete,
                     HrSubDomain = result.Data
                 };
 

@@ -117,7 +117,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
             {
                 Id = currentValues.PayslipUUID,
                 EmploymentId = currentValues.Id,
-                Status = ExportDocumentPublishStatus.NotStartedPublish,
+                Status = ExportDocumentPublishStatus.PENDING,
                 PublishedDate = null,
                 Forename = currentValues.Forename,
                 Surname = currentValues.Surname,
@@ -191,7 +191,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
                 // and including this process date, so the figure is year to date. For example,
                 // three earlier periods of 10.00 plus this period's 10.00 give 40.00.
                 var pensionToDateForPayment = pensionValues.Where(pd => pd.Reference == currentValues.Reference &&
-                                                                        pd.ProcessDate >= taxYearStart.Date &&
+                                                                        pd.ProcessDate >= taxYearStart?.Date &&
                                                                         pd.ProcessDate <= currentValues?.ProcessDate)
                                                                    .ToList();
 

@@ -117,7 +117,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
         /// total fields come from the first row, which is never missing because GroupBy does not
         /// produce empty groups. Null amounts become 0.0.
         /// </summary>
-        private OnlinePayslip Map(List<PayslipsFullDetails> values, List<PayslipsSummaryDetails> summaries, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.Read, DateTime? publishDate = null)
+        private OnlinePayslip Map(List<PayslipsFullDetails> values, List<PayslipsSummaryDetails> summaries, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.PENDING, DateTime? publishDate = null)
         {
             var currentValues = values.FirstOrDefault();
             // The summary is matched on the employee reference. If no summary is found, PayByNet

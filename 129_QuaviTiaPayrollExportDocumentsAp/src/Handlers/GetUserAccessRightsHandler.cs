@@ -96,7 +96,7 @@ public class GetUserAccessRightsHandler : IRequestHandler<GetUserAccessRightsReq
                     };
                 }
             }
-            else if (request.Type == UserType.AllValidUsers)
+            else if (request.Type == UserType.ValidPayrollUsers)
             {
                 // This call is synchronous and is not awaited, unlike the current-user lookup.
                 var items = _userAccessRightsRepository.GetValidPayrollUsers();
@@ -109,7 +109,7 @@ public class GetUserAccessRightsHandler : IRequestHandler<GetUserAccessRightsReq
 
                 return response;
             }
-            else if (request.Type == UserType.UserSelection)
+            else if (request.Type == UserType.Selection)
             {
                 // UserIds and AccessRights are handed to the repository unchecked; how null or
                 // empty lists behave is up to GetSelection.

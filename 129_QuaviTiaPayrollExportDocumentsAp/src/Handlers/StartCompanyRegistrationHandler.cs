@@ -177,7 +177,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
             // The row is re-read rather than reusing the earlier copy. A missing row throws here
             // and is caught in Handle.
             var companyRegistrationDetails = await _companyDetails.GetAll().FirstOrDefaultAsync(cancellationToken: cancellationToken);
-            companyRegistrationDetails.HrSetupStatus = HRSetupStatus.Initialised;
+            companyRegistrationDetails.HrSetupStatus = HRSetupStatus.InProgress;
             return _companyDetails.Update(companyRegistrationDetails);
         }
 

@@ -12,10 +12,10 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Requests
     public class GetPayslipUploadDataRequest : IRequest<GetPayslipUploadDataResponse>
     {
         /// <summary>
-        /// By default every publish status is included and no publish date is applied.
+        /// By default the payslips go as pending, with no publish date.
         /// </summary>
         public GetPayslipUploadDataRequest(IReadOnlyCollection<int> employeeReferences,
-            ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.All, DateTime? publishDate = null)
+            ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.PENDING, DateTime? publishDate = null)
         {
             EmployeeReferences = employeeReferences;
             PayslipStatus = payslipStatus;

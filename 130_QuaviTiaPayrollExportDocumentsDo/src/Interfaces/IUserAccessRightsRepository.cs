@@ -8,7 +8,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Domain.Interfaces
     /// Access rights store keyed by a short user id, read synchronously unlike the payslip
     /// repositories.
     /// </summary>
-    public interface IUserAccessRightsRepository : IRepository<UserAccessRights, short>
+    public interface IUserAccessRightsRepository : IRepository<UserAccessRights, short>, IReadRepository<UserAccessRights, short>
     {
         ICollection<UserAccessRights> GetValidPayrollUsers();
 

@@ -22,7 +22,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Domain.Model
         /// <summary>
         /// Employees who are on hold and employees who are off payroll both count as on hold.
         /// </summary>
-        public bool IsOnHold => PayStatus == PayStatus.OnHold || PayStatus == PayStatus.OffPayroll;
+        public bool IsOnHold => PayStatus == PayStatus.OnHold || PayStatus == PayStatus.HoldRetainOwnPeriod;
         /// <summary>
         /// True only when the work end date falls before the start of the tax year that holds
         /// processDate. An employee with no end date is never a historical leaver.

@@ -2,6 +2,7 @@ using System;
 using AutoMapper;
 using QuaviTia.Payroll.ExportDocuments.Domain.Model;
 using QuaviTia.Payroll.Persistence.Models;
+using QuaviTia.Payroll.Common;
 
 namespace QuaviTia.Payroll.ExportDocuments.Persistence.Profiles
 {
@@ -20,11 +21,11 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Profiles
                 .ForMember(c => c.Id, opt => opt.MapFrom(sg => Guid.Parse(sg.Uuid)))
                 .ForMember(c => c.Reference, opt => opt.MapFrom(sg => sg.Reference))
                 .ForMember(c => c.WorksNumber, opt => opt.MapFrom(sg => sg.SgtblEmployeePersonal.WorksNumber))
-                .ForMember(c => c.PaymentFrequency, opt => opt.MapFrom(sg => sg.SBEI.PaymentFrequency))
+                .ForMember(c => c.PaymentFrequency, opt => opt.MapFrom(sg => EnumHelper.GetValueFromDescription<EmployeePaymentPeriod>(sg.PaymentPeriod)))
                 .ForMember(c => c.Forename, opt => opt.MapFrom(sg => sg.SgtblEmployeePersonal.Forename))
                 .ForMember(c => c.Surname, opt => opt.MapFrom(sg => sg.SgtblEmployeePersonal.Surname))
                 .ForMember(c => c.WorkEndDate, opt => opt.MapFrom(sg => sg.SgtblEmployeePersonal.WorkEndDate))
-                .ForMember(c => c.PayStatus, opt => opt.MapFrom(sg => sg.PayStatus))
+                .ForMember(c => c.PayStatus, opt => opt.MapFrom(sg => (PayStatus)(sg.SgtblEmployeePersonal.PayStatus ?? 0)))
                 .ForMember(c => c.Department, opt => opt.MapFrom(sg => sg.SgtblEmployeePersonal.SgtblDepartment.DepartmentName))
                 .ForMember(c => c.CostCentre, opt => opt.MapFrom(sg => sg.SgtblEmployeePersonal.SgtblCostCentre.Ccname));
 

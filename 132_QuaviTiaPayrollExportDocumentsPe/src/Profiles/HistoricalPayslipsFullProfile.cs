@@ -20,8 +20,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Profiles
                 .ForMember(c => c.Id, opt => opt.MapFrom(sg => Guid.Parse(sg.EmployeeUUID)))
                 .ForMember(c => c.PayslipUUID, opt => opt.MapFrom(sg => sg.PayslipUUID))                
                 .ForMember(c => c.Reference, opt => opt.MapFrom(sg => sg.Reference))
-                .ForMember(c => c.PaymentPeriod, opt => opt.MapFrom(sg => sg.PMPF))
-                .ForMember(c => c.PaymentMethod, opt => opt.MapFrom(sg => sg.PMPE));
+                .ForMember(c => c.PaymentPeriod, opt => opt.MapFrom(sg => sg.PaymentPeriod))
+                .ForMember(c => c.PaymentMethod, opt => opt.MapFrom(sg => sg.PaymentMethod));
 
             // Same-type map for copying full details objects through AutoMapper.
             CreateMap<HistoricalPayslipsFullDetails, HistoricalPayslipsFullDetails>();

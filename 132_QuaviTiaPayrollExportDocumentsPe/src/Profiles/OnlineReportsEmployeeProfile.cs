@@ -2,6 +2,7 @@ using System;
 using AutoMapper;
 using QuaviTia.Payroll.Persistence.Models;
 using OnlineReportsEmployee = QuaviTia.Payroll.ExportDocuments.Domain.Model.OnlineReportsEmployee;
+using QuaviTia.Payroll.Common;
 
 namespace QuaviTia.Payroll.ExportDocuments.Persistence.Profiles
 {
@@ -25,7 +26,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Profiles
 				.ForMember(c => c.Reference,
 					opt => opt.MapFrom(sg => sg.Reference))
 				.ForMember(c => c.PayFrequency,
-					opt => opt.MapFrom(sg => sg.PayFrequency))
+					opt => opt.MapFrom(sg => EnumHelper.GetValueFromDescription<EmployeePaymentPeriod>(sg.PaymentPeriod)))
 				.ForMember(c => c.RegisteredForOnlineDocuments,
 					opt => opt.MapFrom(sg => sg.SgtblEmployeeDocumentHosting.Upload))
 				.ForMember(c => c.Reference,

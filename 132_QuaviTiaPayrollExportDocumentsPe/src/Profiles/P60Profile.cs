@@ -25,7 +25,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Profiles
                 .ForMember(dest => dest.Reference, opt => opt.MapFrom(src => src.Reference))
                 .ForMember(dest => dest.Adoption, opt => opt.MapFrom(src => Rounding.RoundDecimal(src.SappaidTd) ?? 0))
                 .ForMember(dest => dest.Bereavement, opt => opt.MapFrom(src => Rounding.RoundDecimal(src.SpbppaidTd) ?? 0))
-                .ForMember(dest => dest.Neonatal, opt => opt.MapFrom(src => Rounding.RoundDecimal(src.SncppaidTd) ?? 0))
+                .ForMember(dest => dest.Neonatal, opt => opt.MapFrom(src => Rounding.RoundDecimal(src.SNCPPaidTD) ?? 0))
                 .ForMember(dest => dest.CompanyCountry, opt => opt.AllowNull())
                 .ForMember(dest => dest.CurrentEmploymentPay, opt => opt.MapFrom(src => Rounding.RoundDecimal(src.TaxGrossTd - src.P45Gross)))
                 .ForMember(dest => dest.CurrentEmploymentTaxDeducted, opt => opt.MapFrom(src => Rounding.RoundDecimal(src.TotalTaxTd - src.P45Tax)))

@@ -2,6 +2,7 @@ using AutoMapper;
 using QuaviTia.Payroll.ExportDocuments.Domain.Model;
 using QuaviTia.Payroll.Persistence.Models;
 using System;
+using QuaviTia.Payroll.Common;
 
 namespace QuaviTia.Payroll.ExportDocuments.Persistence.Profiles
 {
@@ -18,7 +19,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Profiles
             CreateMap<SgtblEmployeeDetails, PayslipsSummaryDetails>()
                 .ForMember(c => c.Id, opt => opt.MapFrom(sg => Guid.Parse(sg.Uuid)))
                 .ForMember(c => c.Reference, opt => opt.MapFrom(sg => sg.Reference))
-                .ForMember(c => c.PaymentFrequency, opt => opt.MapFrom(sg => sg.SgtblEmployeePersonal.Paytype))
+                .ForMember(c => c.PaymentFrequency, opt => opt.MapFrom(sg => EnumHelper.GetValueFromDescription<EmployeePaymentPeriod>(sg.PaymentPeriod)))
                 .ForMember(c => c.RegisteredForOnlineDocuments, opt => opt.MapFrom(sg => sg.SgtblEmployeeDocumentHosting.Upload))
                 .ForMember(c => c.Forename, opt => opt.MapFrom(sg => sg.SgtblEmployeePersonal.Forename))
                 .ForMember(c => c.Surname, opt => opt.MapFrom(sg => sg.SgtblEmployeePersonal.Surname))

@@ -118,7 +118,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Repositories
                             Id = ToGuid($"{GetCoreUuid(opNowPh.Uuid)}{p60Payslips.p60DataTable.YearStart}").ToString("D").ToLowerInvariant(),
                             EmploymentId = new Guid(p60Payslips.b.Uuid),
                             Reference = p60Payslips.p60DataTable.Reference,
-                            Status = ExportDocumentPublishStatus.OnlineP60Ready,
+                            Status = ExportDocumentPublishStatus.PENDING,
                             Adoption = p60Payslips.p60DataTable.SappaidTd,
                             Bereavement = p60Payslips.p60DataTable.SpbppaidTd,
                             Neonatal = p60Payslips.p60DataTable.SNCPPaidTD,

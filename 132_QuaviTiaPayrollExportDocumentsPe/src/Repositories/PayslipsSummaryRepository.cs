@@ -4,7 +4,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using QuaviTia.Payroll.ExportDocuments.Domain.Interfaces;
 using QuaviTia.Payroll.ExportDocuments.Domain.Model;
-using QuaviTia.Payroll.ExportDocuments.Domain.Model.Extensions;
 using QuaviTia.Payroll.Persistence.Models;
 using QuaviTia.Payroll.Persistence.Repositories;
 using System;
