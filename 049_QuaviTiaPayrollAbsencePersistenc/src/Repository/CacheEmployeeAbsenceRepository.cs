@@ -57,7 +57,7 @@ namespace QuaviTia.Payroll.Absence.Persistence.Repository
 
         public async Task<CacheEmployeeAbsence> GetAsync(Guid id)
         {
-            return await _dbContext?.EmployeeAbsence?.FindAsync(id);
+            return await _dbContext.EmployeeAbsence.FindAsync(id);
         }
 
         public void Remove(CacheEmployeeAbsence entity)
