@@ -124,9 +124,9 @@ namespace QuaviTia.Payroll.Absence.WebServices
         {
             return status switch
             {
-                Domain.Model.Enums.EmployeeAbsenceStatus.Pending => UpdateEmployeeAbsenceRequest.StatusEnum.Pending,
-                Domain.Model.Enums.EmployeeAbsenceStatus.Approved => UpdateEmployeeAbsenceRequest.StatusEnum.Approved,
-                Domain.Model.Enums.EmployeeAbsenceStatus.Rejected => UpdateEmployeeAbsenceRequest.StatusEnum.Rejected,
+                Domain.Model.Enums.EmployeeAbsenceStatus.SUBMITTED => UpdateEmployeeAbsenceRequest.StatusEnum.Pending,
+                Domain.Model.Enums.EmployeeAbsenceStatus.ACCEPTED => UpdateEmployeeAbsenceRequest.StatusEnum.Approved,
+                Domain.Model.Enums.EmployeeAbsenceStatus.REJECTED => UpdateEmployeeAbsenceRequest.StatusEnum.Rejected,
                 _ => UpdateEmployeeAbsenceRequest.StatusEnum.Pending
             };
         }
