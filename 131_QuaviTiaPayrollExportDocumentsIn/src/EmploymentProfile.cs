@@ -2,7 +2,6 @@ using AutoMapper;
 using ESSClientEmployment = ESSClient.Model.Employment;
 using ESSClientEmploymentResponse = ESSClient.Model.EmploymentResponse;
 using QuaviTia.Payroll.Common;
-using QuaviTia.Payroll.ExportDocuments.Domain.EntityModel;
 using QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Interfaces;
 using System;
 using System.Collections.Generic;
@@ -43,9 +42,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
                 .ForAllMembers(opt => opt.Ignore());
 
 
-            // The Employment map repeats the EmploymentResponse map member for member, because the
-            // two client models declare their own nested enums. Change both maps together, or the
-            // two sources will export different values.
+            // The Employment map repeats the EmploymentResponse map member for member; the response
+            // derives from the employment and shares its nested enums, so both go through the same
+            // helpers below.
             CreateMap<ESSClientEmployment, EmploymentDto>()
                 .ForMember(dto => dto.EmploymentId, opt => opt.MapFrom(src => new Guid(src.Id)))
                 .ForMember(dto => dto.EmployeeReference, opt => { opt.MapFrom(src => src.Reference); })
@@ -71,29 +70,6 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
 		}
 
         /// <summary>
-        /// Translates the response's pay frequency into the payroll period. A missing value, or one
-        /// without a case below, gives null rather than a default period.
-        /// </summary>
-        private EmployeePaymentPeriod? MapPayFrequency(ESSClientEmploymentResponse.PayFrequencyEnum? payFreq)
-        {
-            if (!payFreq.HasValue)
-            {
-                return null;
-            }
-
-            switch (payFreq.Value)
-            {
-                case ESSClientEmploymentResponse.PayFrequencyEnum.Weekly: return EmployeePaymentPeriod.Weekly;
-                case ESSClientEmploymentResponse.PayFrequencyEnum.Monthly: return EmployeePaymentPeriod.FourWeekly;
-                case ESSClientEmploymentResponse.PayFrequencyEnum.FourWeekly: return EmployeePaymentPeriod.Annual;
-                case ESSClientEmploymentResponse.PayFrequencyEnum.Fortnightly: return EmployeePaymentPeriod.Fortnightly;
-                case ESSClientEmploymentResponse.PayFrequencyEnum.Quarterly: return EmployeePaymentPeriod.Irregular;
-            }
-
-            return null;
-        }
-
-        /// <summary>
         /// Translates the employment's pay frequency into the payroll period. A missing value, or
         /// one without a case below, gives null rather than a default period.
         /// </summary>
@@ -107,34 +83,10 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
             switch (payFreq.Value)
             {
                 case ESSClientEmployment.PayFrequencyEnum.Weekly: return EmployeePaymentPeriod.Weekly;
-                case ESSClientEmployment.PayFrequencyEnum.Monthly: return EmployeePaymentPeriod.FourWeekly;
-                case ESSClientEmployment.PayFrequencyEnum.FourWeekly: return EmployeePaymentPeriod.Annual;
+                case ESSClientEmployment.PayFrequencyEnum.Monthly: return EmployeePaymentPeriod.Monthly;
+                case ESSClientEmployment.PayFrequencyEnum.FourWeekly: return EmployeePaymentPeriod.FourWeekly;
                 case ESSClientEmployment.PayFrequencyEnum.Fortnightly: return EmployeePaymentPeriod.Fortnightly;
-                case ESSClientEmployment.PayFrequencyEnum.Quarterly: return EmployeePaymentPeriod.Irregular;
-            }
-
-            return null;
-        }
-
-        /// <summary>
-        /// Maps each client marital status to the payroll status of the same name. A missing or
-        /// unlisted value gives null, so the DTO can tell "not supplied" apart from Other.
-        /// </summary>
-        private MaritalStatus? MapMaritalStatus(ESSClientEmploymentResponse.MaritalStatusEnum? maritalStatus)
-        {
-            if (!maritalStatus.HasValue)
-            {
-                return null;
-            }
-
-            switch (maritalStatus.Value)
-            {
-                case ESSClientEmploymentResponse.MaritalStatusEnum.Single: return MaritalStatus.Single;
-                case ESSClientEmploymentResponse.MaritalStatusEnum.Married: return MaritalStatus.Married;
-                case ESSClientEmploymentResponse.MaritalStatusEnum.Other: return MaritalStatus.Other;
-                case ESSClientEmploymentResponse.MaritalStatusEnum.Widowed: return MaritalStatus.Widowed;
-                case ESSClientEmploymentResponse.MaritalStatusEnum.Divorced: return MaritalStatus.Divorced;
-                case ESSClientEmploymentResponse.MaritalStatusEnum.CivilPartnership: return MaritalStatus.CivilPartnership;
+                case ESSClientEmployment.PayFrequencyEnum.Annually: return EmployeePaymentPeriod.Annually;
             }
 
             return null;
@@ -158,30 +110,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
                 case ESSClientEmployment.MaritalStatusEnum.Other: return MaritalStatus.Other;
                 case ESSClientEmployment.MaritalStatusEnum.Widowed: return MaritalStatus.Widowed;
                 case ESSClientEmployment.MaritalStatusEnum.Divorced: return MaritalStatus.Divorced;
-                case ESSClientEmployment.MaritalStatusEnum.CivilPartnership: return MaritalStatus.CivilPartnership;
             }
             
             return null;
-        }
-
-        /// <summary>
-        /// Unlike the nullable mappers, this one always returns a value, because it is called once
-        /// for each element of a non-null Services collection.
-        /// </summary>
-        private ServiceType MapServiceTypes(ESSClientEmploymentResponse.ServicesEnum essService)
-        {
-            switch (essService)
-            {
-                case ESSClientEmploymentResponse.ServicesEnum.ManageTime: return ServiceType.ManageTime;
-                case ESSClientEmploymentResponse.ServicesEnum.UpdatePersonalDetails: return ServiceType.UpdatePersonalDetails;
-                case ESSClientEmploymentResponse.ServicesEnum.ViewProfile: return ServiceType.ViewProfile;
-                case ESSClientEmploymentResponse.ServicesEnum.ViewP60: return ServiceType.ViewP60;
-                case ESSClientEmploymentResponse.ServicesEnum.ViewPayslip: return ServiceType.ViewPayslip;
-                // Any service value without its own case, including one added to the client enum
-                // later, becomes UpdatePersonalDetails, so the export always gets a ServiceType
-                // and never fails here.
-                default: return ServiceType.UpdatePersonalDetails;
-            }
         }
 
         /// <summary>
@@ -192,15 +123,11 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
         {
             switch (essService)
             {
-                case ESSClientEmployment.ServicesEnum.ManageTime: return ServiceType.ManageTime;
-                case ESSClientEmployment.ServicesEnum.UpdatePersonalDetails: return ServiceType.UpdatePersonalDetails;
-                case ESSClientEmployment.ServicesEnum.ViewProfile: return ServiceType.ViewProfile;
-                case ESSClientEmployment.ServicesEnum.ViewP60: return ServiceType.ViewP60;
-                case ESSClientEmployment.ServicesEnum.ViewPayslip: return ServiceType.ViewPayslip;
-                // Any service value without its own case, including one added to the client enum
-                // later, becomes UpdatePersonalDetails, so the export always gets a ServiceType
-                // and never fails here.
-                default: return ServiceType.UpdatePersonalDetails;
+                case ESSClientEmployment.ServicesEnum.Payslips: return ServiceType.Payslips;
+                case ESSClientEmployment.ServicesEnum.P60: return ServiceType.Documents;
+                // Any other service value, including one added to the client enum later, becomes
+                // HR, so the export always gets a ServiceType and never fails here.
+                default: return ServiceType.HR;
             }
         }
     }

@@ -20,41 +20,40 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices;
 internal static class EssClientExportDocumentMapping
 {
     /// <summary>
-    /// Any period without a portal counterpart becomes Unknown rather than throwing.
+    /// Any period without a portal counterpart is sent as none rather than throwing.
     /// </summary>
-    private static PaymentPeriodEnum MapPaymentPeriod(EmployeePaymentPeriod value)
+    private static PaymentPeriodEnum? MapPaymentPeriod(EmployeePaymentPeriod value)
         => value switch
         {
-            EmployeePaymentPeriod.Weekly => PaymentPeriodEnum.Weekly,
-            EmployeePaymentPeriod.Monthly => PaymentPeriodEnum.Monthly,
-            EmployeePaymentPeriod.TwoWeekly => PaymentPeriodEnum.TwoWeekly,
-            EmployeePaymentPeriod.FourWeekly => PaymentPeriodEnum.FourWeekly,
-            _ => PaymentPeriodEnum.Unknown
+            EmployeePaymentPeriod.Weekly => PaymentPeriodEnum.WEEKLY,
+            EmployeePaymentPeriod.Monthly => PaymentPeriodEnum.MONTHLY,
+            EmployeePaymentPeriod.Fortnightly => PaymentPeriodEnum.FORTNIGHTLY,
+            EmployeePaymentPeriod.FourWeekly => PaymentPeriodEnum.FOURWEEKLY,
+            _ => null
         };
 
     /// <summary>
-    /// Fps maps to FasterPayment; any other method becomes Unknown rather than throwing.
+    /// A credit transfer (faster payment) goes as CREDITTRANSFER; any other method without a portal
+    /// counterpart is sent as none rather than throwing.
     /// </summary>
-    private static PaymentMethodEnum MapPaymentMethod(EmployeePaymentMethod value)
+    private static PaymentMethodEnum? MapPaymentMethod(EmployeePaymentMethod value)
         => value switch
         {
-            EmployeePaymentMethod.Fps => PaymentMethodEnum.FasterPayment,
+            EmployeePaymentMethod.CreditTransfer => PaymentMethodEnum.CREDITTRANSFER,
             EmployeePaymentMethod.Bacs => PaymentMethodEnum.BACS,
-            EmployeePaymentMethod.Chaps => PaymentMethodEnum.CHAPS,
-            EmployeePaymentMethod.Cheque => PaymentMethodEnum.Cheque,
-            EmployeePaymentMethod.Cash => PaymentMethodEnum.Cash,
-            _ => PaymentMethodEnum.Unknown
+            EmployeePaymentMethod.Cheque => PaymentMethodEnum.CHEQUE,
+            EmployeePaymentMethod.Cash => PaymentMethodEnum.CASH,
+            _ => null
         };
 
     /// <summary>
-    /// Only Published survives as published; every other publish status is sent as Deleted, so a
-    /// new status value would remove the payslip from the portal.
+    /// Only PUBLISHED is sent as published; every other publish status is sent as pending.
     /// </summary>
     private static StatusEnum MapPayslipStatus(ExportDocumentPublishStatus value)
         => value switch
         {
-            ExportDocumentPublishStatus.Published => StatusEnum.Published,
-            _ => StatusEnum.Deleted
+            ExportDocumentPublishStatus.PUBLISHED => StatusEnum.PUBLISHED,
+            _ => StatusEnum.PENDING
         };
 
 
@@ -256,7 +255,7 @@ internal static class EssClientExportDocumentMapping
             p60.PreviousEmploymentTaxDeducted.RoundDecimal(),
             p60.PublishedOn,
             p60.SharedParental.RoundDecimal(),
-            p60.Status,
+            (CreateP60Request.StatusEnum)p60.Status,
             Convert.ToInt32(p60.StudentLoanDeductions),
             p60.TaxYearId,
             p60.TotalForYearEmploymentPay.RoundDecimal(),

@@ -58,8 +58,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
                     // page size to the service.
                     var response = await _employmentApiClient.CoreCompaniesCompanyIdEmploymentsGetAsyncWithHttpInfo(
                         companyId,
-                        token: token,
-                        pageSize: _options.Value?.DownloadPageSize,
+                        authorization: token,
+                        maxPageSize: _options.Value?.DownloadPageSize,
                         nextToken: nextToken);
 
                     // Any non-200 page abandons the whole listing: records already gathered from
@@ -112,7 +112,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
 
                     var response = await _employmentApiClient.CoreCompaniesCompanyIdEmploymentsPostAsyncWithHttpInfo(
                         request,
-                        token: token,
+                        authorization: token,
                         companyId: companyId);
 
                     // The stored record is mapped from the service response rather than from the
@@ -181,7 +181,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
                     // Updates the employment (PATCH method)
                     await _employmentApiClient.CoreCompaniesCompanyIdEmploymentsEmploymentIdPatchAsyncWithHttpInfo(
                         request,
-                        token: token,
+                        authorization: token,
                         companyId: companyId,
                         employment.EmploymentId.ToString("D").ToLowerInvariant());
 
@@ -242,7 +242,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
                 // Adds the employment service (POST method)
                 await _employmentApiClient.CoreCompaniesCompanyIdEmploymentsEmploymentIdServicesPostAsyncWithHttpInfo(
                          request,
-                         token: token,
+                         authorization: token,
                          companyId: companyId,
                          employment.EmploymentId.ToString("D").ToLowerInvariant());
             }
@@ -458,23 +458,13 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
             {
                 switch (serviceType.Value)
                 {
-                    case ServiceType.Import:
-                        return AddEmploymentServiceRequest.ServiceEnum.Task1;
                     case ServiceType.Documents:
-                        return AddEmploymentServiceRequest.ServiceEnum.Task3;
-                    case ServiceType.Ess:
-                        return AddEmploymentServiceRequest.ServiceEnum.Task0;
-                    case ServiceType.Both:
-                        return AddEmploymentServiceRequest.ServiceEnum.Task3;
-                    case ServiceType.Support:
-                        return AddEmploymentServiceRequest.ServiceEnum.Task2;
-                    case ServiceType.Payment:
-                        return AddEmploymentServiceRequest.ServiceEnum._4;
+                        return AddEmploymentServiceRequest.ServiceEnum.P60;
                 }
             }
 
-            // Default when no service is specified
-            return AddEmploymentServiceRequest.ServiceEnum.Task1;
+            // Default when no service, or one without its own case, is specified
+            return AddEmploymentServiceRequest.ServiceEnum.CONTRACTOR;
         }
     }
 }

@@ -276,9 +276,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
                     {
                         UUID = p.Id,
                         EmailAddress = p.Email,
-                        Status = HRUserStatus.Added,
-                        IsHRUser = personGroup != null && personGroup.Any(x => x.Application.GetValueOrDefault() == PersonGroup.ApplicationEnum.ESSMANAGER && x.GroupName.Equals("manager", StringComparison.InvariantCultureIgnoreCase)),
-                        IsPayslipsUser = personGroup != null && personGroup.Any(x => x.Application.GetValueOrDefault() == PersonGroup.ApplicationEnum.EPAY && x.GroupName.Equals("manager", StringComparison.InvariantCultureIgnoreCase))
+                        Status = HRUserStatus.ExistsInService,
+                        IsHRUser = personGroup != null && personGroup.Any(x => x.Application.GetValueOrDefault() == PersonGroup.ApplicationEnum.Cake && x.GroupName.Equals("manager", StringComparison.InvariantCultureIgnoreCase)),
+                        IsPayslipsUser = personGroup != null && personGroup.Any(x => x.Application.GetValueOrDefault() == PersonGroup.ApplicationEnum.Payslips && x.GroupName.Equals("manager", StringComparison.InvariantCultureIgnoreCase))
                     };
 
                     users.Add(person);
@@ -375,7 +375,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
                     // catch. Other exceptions still surface through the await.
                     try
                     {
-                        ApiResponse<object> response = _payslipsApiClient.PayslipsCompaniesCompanyIdPayslipsPostWithHttpInfo(requestBody, authorisationToken, companyId);
+                        var response = _payslipsApiClient.PayslipsCompaniesCompanyIdPayslipsPostWithHttpInfo(requestBody, authorisationToken, companyId);
                         if (response.StatusCode == 201)
                         {
                             result.Succeeded = true;
@@ -776,7 +776,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
                 {
                     // Enum.GetName gives null for a status code that has no HttpStatusCode member,
                     // so the message can end with an empty name.
-                    return Result.Fail<IList<OnlineP60>>($"Failed to retrieve P60s: {listP60Response.StatusCode} - {Enum.GetName(typeof(HttpStatusCode), listP60Response.StatusCode)}", null);
+                    return Result.Fail<IList<OnlineP60>>(new[] { $"Failed to retrieve P60s: {listP60Response.StatusCode} - {Enum.GetName(typeof(HttpStatusCode), listP60Response.StatusCode)}" }, null);
                 }
             } while (!string.IsNullOrEmpty(nextToken));
 
@@ -819,7 +819,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
                                 IEnumerable<OnlineP60> failedP60s = p60s.Where(f => conflictData.Contains(DataConditioning.ToGuid(f.Id)));
                                 // On a conflict, Data holds only the P60s whose ids were reported
                                 // as conflicting.
-                                result = Result.Fail("Conflict", failedP60s.ToList());
+                                result = Result.Fail(new[] { "Conflict" }, failedP60s.ToList());
                             }
                         }
                         else
@@ -903,7 +903,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
                 p60List.Add(p60Request);
             }
 
-            CompanyIdP60sBody requestBody = new CompanyIdP60sBody(suppressEmails, p60List, suppressNotifications);
+            CompanyIdP60sBody requestBody = new CompanyIdP60sBody(suppressEmails, p60List);
             return requestBody;
         }
 
@@ -960,7 +960,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
                         {
                             // A non-200 status or a missing body returns failure, with whatever
                             // years were parsed, which is an empty list here.
-                            result = Result.Fail(string.Format("Failed to retrieve tax years. Status code: {0}", taxYearsResponse.StatusCode), taxYears);
+                            result = Result.Fail(new[] { string.Format("Failed to retrieve tax years. Status code: {0}", taxYearsResponse.StatusCode) }, taxYears);
                         }
                     }
                     catch (ApiException ex)

@@ -51,9 +51,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.EssUtiliti
             if (errorRootObject?.error?.message is null)
             {
                 // In some cases, such as: 503, the ErrorContent containts the full Json result as an escaped string. Here we unencode it ...
-                if (!string.IsNullOrEmpty(apiException.ErrorContent))
+                if (apiException.ErrorContent is string errorContent && !string.IsNullOrEmpty(errorContent))
                 {
-                    var tempError = apiException.ErrorContent.Trim('"');
+                    var tempError = errorContent.Trim('"');
                     // 401 and 403 both report "Forbidden" and drop the descriptor.
                     if (tempError == "Forbidden" || apiException.ErrorCode == 403 || apiException.ErrorCode == 401)
                     {

@@ -24,15 +24,14 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Mapping
                 .ForCtorParam("reference", opt => opt.MapFrom(src => src.EmployeeReference.ToString(CultureInfo.InvariantCulture)))
                 .ForCtorParam("niNumber", opt => opt.MapFrom(src => src.NiNumber))
                 .ForCtorParam("email", opt => opt.MapFrom(src => src.Email))
-                .ForCtorParam("isEmailEnabled", opt => opt.MapFrom(src => true))
                 .ForCtorParam("payFrequency", opt => opt.MapFrom(src => MapUpdateRequestPayFrequencies(src.PayFrequency)))
                 .ForCtorParam("director", opt => opt.MapFrom(src => src.Director))
                 .ForCtorParam("deptRef", opt => opt.MapFrom(src => src.DepartmentReference))
                 .ForCtorParam("deptName", opt => opt.MapFrom(src => src.DepartmentName))
                 .ForCtorParam("costCentreRef", opt => opt.MapFrom(src => src.CostCentreReference))
                 .ForCtorParam("costCentreName", opt => opt.MapFrom(src => src.CostCentreName))
-                .ForCtorParam("employmentStartDate", opt => opt.MapFrom(src => src.StartDate))
-                .ForCtorParam("employmentEndDate", opt => opt.MapFrom(src => src.EndDate))
+                .ForCtorParam("empStartDate", opt => opt.MapFrom(src => src.StartDate))
+                .ForCtorParam("empEndDate", opt => opt.MapFrom(src => src.EndDate))
                 .ForCtorParam("worksNumber", opt => opt.MapFrom(src => src.WorksNumber))
                 .ForCtorParam("dateOfBirth", opt => opt.MapFrom(src => src.DateOfBirth))
                 .ForCtorParam("telephone", opt => opt.MapFrom(src => src.TelephoneNumber))
@@ -45,8 +44,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Mapping
                 .ForCtorParam("addressLine4", opt => opt.MapFrom(src => src.AddressLine4))
                 .ForCtorParam("addressLine5", opt => opt.MapFrom(src => src.AddressLine5))
                 .ForCtorParam("bankName", opt => opt.MapFrom(src => src.BankName))
-                .ForCtorParam("bankAccName", opt => opt.MapFrom(src => src.BankAccountName))
-                .ForCtorParam("bankAccNumber", opt => opt.MapFrom(src => src.BankAccountNumber))
+                .ForCtorParam("bankAccountName", opt => opt.MapFrom(src => src.BankAccountName))
+                .ForCtorParam("bankAccountNumber", opt => opt.MapFrom(src => src.BankAccountNumber))
                 .ForCtorParam("bankSortCode", opt => opt.MapFrom(src => src.BankSortCode))
                 .ForCtorParam("mobilePhone", opt => opt.MapFrom(src => src.MobilePhoneNumber))
                 .ForCtorParam("maritalStatus", opt => opt.MapFrom(src => MapUpdateRequestMaritalStatus(src.MaritalStatus)));
@@ -65,16 +64,12 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Mapping
 
             switch (payFrequency)
             {
-                case EmployeePaymentPeriod.Daily:
-                    return ESSClient.Model.UpdateEmploymentRequest.PayFrequencyEnum.Daily;
                 case EmployeePaymentPeriod.Weekly:
-                    return ESSClient.Model.UpdateEmploymentRequest.PayFrequencyEnum.Weekly;
+                    return ESSClient.Model.UpdateEmploymentRequest.PayFrequencyEnum.WEEKLY;
                 case EmployeePaymentPeriod.Monthly:
-                    return ESSClient.Model.UpdateEmploymentRequest.PayFrequencyEnum.Monthly;
+                    return ESSClient.Model.UpdateEmploymentRequest.PayFrequencyEnum.MONTHLY;
                 case EmployeePaymentPeriod.FourWeekly:
-                    return ESSClient.Model.UpdateEmploymentRequest.PayFrequencyEnum.FourWeekly;
-                case EmployeePaymentPeriod.Annually:
-                    return ESSClient.Model.UpdateEmploymentRequest.PayFrequencyEnum.Annually;
+                    return ESSClient.Model.UpdateEmploymentRequest.PayFrequencyEnum.EVERY_4_WEEK;
                 // Any payment period not listed here is sent as no pay frequency rather than
                 // failing. A value newly added to EmployeePaymentPeriod will therefore reach the
                 // service as null until a case is added for it.
@@ -97,15 +92,13 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Mapping
             switch (maritalStatus)
             {
                 case MaritalStatus.Single:
-                    return ESSClient.Model.UpdateEmploymentRequest.MaritalStatusEnum.Single;
+                    return ESSClient.Model.UpdateEmploymentRequest.MaritalStatusEnum.SINGLE;
                 case MaritalStatus.Married:
-                    return ESSClient.Model.UpdateEmploymentRequest.MaritalStatusEnum.Married;
+                    return ESSClient.Model.UpdateEmploymentRequest.MaritalStatusEnum.MARRIED;
                 case MaritalStatus.Widowed:
-                    return ESSClient.Model.UpdateEmploymentRequest.MaritalStatusEnum.Widowed;
+                    return ESSClient.Model.UpdateEmploymentRequest.MaritalStatusEnum.WIDOWED;
                 case MaritalStatus.Divorced:
-                    return ESSClient.Model.UpdateEmploymentRequest.MaritalStatusEnum.Divorced;
-                case MaritalStatus.CivilPartnership:
-                    return ESSClient.Model.UpdateEmploymentRequest.MaritalStatusEnum.CivilPartnership;
+                    return ESSClient.Model.UpdateEmploymentRequest.MaritalStatusEnum.DIVORCED;
                 // Any marital status not listed here is sent as null rather than failing. New
                 // MaritalStatus values need their own case.
                 default:

@@ -68,8 +68,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Profiles
 
             switch (payFrequency)
             {
-                case Employment.PayFrequencyEnum.Quarterly:
-                    return EmployeePaymentPeriod.Quarterly;
+                case Employment.PayFrequencyEnum.Annually:
+                    return EmployeePaymentPeriod.Annually;
                 case Employment.PayFrequencyEnum.Monthly:
                     return EmployeePaymentPeriod.Monthly;
                 case Employment.PayFrequencyEnum.Weekly:
@@ -106,8 +106,6 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Profiles
                     return MaritalStatus.Divorced;
                 case Employment.MaritalStatusEnum.Widowed:
                     return MaritalStatus.Widowed;
-                case Employment.MaritalStatusEnum.CivilPartnership:
-                    return MaritalStatus.CivilPartnership;
                 // Any marital status value not listed above maps to null, the same as a missing
                 // one. New service values are dropped silently until a case is added here.
                 default:

@@ -23,7 +23,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Profiles
             // members, so each ForMember overwrites the matching ForCtorParam value. Keep both
             // lists identical, or the member expression silently wins.
             CreateMap<EmploymentDto, CreateEmploymentRequest>()
-                .ForCtorParam("suppressEmails", opt => opt.MapFrom(src => src.SuppressEmails))
+                .ForCtorParam("_suppressEmail", opt => opt.MapFrom(src => src.SuppressEmails))
                 .ForCtorParam("id", opt => opt.MapFrom(src => src.EmploymentId.ToString("D").ToLowerInvariant()))
                 .ForCtorParam("firstname", opt => opt.MapFrom(src => src.Forenames))
                 .ForCtorParam("surname", opt => opt.MapFrom(src => src.Surname))
@@ -37,8 +37,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Profiles
                 .ForCtorParam("deptName", opt => opt.MapFrom(src => src.DepartmentName))
                 .ForCtorParam("costCentreRef", opt => opt.MapFrom(src => src.CostCentreReference))
                 .ForCtorParam("costCentreName", opt => opt.MapFrom(src => src.CostCentreName))
-                .ForCtorParam("employmentStartDate", opt => opt.MapFrom(src => src.StartDate))
-                .ForCtorParam("employmentEndDate", opt => opt.MapFrom(src => src.EndDate))
+                .ForCtorParam("empStartDate", opt => opt.MapFrom(src => src.StartDate))
+                .ForCtorParam("empEndDate", opt => opt.MapFrom(src => src.EndDate))
                 .ForCtorParam("worksNumber", opt => opt.MapFrom(src => src.WorksNumber))
                 .ForCtorParam("dateOfBirth", opt => opt.MapFrom(src => src.DateOfBirth))
                 .ForCtorParam("telephone", opt => opt.MapFrom(src => src.TelephoneNumber))
@@ -51,12 +51,12 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Profiles
                 .ForCtorParam("addressLine4", opt => opt.MapFrom(src => src.AddressLine4))
                 .ForCtorParam("addressLine5", opt => opt.MapFrom(src => src.AddressLine5))
                 .ForCtorParam("bankName", opt => opt.MapFrom(src => src.BankName))
-                .ForCtorParam("bankAccName", opt => opt.MapFrom(src => src.BankAccountName))
-                .ForCtorParam("bankAccNumber", opt => opt.MapFrom(src => src.BankAccountNumber))
+                .ForCtorParam("bankAccountName", opt => opt.MapFrom(src => src.BankAccountName))
+                .ForCtorParam("bankAccountNumber", opt => opt.MapFrom(src => src.BankAccountNumber))
                 .ForCtorParam("bankSortCode", opt => opt.MapFrom(src => src.BankSortCode))
                 .ForCtorParam("mobilePhone", opt => opt.MapFrom(src => src.MobilePhoneNumber))
                 .ForCtorParam("maritalStatus", opt => opt.MapFrom(src => MapCreateRequestMaritalStatus(src.MaritalStatus)))
-                .ForMember(opt => opt.SuppressEmails, opt => opt.MapFrom(src => src.SuppressEmails))
+                .ForMember(opt => opt.SuppressEmail, opt => opt.MapFrom(src => src.SuppressEmails))
                 .ForMember(opt => opt.Id, opt => opt.MapFrom(src => src.EmploymentId.ToString("D").ToLowerInvariant()))
                 .ForMember(opt => opt.Firstname, opt => opt.MapFrom(src => src.Forenames))
                 .ForMember(opt => opt.Surname, opt => opt.MapFrom(src => src.Surname))
@@ -104,15 +104,11 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Profiles
             switch (payFrequency.Value)
             {
                 case EmployeePaymentPeriod.Weekly:
-                    return CreateEmploymentRequestPayFrequency.W1;
+                    return CreateEmploymentRequestPayFrequency.WEEKLY;
                 case EmployeePaymentPeriod.FourWeekly:
-                    return CreateEmploymentRequestPayFrequency.W4;
+                    return CreateEmploymentRequestPayFrequency.EVERY_4_WEEK;
                 case EmployeePaymentPeriod.Monthly:
-                    return CreateEmploymentRequestPayFrequency.M1;
-                case EmployeePaymentPeriod.Quarterly:
-                    return CreateEmploymentRequestPayFrequency.MQ;
-                case EmployeePaymentPeriod.Annually:
-                    return CreateEmploymentRequestPayFrequency.A1;
+                    return CreateEmploymentRequestPayFrequency.MONTHLY;
                 // Periods not listed above fall through to null. Add a case here when the service
                 // should receive a new period.
                 default:
@@ -131,18 +127,12 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Profiles
 
             switch (maritalStatus.Value)
             {
-                // Unknown is passed through as the service's own Unknown value, not turned into
-                // null. Only a missing input or an unlisted value becomes null.
-                case MaritalStatus.Unknown:
-                    return CreateEmploymentRequest.MaritalStatusEnum.Unknown;
-                case MaritalStatus.MarriedCouple:
-                    return CreateEmploymentRequest.MaritalStatusEnum.MarriedCouple;
-                case MaritalStatus.SingleParent:
-                    return CreateEmploymentRequest.MaritalStatusEnum.SingleParent;
+                case MaritalStatus.Married:
+                    return CreateEmploymentRequest.MaritalStatusEnum.MARRIED;
                 case MaritalStatus.Single:
-                    return CreateEmploymentRequest.MaritalStatusEnum.Single;
-                case MaritalStatus.Widower:
-                    return CreateEmploymentRequest.MaritalStatusEnum.Widower;
+                    return CreateEmploymentRequest.MaritalStatusEnum.SINGLE;
+                case MaritalStatus.Widowed:
+                    return CreateEmploymentRequest.MaritalStatusEnum.WIDOWED;
                 // Any marital status without a case here is sent as null rather than failing the
                 // mapping.
                 default:

@@ -25,9 +25,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Profiles
       this.CreateMap<Person, EmploymentDto>()
           .ForMember(dest => dest.Forenames, opt => opt.MapFrom(src => src.Forename))
           .ForMember(dest => dest.Surname, opt => opt.MapFrom(src => src.Surname))
-          .ForMember(dest => dest.Email, opt => opt
-                                                .PreCondition(src => src.EmailAddresses != null && src.EmailAddresses.FirstOrDefault(email => email.Name == CommonNames.OnlineServiceEmail) != null)
-                                                .MapFrom(src => src.EmailAddresses.FirstOrDefault(email => email.Name == CommonNames.OnlineServiceEmail).Value))
+          .ForMember(dest => dest.Email, opt => { opt.PreCondition(src => src.EmailAddresses != null && src.EmailAddresses.FirstOrDefault(email => email.Name == CommonNames.OnlineServiceEmail) != null);
+                                                opt.MapFrom(src => src.EmailAddresses.FirstOrDefault(email => email.Name == CommonNames.OnlineServiceEmail).Value); })
           .ForMember(dest => dest.EmploymentId, opt => opt.MapFrom(src => src.Id))
           .ForMember(dest => dest.RtiPayrollId, opt =>
           {
@@ -49,7 +48,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Profiles
             opt.PreCondition(src => src.Employments != null && src.Employments.FirstOrDefault() != null);
             // Any director status other than No counts as a director, so adding a new
             // DirectorStatus value makes it map to true unless this test changes.
-            opt.MapFrom(src => (src.Employments.FirstOrDefault().DirectorStatus != DirectorStatus.No));
+            opt.MapFrom(src => (src.Employments.FirstOrDefault().DirectorStatus != DirectorStatus.NonDirector));
           })
           .ForMember(dest => dest.DepartmentReference, opt =>
           {
@@ -95,56 +94,47 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Profiles
           })
           .ForMember(dest => dest.DateOfBirth, opt => opt.MapFrom(src => src.DateOfBirth))
           .ForMember(dest => dest.TelephoneNumber, opt =>
-                                                 opt
-                                                 .PreCondition(src => src.TelephoneNumbers != null && src.TelephoneNumbers.FirstOrDefault(t => t.Name == CommonNames.PersonalTelephone) != null)
-                                                 .MapFrom(src => src.TelephoneNumbers.FirstOrDefault(t => t.Name == CommonNames.PersonalTelephone).Value))
+                                                 { opt.PreCondition(src => src.TelephoneNumbers != null && src.TelephoneNumbers.FirstOrDefault(t => t.Name == CommonNames.PersonalTelephone) != null);
+                                                 opt.MapFrom(src => src.TelephoneNumbers.FirstOrDefault(t => t.Name == CommonNames.PersonalTelephone).Value); })
           .ForMember(dest => dest.Country, opt =>
-                                                opt
-                                                .PreCondition(src => src.Addresses != null && src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)) != null)
-                                                .MapFrom(src => ISOCountryCodeHelper.GetCountryCodeFromString(src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)).CountryCode)))
+                                                { opt.PreCondition(src => src.Addresses != null && src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)) != null);
+                                                opt.MapFrom(src => ISOCountryCodeHelper.GetCountryCodeFromString(src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)).CountryCode)); })
           .ForMember(dest => dest.WageVerificationOptOut, opt =>
-                                                opt
-                                                .PreCondition(src => src.WageVerificationStatus != null)
-                                                .MapFrom(src => !src.WageVerificationStatus))
+                                                { opt.PreCondition(src => src.WageVerificationStatus != null);
+                                                opt.MapFrom(src => !src.WageVerificationStatus); })
           .ForMember(dest => dest.Postcode, opt =>
-                                                opt
-                                                .PreCondition(src => src.Addresses != null && src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)) != null)
-                                                .MapFrom(src => src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)).Postcode))
+                                                { opt.PreCondition(src => src.Addresses != null && src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)) != null);
+                                                opt.MapFrom(src => src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)).Postcode); })
           .ForMember(dest => dest.AddressLine1, opt =>
-                                                opt
-                                                .PreCondition(src => src.Addresses != null && src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)) != null)
-                                                .MapFrom(src => src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)).Line1))
+                                                { opt.PreCondition(src => src.Addresses != null && src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)) != null);
+                                                opt.MapFrom(src => src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)).Line1); })
           .ForMember(dest => dest.AddressLine2, opt =>
-                                                opt
-                                                .PreCondition(src => src.Addresses != null && src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)) != null)
-                                                .MapFrom(src => src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)).Line2))
+                                                { opt.PreCondition(src => src.Addresses != null && src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)) != null);
+                                                opt.MapFrom(src => src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)).Line2); })
           .ForMember(dest => dest.AddressLine3, opt =>
-                                                opt
-                                                .PreCondition(src => src.Addresses != null && src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)) != null)
-                                                .MapFrom(src => src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)).Line3))
+                                                { opt.PreCondition(src => src.Addresses != null && src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)) != null);
+                                                opt.MapFrom(src => src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)).Line3); })
           .ForMember(dest => dest.AddressLine4, opt =>
-                                                opt
-                                                .PreCondition(src => src.Addresses != null && src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)) != null)
-                                                .MapFrom(src => src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)).Line4))
+                                                { opt.PreCondition(src => src.Addresses != null && src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)) != null);
+                                                opt.MapFrom(src => src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)).Line4); })
           .ForMember(dest => dest.AddressLine5, opt =>
-                                                opt
-                                                .PreCondition(src => src.Addresses != null && src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)) != null)
-                                                .MapFrom(src => src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)).Line5))
+                                                { opt.PreCondition(src => src.Addresses != null && src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)) != null);
+                                                opt.MapFrom(src => src.Addresses.FirstOrDefault(a => !string.IsNullOrWhiteSpace(a.Line1)).Line5); })
            .ForMember(dest => dest.BankName, opt =>
-                                                 opt.PreCondition(src => src.BankAccounts != null && (src.BankAccounts?.FirstOrDefault()?.Bank) != null)
-                                                 .MapFrom(src => src.BankAccounts.FirstOrDefault().Bank.Name))
+                                                 { opt.PreCondition(src => src.BankAccounts != null && (src.BankAccounts?.FirstOrDefault()?.Bank) != null);
+                                                 opt.MapFrom(src => src.BankAccounts.FirstOrDefault().Bank.Name); })
             .ForMember(dest => dest.BankAccountName, opt =>
-                                                 opt.PreCondition(src => src.BankAccounts != null && (src.BankAccounts?.FirstOrDefault()) != null)
-                                                 .MapFrom(src => src.BankAccounts.FirstOrDefault().Name))
+                                                 { opt.PreCondition(src => src.BankAccounts != null && (src.BankAccounts?.FirstOrDefault()) != null);
+                                                 opt.MapFrom(src => src.BankAccounts.FirstOrDefault().Name); })
             .ForMember(dest => dest.BankAccountNumber, opt =>
-                                                 opt.PreCondition(src => src.BankAccounts != null && (src.BankAccounts?.FirstOrDefault()) != null)
-                                                 .MapFrom(src => src.BankAccounts.FirstOrDefault().AccountNumber))
+                                                 { opt.PreCondition(src => src.BankAccounts != null && (src.BankAccounts?.FirstOrDefault()) != null);
+                                                 opt.MapFrom(src => src.BankAccounts.FirstOrDefault().AccountNumber); })
             .ForMember(dest => dest.BankSortCode, opt =>
-                                                 opt.PreCondition(src => src.BankAccounts != null && (src.BankAccounts?.FirstOrDefault()) != null)
-                                                 .MapFrom(src => src.BankAccounts.FirstOrDefault().SortCode))
+                                                 { opt.PreCondition(src => src.BankAccounts != null && (src.BankAccounts?.FirstOrDefault()) != null);
+                                                 opt.MapFrom(src => src.BankAccounts.FirstOrDefault().SortCode); })
           .ForMember(dest => dest.MobilePhoneNumber, opt =>
-                                                 opt.PreCondition(src => src.TelephoneNumbers != null && src.TelephoneNumbers.FirstOrDefault(t => t.Name == CommonNames.MobileTelephone) != null)
-                                                 .MapFrom(src => src.TelephoneNumbers.FirstOrDefault(t => t.Name == CommonNames.MobileTelephone).Value))
+                                                 { opt.PreCondition(src => src.TelephoneNumbers != null && src.TelephoneNumbers.FirstOrDefault(t => t.Name == CommonNames.MobileTelephone) != null);
+                                                 opt.MapFrom(src => src.TelephoneNumbers.FirstOrDefault(t => t.Name == CommonNames.MobileTelephone).Value); })
           .ForMember(dest => dest.MaritalStatus, opt => opt.MapFrom(src => src.MaritalStatus));
     }
   }

@@ -14,20 +14,12 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Utilities
         {
             switch (value)
             {
-                case Common.ServiceType.RTI:
-                    return RemoveEmploymentServiceRequest.ServiceEnum.RTI;
-                case Common.ServiceType.Pension:
-                    return RemoveEmploymentServiceRequest.ServiceEnum.Pensions;
-                case Common.ServiceType.Savings:
-                    // Savings is sent as StudentLoans.
-                    return RemoveEmploymentServiceRequest.ServiceEnum.StudentLoans;
-                case Common.ServiceType.ClassOne:
-                    return RemoveEmploymentServiceRequest.ServiceEnum.ClassOne;
-                case Common.ServiceType.EHT:
-                    return RemoveEmploymentServiceRequest.ServiceEnum.EHT;
+                case Common.ServiceType.Documents:
+                    return RemoveEmploymentServiceRequest.ServiceEnum.P60;
                 default:
-                    // Any unlisted service type falls back to RTI instead of throwing.
-                    return RemoveEmploymentServiceRequest.ServiceEnum.RTI;
+                    // Any unlisted service type falls back to the first service instead of
+                    // throwing.
+                    return RemoveEmploymentServiceRequest.ServiceEnum.CONTRACTOR;
             }
         }
     }
