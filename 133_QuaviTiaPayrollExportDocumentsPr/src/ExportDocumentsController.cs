@@ -29,11 +29,11 @@ namespace QuaviTia.Payroll.ExportDocuments.Presentation
 
 		/// <summary>
 		/// This flag is static, so every controller instance in the process shares one value. It
-		/// starts as Registering, moves from NewCompany to CompanyRegistered only in
-		/// StartCompanyRegistrationAsync, and goes back to Registering in
+		/// starts as InProgress, moves from NotStarted to Complete only in
+		/// StartCompanyRegistrationAsync, and goes back to InProgress in
 		/// SetCompanyRegistrationSettingsAsync. Nothing here reads it back.
 		/// </summary>
-		private static HRSetupStatus _cakeSetupSettings = HRSetupStatus.Registering;
+		private static HRSetupStatus _cakeSetupSettings = HRSetupStatus.InProgress;
 
 		public ExportDocumentsController(IMapper mapper, IUnitOfWorkProvider unitOfWorkProvider, ISessionSettings sessionSettings, Microsoft.Extensions.Options.IOptions<IExportDocumentsOptions> options)
 		{
@@ -57,12 +57,11 @@ namespace QuaviTia.Payroll.ExportDocuments.Presentation
 				{
 					var response = await unitOfWork.Mediator.Send(request, System.Threading.CancellationToken.None);
 
-					// Only a NewCompany value advances. Registering, CompanyRegistered or any
-					// other status stays as it is, whether the registration response succeeded or
-					// not.
-					if (_cakeSetupSettings == HRSetupStatus.NewCompany)
+					// Only a NotStarted value advances. InProgress, Complete or any other status
+					// stays as it is, whether the registration response succeeded or not.
+					if (_cakeSetupSettings == HRSetupStatus.NotStarted)
 					{
-						_cakeSetupSettings = HRSetupStatus.CompanyRegistered;
+						_cakeSetupSettings = HRSetupStatus.Complete;
 					}
 					return new Result
 					{
@@ -94,9 +93,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Presentation
 				}
 				catch (Exception ex)
 				{
-					// A thrown exception reports UnexpectedFailure as the status, so callers
+					// A thrown exception reports Error as the status, so callers
 					// always get a status value.
-					return new Result<HRSetupStatus> { Succeeded = false, Messages = new List<string> { ex.Message }, Data = HRSetupStatus.UnexpectedFailure };
+					return new Result<HRSetupStatus> { Succeeded = false, Messages = new List<string> { ex.Message }, Data = HRSetupStatus.Error };
 				}
 			}
 		}
@@ -146,9 +145,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Presentation
 				{
 					var response = await unitOfWork.Mediator.Send(request, System.Threading.CancellationToken.None);
 
-					// This resets to Registering whenever the mediator call returns, even if
+					// This resets to InProgress whenever the mediator call returns, even if
 					// response.Succeeded is false. It does not run when Send throws.
-					_cakeSetupSettings = HRSetupStatus.Registering;
+					_cakeSetupSettings = HRSetupStatus.InProgress;
 					return new Result
 					{
 						Succeeded = response.Succeeded,
@@ -581,7 +580,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Presentation
 					// whatever documents are uploaded later. suppressNotifications is not passed
 					// on here.
 					var uploadRequest = new UploadEmploymentsToWebServiceRequest(employeeReferences, suppressEmails,
-						new List<ServiceType> { ServiceType.PayslipService, ServiceType.P60Service },
+						new List<ServiceType> { ServiceType.Payslips, ServiceType.Documents },
 						_sessionSettings.CompanyId, authenticationToken);
 					var uploadResponse = await unitOfWork.Mediator.Send(uploadRequest, System.Threading.CancellationToken.None);
 					result.Succeeded = uploadResponse.Succeeded;
@@ -761,7 +760,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Presentation
 					{
 						foreach(OnlinePayslip payslip in onlinePayslips.Payslips)
 						{
-							payslip.Status = ExportDocumentPublishStatus.Published;
+							payslip.Status = ExportDocumentPublishStatus.PUBLISHED;
 							payslip.PublishedDate = DateTime.Today;
 						}
 					}
@@ -816,7 +815,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Presentation
 				}
 				catch (Exception ex)
 				{
-					result = ex.ToFailure<OnlineP60s>();
+					result = ExceptionResult<OnlineP60s>.FromException(ex);
 				}
 				return result;
 			}

@@ -66,6 +66,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Presentation
             container.Register<IIdCacheOperations, IdCacheOperations>();
             container.Register<IDataPreparationOperations, ReportingHostDataPreparationOperations>();            
             container.Register<IExportDocumentsEmployeeOperations, EssClientExportDocumentsEmployeeOperations>();
+            container.Register<PayloadLogger>();
             // Must run before anything resolves the web service API clients, because their
             // delegates resolve these options. Ordering among the Register calls themselves does
             // not matter, since resolution is deferred until first use.
@@ -112,6 +113,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Presentation
             container.Register<IRequestHandler<UploadP60sRequest, UploadP60sResponse>, UploadP60sHandler>();
             container.Register<IRequestHandler<UploadEmploymentsToWebServiceRequest, UploadEmploymentsToWebServiceResponse>, UploadEmploymentsToWebServiceHandler>();
             container.Register<IRequestHandler<UpdateCompanyDetailsOnWebServiceRequest, UpdateCompanyDetailsOnWebServiceResponse>, UpdateCompanyDetailsOnWebServiceHandler>();
+            container.Register<IRequestHandler<FilterAddedAndFailedUsersRequest, FilterAddedAndFailedUsersResponse>, FilterAddedAndFailedUsersHandler>();
         }
 
         /// <summary>
