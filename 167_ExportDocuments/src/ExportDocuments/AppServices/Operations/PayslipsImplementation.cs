@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.Services.AppServices.Extensions;
 using Common.Services.Extensions;
 using ExportDocuments.AppServices.Interfaces;
 using ExportDocuments.AppServices.Interfaces.DTOs;
-using ExportDocuments.AppServices.Interfaces.DTOs.Configuration;
 using ExportDocuments.AppServices.Interfaces.Enums;
 using ExportDocuments.AppServices.Mappers;
-using ExportDocuments.AppServices.Resources;
 using ExportDocuments.AppServices.Service.ESS;
 using ExportDocuments.AppServices.Service.ESS.Interfaces;
 using ExportDocuments.DomainServices.Interfaces;
@@ -80,7 +77,7 @@ namespace ExportDocuments.AppServices.Operations
         /// Groups payslips by Uuid, so every projection sharing one Uuid is mapped together into a
         /// single Payslip.
         /// </summary>
-        internal override List<Payslip> GetData(List<int> employeeReferences, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.View, DateTime? publishDate = null)
+        internal override List<Payslip> GetData(List<int> employeeReferences, ExportDocumentPublishStatus payslipStatus = ExportDocumentPublishStatus.PUBLISHED, DateTime? publishDate = null)
         {
             var employees = employeeReferences.ToArray();
 
@@ -237,18 +234,18 @@ namespace ExportDocuments.AppServices.Operations
         }
 
         /// <summary>
-        /// An unmapped status falls back to View, the same value as the GetData default.
+        /// An unmapped status falls back to PUBLISHED, the same value as the GetData default.
         /// </summary>
         private ESSClient.Model.Payslip.StatusEnum MapSdkStatusEnumToEssClient(ExportDocumentPublishStatus sdkStatus)
         {
             switch (sdkStatus)
             {
-                case ExportDocumentPublishStatus.View:
-                    return ESSClient.Model.Payslip.StatusEnum.View;
-                case ExportDocumentPublishStatus.Print:
-                    return ESSClient.Model.Payslip.StatusEnum.Print;
+                case ExportDocumentPublishStatus.PUBLISHED:
+                    return ESSClient.Model.Payslip.StatusEnum.PUBLISHED;
+                case ExportDocumentPublishStatus.PENDING:
+                    return ESSClient.Model.Payslip.StatusEnum.PENDING;
                 default:
-                    return ESSClient.Model.Payslip.StatusEnum.View;
+                    return ESSClient.Model.Payslip.StatusEnum.PUBLISHED;
             }
         }
     }
