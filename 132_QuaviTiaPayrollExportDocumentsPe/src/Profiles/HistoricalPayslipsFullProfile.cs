@@ -4,6 +4,7 @@ using System;
 using AutoMapper;
 using QuaviTia.Payroll.ExportDocuments.Domain.Model;
 using QuaviTia.Payroll.Persistence.Models;
+using QuaviTia.Payroll.Common;
 
 #endregion
 
@@ -20,8 +21,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Profiles
                 .ForMember(c => c.Id, opt => opt.MapFrom(sg => Guid.Parse(sg.EmployeeUUID)))
                 .ForMember(c => c.PayslipUUID, opt => opt.MapFrom(sg => sg.PayslipUUID))                
                 .ForMember(c => c.Reference, opt => opt.MapFrom(sg => sg.Reference))
-                .ForMember(c => c.PaymentPeriod, opt => opt.MapFrom(sg => sg.PaymentPeriod))
-                .ForMember(c => c.PaymentMethod, opt => opt.MapFrom(sg => sg.PaymentMethod));
+                .ForMember(c => c.PaymentPeriod, opt => opt.MapFrom(sg => EnumHelper.GetValueFromDescription<EmployeePaymentPeriod>(sg.PaymentPeriod)))
+                .ForMember(c => c.PaymentMethod, opt => opt.MapFrom(sg => EnumHelper.GetValueFromDescription<EmployeePaymentMethod>(sg.PaymentMethod)));
 
             // Same-type map for copying full details objects through AutoMapper.
             CreateMap<HistoricalPayslipsFullDetails, HistoricalPayslipsFullDetails>();

@@ -3,6 +3,7 @@ using CalbeTro.Payroll.Business.Reporting;
 using QuaviTia.Payroll.ExportDocuments.Domain.Model;
 using QuaviTia.Payroll.Persistence.Models;
 using System;
+using QuaviTia.Payroll.Common;
 
 namespace QuaviTia.Payroll.ExportDocuments.Persistence.Profiles
 {
@@ -17,8 +18,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Profiles
                 .ForMember(c => c.Id, opt => opt.MapFrom(sg => Guid.Parse(sg.Uuid)))
                 .ForMember(c => c.PayslipUUID, opt => opt.MapFrom(sg => sg.PayslipUUID))
                 .ForMember(c => c.Reference, opt => opt.MapFrom(sg => sg.Reference))
-                .ForMember(c => c.PaymentPeriod, opt => opt.MapFrom(sg => sg.PaymentPeriod))
-                .ForMember(c => c.PaymentMethod, opt => opt.MapFrom(sg => sg.PaymentMethod))
+                .ForMember(c => c.PaymentPeriod, opt => opt.MapFrom(sg => EnumHelper.GetValueFromDescription<EmployeePaymentPeriod>(sg.PaymentPeriod)))
+                .ForMember(c => c.PaymentMethod, opt => opt.MapFrom(sg => EnumHelper.GetValueFromDescription<EmployeePaymentMethod>(sg.PaymentMethod)))
                 .ForMember(c => c.Forename, opt => opt.MapFrom(sg => sg.Forename))
                 .ForMember(c => c.Surname, opt => opt.MapFrom(sg => sg.Surname))
                 .ForMember(c => c.TotalGross, opt => opt.MapFrom(sg => sg.TotalGross))

@@ -2,6 +2,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Presentation.Options
 {
     using Common.Interfaces;
     using ExportDocuments.Infrastructure.Interfaces;
+    using QuaviTia.Services.CloudID;
 
     /// <summary>
     /// Default settings for the online documents service, used when configuration supplies no
@@ -35,7 +36,11 @@ namespace QuaviTia.Payroll.ExportDocuments.Presentation.Options
 
         public int                  DownloadPageSize { get; set; } = 250;
 
-        public string               ServiceUrl { get; set; } = @"https://docs-host.example/cloud-connected/api/v1/";
+        /// <summary>
+        /// The ESS API, as the online services' settings name it (the CloudID section of the
+        /// payroll's settings file in DEV, the live address otherwise).
+        /// </summary>
+        public string               ServiceUrl { get; set; } = RuntimeSettings.Instance.ServiceUrl;
 
         /// <summary>
         /// A public field rather than a property, so binders that only set properties leave it

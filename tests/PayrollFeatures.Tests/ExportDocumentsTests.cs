@@ -1,0 +1,120 @@
+using System;
+using System.Linq;
+using ESSClient.Api;
+using ESSClient.Model;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using QuaviTia.Payroll.ExportDocuments.Domain.Enums;
+using QuaviTia.Payroll.ExportDocuments.Presentation;
+using QuaviTia.Payroll.Persistence.Models;
+
+namespace PayrollFeatures.Tests
+{
+    /// <summary>
+    /// Online payslips: the export documents controller, as the payroll API hands it out, uploads
+    /// the current payslips of the company database to the ESS portal stand-in.
+    /// </summary>
+    [TestClass]
+    public class ExportDocumentsTests
+    {
+        private const string Token = "Bearer signed-in";
+
+        private CompanyDatabase _company;
+        private Guid _payslipUuid;
+
+        [TestInitialize]
+        public void CreateCompany()
+        {
+            _company = new CompanyDatabase();
+            _payslipUuid = Guid.NewGuid();
+            using (var context = _company.Open())
+            {
+                // The payroll's view of the current payslips, one row per payment line.
+                context.ViewOnlinePayslips.Add(new ViewOnlinePayslips
+                {
+                    Uuid = _company.EmployeeUuid.ToString("B").ToUpperInvariant(),
+                    Paye = "123/A456",
+                    ProcessPeriod = 2,
+                    Reference = CompanyDatabase.Employee,
+                    PayslipUUID = _payslipUuid.ToString("D"),
+                    ProcessDate = new DateTime(2024, 5, 31),
+                    Forename = "Ann",
+                    Surname = "Quennell",
+                    Line1 = "1 High Street",
+                    Postcode = "NE1 1AA",
+                    Ni = "AB123456C",
+                    TaxCode = "1257L",
+                    PaymentMethod = "BACS",
+                    PaymentPeriod = "Monthly",
+                    TotalGross = 2500,
+                    Taxpaid = 291.4,
+                    NationalInsurance = 179.32,
+                    RndNetPay = 2029.28,
+                    PaymentRef = 1,
+                    PaymentDescription = "Salary",
+                    PaymentTotal = 2500
+                });
+                context.SaveChanges();
+            }
+
+            // The company and the employee's employment as the portal already holds them.
+            new CoreApi(Portal.Url).CoreCompaniesPost(new CreateCompanyRequest(name: "Harbour Lights Ltd", serverReference: _company.CompanyId), Token);
+            new EmploymentApi(Portal.Url).CoreCompaniesCompanyIdEmploymentsPost(
+                new CreateEmploymentRequest(id: _company.EmployeeUuid.ToString("D"), firstname: "Ann", surname: "Quennell", reference: "1"), Token, _company.CompanyId);
+        }
+
+        [TestCleanup]
+        public void DeleteCompany()
+        {
+            _company.Dispose();
+        }
+
+        [TestMethod]
+        public void The_current_payslips_are_uploaded_to_the_portal_as_published()
+        {
+            using (var api = _company.OpenApi())
+            {
+                var controller = api.GetController<IExportDocumentsController>();
+
+                var result = controller.UploadPayslipsAsync(new[] { CompanyDatabase.Employee }, ExportDocumentPublishStatus.PUBLISHED,
+                    new DateTime(2024, 5, 31), Token, true, true).Result;
+
+                Assert.IsTrue(result.Succeeded, string.Join("; ", result.Messages));
+                Assert.AreEqual(_payslipUuid, Guid.Parse(result.Data.Payslips.Single().Id));
+            }
+
+            var stored = Portal.Instance.GetPayslips(_company.CompanyId).Single();
+            Assert.AreEqual(_company.EmployeeUuid.ToString("D"), ((string)stored["employmentId"]).ToLowerInvariant());
+            Assert.AreEqual("PUBLISHED", (string)stored["status"]);
+            Assert.AreEqual("Quennell", (string)stored["surname"]);
+            Assert.AreEqual(2500m, (decimal)stored["totalGross"]);
+            Assert.AreEqual("Salary", (string)stored["payments"][0]["description"]);
+        }
+
+        [TestMethod]
+        public void A_payslip_uploaded_again_updates_the_one_on_the_portal()
+        {
+            using (var api = _company.OpenApi())
+            {
+                var controller = api.GetController<IExportDocumentsController>();
+                var first = controller.UploadPayslipsAsync(new[] { CompanyDatabase.Employee }, ExportDocumentPublishStatus.PENDING,
+                    new DateTime(2024, 5, 31), Token, true, true).Result;
+                Assert.IsTrue(first.Succeeded, string.Join("; ", first.Messages));
+
+                using (var context = _company.Open())
+                {
+                    var row = context.ViewOnlinePayslips.Single();
+                    row.TotalGross = 2600;
+                    context.SaveChanges();
+                }
+
+                var second = controller.UploadPayslipsAsync(new[] { CompanyDatabase.Employee }, ExportDocumentPublishStatus.PUBLISHED,
+                    new DateTime(2024, 5, 31), Token, true, true).Result;
+                Assert.IsTrue(second.Succeeded, string.Join("; ", second.Messages));
+            }
+
+            var stored = Portal.Instance.GetPayslips(_company.CompanyId).Single();
+            Assert.AreEqual(2600m, (decimal)stored["totalGross"]);
+            Assert.AreEqual("PUBLISHED", (string)stored["status"]);
+        }
+    }
+}
