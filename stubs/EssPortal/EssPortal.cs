@@ -4,8 +4,9 @@
 // and the services they turn on, their payslip settings and subscription, employments and their
 // services, payslips, P60s, and files uploaded to the drive. It hands all of it back, a page at a
 // time and filtered as the clients ask ($filter clauses such as `services in ["Payslips"]` or
-// `timesheetDate ge 2024-01-01`). Timesheets are what employees enter on the portal itself; a host
-// of the stand-in adds them with AddTimesheet. Every call needs a bearer authorisation header; the
+// `timesheetDate ge 2024-01-01`). Timesheets and absence requests are what employees enter on the
+// portal itself; a host of the stand-in adds them with AddTimesheet and AddEmployeeAbsence, and the
+// payroll answers an absence request by patching its status. Every call needs a bearer authorisation header; the
 // sign-in stand-in's tokens cannot be checked here, so any bearer token is accepted.
 using System;
 using System.Collections.Generic;
@@ -42,6 +43,7 @@ namespace EssPortal
             public readonly List<JObject> Payslips = new List<JObject>();
             public readonly List<JObject> P60s = new List<JObject>();
             public readonly List<JObject> Timesheets = new List<JObject>();
+            public readonly List<JObject> EmployeeAbsences = new List<JObject>();
         }
 
         private class Upload
@@ -92,6 +94,25 @@ namespace EssPortal
                 CompanyOf(companyId).Timesheets.Add((JObject)timesheet.DeepClone());
             }
         }
+
+        /// <summary>
+        /// An absence an employee requested on the portal for an employment of the company: its
+        /// id, employmentId, externalHrAbsenceId, absenceType, paid, requestType, units,
+        /// requestedAmount, startDate, endDate, created and status (PENDING, APPROVED, REJECTED or
+        /// CANCELLED). The payroll filters requests by their creation day as createdDate.
+        /// </summary>
+        public void AddEmployeeAbsence(string companyId, JObject absence)
+        {
+            lock (_lock)
+            {
+                var copy = (JObject)absence.DeepClone();
+                copy["companyId"] = CompanyOf(companyId).Resource["id"];
+                copy["createdDate"] = copy["created"];
+                CompanyOf(companyId).EmployeeAbsences.Add(copy);
+            }
+        }
+
+        public IList<JObject> GetEmployeeAbsences(string companyId) => Copy(companyId, c => c.EmployeeAbsences);
 
         public JObject GetCompany(string companyId)
         {
@@ -348,6 +369,12 @@ namespace EssPortal
                 case "GET timesheets/companies/*/timesheets":
                     Page(request, response, company.Timesheets);
                     return;
+                case "GET core/companies/*/employee-absences":
+                    Page(request, response, company.EmployeeAbsences);
+                    return;
+                case "PATCH core/companies/*/employee-absences/*":
+                    Item(response, method, company.EmployeeAbsences, s[4], (JObject)json);
+                    return;
             }
 
             Respond(response, 404, Error("No such resource."));
@@ -364,7 +391,7 @@ namespace EssPortal
             }
 
             var previous = s[i - 1];
-            return !(previous == "companies" || previous == "employments" || previous == "payslips" && i == s.Length - 1
+            return !(previous == "companies" || previous == "employments" || previous == "employee-absences" || previous == "payslips" && i == s.Length - 1
                      || previous == "p60s" && i == s.Length - 1 || previous == "settings" && s[0] == "payslips");
         }
 
