@@ -57,6 +57,8 @@ namespace QuaviTia.Payroll.Absence.Presentation
             container.Register<IImportAbsenceController, ImportAbsenceController>();
             container.Register<IAbsenceNotificationController, AbsenceNotificationController>();
             container.Register<ICacheEmployeeAbsenceRepository, CacheEmployeeAbsenceRepository>();
+            // The import cache the cached absences are kept in (the session's ImportCacheLocation).
+            container.Register<QuaviTia.ImportCache.Persistence.DbContext>();
             container.Register<IPayrollEmployeeAbsenceNotificationRepository, PayrollEmployeeAbsenceNotificationRepository>();
             container.Register<IEmployeeAbsenceOperations, EssEmployeeAbsenceOperations>();
             container.Register<IEmployeeAbsenceApi,EmployeeAbsenceApi>();
