@@ -14,7 +14,9 @@ namespace QuaviTia.Payroll.Common
         [Description("Male")]
         Male = 0,
         [Description("Female")]
-        Female = 1
+        Female = 1,
+        [Description("Not Recorded")]
+        NotRecorded = 2
     }
 
     /// <summary>
@@ -30,8 +32,8 @@ namespace QuaviTia.Payroll.Common
     }
 
     /// <summary>
-    /// No member values are given, so they count up from zero in declaration order, and reordering
-    /// changes any value already stored.
+    /// The forms take no member values, so they count up from zero in declaration order, and
+    /// reordering changes any value already stored.
     /// </summary>
     [DefaultValue(StartingWorkForm.ExistingEmployee)]
     public enum StartingWorkForm
@@ -40,7 +42,11 @@ namespace QuaviTia.Payroll.Common
         P45,
         NoP45,
         ExPat,
-        Pen
+        Pen,
+        // The names the online starter form gives the first and third: no form, and the starter
+        // checklist that stands where no P45 is given.
+        None = ExistingEmployee,
+        Checklist = NoP45
     }
 
     [DefaultValue(EmploymentStatusType.Blank)]
@@ -77,7 +83,11 @@ namespace QuaviTia.Payroll.Common
         [Description("Month")]
         Month = 3,
         [Description("Year")]
-        Year = 4
+        Year = 4,
+        [Description("Hour")]
+        Hour = 5,
+        [Description("Day")]
+        Day = 6
     }
 
     public enum EthnicOrigin
@@ -112,7 +122,12 @@ namespace QuaviTia.Payroll.Common
         [Description("Other")]
         Other = 5,
         [Description("Separated")]
-        Separated = 6
+        Separated = 6,
+        [Description("Dissolved Civil Partnership")]
+        Dcp = 7,
+        // The online starter form's name for civil partnership.
+        [Description("Civil Partnership")]
+        Cp = CivilPartnership
     }
 
     /// <summary>
@@ -189,7 +204,9 @@ namespace QuaviTia.Payroll.Common
         [Description("Yes")]
         Yes = 1,
         [Description("I\'m recording this elsewhere")]
-        RecordingElsewhere = 2
+        RecordingElsewhere = 2,
+        [Description("Declared")]
+        Declared = 3
     }
 
     [DefaultValue(EmployeePaymentMethod.Bacs)]
@@ -206,7 +223,16 @@ namespace QuaviTia.Payroll.Common
         [Description("Direct BACS")]
         DirectBacs = 4,
         [Description("Salary Payments")]
-        SalaryPayments = 5
+        SalaryPayments = 5,
+        [Description("By Hand")]
+        ByHand = 6,
+        [Description("Not Applicable")]
+        NotApplicable = 7,
+        // The online starter form's names for two of the methods above.
+        [Description("BACS")]
+        BACS = Bacs,
+        [Description("Credit Transfer")]
+        Credit = CreditTransfer
     }
 
     /// <summary>
@@ -229,8 +255,12 @@ namespace QuaviTia.Payroll.Common
         [Description("Unknown")]
         Unknown = 5,
         [Description("Quarterly")]
-        Quaterly = 6
-
+        Quaterly = 6,
+        [Description("NTC")]
+        Ntc = 7,
+        // The online starter form's name for an unknown frequency.
+        [Description("Unknown")]
+        NotRecorded = Unknown
     }
 
     [DefaultValue(EmployeeSspTerms.Blank)]
@@ -390,7 +420,13 @@ namespace QuaviTia.Payroll.Common
         [Description("X")]
         X = 6,
         [Description("Z")]
-        Z = 7
+        Z = 7,
+        // The non-contracted and zero-rated categories a starter can give on the online
+        // starter form; they go by their names.
+        INonCalc = 13,
+        JNonCalc = 14,
+        AZeroRated = 15,
+        HZeroRated = 16
     }
 
     /// <summary>
@@ -414,7 +450,19 @@ namespace QuaviTia.Payroll.Common
         /// Plan5 is 3 while its label says type 5, so the numeric value is not the plan number.
         /// </summary>
         [Description("Plan Type 5")]
-        Plan5 = 3
+        Plan5 = 3,
+
+        // The online starter form's names for the plans above.
+        [Description("None")]
+        NA = None,
+        [Description("Plan Type 1")]
+        Type1 = Plan1,
+        [Description("Plan Type 2")]
+        Type2 = Plan2,
+        [Description("Plan Type 4")]
+        Type4 = Plan4,
+        [Description("Plan Type 5")]
+        Type5 = Plan5
     }
 
     [DefaultValue(EmployeeAutoEnrolmentType.AutoEnrolled)]
@@ -451,7 +499,14 @@ namespace QuaviTia.Payroll.Common
         [Description("Director")]
         Director = 1,
         [Description("Director (Table Method)")]
-        DirectorTableMethod = 2
+        DirectorTableMethod = 2,
+        [Description("Inactive")]
+        Inactive = 3,
+        // The online starter form's names for the first two.
+        [Description("Non-Director")]
+        No = NonDirector,
+        [Description("Director")]
+        Active = Director
     }
 
     /// <summary>
@@ -680,7 +735,27 @@ namespace QuaviTia.Payroll.Common
         [Description("Starters and Leavers")]
         StartersLeavers,
         [Description("Wage Verification")]
-        WageVerification
+        WageVerification,
+        // The services an employment brings from the online starter and leaver forms: the
+        // attachment orders a starter declares, and the older online services list.
+        Court,
+        StudentLoanCollection,
+        BeisOrder,
+        ChildMaintenance,
+        OthDeduction,
+        EssPension,
+        SageHrSelfService,
+        PrimaryAssisted,
+        PrimarySsp,
+        PrimarySmp,
+        PrimarySap,
+        Expenses,
+        Mss,
+        Payroll,
+        Recruit,
+        Project,
+        [Description("HR")]
+        Hr = HR
     }
     public enum CompanyWatermarkActionCategory : short
     {

@@ -8,6 +8,10 @@ namespace QuaviTia.Payroll.Common
         NotStarted,
         InProgress,
         Complete,
-        Error
+        Error,
+        // The HR set-up states of the older online services: HR suppressed, and payroll set up
+        // with HR shown.
+        Suppress,
+        PayrollSetupCompleteAndShowSageHr
     }
 }

@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using DryIoc;
 using MediatR;
+using QuaviTia.Cache.Domain.Logic.Interfaces.Persistence;
+using QuaviTia.Cache.Domain.Logic.UseCases.Employees.Commands;
+using QuaviTia.Common.Domain.Logic.Interfaces.Persistence;
+using QuaviTia.ImportCache.Persistence.Repositories;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Domain.Logic.Interfaces.Persistence;
 using QuaviTia.Payroll.Employees.Application;
@@ -97,10 +102,21 @@ namespace QuaviTia.Payroll.Employees.Presentation
         /// <param name="container"></param>
         internal static void RegisterPersistence(DryIoc.IContainer container)
         {
-            // These are the only repositories this module adds. Any other repository a handler
-            // needs must come from another module's registrations.
+            // Any other payroll repository a handler needs must come from another module's
+            // registrations.
             container.Register<ILeaverRepository, LeaverRepository>();
             container.Register<IEmployeeUpdateRepository, EmployeeUpdateRepository>();
+
+            // The import cache (the session's ImportCacheLocation) that starters, leavers and
+            // employee updates fetched from the service are kept in, and its commands and queries.
+            container.Register<ImportCache.Persistence.DbContext>();
+            container.Register<ICacheEmployeeRepository, CacheEmployeeRepository>();
+            container.Register<ICacheEmployeeUpdateRepository, CacheEmployeeUpdateRepository>();
+            foreach (var type in typeof(AddEmployeeToImportCacheCommand).Assembly.GetTypes()
+                .Where(t => t.IsClass && (typeof(IBaseCommand).IsAssignableFrom(t) || typeof(IBaseQuery).IsAssignableFrom(t))))
+            {
+                container.Register(type, made: Made.Of(FactoryMethod.ConstructorWithResolvableArguments));
+            }
         }
 
         /// <summary>

@@ -276,7 +276,7 @@ namespace QuaviTia.Payroll.Employees.Presentation
                 return Gender.NotRecorded;
             }
 
-            return Gender.Male;
+            return gender.Value == GenderEnum.Female ? Gender.Female : Gender.Male;
         }
 
         /// <summary>

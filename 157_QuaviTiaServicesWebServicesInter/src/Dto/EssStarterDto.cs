@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuaviTia.Services.WebServices.Interfaces.Enums;
-using NiCategory = QuaviTia.Payroll.Common.NiCategory;
 
 namespace QuaviTia.Services.WebServices.Interfaces.Dto
 {

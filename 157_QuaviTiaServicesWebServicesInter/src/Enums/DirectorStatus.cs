@@ -7,6 +7,10 @@ namespace QuaviTia.Services.WebServices.Interfaces.Enums
     {
         NonDirector=1,
         Director,
-        DirectorTableMethod
+        DirectorTableMethod,
+        Inactive,
+        // The starter form's names for the first two.
+        No = NonDirector,
+        Active = Director
     }
 }

@@ -14,7 +14,24 @@ namespace QuaviTia.Services.WebServices.Interfaces.Enums
         Absence,
         TimeAndAttendance,
         MyPay,
-        Mileage
+        Mileage,
+        // The services an employment's starter or leaver record brings with it.
+        Pension,
+        SageHRSSO,
+        PrimaryAssisted,
+        SSP,
+        SMP,
+        SAP,
+        Expenses,
+        Mss,
+        Payroll,
+        Recruit,
+        Project,
+        AttachmentOrderCourtOrder,
+        AttachmentOrderStudentLoan,
+        AttachmentOrderBeis,
+        AttachmentOrderChildSupport,
+        AttachmentOrderOtherDeduction
     }
 
     /// <summary>

@@ -34,7 +34,8 @@ namespace QuaviTia.Services.WebServices.Interfaces.Enums
         Weekly,
         Fortnightly,
         FourWeekly,
-        Monthly
+        Monthly,
+        Ntc
     }
 
     public enum PayMethodEnum
@@ -44,13 +45,20 @@ namespace QuaviTia.Services.WebServices.Interfaces.Enums
         Cheque,
         CreditTransfer,
         DirectBacs,
-        SalaryPayments
+        SalaryPayments,
+        Hand,
+        NotApplicable,
+        // The names the ESS starter form gives two of the methods above.
+        BACS = Bacs,
+        Credit = CreditTransfer
     }
 
     public enum FormProvidedEnum
     {
         P45 = 1,
-        StarterChecklist
+        StarterChecklist,
+        // The starter form's name for the checklist.
+        StartStatement = StarterChecklist
     }
     /// <summary>
     /// None is a declared value, separate from a null declaration on the starter.
@@ -65,7 +73,8 @@ namespace QuaviTia.Services.WebServices.Interfaces.Enums
     public enum GenderEnum
     {
         Male = 1,
-        Female
+        Female,
+        NotRecorded
     }
     public enum MaritalStatusEnum
     {
@@ -74,10 +83,11 @@ namespace QuaviTia.Services.WebServices.Interfaces.Enums
         Divorced,
         Widowed,
         CivilPartnership,
-        Other
+        Other,
+        DissolvedCp
     }
     /// <summary>
-    /// Unlike HoursPeriodEnum, this one includes Year.
+    /// Unlike HoursPeriodEnum, this one includes Hour.
     /// </summary>
     public enum RatePeriodEnum
     {
@@ -85,14 +95,18 @@ namespace QuaviTia.Services.WebServices.Interfaces.Enums
         Fortnight,
         FourWeeks,
         Month,
-        Year
+        Year,
+        Hour,
+        Day
     }
     public enum HoursPeriodEnum
     {
         Week = 1,
         Fortnight,
         FourWeeks,
-        Month
+        Month,
+        Day,
+        Year
     }
     /// <summary>
     /// Values start at 1, so No is 1 and an unset field reads as 0.
@@ -102,12 +116,21 @@ namespace QuaviTia.Services.WebServices.Interfaces.Enums
         No = 1,
         YesPlanType1,
         YesPlanType2,
-        YesPlanType4
+        YesPlanType4,
+        Type5,
+        // The starter form's names for the deductions above.
+        NonUsed = No,
+        Type1 = YesPlanType1,
+        Type2 = YesPlanType2,
+        Type4 = YesPlanType4
     }
     public enum ContPglDedEnum
     {
         No = 1,
-        Yes
+        Yes,
+        // The starter form's names for the two answers.
+        NotInUsed = No,
+        InUsed = Yes
     }
     #endregion
 }
