@@ -1,7 +1,7 @@
 using MediatR;
 using QuaviTia.Payroll.Common;
 
-namespace QuaviTia.Payroll.Absence.Application
+namespace QuaviTia.Payroll.Absence.Application.Requests
 {
     /// <summary>
     /// Carries the account the cached absences are read for.
