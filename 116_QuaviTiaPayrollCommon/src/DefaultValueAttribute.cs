@@ -32,8 +32,8 @@ namespace QuaviTia.Payroll.Common
     }
 
     /// <summary>
-    /// The forms take no member values, so they count up from zero in declaration order, and
-    /// reordering changes any value already stored.
+    /// No member values are given, so they count up from zero in declaration order, and reordering
+    /// changes any value already stored.
     /// </summary>
     [DefaultValue(StartingWorkForm.ExistingEmployee)]
     public enum StartingWorkForm
@@ -42,11 +42,7 @@ namespace QuaviTia.Payroll.Common
         P45,
         NoP45,
         ExPat,
-        Pen,
-        // The names the online starter form gives the first and third: no form, and the starter
-        // checklist that stands where no P45 is given.
-        None = ExistingEmployee,
-        Checklist = NoP45
+        Pen
     }
 
     [DefaultValue(EmploymentStatusType.Blank)]
@@ -124,10 +120,7 @@ namespace QuaviTia.Payroll.Common
         [Description("Separated")]
         Separated = 6,
         [Description("Dissolved Civil Partnership")]
-        Dcp = 7,
-        // The online starter form's name for civil partnership.
-        [Description("Civil Partnership")]
-        Cp = CivilPartnership
+        Dcp = 7
     }
 
     /// <summary>
@@ -227,12 +220,7 @@ namespace QuaviTia.Payroll.Common
         [Description("By Hand")]
         ByHand = 6,
         [Description("Not Applicable")]
-        NotApplicable = 7,
-        // The online starter form's names for two of the methods above.
-        [Description("BACS")]
-        BACS = Bacs,
-        [Description("Credit Transfer")]
-        Credit = CreditTransfer
+        NotApplicable = 7
     }
 
     /// <summary>
@@ -257,10 +245,7 @@ namespace QuaviTia.Payroll.Common
         [Description("Quarterly")]
         Quaterly = 6,
         [Description("NTC")]
-        Ntc = 7,
-        // The online starter form's name for an unknown frequency.
-        [Description("Unknown")]
-        NotRecorded = Unknown
+        Ntc = 7
     }
 
     [DefaultValue(EmployeeSspTerms.Blank)]
@@ -450,19 +435,7 @@ namespace QuaviTia.Payroll.Common
         /// Plan5 is 3 while its label says type 5, so the numeric value is not the plan number.
         /// </summary>
         [Description("Plan Type 5")]
-        Plan5 = 3,
-
-        // The online starter form's names for the plans above.
-        [Description("None")]
-        NA = None,
-        [Description("Plan Type 1")]
-        Type1 = Plan1,
-        [Description("Plan Type 2")]
-        Type2 = Plan2,
-        [Description("Plan Type 4")]
-        Type4 = Plan4,
-        [Description("Plan Type 5")]
-        Type5 = Plan5
+        Plan5 = 3
     }
 
     [DefaultValue(EmployeeAutoEnrolmentType.AutoEnrolled)]
@@ -501,12 +474,7 @@ namespace QuaviTia.Payroll.Common
         [Description("Director (Table Method)")]
         DirectorTableMethod = 2,
         [Description("Inactive")]
-        Inactive = 3,
-        // The online starter form's names for the first two.
-        [Description("Non-Director")]
-        No = NonDirector,
-        [Description("Director")]
-        Active = Director
+        Inactive = 3
     }
 
     /// <summary>
@@ -753,9 +721,7 @@ namespace QuaviTia.Payroll.Common
         Mss,
         Payroll,
         Recruit,
-        Project,
-        [Description("HR")]
-        Hr = HR
+        Project
     }
     public enum CompanyWatermarkActionCategory : short
     {

@@ -165,7 +165,7 @@ namespace QuaviTia.Payroll.Employees.Application
             {
                 case ServiceType.Expenses:
                     return Services.WebServices.Interfaces.Enums.Services.Expenses;
-                case ServiceType.Hr:
+                case ServiceType.HR:
                     return Services.WebServices.Interfaces.Enums.Services.Hr;
                 case ServiceType.Mss:
                     return Services.WebServices.Interfaces.Enums.Services.Mss;

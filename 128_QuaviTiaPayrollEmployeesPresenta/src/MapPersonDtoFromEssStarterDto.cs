@@ -344,7 +344,7 @@ namespace QuaviTia.Payroll.Employees.Presentation
                     case MaritalStatusEnum.Widowed:
                         return MaritalStatus.Widowed;
                     case MaritalStatusEnum.CivilPartnership:
-                        return MaritalStatus.Cp;
+                        return MaritalStatus.CivilPartnership;
                     case MaritalStatusEnum.DissolvedCp:
                         return MaritalStatus.Dcp;
                 }
@@ -361,7 +361,7 @@ namespace QuaviTia.Payroll.Employees.Presentation
                 switch (payMethod.Value)
                 {
                     case PayMethodEnum.BACS:
-                        return EmployeePaymentMethod.BACS;
+                        return EmployeePaymentMethod.Bacs;
                     case PayMethodEnum.Cash:
                         return EmployeePaymentMethod.Cash;
                     case PayMethodEnum.Cheque:
@@ -371,14 +371,14 @@ namespace QuaviTia.Payroll.Employees.Presentation
                     case PayMethodEnum.Hand:
                         return EmployeePaymentMethod.ByHand;
                     case PayMethodEnum.Credit:
-                        return EmployeePaymentMethod.Credit;
+                        return EmployeePaymentMethod.CreditTransfer;
                 }
 
             return EmployeePaymentMethod.NotApplicable;
         }
 
         /// <summary>
-        /// A null or unmatched frequency gives NotRecorded rather than a default period.
+        /// A null or unmatched frequency gives Unknown rather than a default period.
         /// </summary>
         internal static EmployeePaymentPeriod MapEssPayFrequencyToDto(PayFrequencyEnum? payFreq)
         {
@@ -397,7 +397,7 @@ namespace QuaviTia.Payroll.Employees.Presentation
                         return EmployeePaymentPeriod.Ntc;
                 }
 
-            return EmployeePaymentPeriod.NotRecorded;
+            return EmployeePaymentPeriod.Unknown;
         }
 
         /// <summary>
@@ -447,7 +447,7 @@ namespace QuaviTia.Payroll.Employees.Presentation
         }
 
         /// <summary>
-        /// A null or unmatched status gives No.
+        /// A null or unmatched status gives NonDirector.
         /// </summary>
         internal static DirectorStatus MapEssDirStatusToDto(EssDirectorStatus? dirStatus)
         {
@@ -455,14 +455,14 @@ namespace QuaviTia.Payroll.Employees.Presentation
                 switch (dirStatus.Value)
                 {
                     case EssDirectorStatus.No:
-                        return DirectorStatus.No;
+                        return DirectorStatus.NonDirector;
                     case EssDirectorStatus.Active:
-                        return DirectorStatus.Active;
+                        return DirectorStatus.Director;
                     case EssDirectorStatus.Inactive:
                         return DirectorStatus.Inactive;
                 }
 
-            return DirectorStatus.No;
+            return DirectorStatus.NonDirector;
         }
 
         /// <summary>
@@ -488,8 +488,8 @@ namespace QuaviTia.Payroll.Employees.Presentation
         }
 
         /// <summary>
-        /// A null form or any other form gives None, which matches neither a checklist nor a P45
-        /// being built.
+        /// A null form or any other form gives ExistingEmployee, which matches neither a checklist
+        /// nor a P45 being built.
         /// </summary>
         internal static StartingWorkForm MapEssStarterFormToDto(FormProvidedEnum? form)
         {
@@ -499,10 +499,10 @@ namespace QuaviTia.Payroll.Employees.Presentation
                     case FormProvidedEnum.P45:
                         return StartingWorkForm.P45;
                     case FormProvidedEnum.StartStatement:
-                        return StartingWorkForm.Checklist;
+                        return StartingWorkForm.NoP45;
                 }
 
-            return StartingWorkForm.None;
+            return StartingWorkForm.ExistingEmployee;
         }
 
         /// <summary>
@@ -526,7 +526,7 @@ namespace QuaviTia.Payroll.Employees.Presentation
         }
 
         /// <summary>
-        /// NonUsed, null or any unmatched plan gives NA.
+        /// NonUsed, null or any unmatched plan gives None.
         /// </summary>
         internal static StudentLoanPlanType MapEssSLPlanTypeToDto(ContSlDedEnum? planType)
         {
@@ -534,16 +534,16 @@ namespace QuaviTia.Payroll.Employees.Presentation
                 switch (planType)
                 {
                     case ContSlDedEnum.Type1:
-                        return StudentLoanPlanType.Type1;
+                        return StudentLoanPlanType.Plan1;
                     case ContSlDedEnum.Type2:
-                        return StudentLoanPlanType.Type2;
+                        return StudentLoanPlanType.Plan2;
                     case ContSlDedEnum.Type4:
-                        return StudentLoanPlanType.Type4;
+                        return StudentLoanPlanType.Plan4;
                     case ContSlDedEnum.Type5:
-                        return StudentLoanPlanType.Type5;
+                        return StudentLoanPlanType.Plan5;
                 }
 
-            return StudentLoanPlanType.NA;
+            return StudentLoanPlanType.None;
         }
     }
 }

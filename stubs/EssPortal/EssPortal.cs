@@ -4,9 +4,10 @@
 // and the services they turn on, their payslip settings and subscription, employments and their
 // services, payslips, P60s, and files uploaded to the drive. It hands all of it back, a page at a
 // time and filtered as the clients ask ($filter clauses such as `services in ["Payslips"]` or
-// `timesheetDate ge 2024-01-01`). Timesheets and absence requests are what employees enter on the
-// portal itself; a host of the stand-in adds them with AddTimesheet and AddEmployeeAbsence, and the
-// payroll answers an absence request by patching its status. Every call needs a bearer authorisation header; the
+// `timesheetDate ge 2024-01-01`). Timesheets, absence requests, starter forms and changes of details
+// are what employees enter on the portal itself; a host of the stand-in adds them with AddTimesheet,
+// AddEmployeeAbsence, AddStarter and AddEmployeeUpdate, and the payroll answers each of the last
+// three by patching its status. Every call needs a bearer authorisation header; the
 // sign-in stand-in's tokens cannot be checked here, so any bearer token is accepted.
 using System;
 using System.Collections.Generic;
@@ -44,6 +45,8 @@ namespace EssPortal
             public readonly List<JObject> P60s = new List<JObject>();
             public readonly List<JObject> Timesheets = new List<JObject>();
             public readonly List<JObject> EmployeeAbsences = new List<JObject>();
+            public readonly List<JObject> Starters = new List<JObject>();
+            public readonly List<JObject> EmployeeUpdates = new List<JObject>();
         }
 
         private class Upload
@@ -113,6 +116,37 @@ namespace EssPortal
         }
 
         public IList<JObject> GetEmployeeAbsences(string companyId) => Copy(companyId, c => c.EmployeeAbsences);
+
+        /// <summary>
+        /// A starter form a new employee filled in on the portal for the company: its id, personal,
+        /// pay and tax details as the form's coded texts, and starterStatus (SUBMITTED once sent to
+        /// the employer). The payroll filters starters by that status as status.
+        /// </summary>
+        public void AddStarter(string companyId, JObject starter)
+        {
+            lock (_lock)
+            {
+                var copy = (JObject)starter.DeepClone();
+                copy["status"] = copy["starterStatus"];
+                CompanyOf(companyId).Starters.Add(copy);
+            }
+        }
+
+        public IList<JObject> GetStarters(string companyId) => Copy(companyId, c => c.Starters);
+
+        /// <summary>
+        /// A change of details an employee asked for on the portal: its id, employmentId, status
+        /// (e.g. ACCEPTED) and the details changed.
+        /// </summary>
+        public void AddEmployeeUpdate(string companyId, JObject update)
+        {
+            lock (_lock)
+            {
+                CompanyOf(companyId).EmployeeUpdates.Add((JObject)update.DeepClone());
+            }
+        }
+
+        public IList<JObject> GetEmployeeUpdates(string companyId) => Copy(companyId, c => c.EmployeeUpdates);
 
         public JObject GetCompany(string companyId)
         {
@@ -375,6 +409,20 @@ namespace EssPortal
                 case "PATCH core/companies/*/employee-absences/*":
                     Item(response, method, company.EmployeeAbsences, s[4], (JObject)json);
                     return;
+                case "PATCH core/companies/*/employee-updates/*":
+                    Item(response, method, company.EmployeeUpdates, s[4], (JObject)json);
+                    return;
+                case "GET starters/companies/*/starters":
+                    Page(request, response, company.Starters);
+                    return;
+                case "PATCH starters/companies/*/starters/*":
+                    Item(response, method, company.Starters, s[4], (JObject)json);
+                    foreach (var starter in company.Starters.Where(x => SameId(x, s[4])))
+                    {
+                        starter["status"] = starter["starterStatus"];
+                    }
+
+                    return;
             }
 
             Respond(response, 404, Error("No such resource."));
@@ -391,7 +439,8 @@ namespace EssPortal
             }
 
             var previous = s[i - 1];
-            return !(previous == "companies" || previous == "employments" || previous == "employee-absences" || previous == "payslips" && i == s.Length - 1
+            return !(previous == "companies" || previous == "employments" || previous == "employee-absences" || previous == "employee-updates" || previous == "payslips" && i == s.Length - 1
+                     || previous == "starters" && i == s.Length - 1
                      || previous == "p60s" && i == s.Length - 1 || previous == "settings" && s[0] == "payslips");
         }
 

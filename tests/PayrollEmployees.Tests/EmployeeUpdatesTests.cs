@@ -5,28 +5,18 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
-using AutoMapper;
 using ConnectedServices;
 using DryIoc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Options;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Newtonsoft.Json.Linq;
-using QuaviTia.Cache.Domain.Logic.UseCases.EmployeeUpdates.Commands;
-using QuaviTia.Cache.Domain.Logic.UseCases.EmployeeUpdates.Queries;
-using QuaviTia.ImportCache.Persistence.Repositories;
 using QuaviTia.Payroll.API;
-using QuaviTia.Payroll.Common;
-using QuaviTia.Payroll.Domain.Core.Model.UpdateEmployee;
-using QuaviTia.Payroll.Domain.Logic.UseCases.Person.Queries;
-using QuaviTia.Payroll.Employees.Application;
 using EmployeeAbsenceStatus = QuaviTia.Payroll.Employees.HR.Domain.EmployeeAbsenceStatus;
 using HRSetupStatus = QuaviTia.Payroll.Employees.HR.Domain.HRSetupStatus;
 using QuaviTia.Payroll.Employees.HR.Infrastructure.Interfaces;
 using QuaviTia.Payroll.Employees.HR.Presentation;
 using QuaviTia.Payroll.Persistence.Models;
-using ImportCacheContext = QuaviTia.ImportCache.Persistence.DbContext;
 
 namespace PayrollEmployees.Tests
 {
@@ -276,42 +266,6 @@ namespace PayrollEmployees.Tests
                 Assert.AreEqual(1, notification.Reference);
                 Assert.AreEqual(42, notification.HRAbsenceId);
                 Assert.AreEqual(new DateTime(2024, 6, 3), notification.StartDate);
-            }
-        }
-
-        /// <summary>
-        /// The employees application keeps employee updates in the import cache beside the company
-        /// database and reads them back paired with the payroll's records. Its module (128) does
-        /// not build, so the handlers are joined here as it would join them.
-        /// </summary>
-        [TestMethod]
-        public void AnEmployeeUpdateKeptInTheImportCacheIsReadBackWithThePayrollRecord()
-        {
-            using (var api = OpenApi())
-            {
-                var container = ContainerOf(api);
-                var session = container.Resolve<ISessionSettings>();
-                var update = new EmployeeUpdate { Id = Guid.NewGuid(), EmploymentId = _annId, Firstname = "Ann", Surname = "Jones", Updated = DateTime.UtcNow, Created = DateTime.UtcNow };
-
-                using (var cache = new ImportCacheContext(session))
-                {
-                    var stored = new AddEmployeeUpdatesToImportCacheHandler(new AddEmployeeUpdateToImportCacheCommand(new CacheEmployeeUpdateRepository(cache)))
-                        .Handle(new AddEmployeeUpdatesToImportCacheRequest(new[] { update }), CancellationToken.None).Result;
-                    Assert.IsTrue(stored.Succeeded, string.Join("; ", stored.Messages));
-                }
-
-                using (var cache = new ImportCacheContext(session))
-                {
-                    var read = new GetUpdatedEmployeesHandler(container.Resolve<IMapper>(), session,
-                            new GetEmployeeUpdatesListQuery(new CacheEmployeeUpdateRepository(cache)),
-                            container.Resolve<GetPersonListQuery>(), container.Resolve<GetEmployeeImportWatermarkQuery>())
-                        .Handle(new GetUpdatedEmployeesRequest(null, session.AccountInfo), CancellationToken.None).Result;
-                    Assert.IsTrue(read.Succeeded, string.Join("; ", read.Messages));
-                    var combined = read.CombinedEmployees.Single();
-                    Assert.AreEqual(_annId, combined.CacheEmployee.Id);
-                    Assert.AreEqual("Jones", combined.CacheEmployee.Surname);
-                    Assert.AreEqual("Quennell", combined.PayrollEmployee.Surname);
-                }
             }
         }
     }

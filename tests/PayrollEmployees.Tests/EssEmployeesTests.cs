@@ -1,0 +1,245 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using DryIoc;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Newtonsoft.Json.Linq;
+using QuaviTia.Payroll.API;
+using QuaviTia.Payroll.Common;
+using QuaviTia.Payroll.Domain.Core.Model.UpdateEmployee;
+using QuaviTia.Payroll.Employees.Application;
+using QuaviTia.Payroll.Employees.Presentation;
+using QuaviTia.Payroll.Persistence.Models;
+using QuaviTia.Payroll.Shared.Presentation;
+using QuaviTia.Services.WebServices;
+using QuaviTia.Services.WebServices.Interfaces.Dto;
+
+namespace PayrollEmployees.Tests
+{
+    /// <summary>
+    /// The employees jobs of the payroll API over the employee self-service (128 and 120), against
+    /// the ESS portal stand-in on this machine and a company database made from the payroll's own
+    /// model.
+    /// </summary>
+    [TestClass]
+    public class EssEmployeesTests
+    {
+        private const string Username = "MANAGER";
+        private const string Password = "secret";
+        private const string Token = "Bearer signed-in";
+
+        private static EssPortal.EssPortal _portal;
+        private static string _desktop;
+        private static string _oldDesktop;
+
+        private string _folder;
+        private string _databaseFile;
+        private string _workgroupFile;
+        private string _companyId;
+        private Guid _annId;
+
+        /// <summary>
+        /// The portal's address comes from Payroll.json on the desktop (Mono takes the desktop from
+        /// XDG_DESKTOP_DIR), read once per process.
+        /// </summary>
+        [ClassInitialize]
+        public static void StartPortal(TestContext context)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            _portal = new EssPortal.EssPortal($"http://127.0.0.1:{port}/");
+            _portal.Start();
+
+            _desktop = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(_desktop);
+            _oldDesktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _desktop);
+            File.WriteAllText(Path.Combine(_desktop, "Payroll.json"),
+                $"{{ \"CloudID\": {{ \"Environment\": \"DEV\", \"ServiceUrl\": \"http://127.0.0.1:{port}/\" }} }}");
+        }
+
+        [ClassCleanup]
+        public static void StopPortal()
+        {
+            _portal.Dispose();
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _oldDesktop);
+            Directory.Delete(_desktop, true);
+        }
+
+        [TestInitialize]
+        public void CreateCompany()
+        {
+            _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(_folder);
+            _databaseFile = Path.Combine(_folder, "Payroll.mdb");
+            _workgroupFile = Path.Combine(_folder, "SECURE.MDW");
+            _companyId = Guid.NewGuid().ToString("D");
+            _annId = Guid.NewGuid();
+
+            using (var context = new ModelContext(_databaseFile, _workgroupFile))
+            {
+                context.Database.EnsureCreated();
+                // A manager who runs the monthly payroll.
+                context.SgtblUserNames.Add(new SgtblUserNames { Reference = 1, UserName = Username, Password = Password, SecurityClearance = 9, AccessLower = 1, AccessMonthly = 1, Uuid = Guid.NewGuid().ToString("B") });
+                context.SgtblCompanyDetails.Add(new SgtblCompanyDetails
+                {
+                    Id = 1,
+                    Uuid = Guid.NewGuid().ToString("B").ToUpperInvariant(),
+                    ProcessDate = new DateTime(2024, 5, 31),
+                    SgtblCompanyAddress = new SgtblCompanyAddress { Id = 1, Name = "Harbour Lights Ltd" }
+                });
+                context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
+                {
+                    Reference = 1,
+                    Uuid = _annId.ToString("B").ToUpperInvariant(),
+                    PaymentPeriod = "Monthly",
+                    Sensitivity = 0,
+                    SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = 1, Forename = "Ann", Surname = "Quennell", Ninumber = "AB123456D", WorkStartDate = new DateTime(2020, 4, 6) }
+                });
+                context.SaveChanges();
+            }
+        }
+
+        [TestCleanup]
+        public void DeleteCompany()
+        {
+            // The employee filter's inputs are static: clear them for the next test.
+            using (var context = new ModelContext(_databaseFile, _workgroupFile))
+            {
+                context.PayrollUser = null;
+            }
+
+            Directory.Delete(_folder, true);
+        }
+
+        private IPayrollApi OpenApi() =>
+            PayrollApiBuilder.CreateBuilder().Build("12345678", _companyId, _databaseFile, Username, Password, _workgroupFile, "ABCD-1234");
+
+        private static IContainer ContainerOf(IPayrollApi api) =>
+            (IContainer)typeof(PayrollApi).GetProperty("Container", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(api);
+
+        /// <summary>
+        /// A starter form a new employee submitted on the portal, its coded answers as the form
+        /// gives them.
+        /// </summary>
+        private static JObject Starter(Guid id) => new JObject
+        {
+            ["id"] = id.ToString("D"),
+            ["title"] = "Ms",
+            ["firstname"] = "Mary Ann",
+            ["surname"] = "Penrose",
+            ["address1"] = "2 Quay Street",
+            ["postcode"] = "TR1 1AB",
+            ["dateOfBirth"] = "1990-02-14T00:00:00",
+            ["employmentStartDate"] = "2024-05-20T00:00:00",
+            ["email"] = "mary@harbourlights.example",
+            ["payMethod"] = "BACS",
+            ["payFrequency"] = "Monthly",
+            ["awaitingServices"] = new JArray(),
+            ["starterStatus"] = "SUBMITTED",
+            ["formProvided"] = "StartStatement",
+            ["startingDeclaration"] = "StatementC",
+            ["contSlDed"] = "NonUsed",
+            ["contPglDed"] = "NotInUsed",
+            ["niNumber"] = "AB123456C",
+            ["niCategory"] = "CategoryA",
+            ["maritalStatus"] = "Single",
+            ["gender"] = "Female",
+            ["director"] = "No"
+        };
+
+        /// <summary>
+        /// A starter form submitted on the portal is read into the import cache and listed with the
+        /// details the payroll takes from it; the employer turns it down and the portal holds the
+        /// rejection with the payroll's note.
+        /// </summary>
+        [TestMethod]
+        public void AStarterSubmittedOnThePortalIsListedAndItsRejectionSentBack()
+        {
+            var maryId = Guid.NewGuid();
+            _portal.AddStarter(_companyId, Starter(maryId));
+
+            using (var api = OpenApi())
+            {
+                var starters = api.GetController<IStarterController>();
+                var fetched = starters.GetAndCacheStartersFromServiceAsync(Token).Result;
+                Assert.IsTrue(fetched.Succeeded, string.Join("; ", fetched.Messages));
+
+                var listed = starters.Get();
+                Assert.IsTrue(listed.Succeeded, string.Join("; ", listed.Messages));
+                var mary = listed.Data.Single().CacheEmployee;
+                Assert.AreEqual(maryId, mary.StarterId);
+                Assert.AreEqual("MA", mary.Initials);
+                Assert.AreEqual(Gender.Female, mary.Gender);
+                Assert.AreEqual(NiCategory.A, mary.NiCategory);
+                var employment = mary.Employments.Single();
+                Assert.AreEqual(EmployeePaymentPeriod.Monthly, employment.PaymentFrequency);
+                Assert.AreEqual(EmployeePaymentMethod.Bacs, employment.PaymentMethod);
+                Assert.AreEqual(StartingWorkForm.NoP45, employment.StartingWorkForm);
+                Assert.AreEqual("BR", employment.Tax);
+
+                var rejected = api.GetController<IImportStarterController>().UploadStatusToServiceAsync(Token, new[]
+                {
+                    new StarterLeaverStatusDto { StarterLeaverId = mary.StarterId, StatusType = StatusTypes.Starter, Status = States.Rejected, RejectNote = "Start date not agreed." }
+                }).Result;
+                Assert.IsTrue(rejected.Succeeded, string.Join("; ", rejected.Messages));
+            }
+
+            var held = _portal.GetStarters(_companyId).Single();
+            Assert.AreEqual("REJECTED", (string)held["starterStatus"]);
+            Assert.AreEqual("Start date not agreed.", (string)held["rejectReason"]);
+        }
+
+        /// <summary>
+        /// Ann changed her surname on the portal and the change waits in the import cache; it is
+        /// listed beside her payroll record and rejected there. The change leaves the cache, the
+        /// portal's employment is set back to the payroll record and the change is marked rejected.
+        /// </summary>
+        [TestMethod]
+        public void AnEmployeeUpdateRejectedInPayrollIsUndoneOnThePortal()
+        {
+            // The company and Ann are on the portal, where Ann changed her surname.
+            var registered = new EssCoreOperations().RegisterCompany(new EssCompanyDto { Id = Guid.Parse(_companyId), Name = "Harbour Lights Ltd", SuppressEmails = true }, Token);
+            Assert.IsTrue(registered.Succeeded, string.Join("; ", registered.Messages));
+            var uploaded = new EssEmploymentOperations().InsertEmployment(new EssPersonDto
+            {
+                Id = _annId, Reference = 1, Forename = "Ann", Surname = "Jones", NiNumber = "AB123456D", PaymentFrequency = EmployeePaymentPeriod.Monthly
+            }, _companyId, Token);
+            Assert.IsTrue(uploaded.Succeeded, string.Join("; ", uploaded.Messages));
+            var updateId = Guid.NewGuid();
+            _portal.AddEmployeeUpdate(_companyId, new JObject { ["id"] = updateId.ToString("D"), ["employmentId"] = _annId.ToString("D"), ["status"] = "ACCEPTED", ["surname"] = "Jones" });
+
+            using (var api = OpenApi())
+            {
+                var updates = api.GetController<IUpdateEmployeesController>();
+                using (var unitOfWork = ContainerOf(api).Resolve<IUnitOfWorkProvider>().Start())
+                {
+                    var cached = unitOfWork.Mediator.Send(new AddEmployeeUpdatesToImportCacheRequest(new[]
+                    {
+                        new EmployeeUpdate { Id = updateId, EmploymentId = _annId, Firstname = "Ann", Surname = "Jones", Created = DateTime.UtcNow, Updated = DateTime.UtcNow }
+                    })).Result;
+                    Assert.IsTrue(cached.Succeeded, string.Join("; ", cached.Messages));
+                }
+
+                var pending = updates.Get();
+                Assert.IsTrue(pending.Succeeded, string.Join("; ", pending.Messages));
+                var update = pending.Data.Single();
+                Assert.AreEqual("Quennell", update.PayrollEmployee.Surname);
+                Assert.AreEqual("Jones", update.CacheEmployee.Surname);
+
+                var rejected = updates.RejectEmployeeUpdatesToPayrollAsync(Token, new[] { update.CacheEmployee }).Result;
+                Assert.IsTrue(rejected.Succeeded, string.Join("; ", rejected.Messages));
+                Assert.AreEqual(0, updates.Get().Data.Count);
+            }
+
+            Assert.AreEqual("Quennell", (string)_portal.GetEmployments(_companyId).Single()["surname"]);
+            Assert.AreEqual("REJECTED", (string)_portal.GetEmployeeUpdates(_companyId).Single()["status"]);
+        }
+    }
+}
