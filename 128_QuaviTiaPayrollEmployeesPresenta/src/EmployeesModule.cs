@@ -113,7 +113,8 @@ namespace QuaviTia.Payroll.Employees.Presentation
             container.Register<ICacheEmployeeRepository, CacheEmployeeRepository>();
             container.Register<ICacheEmployeeUpdateRepository, CacheEmployeeUpdateRepository>();
             foreach (var type in typeof(AddEmployeeToImportCacheCommand).Assembly.GetTypes()
-                .Where(t => t.IsClass && (typeof(IBaseCommand).IsAssignableFrom(t) || typeof(IBaseQuery).IsAssignableFrom(t))))
+                .Where(t => t.IsClass
+                            && (typeof(IBaseCommand).IsAssignableFrom(t) || typeof(IBaseQuery).IsAssignableFrom(t))))
             {
                 container.Register(type, made: Made.Of(FactoryMethod.ConstructorWithResolvableArguments));
             }

@@ -218,6 +218,10 @@ namespace PayrollEmployees.Tests
             using (var api = OpenApi())
             {
                 var updates = api.GetController<IUpdateEmployeesController>();
+                // The change goes into the import cache through the module's own request: fetching
+                // it from the portal (GetAndCacheUpdatedEmployeesFromServiceAsync) needs the
+                // change's details in the ESS client's EmployeeUpdate (007) and a map from the ESS
+                // DTO to the payroll's EmployeeUpdate, which no folder holds.
                 using (var unitOfWork = ContainerOf(api).Resolve<IUnitOfWorkProvider>().Start())
                 {
                     var cached = unitOfWork.Mediator.Send(new AddEmployeeUpdatesToImportCacheRequest(new[]
