@@ -125,8 +125,9 @@ namespace QuaviTia.Services.WebServices
         }
 
         /// <summary>
-        /// Only these four states can be sent. Any other state throws before the try block, so the
-        /// exception reaches the caller instead of becoming a result.
+        /// A pre-approved update (a repeat of one accepted) is sent as accepted, and a waiting one
+        /// as awaiting approval. Any other state throws before the try block, so the exception
+        /// reaches the caller instead of becoming a result.
         /// </summary>
         private UpdateEmployeeUpdateRequest.StatusEnum FromEmployeeUpdateStatusEnum(ESSStates status)
         {
@@ -140,6 +141,11 @@ namespace QuaviTia.Services.WebServices
                     return UpdateEmployeeUpdateRequest.StatusEnum.Complete;
                 case ESSStates.InProgress:
                     return UpdateEmployeeUpdateRequest.StatusEnum.InProgress;
+                case ESSStates.Accepted:
+                case ESSStates.PreApproved:
+                    return UpdateEmployeeUpdateRequest.StatusEnum.Accepted;
+                case ESSStates.Waiting:
+                    return UpdateEmployeeUpdateRequest.StatusEnum.AwaitingApproval;
                 default:
                     throw new NotImplementedException();
             }

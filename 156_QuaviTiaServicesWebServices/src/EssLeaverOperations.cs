@@ -133,8 +133,8 @@ namespace QuaviTia.Services.WebServices
             return null;
         }
         /// <summary>
-        /// Only these four states map to a leaver status. Any other throws before the try block in
-        /// UpdateLeaver.
+        /// Pre-approved is sent as accepted and waiting as awaiting approval. Any other state
+        /// throws before the try block in UpdateLeaver.
         /// </summary>
         private UpdateLeaverRequest.LeaverStatusEnum FromLeaverStatusEnum(ESSStates leaverStatus)
         {
@@ -148,6 +148,11 @@ namespace QuaviTia.Services.WebServices
                     return UpdateLeaverRequest.LeaverStatusEnum.Complete;
                 case ESSStates.InProgress:
                     return UpdateLeaverRequest.LeaverStatusEnum.InProgress;
+                case ESSStates.Accepted:
+                case ESSStates.PreApproved:
+                    return UpdateLeaverRequest.LeaverStatusEnum.Accepted;
+                case ESSStates.Waiting:
+                    return UpdateLeaverRequest.LeaverStatusEnum.AwaitingApproval;
                 default:
                     throw new NotImplementedException();
             }

@@ -135,8 +135,8 @@ namespace QuaviTia.Services.WebServices
         }
 
         /// <summary>
-        /// States.Updated maps to the API's Uploaded status; any other state throws before the
-        /// request is sent.
+        /// States.Updated maps to the API's Uploaded status, PreApproved to Accepted and Waiting to
+        /// AwaitingApproval; any other state throws before the request is sent.
         /// </summary>
         private UpdateStarterRequest.StarterStatusEnum FromStarterStatusEnum(States status)
         {
@@ -150,6 +150,11 @@ namespace QuaviTia.Services.WebServices
                     return UpdateStarterRequest.StarterStatusEnum.Uploaded;
                 case States.Rejected:
                     return UpdateStarterRequest.StarterStatusEnum.Rejected;
+                case States.Accepted:
+                case States.PreApproved:
+                    return UpdateStarterRequest.StarterStatusEnum.Accepted;
+                case States.Waiting:
+                    return UpdateStarterRequest.StarterStatusEnum.AwaitingApproval;
                 default:
                     throw new NotImplementedException();
             }

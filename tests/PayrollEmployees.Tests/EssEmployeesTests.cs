@@ -135,6 +135,7 @@ namespace PayrollEmployees.Tests
             ["firstname"] = "Mary Ann",
             ["surname"] = "Penrose",
             ["address1"] = "2 Quay Street",
+            ["address2"] = "Truro",
             ["postcode"] = "TR1 1AB",
             ["dateOfBirth"] = "1990-02-14T00:00:00",
             ["employmentStartDate"] = "2024-05-20T00:00:00",
@@ -194,6 +195,53 @@ namespace PayrollEmployees.Tests
             var held = _portal.GetStarters(_companyId).Single();
             Assert.AreEqual("REJECTED", (string)held["starterStatus"]);
             Assert.AreEqual("Start date not agreed.", (string)held["rejectReason"]);
+        }
+
+        /// <summary>
+        /// A starter form read from the portal is imported to the payroll: the company gains an
+        /// employee with the next reference and the form's details, the import is watermarked, the
+        /// starter leaves the import cache, and the portal holds the starter as accepted.
+        /// </summary>
+        [TestMethod]
+        public void AStarterImportedFromThePortalIsAddedToTheCompanyAndAcceptedThere()
+        {
+            _portal.AddStarter(_companyId, Starter(Guid.NewGuid()));
+
+            PersonDto mary;
+            using (var api = OpenApi())
+            {
+                var starters = api.GetController<IStarterController>();
+                var fetched = starters.GetAndCacheStartersFromServiceAsync(Token).Result;
+                Assert.IsTrue(fetched.Succeeded, string.Join("; ", fetched.Messages));
+                mary = starters.Get().Data.Single().CacheEmployee;
+
+                var imports = api.GetController<IImportStarterController>();
+                var imported = imports.ImportStarterToPayrollAsync(mary).Result;
+                Assert.IsTrue(imported.Succeeded, string.Join("; ", imported.Messages));
+                Assert.AreEqual(0, starters.Get().Data.Count);
+
+                var accepted = imports.UploadStatusToServiceAsync(Token, new[]
+                {
+                    new StarterLeaverStatusDto { StarterLeaverId = mary.StarterId, StatusType = StatusTypes.Starter, Status = States.Accepted }
+                }).Result;
+                Assert.IsTrue(accepted.Succeeded, string.Join("; ", accepted.Messages));
+            }
+
+            using (var context = new ModelContext(_databaseFile, _workgroupFile))
+            {
+                var details = context.SgtblEmployeeDetails.Single(e => e.Reference == 2);
+                Assert.AreEqual(mary.Id.ToString("B").ToUpperInvariant(), details.Uuid);
+                Assert.AreEqual("Monthly", details.PaymentPeriod);
+                Assert.AreEqual((short)0, details.Sensitivity);
+                var personal = context.SgtblEmployeePersonal.Single(p => p.Reference == 2);
+                Assert.AreEqual("Penrose", personal.Surname);
+                Assert.AreEqual("Female", personal.Gender);
+                Assert.AreEqual("2 Quay Street", personal.Address1);
+                Assert.AreEqual(new DateTime(2024, 5, 20), personal.WorkStartDate);
+                Assert.AreEqual(mary.Id.ToString("D"), context.SgtblEmployeeDataTransferHistory.Single().EmployeeId);
+            }
+
+            Assert.AreEqual("ACCEPTED", (string)_portal.GetStarters(_companyId).Single()["starterStatus"]);
         }
 
         /// <summary>

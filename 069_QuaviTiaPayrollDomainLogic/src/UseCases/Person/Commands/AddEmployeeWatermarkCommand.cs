@@ -28,9 +28,14 @@ namespace QuaviTia.Payroll.Domain.Logic.UseCases.Person.Commands
             return true;
         }
 
-        public virtual Task<bool> ExecuteAsync(IList<Core.Model.Person> employees, WatermarkActionType actionType)
+        public virtual async Task<bool> ExecuteAsync(IList<Core.Model.Person> employees, WatermarkActionType actionType)
         {
-            return Task.FromResult(true);
+            if (employees == null || !employees.Any()) return false;
+            foreach (var employee in employees)
+            {
+                await _repository.AddAsync(new EmployeeWatermark() { Id = Guid.NewGuid(), EmployeeId = employee.Id, ActionType = actionType, ActionDate = DateTime.Now.ToUniversalTime() });
+            }
+            return true;
         }
     }
 }

@@ -160,6 +160,82 @@ namespace QuaviTia.Payroll.Persistence.Profile
                 // This throws on a null or malformed Uuid, the same as the other map.
                 opt.MapFrom(ed => new Guid(ed.Uuid));
             });
+
+        //Person -> SgtblEmployeeDetails
+        // The way back, column by column, for a person added to the payroll (an imported starter)
+        // or written over the stored record: only the columns that the maps above read are
+        // written, so a person read from the payroll and written back keeps the rest of its row.
+        // The first address and the first employment are the payroll's one address and one
+        // employment. Reference is matched by name; a new employee's is set by the repository.
+        CreateMap<Person, SgtblEmployeeDetails>()
+            .ForMember(dest => dest.Uuid, opt => opt.MapFrom(src => src.Id.ToString("B").ToUpperInvariant()))
+            // A missing apprenticeship or loan empties its columns.
+            .ForMember(dest => dest.ApprenticeshipStartDate, opt => opt.MapFrom(src => src.Apprenticeship.StartDate))
+            .ForMember(dest => dest.ApprenticeshipEndDate, opt => opt.MapFrom(src => src.Apprenticeship.EndDate))
+            .ForMember(dest => dest.SlrfromDate, opt => opt.MapFrom(src => src.StudentLoan.StartDate))
+            .ForMember(dest => dest.SlrtoDate, opt => opt.MapFrom(src => src.StudentLoan.EndDate))
+            .ForMember(dest => dest.Slrpriority, opt => opt.MapFrom(src => src.StudentLoan.Priority))
+            .ForMember(dest => dest.SlrprotEarnings, opt => opt.MapFrom(src => src.StudentLoan.ProtectedEarnings))
+            .ForMember(dest => dest.StudentLoanPlanType, opt => opt.MapFrom(src => src.StudentLoan == null ? (int?)null : (int)src.StudentLoan.PlanTypes))
+            .ForMember(dest => dest.PglrfromDate, opt => opt.MapFrom(src => src.PostGraduateLoan.StartDate))
+            .ForMember(dest => dest.PglrtoDate, opt => opt.MapFrom(src => src.PostGraduateLoan.EndDate))
+            .ForMember(dest => dest.Pglrpriority, opt => opt.MapFrom(src => src.PostGraduateLoan == null ? (short?)null : (short)src.PostGraduateLoan.Priority))
+            .ForMember(dest => dest.PglrprotEarnings, opt => opt.MapFrom(src => src.PostGraduateLoan == null ? (double?)null : src.PostGraduateLoan.ProtectedEarnings))
+            // A veteran is NI category "V" with the first day of civilian employment; for anyone
+            // else the two columns stay as they are.
+            .ForMember(dest => dest.Nicat, opt =>
+            {
+                opt.PreCondition(src => src.Veteran != null);
+                opt.MapFrom(src => "V");
+            })
+            .ForMember(dest => dest.FirstCivilianEmployment, opt =>
+            {
+                opt.PreCondition(src => src.Veteran != null);
+                opt.MapFrom(src => src.Veteran.FirstDayOfCivilianEmployment);
+            })
+            // No status leaves the document-hosting row as it is (or absent).
+            .ForPath(dest => dest.SgtblEmployeeDocumentHosting.WageVerificationStatus, opt =>
+            {
+                opt.Condition(c => c.Source.WageVerificationStatus != null);
+                opt.MapFrom(src => src.WageVerificationStatus);
+            })
+            .ForMember(dest => dest.NonUkworker, opt => opt.Ignore())
+            .ForPath(dest => dest.SgtblEmployeePersonal.Title, opt => opt.MapFrom(src => src.Title))
+            .ForPath(dest => dest.SgtblEmployeePersonal.Forename, opt => opt.MapFrom(src => src.Forename))
+            .ForPath(dest => dest.SgtblEmployeePersonal.Initials, opt => opt.MapFrom(src => src.Initials))
+            .ForPath(dest => dest.SgtblEmployeePersonal.Surname, opt => opt.MapFrom(src => src.Surname))
+            .ForPath(dest => dest.SgtblEmployeePersonal.PreviousSurname, opt => opt.MapFrom(src => src.PreviousSurname))
+            .ForPath(dest => dest.SgtblEmployeePersonal.DateOfBirth, opt => opt.MapFrom(src => src.DateOfBirth))
+            .ForPath(dest => dest.SgtblEmployeePersonal.Ninumber, opt => opt.MapFrom(src => src.NiNumber))
+            .ForPath(dest => dest.SgtblEmployeePersonal.Nationality, opt => opt.MapFrom(src => src.Nationality))
+            .ForPath(dest => dest.SgtblEmployeePersonal.EthnicOrigin, opt => opt.MapFrom(src => src.EthnicOrigin))
+            .ForPath(dest => dest.SgtblEmployeePersonal.Gender, opt => opt.MapFrom(src => EnumHelper.MapEnumToString<Gender?>(src.Gender, null)))
+            .ForPath(dest => dest.SgtblEmployeePersonal.MaritalStatus, opt => opt.MapFrom(src => EnumHelper.MapEnumToString<MaritalStatus?>(src.MaritalStatus, null)))
+            .ForPath(dest => dest.SgtblEmployeePersonal.Address1, opt => opt.MapFrom(src => src.Addresses.FirstOrDefault().Line1))
+            .ForPath(dest => dest.SgtblEmployeePersonal.Address2, opt => opt.MapFrom(src => src.Addresses.FirstOrDefault().Line2))
+            .ForPath(dest => dest.SgtblEmployeePersonal.Address3, opt => opt.MapFrom(src => src.Addresses.FirstOrDefault().Line3))
+            .ForPath(dest => dest.SgtblEmployeePersonal.Address4, opt => opt.MapFrom(src => src.Addresses.FirstOrDefault().Line4))
+            .ForPath(dest => dest.SgtblEmployeePersonal.Address5, opt => opt.MapFrom(src => src.Addresses.FirstOrDefault().Line5))
+            .ForPath(dest => dest.SgtblEmployeePersonal.Postcode, opt => opt.MapFrom(src => src.Addresses.FirstOrDefault().Postcode))
+            .ForPath(dest => dest.SgtblEmployeePersonal.CountryCode, opt => opt.MapFrom(src => src.Addresses.FirstOrDefault().CountryCode))
+            .ForPath(dest => dest.SgtblEmployeePersonal.WorksNumber, opt => opt.MapFrom(src => src.Employments.FirstOrDefault().WorksNumber))
+            .ForMember(dest => dest.JobTitle, opt => opt.MapFrom(src => src.Employments.FirstOrDefault().JobTitle))
+            .ForPath(dest => dest.SgtblEmployeePersonal.WorkStartDate, opt => opt.MapFrom(src => src.Employments.FirstOrDefault().StartDate))
+            .ForPath(dest => dest.SgtblEmployeePersonal.WorkEndDate, opt => opt.MapFrom(src => src.Employments.FirstOrDefault().EndDate))
+            .ForPath(dest => dest.SgtblEmployeePersonal.OnHoldFlag, opt => opt.MapFrom(src => src.Employments.FirstOrDefault().IsOnHold))
+            .ForMember(dest => dest.PaymentPeriod, opt => opt.MapFrom(src => EnumHelper.MapEnumToString<EmployeePaymentPeriod?>(src.Employments.FirstOrDefault().PaymentFrequency, null)))
+            .ForMember(dest => dest.PayrollId, opt => opt.MapFrom(src => src.Employments.FirstOrDefault().RtiId))
+            .ForPath(dest => dest.Sensitivity, opt =>
+            {
+                // As in the profile written for the earlier Person (PersonProfile.3.cs): nothing
+                // is written without an employment. A new starter (a StarterId other than
+                // Guid.Empty) gets 9 when the first employment's director status is not zero,
+                // else 0; anyone else keeps the first employment's sensitivity.
+                opt.Condition(c => c.Source.Employments != null && c.Source.Employments.Count > 0);
+                opt.MapFrom(e => e.StarterId != default(Guid) ?
+                    (short?)(e.Employments.First().DirectorStatus != 0 ? (short)9 : (short)0)
+                    : e.Employments.First().Sensitivity);
+            });
     }
 }
 }
