@@ -1,0 +1,43 @@
+using Prism.Services.Dialogs;
+using QuaviTia.Payroll.UI.Common.Enums;
+using QuaviTia.Payroll.UI.Common.Interfaces;
+using System.Windows;
+
+namespace QuaviTia.Payroll.UI.Common
+{
+    /// <summary>
+    /// Asks the user to confirm, in DialogView with a confirm and a dismiss button.
+    /// </summary>
+    public class ConfirmationDialog : IConfirmationDialog
+    {
+        private readonly SageDialogService _dialogService;
+
+        public ConfirmationDialog(SageDialogService dialogService)
+        {
+            _dialogService = dialogService;
+        }
+
+        /// <summary>True when the user confirmed.</summary>
+        public bool ShowConfirmationDialog(string title, string mainText, string subText)
+        {
+            var confirmed = false;
+            var parameters = new DialogParameters
+            {
+                {
+                    "Parameters", new Params
+                    {
+                        Type = DialogType.Confirmation,
+                        ButtonType = DialogButtonType.Confirmation,
+                        Size = DialogSize.Small,
+                        Title = title,
+                        MainText = mainText,
+                        SubText = subText
+                    }
+                }
+            };
+
+            _dialogService.ShowDialog(nameof(Views.DialogView), parameters, r => confirmed = r.Result == ButtonResult.OK, Application.Current?.MainWindow);
+            return confirmed;
+        }
+    }
+}
