@@ -1,4 +1,5 @@
 using System;
+using CalbeTro.Sentry.Helpers;
 using QuaviTia.Services.Licencing.Interfaces;
 using QuaviTia.Payroll.UI.Common.Interfaces;
 using QuaviTia.Payroll.UI.JRS;
@@ -394,9 +395,9 @@ public class CPayrollApiHost : IDisposable
     }
 
     /// <summary>
-    /// The raw window pointer is wrapped as-is; no check is made that it is valid or non-null.
+    /// The window handle is passed on as-is; no check is made that it is valid or non-null.
     /// </summary>
-    public unsafe void ShowExportDocumentSettings(IUIParameters @params, HWND__* parent)
+    public void ShowExportDocumentSettings(IUIParameters @params, IntPtr parent)
     {
         IntPtr wndparentPtr;
 
@@ -413,7 +414,7 @@ public class CPayrollApiHost : IDisposable
                     typeName = "QuaviTia.Payroll.UI.Employees.HR.Views.SettingsView, QuaviTia.Payroll.UI.Employees.HR";
                 }
                 Type type = Type.GetType(typeName);
-                wndparentPtr = new IntPtr(parent);
+                wndparentPtr = parent;
                 module.LaunchModule(@params, type, wndparentPtr);
             }
             catch (Exception ex)
@@ -427,7 +428,7 @@ public class CPayrollApiHost : IDisposable
         }
     }
 
-    public unsafe void ShowUploadCurrentPayslips(IUIParameters @params, HWND__* parent)
+    public void ShowUploadCurrentPayslips(IUIParameters @params, IntPtr parent)
     {
         IntPtr wndparentPtr;
 
@@ -442,7 +443,7 @@ public class CPayrollApiHost : IDisposable
                     typeName = "QuaviTia.Payroll.UI.Employees.HR.Views.UploadCurrentPayslipsView, QuaviTia.Payroll.UI.Employees.HR";
                 }
                 Type type = Type.GetType(typeName);
-                wndparentPtr = new IntPtr(parent);
+                wndparentPtr = parent;
                 module.LaunchModule(@params, type, wndparentPtr);
             }
             catch (Exception ex)
@@ -456,7 +457,7 @@ public class CPayrollApiHost : IDisposable
         }
     }
 
-    public unsafe void ShowUploadP60s(IUIParameters @params, HWND__* parent)
+    public void ShowUploadP60s(IUIParameters @params, IntPtr parent)
     {
         IntPtr wndparentPtr;
 
@@ -471,7 +472,7 @@ public class CPayrollApiHost : IDisposable
                     typeName = "QuaviTia.Payroll.UI.Employees.HR.Views.UploadP60sView, QuaviTia.Payroll.UI.Employees.HR";
                 }
                 Type type = Type.GetType(typeName);
-                wndparentPtr = new IntPtr(parent);
+                wndparentPtr = parent;
                 module.LaunchModule(@params, type, wndparentPtr);
             }
             catch (Exception ex)
@@ -485,7 +486,7 @@ public class CPayrollApiHost : IDisposable
         }
     }
 
-    public unsafe void ShowUploadHistoricalPayslips(IUIParameters @params, HWND__* parent)
+    public void ShowUploadHistoricalPayslips(IUIParameters @params, IntPtr parent)
     {
         IntPtr wndparentPtr;
 
@@ -500,7 +501,7 @@ public class CPayrollApiHost : IDisposable
                     typeName = "QuaviTia.Payroll.UI.Employees.HR.Views.UploadHistoricalPayslipsView, QuaviTia.Payroll.UI.Employees.HR";
                 }
                 Type type = Type.GetType(typeName);
-                wndparentPtr = new IntPtr(parent);
+                wndparentPtr = parent;
                 module.LaunchModule(@params, type, wndparentPtr);
             }
             catch (Exception ex)

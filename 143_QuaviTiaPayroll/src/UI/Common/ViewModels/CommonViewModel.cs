@@ -8,11 +8,30 @@ namespace QuaviTia.Payroll.UI.Common.ViewModels
 {
     /// <summary>
     /// Base of the screens' view models: runs work that touches bound state on the application's
-    /// UI thread, at once when the caller is already on it. Without an application the work runs
-    /// on the caller's thread.
+    /// UI thread (at once when the caller is already on it; on the caller's thread when there is
+    /// no application), closes the screen's window, and is disposed with its screen.
     /// </summary>
-    public class CommonViewModel : BindableBase
+    public class CommonViewModel : BindableBase, IDisposable
     {
+        /// <summary>Set once the view model is disposed.</summary>
+        protected bool _disposed;
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            _disposed = true;
+        }
+
+        protected void CloseWindow(Window window)
+        {
+            window?.Close();
+        }
+
         protected Task SafeInvokeAsync(Action action)
         {
             var dispatcher = Application.Current?.Dispatcher;
