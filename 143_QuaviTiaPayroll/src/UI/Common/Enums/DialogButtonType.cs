@@ -14,5 +14,11 @@ namespace QuaviTia.Payroll.UI.Common.Enums
         /// Require a Confirm or Dismiss action
         /// </summary>
         Confirmation,
+
+        // Other names that callers give to the button types above.
+        OK = Notification,
+        Single = Notification,
+        ConfirmOnly = Notification,
+        OkCancel = Confirmation,
     }
 }

@@ -25,5 +25,21 @@ namespace QuaviTia.Payroll.UI.Common.Enums
         /// Confirmation
         /// </summary>
         Confirmation = 3,
+
+        /// <summary>
+        /// Information Dialog Type
+        /// </summary>
+        Information = 4,
+
+        /// <summary>
+        /// A document shown for printing (PdfViewerView)
+        /// </summary>
+        PrintPreview = 5,
+
+        // Other names that callers give to the dialog types above.
+        Unknown = None,
+        Message = None,
+        Info = Information,
+        Skip = Confirmation,
     }
 }
