@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace QuaviTia.Payroll.Common
 {
@@ -13,6 +15,16 @@ namespace QuaviTia.Payroll.Common
         }
 
         /// <summary>
+        /// Combines several outcomes: succeeded only when every one did, with all their messages.
+        /// </summary>
+        public Result(IEnumerable<IResult> results)
+        {
+            var all = results?.ToList() ?? new List<IResult>();
+            Succeeded = all.All(r => r != null && r.Succeeded);
+            Messages = all.Where(r => r?.Messages != null).SelectMany(r => r.Messages).ToList();
+        }
+
+        /// <summary>
         /// Carries over the outcome and messages of another result.
         /// </summary>
         public Result(IResult result)
@@ -24,6 +36,36 @@ namespace QuaviTia.Payroll.Common
         public bool Succeeded { get; set; }
 
         public IEnumerable<string> Messages { get; set; } = new List<string>();
+
+        /// <summary>
+        /// Adds messages after those the result already has.
+        /// </summary>
+        public void AddMessages(IEnumerable<string> messages)
+        {
+            Messages = (Messages ?? Enumerable.Empty<string>()).Concat(messages ?? Enumerable.Empty<string>()).ToList();
+        }
+
+        public static Result Success() => new Result { Succeeded = true };
+
+        public static Result<T> Success<T>() => Success(default(T));
+
+        public static Result<T> Success<T>(T data) => new Result<T> { Succeeded = true, Data = data };
+
+        public static Result Fail(string message) => Fail(new[] { message });
+
+        public static Result Fail(IEnumerable<string> messages) => new Result { Succeeded = false, Messages = (messages ?? Enumerable.Empty<string>()).ToList() };
+
+        public static Result<T> Fail<T>(string message) => Fail<T>(new[] { message }, default(T));
+
+        public static Result<T> Fail<T>(IEnumerable<string> messages) => Fail<T>(messages, default(T));
+
+        public static Result<T> Fail<T>(string message, T data) => Fail<T>(new[] { message }, data);
+
+        public static Result<T> Fail<T>(IEnumerable<string> messages, T data) => new Result<T> { Succeeded = false, Data = data, Messages = (messages ?? Enumerable.Empty<string>()).ToList() };
+
+        public static Result<T> Fail<T>(Exception exception) => Fail<T>(exception, default(T));
+
+        public static Result<T> Fail<T>(Exception exception, T data) => Fail<T>(new[] { exception?.Message }, data);
     }
 
     /// <summary>
@@ -40,5 +82,18 @@ namespace QuaviTia.Payroll.Common
         }
 
         public T Data { get; set; }
+    }
+
+    /// <summary>
+    /// A failed result made from an exception, its message as the result's message.
+    /// </summary>
+    public static class ExceptionResult
+    {
+        public static Result FromException(Exception exception) => Result.Fail(exception?.Message);
+    }
+
+    public static class ExceptionResult<T>
+    {
+        public static Result<T> FromException(Exception exception) => Result.Fail<T>(exception);
     }
 }
