@@ -14,7 +14,7 @@ using QuaviTia.Payroll.API;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Employees.HR.Domain;
 using QuaviTia.Payroll.Employees.HR.Presentation;
-using QuaviTia.Payroll.Employees.HR.SharedServices;
+using QuaviTia.Payroll.UI.Employees.HR.SharedServices;
 using QuaviTia.Payroll.UI.Common;
 using QuaviTia.Payroll.UI.Common.AsyncHelpers;
 using QuaviTia.Payroll.UI.Common.CustomControls;

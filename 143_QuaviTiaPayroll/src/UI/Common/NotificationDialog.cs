@@ -1,4 +1,5 @@
 using Prism.Services.Dialogs;
+using QuaviTia.Payroll.UI.Common.CustomControls;
 using QuaviTia.Payroll.UI.Common.Enums;
 using QuaviTia.Payroll.UI.Common.Interfaces;
 using System.Windows;

@@ -4,7 +4,7 @@ using System.Windows.Interop;
 using Prism.Ioc;
 using Prism.Services.Dialogs;
 
-namespace QuaviTia.Payroll.UI.Common
+namespace QuaviTia.Payroll.UI.Common.CustomControls
 {
     /// <summary>
     /// Prism's dialog service with modal dialogs owned by a given window: a WPF window, or a host

@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Immutable;
+using QuaviTia.Payroll.Common.Interfaces;
+using QuaviTia.Payroll.UI.Common.Interfaces;
+using QuaviTia.Payroll.UI.Employees.HR.Interfaces;
+
+namespace QuaviTia.Payroll.UI.Employees.HR.Model
+{
+    /// <inheritdoc cref="IExportDocumentsUIParameters"/>
+    public class ExportDocumentsUIParameters : IExportDocumentsUIParameters
+    {
+        public ExportDocumentsUIParameters(IReadOnlyList<int> employeeReferences, string payrollUserId, int taxYearEnd, DateTime processDate, string payrollVersion, IApiParameters apiParameters)
+        {
+            EmployeeReferences = (employeeReferences ?? new List<int>()).ToImmutableList();
+            PayrollUserId = payrollUserId;
+            TaxYearEnd = taxYearEnd;
+            ProcessDate = processDate;
+            PayrollVersion = payrollVersion;
+            ApiParameters = apiParameters ?? throw new ArgumentNullException(nameof(apiParameters), "API parameters cannot be null.");
+        }
+
+        public IImmutableList<int> EmployeeReferences { get; }
+
+        public string PayrollUserId { get; }
+
+        public int TaxYearEnd { get; }
+
+        public DateTime ProcessDate { get; }
+
+        public string PayrollVersion { get; }
+
+        public IApiParameters ApiParameters { get; }
+
+        public virtual IUIParameters CreateCopy()
+        {
+            return new ExportDocumentsUIParameters(new List<int>(EmployeeReferences), PayrollUserId, TaxYearEnd, ProcessDate, PayrollVersion, ApiParameters.Copy());
+        }
+    }
+}
