@@ -14,7 +14,6 @@ using QuaviTia.Payroll.UI.Common.CustomControls;
 using QuaviTia.Payroll.UI.Common.Interfaces;
 using QuaviTia.Payroll.UI.Common.Parameters;
 using QuaviTia.Payroll.UI.Common.ViewModels;
-using QuaviTia.Payroll.UI.Common.ViewModels.Interfaces;
 using QuaviTia.Payroll.UI.Employees.HR.Events;
 using QuaviTia.Payroll.UI.Employees.HR.Interfaces;
 using QuaviTia.Payroll.UI.Employees.HR.Model;

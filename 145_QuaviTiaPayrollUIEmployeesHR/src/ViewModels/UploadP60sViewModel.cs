@@ -16,7 +16,6 @@ using QuaviTia.Payroll.Employees.HR.Domain;
 using QuaviTia.Payroll.Employees.HR.Presentation;
 using QuaviTia.Payroll.UI.Employees.HR.SharedServices;
 using QuaviTia.Payroll.UI.Common;
-using QuaviTia.Payroll.UI.Common.AsyncHelpers;
 using QuaviTia.Payroll.UI.Common.CustomControls;
 using QuaviTia.Payroll.UI.Common.Enums;
 using QuaviTia.Payroll.UI.Common.Helpers;
