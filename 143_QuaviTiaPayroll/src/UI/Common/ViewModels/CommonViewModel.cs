@@ -42,6 +42,12 @@ namespace QuaviTia.Payroll.UI.Common.ViewModels
             window?.Close();
         }
 
+        /// <summary>Opens a help link given as a web address or a redirect id.</summary>
+        protected void OnRunHyperlink(string urlOrId)
+        {
+            WebNavHelper.NavigateTo(urlOrId);
+        }
+
         protected Task SafeInvokeAsync(Action action)
         {
             var dispatcher = Application.Current?.Dispatcher;
