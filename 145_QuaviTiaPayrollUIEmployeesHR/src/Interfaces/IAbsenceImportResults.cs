@@ -9,8 +9,8 @@ namespace QuaviTia.Payroll.UI.Employees.HR.Interfaces
 	/// </summary>
 	public interface IAbsenceImportResults
 	{
-		IList<ImportAbsenceWrapper> FailedToImport { get; }
-		IList<ImportAbsenceWrapper> ServiceNotUpdated { get; }
-		IList<ImportAbsenceWrapper> ServiceUpdated { get; }
+		IList<ImportAbsenceWrapper> FailedToImport { get; set; }
+		IList<ImportAbsenceWrapper> ServiceNotUpdated { get; set; }
+		IList<ImportAbsenceWrapper> ServiceUpdated { get; set; }
 	}
 }

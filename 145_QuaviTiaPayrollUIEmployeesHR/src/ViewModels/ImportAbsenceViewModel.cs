@@ -14,6 +14,7 @@ using QuaviTia.Payroll.UI.Common.CustomControls;
 using QuaviTia.Payroll.UI.Common.Interfaces;
 using QuaviTia.Payroll.UI.Common.Parameters;
 using QuaviTia.Payroll.UI.Common.ViewModels;
+using Enums = QuaviTia.Payroll.UI.Common.Enums;
 using QuaviTia.Payroll.UI.Employees.HR.Events;
 using QuaviTia.Payroll.UI.Employees.HR.Interfaces;
 using QuaviTia.Payroll.UI.Employees.HR.Model;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Prism.Mvvm;
 using QuaviTia.Payroll.UI.Employees.HR.Helpers;
 using QuaviTia.Payroll.UI.Employees.HR.Model;
@@ -7,15 +8,17 @@ namespace QuaviTia.Payroll.UI.Employees.HR.Wrappers
 {
     /// <summary>
     /// A row of the e-mail resolution screen: an employee whose address another employee also
-    /// holds, with the address the user may correct. The row is valid once its address is in a
-    /// valid form and no other employee holds it (asked of the screen through the function it
-    /// gives the row).
+    /// holds. The user either amends the address (valid once in a valid form and held by no other
+    /// employee, as the screen tells through the function it gives the row) or keeps it for this
+    /// employee.
     /// </summary>
     public class EmailResolutionWrapper : BindableBase
     {
         private string _duplicatedEmail;
         private bool _hasDuplicateEmailAddress = true;
         private Func<string, int, bool> _isDuplicateEmail;
+        private bool _amendEmail = true;
+        private bool _useExistingEmail;
 
         public EmailResolutionWrapper(EmailResolutionInfo info)
         {
@@ -23,6 +26,41 @@ namespace QuaviTia.Payroll.UI.Employees.HR.Wrappers
             CurrentEmployeeFullName = info.CurrentEmployeeFullName;
             ClashingEmployeeFullName = info.ClashingEmployeeFullName;
             _duplicatedEmail = info.DuplicatedEmail;
+            ClashingEmployeeReferences = info.ClashingEmployeeReferences;
+        }
+
+        /// <summary>The other employees who hold the address.</summary>
+        public List<int> ClashingEmployeeReferences { get; }
+
+        /// <summary>The employee is given another address (the default).</summary>
+        public bool AmendEmail
+        {
+            get => _amendEmail;
+            set
+            {
+                if (SetProperty(ref _amendEmail, value))
+                {
+                    UseExistingEmail = !value;
+                    RaisePropertyChanged(nameof(IsValid));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The employee keeps the address, and the clashing employees are no longer registered for
+        /// online documents.
+        /// </summary>
+        public bool UseExistingEmail
+        {
+            get => _useExistingEmail;
+            set
+            {
+                if (SetProperty(ref _useExistingEmail, value))
+                {
+                    AmendEmail = !value;
+                    RaisePropertyChanged(nameof(IsValid));
+                }
+            }
         }
 
         public int Reference { get; }
@@ -59,7 +97,8 @@ namespace QuaviTia.Payroll.UI.Employees.HR.Wrappers
             }
         }
 
-        public bool IsValid => EmailHelper.IsValidEmailAddress(DuplicatedEmail) && !HasDuplicateEmailAddress;
+        /// <summary>The row is resolved: the existing address is kept, or the new one is valid and held by no one else.</summary>
+        public bool IsValid => UseExistingEmail || (EmailHelper.IsValidEmailAddress(DuplicatedEmail) && !HasDuplicateEmailAddress);
 
         /// <summary>Gives the row the screen's check of whether an address is held by another employee.</summary>
         public void SetIsDuplicateEmailFunc(Func<string, int, bool> isDuplicateEmail)

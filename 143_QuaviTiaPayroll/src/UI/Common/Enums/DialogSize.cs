@@ -40,6 +40,14 @@ namespace QuaviTia.Payroll.UI.Common.Enums
         /// <summary>
         /// The width of the dialog will be 1080
         /// </summary>
-        ExtraLarge = 1080
+        ExtraLarge = 1080,
+
+        // Other names that callers give to the sizes above (by their width).
+        small380 = Small,
+        Custom380 = Small,
+        Standard540 = MediumSmall,
+        large960 = Large,
+        Custom960 = Large,
+        medium1080 = ExtraLarge
     }
 }

@@ -36,10 +36,19 @@ namespace QuaviTia.Payroll.UI.Common.Enums
         /// </summary>
         PrintPreview = 5,
 
+        /// <summary>
+        /// Success Dialog Type
+        /// </summary>
+        Success = 6,
+
         // Other names that callers give to the dialog types above.
         Unknown = None,
         Message = None,
         Info = Information,
         Skip = Confirmation,
+        Default = None,
+        ConfirmCancel = Confirmation,
+        ConfirmationEvent = Confirmation,
+        ModalInformationView = Information,
     }
 }

@@ -20,7 +20,7 @@ namespace QuaviTia.Payroll.UI.Common.Helpers
         /// A value that matches no named member, such as a combined flag value, gives a null field
         /// here.
         /// </summary>
-        public static string GetDescription(Enum value)
+        public static string GetDescription(this Enum value)
         {
             return GetDescription(value.GetType().GetField(value.ToString()));
         }
