@@ -8,6 +8,7 @@ using QuaviTia.Payroll.Employees.HR.Presentation;
 using QuaviTia.Payroll.Shared.Presentation;
 using QuaviTia.Payroll.UI.Common;
 using QuaviTia.Payroll.UI.Common.CustomControls;
+using QuaviTia.Payroll.UI.Common.Enums;
 using QuaviTia.Payroll.UI.Common.Helpers;
 using QuaviTia.Payroll.UI.Common.Interfaces;
 using QuaviTia.Payroll.UI.Common.ViewModels;

@@ -43,11 +43,13 @@ namespace QuaviTia.Payroll.UI.Common.Enums
         ExtraLarge = 1080,
 
         // Other names that callers give to the sizes above (by their width).
+        Normal = Small,
         small380 = Small,
         Custom380 = Small,
         Standard540 = MediumSmall,
         large960 = Large,
         Custom960 = Large,
-        medium1080 = ExtraLarge
+        medium1080 = ExtraLarge,
+        A3 = ExtraLarge
     }
 }
