@@ -17,6 +17,7 @@ namespace QuaviTia.Payroll.UI.Common
         {
             containerRegistry.RegisterDialog<DialogView>();
             containerRegistry.RegisterDialog<SubscriptionNoticeView>();
+            containerRegistry.RegisterDialog<PdfViewerView>();
         }
     }
 }

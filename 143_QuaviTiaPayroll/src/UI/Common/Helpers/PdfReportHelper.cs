@@ -15,7 +15,7 @@ namespace QuaviTia.Payroll.UI.Common.Helpers
         /// Creates a document with one section whose header holds a bold title, a subtitle and a
         /// 2x2 table with the print date, time and page number; the caller adds the body.
         /// </summary>
-        public static RadFlowDocument PrepareRadDocument(string documentTitle, string subTitle)
+        public static RadFlowDocument PrepareRadDocument(string documentTitle, string subTitle = "")
         {
             var document = new RadFlowDocument();
 
