@@ -54,7 +54,8 @@ namespace Telerik.Windows.Documents.Flow.Model.Styles
     public enum TableLayoutType
     {
         FixedWidth,
-        AutoFit
+        AutoFit,
+        Fixed = FixedWidth
     }
 
     public struct TableWidthUnit
@@ -364,6 +365,8 @@ namespace Telerik.Windows.Documents.Flow.Model
     public class TableCell : BlockContainerBase
     {
         public Padding Padding { get; set; }
+
+        public TableWidthUnit PreferredWidth { get; set; }
 
         public TableRow Row => Parent as TableRow;
     }

@@ -18,7 +18,8 @@ namespace Telerik.Windows.Controls
         GroupHeaderRow,
         GroupHeaderCell,
         GroupFooterRow,
-        GroupFooterCell
+        GroupFooterCell,
+        GroupIndentCell
     }
 
     public class GridViewDocumentExportOptions

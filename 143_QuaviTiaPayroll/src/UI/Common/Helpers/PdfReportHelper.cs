@@ -82,13 +82,13 @@ namespace QuaviTia.Payroll.UI.Common.Helpers
         /// Adds a new paragraph to the cell and clears the cell padding; it does not replace text
         /// already in the cell.
         /// </summary>
-        protected static void AddText(RadFlowDocumentEditor editor, TableCell cell, string text, bool isBold = false, double lineSpacing = 0.5)
+        protected static void AddText(RadFlowDocumentEditor editor, TableCell cell, string text, bool isBold = false, double cellPadding = 0.5)
         {
             Paragraph paragraph = cell.Blocks.AddParagraph();
             cell.Padding = new Padding(0);
             editor.MoveToParagraphStart(paragraph);
             Run paragraphRun = editor.InsertText(text);
-            paragraph.Spacing.LineSpacing = lineSpacing;
+            paragraph.Spacing.LineSpacing = cellPadding;
             if (isBold)
             {
                 paragraphRun.FontWeight = FontWeights.Bold;
