@@ -2,6 +2,7 @@ using Prism.Services.Dialogs;
 using QuaviTia.Payroll.UI.Common.CustomControls;
 using QuaviTia.Payroll.UI.Common.Enums;
 using QuaviTia.Payroll.UI.Common.Interfaces;
+using QuaviTia.Payroll.UI.Common.ViewModels;
 using System.Windows;
 
 namespace QuaviTia.Payroll.UI.Common

@@ -2,7 +2,7 @@ using System;
 using QuaviTia.Payroll.UI.Common.Enums;
 using QuaviTia.Payroll.UI.Common.Interfaces;
 
-namespace QuaviTia.Payroll.UI.Common
+namespace QuaviTia.Payroll.UI.Common.ViewModels
 {
     /// <summary>
     /// The parameters of a dialog shown through DialogView, passed to it under "Parameters".
