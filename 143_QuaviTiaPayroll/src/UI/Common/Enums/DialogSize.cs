@@ -44,6 +44,7 @@ namespace QuaviTia.Payroll.UI.Common.Enums
 
         // Other names that callers give to the sizes above (by their width).
         Normal = Small,
+        Wide = Medium,
         small380 = Small,
         Custom380 = Small,
         Standard540 = MediumSmall,

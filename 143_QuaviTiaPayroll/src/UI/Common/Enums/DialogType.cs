@@ -50,5 +50,7 @@ namespace QuaviTia.Payroll.UI.Common.Enums
         ConfirmCancel = Confirmation,
         ConfirmationEvent = Confirmation,
         ModalInformationView = Information,
+        OK = None,
+        Ok = None,
     }
 }
