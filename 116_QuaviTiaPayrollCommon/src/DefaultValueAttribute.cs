@@ -14,7 +14,9 @@ namespace QuaviTia.Payroll.Common
         [Description("Male")]
         Male = 0,
         [Description("Female")]
-        Female = 1
+        Female = 1,
+        [Description("Not Recorded")]
+        NotRecorded = 2
     }
 
     /// <summary>
@@ -77,7 +79,11 @@ namespace QuaviTia.Payroll.Common
         [Description("Month")]
         Month = 3,
         [Description("Year")]
-        Year = 4
+        Year = 4,
+        [Description("Hour")]
+        Hour = 5,
+        [Description("Day")]
+        Day = 6
     }
 
     public enum EthnicOrigin
@@ -112,7 +118,9 @@ namespace QuaviTia.Payroll.Common
         [Description("Other")]
         Other = 5,
         [Description("Separated")]
-        Separated = 6
+        Separated = 6,
+        [Description("Dissolved Civil Partnership")]
+        Dcp = 7
     }
 
     /// <summary>
@@ -189,7 +197,9 @@ namespace QuaviTia.Payroll.Common
         [Description("Yes")]
         Yes = 1,
         [Description("I\'m recording this elsewhere")]
-        RecordingElsewhere = 2
+        RecordingElsewhere = 2,
+        [Description("Declared")]
+        Declared = 3
     }
 
     [DefaultValue(EmployeePaymentMethod.Bacs)]
@@ -206,7 +216,11 @@ namespace QuaviTia.Payroll.Common
         [Description("Direct BACS")]
         DirectBacs = 4,
         [Description("Salary Payments")]
-        SalaryPayments = 5
+        SalaryPayments = 5,
+        [Description("By Hand")]
+        ByHand = 6,
+        [Description("Not Applicable")]
+        NotApplicable = 7
     }
 
     /// <summary>
@@ -229,8 +243,9 @@ namespace QuaviTia.Payroll.Common
         [Description("Unknown")]
         Unknown = 5,
         [Description("Quarterly")]
-        Quaterly = 6
-
+        Quaterly = 6,
+        [Description("NTC")]
+        Ntc = 7
     }
 
     [DefaultValue(EmployeeSspTerms.Blank)]
@@ -390,7 +405,13 @@ namespace QuaviTia.Payroll.Common
         [Description("X")]
         X = 6,
         [Description("Z")]
-        Z = 7
+        Z = 7,
+        // The non-contracted and zero-rated categories a starter can give on the online
+        // starter form; they go by their names.
+        INonCalc = 13,
+        JNonCalc = 14,
+        AZeroRated = 15,
+        HZeroRated = 16
     }
 
     /// <summary>
@@ -451,7 +472,9 @@ namespace QuaviTia.Payroll.Common
         [Description("Director")]
         Director = 1,
         [Description("Director (Table Method)")]
-        DirectorTableMethod = 2
+        DirectorTableMethod = 2,
+        [Description("Inactive")]
+        Inactive = 3
     }
 
     /// <summary>
@@ -680,7 +703,25 @@ namespace QuaviTia.Payroll.Common
         [Description("Starters and Leavers")]
         StartersLeavers,
         [Description("Wage Verification")]
-        WageVerification
+        WageVerification,
+        // The services an employment brings from the online starter and leaver forms: the
+        // attachment orders a starter declares, and the older online services list.
+        Court,
+        StudentLoanCollection,
+        BeisOrder,
+        ChildMaintenance,
+        OthDeduction,
+        EssPension,
+        SageHrSelfService,
+        PrimaryAssisted,
+        PrimarySsp,
+        PrimarySmp,
+        PrimarySap,
+        Expenses,
+        Mss,
+        Payroll,
+        Recruit,
+        Project
     }
     public enum CompanyWatermarkActionCategory : short
     {
