@@ -19,7 +19,8 @@ namespace Telerik.Windows.Controls
         GroupHeaderCell,
         GroupFooterRow,
         GroupFooterCell,
-        GroupIndentCell
+        GroupIndentCell,
+        CellText
     }
 
     public class GridViewDocumentExportOptions

@@ -51,6 +51,8 @@ namespace QuaviTia.Payroll.UI.Common.Enums
         large960 = Large,
         Custom960 = Large,
         medium1080 = ExtraLarge,
-        A3 = ExtraLarge
+        A3 = ExtraLarge,
+        AboveLarge = ExtraLarge,
+        Jumbo = ExtraLarge
     }
 }
