@@ -6,8 +6,6 @@ using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Employees.Presentation;
 using QuaviTia.Payroll.UI.Common;
 using QuaviTia.Payroll.UI.Common.CustomControls;
-using QuaviTia.Payroll.UI.Common.Extensions;
-using QuaviTia.Payroll.UI.Common.Events;
 using QuaviTia.Payroll.UI.Common.ViewModels;
 using QuaviTia.Payroll.Absence.Application.Types;
 using QuaviTia.Payroll.Absence.Presentation;
