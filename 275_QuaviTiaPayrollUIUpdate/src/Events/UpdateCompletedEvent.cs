@@ -1,0 +1,11 @@
+using System.Runtime.CompilerServices;
+using Prism.Events;
+namespace QuaviTia.Payroll.UI.Update.Events
+{
+	/// <summary>
+	/// Published once an update completes. Subscribers receive no payload.
+	/// </summary>
+	public class UpdateCompletedEvent : PubSubEvent
+	{
+	}
+}
