@@ -25,8 +25,6 @@ using QuaviTia.Payroll.UI.Module.Views;
 using QuaviTia.Payroll.UI.SolviVan;
 using QuaviTia.Payroll.UI.SolviVan.Interfaces;
 using QuaviTia.Payroll.UI.WageVerification;
-using Common.Services;
-using Common.Services.Interfaces;
 using Telerik.Windows.Automation.Peers;
 
 namespace QuaviTia.Payroll.UI.Module

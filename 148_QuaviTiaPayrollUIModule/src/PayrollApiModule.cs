@@ -10,7 +10,6 @@ using System.Reflection;
 using System.Diagnostics.CodeAnalysis;
 using QuaviTia.Payroll.UI.Module.Views;
 using QuaviTia.Payroll.UI.Module.ViewModels;
-using QuaviTia.Payroll.UI.Common.Dialog;
 using QuaviTia.Payroll.API;
 using System.Security;
 using Sage.DesignSystem.Theme;

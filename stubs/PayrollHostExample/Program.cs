@@ -38,7 +38,8 @@ namespace PayrollHostExample
                 Console.WriteLine($"New company database: {databaseFile}");
             }
 
-            var companyId = Read(databaseFile, workgroupFile, context => context.SgtblCompanyDetails.Select(c => c.Uuid).First());
+            // The program passes the company's id in its plain form.
+            var companyId = Guid.Parse(Read(databaseFile, workgroupFile, context => context.SgtblCompanyDetails.Select(c => c.Uuid).First())).ToString("D");
             var parameters = new UIParameters(new ApiParameters(accountNumber, companyId, databaseFile, username, password, workgroupFile, serialNumber));
 
             using (var host = new CPayrollApiHost())

@@ -19,7 +19,7 @@ namespace PayrollUI.Tests
         private string _dataFolder;
         private string _databaseFile;
         private string _workgroupFile;
-        private string _companyId;
+        private Guid _companyUuid;
 
         /// <summary>
         /// A company database made from the payroll's own model, in a company folder under a data
@@ -33,7 +33,7 @@ namespace PayrollUI.Tests
             Directory.CreateDirectory(Path.Combine(_dataFolder, "Company"));
             _databaseFile = Path.Combine(_dataFolder, "Company", "Payroll.mdb");
             _workgroupFile = Path.Combine(_dataFolder, "Company", "SECURE.MDW");
-            _companyId = Guid.NewGuid().ToString("B").ToUpperInvariant();
+            _companyUuid = Guid.NewGuid();
 
             using (var context = new ModelContext(_databaseFile, _workgroupFile))
             {
@@ -42,7 +42,7 @@ namespace PayrollUI.Tests
                 context.SgtblCompanyDetails.Add(new SgtblCompanyDetails
                 {
                     Id = 1,
-                    Uuid = _companyId,
+                    Uuid = _companyUuid.ToString("B").ToUpperInvariant(),
                     ProcessDate = DateTime.Today,
                     SgtblCompanyAddress = new SgtblCompanyAddress { Id = 1, Name = "Harbour Lights Ltd" }
                 });
@@ -62,8 +62,9 @@ namespace PayrollUI.Tests
             Directory.Delete(_dataFolder, true);
         }
 
+        /// <summary>The payroll program's parameters of the company: its id in plain form.</summary>
         private IUIParameters Parameters(string password = Password) =>
-            new UIParameters(new ApiParameters("12345678", _companyId, _databaseFile, Username, password, _workgroupFile, "ABCD-1234"));
+            new UIParameters(new ApiParameters("12345678", _companyUuid.ToString("D"), _databaseFile, Username, password, _workgroupFile, "ABCD-1234"));
 
         /// <summary>
         /// The company's consent, kept in its wage verification store, is given: the host reads it
@@ -76,7 +77,7 @@ namespace PayrollUI.Tests
             watermarks.Open(Path.Combine(_dataFolder, "WageVerification"));
             try
             {
-                var company = watermarks.GetOrCreateCompany(_companyId);
+                var company = watermarks.GetOrCreateCompany(_companyUuid.ToString("D"));
                 company.ConsentStatus = (short)WageVerificationConsentType.Given;
                 watermarks.UpdateCompany(company);
             }
