@@ -627,7 +627,7 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
                             aarFilter.Add(aar);
                         }
 
-                        IResult<ICollection<ApplyAccessRightsDTO>> setUserAccessRights = await this.Api.GetController<IExportDocumentsController>().SetUserAccessRightsAsync(aarFilter);
+                        IResult setUserAccessRights = await this.Api.GetController<IExportDocumentsController>().SetUserAccessRightsAsync(aarFilter);
                         if (!setUserAccessRights.Succeeded)
                         {
                             string caption = QuaviTia.Payroll.UI.Common.ResourceHelper.GetString("UnexpectedErrorCaption");

@@ -617,7 +617,7 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
 
                 // Upload the employees to HR Portal
                 var uploadResponse = await exportController
-                    .UploadEmployeeDataAsync(selectedEmployees, token);
+                    .UploadEmployeeDataAsync(selectedEmployees, token, false, false);
 
                 // If the employee data fails, the P60s are never sent, so certificates are not
                 // published for employees the portal did not accept.
@@ -630,7 +630,7 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
                 await SafeInvokeAsync(() => LoadingMessage = ResourceHelper.GetString("HR.UploadOnlineP60s.UploadingP60s"));
               
                 var response = await exportController
-                    .UploadP60sAsync(selectedEmployees, UIParameters.TaxYearEnd, ExportDocumentPublishStatus.Published, token: token);
+                    .UploadP60sAsync(selectedEmployees, UIParameters.TaxYearEnd, ExportDocumentPublishStatus.Published, null, token, false, false);
 
                 // A successful P60 upload after a failed company update is treated as a warning.
                 // The window closes only when the user dismisses the warning.
