@@ -18,7 +18,9 @@ namespace Telerik.Windows.Controls
         GroupHeaderRow,
         GroupHeaderCell,
         GroupFooterRow,
-        GroupFooterCell
+        GroupFooterCell,
+        GroupIndentCell,
+        CellText
     }
 
     public class GridViewDocumentExportOptions

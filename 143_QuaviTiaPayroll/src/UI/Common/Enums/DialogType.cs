@@ -25,5 +25,32 @@ namespace QuaviTia.Payroll.UI.Common.Enums
         /// Confirmation
         /// </summary>
         Confirmation = 3,
+
+        /// <summary>
+        /// Information Dialog Type
+        /// </summary>
+        Information = 4,
+
+        /// <summary>
+        /// A document shown for printing (PdfViewerView)
+        /// </summary>
+        PrintPreview = 5,
+
+        /// <summary>
+        /// Success Dialog Type
+        /// </summary>
+        Success = 6,
+
+        // Other names that callers give to the dialog types above.
+        Unknown = None,
+        Message = None,
+        Info = Information,
+        Skip = Confirmation,
+        Default = None,
+        ConfirmCancel = Confirmation,
+        ConfirmationEvent = Confirmation,
+        ModalInformationView = Information,
+        OK = None,
+        Ok = None,
     }
 }

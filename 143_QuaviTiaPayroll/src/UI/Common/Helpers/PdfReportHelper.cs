@@ -15,7 +15,7 @@ namespace QuaviTia.Payroll.UI.Common.Helpers
         /// Creates a document with one section whose header holds a bold title, a subtitle and a
         /// 2x2 table with the print date, time and page number; the caller adds the body.
         /// </summary>
-        public static RadFlowDocument PrepareRadDocument(string documentTitle, string subTitle)
+        public static RadFlowDocument PrepareRadDocument(string documentTitle, string subTitle = "")
         {
             var document = new RadFlowDocument();
 
@@ -82,13 +82,13 @@ namespace QuaviTia.Payroll.UI.Common.Helpers
         /// Adds a new paragraph to the cell and clears the cell padding; it does not replace text
         /// already in the cell.
         /// </summary>
-        protected static void AddText(RadFlowDocumentEditor editor, TableCell cell, string text, bool isBold = false, double lineSpacing = 0.5)
+        protected static void AddText(RadFlowDocumentEditor editor, TableCell cell, string text, bool isBold = false, double cellPadding = 0.5)
         {
             Paragraph paragraph = cell.Blocks.AddParagraph();
             cell.Padding = new Padding(0);
             editor.MoveToParagraphStart(paragraph);
             Run paragraphRun = editor.InsertText(text);
-            paragraph.Spacing.LineSpacing = lineSpacing;
+            paragraph.Spacing.LineSpacing = cellPadding;
             if (isBold)
             {
                 paragraphRun.FontWeight = FontWeights.Bold;
