@@ -18,7 +18,11 @@ namespace Sage.DesignSystem.Theme
         public enum ToolTipState
         {
             Info,
-            Error
+            Error,
+
+            // The names the wrappers give the same styles.
+            DEFAULT = Info,
+            ERROR = Error
         }
 
         #endregion Enums

@@ -577,7 +577,11 @@ namespace QuaviTia.Payroll.Common
     {
         None = 0,
         Accountant = 1,
-        DIY = 2
+        DIY = 2,
+        // A customer of the HR product; the landing screen starts from it until the licence
+        // answers, and reads no licence answer as NotSet.
+        HR = 3,
+        NotSet = None
     }
     
     public interface IAccountInfo

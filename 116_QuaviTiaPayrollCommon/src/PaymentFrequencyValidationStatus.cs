@@ -8,6 +8,9 @@ namespace QuaviTia.Payroll.Common
         Valid,
         AttemptToImportNonAnnual,
         AttemptToImportAnnual,
-        AttemptToImportAnnualAndNonAnnual
+        AttemptToImportAnnualAndNonAnnual,
+
+        // The name the leavers import gives the status of a check it does not run.
+        None = Valid
     }
 }

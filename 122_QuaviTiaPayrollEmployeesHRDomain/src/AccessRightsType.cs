@@ -4,8 +4,8 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
 {
     /// <summary>
     /// Values are explicit up to 227. Later members take the next integer: PensionsModuleSettings
-    /// is 228, and so on up to APIExport at 238. Inserting or reordering members from 228 onward
-    /// changes their values.
+    /// is 228, and so on up to APIExport at 238 and the export documents rights after it.
+    /// Inserting or reordering members from 228 onward changes their values.
     /// </summary>
     [System.Serializable]
     public enum AccessRightsType
@@ -438,9 +438,27 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
         APIImport,
 
         /// <summary>
-        /// As the last member this is 238. Appending here keeps every earlier value.
+        /// This is 238; the members after it take 239 on. Appending keeps every earlier value.
         /// </summary>
         [Description("API Export")]
-        APIExport
+        APIExport,
+
+        // The export documents rights: setting other users' access rights, and managing the
+        // employees' online and HR online documents (which the access rights screen reads under
+        // the names of the template and automatic options it asks for).
+        [Description("Export Documents Set Access Rights")]
+        ExportDocumentsSetAccessRights,
+
+        [Description("Manage Employee Online Documents")]
+        manageEmployeeOnlineDocuments,
+
+        [Description("Manage Employee HR Online Documents")]
+        manageEmployeeHROnlineDocuments,
+
+        [Description("Manage Employee Online Documents")]
+        ExportDocumentsSetupTemplateDescription = manageEmployeeOnlineDocuments,
+
+        [Description("Manage Employee HR Online Documents")]
+        ExportDocumentsSetupAutomaticOptions = manageEmployeeHROnlineDocuments
     }
 }

@@ -16,6 +16,7 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
         Requested = SUBMITTED,
         Accepted = ACCEPTED,
         Approved = ACCEPTED,
+        Imported = ACCEPTED,
         Rejected = REJECTED
     }
 }

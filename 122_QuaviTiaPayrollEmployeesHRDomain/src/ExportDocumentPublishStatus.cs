@@ -22,6 +22,7 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
         UpdatePending = PENDING,
         InPreparation = PENDING,
         scheduled = PENDING,
+        PublishOnDate = PENDING,
         Published = PUBLISHED,
         PublishImmediately = PUBLISHED
     }

@@ -14,6 +14,11 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
         // but not yet approved, completed.
         NOT_RUN = NotStarted,
         RUN_NOT_APPROVE = InProgress,
-        COMPLETED_NOT_APPROVED = Complete
+        COMPLETED_NOT_APPROVED = Complete,
+
+        // The names the settings screen gives them: account created and awaiting the product
+        // registration, product registered.
+        AccountCreated = InProgress,
+        ProductRegistered = Complete
     }
 }

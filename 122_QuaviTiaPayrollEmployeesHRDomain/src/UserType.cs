@@ -9,6 +9,10 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
 
         ValidPayrollUsers,
         
-        Selection
+        Selection,
+
+        // The names the access rights screen gives the signed-in user and the listed users.
+        Self = CurrentUser,
+        User = ValidPayrollUsers
     }
 }

@@ -310,6 +310,21 @@ namespace QuaviTia.Payroll.ExportDocuments.Domain
         [Description("API Import")]
         APIImport = 237,
         [Description("API Export")]
-        APIExport = 238
+        APIExport = 238,
+        /// <summary>
+        /// The export documents rights: setting other users' access rights, and managing the
+        /// employees' online and HR online documents (which the access rights screen asks for as
+        /// granting access to self-serve users and to the HR administrator module).
+        /// </summary>
+        [Description("Access Rights")]
+        AccessRights = 239,
+        [Description("Manage Employee Online Documents")]
+        manageEmployeeOnlineDocuments = 240,
+        [Description("Manage Employee HR Online Documents")]
+        manageEmployeeHROnlineDocuments = 241,
+        [Description("Manage Employee Online Documents")]
+        GrantAccessToSelfServeUsers = manageEmployeeOnlineDocuments,
+        [Description("Manage Employee HR Online Documents")]
+        AccessToHrAdministratorModule = manageEmployeeHROnlineDocuments
     }
 }

@@ -6,7 +6,10 @@ namespace QuaviTia.Payroll.ExportDocuments.Domain
     /// </summary>
     public enum HRSetupStatus
     {
-        NotStarted, InProgress, Complete, Error
+        NotStarted, InProgress, Complete, Error,
+
+        // The names the settings screen gives the registration steps.
+        RegistrationStarted = InProgress, RegistrationComplete = Complete, RegistrationFailed = Error
     }
 
     /// <summary>
@@ -14,7 +17,10 @@ namespace QuaviTia.Payroll.ExportDocuments.Domain
     /// </summary>
     public enum HRUserStatus
     {
-        ExistsInService, AddToService, RemoveFromService, Transient
+        ExistsInService, AddToService, RemoveFromService, Transient,
+
+        // The names the access rights screen gives the same states.
+        NoChange = ExistsInService, AwaitingCreate = AddToService, AwaitingDelete = RemoveFromService, Deleted = Transient
     }
 
     /// <summary>
@@ -24,7 +30,11 @@ namespace QuaviTia.Payroll.ExportDocuments.Domain
     {
         CurrentUser = 0,
         ValidPayrollUsers = 1,
-        Selection = 2
+        Selection = 2,
+
+        // The names the access rights screen gives the signed-in user and the listed users.
+        HrAdministrator = CurrentUser,
+        ClientAdministrator = ValidPayrollUsers
     }
 }
 
@@ -67,6 +77,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Domain.Enums
         /// Numbered from 1, so default(ExportDocumentPublishStatus) matches no member.
         /// </summary>
         [Description("Pending")]                                                        PENDING = 1,
-        [Description("Published")]                                                      PUBLISHED = 2
+        [Description("Published")]                                                      PUBLISHED = 2,
+        [Description("Published")]                                                      Published = PUBLISHED
     }
 }

@@ -9,7 +9,7 @@ namespace QuaviTia.Payroll.Management.API.Interfaces;
 /// <summary>
 ///     Interface containing required methods for the Payroll Management Api
 /// </summary>
-public interface IPayrollManagementApi
+public interface IPayrollManagementApi : System.IDisposable
 {
     /// <summary>
     /// Resolved from the container on each call. Controllers are transient, so each call returns a

@@ -74,8 +74,8 @@ namespace QuaviTia.Payroll.Absence.Application.Handlers
 
             var response = new GetEmployeeAbsencesFromServiceResponse { Succeeded = true };
 
-            // If all statuses are requested (New, Confirmed and Rejected) we don't need to apply the filter
-            var statusFilterNotRequired = request.EmployeeAbsenceStatuses.Count == 3;
+            // If all statuses are requested (New, Confirmed and Rejected, or All) we don't need to apply the filter
+            var statusFilterNotRequired = request.EmployeeAbsenceStatuses.Count == 3 || request.EmployeeAbsenceStatuses.Contains(Types.EmployeeAbsenceStatus.All);
 
             foreach (var requestedAbsenceStatus in request.EmployeeAbsenceStatuses)
             {

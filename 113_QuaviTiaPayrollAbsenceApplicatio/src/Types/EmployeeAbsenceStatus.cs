@@ -9,6 +9,14 @@ namespace QuaviTia.Payroll.Absence.Application.Types
         
         ACCEPTED = 2,
         
-        REJECTED = 3
+        REJECTED = 3,
+
+        // The names the import screen gives the states it sets: imported into the payroll, or
+        // ignored (turned down).
+        RetrievedSuccessfully = ACCEPTED,
+        Ignored = REJECTED,
+
+        // Every status: the absences are read with no status filter.
+        All = 4
     }
 }

@@ -70,9 +70,9 @@ namespace QuaviTia.Payroll.UI.Employees.HR.SharedServices
 
                 progress?.Report(ResourceHelper.GetString("HR.UploadCurrentPayslips.UpdateEmployeeDetails"));
                 var employeeUploadResult = await exportController.UploadEmployeeDataAsync(employeeReferences,
-                    token: Token,
-                    syncEmployeeData: true,
-                    uploadPasswords: false);
+                    authenticationToken: Token,
+                    suppressEmails: false,
+                    suppressNotifications: false);
 
                 // If the employee data upload fails, payslips are not uploaded, because the portal
                 // would have no matching employee records for them.
@@ -86,13 +86,13 @@ namespace QuaviTia.Payroll.UI.Employees.HR.SharedServices
                 progress?.Report(ResourceHelper.GetString("HR.UploadCurrentPayslips.UploadingPayslips"));
                 var uploadResult = await exportController.UploadPayslipsAsync(
                     employeeReferences,
-                    publishStatus: IsPublishImmediatelySelected
+                    publishWhen: IsPublishImmediatelySelected
                         ? ExportDocumentPublishStatus.PublishImmediately
                         : ExportDocumentPublishStatus.PublishOnDate,
                     publishDate: ToUtcDateIgnoreTime(SelectedPublishDate),
-                    token: Token,
-                    publish: true,
-                    uploadPasswords: false,
+                    authenticationToken: Token,
+                    suppressEmails: false,
+                    suppressNotifications: false,
                     reportLayoutPath: ReportLayoutPath);
 
                 // Payslips uploaded but company details failed: a warning is shown instead of

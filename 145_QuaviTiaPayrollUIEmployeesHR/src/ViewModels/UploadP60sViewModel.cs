@@ -699,7 +699,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
 
                     var uploadEmployeesDetailsResponse =
                         await exportController.UploadEmployeeDataAsync(employeeReferences, tokenInfo.Token,
-                            isUploadDocumentsAction: true, isSynchronous: false);
+                            suppressEmails: false, suppressNotifications: false);
 
                     // Employee data must succeed before P60s are sent; otherwise the first message
                     // is shown and nothing is published.
@@ -713,7 +713,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
 
                     var uploadedP60sResponse =
                         await exportController.UploadP60sAsync(employeeReferences, UIParameters.TaxYearEnd,
-                            ExportDocumentPublishStatus.Published, null, tokenInfo.Token, bulkUpload: false);
+                            ExportDocumentPublishStatus.Published, null, tokenInfo.Token, suppressNotifications: false);
 
                     // P60 success combined with company failure shows a warning whose callback
                     // closes the window. Plain success shows the success dialog; any other result
