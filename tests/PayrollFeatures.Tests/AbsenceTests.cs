@@ -87,5 +87,32 @@ namespace PayrollFeatures.Tests
             Assert.AreEqual(absenceId.ToString("D"), (string)held["id"]);
             Assert.AreEqual("APPROVED", (string)held["status"]);
         }
+
+        /// <summary>The landing screen asks for All: absences of every status are cached.</summary>
+        [TestMethod]
+        public void Asking_for_all_absences_caches_them_whatever_their_status()
+        {
+            foreach (var status in new[] { "PENDING", "APPROVED" })
+            {
+                Portal.Instance.AddEmployeeAbsence(_company.CompanyId, new JObject
+                {
+                    ["id"] = Guid.NewGuid().ToString("D"),
+                    ["employmentId"] = _company.EmployeeUuid.ToString("D"),
+                    ["absenceType"] = "Holiday",
+                    ["startDate"] = "2024-06-03T00:00:00",
+                    ["endDate"] = "2024-06-03T00:00:00",
+                    ["created"] = "2024-05-20T09:00:00",
+                    ["status"] = status
+                });
+            }
+
+            using (var api = _company.OpenApi())
+            {
+                var import = api.GetController<IImportAbsenceController>();
+                var fetched = import.GetAndCacheEmployeeAbsencesFromServiceAsync(Token, new List<EmployeeAbsenceStatus> { EmployeeAbsenceStatus.All }).Result;
+                Assert.IsTrue(fetched.Succeeded, string.Join("; ", fetched.Messages));
+                Assert.AreEqual(2, import.Count().Data);
+            }
+        }
     }
 }
