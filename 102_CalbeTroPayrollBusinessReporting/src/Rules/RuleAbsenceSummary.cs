@@ -65,7 +65,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Rules
                 }
                 double total;
                 employeeDays.TryGetValue(column, out total);
-                employeeDays[column] = total + ((row[2] is DBNull) ? 0.0 : Convert.ToDouble(row[2]));
+                employeeDays[column] = total + ToDouble(row[2]);
             }
 
             foreach (KeyValuePair<object, Dictionary<string, double>> employee in days)

@@ -191,6 +191,14 @@ namespace CalbeTro.Payroll.Business.Reporting.Rules
 		}
 
 		/// <summary>
+		/// A column's value as a number; 0 where it holds none.
+		/// </summary>
+		protected static double ToDouble(object value)
+		{
+			return (value == null || value is DBNull) ? 0.0 : Convert.ToDouble(value);
+		}
+
+		/// <summary>
 		/// Text made safe to put between single quotes in a statement: each quote doubled.
 		/// </summary>
 		protected static string DoubleQuotesInSQLString(string text)

@@ -86,10 +86,5 @@ namespace CalbeTro.Payroll.Business.Reporting.Rules
 
             return true;
         }
-
-        private static double ToDouble(object value)
-        {
-            return (value == null || value is DBNull) ? 0.0 : Convert.ToDouble(value);
-        }
     }
 }
