@@ -440,47 +440,68 @@ namespace SDK.CrossCutting
 
         [Description("Global Changes Online Timesheets")]
         GlobalChangesSageTimesheets = 236,
-		[Description("Employee Enrolment Exclusions")]
-		EmployeeEnrolmentExclusions = 237,
-		[Description("Opt Out Employee")]
-		OptOutEmployee = 238,
-		[Description("Opt Out Employee Extended")]
-		OptOutEmployeeExtended = 239,
-		[Description("Worker Opted In To Pension Scheme Add")]
-		WorkerOptedInToPensionSchemeAdd = 240,
-		[Description("Worker Opted In To Pension Scheme Modify")]
-		WorkerOptedInToPensionSchemeModify = 241,
-		[Description("Employee Permission")]
-		EmployeePermission = 242,
-		[Description("Ess Manage Employees")]
-		EssManageEmployees = 243,
-		[Description("Export Documents View")]
-		ExportDocumentsView = 244,
-		[Description("Full Ess")]
-		FullEss = 245,
-		[Description("Grant Access Rights")]
-		GrantAccessRights = 246,
-		[Description("Manage Employees")]
-		ManageEmployees = 247,
-		[Description("Manage New Employee Start Event Forms")]
-		ManageNewEmployeeStartEventForms = 248,
-		[Description("Pay Slips Delete")]
-		PaySlipsDelete = 249,
-		[Description("Pay Slips Edited")]
-		PaySlipsEdited = 250,
-		[Description("Pay Slips Grant Access")]
-		PaySlipsGrantAccess = 251,
-		[Description("Pay Slips Set Preferences")]
-		PaySlipsSetPreferences = 252,
-		[Description("Pay Slips Viewed")]
-		PaySlipsViewed = 253,
-		[Description("Timesheets Administrator")]
-		Timesheets_Administrator = 254,
-		[Description("Timesheets Employee")]
-		Timesheets_Employee = 255,
-		[Description("Pension Assessment")]
-		cAssessmentsView = PensionAssessment,
-		[Description("Pension Assessment")]
-		cAssessmentsPerform = PensionAssessment
+
+        [Description("Employee Enrolment Exclusions")]
+        EmployeeEnrolmentExclusions = 237,
+
+        [Description("Opt Out Employee")]
+        OptOutEmployee = 238,
+
+        [Description("Opt Out Employee Extended")]
+        OptOutEmployeeExtended = 239,
+
+        [Description("Worker Opted In To Pension Scheme Add")]
+        WorkerOptedInToPensionSchemeAdd = 240,
+
+        [Description("Worker Opted In To Pension Scheme Modify")]
+        WorkerOptedInToPensionSchemeModify = 241,
+
+        [Description("Employee Permission")]
+        EmployeePermission = 242,
+
+        [Description("Ess Manage Employees")]
+        EssManageEmployees = 243,
+
+        [Description("Export Documents View")]
+        ExportDocumentsView = 244,
+
+        [Description("Full Ess")]
+        FullEss = 245,
+
+        [Description("Grant Access Rights")]
+        GrantAccessRights = 246,
+
+        [Description("Manage Employees")]
+        ManageEmployees = 247,
+
+        [Description("Manage New Employee Start Event Forms")]
+        ManageNewEmployeeStartEventForms = 248,
+
+        [Description("Pay Slips Delete")]
+        PaySlipsDelete = 249,
+
+        [Description("Pay Slips Edited")]
+        PaySlipsEdited = 250,
+
+        [Description("Pay Slips Grant Access")]
+        PaySlipsGrantAccess = 251,
+
+        [Description("Pay Slips Set Preferences")]
+        PaySlipsSetPreferences = 252,
+
+        [Description("Pay Slips Viewed")]
+        PaySlipsViewed = 253,
+
+        [Description("Timesheets Administrator")]
+        Timesheets_Administrator = 254,
+
+        [Description("Timesheets Employee")]
+        Timesheets_Employee = 255,
+
+        [Description("Pension Assessment")]
+        cAssessmentsView = PensionAssessment,
+
+        [Description("Pension Assessment")]
+        cAssessmentsPerform = PensionAssessment
     }
 }
