@@ -32,8 +32,6 @@ namespace Druid.MVVM.WPF.ViewModel
             private set => Set(nameof(CurrentMessage), ref _currentMessage, value);
         }
 
-        public bool HasMessages => Messages.Count > 0;
-
         public void AddMessage(FooterMessage message)
         {
             Messages.Add(message);
@@ -42,7 +40,6 @@ namespace Druid.MVVM.WPF.ViewModel
                 _index = Messages.Count - 1;
                 CurrentMessage = message;
             }
-            RaisePropertyChanged(nameof(HasMessages));
         }
 
         public void Initiate()
@@ -61,7 +58,6 @@ namespace Druid.MVVM.WPF.ViewModel
             Messages.Clear();
             CurrentMessage = null;
             _index = 0;
-            RaisePropertyChanged(nameof(HasMessages));
         }
 
         /// <summary>Moves to the next message, back to the first after the last.</summary>

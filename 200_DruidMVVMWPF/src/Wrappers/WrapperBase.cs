@@ -24,7 +24,7 @@ namespace Druid.MVVM.WPF.Wrappers
         }
 
         /// <summary>The wrapped DTO.</summary>
-        public T DTO { get; private set; }
+        public T DTO { get; }
 
         /// <summary>Writes the wrapper's values back to its DTO, and returns the DTO.</summary>
         public T Save()
@@ -77,24 +77,7 @@ namespace Druid.MVVM.WPF.Wrappers
         /// <summary>Throws away the edits: every mapped property takes the DTO's value again.</summary>
         public virtual void UndoAll()
         {
-            UndoAll(true);
-        }
-
-        /// <summary>Throws away the edits; with raiseChanges false the bindings are not told.</summary>
-        public virtual void UndoAll(bool raiseChanges)
-        {
             Load(DTO);
-            if (raiseChanges)
-            {
-                RaiseAllPropertyChanged();
-            }
-        }
-
-        /// <summary>Replaces the wrapped DTO and reloads the wrapper from it.</summary>
-        protected void SetDTO(T dto)
-        {
-            DTO = dto;
-            Load(dto);
             RaiseAllPropertyChanged();
         }
 
