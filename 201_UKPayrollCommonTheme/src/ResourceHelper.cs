@@ -49,8 +49,6 @@ namespace UK.Payroll.Common.Theme
             return int.TryParse(GetString(key), NumberStyles.Integer, CultureInfo.InvariantCulture, out var value) ? value : 0;
         }
 
-        public static int GetInt(string key) => GetInt32(key);
-
         /// <summary>Replaces the application's theme resources with those of the given theme.</summary>
         public static void ChangeTheme(Application application, ThemesEnum theme)
         {
