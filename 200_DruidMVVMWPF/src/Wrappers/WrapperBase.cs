@@ -77,8 +77,17 @@ namespace Druid.MVVM.WPF.Wrappers
         /// <summary>Throws away the edits: every mapped property takes the DTO's value again.</summary>
         public virtual void UndoAll()
         {
+            UndoAll(true);
+        }
+
+        /// <summary>Throws away the edits; with raiseChanges false the bindings are not told.</summary>
+        public virtual void UndoAll(bool raiseChanges)
+        {
             Load(DTO);
-            RaiseAllPropertyChanged();
+            if (raiseChanges)
+            {
+                RaiseAllPropertyChanged();
+            }
         }
 
         /// <summary>Fills the mapped properties from the DTO.</summary>
