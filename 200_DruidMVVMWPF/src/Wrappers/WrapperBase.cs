@@ -24,7 +24,7 @@ namespace Druid.MVVM.WPF.Wrappers
         }
 
         /// <summary>The wrapped DTO.</summary>
-        public T DTO { get; private set; }
+        public T DTO { get; }
 
         /// <summary>Writes the wrapper's values back to its DTO, and returns the DTO.</summary>
         public T Save()
@@ -88,14 +88,6 @@ namespace Druid.MVVM.WPF.Wrappers
             {
                 RaiseAllPropertyChanged();
             }
-        }
-
-        /// <summary>Replaces the wrapped DTO and reloads the wrapper from it.</summary>
-        protected void SetDTO(T dto)
-        {
-            DTO = dto;
-            Load(dto);
-            RaiseAllPropertyChanged();
         }
 
         /// <summary>Fills the mapped properties from the DTO.</summary>
