@@ -25,19 +25,8 @@ namespace ImportTimesheets.UI.Helpers
             _timesheetsService = timesheetsService;
         }
 
-        /// <summary>
-        /// Raised when the message is closed; the sender is this helper.
-        /// </summary>
-        public event MessageClosedEventHandler MessageClosed;
-
-        /// <summary>
-        /// The service's log last shown.
-        /// </summary>
-        public IValidationCollection Log { get; private set; }
-
         public void ShowMessage(IView view, IValidationCollection log)
         {
-            Log = log;
             var results = log?.ToList() ?? new System.Collections.Generic.List<IValidationResult>();
             var text = string.Join(Environment.NewLine, results.Select(r => r.Description).Where(d => !string.IsNullOrEmpty(d)));
             var dialogService = ServiceContainer.Instance.Resolve<IDialogService>();
@@ -52,13 +41,11 @@ namespace ImportTimesheets.UI.Helpers
                         {
                             _timesheetsService.SetupOperations.LaunchEmployerPortal();
                         }
-                        MessageClosed?.Invoke(this, EventArgs.Empty);
                     }));
                 return;
             }
 
-            dialogService.ShowMessage(view, new MessageArgs(MessageTypeEnum.Error, ResourceHelper.GetString("ModuleName"), text,
-                a => MessageClosed?.Invoke(this, EventArgs.Empty), MessageBoxButton.OK));
+            dialogService.ShowMessage(view, new MessageArgs(MessageTypeEnum.Error, ResourceHelper.GetString("ModuleName"), text, MessageBoxButton.OK));
         }
     }
 }
