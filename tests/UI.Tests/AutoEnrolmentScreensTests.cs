@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using AE.HillValley.ViewModels;
 using AE.UI.ViewModels;
@@ -10,8 +9,6 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 using QuaviTia.Payroll.Persistence.Models;
 using SDK.API;
 using SDK.API.Interfaces.Enumerations;
-using SDK.AppServices;
-using SDK.Launcher;
 
 namespace UI.Tests
 {
@@ -27,30 +24,18 @@ namespace UI.Tests
         private const int Ann = 1;
         private const int Bob = 2;
 
-        private string _folder;
+        private CompanyDatabase _company;
         private Api _api;
 
         [TestInitialize]
         public void CreateCompany()
         {
-            _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(_folder);
-            var databaseFile = Path.Combine(_folder, "PAYROLL.MDB");
-            File.WriteAllText(Path.Combine(_folder, "secure.mdw"), string.Empty);
-
-            using (var context = new ModelContext(databaseFile, Path.Combine(_folder, "secure.mdw")))
+            _company = new CompanyDatabase(context =>
             {
-                context.Database.EnsureCreated();
-                context.SgtblUserNames.Add(new SgtblUserNames { Reference = 1, UserName = "MANAGER", Password = "letmein", SecurityClearance = 1, Uuid = Guid.NewGuid().ToString("B") });
-                context.SgtblCompanyAddress.Add(new SgtblCompanyAddress
+                context.SgtblCompanyDetails.Add(new SgtblCompanyDetails
                 {
-                    Id = 1,
-                    Name = "Test Company",
-                    SgtblCompanyDetails = new SgtblCompanyDetails
-                    {
-                        Id = 1, ProcessDate = new DateTime(2021, 5, 5), StartTaxYear = new DateTime(2021, 4, 6), EndTaxYear = new DateTime(2022, 4, 5),
-                        CurrTaxMonth = 1, CurrTaxWeek = 5, RetireMale = 65, RetireFemale = 65
-                    }
+                    Id = 1, ProcessDate = new DateTime(2021, 5, 5), StartTaxYear = new DateTime(2021, 4, 6), EndTaxYear = new DateTime(2022, 4, 5),
+                    CurrTaxMonth = 1, CurrTaxWeek = 5, RetireMale = 65, RetireFemale = 65
                 });
                 context.SgtblAutoEnrolmentSettings.Add(new SgtblAutoEnrolmentSettings { Id = 1, TprstagingDate = new DateTime(2017, 4, 1), StagingDate = new DateTime(2017, 4, 1), DefaultPensionScheme = 1 });
                 context.SgtblPensionScheme.Add(new SgtblPensionScheme { PensionReference = 1, PensionDescription = "Workplace pension", QualifyingScheme = true, UseQualifyingEarnings = true, EmployeePercFixFlag = "P", EmployeePercFix = 5, EmployerPercFixFlag = "P", EmployerPercFix = 3 });
@@ -65,11 +50,8 @@ namespace UI.Tests
                 });
                 AddEmployee(context, Ann, "Ann", "Smith", 2500);
                 AddEmployee(context, Bob, "Bob", "Jones", 400);
-                context.SaveChanges();
-            }
-
-            var company = new ClientCompany { DataFolder = _folder + Path.DirectorySeparatorChar, Path = databaseFile, Name = "Test Company" };
-            _api = Api.GetOrCreateApi(new ClientLogin { Company = company, UserName = "MANAGER", Password = "letmein", PayrollMdwPath = _folder });
+            });
+            _api = _company.Login();
         }
 
         private static void AddEmployee(ModelContext context, int reference, string forename, string surname, double earnings)
@@ -91,7 +73,7 @@ namespace UI.Tests
         public void DeleteCompany()
         {
             _api?.Dispose();
-            Directory.Delete(_folder, true);
+            _company.Dispose();
         }
 
         [TestMethod]

@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Collections.Generic;
 using Common.UI.Services;
 using Druid.MVVM.WPF.Services;
@@ -10,10 +8,7 @@ using GalaSoft.MvvmLight.Messaging;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Payments.AppServices.Interfaces;
 using QuaviTia.Payroll.Persistence.Models;
-using SDK.API;
 using SDK.API.Interfaces;
-using SDK.AppServices;
-using SDK.Launcher;
 using SPS.UI.Messaging;
 using SPS.UI.ViewModels;
 
@@ -21,15 +16,12 @@ namespace UI.Tests
 {
     /// <summary>
     /// The payments screens' payments-to-make grid over the payments element of an SDK session on a
-    /// test company (made as tests/Payments.Tests makes it); only the payroll's own records are
-    /// read, so no payments service is needed.
+    /// test company; only the payroll's own records are read, so no payments service is needed.
     /// </summary>
     [TestClass]
     public class SPSScreenTests
     {
         private const int Employee = 1;
-        private string _folder;
-        private string _databaseFile;
         private readonly Messages _messages = new Messages();
 
         /// <summary>The messages the screens show the user (the module's dialog service).</summary>
@@ -43,18 +35,24 @@ namespace UI.Tests
         }
 
         [TestInitialize]
-        public void CreateCompany()
+        public void RegisterMessages()
         {
-            _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(_folder);
-            _databaseFile = Path.Combine(_folder, "PAYROLL.MDB");
-            File.WriteAllText(Path.Combine(_folder, "secure.mdw"), string.Empty);
+            ServiceContainer.Instance.RegisterInstance<IDialogService>(_messages);
+        }
 
-            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+        [TestCleanup]
+        public void UnregisterMessages()
+        {
+            // The module's container is process-wide: emptied so other tests start without it.
+            ServiceContainer.Instance.Dispose();
+        }
+
+        [TestMethod]
+        public void The_payments_to_make_show_the_unsent_payments_and_reload_when_the_data_is_refreshed()
+        {
+            using (var company = new CompanyDatabase(context =>
             {
-                context.Database.EnsureCreated();
-                context.SgtblUserNames.Add(new SgtblUserNames { Reference = 1, UserName = "MANAGER", Password = "letmein", SecurityClearance = 0, AccessMonthly = 1, Uuid = Guid.NewGuid().ToString("B") });
-                context.SgtblCompanyAddress.Add(new SgtblCompanyAddress { Id = 1, Name = "Corner Shop Ltd", SgtblCompanyDetails = new SgtblCompanyDetails { ProcessDate = new DateTime(2022, 10, 31) } });
+                context.SgtblCompanyDetails.Add(new SgtblCompanyDetails { Id = 1, ProcessDate = new DateTime(2022, 10, 31) });
                 context.SgtblPaymentsSettings.Add(new SgtblPaymentsSettings { Id = 1, PaymentsEnabled = true, CompanyIdentifier = Guid.NewGuid().ToString("N") });
                 context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
                 {
@@ -67,32 +65,8 @@ namespace UI.Tests
                     SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = Employee, Forename = "Ann", Surname = "Smith", Address1 = "1 High Street", Address2 = "Newcastle", Postcode = "NE1 1AA" },
                     SgtblEmployeeBankAccount = new SgtblEmployeeBankAccount { Reference = Employee, BankAcctName = "A Smith", SortCode = "40-11-22", BankAcctNumber = "12345678", BankUseForTransfer = true }
                 });
-                context.SaveChanges();
-            }
-
-            ServiceContainer.Instance.RegisterInstance<IDialogService>(_messages);
-        }
-
-        [TestCleanup]
-        public void DeleteCompany()
-        {
-            // The module's container is process-wide: emptied so other tests start without it.
-            ServiceContainer.Instance.Dispose();
-            Directory.Delete(_folder, true);
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            var until = DateTime.Now.AddMinutes(1);
-            while (!done() && DateTime.Now < until)
-                Thread.Sleep(50);
-        }
-
-        [TestMethod]
-        public void The_payments_to_make_show_the_unsent_payments_and_reload_when_the_data_is_refreshed()
-        {
-            var company = new ClientCompany { DataFolder = _folder + Path.DirectorySeparatorChar, Path = _databaseFile, Name = "Corner Shop Ltd" };
-            using (var api = Api.GetOrCreateApi(new ClientLogin { Company = company, UserName = "MANAGER", Password = "letmein", PayrollMdwPath = _folder }))
+            }))
+            using (var api = company.Login())
             {
                 var service = api.Get<IAppServicePayments>();
                 // The employee becomes a payee from their bank details, and is paid once.
@@ -102,7 +76,7 @@ namespace UI.Tests
 
                 var grid = new PaymentsToMakeViewModel(null, service, _messages);
                 grid.Initialise(null);
-                WaitFor(() => grid.AllItems != null);
+                OnlineServices.WaitUntil(() => grid.AllItems != null);
                 Assert.AreEqual("Ann Smith|1234.56|Not submitted",
                     string.Join(";", grid.FilteredItems.Select(p => p.PayeeName + "|" + p.Amount + "|" + p.StatusDescription)));
 
@@ -114,7 +88,7 @@ namespace UI.Tests
                 // A second payment appears once the payments window says the data was refreshed.
                 AddPayment(service, payee, 100);
                 Messenger.Default.Send(new GeneralMessage(GeneralMessagesEnum.DataRefreshed));
-                WaitFor(() => grid.AllItems != null && grid.AllItems.Count == 2);
+                OnlineServices.WaitUntil(() => grid.AllItems != null && grid.AllItems.Count == 2);
                 CollectionAssert.AreEquivalent(new[] { 1234.56, 100 }, grid.AllItems.Select(p => p.Amount).ToArray());
                 CollectionAssert.AreEqual(new string[0], _messages.Shown);
                 grid.OnClosed();

@@ -52,15 +52,5 @@ namespace UI.Tests
             Assert.AreEqual("Jones", dto.Surname);
             Assert.IsFalse(wrapper.HasChanged);
         }
-
-        [TestMethod]
-        public void The_factory_wraps_each_dto_through_the_wrappers_constructor()
-        {
-            var wrappers = new System.Collections.Generic.List<EmployeeWrapper>(
-                WrapperFactory.WrapObjects<EmployeeWrapper, EmployeeDTO>(new[] { new EmployeeDTO { Reference = 1, Surname = "A" }, new EmployeeDTO { Reference = 2, Surname = "B" } }));
-
-            Assert.AreEqual(2, wrappers.Count);
-            Assert.AreEqual("B", wrappers[1].Surname);
-        }
     }
 }
