@@ -14,8 +14,8 @@ namespace PayrollJrsWv.Tests
     {
         internal const string AccountNumber = "12345678";
         internal const string SerialNumber = "ABCD-1234";
-        private const string Username = "MANAGER";
-        private const string Password = "secret";
+        internal const string Username = "MANAGER";
+        internal const string Password = "secret";
 
         internal CompanyDatabase()
         {

@@ -1,7 +1,7 @@
-using System;
 using System.IO;
 using System.Linq;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using PayrollJrsWv.Tests;
 using QuaviTia.Payroll.API;
 using QuaviTia.Payroll.Persistence.Models;
 using QuaviTia.Payroll.UI.Common.Interfaces;
@@ -13,58 +13,21 @@ namespace PayrollUI.Tests
     [TestClass]
     public class PayrollHostTests
     {
-        private const string Username = "MANAGER";
-        private const string Password = "secret";
+        private CompanyDatabase _company;
 
-        private string _dataFolder;
-        private string _databaseFile;
-        private string _workgroupFile;
-        private Guid _companyUuid;
-
-        /// <summary>
-        /// A company database made from the payroll's own model, in a company folder under a data
-        /// folder (the wage verification store sits beside the company folder), with one payroll
-        /// user and the company's details.
-        /// </summary>
         [TestInitialize]
         public void CreateCompanyDatabase()
         {
-            _dataFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(_dataFolder, "Company"));
-            _databaseFile = Path.Combine(_dataFolder, "Company", "Payroll.mdb");
-            _workgroupFile = Path.Combine(_dataFolder, "Company", "SECURE.MDW");
-            _companyUuid = Guid.NewGuid();
-
-            using (var context = new ModelContext(_databaseFile, _workgroupFile))
-            {
-                context.Database.EnsureCreated();
-                context.SgtblUserNames.Add(new SgtblUserNames { Reference = 1, UserName = Username, Password = Password, Uuid = Guid.NewGuid().ToString("B") });
-                context.SgtblCompanyDetails.Add(new SgtblCompanyDetails
-                {
-                    Id = 1,
-                    Uuid = _companyUuid.ToString("B").ToUpperInvariant(),
-                    ProcessDate = DateTime.Today,
-                    SgtblCompanyAddress = new SgtblCompanyAddress { Id = 1, Name = "Harbour Lights Ltd" }
-                });
-                context.SaveChanges();
-            }
+            _company = new CompanyDatabase();
         }
 
         [TestCleanup]
-        public void DeleteCompanyDatabase()
-        {
-            // The employee filter's inputs are static: clear them for the next test.
-            using (var context = new ModelContext(_databaseFile, _workgroupFile))
-            {
-                context.PayrollUser = null;
-            }
-
-            Directory.Delete(_dataFolder, true);
-        }
+        public void DeleteCompanyDatabase() => _company.Dispose();
 
         /// <summary>The payroll program's parameters of the company: its id in plain form.</summary>
-        private IUIParameters Parameters(string password = Password) =>
-            new UIParameters(new ApiParameters("12345678", _companyUuid.ToString("D"), _databaseFile, Username, password, _workgroupFile, "ABCD-1234"));
+        private IUIParameters Parameters(string password = CompanyDatabase.Password) =>
+            new UIParameters(new ApiParameters(CompanyDatabase.AccountNumber, _company.CompanyUuid.ToString("D"), _company.DatabaseFile, CompanyDatabase.Username, password,
+                _company.WorkgroupFile, CompanyDatabase.SerialNumber));
 
         /// <summary>
         /// The company's consent, kept in its wage verification store, is given: the host reads it
@@ -74,10 +37,10 @@ namespace PayrollUI.Tests
         public void TheHostSynchronisesTheWageVerificationConsentIntoTheCompanyDatabase()
         {
             var watermarks = new WageVerificationWatermarkRepository(new LiteDbConnector());
-            watermarks.Open(Path.Combine(_dataFolder, "WageVerification"));
+            watermarks.Open(Path.Combine(_company.DataFolder, "WageVerification"));
             try
             {
-                var company = watermarks.GetOrCreateCompany(_companyUuid.ToString("D"));
+                var company = watermarks.GetOrCreateCompany(_company.CompanyUuid.ToString("D"));
                 company.ConsentStatus = (short)WageVerificationConsentType.Given;
                 watermarks.UpdateCompany(company);
             }
@@ -93,7 +56,7 @@ namespace PayrollUI.Tests
                 host.SyncWageVerificationDatabase(Parameters());
             }
 
-            using (var context = new ModelContext(_databaseFile, _workgroupFile))
+            using (var context = new ModelContext(_company.DatabaseFile, _company.WorkgroupFile))
             {
                 Assert.AreEqual((short)WageVerificationConsentType.Given, context.SgtblCompanyDetails.Single().WageVerificationStatus);
             }
