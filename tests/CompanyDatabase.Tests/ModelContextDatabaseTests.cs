@@ -78,36 +78,13 @@ namespace CompanyDatabase.Tests
         }
 
         [TestMethod]
-        public void AnEmployeeWrittenToANewCompanyDatabaseIsReadBackByAnotherContext()
+        public void EmployeesWrittenToANewCompanyDatabaseAreReadBackOnlyInThePeriodsAndSensitivitiesTheUserMaySee()
         {
             using (var context = OpenCompany())
             {
                 Assert.IsTrue(context.Database.EnsureCreated());
             }
             Assert.IsTrue(File.Exists(_databaseFile));
-
-            AddEmployee(1, "Monthly", 0, "Smith");
-
-            using (var context = OpenCompany())
-            {
-                context.PayrollUser = new PayrollUser { AccessMonthly = true, SecurityClearance = 0 };
-
-                var employee = context.SgtblEmployeeDetails.Include(e => e.SgtblEmployeePersonal).Single();
-
-                Assert.AreEqual(1, employee.Reference);
-                Assert.AreEqual("Smith", employee.SgtblEmployeePersonal.Surname);
-                // Column defaults come from the model: "Month" is the contracted-hours default.
-                Assert.AreEqual("Month", employee.ContractedHoursFrequency);
-            }
-        }
-    
-        [TestMethod]
-        public void TheEmployeeFilterShowsOnlyThePeriodsAndSensitivitiesTheUserMaySee()
-        {
-            using (var context = OpenCompany())
-            {
-                context.Database.EnsureCreated();
-            }
             AddEmployee(1, "Monthly", 0, "Smith");
             AddEmployee(2, "Weekly", 0, "Jones");
             AddEmployee(3, "Monthly", 2, "Brown");
@@ -122,6 +99,12 @@ namespace CompanyDatabase.Tests
             {
                 context.PayrollUser = new PayrollUser { AccessMonthly = true, SecurityClearance = 2, AccessLower = true };
                 CollectionAssert.AreEqual(new[] { 1, 3 }, context.SgtblEmployeeDetails.OrderBy(e => e.Reference).Select(e => e.Reference).ToArray());
+
+                // Another context reads what was written; column defaults come from the model:
+                // "Month" is the contracted-hours default.
+                var smith = context.SgtblEmployeeDetails.Include(e => e.SgtblEmployeePersonal).Single(e => e.Reference == 1);
+                Assert.AreEqual("Smith", smith.SgtblEmployeePersonal.Surname);
+                Assert.AreEqual("Month", smith.ContractedHoursFrequency);
             }
         }
     }
