@@ -75,12 +75,13 @@ namespace PayrollApi.Tests
         };
 
         [TestMethod]
-        public void AnEmployeeInsertedIsHeldByThePortalUnderItsCompany()
+        public void AnEmployeeInsertedIsHeldByThePortalUnderItsCompanyAndInsertedAgainIsAConflict()
         {
             var companyId = RegisterCompany();
             var person = Director();
+            var operations = new EssEmploymentOperations();
 
-            var inserted = new EssEmploymentOperations().InsertEmployment(person, companyId, Token);
+            var inserted = operations.InsertEmployment(person, companyId, Token);
 
             Assert.IsTrue(inserted.Succeeded, string.Join("; ", inserted.Messages));
             Assert.AreEqual(EssResultType.Success, inserted.Data);
@@ -92,16 +93,8 @@ namespace PayrollApi.Tests
             Assert.AreEqual("MONTHLY", (string)employment["payFrequency"]);
             Assert.AreEqual("MARRIED", (string)employment["maritalStatus"]);
             Assert.IsTrue((bool)employment["director"]);
-        }
 
-        [TestMethod]
-        public void AnEmployeeThePortalAlreadyHoldsIsReportedAsAConflict()
-        {
-            var companyId = RegisterCompany();
-            var person = Director();
-            var operations = new EssEmploymentOperations();
-            Assert.IsTrue(operations.InsertEmployment(person, companyId, Token).Succeeded);
-
+            // The same employee again is a conflict, and the portal still holds one.
             var again = operations.InsertEmployment(person, companyId, Token);
 
             Assert.IsFalse(again.Succeeded);
