@@ -69,29 +69,7 @@ namespace PayrollFeatures.Tests
         }
 
         [TestMethod]
-        public void The_current_payslips_are_uploaded_to_the_portal_as_published()
-        {
-            using (var api = _company.OpenApi())
-            {
-                var controller = api.GetController<IExportDocumentsController>();
-
-                var result = controller.UploadPayslipsAsync(new[] { CompanyDatabase.Employee }, ExportDocumentPublishStatus.PUBLISHED,
-                    new DateTime(2024, 5, 31), Token, true, true).Result;
-
-                Assert.IsTrue(result.Succeeded, string.Join("; ", result.Messages));
-                Assert.AreEqual(_payslipUuid, Guid.Parse(result.Data.Payslips.Single().Id));
-            }
-
-            var stored = Portal.Instance.GetPayslips(_company.CompanyId).Single();
-            Assert.AreEqual(_company.EmployeeUuid.ToString("D"), ((string)stored["employmentId"]).ToLowerInvariant());
-            Assert.AreEqual("PUBLISHED", (string)stored["status"]);
-            Assert.AreEqual("Quennell", (string)stored["surname"]);
-            Assert.AreEqual(2500m, (decimal)stored["totalGross"]);
-            Assert.AreEqual("Salary", (string)stored["payments"][0]["description"]);
-        }
-
-        [TestMethod]
-        public void A_payslip_uploaded_again_updates_the_one_on_the_portal()
+        public void The_current_payslips_are_uploaded_to_the_portal_and_uploaded_again_update_the_ones_there()
         {
             using (var api = _company.OpenApi())
             {
@@ -99,6 +77,14 @@ namespace PayrollFeatures.Tests
                 var first = controller.UploadPayslipsAsync(new[] { CompanyDatabase.Employee }, ExportDocumentPublishStatus.PENDING,
                     new DateTime(2024, 5, 31), Token, true, true).Result;
                 Assert.IsTrue(first.Succeeded, string.Join("; ", first.Messages));
+                Assert.AreEqual(_payslipUuid, Guid.Parse(first.Data.Payslips.Single().Id));
+
+                var stored = Portal.Instance.GetPayslips(_company.CompanyId).Single();
+                Assert.AreEqual(_company.EmployeeUuid.ToString("D"), ((string)stored["employmentId"]).ToLowerInvariant());
+                Assert.AreEqual("PENDING", (string)stored["status"]);
+                Assert.AreEqual("Quennell", (string)stored["surname"]);
+                Assert.AreEqual(2500m, (decimal)stored["totalGross"]);
+                Assert.AreEqual("Salary", (string)stored["payments"][0]["description"]);
 
                 using (var context = _company.Open())
                 {
@@ -112,9 +98,9 @@ namespace PayrollFeatures.Tests
                 Assert.IsTrue(second.Succeeded, string.Join("; ", second.Messages));
             }
 
-            var stored = Portal.Instance.GetPayslips(_company.CompanyId).Single();
-            Assert.AreEqual(2600m, (decimal)stored["totalGross"]);
-            Assert.AreEqual("PUBLISHED", (string)stored["status"]);
+            var updated = Portal.Instance.GetPayslips(_company.CompanyId).Single();
+            Assert.AreEqual(2600m, (decimal)updated["totalGross"]);
+            Assert.AreEqual("PUBLISHED", (string)updated["status"]);
         }
     }
 }
