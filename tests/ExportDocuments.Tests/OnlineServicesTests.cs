@@ -127,7 +127,7 @@ namespace ExportDocuments.Tests
         private string PortalId(string uuid) => uuid.Trim('{', '}').ToLowerInvariant();
 
         [TestMethod]
-        public void CurrentPayslipsOfTwoEmployeesAreUploadedToThePortal()
+        public void CurrentPayslipsOfTwoEmployeesAreUploadedToThePortalAndAChangedOneUploadedAgainUpdatesThePortalsCopy()
         {
             using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
             {
@@ -136,6 +136,7 @@ namespace ExportDocuments.Tests
                 context.SaveChanges();
             }
 
+            var companyId = PortalId(_companyUuid);
             using (var api = Login())
             {
                 var service = api.Get<IExportDocumentsAppService>();
@@ -145,52 +146,32 @@ namespace ExportDocuments.Tests
                 var result = service.PayslipsServiceOperations.UploadCurrentPayslips(new UploadDTO { EmployeeReferences = new[] { 1, 2 }, Status = ExportDocumentPublishStatus.PUBLISHED });
 
                 Assert.IsTrue(result.Validation.Succeeded, Describe(result));
-            }
+                var employments = _portal.GetEmployments(companyId);
+                CollectionAssert.AreEquivalent(new[] { PortalId(_annUuid), PortalId(_bobUuid) }, employments.Select(e => (string)e["id"]).ToArray());
 
-            var companyId = PortalId(_companyUuid);
-            var employments = _portal.GetEmployments(companyId);
-            CollectionAssert.AreEquivalent(new[] { PortalId(_annUuid), PortalId(_bobUuid) }, employments.Select(e => (string)e["id"]).ToArray());
+                var payslips = _portal.GetPayslips(companyId).OrderBy(p => (string)p["surname"]).ToList();
+                Assert.AreEqual(2, payslips.Count);
+                Assert.AreEqual("Quennell|" + PortalId(_annUuid) + "|2500.00|420.15|1800.35|PUBLISHED", Summary(payslips[0]));
+                Assert.AreEqual("Smith|" + PortalId(_bobUuid) + "|1800.00|210.40|1400.60|PUBLISHED", Summary(payslips[1]));
+                Assert.AreEqual("Basic pay", (string)payslips[0]["payments"][0]["description"]);
 
-            var payslips = _portal.GetPayslips(companyId).OrderBy(p => (string)p["surname"]).ToList();
-            Assert.AreEqual(2, payslips.Count);
-            Assert.AreEqual("Quennell|" + PortalId(_annUuid) + "|2500.00|420.15|1800.35|PUBLISHED", Summary(payslips[0]));
-            Assert.AreEqual("Smith|" + PortalId(_bobUuid) + "|1800.00|210.40|1400.60|PUBLISHED", Summary(payslips[1]));
-            Assert.AreEqual("Basic pay", (string)payslips[0]["payments"][0]["description"]);
-        }
-
-        [TestMethod]
-        public void APayslipUploadedAgainAfterItChangedUpdatesThePortalsCopy()
-        {
-            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
-            {
-                context.ViewOnlinePayslips.Add(Payslip(1, _annUuid, "Ann", "Quennell", 2500.00, 420.15, 1800.35));
-                context.SaveChanges();
-            }
-
-            using (var api = Login())
-            {
-                var service = api.Get<IExportDocumentsAppService>();
-                service.ServiceStatus.RegisterCompanyAndService(EssServices.Payslips, new ExportDocuments.AppServices.Interfaces.RegisterCompanyDto { companyName = "Test Company", suppressEmails = true }).Wait();
-                var first = service.PayslipsServiceOperations.UploadCurrentPayslips(new UploadDTO { EmployeeReferences = new[] { 1 }, Status = ExportDocumentPublishStatus.PUBLISHED });
-                Assert.IsTrue(first.Validation.Succeeded, Describe(first));
-
-                // The payroll corrects the payslip and it is uploaded again: the payslip the
+                // The payroll corrects Ann's payslip and it is uploaded again: the payslip the
                 // portal already holds (known from the local cache) is updated, not sent twice.
                 using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
                 {
-                    var payslip = context.ViewOnlinePayslips.Single();
+                    var payslip = context.ViewOnlinePayslips.Single(p => p.Reference == 1);
                     payslip.Taxpaid = 400.15;
                     payslip.RndNetPay = 1820.35;
                     context.SaveChanges();
                 }
 
-                var second = service.PayslipsServiceOperations.UploadCurrentPayslips(new UploadDTO { EmployeeReferences = new[] { 1 }, Status = ExportDocumentPublishStatus.PUBLISHED });
-                Assert.IsTrue(second.Validation.Succeeded, Describe(second));
+                var again = service.PayslipsServiceOperations.UploadCurrentPayslips(new UploadDTO { EmployeeReferences = new[] { 1 }, Status = ExportDocumentPublishStatus.PUBLISHED });
+                Assert.IsTrue(again.Validation.Succeeded, Describe(again));
             }
 
-            var payslips = _portal.GetPayslips(PortalId(_companyUuid));
-            Assert.AreEqual(1, payslips.Count);
-            Assert.AreEqual("Quennell|" + PortalId(_annUuid) + "|2500.00|400.15|1820.35|PUBLISHED", Summary(payslips[0]));
+            var updated = _portal.GetPayslips(companyId).OrderBy(p => (string)p["surname"]).ToList();
+            Assert.AreEqual(2, updated.Count);
+            Assert.AreEqual("Quennell|" + PortalId(_annUuid) + "|2500.00|400.15|1820.35|PUBLISHED", Summary(updated[0]));
         }
 
         [TestMethod]
