@@ -159,7 +159,7 @@ namespace Pensions.Tests
         private static string Messages(IResult result) => string.Join(Environment.NewLine, result.Validation.Select(v => v.Id + " " + v.Description + " " + v.DebugInformation));
 
         [TestMethod]
-        public void APreviewSendsTheProvidersMembersWithTheirPayPeriodsOfTheTaxYearToTheDrive()
+        public void APreviewSendsTheProvidersMembersWithTheirPayPeriodsOfTheTaxYearToTheDriveOnce()
         {
             using (var api = Login())
             {
@@ -168,14 +168,16 @@ namespace Pensions.Tests
                 var connection = service.DriveOperations.Connect(CommandOperation.Execute);
                 Assert.IsTrue(connection.Validation.Succeeded, Messages(connection));
 
-                var preview = service.ExportOperations.Preview(CommandOperation.Execute, new PreviewDTO
+                var dto = new PreviewDTO
                 {
                     AccessToken = connection.Data.AccessToken,
                     DataSetId = connection.Data.DatasetID,
                     DriveFolder = connection.Data.DriveFolder,
                     Provider = Provider,
                     RequestType = ImportExportRequestType.Csv
-                });
+                };
+                var requestsBefore = _dataServices.Requests.Count;
+                var preview = service.ExportOperations.Preview(CommandOperation.Execute, dto);
 
                 // The stand-in does not run the providers' side, so the preview stays in progress.
                 Assert.IsTrue(preview.Validation.Succeeded, Messages(preview));
@@ -193,22 +195,9 @@ namespace Pensions.Tests
                 var rows = upload["employees"].SelectMany(e => e["UpdateHistories"].Select(h => string.Join("|",
                     (string)e["Forename"], ((DateTime)h["PeriodStart"]).ToString("yyyy-MM-dd"), (double)h["QualifyingEarnings"], (double)h["EmployeePensionCurrent"], (double)h["EmployerPensionCurrent"])));
                 CollectionAssert.AreEqual(new[] { "Ann|2024-09-01|2500|125|75", "Bob|2024-09-01|1800|90|54" }, rows.ToArray());
-            }
-        }
 
-        [TestMethod]
-        public void APreviewTheServiceIsStillWorkingOnIsNotSentAgain()
-        {
-            using (var api = Login())
-            {
-                var service = api.Get<IAppServiceProviders>();
-                var connection = service.DriveOperations.Connect(CommandOperation.Execute).Data;
-                var dto = new PreviewDTO { AccessToken = connection.AccessToken, DataSetId = connection.DatasetID, DriveFolder = connection.DriveFolder, Provider = Provider, RequestType = ImportExportRequestType.Csv };
-                var requestsBefore = _dataServices.Requests.Count;
-
-                service.ExportOperations.Preview(CommandOperation.Execute, dto);
+                // A preview the service is still working on is not sent again.
                 var again = service.ExportOperations.Preview(CommandOperation.Execute, dto);
-
                 Assert.IsTrue(again.Validation.Any(v => v.Id == (int)ErrorCode.ExportInProgress), Messages(again));
                 Assert.AreEqual(requestsBefore + 1, _dataServices.Requests.Count);
             }
