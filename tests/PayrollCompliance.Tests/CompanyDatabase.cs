@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Microsoft.EntityFrameworkCore;
+using QuaviTia.Payroll.API;
 using QuaviTia.Payroll.Persistence.Models;
 
 namespace PayrollCompliance.Tests
@@ -14,10 +15,10 @@ namespace PayrollCompliance.Tests
     /// </summary>
     public sealed class CompanyDatabase : IDisposable
     {
-        public const string AccountNumber = "12345678";
-        public const string SerialNumber = "ABCD-1234";
-        public const string Username = "MANAGER";
-        public const string Password = "secret";
+        private const string AccountNumber = "12345678";
+        private const string SerialNumber = "ABCD-1234";
+        private const string Username = "MANAGER";
+        private const string Password = "secret";
         public const string GatewayUser = "GW123456";
         public const string GatewayPassword = "gateway-pass";
 
@@ -66,6 +67,8 @@ namespace PayrollCompliance.Tests
         public string WorkgroupFile { get; }
 
         public ModelContext Open() => new ModelContext(DatabaseFile, WorkgroupFile);
+
+        public IPayrollApi OpenApi() => PayrollApiBuilder.CreateBuilder().Build(AccountNumber, "COMPANY1", DatabaseFile, Username, Password, WorkgroupFile, SerialNumber);
 
         /// <summary>
         /// An employee paid at the given frequency, seen by every user.

@@ -7,7 +7,6 @@ using System.Xml.Linq;
 using ESubs.Model;
 using ESubs.Model.Interfaces;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using QuaviTia.Payroll.API;
 using QuaviTia.Payroll.ComplianceReporting.Presentation;
 
 namespace PayrollCompliance.Tests
@@ -58,13 +57,10 @@ namespace PayrollCompliance.Tests
             _company.Dispose();
         }
 
-        private IPayrollApi BuildApi() => PayrollApiBuilder.CreateBuilder().Build(CompanyDatabase.AccountNumber, "COMPANY1",
-            _company.DatabaseFile, CompanyDatabase.Username, CompanyDatabase.Password, _company.WorkgroupFile, CompanyDatabase.SerialNumber);
-
         [TestMethod]
         public void ThePayDaysPaymentsAreSubmittedToTheGatewayAndTheAcknowledgementIsLogged()
         {
-            using (var api = BuildApi())
+            using (var api = _company.OpenApi())
             {
                 var result = api.GetController<IHmrcRtiController>().SubmitFps(PayDay);
 
@@ -102,7 +98,8 @@ namespace PayrollCompliance.Tests
             StringAssert.Contains(record.HMRCMessage, "HMRC has received the HMRC-PAYE-RTI-FPS document");
             Assert.AreEqual(submission.Document.ToString(), XDocument.Load(record.FileName).Root.ToString());
         }
-            /// <summary>
+
+        /// <summary>
         /// The gateway refuses a sign-in that is not its user's: the submission fails with the
         /// gateway's reason, and the log keeps it as failed with the gateway's error.
         /// </summary>
@@ -115,7 +112,7 @@ namespace PayrollCompliance.Tests
                 context.SaveChanges();
             }
 
-            using (var api = BuildApi())
+            using (var api = _company.OpenApi())
             {
                 var result = api.GetController<IHmrcRtiController>().SubmitFps(PayDay);
 

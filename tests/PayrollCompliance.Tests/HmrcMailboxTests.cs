@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using ESubs.Model;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using QuaviTia.Payroll.API;
 using QuaviTia.Payroll.ComplianceReporting.Presentation;
 
 namespace PayrollCompliance.Tests
@@ -57,8 +56,7 @@ namespace PayrollCompliance.Tests
             _gateway.AddNotice("123", "AB45678", "P6", new DateTime(2024, 5, 20), "AB123456C", "E001", "P6 tax code notice",
                 new Dictionary<string, string> { { "TaxCode", "1100L" }, { "EffectiveDate", "2024-06-01" }, { "Wk1Mth1", "false" } });
 
-            using (var api = PayrollApiBuilder.CreateBuilder().Build(CompanyDatabase.AccountNumber, "COMPANY1", _company.DatabaseFile,
-                       CompanyDatabase.Username, CompanyDatabase.Password, _company.WorkgroupFile, CompanyDatabase.SerialNumber))
+            using (var api = _company.OpenApi())
             {
                 var controller = api.GetController<IHMRCController>();
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using QuaviTia.Payroll.API;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Processing.Presentation;
 
@@ -23,9 +22,6 @@ namespace PayrollCompliance.Tests
         [TestCleanup]
         public void DeleteCompany() => _company.Dispose();
 
-        private IPayrollApi BuildApi() => PayrollApiBuilder.CreateBuilder().Build(CompanyDatabase.AccountNumber, "COMPANY1",
-            _company.DatabaseFile, CompanyDatabase.Username, CompanyDatabase.Password, _company.WorkgroupFile, CompanyDatabase.SerialNumber);
-
         /// <summary>
         /// For June's monthly pay run: the monthly employees not yet updated for June, started by the
         /// pay day, not on hold and not left; of those, the one whose May was never updated is
@@ -45,7 +41,7 @@ namespace PayrollCompliance.Tests
             _company.AddUpdate(2, "Monthly", new DateTime(2024, 4, 6), new DateTime(2024, 5, 5), new DateTime(2024, 4, 30), 1, 1800, 150.20, 111.36);
             _company.AddUpdate(7, "Monthly", new DateTime(2024, 6, 6), new DateTime(2024, 7, 5), JunePayDay, 3, 3000, 390.00, 250.00);
 
-            using (var api = BuildApi())
+            using (var api = _company.OpenApi())
             {
                 var controller = api.GetController<IPayRunEmployeeController>();
 
@@ -70,7 +66,7 @@ namespace PayrollCompliance.Tests
         {
             _company.AddEmployee(1, "John", "Smith", "AB123456C", "Annually", new DateTime(2020, 1, 6));
 
-            using (var api = BuildApi())
+            using (var api = _company.OpenApi())
             {
                 var available = api.GetController<IPayRunEmployeeController>()
                     .GetEmployeesAvailableToProcess(EmployeePaymentPeriod.Annually, new DateTime(2025, 3, 31));
