@@ -11,10 +11,8 @@ using System.Collections.Generic;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Newtonsoft.Json.Linq;
 using QuaviTia.Payroll.Persistence.Models;
-using SDK.API;
 using SDK.API.Interfaces;
-using SDK.AppServices;
-using SDK.Launcher;
+using UI.Tests;
 
 namespace ExportDocuments.Tests
 {
@@ -29,8 +27,7 @@ namespace ExportDocuments.Tests
         private static string _oldDesktop;
         private static EssPortal.EssPortal _portal;
 
-        private string _folder;
-        private string _databaseFile;
+        private CompanyDatabase _company;
         private string _companyUuid;
         private string _annUuid;
         private string _bobUuid;
@@ -72,26 +69,16 @@ namespace ExportDocuments.Tests
         [TestInitialize]
         public void CreateCompany()
         {
-            _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(_folder, "PAYDATA"));
-            _databaseFile = Path.Combine(_folder, "PAYDATA", "PAYROLL.MDB");
-            // The workgroup file the payroll installs beside its writable files.
-            File.WriteAllText(Path.Combine(_folder, "secure.mdw"), string.Empty);
-
             _companyUuid = Guid.NewGuid().ToString("B").ToUpperInvariant();
             _annUuid = Guid.NewGuid().ToString("B").ToUpperInvariant();
             _bobUuid = Guid.NewGuid().ToString("B").ToUpperInvariant();
 
-            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            _company = new CompanyDatabase(context =>
             {
-                context.Database.EnsureCreated();
-                context.SgtblUserNames.Add(new SgtblUserNames { Reference = 1, UserName = "MANAGER", Password = "letmein", SecurityClearance = 0, Uuid = Guid.NewGuid().ToString("B") });
-                context.SgtblCompanyAddress.Add(new SgtblCompanyAddress { Id = 1, Name = "Test Company", Addr1 = "1 High Street", Postcode = "NE1 1AA" });
                 context.SgtblCompanyDetails.Add(new SgtblCompanyDetails { Id = 1, Uuid = _companyUuid, ProcessDate = new DateTime(2024, 5, 31) });
                 AddEmployee(context, 1, _annUuid, "Ann", "Quennell", "ann@example.com");
                 AddEmployee(context, 2, _bobUuid, "Bob", "Smith", "bob@example.com");
-                context.SaveChanges();
-            }
+            });
         }
 
         private static void AddEmployee(ModelContext context, int reference, string uuid, string forename, string surname, string email)
@@ -110,13 +97,7 @@ namespace ExportDocuments.Tests
         [TestCleanup]
         public void DeleteCompany()
         {
-            Directory.Delete(_folder, true);
-        }
-
-        private Api Login()
-        {
-            var company = new ClientCompany { DataFolder = _folder + Path.DirectorySeparatorChar, Path = _databaseFile, Name = "Test Company" };
-            return Api.GetOrCreateApi(new ClientLogin { Company = company, UserName = "MANAGER", Password = "letmein", PayrollMdwPath = _folder });
+            _company.Dispose();
         }
 
         private static string Describe(IResult result)
@@ -129,7 +110,7 @@ namespace ExportDocuments.Tests
         [TestMethod]
         public void CurrentPayslipsOfTwoEmployeesAreUploadedToThePortalAndAChangedOneUploadedAgainUpdatesThePortalsCopy()
         {
-            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            using (var context = _company.Open())
             {
                 context.ViewOnlinePayslips.Add(Payslip(1, _annUuid, "Ann", "Quennell", 2500.00, 420.15, 1800.35));
                 context.ViewOnlinePayslips.Add(Payslip(2, _bobUuid, "Bob", "Smith", 1800.00, 210.40, 1400.60));
@@ -137,7 +118,7 @@ namespace ExportDocuments.Tests
             }
 
             var companyId = PortalId(_companyUuid);
-            using (var api = Login())
+            using (var api = _company.Login())
             {
                 var service = api.Get<IExportDocumentsAppService>();
                 var registration = service.ServiceStatus.RegisterCompanyAndService(EssServices.Payslips, new ExportDocuments.AppServices.Interfaces.RegisterCompanyDto { companyName = "Test Company", suppressEmails = true }).Result;
@@ -157,7 +138,7 @@ namespace ExportDocuments.Tests
 
                 // The payroll corrects Ann's payslip and it is uploaded again: the payslip the
                 // portal already holds (known from the local cache) is updated, not sent twice.
-                using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+                using (var context = _company.Open())
                 {
                     var payslip = context.ViewOnlinePayslips.Single(p => p.Reference == 1);
                     payslip.Taxpaid = 400.15;
@@ -177,7 +158,7 @@ namespace ExportDocuments.Tests
         [TestMethod]
         public void AnApprovedTimesheetIsImportedAsTheHoursOfTheEmployeesPayment()
         {
-            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            using (var context = _company.Open())
             {
                 context.SgtblPaymentType.Add(new SgtblPaymentType { PaymentReference = 1, Description = "Basic Hours", Status = "Local" });
                 context.SgtblPaymentType.Add(new SgtblPaymentType { PaymentReference = 2, Description = "Overtime", Status = "Local" });
@@ -191,7 +172,7 @@ namespace ExportDocuments.Tests
             _portal.AddTimesheet(companyId, Timesheet(_annUuid, "APPROVED", new DateTime(2024, 5, 20), 30, 90));
             _portal.AddTimesheet(companyId, Timesheet(_annUuid, "SUBMITTED", new DateTime(2024, 5, 21), 8, 0));
 
-            using (var api = Login())
+            using (var api = _company.Login())
             {
                 var operations = api.Get<IImportTimesheetsAppService>().ImportTimesheetOperations;
 
@@ -224,7 +205,7 @@ namespace ExportDocuments.Tests
                 Assert.IsTrue(imported.Validation.Succeeded, Describe(imported));
             }
 
-            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            using (var context = _company.Open())
             {
                 var payments = context.SgtblEmployeePayment.Where(p => p.Reference == 1).OrderBy(p => p.Instance).Select(p => p.HrsNoCur).ToList();
                 CollectionAssert.AreEqual(new double?[] { 31.5, 0 }, payments);
