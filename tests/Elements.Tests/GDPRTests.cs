@@ -7,9 +7,7 @@ using GDPR.AppServices.Interfaces;
 using GDPR.AppServices.Interfaces.DTOs;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using QuaviTia.Payroll.Persistence.Models;
-using SDK.API;
-using SDK.AppServices;
-using SDK.Launcher;
+using UI.Tests;
 
 namespace Elements.Tests
 {
@@ -20,28 +18,17 @@ namespace Elements.Tests
     [TestClass]
     public class GDPRTests
     {
-        private string _folder;
-        private string _databaseFile;
+        private CompanyDatabase _company;
 
         [TestInitialize]
         public void CreateCompany()
         {
-            _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(_folder);
-            _databaseFile = Path.Combine(_folder, "PAYROLL.MDB");
-            // The workgroup file the payroll installs beside its writable files.
-            File.WriteAllText(Path.Combine(_folder, "secure.mdw"), string.Empty);
-
-            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            _company = new CompanyDatabase(context =>
             {
-                context.Database.EnsureCreated();
-                context.SgtblUserNames.Add(new SgtblUserNames { Reference = 1, UserName = "MANAGER", Password = "letmein", SecurityClearance = 0, Uuid = Guid.NewGuid().ToString("B") });
-                context.SgtblCompanyAddress.Add(new SgtblCompanyAddress { Id = 1, Name = "Test Company" });
                 context.SgtblCompanyDetails.Add(new SgtblCompanyDetails { Id = 1 });
                 AddEmployee(context, 1, "Ann", "Quennell", new DateTime(2015, 4, 6), new DateTime(2017, 3, 31));
                 AddEmployee(context, 2, "Bob", "Smith", new DateTime(2019, 4, 6), null);
-                context.SaveChanges();
-            }
+            });
         }
 
         private static void AddEmployee(ModelContext context, int reference, string forename, string surname, DateTime started, DateTime? left)
@@ -59,13 +46,7 @@ namespace Elements.Tests
         [TestCleanup]
         public void DeleteCompany()
         {
-            Directory.Delete(_folder, true);
-        }
-
-        private Api Login()
-        {
-            var company = new ClientCompany { DataFolder = _folder + Path.DirectorySeparatorChar, Path = _databaseFile, Name = "Test Company" };
-            return Api.GetOrCreateApi(new ClientLogin { Company = company, UserName = "MANAGER", Password = "letmein", PayrollMdwPath = _folder });
+            _company.Dispose();
         }
 
         private static void WaitWhile(Func<bool> running)
@@ -78,7 +59,7 @@ namespace Elements.Tests
         [TestMethod]
         public void AnAdHocSearchFindsTheEmployeeByNameAndFullName()
         {
-            using (var api = Login())
+            using (var api = _company.Login())
             {
                 var operations = api.Get<IGDPRAppService>().EmployeeOperations;
 
@@ -99,13 +80,13 @@ namespace Elements.Tests
         public void ARetentionCheckListsRecordsAndDocumentsOlderThanTheCutOffDate()
         {
             // Employee 2 started after the cut-off but has a document last written before it.
-            var documents = Path.Combine(_folder, "DOCUMENTS", "EMPLOYEE", "2");
+            var documents = Path.Combine(_company.DataFolder, "DOCUMENTS", "EMPLOYEE", "2");
             Directory.CreateDirectory(documents);
             var document = Path.Combine(documents, "contract.pdf");
             File.WriteAllText(document, "contract");
             File.SetLastWriteTime(document, new DateTime(2018, 1, 31));
 
-            using (var api = Login())
+            using (var api = _company.Login())
             {
                 var operations = api.Get<IGDPRAppService>().EmployeeOperations;
 

@@ -13,15 +13,13 @@ namespace UI.Tests
     /// </summary>
     internal sealed class CompanyDatabase : IDisposable
     {
-        private readonly string _folder;
-
         public CompanyDatabase(Action<ModelContext> fill)
         {
-            _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(_folder, "PAYDATA"));
-            DatabaseFile = Path.Combine(_folder, "PAYDATA", "PAYROLL.MDB");
+            DataFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(DataFolder, "PAYDATA"));
+            DatabaseFile = Path.Combine(DataFolder, "PAYDATA", "PAYROLL.MDB");
             // The workgroup file the payroll installs beside its writable files.
-            File.WriteAllText(Path.Combine(_folder, "secure.mdw"), string.Empty);
+            File.WriteAllText(Path.Combine(DataFolder, "secure.mdw"), string.Empty);
 
             using (var context = Open())
             {
@@ -33,22 +31,24 @@ namespace UI.Tests
             }
         }
 
+        public string DataFolder { get; }
+
         public string DatabaseFile { get; }
 
         public ModelContext Open()
         {
-            return new ModelContext(DatabaseFile, Path.Combine(_folder, "secure.mdw"));
+            return new ModelContext(DatabaseFile, Path.Combine(DataFolder, "secure.mdw"));
         }
 
         public Api Login()
         {
-            var company = new ClientCompany { DataFolder = _folder + Path.DirectorySeparatorChar, Path = DatabaseFile, Name = "Test Company" };
-            return Api.GetOrCreateApi(new ClientLogin { Company = company, UserName = "MANAGER", Password = "letmein", PayrollMdwPath = _folder });
+            var company = new ClientCompany { DataFolder = DataFolder + Path.DirectorySeparatorChar, Path = DatabaseFile, Name = "Test Company" };
+            return Api.GetOrCreateApi(new ClientLogin { Company = company, UserName = "MANAGER", Password = "letmein", PayrollMdwPath = DataFolder });
         }
 
         public void Dispose()
         {
-            Directory.Delete(_folder, true);
+            Directory.Delete(DataFolder, true);
         }
     }
 }
