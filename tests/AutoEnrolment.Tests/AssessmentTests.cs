@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
@@ -8,8 +7,7 @@ using QuaviTia.Payroll.Persistence.Models;
 using SDK.API;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
-using SDK.AppServices;
-using SDK.Launcher;
+using UI.Tests;
 
 namespace AutoEnrolment.Tests
 {
@@ -25,39 +23,25 @@ namespace AutoEnrolment.Tests
         private const int Ann = 1;
         private const int Bob = 2;
 
-        private string _folder;
-        private string _databaseFile;
+        private CompanyDatabase _company;
         private Api _api;
 
         [TestInitialize]
         public void CreateCompany()
         {
-            _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(_folder);
-            _databaseFile = Path.Combine(_folder, "PAYROLL.MDB");
-            // The workgroup file the payroll installs beside its writable files.
-            File.WriteAllText(Path.Combine(_folder, "secure.mdw"), string.Empty);
-
-            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            _company = new CompanyDatabase(context =>
             {
-                context.Database.EnsureCreated();
-                context.SgtblUserNames.Add(new SgtblUserNames { Reference = 1, UserName = "MANAGER", Password = "letmein", SecurityClearance = 1, Uuid = Guid.NewGuid().ToString("B") });
                 // Month 1 of the 2021/22 tax year, years after the employer's duty start date.
-                context.SgtblCompanyAddress.Add(new SgtblCompanyAddress
+                context.SgtblCompanyDetails.Add(new SgtblCompanyDetails
                 {
                     Id = 1,
-                    Name = "Test Company",
-                    SgtblCompanyDetails = new SgtblCompanyDetails
-                    {
-                        Id = 1,
-                        ProcessDate = new DateTime(2021, 5, 5),
-                        StartTaxYear = new DateTime(2021, 4, 6),
-                        EndTaxYear = new DateTime(2022, 4, 5),
-                        CurrTaxMonth = 1,
-                        CurrTaxWeek = 5,
-                        RetireMale = 65,
-                        RetireFemale = 65
-                    }
+                    ProcessDate = new DateTime(2021, 5, 5),
+                    StartTaxYear = new DateTime(2021, 4, 6),
+                    EndTaxYear = new DateTime(2022, 4, 5),
+                    CurrTaxMonth = 1,
+                    CurrTaxWeek = 5,
+                    RetireMale = 65,
+                    RetireFemale = 65
                 });
                 context.SgtblAutoEnrolmentSettings.Add(new SgtblAutoEnrolmentSettings { Id = 1, TprstagingDate = new DateTime(2017, 4, 1), StagingDate = new DateTime(2017, 4, 1), DefaultPensionScheme = 1 });
                 context.SgtblPensionScheme.Add(new SgtblPensionScheme { PensionReference = 1, PensionDescription = "Workplace pension", QualifyingScheme = true, UseQualifyingEarnings = true, EmployeePercFixFlag = "P", EmployeePercFix = 5, EmployerPercFixFlag = "P", EmployerPercFix = 3 });
@@ -74,10 +58,8 @@ namespace AutoEnrolment.Tests
                 });
                 AddEmployee(context, Ann, "Ann", "Smith", 2500);
                 AddEmployee(context, Bob, "Bob", "Jones", 400);
-                context.SaveChanges();
-            }
-
-            _api = Api.GetOrCreateApi(new ClientLogin { Company = Company, UserName = "MANAGER", Password = "letmein", PayrollMdwPath = _folder });
+            });
+            _api = _company.Login();
         }
 
         /// <summary>
@@ -108,10 +90,8 @@ namespace AutoEnrolment.Tests
         public void DeleteCompany()
         {
             _api?.Dispose();
-            Directory.Delete(_folder, true);
+            _company.Dispose();
         }
-
-        private ClientCompany Company => new ClientCompany { DataFolder = _folder + Path.DirectorySeparatorChar, Path = _databaseFile, Name = "Test Company" };
 
         private static EmployeeDTO Employee(IAppServiceAE service, int reference)
         {
