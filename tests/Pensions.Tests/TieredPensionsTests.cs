@@ -1,14 +1,11 @@
 using System;
-using System.IO;
 using System.Linq;
 using GARRADEX.AppServices.Interfaces;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using QuaviTia.Payroll.Persistence.Models;
-using SDK.API;
 using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
-using SDK.AppServices;
-using SDK.Launcher;
+using UI.Tests;
 
 namespace Pensions.Tests
 {
@@ -21,23 +18,14 @@ namespace Pensions.Tests
     public class TieredPensionsTests
     {
         private const int Employee = 1;
-        private string _folder;
-        private string _databaseFile;
+        private CompanyDatabase _company;
 
         [TestInitialize]
         public void CreateCompany()
         {
-            _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(_folder);
-            _databaseFile = Path.Combine(_folder, "PAYROLL.MDB");
-            // The workgroup file the payroll installs beside its writable files.
-            File.WriteAllText(Path.Combine(_folder, "secure.mdw"), string.Empty);
-
-            using (var context = NewContext())
+            _company = new CompanyDatabase(context =>
             {
-                context.Database.EnsureCreated();
-                context.SgtblUserNames.Add(new SgtblUserNames { Reference = 1, UserName = "MANAGER", Password = "letmein", SecurityClearance = 0, AccessMonthly = 1, Uuid = Guid.NewGuid().ToString("B") });
-                context.SgtblCompanyAddress.Add(new SgtblCompanyAddress { Id = 1, Name = "Health Trust", SgtblCompanyDetails = new SgtblCompanyDetails { ProcessDate = new DateTime(2022, 9, 30) } });
+                context.SgtblCompanyDetails.Add(new SgtblCompanyDetails { Id = 1, ProcessDate = new DateTime(2022, 9, 30) });
                 context.SgtblLegislationDetails.Add(new SgtblLegislationDetails { EndOfTaxYear = new DateTime(2023, 4, 5), NhspensionPayFactor = 52, NhsdefaultWtehours = 37.5 });
                 // The company's earlier money purchase scheme.
                 context.SgtblPensionScheme.Add(new SgtblPensionScheme { PensionReference = 1, PensionDescription = "Group Stakeholder" });
@@ -58,17 +46,14 @@ namespace Pensions.Tests
                     SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = Employee, Forename = "Ann", Surname = "Smith" }
                 });
                 context.SgtblEmployeeNhspensionInfo.Add(new SgtblEmployeeNhspensionInfo { Reference = Employee, OfficerOrPractitioner = 1, EmploymentType = 2, ContractedHours = 18.75, HourlyRate = 20, Wte = 0, TierNumber = 0 });
-                context.SaveChanges();
-            }
+            });
         }
 
         [TestCleanup]
         public void DeleteCompany()
         {
-            Directory.Delete(_folder, true);
+            _company.Dispose();
         }
-
-        private ModelContext NewContext() => new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw"));
 
         private static void AddTiers(ModelContext context, DateTime validFrom, double employerRate, params (double from, double to, double employeeRate)[] bands)
         {
@@ -87,11 +72,9 @@ namespace Pensions.Tests
             }
         }
 
-        private ClientCompany Company => new ClientCompany { DataFolder = _folder + Path.DirectorySeparatorChar, Path = _databaseFile, Name = "Health Trust" };
-
         private void MoveProcessDate(DateTime processDate)
         {
-            using (var context = NewContext())
+            using (var context = _company.Open())
             {
                 context.SgtblCompanyDetails.Single().ProcessDate = processDate;
                 context.SaveChanges();
@@ -103,7 +86,7 @@ namespace Pensions.Tests
         [TestMethod]
         public void ATieredSchemeIsCreatedAndAnOfficerIsRecalculatedEachSideOfTheOctober2022Change()
         {
-            using (var api = Api.GetOrCreateApi(new ClientLogin { Company = Company, UserName = "MANAGER", Password = "letmein", PayrollMdwPath = _folder }))
+            using (var api = _company.Login())
             {
                 var service = api.Get<IAppServiceGARRADEX>();
 
@@ -113,7 +96,7 @@ namespace Pensions.Tests
                 Assert.IsTrue(service.PensionOperations.GetSetupStatus().Data.CompanyTieredPensionExists);
 
                 // The officer joins the new scheme.
-                using (var context = NewContext())
+                using (var context = _company.Open())
                 {
                     var tieredScheme = context.SgtblPensionScheme.Single(p => p.PensionDescription == "NHS Pension Scheme");
                     context.SgtblEmployeePensions.Add(new SgtblEmployeePensions { EmployeeRef = Employee, SchemeRef = tieredScheme.PensionReference, JoinedScheme = new DateTime(2022, 4, 6), PrimaryScheme = true });
@@ -130,7 +113,7 @@ namespace Pensions.Tests
                 Assert.AreEqual(39000, before.GARRADEXAnnualisedSalary, 0.001);
                 Assert.AreEqual(4, before.CurrentTier);
                 Assert.AreEqual(9.3, before.CurrentTierContribution, 0.001);
-                using (var context = NewContext())
+                using (var context = _company.Open())
                 {
                     var pension = context.SgtblEmployeePensions.Single();
                     Assert.AreEqual(9.3, pension.EmployeePercFix.Value, 0.001);
