@@ -11,10 +11,8 @@ using System.Collections.Generic;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Newtonsoft.Json.Linq;
 using QuaviTia.Payroll.Persistence.Models;
-using SDK.API;
 using SDK.API.Interfaces;
-using SDK.AppServices;
-using SDK.Launcher;
+using UI.Tests;
 
 namespace ExportDocuments.Tests
 {
@@ -29,8 +27,7 @@ namespace ExportDocuments.Tests
         private static string _oldDesktop;
         private static EssPortal.EssPortal _portal;
 
-        private string _folder;
-        private string _databaseFile;
+        private CompanyDatabase _company;
         private string _companyUuid;
         private string _annUuid;
         private string _bobUuid;
@@ -72,26 +69,16 @@ namespace ExportDocuments.Tests
         [TestInitialize]
         public void CreateCompany()
         {
-            _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(_folder, "PAYDATA"));
-            _databaseFile = Path.Combine(_folder, "PAYDATA", "PAYROLL.MDB");
-            // The workgroup file the payroll installs beside its writable files.
-            File.WriteAllText(Path.Combine(_folder, "secure.mdw"), string.Empty);
-
             _companyUuid = Guid.NewGuid().ToString("B").ToUpperInvariant();
             _annUuid = Guid.NewGuid().ToString("B").ToUpperInvariant();
             _bobUuid = Guid.NewGuid().ToString("B").ToUpperInvariant();
 
-            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            _company = new CompanyDatabase(context =>
             {
-                context.Database.EnsureCreated();
-                context.SgtblUserNames.Add(new SgtblUserNames { Reference = 1, UserName = "MANAGER", Password = "letmein", SecurityClearance = 0, Uuid = Guid.NewGuid().ToString("B") });
-                context.SgtblCompanyAddress.Add(new SgtblCompanyAddress { Id = 1, Name = "Test Company", Addr1 = "1 High Street", Postcode = "NE1 1AA" });
                 context.SgtblCompanyDetails.Add(new SgtblCompanyDetails { Id = 1, Uuid = _companyUuid, ProcessDate = new DateTime(2024, 5, 31) });
                 AddEmployee(context, 1, _annUuid, "Ann", "Quennell", "ann@example.com");
                 AddEmployee(context, 2, _bobUuid, "Bob", "Smith", "bob@example.com");
-                context.SaveChanges();
-            }
+            });
         }
 
         private static void AddEmployee(ModelContext context, int reference, string uuid, string forename, string surname, string email)
@@ -110,13 +97,7 @@ namespace ExportDocuments.Tests
         [TestCleanup]
         public void DeleteCompany()
         {
-            Directory.Delete(_folder, true);
-        }
-
-        private Api Login()
-        {
-            var company = new ClientCompany { DataFolder = _folder + Path.DirectorySeparatorChar, Path = _databaseFile, Name = "Test Company" };
-            return Api.GetOrCreateApi(new ClientLogin { Company = company, UserName = "MANAGER", Password = "letmein", PayrollMdwPath = _folder });
+            _company.Dispose();
         }
 
         private static string Describe(IResult result)
@@ -127,16 +108,17 @@ namespace ExportDocuments.Tests
         private string PortalId(string uuid) => uuid.Trim('{', '}').ToLowerInvariant();
 
         [TestMethod]
-        public void CurrentPayslipsOfTwoEmployeesAreUploadedToThePortal()
+        public void CurrentPayslipsOfTwoEmployeesAreUploadedToThePortalAndAChangedOneUploadedAgainUpdatesThePortalsCopy()
         {
-            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            using (var context = _company.Open())
             {
                 context.ViewOnlinePayslips.Add(Payslip(1, _annUuid, "Ann", "Quennell", 2500.00, 420.15, 1800.35));
                 context.ViewOnlinePayslips.Add(Payslip(2, _bobUuid, "Bob", "Smith", 1800.00, 210.40, 1400.60));
                 context.SaveChanges();
             }
 
-            using (var api = Login())
+            var companyId = PortalId(_companyUuid);
+            using (var api = _company.Login())
             {
                 var service = api.Get<IExportDocumentsAppService>();
                 var registration = service.ServiceStatus.RegisterCompanyAndService(EssServices.Payslips, new ExportDocuments.AppServices.Interfaces.RegisterCompanyDto { companyName = "Test Company", suppressEmails = true }).Result;
@@ -145,58 +127,38 @@ namespace ExportDocuments.Tests
                 var result = service.PayslipsServiceOperations.UploadCurrentPayslips(new UploadDTO { EmployeeReferences = new[] { 1, 2 }, Status = ExportDocumentPublishStatus.PUBLISHED });
 
                 Assert.IsTrue(result.Validation.Succeeded, Describe(result));
-            }
+                var employments = _portal.GetEmployments(companyId);
+                CollectionAssert.AreEquivalent(new[] { PortalId(_annUuid), PortalId(_bobUuid) }, employments.Select(e => (string)e["id"]).ToArray());
 
-            var companyId = PortalId(_companyUuid);
-            var employments = _portal.GetEmployments(companyId);
-            CollectionAssert.AreEquivalent(new[] { PortalId(_annUuid), PortalId(_bobUuid) }, employments.Select(e => (string)e["id"]).ToArray());
+                var payslips = _portal.GetPayslips(companyId).OrderBy(p => (string)p["surname"]).ToList();
+                Assert.AreEqual(2, payslips.Count);
+                Assert.AreEqual("Quennell|" + PortalId(_annUuid) + "|2500.00|420.15|1800.35|PUBLISHED", Summary(payslips[0]));
+                Assert.AreEqual("Smith|" + PortalId(_bobUuid) + "|1800.00|210.40|1400.60|PUBLISHED", Summary(payslips[1]));
+                Assert.AreEqual("Basic pay", (string)payslips[0]["payments"][0]["description"]);
 
-            var payslips = _portal.GetPayslips(companyId).OrderBy(p => (string)p["surname"]).ToList();
-            Assert.AreEqual(2, payslips.Count);
-            Assert.AreEqual("Quennell|" + PortalId(_annUuid) + "|2500.00|420.15|1800.35|PUBLISHED", Summary(payslips[0]));
-            Assert.AreEqual("Smith|" + PortalId(_bobUuid) + "|1800.00|210.40|1400.60|PUBLISHED", Summary(payslips[1]));
-            Assert.AreEqual("Basic pay", (string)payslips[0]["payments"][0]["description"]);
-        }
-
-        [TestMethod]
-        public void APayslipUploadedAgainAfterItChangedUpdatesThePortalsCopy()
-        {
-            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
-            {
-                context.ViewOnlinePayslips.Add(Payslip(1, _annUuid, "Ann", "Quennell", 2500.00, 420.15, 1800.35));
-                context.SaveChanges();
-            }
-
-            using (var api = Login())
-            {
-                var service = api.Get<IExportDocumentsAppService>();
-                service.ServiceStatus.RegisterCompanyAndService(EssServices.Payslips, new ExportDocuments.AppServices.Interfaces.RegisterCompanyDto { companyName = "Test Company", suppressEmails = true }).Wait();
-                var first = service.PayslipsServiceOperations.UploadCurrentPayslips(new UploadDTO { EmployeeReferences = new[] { 1 }, Status = ExportDocumentPublishStatus.PUBLISHED });
-                Assert.IsTrue(first.Validation.Succeeded, Describe(first));
-
-                // The payroll corrects the payslip and it is uploaded again: the payslip the
+                // The payroll corrects Ann's payslip and it is uploaded again: the payslip the
                 // portal already holds (known from the local cache) is updated, not sent twice.
-                using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+                using (var context = _company.Open())
                 {
-                    var payslip = context.ViewOnlinePayslips.Single();
+                    var payslip = context.ViewOnlinePayslips.Single(p => p.Reference == 1);
                     payslip.Taxpaid = 400.15;
                     payslip.RndNetPay = 1820.35;
                     context.SaveChanges();
                 }
 
-                var second = service.PayslipsServiceOperations.UploadCurrentPayslips(new UploadDTO { EmployeeReferences = new[] { 1 }, Status = ExportDocumentPublishStatus.PUBLISHED });
-                Assert.IsTrue(second.Validation.Succeeded, Describe(second));
+                var again = service.PayslipsServiceOperations.UploadCurrentPayslips(new UploadDTO { EmployeeReferences = new[] { 1 }, Status = ExportDocumentPublishStatus.PUBLISHED });
+                Assert.IsTrue(again.Validation.Succeeded, Describe(again));
             }
 
-            var payslips = _portal.GetPayslips(PortalId(_companyUuid));
-            Assert.AreEqual(1, payslips.Count);
-            Assert.AreEqual("Quennell|" + PortalId(_annUuid) + "|2500.00|400.15|1820.35|PUBLISHED", Summary(payslips[0]));
+            var updated = _portal.GetPayslips(companyId).OrderBy(p => (string)p["surname"]).ToList();
+            Assert.AreEqual(2, updated.Count);
+            Assert.AreEqual("Quennell|" + PortalId(_annUuid) + "|2500.00|400.15|1820.35|PUBLISHED", Summary(updated[0]));
         }
 
         [TestMethod]
         public void AnApprovedTimesheetIsImportedAsTheHoursOfTheEmployeesPayment()
         {
-            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            using (var context = _company.Open())
             {
                 context.SgtblPaymentType.Add(new SgtblPaymentType { PaymentReference = 1, Description = "Basic Hours", Status = "Local" });
                 context.SgtblPaymentType.Add(new SgtblPaymentType { PaymentReference = 2, Description = "Overtime", Status = "Local" });
@@ -210,7 +172,7 @@ namespace ExportDocuments.Tests
             _portal.AddTimesheet(companyId, Timesheet(_annUuid, "APPROVED", new DateTime(2024, 5, 20), 30, 90));
             _portal.AddTimesheet(companyId, Timesheet(_annUuid, "SUBMITTED", new DateTime(2024, 5, 21), 8, 0));
 
-            using (var api = Login())
+            using (var api = _company.Login())
             {
                 var operations = api.Get<IImportTimesheetsAppService>().ImportTimesheetOperations;
 
@@ -243,7 +205,7 @@ namespace ExportDocuments.Tests
                 Assert.IsTrue(imported.Validation.Succeeded, Describe(imported));
             }
 
-            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            using (var context = _company.Open())
             {
                 var payments = context.SgtblEmployeePayment.Where(p => p.Reference == 1).OrderBy(p => p.Instance).Select(p => p.HrsNoCur).ToList();
                 CollectionAssert.AreEqual(new double?[] { 31.5, 0 }, payments);
