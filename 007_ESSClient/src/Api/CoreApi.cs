@@ -60,20 +60,10 @@ namespace ESSClient.Api
                 .SendAsync<Object>();
         }
 
-        public CompanyResponse CoreCompaniesCompanyIdGet(LowerCaseString companyId, string authorization)
-        {
-            return CoreCompaniesCompanyIdGetWithHttpInfo(companyId, authorization).Data;
-        }
-
         public ApiResponse<CompanyResponse> CoreCompaniesCompanyIdGetWithHttpInfo(LowerCaseString companyId, string authorization)
         {
             return new ApiCall(this, "CoreCompaniesCompanyIdGet", Method.GET, "/core/companies/{companyId}").Path("companyId", companyId).Header("Authorization", authorization)
                 .Send<CompanyResponse>();
-        }
-
-        public async Task<CompanyResponse> CoreCompaniesCompanyIdGetAsync(LowerCaseString companyId, string authorization)
-        {
-            return (await CoreCompaniesCompanyIdGetAsyncWithHttpInfo(companyId, authorization)).Data;
         }
 
         public async Task<ApiResponse<CompanyResponse>> CoreCompaniesCompanyIdGetAsyncWithHttpInfo(LowerCaseString companyId, string authorization)
@@ -82,20 +72,10 @@ namespace ESSClient.Api
                 .SendAsync<CompanyResponse>();
         }
 
-        public void CoreCompaniesCompanyIdPatch(UpdateCompanyRequest body, string authorization, LowerCaseString companyId)
-        {
-            CoreCompaniesCompanyIdPatchWithHttpInfo(body, authorization, companyId);
-        }
-
         public ApiResponse<Object> CoreCompaniesCompanyIdPatchWithHttpInfo(UpdateCompanyRequest body, string authorization, LowerCaseString companyId)
         {
             return new ApiCall(this, "CoreCompaniesCompanyIdPatch", Method.PATCH, "/core/companies/{companyId}").Body(body).Header("Authorization", authorization).Path("companyId", companyId)
                 .Send<Object>();
-        }
-
-        public async Task CoreCompaniesCompanyIdPatchAsync(UpdateCompanyRequest body, string authorization, LowerCaseString companyId)
-        {
-            await CoreCompaniesCompanyIdPatchAsyncWithHttpInfo(body, authorization, companyId);
         }
 
         public async Task<ApiResponse<Object>> CoreCompaniesCompanyIdPatchAsyncWithHttpInfo(UpdateCompanyRequest body, string authorization, LowerCaseString companyId)
@@ -104,31 +84,16 @@ namespace ESSClient.Api
                 .SendAsync<Object>();
         }
 
-        public void CoreCompaniesCompanyIdServicesPost(CompanyRegisterServicesRequest body, string authorization, LowerCaseString companyId)
-        {
-            CoreCompaniesCompanyIdServicesPostWithHttpInfo(body, authorization, companyId);
-        }
-
         public ApiResponse<Object> CoreCompaniesCompanyIdServicesPostWithHttpInfo(CompanyRegisterServicesRequest body, string authorization, LowerCaseString companyId)
         {
             return new ApiCall(this, "CoreCompaniesCompanyIdServicesPost", Method.POST, "/core/companies/{companyId}/services").Body(body).Header("Authorization", authorization).Path("companyId", companyId)
                 .Send<Object>();
         }
 
-        public async Task CoreCompaniesCompanyIdServicesPostAsync(CompanyRegisterServicesRequest body, string authorization, LowerCaseString companyId)
-        {
-            await CoreCompaniesCompanyIdServicesPostAsyncWithHttpInfo(body, authorization, companyId);
-        }
-
         public async Task<ApiResponse<Object>> CoreCompaniesCompanyIdServicesPostAsyncWithHttpInfo(CompanyRegisterServicesRequest body, string authorization, LowerCaseString companyId)
         {
             return await new ApiCall(this, "CoreCompaniesCompanyIdServicesPost", Method.POST, "/core/companies/{companyId}/services").Body(body).Header("Authorization", authorization).Path("companyId", companyId)
                 .SendAsync<Object>();
-        }
-
-        public EmployerPersonResponse CoreCompaniesCompanyIdPersonsGet(LowerCaseString companyId, string authorization, string filter = null, int? maxPageSize = null, string nextToken = null, string prevToken = null, string orderBy = null)
-        {
-            return CoreCompaniesCompanyIdPersonsGetWithHttpInfo(companyId, authorization, filter, maxPageSize, nextToken, prevToken, orderBy).Data;
         }
 
         public ApiResponse<EmployerPersonResponse> CoreCompaniesCompanyIdPersonsGetWithHttpInfo(LowerCaseString companyId, string authorization, string filter = null, int? maxPageSize = null, string nextToken = null, string prevToken = null, string orderBy = null)
@@ -148,11 +113,6 @@ namespace ESSClient.Api
                 .SendAsync<EmployerPersonResponse>();
         }
 
-        public Person CoreCompaniesCompanyIdPersonsPost(CreatePersonRequest body, string authorization, LowerCaseString companyId)
-        {
-            return CoreCompaniesCompanyIdPersonsPostWithHttpInfo(body, authorization, companyId).Data;
-        }
-
         public ApiResponse<Person> CoreCompaniesCompanyIdPersonsPostWithHttpInfo(CreatePersonRequest body, string authorization, LowerCaseString companyId)
         {
             return new ApiCall(this, "CoreCompaniesCompanyIdPersonsPost", Method.POST, "/core/companies/{companyId}/persons").Body(body).Header("Authorization", authorization).Path("companyId", companyId)
@@ -168,11 +128,6 @@ namespace ESSClient.Api
         {
             return await new ApiCall(this, "CoreCompaniesCompanyIdPersonsPost", Method.POST, "/core/companies/{companyId}/persons").Body(body).Header("Authorization", authorization).Path("companyId", companyId)
                 .SendAsync<Person>();
-        }
-
-        public void CoreCompaniesCompanyIdPersonsPersonIdDelete(LowerCaseString companyId, LowerCaseString personId, string authorization)
-        {
-            CoreCompaniesCompanyIdPersonsPersonIdDeleteWithHttpInfo(companyId, personId, authorization);
         }
 
         public ApiResponse<Object> CoreCompaniesCompanyIdPersonsPersonIdDeleteWithHttpInfo(LowerCaseString companyId, LowerCaseString personId, string authorization)

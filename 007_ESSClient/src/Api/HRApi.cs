@@ -60,26 +60,10 @@ namespace ESSClient.Api
                 .SendAsync<SettingsResponse>();
         }
 
-        public HRSetting[] CompaniesCompanyIdHrSettingsGet(LowerCaseString companyId, string authorization)
-        {
-            return CompaniesCompanyIdHrSettingsGetWithHttpInfo(companyId, authorization).Data;
-        }
-
         public ApiResponse<HRSetting[]> CompaniesCompanyIdHrSettingsGetWithHttpInfo(LowerCaseString companyId, string authorization)
         {
             return new ApiCall(this, "CompaniesCompanyIdHrSettingsGet", Method.GET, "/companies/{companyId}/hr-settings").Path("companyId", companyId).Header("Authorization", authorization)
                 .Send<HRSetting[]>();
-        }
-
-        public async Task<HRSetting[]> CompaniesCompanyIdHrSettingsGetAsync(LowerCaseString companyId, string authorization)
-        {
-            return (await CompaniesCompanyIdHrSettingsGetAsyncWithHttpInfo(companyId, authorization)).Data;
-        }
-
-        public async Task<ApiResponse<HRSetting[]>> CompaniesCompanyIdHrSettingsGetAsyncWithHttpInfo(LowerCaseString companyId, string authorization)
-        {
-            return await new ApiCall(this, "CompaniesCompanyIdHrSettingsGet", Method.GET, "/companies/{companyId}/hr-settings").Path("companyId", companyId).Header("Authorization", authorization)
-                .SendAsync<HRSetting[]>();
         }
     }
 }

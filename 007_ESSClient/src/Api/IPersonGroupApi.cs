@@ -11,15 +11,12 @@ namespace ESSClient.Api
     /// </summary>
     public interface IPersonGroupApi : IApiAccessor
     {
-        PersonGroupResponse CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsGet(LowerCaseString companyId, LowerCaseString personId, string authorization);
         ApiResponse<PersonGroupResponse> CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsGetWithHttpInfo(LowerCaseString companyId, LowerCaseString personId, string authorization);
         System.Threading.Tasks.Task<PersonGroupResponse> CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsGetAsync(LowerCaseString companyId, LowerCaseString personId, string authorization);
         System.Threading.Tasks.Task<ApiResponse<PersonGroupResponse>> CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsGetAsyncWithHttpInfo(LowerCaseString companyId, LowerCaseString personId, string authorization);
-        void CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsPost(AddPersonGroupRequest body, string authorization, LowerCaseString companyId, LowerCaseString personId);
         ApiResponse<Object> CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsPostWithHttpInfo(AddPersonGroupRequest body, string authorization, LowerCaseString companyId, LowerCaseString personId);
         System.Threading.Tasks.Task CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsPostAsync(AddPersonGroupRequest body, string authorization, LowerCaseString companyId, LowerCaseString personId);
         System.Threading.Tasks.Task<ApiResponse<Object>> CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsPostAsyncWithHttpInfo(AddPersonGroupRequest body, string authorization, LowerCaseString companyId, LowerCaseString personId);
-        void CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsGroupIdPatch(LowerCaseString companyId, LowerCaseString personId, LowerCaseString groupId, string authorization);
         ApiResponse<Object> CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsGroupIdPatchWithHttpInfo(LowerCaseString companyId, LowerCaseString personId, LowerCaseString groupId, string authorization);
         System.Threading.Tasks.Task CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsGroupIdPatchAsync(LowerCaseString companyId, LowerCaseString personId, LowerCaseString groupId, string authorization);
         System.Threading.Tasks.Task<ApiResponse<Object>> CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsGroupIdPatchAsyncWithHttpInfo(LowerCaseString companyId, LowerCaseString personId, LowerCaseString groupId, string authorization);

@@ -11,13 +11,9 @@ namespace ESSClient.Api
     /// </summary>
     public interface ISubscriptionApi : IApiAccessor
     {
-        Subscription CoreCompaniesCompanyIdSubscriptionGet(LowerCaseString companyId, string authorization);
         ApiResponse<Subscription> CoreCompaniesCompanyIdSubscriptionGetWithHttpInfo(LowerCaseString companyId, string authorization);
-        System.Threading.Tasks.Task<Subscription> CoreCompaniesCompanyIdSubscriptionGetAsync(LowerCaseString companyId, string authorization);
         System.Threading.Tasks.Task<ApiResponse<Subscription>> CoreCompaniesCompanyIdSubscriptionGetAsyncWithHttpInfo(LowerCaseString companyId, string authorization);
-        void CoreCompaniesCompanyIdSubscriptionPatch(UpdateSubscriptionRequest body, string authorization, LowerCaseString companyId);
         ApiResponse<Object> CoreCompaniesCompanyIdSubscriptionPatchWithHttpInfo(UpdateSubscriptionRequest body, string authorization, LowerCaseString companyId);
-        System.Threading.Tasks.Task CoreCompaniesCompanyIdSubscriptionPatchAsync(UpdateSubscriptionRequest body, string authorization, LowerCaseString companyId);
         System.Threading.Tasks.Task<ApiResponse<Object>> CoreCompaniesCompanyIdSubscriptionPatchAsyncWithHttpInfo(UpdateSubscriptionRequest body, string authorization, LowerCaseString companyId);
     }
 }

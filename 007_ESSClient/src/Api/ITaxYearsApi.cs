@@ -11,9 +11,6 @@ namespace ESSClient.Api
     /// </summary>
     public interface ITaxYearsApi : IApiAccessor
     {
-        List<TaxYear> CoreTaxYearsGet(string authorization);
         ApiResponse<List<TaxYear>> CoreTaxYearsGetWithHttpInfo(string authorization);
-        System.Threading.Tasks.Task<List<TaxYear>> CoreTaxYearsGetAsync(string authorization);
-        System.Threading.Tasks.Task<ApiResponse<List<TaxYear>>> CoreTaxYearsGetAsyncWithHttpInfo(string authorization);
     }
 }

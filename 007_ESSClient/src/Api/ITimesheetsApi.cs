@@ -11,9 +11,6 @@ namespace ESSClient.Api
     /// </summary>
     public interface ITimesheetsApi : IApiAccessor
     {
-        TimesheetsResponse TimesheetsCompaniesCompanyIdTimesheetsGet(LowerCaseString companyId, string authorization, string filter = null, int? maxPageSize = null, string nextToken = null, string prevToken = null, string orderBy = null);
-        ApiResponse<TimesheetsResponse> TimesheetsCompaniesCompanyIdTimesheetsGetWithHttpInfo(LowerCaseString companyId, string authorization, string filter = null, int? maxPageSize = null, string nextToken = null, string prevToken = null, string orderBy = null);
-        System.Threading.Tasks.Task<TimesheetsResponse> TimesheetsCompaniesCompanyIdTimesheetsGetAsync(LowerCaseString companyId, string authorization, string filter = null, int? maxPageSize = null, string nextToken = null, string prevToken = null, string orderBy = null);
         System.Threading.Tasks.Task<ApiResponse<TimesheetsResponse>> TimesheetsCompaniesCompanyIdTimesheetsGetAsyncWithHttpInfo(LowerCaseString companyId, string authorization, string filter = null, int? maxPageSize = null, string nextToken = null, string prevToken = null, string orderBy = null);
     }
 }

@@ -38,11 +38,6 @@ namespace ESSClient.Api
             return Configuration.ApiClient.RestClient.BaseUrl?.ToString();
         }
 
-        public PersonGroupResponse CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsGet(LowerCaseString companyId, LowerCaseString personId, string authorization)
-        {
-            return CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsGetWithHttpInfo(companyId, personId, authorization).Data;
-        }
-
         public ApiResponse<PersonGroupResponse> CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsGetWithHttpInfo(LowerCaseString companyId, LowerCaseString personId, string authorization)
         {
             return new ApiCall(this, "CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsGet", Method.GET, "/core/companies/{companyId}/persons/{personId}/person-groups").Path("companyId", companyId).Path("personId", personId).Header("Authorization", authorization)
@@ -60,11 +55,6 @@ namespace ESSClient.Api
                 .SendAsync<PersonGroupResponse>();
         }
 
-        public void CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsPost(AddPersonGroupRequest body, string authorization, LowerCaseString companyId, LowerCaseString personId)
-        {
-            CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsPostWithHttpInfo(body, authorization, companyId, personId);
-        }
-
         public ApiResponse<Object> CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsPostWithHttpInfo(AddPersonGroupRequest body, string authorization, LowerCaseString companyId, LowerCaseString personId)
         {
             return new ApiCall(this, "CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsPost", Method.POST, "/core/companies/{companyId}/persons/{personId}/person-groups").Body(body).Header("Authorization", authorization).Path("companyId", companyId).Path("personId", personId)
@@ -80,11 +70,6 @@ namespace ESSClient.Api
         {
             return await new ApiCall(this, "CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsPost", Method.POST, "/core/companies/{companyId}/persons/{personId}/person-groups").Body(body).Header("Authorization", authorization).Path("companyId", companyId).Path("personId", personId)
                 .SendAsync<Object>();
-        }
-
-        public void CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsGroupIdPatch(LowerCaseString companyId, LowerCaseString personId, LowerCaseString groupId, string authorization)
-        {
-            CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsGroupIdPatchWithHttpInfo(companyId, personId, groupId, authorization);
         }
 
         public ApiResponse<Object> CoreCompaniesCompanyIdPersonsPersonIdPersonGroupsGroupIdPatchWithHttpInfo(LowerCaseString companyId, LowerCaseString personId, LowerCaseString groupId, string authorization)

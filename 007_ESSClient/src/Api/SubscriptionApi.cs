@@ -38,20 +38,10 @@ namespace ESSClient.Api
             return Configuration.ApiClient.RestClient.BaseUrl?.ToString();
         }
 
-        public Subscription CoreCompaniesCompanyIdSubscriptionGet(LowerCaseString companyId, string authorization)
-        {
-            return CoreCompaniesCompanyIdSubscriptionGetWithHttpInfo(companyId, authorization).Data;
-        }
-
         public ApiResponse<Subscription> CoreCompaniesCompanyIdSubscriptionGetWithHttpInfo(LowerCaseString companyId, string authorization)
         {
             return new ApiCall(this, "CoreCompaniesCompanyIdSubscriptionGet", Method.GET, "/core/companies/{companyId}/subscription").Path("companyId", companyId).Header("Authorization", authorization)
                 .Send<Subscription>();
-        }
-
-        public async Task<Subscription> CoreCompaniesCompanyIdSubscriptionGetAsync(LowerCaseString companyId, string authorization)
-        {
-            return (await CoreCompaniesCompanyIdSubscriptionGetAsyncWithHttpInfo(companyId, authorization)).Data;
         }
 
         public async Task<ApiResponse<Subscription>> CoreCompaniesCompanyIdSubscriptionGetAsyncWithHttpInfo(LowerCaseString companyId, string authorization)
@@ -60,20 +50,10 @@ namespace ESSClient.Api
                 .SendAsync<Subscription>();
         }
 
-        public void CoreCompaniesCompanyIdSubscriptionPatch(UpdateSubscriptionRequest body, string authorization, LowerCaseString companyId)
-        {
-            CoreCompaniesCompanyIdSubscriptionPatchWithHttpInfo(body, authorization, companyId);
-        }
-
         public ApiResponse<Object> CoreCompaniesCompanyIdSubscriptionPatchWithHttpInfo(UpdateSubscriptionRequest body, string authorization, LowerCaseString companyId)
         {
             return new ApiCall(this, "CoreCompaniesCompanyIdSubscriptionPatch", Method.PATCH, "/core/companies/{companyId}/subscription").Body(body).Header("Authorization", authorization).Path("companyId", companyId)
                 .Send<Object>();
-        }
-
-        public async Task CoreCompaniesCompanyIdSubscriptionPatchAsync(UpdateSubscriptionRequest body, string authorization, LowerCaseString companyId)
-        {
-            await CoreCompaniesCompanyIdSubscriptionPatchAsyncWithHttpInfo(body, authorization, companyId);
         }
 
         public async Task<ApiResponse<Object>> CoreCompaniesCompanyIdSubscriptionPatchAsyncWithHttpInfo(UpdateSubscriptionRequest body, string authorization, LowerCaseString companyId)

@@ -38,26 +38,11 @@ namespace ESSClient.Api
             return Configuration.ApiClient.RestClient.BaseUrl?.ToString();
         }
 
-        public List<TaxYear> CoreTaxYearsGet(string authorization)
-        {
-            return CoreTaxYearsGetWithHttpInfo(authorization).Data;
-        }
-
         public ApiResponse<List<TaxYear>> CoreTaxYearsGetWithHttpInfo(string authorization)
         {
             return new ApiCall(this, "CoreTaxYearsGet", Method.GET, "/core/tax-years").Header("Authorization", authorization)
                 .Send<List<TaxYear>>();
         }
 
-        public async Task<List<TaxYear>> CoreTaxYearsGetAsync(string authorization)
-        {
-            return (await CoreTaxYearsGetAsyncWithHttpInfo(authorization)).Data;
-        }
-
-        public async Task<ApiResponse<List<TaxYear>>> CoreTaxYearsGetAsyncWithHttpInfo(string authorization)
-        {
-            return await new ApiCall(this, "CoreTaxYearsGet", Method.GET, "/core/tax-years").Header("Authorization", authorization)
-                .SendAsync<List<TaxYear>>();
-        }
     }
 }

@@ -38,22 +38,6 @@ namespace ESSClient.Api
             return Configuration.ApiClient.RestClient.BaseUrl?.ToString();
         }
 
-        public TimesheetsResponse TimesheetsCompaniesCompanyIdTimesheetsGet(LowerCaseString companyId, string authorization, string filter = null, int? maxPageSize = null, string nextToken = null, string prevToken = null, string orderBy = null)
-        {
-            return TimesheetsCompaniesCompanyIdTimesheetsGetWithHttpInfo(companyId, authorization, filter, maxPageSize, nextToken, prevToken, orderBy).Data;
-        }
-
-        public ApiResponse<TimesheetsResponse> TimesheetsCompaniesCompanyIdTimesheetsGetWithHttpInfo(LowerCaseString companyId, string authorization, string filter = null, int? maxPageSize = null, string nextToken = null, string prevToken = null, string orderBy = null)
-        {
-            return new ApiCall(this, "TimesheetsCompaniesCompanyIdTimesheetsGet", Method.GET, "/timesheets/companies/{companyId}/timesheets").Path("companyId", companyId).Header("Authorization", authorization).Query("$filter", filter).Query("maxPageSize", maxPageSize).Query("nextToken", nextToken).Query("prevToken", prevToken).Query("orderBy", orderBy)
-                .Send<TimesheetsResponse>();
-        }
-
-        public async Task<TimesheetsResponse> TimesheetsCompaniesCompanyIdTimesheetsGetAsync(LowerCaseString companyId, string authorization, string filter = null, int? maxPageSize = null, string nextToken = null, string prevToken = null, string orderBy = null)
-        {
-            return (await TimesheetsCompaniesCompanyIdTimesheetsGetAsyncWithHttpInfo(companyId, authorization, filter, maxPageSize, nextToken, prevToken, orderBy)).Data;
-        }
-
         public async Task<ApiResponse<TimesheetsResponse>> TimesheetsCompaniesCompanyIdTimesheetsGetAsyncWithHttpInfo(LowerCaseString companyId, string authorization, string filter = null, int? maxPageSize = null, string nextToken = null, string prevToken = null, string orderBy = null)
         {
             return await new ApiCall(this, "TimesheetsCompaniesCompanyIdTimesheetsGet", Method.GET, "/timesheets/companies/{companyId}/timesheets").Path("companyId", companyId).Header("Authorization", authorization).Query("$filter", filter).Query("maxPageSize", maxPageSize).Query("nextToken", nextToken).Query("prevToken", prevToken).Query("orderBy", orderBy)

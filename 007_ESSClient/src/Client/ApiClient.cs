@@ -31,8 +31,6 @@ namespace ESSClient.Client
             RestClient = new RestClient(basePath);
         }
 
-        public Configuration Configuration { get; set; }
-
         public RestClient RestClient { get; set; }
 
         private RestRequest PrepareRequest(string path, Method method, List<KeyValuePair<string, string>> queryParams, object postBody,

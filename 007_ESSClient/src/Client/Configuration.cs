@@ -5,8 +5,7 @@ namespace ESSClient.Client
 {
     /// <summary>
     /// Settings of one API instance: the client bound to the portal's base address, the headers
-    /// sent with every call, an optional access token (sent as a Bearer authorisation) and the
-    /// time-out.
+    /// sent with every call and an optional access token (sent as a Bearer authorisation).
     /// </summary>
     public class Configuration
     {
@@ -35,7 +34,7 @@ namespace ESSClient.Client
         public Configuration(string basePath = "http://localhost")
         {
             DefaultHeader = new Dictionary<string, string>();
-            ApiClient = new ApiClient(basePath) { Configuration = this };
+            ApiClient = new ApiClient(basePath);
         }
 
         /// <summary>
@@ -52,25 +51,5 @@ namespace ESSClient.Client
         public IDictionary<string, string> DefaultHeader { get; set; }
 
         public string AccessToken { get; set; }
-
-        /// <summary>
-        /// Milliseconds; zero leaves the transport's own time-out.
-        /// </summary>
-        public int Timeout
-        {
-            get { return ApiClient.RestClient.Timeout; }
-            set { ApiClient.RestClient.Timeout = value; }
-        }
-
-        public string BasePath
-        {
-            get { return ApiClient.RestClient.BaseUrl?.ToString(); }
-            set { ApiClient.RestClient.BaseUrl = new Uri(value); }
-        }
-
-        public void AddDefaultHeader(string key, string value)
-        {
-            DefaultHeader[key] = value;
-        }
     }
 }
