@@ -1,4 +1,4 @@
-// Stands in for the coclass of the native COM audit logger (SageEventHandler.dll), which is a piece
+// Stands in for the coclass of the native COM audit logger, which is a piece
 // of the native payroll host and is not rebuilt here. Log appends each event as one tab-separated
 // line to the file that the "LogFile" parameter names; ViewLog (the logger's own viewer window)
 // shows nothing.

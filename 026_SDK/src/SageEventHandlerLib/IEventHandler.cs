@@ -1,4 +1,4 @@
-// Stands in for the base interface of the native COM audit logger (SageEventHandler.dll), whose
+// Stands in for the base interface of the native COM audit logger, whose
 // interop types are embedded here; it carries the one member the audit code calls on it.
 using System.Runtime.InteropServices;
 
