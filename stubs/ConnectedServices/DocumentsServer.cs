@@ -50,11 +50,7 @@ namespace ConnectedServices
             }
         }
 
-        public IList<JObject> GetAbsences(Guid tenantId) => Copy(tenantId, t => t.Absences);
-
         public IList<JObject> GetPayslips(Guid tenantId) => Copy(tenantId, t => t.Documents["payslips"]);
-
-        public IList<JObject> GetTaxDocuments(Guid tenantId) => Copy(tenantId, t => t.Documents["taxdocs"]);
 
         /// <summary>
         /// The file uploaded for a document; null when none was.

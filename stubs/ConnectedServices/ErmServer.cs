@@ -7,7 +7,7 @@
 // bank accounts, and clear the work end date. Reference values (genders, marital statuses, address,
 // phone, email and registration number types, locales) are named in requests by the service's
 // name or id and returned as both. A host of the stand-in plays the HR user who keeps the records:
-// CreateEmployee and ChangeEmployee take the same bodies as the service's create and change calls.
+// CreateEmployee takes the same body as the service's create call.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,17 +67,6 @@ namespace ConnectedServices
             lock (Sync)
             {
                 return Create(tenantId, employee);
-            }
-        }
-
-        /// <summary>
-        /// Changes an employee (a body as the service's change call takes).
-        /// </summary>
-        public void ChangeEmployee(Guid tenantId, Guid employeeId, JObject change)
-        {
-            lock (Sync)
-            {
-                Change(Employee(tenantId, employeeId) ?? throw new ArgumentException("No such employee."), change);
             }
         }
 

@@ -90,17 +90,6 @@ namespace PaymentsServer
             }
         }
 
-        /// <summary>
-        /// The hashed application identifiers associated with the dataset.
-        /// </summary>
-        public IList<string> AssociatedApplications(Guid dataset)
-        {
-            lock (_lock)
-            {
-                return _datasets[dataset].AssociatedApplications.ToList();
-            }
-        }
-
         public void Start()
         {
             _listener.Start();
