@@ -30,7 +30,5 @@ namespace Telerik.Windows.Controls
                 _execute(parameter);
             }
         }
-
-        public void InvalidateCanExecute() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
     }
 }

@@ -51,14 +51,9 @@ namespace Telerik.Windows.Controls
             }
         }
 
-        public static T ParentOfType<T>(this DependencyObject element) where T : DependencyObject
-        {
-            return element.GetParents().OfType<T>().FirstOrDefault();
-        }
-
         public static T GetVisualParent<T>(this DependencyObject element) where T : DependencyObject
         {
-            return element.ParentOfType<T>();
+            return element.GetParents().OfType<T>().FirstOrDefault();
         }
 
         private static DependencyObject GetParent(DependencyObject element)

@@ -111,37 +111,15 @@ namespace Telerik.Windows.Data
         public ListSortDirection SortDirection { get; set; }
     }
 
-    /// <summary>A collection that can hold back its change notifications while it is updated in bulk.</summary>
+    /// <summary>
+    /// A collection whose change notifications could be held back while it is updated in bulk. The
+    /// product's code only resumes them and never suspends them, so every change is sent at once
+    /// and resuming has nothing left to send.
+    /// </summary>
     public class SuspendableCollection<T> : ObservableCollection<T>
     {
-        private int _suspended;
-        private bool _changedWhileSuspended;
-
-        public bool IsSuspended => _suspended > 0;
-
-        public void SuspendNotifications() => _suspended++;
-
         public void ResumeNotifications()
         {
-            if (_suspended > 0)
-            {
-                _suspended--;
-            }
-            if (_suspended == 0 && _changedWhileSuspended)
-            {
-                _changedWhileSuspended = false;
-                base.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
-            }
-        }
-
-        protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
-        {
-            if (IsSuspended)
-            {
-                _changedWhileSuspended = true;
-                return;
-            }
-            base.OnCollectionChanged(e);
         }
     }
 
@@ -178,8 +156,6 @@ namespace Telerik.Windows.Data
         public FilterDescriptorCollection FilterDescriptors { get; }
 
         public SortDescriptorCollection SortDescriptors { get; }
-
-        public IEnumerable SourceCollection => _source;
 
         /// <summary>Number of items in the view.</summary>
         public int Count => View.Count;

@@ -86,12 +86,6 @@ namespace Telerik.Windows.Documents.Flow.Model.Styles
         }
 
         public bool HasLocalValue { get; private set; }
-
-        public void ClearValue()
-        {
-            _localValue = default(T);
-            HasLocalValue = false;
-        }
     }
 
     /// <summary>The character formatting that an editor gives to the text it inserts.</summary>
@@ -107,7 +101,6 @@ namespace Telerik.Windows.Documents.Flow.Model.Styles
     {
         public double LineSpacing { get; set; } = 1;
         public double SpacingBefore { get; set; }
-        public double SpacingAfter { get; set; }
     }
 }
 

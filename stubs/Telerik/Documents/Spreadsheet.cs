@@ -2,7 +2,6 @@
 // holding cell values, and the cell styles that grid export uses.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Media;
 
 namespace Telerik.Windows.Documents.Spreadsheet.Model
@@ -77,8 +76,6 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
 
         /// <summary>Borders with only the inside lines set.</summary>
         public static CellBorders CreateInside(CellBorder border) => new CellBorders { InsideHorizontal = border, InsideVertical = border };
-
-        public static CellBorders CreateOutline(CellBorder border) => new CellBorders { Left = border, Top = border, Right = border, Bottom = border };
     }
 
     public class CellSelectionStyle
@@ -173,11 +170,6 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
 
         public Cells Cells { get; }
 
-        /// <summary>The rows and columns that hold values.</summary>
-        public int UsedRowCount => Values.Count == 0 ? 0 : Values.Keys.Max(k => k.Row) + 1;
-
-        public int UsedColumnCount => Values.Count == 0 ? 0 : Values.Keys.Max(k => k.Column) + 1;
-
         public object GetValue(int row, int column) => Values.TryGetValue((row, column), out var value) ? value : null;
     }
 
@@ -194,8 +186,6 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
     public class Workbook : IDisposable
     {
         public WorksheetCollection Worksheets { get; } = new WorksheetCollection();
-
-        public Worksheet ActiveWorksheet => Worksheets.FirstOrDefault();
 
         public void Dispose()
         {

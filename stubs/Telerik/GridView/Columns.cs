@@ -35,12 +35,6 @@ namespace Telerik.Windows.Controls
 
         public GridViewLengthUnitType UnitType { get; }
 
-        public bool IsAbsolute => UnitType == GridViewLengthUnitType.Pixel;
-
-        public bool IsStar => UnitType == GridViewLengthUnitType.Star;
-
-        public bool IsAuto => UnitType == GridViewLengthUnitType.Auto;
-
         public static GridViewLength Auto => new GridViewLength(1, GridViewLengthUnitType.Auto);
 
         public static implicit operator GridViewLength(double value) => new GridViewLength(value);
@@ -183,17 +177,11 @@ namespace Telerik.Windows.Controls
 
         public bool IsFilterable { get; set; } = true;
 
-        public bool IsSortable { get; set; } = true;
-
         public bool IsResizable { get; set; } = true;
-
-        public bool IsGroupable { get; set; } = true;
 
         public string FilterMemberPath { get; set; }
 
         public Type FilterMemberType { get; set; }
-
-        public string SortMemberPath { get; set; }
 
         public GridViewDataControl DataControl { get; internal set; }
 

@@ -36,8 +36,6 @@ namespace Telerik.Windows.Controls
 
         public bool ShowGroupFooters { get; set; }
 
-        public bool ExportDefaultStyles { get; set; }
-
         public IList<GridViewColumn> ExcludedColumns { get; } = new List<GridViewColumn>();
     }
 

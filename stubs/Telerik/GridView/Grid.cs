@@ -208,33 +208,6 @@ namespace Telerik.Windows.Controls.GridView
 
         public event EventHandler<GridViewElementExportingToDocumentEventArgs> ElementExportingToDocument;
 
-        /// <summary>Raises Filtered for a column filter that has changed.</summary>
-        public void OnFiltered(IColumnFilterDescriptor descriptor)
-        {
-            Filtered?.Invoke(this, new GridViewFilteredEventArgs(descriptor));
-        }
-
-        /// <summary>Asks the handlers for a new item, adds it to the source list and selects it.</summary>
-        public object BeginInsert()
-        {
-            var args = new GridViewAddingNewEventArgs(this);
-            AddingNewDataItem?.Invoke(this, args);
-            if (args.Cancel || args.NewObject == null)
-            {
-                return null;
-            }
-            if (ItemsSource is IList list)
-            {
-                list.Add(args.NewObject);
-            }
-            else if (ItemsSource == null)
-            {
-                Items.Add(args.NewObject);
-            }
-            SelectedItem = args.NewObject;
-            return args.NewObject;
-        }
-
         internal void RaiseElementExporting(GridViewElementExportingToDocumentEventArgs args)
         {
             ElementExportingToDocument?.Invoke(this, args);

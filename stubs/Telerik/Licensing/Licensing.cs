@@ -6,14 +6,11 @@ namespace Telerik.Licensing
     {
         /// <summary>
         /// The real call registers the component vendor's licence key for this process. The stand-in
-        /// has no key to register, so the call only records that it was made.
+        /// has no key to register, so the call does nothing.
         /// </summary>
         public static void Register()
         {
-            RegisterCalled = true;
         }
-
-        public static bool RegisterCalled { get; private set; }
     }
 }
 
