@@ -66,8 +66,6 @@ namespace AuthService
 
         #region What the service holds
 
-        public JObject GetOrganisation(string organisationId) => Read(organisationId, o => o.Resource);
-
         public IList<JObject> GetCompanies(string organisationId)
         {
             lock (_lock)

@@ -50,19 +50,6 @@ namespace ConnectedServices
             }
         }
 
-        public IList<JObject> GetPayslips(Guid tenantId) => Copy(tenantId, t => t.Documents["payslips"]);
-
-        /// <summary>
-        /// The file uploaded for a document; null when none was.
-        /// </summary>
-        public byte[] GetFile(Guid documentId)
-        {
-            lock (Sync)
-            {
-                return _uploads.Values.Where(u => (Guid?)u.Document["Id"] == documentId).Select(u => u.Content).LastOrDefault(c => c != null);
-            }
-        }
-
         protected override bool IsOpen(string[] segments) => segments.Length == 2 && segments[0] == "uploads";
 
         protected override Answer Route(Call call)
@@ -172,14 +159,6 @@ namespace ConnectedServices
             }
 
             return tenant;
-        }
-
-        private IList<JObject> Copy(Guid tenantId, Func<Tenant, List<JObject>> items)
-        {
-            lock (Sync)
-            {
-                return items(TenantOf(tenantId)).Select(i => (JObject)i.DeepClone()).ToList();
-            }
         }
     }
 }

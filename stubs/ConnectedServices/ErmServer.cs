@@ -70,17 +70,6 @@ namespace ConnectedServices
             }
         }
 
-        /// <summary>
-        /// An employee as the service returns it; null when the tenant has no such employee.
-        /// </summary>
-        public JObject GetEmployee(Guid tenantId, Guid employeeId)
-        {
-            lock (Sync)
-            {
-                return (JObject)Employee(tenantId, employeeId)?.DeepClone();
-            }
-        }
-
         protected override Answer Route(Call call)
         {
             var s = call.Segments;

@@ -50,22 +50,6 @@ namespace ConnectedServices
             }
         }
 
-        /// <summary>
-        /// The account's users with the roles each has, as the service lists them.
-        /// </summary>
-        public IList<JObject> GetUsers(Guid accountId)
-        {
-            lock (Sync)
-            {
-                return Users(accountId).Select(u =>
-                {
-                    var user = (JObject)u.DeepClone();
-                    user["Roles"] = new JArray(Roles((Guid)u["Id"]).Select(r => r.DeepClone()));
-                    return user;
-                }).ToList();
-            }
-        }
-
         protected override Answer Route(Call call)
         {
             var s = call.Segments;

@@ -148,31 +148,9 @@ namespace EssPortal
 
         public IList<JObject> GetEmployeeUpdates(string companyId) => Copy(companyId, c => c.EmployeeUpdates);
 
-        public JObject GetCompany(string companyId)
-        {
-            lock (_lock)
-            {
-                return _companies.TryGetValue(companyId, out var company) ? (JObject)company.Resource.DeepClone() : null;
-            }
-        }
-
         public IList<JObject> GetEmployments(string companyId) => Copy(companyId, c => c.Employments);
 
         public IList<JObject> GetPayslips(string companyId) => Copy(companyId, c => c.Payslips);
-
-        public IList<JObject> GetP60s(string companyId) => Copy(companyId, c => c.P60s);
-
-        /// <summary>
-        /// The content of the files uploaded to the company's drive, by file name.
-        /// </summary>
-        public IDictionary<string, byte[]> GetFiles(string companyId)
-        {
-            lock (_lock)
-            {
-                return _uploads.Values.Where(u => u.Completed && string.Equals(u.CompanyId, companyId, StringComparison.OrdinalIgnoreCase))
-                    .ToDictionary(u => (string)u.File["name"], u => u.Content);
-            }
-        }
 
         private IList<JObject> Copy(string companyId, Func<Company, List<JObject>> items)
         {
