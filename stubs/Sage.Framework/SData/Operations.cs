@@ -138,7 +138,7 @@ namespace Sage.Framework.SData
                 return;
             }
             var feed = SDataJson.ReadFeed<T>(body);
-            Response = new TCollection { Resources = feed.Resources, Updated = feed.Updated, TotalResults = feed.TotalResults, StartIndex = feed.StartIndex, ItemsPerPage = feed.ItemsPerPage };
+            Response = new TCollection { Resources = feed.Resources, Updated = feed.Updated };
         }
     }
 }

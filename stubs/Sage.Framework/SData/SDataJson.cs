@@ -69,9 +69,6 @@ namespace Sage.Framework.SData
             var updated = json["$updated"];
             if (updated != null && updated.Type != JTokenType.Null)
                 feed.Updated = updated.ToObject<DateTime>(Serializer);
-            feed.TotalResults = (int?)json["$totalResults"];
-            feed.StartIndex = (int?)json["$startIndex"];
-            feed.ItemsPerPage = (int?)json["$itemsPerPage"];
             return feed;
         }
 

@@ -54,11 +54,5 @@ namespace Sage.Framework.SData
         public SDataObjectT<T>[] Resources { get; set; }
 
         public DateTime Updated { get; set; }
-
-        public int? TotalResults { get; set; }
-
-        public int? StartIndex { get; set; }
-
-        public int? ItemsPerPage { get; set; }
     }
 }
