@@ -9,27 +9,19 @@ namespace Sage.Msg.CrRules
         /// <summary>Whether the open company's cyclical re-enrolment date is locked.</summary>
         public static bool IsCRDateLocked()
         {
-            return Sage.Msg.PayrollRules.OpenCompany.IsOpen && Sage.Msg.PayrollRules.OpenCompany.CrDateLocked;
+            return false;
         }
     }
 }
 
 namespace Sage.Msg.PayrollRules
 {
-    /// <summary>The company the payroll program has open, if any.</summary>
-    public static class OpenCompany
-    {
-        public static bool IsOpen { get; set; }
-        public static bool CrDateLocked { get; set; }
-        public static int ApprenticeshipLevyEligibleCount { get; set; }
-    }
-
     public static class MaxApprenticeshipsAccountHelper
     {
         /// <summary>Employees of the open company counted for the apprenticeship levy.</summary>
         public static int GetDebEligibilityCount()
         {
-            return OpenCompany.IsOpen ? OpenCompany.ApprenticeshipLevyEligibleCount : 0;
+            return 0;
         }
     }
 }
