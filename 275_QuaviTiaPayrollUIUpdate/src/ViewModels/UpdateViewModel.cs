@@ -11,8 +11,8 @@ using QuaviTia.Payroll.API;
 using QuaviTia.Payroll.Employees.Presentation;
 using QuaviTia.Payroll.UI.Common.Parameters;
 using QuaviTia.Payroll.UI.Common.ViewModels;
-using QuaviTia.Payroll.UI.Update.Events;
-using QuaviTia.Payroll.UI.Update.Wrappers;
+using QuaviTia.Payroll.UI.Employees.HR.Events;
+using QuaviTia.Payroll.UI.Employees.HR.Wrappers;
 using Telerik.Windows.Data;
 
 namespace QuaviTia.Payroll.UI.Update.ViewModels

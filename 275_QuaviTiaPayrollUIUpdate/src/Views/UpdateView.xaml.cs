@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using QuaviTia.Payroll.UI.Common.CustomControls;
 using QuaviTia.Payroll.UI.Update.ViewModels;
-using QuaviTia.Payroll.UI.Update.Wrappers;
+using QuaviTia.Payroll.UI.Employees.HR.Wrappers;
 using Telerik.Windows.Controls;
 
 namespace QuaviTia.Payroll.UI.Update.Views
