@@ -12,26 +12,10 @@ namespace Sage.Diagramming
 	/// </summary>
 	public class TreeLayout
 	{
-		private float _horizontalSpacing = 100;
-		private float _verticalSpacing = 100;
-
-		/// <summary>
-		/// Gap between neighbouring leaves.
-		/// </summary>
-		public float HorizontalSpacing
-		{
-			get { return _horizontalSpacing; }
-			set { _horizontalSpacing = value; }
-		}
-
-		/// <summary>
-		/// Gap above each level; the root's level starts one gap below 0.
-		/// </summary>
-		public float VerticalSpacing
-		{
-			get { return _verticalSpacing; }
-			set { _verticalSpacing = value; }
-		}
+		// Gap between neighbouring leaves.
+		private readonly float _horizontalSpacing = 100;
+		// Gap above each level; the root's level starts one gap below 0.
+		private readonly float _verticalSpacing = 100;
 
 		public void ArrangeGraph(ITree tree)
 		{
