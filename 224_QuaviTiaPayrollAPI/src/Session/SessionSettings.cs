@@ -21,7 +21,7 @@ namespace QuaviTia.Payroll.API.Session
                 AccountNumber = apiParameters.AccountNumber,
                 SerialNumber = apiParameters.SerialNumber
             };
-            UserStartupInfo = new CurrentUserInfo(apiParameters.PayrollUsername, apiParameters.PayrollUserPassword);
+            UserStartupInfo = new UserInfo { Username = apiParameters.PayrollUsername, Password = apiParameters.PayrollUserPassword };
             CompanyId = apiParameters.CompanyId;
             DatabasePath = apiParameters.PayrollMdbPath;
             WorkgroupPath = apiParameters.SecureMdwPath;
