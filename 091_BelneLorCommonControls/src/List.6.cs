@@ -437,9 +437,12 @@ namespace BelneLor.Common.Controls
 
 		#region Selection, focus and search
 
+		/// <summary>
+		/// Adds the item to the selection; ListItem.Selected calls it, as deselecting removes it.
+		/// </summary>
 		internal void SelectItem(ListItem item)
 		{
-			SelectItem(item.Index, item.Index, 0, SelectItemFlags.None);
+			SelectedItems.Add(item);
 		}
 
 		protected bool SelectItem(int item, int subItem, SelectItemFlags flags)
@@ -730,6 +733,16 @@ namespace BelneLor.Common.Controls
 			if (corner)
 				_sizingScrollBar.Bounds = new Rectangle(client.Right - vertWidth, client.Bottom - horzHeight, vertWidth, horzHeight);
 			return changed;
+		}
+
+		/// <summary>
+		/// The list lays itself out only while it is shown (CanUpdate), so showing it places its parts.
+		/// </summary>
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			SetState(StateFlags.Visible, Visible);
+			base.OnVisibleChanged(e);
+			RecalcLayout();
 		}
 
 		#endregion
