@@ -24,14 +24,14 @@ using System.IO;
 public static class SAGE_PATHS
 {
 	/// <summary>
-	/// The enum value SpecialFolder.ProgramFiles is concatenated by its name, not resolved through
-	/// Environment.GetFolderPath. For application "App", the result is "ProgramFiles\App\".
+	/// The application's folder under Program Files: for application "App" on Windows,
+	/// "C:\Program Files\App\".
 	/// </summary>
-	public static readonly string PROGRAM_FILES_DIR = Environment.SpecialFolder.ProgramFiles + Path.DirectorySeparatorChar + AppDomain.CurrentDomain.SetupInformation.ApplicationName + Path.DirectorySeparatorChar;
+	public static readonly string PROGRAM_FILES_DIR = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + Path.DirectorySeparatorChar + AppDomain.CurrentDomain.SetupInformation.ApplicationName + Path.DirectorySeparatorChar;
 	public static readonly string DESKTOP_INSTALL_DIR = PROGRAM_FILES_DIR;
 	/// <summary>
 	/// Extends the install folder. With the example above this gives
-	/// "ProgramFiles\App\Platform\SharedData\".
+	/// "C:\Program Files\App\Platform\SharedData\".
 	/// </summary>
 	public static readonly string SHARED_DIR = DESKTOP_INSTALL_DIR + "Platform" + Path.DirectorySeparatorChar + "SharedData" + Path.DirectorySeparatorChar;
 }
