@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
+using BelneLor.Common.Collections;
 using BelneLor.Common.Controls;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
@@ -13,6 +16,12 @@ namespace Platform.Tests
             public Employee(string name, string department) { Name = name; Department = department; }
             public string Name { get; set; }
             public string Department { get; set; }
+        }
+
+        // The list finds a column's property through the source's typed indexer.
+        public class EmployeeList : BindingArrayList
+        {
+            public new Employee this[int index] { get { return (Employee) base[index]; } set { base[index] = value; } }
         }
 
         private static List<string> VisibleRows(List list)
@@ -52,6 +61,30 @@ namespace Platform.Tests
                 list.Refresh();
 
                 CollectionAssert.AreEqual(new[] { "Sales (2 items)", "Alice", "Carol", "Payroll (1 item)" }, VisibleRows(list));
+            }
+        }
+
+        [TestMethod]
+        public void ASelectedRowIsReadBackAndADescendingSortUnderTheHeaderReversesTheRows()
+        {
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+            using (var form = new Form())
+            {
+                var list = new List { Dock = DockStyle.Fill };
+                list.Columns.Add(new ListColumn { Caption = "Name", DisplayMember = "Name", Width = 120 });
+                form.Controls.Add(list);
+                form.Show();
+                var employees = new EmployeeList();
+                employees.AddRange(new[] { new Employee("Alice", "Sales"), new Employee("Bob", "Payroll"), new Employee("Dan", "Sales") });
+                list.DataSource = employees;
+
+                list.Items[1].Selected = true;
+                CollectionAssert.AreEqual(new[] { list.Items[1] }, list.SelectedItems);
+
+                Assert.IsInstanceOfType(list.GetChildAtPoint(new Point(5, 5), GetChildAtPointSkip.Invisible), typeof(Header));
+                list.Sort(0, ListSortDirection.Descending);
+                Application.DoEvents(); // the source reports its new order through the form's message loop
+                CollectionAssert.AreEqual(new[] { "Dan", "Bob", "Alice" }, VisibleRows(list));
             }
         }
     }
