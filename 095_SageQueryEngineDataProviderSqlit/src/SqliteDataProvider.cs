@@ -56,6 +56,11 @@ namespace Sage.Query.Engine.DataProvider.Sqlite
             return false;
         }
 
+        protected override QueryFormatter OnGetQueryFormatter()
+        {
+            return new SqliteQueryFormatter();
+        }
+
         protected override IDataProviderCapabilities OnGetCapabilities()
         {
             return new SqliteCapabilities();

@@ -5,6 +5,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Sage.Expressions;
 using Sage.Query.Engine;
 using Sage.Query.Engine.DataProvider.Default;
+using Sage.Query.Engine.DataProvider.Odbc;
 using Sage.Query.Engine.DataProvider.Sqlite;
 using Sage.Query.Engine.DataProvider.Xml;
 using Sage.Query.Engine.Expression;
@@ -14,8 +15,9 @@ using Sage.Query.Engine.Model.DataProvider;
 namespace Reporting.Tests
 {
     /// <summary>
-    /// Queries written as text, parsed, and run by the engine through the XML and SQLite data
-    /// providers on data the tests write.
+    /// Queries written as text, parsed, and run by the engine through the XML, SQLite and ODBC
+    /// data providers on data the tests write. The ODBC test reads the SQLite file through
+    /// unixODBC's SQLite3 driver (Debian's unixodbc and libsqliteodbc).
     /// </summary>
     [TestClass]
     public class QueryProviderTests
@@ -109,6 +111,36 @@ namespace Reporting.Tests
                 Assert.AreEqual(2, rows.Count);
                 CollectionAssert.AreEqual(new object[] { "Di", "Sales", 2500.0 }, rows[0]);
                 CollectionAssert.AreEqual(new object[] { "Ann", "Sales", 1500.0 }, rows[1]);
+            }
+        }
+
+        [TestMethod]
+        public void SqliteProviderRunsAQueryWithARowLimitAndAConcatenation()
+        {
+            string database = WriteEmployees();
+            using (var provider = new SqliteDataProvider { Configuration = "Data Source=" + database })
+            {
+                IQuery query = Parse("SELECT TOP 2 Concat(E.Name, \" of \", E.Dept) FROM Employees AS E ORDER BY E.Reference", provider);
+                List<object[]> rows = ReadAll(query);
+
+                Assert.AreEqual(2, rows.Count);
+                CollectionAssert.AreEqual(new object[] { "Ann of S" }, rows[0]);
+                CollectionAssert.AreEqual(new object[] { "Bob of S" }, rows[1]);
+            }
+        }
+
+        [TestMethod]
+        public void OdbcProviderRunsAQueryWithALiteral()
+        {
+            string database = WriteEmployees();
+            using (var provider = new OdbcDataProvider { Configuration = "Driver=SQLite3;Database=" + database })
+            {
+                IQuery query = Parse("SELECT E.Name FROM Employees AS E WHERE E.Dept = \"A\" OR E.Salary > 2000 ORDER BY E.Reference", provider);
+                List<object[]> rows = ReadAll(query);
+
+                Assert.AreEqual(2, rows.Count);
+                CollectionAssert.AreEqual(new object[] { "Cy" }, rows[0]);
+                CollectionAssert.AreEqual(new object[] { "Di" }, rows[1]);
             }
         }
 
