@@ -73,6 +73,18 @@ namespace Reporting.Tests
         }
 
         [TestMethod]
+        public void FlagEditorLeavesAFileThatIsNotAReportAlone()
+        {
+            string notes = Path.Combine(_folder, "Notes.report");
+            File.WriteAllText(notes, "These are notes, not a report: no header, no body.");
+
+            string shown = RunRepFlag("Notes.report +f /d");
+
+            Assert.AreEqual(string.Empty, shown);
+            Assert.AreEqual("These are notes, not a report: no header, no body.", File.ReadAllText(notes));
+        }
+
+        [TestMethod]
         public void CompareReportsRunsEachReportAndComparesItsResultsWithTheBenchmark()
         {
             string root = Path.Combine(_folder, "reports"), bench = Path.Combine(_folder, "bench"), database = Path.Combine(_folder, "sales.db");

@@ -213,11 +213,15 @@ namespace Sage.Reporting.Engine.Model
 			}
 		}
 
+		/// <summary>
+		/// The file's header; a file without one is not a report and fails with
+		/// <see cref="InvalidDataException"/>.
+		/// </summary>
 		public static ReportHeader LoadFileHeader(IReportFile file)
 		{
 			using (FileStream stream = file.OpenReadFileStream())
 			{
-				return ReportHeader.ContainsHeader(stream) ? ReportHeader.Load(stream) : new ReportHeader();
+				return ReportHeader.Load(stream);
 			}
 		}
 
