@@ -136,7 +136,9 @@ namespace Sage.Reporting.Engine
 
 		/// <summary>
 		/// The rows of the report's data object: the given fields, sorted by the group expressions,
-		/// with the report's criteria applied by the data provider; null where the report reads no data.
+		/// with the report's criteria applied by the data provider's criteria processor, or by the
+		/// engine (see <see cref="CriteriaFilter"/>) where the provider has none; null where the
+		/// report reads no data.
 		/// </summary>
 		private IRowReader RunQuery(IList<IFieldExpression> fields, IList<ISection> groupHeaders, ExpressionEnvironment environment)
 		{
@@ -167,7 +169,15 @@ namespace Sage.Reporting.Engine
 
 			var services = provider as IServiceProvider;
 			var processor = services == null ? null : services.GetService(typeof(ICustomCriteriaProcessor)) as ICustomCriteriaProcessor;
-			if (processor != null && !processor.ApplyCriteriaToQuery(Report, query))
+			if (processor == null)
+			{
+				var filter = CriteriaFilter.Build(Report.Criteria, query.DataObject);
+				if (!string.IsNullOrEmpty(filter))
+				{
+					query.Filter = new Filter(ExpressionLibrary.Parse(filter));
+				}
+			}
+			else if (!processor.ApplyCriteriaToQuery(Report, query))
 			{
 				return null;
 			}
