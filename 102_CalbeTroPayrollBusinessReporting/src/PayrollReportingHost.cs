@@ -143,8 +143,8 @@ namespace CalbeTro.Payroll.Business.Reporting
 
 		/// <summary>
 		/// Runs the report for the database and user and writes it to the output file in the
-		/// format asked for; false where it failed (the error has then been shown). Printing and
-		/// PDF need the engine's printer and PDF renderers, which this engine does not have.
+		/// format asked for, or prints it (on the printer the report names, else the default one;
+		/// the output file is then not used); false where it failed (the error has then been shown).
 		/// </summary>
 		public bool ExportReport(ReportExportType exportType, string strPath, string strOutputPath, bool bUseOle, string strDb, long lUserID, bool bIsAdmin, DateTime dtProcessDate, DateTime dtAbsenceStartDate)
 		{
@@ -161,6 +161,13 @@ namespace CalbeTro.Payroll.Business.Reporting
 						break;
 					case ReportExportType.Excel:
 						engineExportType = ExportType.Excel;
+						break;
+					case ReportExportType.PDF:
+						engineExportType = ExportType.Pdf;
+						break;
+					case ReportExportType.Printer:
+					case ReportExportType.PrinterAll:
+						engineExportType = ExportType.Printer;
 						break;
 					default:
 						throw new NotSupportedException(string.Format("The reporting engine cannot send a report to {0}.", exportType));

@@ -17,7 +17,8 @@ namespace Reporting.Tests
 {
     /// <summary>
     /// A payroll business report's query, shaped by the payroll data provider (102) for its report
-    /// type and user, run through the SQLite data provider on data the test writes.
+    /// type and user, run through the SQLite data provider on data the test writes; and a report
+    /// file exported to PDF by the payroll's reporting host.
     /// </summary>
     [TestClass]
     public class PayrollReportTests
@@ -84,6 +85,52 @@ namespace Reporting.Tests
             }
             finally
             {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [TestMethod]
+        public void HostExportsAReportToPdf()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "payroll-pdf-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string database = Path.Combine(folder, "company.db");
+                SQLitePCL.Batteries_V2.Init();
+                using (var connection = new SqliteConnection("Data Source=" + database))
+                {
+                    connection.Open();
+                    using (var command = connection.CreateCommand())
+                    {
+                        command.CommandText = "CREATE TABLE Employees (Name TEXT, Pay REAL); INSERT INTO Employees VALUES ('Ann', 2500), ('Bob', 1800);";
+                        command.ExecuteNonQuery();
+                    }
+                }
+
+                // The host registers its own payroll data source only where none of that name is;
+                // here the name reads the SQLite file.
+                DataSourceRegistry.Current.Add(PayrollReportingHost.DATA_SOURCE_NAME, typeof(SqliteDataProvider).AssemblyQualifiedName, null, "Data Source=" + database);
+
+                var report = new Sage.Reporting.Engine.Model.Report { Name = "Pay", DataObject = "Employees" };
+                var page = new Page();
+                report.Pages.Add(page);
+                var detail = new DetailSection();
+                page.Sections.Add(detail);
+                detail.Elements.Add(new Variable { Expression = "Employees.Name" });
+                detail.Elements.Add(new Variable { Expression = "Employees.Pay" });
+                string reportPath = Path.Combine(folder, "Pay.report"), pdf = Path.Combine(folder, "Pay.pdf");
+                ReportFile.SaveToFile(report, reportPath);
+
+                Assert.IsTrue(new PayrollReportingHost().ExportReport(PayrollReportingHost.ReportExportType.PDF, reportPath, pdf, false, database, 1, true, System.DateTime.Today, System.DateTime.MinValue));
+
+                string text = ReportExecutionTests.PdfText(pdf);
+                StringAssert.StartsWith(text, "%PDF-1.4");
+                StringAssert.Contains(text, "(Ann    2500) Tj T*\n(Bob    1800) Tj T*\n");
+            }
+            finally
+            {
+                DataSourceRegistry.Current.Remove(PayrollReportingHost.DATA_SOURCE_NAME);
                 Directory.Delete(folder, true);
             }
         }

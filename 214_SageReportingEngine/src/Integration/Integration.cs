@@ -53,13 +53,19 @@ namespace Sage.Reporting.Engine.Integration
 	}
 
 	/// <summary>
-	/// The file formats a report can be exported to.
+	/// The file formats a report can be exported to, and the printer.
 	/// </summary>
 	public enum ExportType
 	{
 		Xml,
 		Csv,
-		Excel
+		Excel,
+		Pdf,
+		/// <summary>
+		/// The printer the report's paper layout names, else the default printer; no file is
+		/// written.
+		/// </summary>
+		Printer
 	}
 
 	/// <summary>

@@ -29,12 +29,20 @@ namespace Sage.Reporting.Engine.Integration
 		{
 			if (values.Length > 0)
 			{
-				_lines.Add(string.Join("    ", values.Select(v => Convert.ToString(v, CultureInfo.CurrentCulture))));
+				_lines.Add(Line(values));
 			}
 		}
 
 		public void EndReport()
 		{
+		}
+
+		/// <summary>
+		/// A section's values as a line of text, as the engine's text renderers write them.
+		/// </summary>
+		internal static string Line(object[] values)
+		{
+			return string.Join("    ", values.Select(v => Convert.ToString(v, CultureInfo.CurrentCulture)));
 		}
 	}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Sage.Query.Engine;
+using Sage.Reporting.Engine.Execution.Render;
 using Sage.Reporting.Engine.Model;
 using Sage.Reporting.Model;
 using Sage.Reporting.Services;
@@ -94,6 +95,12 @@ namespace Sage.Reporting.Engine.Integration
 				case ExportType.Excel:
 					renderer = new ExcelRenderer(engine, outputPath);
 					break;
+				case ExportType.Pdf:
+					renderer = new PdfRenderer(engine, outputPath);
+					break;
+				case ExportType.Printer:
+					renderer = new PrinterRenderer(engine, report.PaperLayout.PrinterSettings.PrinterName);
+					break;
 				default:
 					throw new ArgumentOutOfRangeException("type");
 			}
@@ -105,7 +112,7 @@ namespace Sage.Reporting.Engine.Integration
 			catch
 			{
 				// A run that failed leaves no output behind.
-				if (System.IO.File.Exists(outputPath))
+				if (type != ExportType.Printer && System.IO.File.Exists(outputPath))
 				{
 					System.IO.File.Delete(outputPath);
 				}
