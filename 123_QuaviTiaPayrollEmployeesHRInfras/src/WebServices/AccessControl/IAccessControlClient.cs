@@ -3,6 +3,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.AccessControl
     [System.CodeDom.Compiler.GeneratedCode("NSwag", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
     public partial interface IAccessControlClient
     {
+#if ALL_GENERATED_MODELS
         /// <returns>New product was successfully saved.</returns>
         /// <exception cref="ClientResponseException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<ClientResponse<RecordCreated>> V1ProductsPostAsync(string x_Idempotency_Key, V1CreateProductRequestModel body);
@@ -506,5 +507,6 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.AccessControl
         /// <returns>Successful operation</returns>
         /// <exception cref="ClientResponseException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<ClientResponse> V1PrincipalsAudienceClientConsentDeleteAsync(string x_Idempotency_Key, V1RemovePrincipalClientConsentRequestModel body, string principalId, string audience, string clientId, System.Threading.CancellationToken cancellationToken);
+#endif
     }
 }

@@ -7,6 +7,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.ConnectedBrid
     public partial interface IConnectedBridgeClient
     {
 
+#if ALL_GENERATED_MODELS
         /// <summary>
         /// Provision Account v2
         /// </summary>
@@ -42,6 +43,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.ConnectedBrid
         /// <returns>Account was provisioned successfully.</returns>
         /// <exception cref="ClientException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<ClientResponse<Response3>> V3ProvisionAccountAsync(V3ProvisionAccountRequestModel body, string x_Idempotency_Key, string authorization, System.Threading.CancellationToken cancellationToken);
+#endif
 
         /// <summary>
         /// Provision Account v4
@@ -61,6 +63,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.ConnectedBrid
         /// <exception cref="ClientException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<ClientResponse<Response4>> V4ProvisionAccountAsync(V4ProvisionAccountRequestModel body, string x_Idempotency_Key, string authorization, System.Threading.CancellationToken cancellationToken);
 
+#if ALL_GENERATED_MODELS
         /// <summary>
         /// Provision Octave Account
         /// </summary>
@@ -334,6 +337,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.ConnectedBrid
         /// <returns>The customer engagement request was successfully created.</returns>
         /// <exception cref="ClientException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<ClientResponse> V1NotificationsCeAsync(string requestType, string customerNumber, System.Guid requestId, System.Threading.CancellationToken cancellationToken);
+#endif
     }
 
 }

@@ -529,6 +529,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.DocumentsServ
     
     }
 
+#if ALL_GENERATED_MODELS
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.5.0.0 (NJsonSchema v11.4.0.0 (Newtonsoft.Json v13.0.0.0))")]
     public partial class Response7 
     {
@@ -630,6 +631,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.DocumentsServ
         }
     
     }
+#endif
 
 }
 

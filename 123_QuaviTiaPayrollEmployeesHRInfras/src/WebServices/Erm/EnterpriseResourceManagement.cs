@@ -386,6 +386,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
         }
     }
 
+#if ALL_GENERATED_MODELS
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
     public class Anonymous76 
     {
@@ -523,6 +524,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
             return System.Text.Json.JsonSerializer.Deserialize<V2GetClientRelationshipResponseModel>(data, new System.Text.Json.JsonSerializerOptions());
         }
     }
+#endif
 }
 
 #pragma warning restore  108

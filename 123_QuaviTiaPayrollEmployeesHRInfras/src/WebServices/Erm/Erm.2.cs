@@ -2,6 +2,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 {
     using System = global::System;
 
+#if ALL_GENERATED_MODELS
     /// <summary>Success</summary>
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
     public class Anonymous93 
@@ -97,6 +98,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
             return System.Text.Json.JsonSerializer.Deserialize<V1GetEmailByIdResponseModel>(data, options);
         }
     }
+#endif
 
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
     public class V1GetClientAddressResponseModel 

@@ -9,6 +9,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 	using System.Text.Json.Serialization;
 	using System.Text.Json;
 
+#if ALL_GENERATED_MODELS
 	[GeneratedCode("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
 	public class Business
 	{
@@ -86,6 +87,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 			return JsonSerializer.Deserialize<Business>(data, options);
 		}
 	}
+#endif
 
 	[GeneratedCode("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
 	public class Addresses
@@ -188,6 +190,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 		}
 	}
 
+#if ALL_GENERATED_MODELS
 	[GeneratedCode("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
 	public class KeyDates
 	{
@@ -254,6 +257,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 			return JsonSerializer.Deserialize<KeyDates>(data, options);
 		}
 	}
+#endif
 
 	[GeneratedCode("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
 	public class External

@@ -236,6 +236,7 @@ public class Anonymous80
     }
 }
 
+#if ALL_GENERATED_MODELS
 /// <summary>
 /// Client registration number configuration details
 /// </summary>
@@ -555,3 +556,4 @@ public class Anonymous88
         return System.Text.Json.JsonSerializer.Deserialize<Anonymous88>(data, options);
     }
 }
+#endif

@@ -4,6 +4,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
     #pragma warning disable 1591
     using System = global::System;
 
+#if ALL_GENERATED_MODELS
     public partial class ErmClient: global::CalbeTro.Payroll.Business.Reporting.Core.Services.Erm.IErmClient, global::CalbeTro.Payroll.Business.Reporting.Core.Services.Erm.IAtlasClient
     {
         /// <summary>
@@ -732,6 +733,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
             }
         }
     }
+#endif
 
     #pragma warning restore 1591
 }

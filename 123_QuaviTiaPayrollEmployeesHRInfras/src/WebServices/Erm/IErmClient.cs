@@ -5,6 +5,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
     [System.CodeDom.Compiler.GeneratedCode("NSwag", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
     public interface IErmClient : IAtlasClient
     {
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous54>>> V2TenantClientsGetAsync(string filter, int? page, int? page_items, string orderby, bool? includeDeleted, System.Guid tenantId);
 
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous54>>> V2TenantClientsGetAsync(string filter, int? page, int? page_items, string orderby, bool? includeDeleted, System.Guid tenantId, System.Threading.CancellationToken cancellationToken);
@@ -424,14 +425,17 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous68>>> V1TenantEmployeesEmailAddressesGetAsync(string filter, int? page, int? page_items, string orderby, System.Guid tenantId, System.Guid employeeId);
 
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous68>>> V1TenantEmployeesEmailAddressesGetAsync(string filter, int? page, int? page_items, string orderby, System.Guid tenantId, System.Guid employeeId, System.Threading.CancellationToken cancellationToken);
+#endif
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous71>> V1TenantEmployeesEmailAddressesPostAsync(string x_Idempotency_Key, Anonymous8 body, System.Guid tenantId, System.Guid employeeId);
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous71>> V1TenantEmployeesEmailAddressesPostAsync(string x_Idempotency_Key, Anonymous8 body, System.Guid tenantId, System.Guid employeeId, System.Threading.CancellationToken cancellationToken);
 
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<Anonymous69>> V1TenantEmployeesEmailAddressesGetAsync(System.Guid tenantId, System.Guid employeeId, System.Guid emailAddressId);
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous69>> V1TenantEmployeesEmailAddressesGetAsync(System.Guid tenantId, System.Guid employeeId, System.Guid emailAddressId, System.Threading.CancellationToken cancellationToken);
+#endif
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous69>> V1TenantEmployeesEmailAddressesPatchAsync(Anonymous8 body, string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId, System.Guid emailAddressId);
 
@@ -441,17 +445,21 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 
         System.Threading.Tasks.Task<ClientResponse> V1TenantEmployeesEmailAddressesDeleteAsync(string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId, System.Guid emailAddressId, System.Threading.CancellationToken cancellationToken);
 
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous70>>> V1TenantEmployeesAddressesGetAsync(string filter, int? page, int? page_items, string orderby, System.Guid tenantId, System.Guid employeeId);
 
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous70>>> V1TenantEmployeesAddressesGetAsync(string filter, int? page, int? page_items, string orderby, System.Guid tenantId, System.Guid employeeId, System.Threading.CancellationToken cancellationToken);
+#endif
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous71>> V1TenantEmployeesAddressesPostAsync(string x_Idempotency_Key, V1CreateAddressForClientRequestModel body, System.Guid tenantId, System.Guid employeeId);
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous71>> V1TenantEmployeesAddressesPostAsync(string x_Idempotency_Key, V1CreateAddressForClientRequestModel body, System.Guid tenantId, System.Guid employeeId, System.Threading.CancellationToken cancellationToken);
 
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<V1GetClientAddressResponseModel>> V1TenantEmployeesAddressesGetAsync(System.Guid tenantId, System.Guid employeeId, System.Guid addressId);
 
         System.Threading.Tasks.Task<ClientResponse<V1GetClientAddressResponseModel>> V1TenantEmployeesAddressesGetAsync(System.Guid tenantId, System.Guid employeeId, System.Guid addressId, System.Threading.CancellationToken cancellationToken);
+#endif
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous72>> V1TenantEmployeesAddressesPatchAsync(V1UpdateAddressForClientRequestModel body, string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId, System.Guid addressId);
 
@@ -461,17 +469,21 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 
         System.Threading.Tasks.Task<ClientResponse> V1TenantEmployeesAddressesDeleteAsync(string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId, System.Guid addressId, System.Threading.CancellationToken cancellationToken);
 
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous78>>> V1TenantEmployeesBankAccountsGetAsync(string filter, int? page, int? page_items, string orderby, System.Guid tenantId, System.Guid employeeId);
 
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous78>>> V1TenantEmployeesBankAccountsGetAsync(string filter, int? page, int? page_items, string orderby, System.Guid tenantId, System.Guid employeeId, System.Threading.CancellationToken cancellationToken);
+#endif
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous71>> V1TenantEmployeesBankAccountsPostAsync(string x_Idempotency_Key, Anonymous10 body, System.Guid tenantId, System.Guid employeeId);
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous71>> V1TenantEmployeesBankAccountsPostAsync(string x_Idempotency_Key, Anonymous10 body, System.Guid tenantId, System.Guid employeeId, System.Threading.CancellationToken cancellationToken);
 
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<Anonymous80>> V1TenantEmployeesBankAccountsGetAsync(System.Guid tenantId, System.Guid employeeId, System.Guid bankAccountId);
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous80>> V1TenantEmployeesBankAccountsGetAsync(System.Guid tenantId, System.Guid employeeId, System.Guid bankAccountId, System.Threading.CancellationToken cancellationToken);
+#endif
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous80>> V1TenantEmployeesBankAccountsPatchAsync(Anonymous10 body, string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId, System.Guid bankAccountId);
 
@@ -481,17 +493,21 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 
         System.Threading.Tasks.Task<ClientResponse> V1TenantEmployeesBankAccountsDeleteAsync(string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId, System.Guid bankAccountId, System.Threading.CancellationToken cancellationToken);
 
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous109>>> V1TenantEmployeesRegistrationNumbersGetAsync(string filter, int? page, int? page_items, string orderby, System.Guid tenantId, System.Guid employeeId);
 
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous109>>> V1TenantEmployeesRegistrationNumbersGetAsync(string filter, int? page, int? page_items, string orderby, System.Guid tenantId, System.Guid employeeId, System.Threading.CancellationToken cancellationToken);
+#endif
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous71>> V1TenantEmployeesRegistrationNumbersPostAsync(string x_Idempotency_Key, V1CreateRegistrationNumberForAnEntityRequestModel body, System.Guid tenantId, System.Guid employeeId);
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous71>> V1TenantEmployeesRegistrationNumbersPostAsync(string x_Idempotency_Key, V1CreateRegistrationNumberForAnEntityRequestModel body, System.Guid tenantId, System.Guid employeeId, System.Threading.CancellationToken cancellationToken);
 
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<Anonymous111>> V1TenantEmployeesRegistrationNumbersGetAsync(System.Guid tenantId, System.Guid employeeId, System.Guid registrationNumberId);
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous111>> V1TenantEmployeesRegistrationNumbersGetAsync(System.Guid tenantId, System.Guid employeeId, System.Guid registrationNumberId, System.Threading.CancellationToken cancellationToken);
+#endif
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous111>> V1TenantEmployeesRegistrationNumbersPatchAsync(Anonymous12 body, string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId, System.Guid registrationNumberId);
 
@@ -501,17 +517,21 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 
         System.Threading.Tasks.Task<ClientResponse> V1TenantEmployeesRegistrationNumbersDeleteAsync(string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId, System.Guid registrationNumberId, System.Threading.CancellationToken cancellationToken);
 
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous73>>> V1TenantEmployeesPhoneNumbersGetAsync(string filter, int? page, int? page_items, string orderby, System.Guid tenantId, System.Guid employeeId);
 
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous73>>> V1TenantEmployeesPhoneNumbersGetAsync(string filter, int? page, int? page_items, string orderby, System.Guid tenantId, System.Guid employeeId, System.Threading.CancellationToken cancellationToken);
+#endif
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous71>> V1TenantEmployeesPhoneNumbersPostAsync(string x_Idempotency_Key, Anonymous13 body, System.Guid tenantId, System.Guid employeeId);
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous71>> V1TenantEmployeesPhoneNumbersPostAsync(string x_Idempotency_Key, Anonymous13 body, System.Guid tenantId, System.Guid employeeId, System.Threading.CancellationToken cancellationToken);
 
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<Anonymous75>> V1TenantEmployeesPhoneNumbersGetAsync(System.Guid tenantId, System.Guid employeeId, System.Guid phoneNumberId);
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous75>> V1TenantEmployeesPhoneNumbersGetAsync(System.Guid tenantId, System.Guid employeeId, System.Guid phoneNumberId, System.Threading.CancellationToken cancellationToken);
+#endif
 
         System.Threading.Tasks.Task<ClientResponse<Anonymous75>> V1TenantEmployeesPhoneNumbersPatchAsync(Anonymous13 body, string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId, System.Guid phoneNumberId);
 
@@ -521,6 +541,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 
         System.Threading.Tasks.Task<ClientResponse> V1TenantEmployeesPhoneNumbersDeleteAsync(string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId, System.Guid phoneNumberId, System.Threading.CancellationToken cancellationToken);
 
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse> V1TenantEmployeesActivateAsync(string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId);
 
         System.Threading.Tasks.Task<ClientResponse> V1TenantEmployeesActivateAsync(string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId, System.Threading.CancellationToken cancellationToken);
@@ -528,6 +549,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
         System.Threading.Tasks.Task<ClientResponse> V1TenantEmployeesDeActivateAsync(string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId);
 
         System.Threading.Tasks.Task<ClientResponse> V1TenantEmployeesDeActivateAsync(string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId, System.Threading.CancellationToken cancellationToken);
+#endif
 
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous117>>> V2TenantEmployeesGetAsync(string filter, int? page, int? page_items, string orderby, bool? includeDeleted, System.Guid tenantId);
 
@@ -545,6 +567,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 
         System.Threading.Tasks.Task<ClientResponse> V2TenantEmployeesPatchAsync(V1UpdateEmployeeRequestModel body, string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId, System.Threading.CancellationToken cancellationToken);
 
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse> V2TenantEmployeesPutAsync(V2PutEmployeeRequestModel body, string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId);
 
         System.Threading.Tasks.Task<ClientResponse> V2TenantEmployeesPutAsync(V2PutEmployeeRequestModel body, string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId, System.Threading.CancellationToken cancellationToken);
@@ -1264,6 +1287,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
         System.Threading.Tasks.Task<ClientResponse> V1TenantGroupsDeleteAsync(string x_Idempotency_Key, System.Guid tenantId, System.Guid groupId);
 
         System.Threading.Tasks.Task<ClientResponse> V1TenantGroupsDeleteAsync(string x_Idempotency_Key, System.Guid tenantId, System.Guid groupId, System.Threading.CancellationToken cancellationToken);
+#endif
 
         System.Threading.Tasks.Task<ClientResponse> V2TenantEmployeesUnsetWorkEndDateAsync(string x_Idempotency_Key, System.Guid tenantId, System.Guid employeeId, System.Threading.CancellationToken cancellationToken);
 

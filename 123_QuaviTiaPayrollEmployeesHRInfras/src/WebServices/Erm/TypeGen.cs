@@ -2,6 +2,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 {
     using System = global::System;
 
+#if ALL_GENERATED_MODELS
     /// <summary>A Business record</summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
     public class Business11
@@ -81,6 +82,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 			return global::System.Text.Json.JsonSerializer.Deserialize<Business11>(data, options);
         }
     }
+#endif
 
     /// <summary>Represents an address.</summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
@@ -173,6 +175,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
         }
     }
 
+#if ALL_GENERATED_MODELS
     /// <summary>
     /// A link from a business to a client or contact entity, carrying the entity's id, name and
     /// type together with the kind of relationship.
@@ -265,6 +268,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 			return global::System.Text.Json.JsonSerializer.Deserialize<Relationships>(data, options);
         }
     }
+#endif
 
     /// <summary>
     /// An industry classification entry: a code of 1 to 10 characters and its description.
@@ -306,6 +310,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
         }
     }
 
+#if ALL_GENERATED_MODELS
     /// <summary>
     /// A business sub-type definition, with flags, a grouping label and schema and UI-hint text
     /// stored as plain strings.
@@ -383,4 +388,5 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm
 			return global::System.Text.Json.JsonSerializer.Deserialize<SubType8>(data, options);
         }
     }
+#endif
 }

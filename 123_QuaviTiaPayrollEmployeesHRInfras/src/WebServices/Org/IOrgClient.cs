@@ -13,6 +13,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
     [System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
     public interface IOrgClient : IAtlasClient
     {
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous2>>> V1AccountsBusinessesUserlimitsSummaryAsync(System.Guid accountId, System.Guid businessId);
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous2>>> V1AccountsBusinessesUserlimitsSummaryAsync(System.Guid accountId, System.Guid businessId, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous3>>> V1AccountsProductsGetAsync(System.Nullable<Region> region, System.Nullable<CountryCode> countryCode, string filter, string expand, System.Guid accountId);
@@ -95,8 +96,10 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous13>>> V1UsersProductInstancesAsync(System.Nullable<int> page, System.Nullable<int> page_items, System.Guid userId, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse<Response7>> V1UsersOwnedAccountAsync(System.Guid userId);
         System.Threading.Tasks.Task<ClientResponse<Response7>> V1UsersOwnedAccountAsync(System.Guid userId, System.Threading.CancellationToken cancellationToken);
+#endif
         System.Threading.Tasks.Task<ClientResponse<Response>> V1BusinessesInvitationsUserPostAsync(V1CreateUserBusinessInviteRequestModel body, string x_Idempotency_Key, System.Guid businessId);
         System.Threading.Tasks.Task<ClientResponse<Response>> V1BusinessesInvitationsUserPostAsync(V1CreateUserBusinessInviteRequestModel body, string x_Idempotency_Key, System.Guid businessId, System.Threading.CancellationToken cancellationToken);
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<Response>> V1BusinessesInvitationsEmployeeAsync(V1CreateEmployeeUserBusinessInviteRequestModel body, string x_Idempotency_Key, System.Guid businessId);
         System.Threading.Tasks.Task<ClientResponse<Response>> V1BusinessesInvitationsEmployeeAsync(V1CreateEmployeeUserBusinessInviteRequestModel body, string x_Idempotency_Key, System.Guid businessId, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse> V1BusinessesInvitationsDeleteAsync(string x_Idempotency_Key, System.Guid businessId, System.Guid invitationId, InviteType4 inviteType);
@@ -115,8 +118,10 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
         System.Threading.Tasks.Task<ClientResponse<V1CreateAccountResponseModel>> V1AccountsPostAsync(V1CreateAccountRequestModel body, string x_Idempotency_Key, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse<V2CreateBusinessResponseModel>> V2BusinessesPostAsync(V2CreateBusinessRequestModel body, string x_Idempotency_Key);
         System.Threading.Tasks.Task<ClientResponse<V2CreateBusinessResponseModel>> V2BusinessesPostAsync(V2CreateBusinessRequestModel body, string x_Idempotency_Key, System.Threading.CancellationToken cancellationToken);
+#endif
         System.Threading.Tasks.Task<ClientResponse> V1BusinessesPatchAsync(string x_Idempotency_Key, V1UpdateBusinessResponseModel body, System.Guid businessId);
         System.Threading.Tasks.Task<ClientResponse> V1BusinessesPatchAsync(string x_Idempotency_Key, V1UpdateBusinessResponseModel body, System.Guid businessId, System.Threading.CancellationToken cancellationToken);
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse> V1BusinessesExternalIdExternalSourceAsync(string x_Idempotency_Key, V1UpdateBusinessExternalIdAndSourceRequestModel body, System.Guid businessId);
         System.Threading.Tasks.Task<ClientResponse> V1BusinessesExternalIdExternalSourceAsync(string x_Idempotency_Key, V1UpdateBusinessExternalIdAndSourceRequestModel body, System.Guid businessId, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse<V1GetBusinessByBusinessIdentifierResponseModel>> V1BusinessesIdentifiersAsync(string identifier);
@@ -135,8 +140,10 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous20>>> V1AccountsManagedBusinessesAsync(string providerId, string providerType, System.Nullable<System.Guid> userId, string name, string postcode, System.Nullable<int> page, System.Nullable<int> page_items, System.Guid accountId, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous20>>> V1AccountsOwnedBusinessesAsync(System.Nullable<int> page, System.Nullable<int> page_items, System.Guid accountId);
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous20>>> V1AccountsOwnedBusinessesAsync(System.Nullable<int> page, System.Nullable<int> page_items, System.Guid accountId, System.Threading.CancellationToken cancellationToken);
+#endif
         System.Threading.Tasks.Task<ClientResponse> V1AccountsUsersPatchAsync(V1UpdateAccountUserRequestModel body, string x_Idempotency_Key, System.Guid accountId, System.Guid userId);
         System.Threading.Tasks.Task<ClientResponse> V1AccountsUsersPatchAsync(V1UpdateAccountUserRequestModel body, string x_Idempotency_Key, System.Guid accountId, System.Guid userId, System.Threading.CancellationToken cancellationToken);
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse> V1AccountsUsersDeleteAsync(string x_Idempotency_Key, System.Nullable<System.Guid> businessId, System.Guid accountId, System.Guid userId);
         System.Threading.Tasks.Task<ClientResponse> V1AccountsUsersDeleteAsync(string x_Idempotency_Key, System.Nullable<System.Guid> businessId, System.Guid accountId, System.Guid userId, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse> V1AccountsUpdateDataOwnerAsync(string x_Idempotency_Key, V1UpdateDataOwnerUserIdRequestModel body, System.Guid accountId);
@@ -177,8 +184,10 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
         System.Threading.Tasks.Task<ClientResponse<V2ProvisionBusinessResponseModel>> V2ProvisionBusinessAsync(V2ProvisionBusinessRequestModel body, string x_Idempotency_Key, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse<Response18>> V1AccountsUsersPermissionsAsync(System.Guid accountId, System.Guid userId);
         System.Threading.Tasks.Task<ClientResponse<Response18>> V1AccountsUsersPermissionsAsync(System.Guid accountId, System.Guid userId, System.Threading.CancellationToken cancellationToken);
+#endif
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous24>>> V1AccountsUsersRolesGetAsync(System.Nullable<int> page, System.Nullable<int> page_items, System.Nullable<System.Guid> businessId, System.Guid accountId, System.Guid userId);
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous24>>> V1AccountsUsersRolesGetAsync(System.Nullable<int> page, System.Nullable<int> page_items, System.Nullable<System.Guid> businessId, System.Guid accountId, System.Guid userId, System.Threading.CancellationToken cancellationToken);
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous24>>> V1AccountsUsersAllRolesAsync(System.Nullable<System.Guid> businessId, System.Nullable<int> page, System.Nullable<int> page_items, System.Guid accountId, System.Guid userId);
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous24>>> V1AccountsUsersAllRolesAsync(System.Nullable<System.Guid> businessId, System.Nullable<int> page, System.Nullable<int> page_items, System.Guid accountId, System.Guid userId, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse<V1CreateGroupResponseModel>> V1AccountsGroupsPostAsync(V1CreateGroupRequestModel body, string x_Idempotency_Key, System.Guid accountId);
@@ -237,8 +246,10 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
         System.Threading.Tasks.Task<ClientResponse<V1GetBusinessRelationshipSettingResponseModel>> V1BusinessesRelationshipsSettingGetAsync(System.Guid businessId, System.Guid relationshipId, string key, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse> V1BusinessesTemplatesAsync(string x_Idempotency_Key, System.Guid businessId, System.Guid templateId);
         System.Threading.Tasks.Task<ClientResponse> V1BusinessesTemplatesAsync(string x_Idempotency_Key, System.Guid businessId, System.Guid templateId, System.Threading.CancellationToken cancellationToken);
+#endif
         System.Threading.Tasks.Task<ClientResponse<V1GetBusinessInformationResponseModel>> V1BusinessesInformationAsync(System.Guid businessId);
         System.Threading.Tasks.Task<ClientResponse<V1GetBusinessInformationResponseModel>> V1BusinessesInformationAsync(System.Guid businessId, System.Threading.CancellationToken cancellationToken);
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<V1GetTenantDetailsResponseModel>> V1TenantsAsync(System.Guid tenantId);
         System.Threading.Tasks.Task<ClientResponse<V1GetTenantDetailsResponseModel>> V1TenantsAsync(System.Guid tenantId, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse<V1GetTenantInformationResponseModel>> V1TenantsInformationAsync(System.Guid tenantId);
@@ -287,8 +298,10 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
         System.Threading.Tasks.Task<ClientResponse> V1AccountsSettingDeleteAsync(string x_Idempotency_Key, System.Guid accountId, string key, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous38>>> V1AccountsSettingsAsync(System.Guid accountId);
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous38>>> V1AccountsSettingsAsync(System.Guid accountId, System.Threading.CancellationToken cancellationToken);
+#endif
         System.Threading.Tasks.Task<ClientResponse> V1BusinessesAddressesPatchAsync(string x_Idempotency_Key, V1UpdateBusinessAddressRequestModel body, System.Guid businessId, System.Guid businessAddressId);
         System.Threading.Tasks.Task<ClientResponse> V1BusinessesAddressesPatchAsync(string x_Idempotency_Key, V1UpdateBusinessAddressRequestModel body, System.Guid businessId, System.Guid businessAddressId, System.Threading.CancellationToken cancellationToken);
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<V1AddBusinessAddressesResponseModel>> V1BusinessesAddressesPostAsync(string x_Idempotency_Key, V1AddBusinessAddressesRequestModel body, System.Guid businessId);
         System.Threading.Tasks.Task<ClientResponse<V1AddBusinessAddressesResponseModel>> V1BusinessesAddressesPostAsync(string x_Idempotency_Key, V1AddBusinessAddressesRequestModel body, System.Guid businessId, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous39>>> V1BusinessesAddressesGetAsync(string postcode, string type, System.Nullable<int> page, System.Nullable<int> page_items, System.Guid businessId);
@@ -329,8 +342,10 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
         System.Threading.Tasks.Task<ClientResponse> V1BusinessesAddressesDeleteAsync(string x_Idempotency_Key, System.Guid businessId, System.Guid addressId, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse> V1AccountsProductSubscriptionsLicensesDeleteAsync(string x_Idempotency_Key, System.Guid accountId, System.Guid productSubscriptionId, System.Guid productLicenseId);
         System.Threading.Tasks.Task<ClientResponse> V1AccountsProductSubscriptionsLicensesDeleteAsync(string x_Idempotency_Key, System.Guid accountId, System.Guid productSubscriptionId, System.Guid productLicenseId, System.Threading.CancellationToken cancellationToken);
+#endif
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous18>>> V1AccountsUsersGetAsync(System.Nullable<bool> cloudConnectionManagement, System.Nullable<bool> subscriptionManagement, System.Nullable<bool> userManagement, System.Nullable<int> page, System.Nullable<int> page_items, System.Guid accountId);
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous18>>> V1AccountsUsersGetAsync(System.Nullable<bool> cloudConnectionManagement, System.Nullable<bool> subscriptionManagement, System.Nullable<bool> userManagement, System.Nullable<int> page, System.Nullable<int> page_items, System.Guid accountId, System.Threading.CancellationToken cancellationToken);
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous45>>> V1BusinessesUserRolesAsync(System.Nullable<int> page, System.Nullable<int> page_items, System.Nullable<System.Guid> tenantId, System.Nullable<System.Guid> userId, System.Guid businessId);
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous45>>> V1BusinessesUserRolesAsync(System.Nullable<int> page, System.Nullable<int> page_items, System.Nullable<System.Guid> tenantId, System.Nullable<System.Guid> userId, System.Guid businessId, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous46>>> V1BusinessesUsersGetAsync(System.Nullable<System.Guid> tenantId, System.Nullable<Exclude2> exclude, System.Nullable<int> page, System.Nullable<int> page_items, System.Guid businessId);
@@ -359,8 +374,10 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
         System.Threading.Tasks.Task<ClientResponse<V1ReplaceProductSubscriptionResponseModel>> V1AccountsProductSubscriptionsReplaceAsync(string x_Idempotency_Key, V1ReplaceProductSubscriptionRequestModel body, System.Guid accountId, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse> V1AccountsProductSubscriptionsPatchAsync(string x_Idempotency_Key, V1UpdateProductSubscriptionsStatusRequestModel body, System.Guid accountId, string backOfficeId);
         System.Threading.Tasks.Task<ClientResponse> V1AccountsProductSubscriptionsPatchAsync(string x_Idempotency_Key, V1UpdateProductSubscriptionsStatusRequestModel body, System.Guid accountId, string backOfficeId, System.Threading.CancellationToken cancellationToken);
+#endif
         System.Threading.Tasks.Task<ClientResponse<V1GetUserRoleByIdResponseModel>> V1AccountsUsersRolesGetAsync(System.Guid accountId, System.Guid userId, System.Guid userRoleId);
         System.Threading.Tasks.Task<ClientResponse<V1GetUserRoleByIdResponseModel>> V1AccountsUsersRolesGetAsync(System.Guid accountId, System.Guid userId, System.Guid userRoleId, System.Threading.CancellationToken cancellationToken);
+#if ALL_GENERATED_MODELS
         System.Threading.Tasks.Task<ClientResponse<Response29>> V1BusinessesOwnerAsync(string x_Idempotency_Key, System.Nullable<bool> convertToTrial, TransferBusinessOwnershipRequestModel body, System.Guid businessId, System.Guid newOwnerUserId);
         System.Threading.Tasks.Task<ClientResponse<Response29>> V1BusinessesOwnerAsync(string x_Idempotency_Key, System.Nullable<bool> convertToTrial, TransferBusinessOwnershipRequestModel body, System.Guid businessId, System.Guid newOwnerUserId, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse<Response30>> V2TenantsResetAsync(string x_Idempotency_Key, V2ResetTenantRequestModel body, System.Guid oldTenantId);
@@ -385,5 +402,6 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous48>>> V1UsersGroupRoleProductInstancesAsync(System.Nullable<int> page, System.Nullable<int> page_items, System.Nullable<System.Guid> businessId, System.Guid userId, System.Threading.CancellationToken cancellationToken);
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous49>>> V1UsersTenantsProductProductExternalFeaturesAsync(string configSubType, string region, System.Guid userId, System.Guid tenantId, string productCode, ConfigType configType);
         System.Threading.Tasks.Task<ClientResponse<System.Collections.Generic.ICollection<Anonymous49>>> V1UsersTenantsProductProductExternalFeaturesAsync(string configSubType, string region, System.Guid userId, System.Guid tenantId, string productCode, ConfigType configType, System.Threading.CancellationToken cancellationToken);
+#endif
     }
 }

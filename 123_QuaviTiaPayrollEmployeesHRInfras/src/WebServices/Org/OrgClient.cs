@@ -2,6 +2,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
 {
     using System = global::System;
 
+#if ALL_GENERATED_MODELS
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
     public class Anonymous3 
     {
@@ -150,6 +151,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
             return System.Text.Json.JsonSerializer.Deserialize<V1GetProductByCodeResponseModel>(data, options);
         }
     }
+#endif
 
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
     public class Response 
@@ -180,6 +182,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
         }
     }
 
+#if ALL_GENERATED_MODELS
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
     public class V1GetAccountInvitationByTokenResponseModel 
     {
@@ -530,5 +533,6 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
             return System.Text.Json.JsonSerializer.Deserialize<Anonymous4>(data, options);
         }
     }
+#endif
 
 }
