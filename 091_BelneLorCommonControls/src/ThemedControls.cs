@@ -255,8 +255,20 @@ namespace BelneLor.Common.Controls
 	{
 	}
 
-	public class LinkLabel : System.Windows.Forms.LinkLabel
+	/// <summary>
+	/// A link label that holds its layout while designer code sets it up (BeginInit to EndInit).
+	/// </summary>
+	public class LinkLabel : System.Windows.Forms.LinkLabel, ISupportInitialize
 	{
+		public void BeginInit()
+		{
+			SuspendLayout();
+		}
+
+		public void EndInit()
+		{
+			ResumeLayout();
+		}
 	}
 
 	public class PictureBox : System.Windows.Forms.PictureBox, ISupportsThemes
