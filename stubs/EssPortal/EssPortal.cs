@@ -136,7 +136,9 @@ namespace EssPortal
 
         /// <summary>
         /// A change of details an employee asked for on the portal: its id, employmentId, status
-        /// (e.g. ACCEPTED) and the details changed.
+        /// (e.g. ACCEPTED) and the details changed (firstname, surname, email, addressLine1 to 4,
+        /// postcode, bank details, telephone, mobilePhone, maritalStatus). The payroll lists them
+        /// filtered by status.
         /// </summary>
         public void AddEmployeeUpdate(string companyId, JObject update)
         {
@@ -386,6 +388,9 @@ namespace EssPortal
                     return;
                 case "PATCH core/companies/*/employee-absences/*":
                     Item(response, method, company.EmployeeAbsences, s[4], (JObject)json);
+                    return;
+                case "GET core/companies/*/employee-updates":
+                    Page(request, response, company.EmployeeUpdates);
                     return;
                 case "PATCH core/companies/*/employee-updates/*":
                     Item(response, method, company.EmployeeUpdates, s[4], (JObject)json);

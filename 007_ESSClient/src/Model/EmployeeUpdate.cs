@@ -8,7 +8,8 @@ using ESSClient.Helpers;
 namespace ESSClient.Model
 {
     /// <summary>
-    /// A change of details an employee asked for on the portal.
+    /// A change of details an employee asked for on the portal: the details as the employee entered them
+    /// (marital status as its name, e.g. Married).
     /// </summary>
     [DataContract]
     public class EmployeeUpdate
@@ -44,6 +45,51 @@ namespace ESSClient.Model
 
         [DataMember(Name = "status", EmitDefaultValue = false)]
         public string Status { get; set; }
+
+        [DataMember(Name = "maritalStatus", EmitDefaultValue = false)]
+        public string MaritalStatus { get; set; }
+
+        [DataMember(Name = "email", EmitDefaultValue = false)]
+        public string Email { get; set; }
+
+        [DataMember(Name = "firstname", EmitDefaultValue = false)]
+        public string Firstname { get; set; }
+
+        [DataMember(Name = "surname", EmitDefaultValue = false)]
+        public string Surname { get; set; }
+
+        [DataMember(Name = "addressLine1", EmitDefaultValue = false)]
+        public string AddressLine1 { get; set; }
+
+        [DataMember(Name = "addressLine2", EmitDefaultValue = false)]
+        public string AddressLine2 { get; set; }
+
+        [DataMember(Name = "addressLine3", EmitDefaultValue = false)]
+        public string AddressLine3 { get; set; }
+
+        [DataMember(Name = "addressLine4", EmitDefaultValue = false)]
+        public string AddressLine4 { get; set; }
+
+        [DataMember(Name = "postcode", EmitDefaultValue = false)]
+        public string Postcode { get; set; }
+
+        [DataMember(Name = "bankName", EmitDefaultValue = false)]
+        public string BankName { get; set; }
+
+        [DataMember(Name = "bankAccName", EmitDefaultValue = false)]
+        public string BankAccName { get; set; }
+
+        [DataMember(Name = "bankAccNumber", EmitDefaultValue = false)]
+        public string BankAccNumber { get; set; }
+
+        [DataMember(Name = "bankSortCode", EmitDefaultValue = false)]
+        public string BankSortCode { get; set; }
+
+        [DataMember(Name = "telephone", EmitDefaultValue = false)]
+        public string Telephone { get; set; }
+
+        [DataMember(Name = "mobilePhone", EmitDefaultValue = false)]
+        public string MobilePhone { get; set; }
 
         [DataMember(Name = "created", EmitDefaultValue = false)]
         public DateTime? Created { get; set; }
