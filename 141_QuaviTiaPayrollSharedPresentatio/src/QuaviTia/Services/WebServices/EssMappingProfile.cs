@@ -38,6 +38,7 @@ namespace QuaviTia.Services.WebServices
             CreateMap<EssDtos.EssEmploymentDto, EmploymentDto>().ReverseMap();
             CreateMap<EssDtos.EssDepartmentDto, DepartmentDto>().ReverseMap();
             CreateMap<EssDtos.EssEmailAddressDto, EmailAddressDto>().ReverseMap();
+            CreateMap<EssDtos.EssEmployeeUpdateDto, QuaviTia.Payroll.Domain.Core.Model.UpdateEmployee.EmployeeUpdate>();
 
 
             // Flattens a Person into the single-record summary. Only the first address, email
