@@ -3,14 +3,10 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
-using DryIoc;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Newtonsoft.Json.Linq;
 using QuaviTia.Payroll.API;
 using QuaviTia.Payroll.Common;
-using QuaviTia.Payroll.Domain.Core.Model.UpdateEmployee;
-using QuaviTia.Payroll.Employees.Application;
 using QuaviTia.Payroll.Employees.Presentation;
 using QuaviTia.Payroll.Persistence.Models;
 using QuaviTia.Payroll.Shared.Presentation;
@@ -120,9 +116,6 @@ namespace PayrollEmployees.Tests
 
         private IPayrollApi OpenApi() =>
             PayrollApiBuilder.CreateBuilder().Build("12345678", _companyId, _databaseFile, Username, Password, _workgroupFile, "ABCD-1234");
-
-        private static IContainer ContainerOf(IPayrollApi api) =>
-            (IContainer)typeof(PayrollApi).GetProperty("Container", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(api);
 
         /// <summary>
         /// A starter form a new employee submitted on the portal, its coded answers as the form
@@ -245,7 +238,59 @@ namespace PayrollEmployees.Tests
         }
 
         /// <summary>
-        /// Ann changed her surname on the portal and the change waits in the import cache; it is
+        /// Ann asked on the portal for a new surname and address, and the employer accepted it there;
+        /// a change still waiting for the employer stays on the portal. The accepted change is read
+        /// into the import cache with its details, listed beside her payroll record and imported:
+        /// her payroll record takes the new details and the portal holds the change as accepted.
+        /// </summary>
+        [TestMethod]
+        public void AnEmployeeUpdateAcceptedOnThePortalIsFetchedAndImportedIntoPayroll()
+        {
+            var registered = new EssCoreOperations().RegisterCompany(new EssCompanyDto { Id = Guid.Parse(_companyId), Name = "Harbour Lights Ltd", SuppressEmails = true }, Token);
+            Assert.IsTrue(registered.Succeeded, string.Join("; ", registered.Messages));
+            var updateId = Guid.NewGuid();
+            _portal.AddEmployeeUpdate(_companyId, new JObject
+            {
+                ["id"] = updateId.ToString("D"), ["employmentId"] = _annId.ToString("D"), ["status"] = "ACCEPTED",
+                ["firstname"] = "Ann", ["surname"] = "Jones", ["addressLine1"] = "3 Quay Street", ["addressLine2"] = "Truro", ["postcode"] = "TR1 1AC",
+                ["maritalStatus"] = "Married", ["created"] = "2024-05-20T09:00:00Z", ["updated"] = "2024-05-21T09:00:00Z"
+            });
+            _portal.AddEmployeeUpdate(_companyId, new JObject { ["id"] = Guid.NewGuid().ToString("D"), ["employmentId"] = _annId.ToString("D"), ["status"] = "SUBMITTED", ["firstname"] = "Ann", ["surname"] = "Smith" });
+
+            using (var api = OpenApi())
+            {
+                var updates = api.GetController<IUpdateEmployeesController>();
+                var fetched = updates.GetAndCacheUpdatedEmployeesFromServiceAsync(Token).Result;
+                Assert.IsTrue(fetched.Succeeded, string.Join("; ", fetched.Messages));
+
+                var pending = updates.Get();
+                Assert.IsTrue(pending.Succeeded, string.Join("; ", pending.Messages));
+                var update = pending.Data.Single();
+                Assert.AreEqual("Quennell", update.PayrollEmployee.Surname);
+                Assert.AreEqual("Jones", update.CacheEmployee.Surname);
+                Assert.AreEqual(updateId, update.CacheEmployee.EmployeeUpdateId);
+
+                var imported = updates.ImportEmployeeUpdatesToPayrollAsync(Token, new[] { update.CacheEmployee }).Result;
+                Assert.IsTrue(imported.Succeeded, string.Join("; ", imported.Messages));
+                CollectionAssert.AreEqual(new[] { 1 }, imported.Data.ToArray());
+                Assert.AreEqual(0, updates.Get().Data.Count);
+            }
+
+            using (var context = new ModelContext(_databaseFile, _workgroupFile))
+            {
+                var personal = context.SgtblEmployeePersonal.Single(p => p.Reference == 1);
+                Assert.AreEqual("Jones", personal.Surname);
+                Assert.AreEqual("3 Quay Street", personal.Address1);
+                Assert.AreEqual("TR1 1AC", personal.Postcode);
+            }
+
+            var held = _portal.GetEmployeeUpdates(_companyId);
+            Assert.AreEqual("ACCEPTED", (string)held.Single(u => (string)u["id"] == updateId.ToString("D"))["status"]);
+            Assert.AreEqual("SUBMITTED", (string)held.Single(u => (string)u["id"] != updateId.ToString("D"))["status"]);
+        }
+
+        /// <summary>
+        /// Ann changed her surname on the portal and the change is read into the import cache; it is
         /// listed beside her payroll record and rejected there. The change leaves the cache, the
         /// portal's employment is set back to the payroll record and the change is marked rejected.
         /// </summary>
@@ -261,23 +306,17 @@ namespace PayrollEmployees.Tests
             }, _companyId, Token);
             Assert.IsTrue(uploaded.Succeeded, string.Join("; ", uploaded.Messages));
             var updateId = Guid.NewGuid();
-            _portal.AddEmployeeUpdate(_companyId, new JObject { ["id"] = updateId.ToString("D"), ["employmentId"] = _annId.ToString("D"), ["status"] = "ACCEPTED", ["surname"] = "Jones" });
+            _portal.AddEmployeeUpdate(_companyId, new JObject
+            {
+                ["id"] = updateId.ToString("D"), ["employmentId"] = _annId.ToString("D"), ["status"] = "ACCEPTED", ["firstname"] = "Ann", ["surname"] = "Jones",
+                ["created"] = DateTime.UtcNow, ["updated"] = DateTime.UtcNow
+            });
 
             using (var api = OpenApi())
             {
                 var updates = api.GetController<IUpdateEmployeesController>();
-                // The change goes into the import cache through the module's own request: fetching
-                // it from the portal (GetAndCacheUpdatedEmployeesFromServiceAsync) needs the
-                // change's details in the ESS client's EmployeeUpdate (007) and a map from the ESS
-                // DTO to the payroll's EmployeeUpdate, which no folder holds.
-                using (var unitOfWork = ContainerOf(api).Resolve<IUnitOfWorkProvider>().Start())
-                {
-                    var cached = unitOfWork.Mediator.Send(new AddEmployeeUpdatesToImportCacheRequest(new[]
-                    {
-                        new EmployeeUpdate { Id = updateId, EmploymentId = _annId, Firstname = "Ann", Surname = "Jones", Created = DateTime.UtcNow, Updated = DateTime.UtcNow }
-                    })).Result;
-                    Assert.IsTrue(cached.Succeeded, string.Join("; ", cached.Messages));
-                }
+                var fetched = updates.GetAndCacheUpdatedEmployeesFromServiceAsync(Token).Result;
+                Assert.IsTrue(fetched.Succeeded, string.Join("; ", fetched.Messages));
 
                 var pending = updates.Get();
                 Assert.IsTrue(pending.Succeeded, string.Join("; ", pending.Messages));
