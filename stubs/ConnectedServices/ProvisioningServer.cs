@@ -1,10 +1,10 @@
 // Stand-in for the account provisioning service (the connected bridge) of the online business
 // services, which cannot be had here. Provisioning an account creates its user, the account, the
-// business with its main address, the product subscription and one product instance (with its
-// tenant) for each product licence asked for; the answer carries their ids. The business is
-// recorded with the organisation stand-in when one is given, as the real service creates it in the
-// organisation service. Provisioning the same business (external id and source) again is a
-// conflict (409), as the client expects.
+// business with its main address, the product subscription and one product instance for each
+// product licence asked for, all in the account's one tenant; the answer carries their ids. The
+// business is recorded with the organisation stand-in when one is given, as the real service
+// creates it in the organisation service. Provisioning the same business (external id and
+// source) again is a conflict (409), as the client expects.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -58,10 +58,11 @@ namespace ConnectedServices
             var userId = Guid.NewGuid();
             var accountId = Guid.NewGuid();
             var businessId = Guid.NewGuid();
+            var tenantId = Guid.NewGuid();
             var instances = new JArray((request["ProductLicenseInfo"] as JArray ?? new JArray()).OfType<JObject>().Select(licence => new JObject
             {
                 ["Id"] = Guid.NewGuid(),
-                ["TenantId"] = Guid.NewGuid(),
+                ["TenantId"] = tenantId,
                 ["ProductCode"] = licence["Product"],
                 ["ProductLicences"] = new JArray(new JObject
                 {
