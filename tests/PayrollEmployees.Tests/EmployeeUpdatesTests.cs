@@ -180,21 +180,29 @@ namespace PayrollEmployees.Tests
             }
         }
 
+        /// <summary>
+        /// The company registers for HR through the payroll, with no tenant in its database before;
+        /// in the same run an employee change made in the HR service under that registration is
+        /// imported.
+        /// </summary>
         [TestMethod]
         public void AnEmployeeChangedInTheHrServiceIsImportedIntoPayroll()
         {
-            RegisterCompany();
-            // The HR user changes Ann's surname in the employee records service.
-            _erm.CreateEmployee(TenantId, new JObject
-            {
-                ["Name"] = "Ann Jones",
-                ["Person"] = new JObject { ["FirstNames"] = "Ann", ["LastNames"] = "Jones" },
-                ["WorkStartDate"] = "2020-04-06",
-                ["External"] = new JObject { ["Id"] = _annId.ToString("D"), ["Source"] = "payroll" }
-            });
-
             using (var api = OpenApi())
             {
+                var registration = new CompanyRegistrationDTO { Email = "pat@harbourlights.example", FirstName = "Pat", LastName = "Jones", PayrollVersion = "1.0" };
+                var registered = api.GetController<IExportDocumentsController>().StartCompanyRegistrationAsync(registration, Token, null).Result;
+                Assert.IsTrue(registered.Succeeded, string.Join("; ", registered.Messages));
+
+                // The HR user changes Ann's surname in the employee records service.
+                _erm.CreateEmployee((Guid)_provisioning.GetAccounts().Single().Result["ProductInstances"][0]["TenantId"], new JObject
+                {
+                    ["Name"] = "Ann Jones",
+                    ["Person"] = new JObject { ["FirstNames"] = "Ann", ["LastNames"] = "Jones" },
+                    ["WorkStartDate"] = "2020-04-06",
+                    ["External"] = new JObject { ["Id"] = _annId.ToString("D"), ["Source"] = "payroll" }
+                });
+
                 var fetched = api.GetController<IEmployeesController>().GetEmployeeUpdatesFromServiceAsync(Token).Result;
                 Assert.IsTrue(fetched.Succeeded, string.Join("; ", fetched.Messages));
                 Assert.AreEqual(1, fetched.Data.UpdatedEmployeesCount);
