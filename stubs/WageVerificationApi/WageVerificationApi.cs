@@ -21,6 +21,11 @@ namespace WageVerificationApi
     {
         private const string WageVerificationService = "WAGE_VERIFICATION";
 
+        /// <summary>
+        /// An update carries whole lists (a corrected period's payments): they replace those held.
+        /// </summary>
+        private static readonly JsonMergeSettings ReplaceLists = new JsonMergeSettings { MergeArrayHandling = MergeArrayHandling.Replace };
+
         private readonly HttpListener _listener = new HttpListener();
         private readonly string _basePath;
         private readonly object _lock = new object();
@@ -184,7 +189,7 @@ namespace WageVerificationApi
                 // core/companies/{companyId}
                 if (Matches(segments, "core", "companies", null) && method == "PATCH")
                 {
-                    company.Resource.Merge(json);
+                    company.Resource.Merge(json, ReplaceLists);
                     Respond(response, 204, null);
                     return;
                 }
@@ -223,7 +228,7 @@ namespace WageVerificationApi
                         return;
                     }
 
-                    company.Setting.Merge(json);
+                    company.Setting.Merge(json, ReplaceLists);
                     Respond(response, 204, null);
                     return;
                 }
@@ -262,7 +267,7 @@ namespace WageVerificationApi
                 // core/companies/{companyId}/employments/{employmentId}
                 if (Matches(segments, "core", "companies", null, "employments", null) && method == "PATCH")
                 {
-                    employment.Resource.Merge(json);
+                    employment.Resource.Merge(json, ReplaceLists);
                     Respond(response, 204, null);
                     return;
                 }
@@ -313,7 +318,7 @@ namespace WageVerificationApi
 
                     if (method == "PATCH")
                     {
-                        payroll.Merge(json);
+                        payroll.Merge(json, ReplaceLists);
                         Respond(response, 204, null);
                         return;
                     }
