@@ -11,14 +11,15 @@ using QuaviTia.Payroll.UI.Common.Enums;
 using QuaviTia.Payroll.UI.Common.ViewModels;
 using QuaviTia.Payroll.UI.ExportDocuments.Interfaces;
 using QuaviTia.Payroll.UI.ExportDocuments.SharedServices;
+using QuaviTia.Payroll.UI.SolviVan.Interfaces;
 
 namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
 {
     /// <summary>
     /// Base of the screens that upload documents (payslips, P60s) to the online HR service: the
     /// screen's parameters and navigation, the HR portal's address, the upload error dialogs for
-    /// the kind of document the screen uploads, and the notice that no employee is registered for
-    /// online documents.
+    /// the kind of document the screen uploads, signing in for an upload, and the notice that no
+    /// employee is registered for online documents.
     /// </summary>
     public abstract class BaseUploadViewModel : CommonViewModel
     {
@@ -63,6 +64,38 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
         protected void GenerateCompanyUploadWarningMessage(string errorMessage, out string baseMessage, out string warningMessage)
         {
             _uploadErrorService.GenerateCompanyUploadWarningMessage(errorMessage, UploadDocumentType, out baseMessage, out warningMessage);
+        }
+
+        /// <summary>
+        /// Signs the user in to the online services for an upload: the token, or null once the
+        /// user has been told in an error dialog why signing in failed.
+        /// </summary>
+        protected async Task<string> SignInAsync(ISolviVanHelper solviVanHelper, Window owner)
+        {
+            ISolviVanResponse response;
+            try
+            {
+                response = await solviVanHelper.GenerateToken();
+            }
+            catch (Exception ex)
+            {
+                ShowErrorDialog(owner, "Failed to login to SolviVan.", ex.InnerException?.Message ?? ex.Message);
+                return null;
+            }
+
+            if (response is null)
+            {
+                ShowErrorDialog(owner, "Failed to login to SolviVan.", "An unknown error occurred.");
+                return null;
+            }
+
+            if (response.Status != SolviVanStatus.Succeeded)
+            {
+                ShowErrorDialog(owner, response.MessageTitle, response.AdditionalInfo);
+                return null;
+            }
+
+            return response.Token;
         }
 
         /// <summary>Clears the import cache of the company.</summary>
