@@ -129,6 +129,7 @@ public class ExportDocumentsModule : ModuleBase
             return new[]
             {
                 "pack://application:,,,/QuaviTia.ZALVADOR.Modules.ED.UI;component/Resources/Resources.xaml"
+                , "pack://application:,,,/QuaviTia.ZALVADOR.Modules.ED.UI;component/Resources/GeneralStrings.xaml"
                 , "pack://application:,,,/QuaviTia.ZALVADOR.Modules.Common.UI;component/ResourceDictionaries/CommonResources.xaml"
             }.ToList();
         }
