@@ -7,8 +7,9 @@
 // `timesheetDate ge 2024-01-01`). Timesheets, absence requests, starter forms and changes of details
 // are what employees enter on the portal itself; a host of the stand-in adds them with AddTimesheet,
 // AddEmployeeAbsence, AddStarter and AddEmployeeUpdate, and the payroll answers each of the last
-// three by patching its status. Every call needs a bearer authorisation header; the
-// sign-in stand-in's tokens cannot be checked here, so any bearer token is accepted.
+// three by patching its status. Every call needs an authorisation header holding a token: with
+// the "Bearer" scheme, or bare as some of the payroll's calls send the token the user signed in
+// with; the sign-in stand-in's tokens cannot be checked here, so any token is accepted.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -215,7 +216,8 @@ namespace EssPortal
             }
 
             var authorisation = request.Headers["Authorization"];
-            if (authorisation == null || !authorisation.StartsWith("Bearer ", StringComparison.OrdinalIgnoreCase) || authorisation.Length <= "Bearer ".Length)
+            var token = authorisation != null && authorisation.StartsWith("Bearer ", StringComparison.OrdinalIgnoreCase) ? authorisation.Substring("Bearer ".Length) : authorisation;
+            if (string.IsNullOrWhiteSpace(token))
             {
                 Respond(response, 401, Error("Not signed in."));
                 return;
