@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows;
+using ESSClient.Api;
+using ESSClient.Model;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using PayrollJrsWv.Tests;
+using Prism.DryIoc;
+using Prism.Ioc;
+using Prism.Regions;
+using Prism.Services.Dialogs;
+using QuaviTia.Payroll.API;
+using QuaviTia.Payroll.Persistence.Models;
+using QuaviTia.Payroll.UI.Common.CustomControls;
+using QuaviTia.Payroll.UI.Common.Enums;
+using QuaviTia.Payroll.UI.Common.Interfaces;
+using QuaviTia.Payroll.UI.ExportDocuments;
+using QuaviTia.Payroll.UI.ExportDocuments.Model;
+using QuaviTia.Payroll.UI.ExportDocuments.ViewModels;
+using QuaviTia.Payroll.UI.Module;
+
+namespace PayrollUI.Tests
+{
+    /// <summary>
+    /// The export documents screens (146) as the payroll host bridge opens them: the view that
+    /// CPayrollApiHost names, and its view model resolved by the screens' naming rule from the
+    /// container that 148's bootstrapper and 146's module fill, over a company database and the ESS
+    /// portal stand-in.
+    /// </summary>
+    [TestClass]
+    public class ExportDocumentsScreensTests
+    {
+        private const int Employee = 1;
+
+        private static EssPortal.EssPortal _portal;
+        private static string _portalUrl;
+        private static string _desktop;
+        private static string _oldDesktop;
+
+        private CompanyDatabase _company;
+
+        /// <summary>
+        /// The portal, and the payroll's settings file pointing the online services at it: read
+        /// once per process, so set up before any test builds a payroll API.
+        /// </summary>
+        [AssemblyInitialize]
+        public static void StartPortal(TestContext context)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            _portalUrl = $"http://127.0.0.1:{port}/";
+            _portal = new EssPortal.EssPortal(_portalUrl);
+            _portal.Start();
+
+            // Payroll.json on the desktop; Mono takes the desktop from XDG_DESKTOP_DIR.
+            _desktop = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(_desktop);
+            _oldDesktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _desktop);
+            File.WriteAllText(Path.Combine(_desktop, "Payroll.json"),
+                $"{{ \"CloudID\": {{ \"Environment\": \"DEV\", \"ServiceUrl\": \"{_portalUrl}\" }} }}");
+        }
+
+        [AssemblyCleanup]
+        public static void StopPortal()
+        {
+            _portal.Dispose();
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _oldDesktop);
+            Directory.Delete(_desktop, true);
+        }
+
+        [TestInitialize]
+        public void CreateCompanyDatabase()
+        {
+            _company = new CompanyDatabase();
+        }
+
+        [TestCleanup]
+        public void DeleteCompanyDatabase() => _company.Dispose();
+
+        private string CompanyId => _company.CompanyUuid.ToString("D");
+
+        /// <summary>
+        /// An employee who receives online documents, with this month's payslip; the payroll user
+        /// sees every employee.
+        /// </summary>
+        private Guid AddEmployeeWithPayslip()
+        {
+            var employeeUuid = Guid.NewGuid();
+            var payslipUuid = Guid.NewGuid();
+            _company.Change(context =>
+            {
+                var user = context.SgtblUserNames.Single();
+                user.SecurityClearance = 9;
+                user.AccessLower = 1;
+                user.AccessMonthly = 1;
+                context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
+                {
+                    Reference = Employee,
+                    Uuid = employeeUuid.ToString("B").ToUpperInvariant(),
+                    PaymentPeriod = "Monthly",
+                    PaymentMethod = "BACS",
+                    Sensitivity = 0,
+                    SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = Employee, Forename = "Ann", Surname = "Quennell", WorkStartDate = new DateTime(2015, 4, 6) },
+                    SgtblEmployeePayValues = new SgtblEmployeePayValues { Reference = Employee, TotalGross = 2500, RndNetPay = 2029.28 }
+                });
+                context.SgtblEmployeeDocumentHosting.Add(new SgtblEmployeeDocumentHosting { Reference = Employee, Upload = true, Login = "ann@example.com" });
+                context.ViewOnlinePayslips.Add(new ViewOnlinePayslips
+                {
+                    Uuid = employeeUuid.ToString("B").ToUpperInvariant(),
+                    Paye = "123/A456",
+                    ProcessPeriod = 2,
+                    Reference = Employee,
+                    PayslipUUID = payslipUuid.ToString("D"),
+                    ProcessDate = new DateTime(2024, 5, 31),
+                    Forename = "Ann",
+                    Surname = "Quennell",
+                    Line1 = "1 High Street",
+                    Postcode = "NE1 1AA",
+                    Ni = "AB123456C",
+                    TaxCode = "1257L",
+                    PaymentMethod = "BACS",
+                    PaymentPeriod = "Monthly",
+                    TotalGross = 2500,
+                    Taxpaid = 291.4,
+                    NationalInsurance = 179.32,
+                    RndNetPay = 2029.28,
+                    PaymentRef = 1,
+                    PaymentDescription = "Salary",
+                    PaymentTotal = 2500
+                });
+            });
+            return employeeUuid;
+        }
+
+        /// <summary>
+        /// The payroll program opens the upload of the current payslips with the employees to
+        /// upload: the view the bridge names resolves, as do the views of its other export documents
+        /// calls, and each view's view model resolves from the screen's container; the upload view
+        /// model shows the employee's payslip and, on Upload, signs in and publishes it on the
+        /// portal, telling the user it succeeded.
+        /// </summary>
+        [TestMethod]
+        public void TheUploadCurrentPayslipsScreenTheBridgeOpensPublishesThePayslipOnThePortal()
+        {
+            var employeeUuid = AddEmployeeWithPayslip();
+            // The company as its registration for online documents left it on the portal.
+            new CoreApi(_portalUrl).CoreCompaniesPost(new CreateCompanyRequest(name: "Harbour Lights Ltd", serverReference: CompanyId), "Bearer registration");
+
+            IUIParameters hostParameters = new ExportDocumentsUIParameters(new[] { Employee }, CompanyDatabase.Username, 2025, new DateTime(2024, 5, 31),
+                new ApiParameters(CompanyDatabase.AccountNumber, CompanyId, _company.DatabaseFile, CompanyDatabase.Username, CompanyDatabase.Password,
+                    _company.WorkgroupFile, CompanyDatabase.SerialNumber));
+
+            // As PayrollApiModule.LaunchModule and the launcher do: a copy of the host's
+            // parameters to the bootstrapper, then the first module of the view's assembly.
+            var bootstrapper = new HostBootstrapper { Parameters = new Parameters { InArgs = hostParameters.CreateCopy() } };
+            var container = new DryIocContainerExtension();
+            bootstrapper.Fill(container);
+            new ExportDocumentsModuleWithoutApplication().RegisterTypes(container);
+            var dialogs = new AnsweringDialogService(container);
+            container.RegisterInstance(typeof(SageDialogService), dialogs);
+
+            try
+            {
+                foreach (var viewName in new[] { "SettingsView", "UploadCurrentPayslipsView", "UploadP60sView", "UploadHistoricalPayslipsView" })
+                {
+                    var view = Type.GetType($"QuaviTia.Payroll.UI.ExportDocuments.Views.{viewName}, QuaviTia.Payroll.UI.ExportDocuments");
+                    Assert.IsNotNull(view, viewName);
+                    Assert.IsNotNull(container.Resolve(ViewModelOf(view)), viewName);
+                }
+
+                var viewType = Type.GetType("QuaviTia.Payroll.UI.ExportDocuments.Views.UploadCurrentPayslipsView, QuaviTia.Payroll.UI.ExportDocuments");
+                var viewModel = (UploadCurrentPayslipsViewModel)container.Resolve(ViewModelOf(viewType));
+                viewModel.OnNavigatedTo(new NavigationContext(null, new Uri(viewType.FullName, UriKind.Relative),
+                    new NavigationParameters { { "params", bootstrapper.Parameters.InArgs } }));
+                viewModel.NavigationTask.Wait();
+
+                Assert.AreEqual("1|Ann Quennell|2500", string.Join(",", viewModel.Payslips.Select(p => $"{p.Reference}|{p.Name}|{p.GrossPay}")));
+                Assert.IsTrue(viewModel.IsPublishImmediatelySelected);
+
+                viewModel.UploadCommand.Execute(null);
+                viewModel.UploadTask.Wait();
+
+                var shown = dialogs.Shown.Select(d => $"{d.Name}:{d.Parameters.GetValue<IDialogParams>("Parameters")?.Type}").ToList();
+                CollectionAssert.AreEqual(new[] { $"DialogView:{DialogType.Success}" }, shown,
+                    string.Join("; ", dialogs.Shown.Select(d => d.Parameters.GetValue<IDialogParams>("Parameters")?.SubText ?? d.Parameters.GetValue<string>("Message"))));
+                var payslip = _portal.GetPayslips(CompanyId).Single();
+                Assert.AreEqual(employeeUuid.ToString("D"), ((string)payslip["employmentId"]).ToLowerInvariant());
+                Assert.AreEqual("PUBLISHED", (string)payslip["status"]);
+                Assert.AreEqual(2500m, (decimal)payslip["totalGross"]);
+                Assert.AreEqual(employeeUuid.ToString("D"), (string)_portal.GetEmployments(CompanyId).Single()["id"]);
+            }
+            finally
+            {
+                container.Instance.Dispose();
+            }
+        }
+
+        /// <summary>The screens' naming rule: ...Views.XView has ...ViewModels.XViewModel.</summary>
+        private static Type ViewModelOf(Type view) =>
+            view.Assembly.GetType(view.FullName.Replace(".Views.", ".ViewModels.") + "Model", true);
+
+        /// <summary>148's bootstrapper, its registrations made without running it (Run shows the shell).</summary>
+        private sealed class HostBootstrapper : Bootstrapper
+        {
+            public void Fill(IContainerRegistry containerRegistry) => RegisterTypes(containerRegistry);
+        }
+
+        /// <summary>146's module; Mono runs no WPF application whose resources its texts could join.</summary>
+        private sealed class ExportDocumentsModuleWithoutApplication : ExportDocumentsModule
+        {
+            protected override void InitialiseResources(IEnumerable<string> resourcePaths)
+            {
+            }
+        }
+
+        /// <summary>The dialogs the screens show, recorded by name and answered with OK; no window opens.</summary>
+        private sealed class AnsweringDialogService : SageDialogService
+        {
+            public AnsweringDialogService(IContainerExtension containerExtension) : base(containerExtension)
+            {
+            }
+
+            public List<(string Name, IDialogParameters Parameters)> Shown { get; } = new List<(string, IDialogParameters)>();
+
+            protected override IDialogWindow CreateDialogWindow(string name) => new AnsweredWindow();
+
+            protected override void ConfigureDialogWindowContent(string dialogName, IDialogWindow window, IDialogParameters parameters) =>
+                Shown.Add((dialogName, parameters));
+        }
+
+        private sealed class AnsweredWindow : IDialogWindow
+        {
+            public object Content { get; set; }
+
+            public Window Owner { get; set; }
+
+            public object DataContext { get; set; }
+
+            public IDialogResult Result { get; set; }
+
+            public event EventHandler Closed;
+
+            public event CancelEventHandler Closing;
+
+            public void Close() => Closed?.Invoke(this, EventArgs.Empty);
+
+            public void Show() => ShowDialog();
+
+            public bool? ShowDialog()
+            {
+                Result = new DialogResult(ButtonResult.OK);
+                Close();
+                return true;
+            }
+        }
+    }
+}
