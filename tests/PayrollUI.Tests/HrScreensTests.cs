@@ -1,0 +1,144 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows;
+using ConnectedServices;
+using DryIoc;
+using Microsoft.Extensions.Options;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Newtonsoft.Json.Linq;
+using PayrollJrsWv.Tests;
+using Prism.Ioc;
+using Prism.Regions;
+using QuaviTia.Payroll.API;
+using QuaviTia.Payroll.Employees.HR.Infrastructure.Interfaces;
+using QuaviTia.Payroll.Employees.HR.Presentation;
+using QuaviTia.Payroll.Persistence.Models;
+using QuaviTia.Payroll.UI.Employees.HR;
+using QuaviTia.Payroll.UI.Employees.HR.ViewModels;
+using QuaviTia.Payroll.UI.Module;
+
+namespace PayrollUI.Tests
+{
+    /// <summary>
+    /// The HR variant's screens as the host's Atlas launcher opens them: 148's bootstrapper for the
+    /// screen, with 145's module loaded into it, over a company database whose company is
+    /// registered with the online employee records service (a stand-in on this machine).
+    /// </summary>
+    [TestClass]
+    public class HrScreensTests
+    {
+        private const string Token = "signed-in-user";
+
+        /// <summary>The screen's bootstrapper without its shell window, which needs WPF.</summary>
+        private sealed class ScreenBootstrapper : Bootstrapper
+        {
+            protected override DependencyObject CreateShell() => null;
+        }
+
+        private CompanyDatabase _company;
+        private ErmServer _erm;
+        private DocumentsServer _documents;
+        private Guid _tenantId;
+        private Guid _annId;
+
+        [TestInitialize]
+        public void CreateCompany()
+        {
+            _erm = new ErmServer($"http://127.0.0.1:{FreePort()}/erm/");
+            _erm.Start();
+            _documents = new DocumentsServer($"http://127.0.0.1:{FreePort()}/documents/");
+            _documents.Start();
+            _company = new CompanyDatabase();
+            _tenantId = Guid.NewGuid();
+            _annId = Guid.NewGuid();
+            _company.Change(context =>
+            {
+                context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
+                {
+                    Reference = 1,
+                    Uuid = _annId.ToString("B").ToUpperInvariant(),
+                    PaymentPeriod = "Monthly",
+                    Sensitivity = 0,
+                    SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = 1, Forename = "Ann", Surname = "Quennell", WorkStartDate = new DateTime(2020, 4, 6) }
+                });
+                var userId = Guid.NewGuid().ToString();
+                context.SgtblServiceIds.Add(new SgtblServiceIds
+                {
+                    UserId = userId,
+                    AccountId = Guid.NewGuid().ToString(),
+                    BusinessId = Guid.NewGuid().ToString(),
+                    ProductSubscriptionId = Guid.NewGuid().ToString(),
+                    ProductInstances = new[] { new SgtblProductInstances { ID = Guid.NewGuid().ToString(), UserId = userId, TenantId = _tenantId.ToString(), ProductCode = "HR" } }
+                });
+            });
+        }
+
+        [TestCleanup]
+        public void DeleteCompany()
+        {
+            _company.Dispose();
+            _erm.Dispose();
+            _documents.Dispose();
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// The landing screen that 148's payroll API module opens for the HR variant, with the
+        /// signed-in user's token: its view model, found by its view's name and resolved from the
+        /// screen's container, fetches the change the HR user made to Ann and shows one employee
+        /// update to import, and nothing else.
+        /// </summary>
+        [TestMethod]
+        public void TheHrLandingShowsTheEmployeeUpdatesTheHrServiceHoldsForTheCompany()
+        {
+            _erm.CreateEmployee(_tenantId, new JObject
+            {
+                ["Name"] = "Ann Jones",
+                ["Person"] = new JObject { ["FirstNames"] = "Ann", ["LastNames"] = "Jones" },
+                ["WorkStartDate"] = "2020-04-06",
+                ["External"] = new JObject { ["Id"] = _annId.ToString("D"), ["Source"] = "payroll" }
+            });
+            var parameters = new LandingAuthenticatedUIParameters(Token, CompanyDatabase.Username + "_" + _company.CompanyUuid.ToString("D"), false,
+                new ApiParameters(CompanyDatabase.AccountNumber, _company.CompanyUuid.ToString("D"), _company.DatabaseFile, CompanyDatabase.Username,
+                    CompanyDatabase.Password, _company.WorkgroupFile, CompanyDatabase.SerialNumber));
+
+            var view = Type.GetType("QuaviTia.Payroll.UI.Employees.HR.Views.LandingView, QuaviTia.Payroll.UI.Employees.HR");
+            var bootstrapper = new ScreenBootstrapper { View = view, Parameters = new QuaviTia.Payroll.UI.Module.Parameters { InArgs = parameters } };
+            bootstrapper.Run();
+            // The launcher loads the module of the view's assembly. Merging its texts into the WPF
+            // application fails here (there is none), and the bootstrapper passes over that.
+            bootstrapper.LoadModule(new EmployeesHRModule());
+
+            // The HR service's addresses, in the screen's payroll API before its HR module loads.
+            var api = bootstrapper.Container.Resolve<IPayrollApi>();
+            ((IContainer)typeof(PayrollApi).GetProperty("Container", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(api))
+                .RegisterInstance(Options.Create<IEmployeesHrOptions>(new EmployeesHrOptions
+                {
+                    SageErmUrl = _erm.BaseUri,
+                    SageDocumentsUrl = _documents.BaseUri
+                }));
+
+            var viewModel = (LandingViewModel)bootstrapper.Container.Resolve(view.Assembly.GetType(view.FullName.Replace(".Views.", ".ViewModels.") + "Model"));
+            viewModel.OnNavigatedTo(new NavigationContext(null, new Uri(view.FullName, UriKind.Relative), new NavigationParameters { { "params", parameters } }));
+            viewModel.NavigationTask.Wait();
+
+            Assert.IsTrue(viewModel.DataRetrievedFromService);
+            Assert.AreEqual(1, viewModel.UpdatedEmployeesCount);
+            Assert.AreEqual(0, viewModel.StartersCount);
+            Assert.AreEqual(0, viewModel.LeaversCount);
+            Assert.AreEqual(0, viewModel.AbsencesCount);
+            Assert.IsTrue(viewModel.ImportEmployeeUpdatesCommand.CanExecute());
+            Assert.IsFalse(viewModel.ImportStartersCommand.CanExecute());
+        }
+    }
+}
