@@ -19,6 +19,9 @@ namespace SDK.DomainServices
 
 		public IDSpecification(List<IIdentifier> uids)
 		{
+			// No keys match no entity.
+			if (uids.Count == 0)
+				AndExpression(m => false, "IDSpecification", uids.Count);
 			foreach (var uid in uids)
 			{
 				OrExpression(UidEquals(uid), "IDSpecification", uid);
