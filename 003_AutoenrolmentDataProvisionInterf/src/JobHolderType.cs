@@ -18,6 +18,18 @@ namespace Autoenrolment.DataProvision.Interfaces
         NotApplicable = 0,
         Entitled,
         NonEligible,
-        Eligible
+        Eligible,
+        // The names the assessment's job holder status (196) gives the same types; the provider
+        // export (001) maps that status to this type by name.
+        NotSpecified = NotApplicable,
+        NotSet = NotApplicable,
+        None = NotApplicable,
+        Unknown = NotApplicable,
+        EntitledWorker = Entitled,
+        Worker = Entitled,
+        NEJ = NonEligible,
+        Jobholder = NonEligible,
+        EJ = Eligible,
+        EligibleJobHolder = Eligible
     }
 }
