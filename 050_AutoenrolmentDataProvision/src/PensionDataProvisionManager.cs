@@ -162,23 +162,25 @@ namespace Autoenrolment.DataProvision
         }
 
         /// <summary>
-        /// Create and InduceChange both use the same generic XML import, and only XML is
-        /// registered.
+        /// Create and InduceChange both use the same generic XML import; the providers' opt-out
+        /// files are CSV.
         /// </summary>
         protected override void RegisterImports(ImportMethodDictionary imports)
         {
             imports[ImportType.Create, FileType.XML] = Import<PensionHeaderFooterRecord, PensionDataRecord>;
             imports[ImportType.InduceChange, FileType.XML] = Import<PensionHeaderFooterRecord, PensionDataRecord>;
+            imports[ImportType.PensionOptOuts, FileType.CSV] = Import<PensionHeaderFooterRecord, PensionDataRecord>;
         }
 
         /// <summary>
-        /// All three export types map to one generic XML export.
+        /// All three export types map to one generic XML export; the provider files are CSV.
         /// </summary>
         protected override void RegisterExports(ExportMethodDictionary exports)
         {
             exports[ExportType.Export, FileType.XML] = Export<PensionHeaderFooterRecord, PensionDataRecord, PensionFileData>;
             exports[ExportType.ExportAll, FileType.XML] = Export<PensionHeaderFooterRecord, PensionDataRecord, PensionFileData>;
             exports[ExportType.Configured, FileType.XML] = Export<PensionHeaderFooterRecord, PensionDataRecord, PensionFileData>;
+            exports[ExportType.ExportAll, FileType.CSV] = Export<PensionHeaderFooterRecord, PensionDataRecord, PensionFileData>;
         }
         
         /// <summary>

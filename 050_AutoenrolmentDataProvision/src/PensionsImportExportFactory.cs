@@ -13,6 +13,9 @@ namespace Autoenrolment.DataProvision
             exports[ExportType.Failed, FileType.CSV] = new PensionCSVExport(ExportType.Failed);
             exports[ExportType.Reconcile, FileType.CSV] = new PensionCSVExport(ExportType.Reconcile);
             exports[ExportType.Success, FileType.CSV] = new PensionCSVExport(ExportType.Success);
+            // The auto-enrolment provider files (004's export and import services).
+            exports[ExportType.PensionEnrolments, FileType.CSV] = new PensionCSVExport(ExportType.PensionEnrolments);
+            exports[ExportType.PensionContributions, FileType.CSV] = new PensionCSVExport(ExportType.PensionContributions);
         }
 
         protected override void RegisterImports(DoubleKeyedDictionary<ImportType, FileType, IImport> imports)
@@ -20,6 +23,7 @@ namespace Autoenrolment.DataProvision
             // Payroll and pre-validation files are read with the same CSV import.
             imports[ImportType.Payroll, FileType.CSV] = new PensionCSVImport(ImportType.Payroll);
 			imports[ImportType.PreValidation, FileType.CSV] = new PensionCSVImport(ImportType.PreValidation); 
+            imports[ImportType.PensionOptOuts, FileType.CSV] = new PensionCSVImport(ImportType.PensionOptOuts);
 		}
     }
 }
