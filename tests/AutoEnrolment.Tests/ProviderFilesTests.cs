@@ -1,0 +1,158 @@
+using System;
+using System.IO;
+using System.Linq;
+using Autoenrolment.AppServices.Interfaces;
+using Autoenrolment.AppServices.Interfaces.DTOs;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using QuaviTia.Payroll.Persistence.Models;
+using SDK.API;
+using SDK.API.Interfaces;
+using SDK.API.Interfaces.Enumerations;
+using UI.Tests;
+
+namespace AutoEnrolment.Tests
+{
+    /// <summary>
+    /// The provider files of auto-enrolment through the SDK: the element loads the pension provider
+    /// plug-in from the plugins folder beside it (the stand-in, for schemes whose provider is
+    /// "Other"), writes the company's enrolments for it into the company's PAYDATA\PENSIONS folder
+    /// and reads the provider's opt-outs back from a folder.
+    /// </summary>
+    [TestClass]
+    public class ProviderFilesTests
+    {
+        private const int Ann = 1;
+        private const int Bob = 2;
+
+        private CompanyDatabase _company;
+        private Api _api;
+
+        [TestInitialize]
+        public void CreateCompany()
+        {
+            _company = new CompanyDatabase(context =>
+            {
+                // Month 1 of the 2021/22 tax year, years after the employer's duty start date.
+                context.SgtblCompanyDetails.Add(new SgtblCompanyDetails
+                {
+                    Id = 1,
+                    ProcessDate = new DateTime(2021, 5, 5),
+                    StartTaxYear = new DateTime(2021, 4, 6),
+                    EndTaxYear = new DateTime(2022, 4, 5),
+                    CurrTaxMonth = 1,
+                    CurrTaxWeek = 5,
+                    RetireMale = 65,
+                    RetireFemale = 65
+                });
+                context.SgtblAutoEnrolmentSettings.Add(new SgtblAutoEnrolmentSettings { Id = 1, TprstagingDate = new DateTime(2017, 4, 1), StagingDate = new DateTime(2017, 4, 1), DefaultPensionScheme = 1 });
+                // The scheme's auto-enrolment provider is Other (0), with the employer's reference there.
+                context.SgtblPensionScheme.Add(new SgtblPensionScheme { PensionReference = 1, PensionDescription = "Workplace pension", QualifyingScheme = true, UseQualifyingEarnings = true, EmployeePercFixFlag = "P", EmployeePercFix = 5, EmployerPercFixFlag = "P", EmployerPercFix = 3, Aeprovider = 0, ProvidersRef = "EMP1" });
+                context.SgtblAutoEnrolmentBands.Add(new SgtblAutoEnrolmentBands
+                {
+                    ValidFrom = new DateTime(2021, 4, 6), EndOfTaxYear = new DateTime(2022, 4, 5),
+                    LowerThreshold = 6240, EarningsTrigger = 10000, UpperThreshold = 50270,
+                    LowerThresholdMonthly = 520, EarningsTriggerMonthly = 833, UpperThresholdMonthly = 4189,
+                    LowerThresholdWeekly = 120, EarningsTriggerWeekly = 192, UpperThresholdWeekly = 967,
+                    LowerThreshold2Weekly = 240, EarningsTrigger2Weekly = 384, UpperThreshold2Weekly = 1934,
+                    LowerThreshold4Weekly = 480, EarningsTrigger4Weekly = 768, UpperThreshold4Weekly = 3867
+                });
+                AddEmployee(context, Ann, "Ann", "Smith", 2500);
+                AddEmployee(context, Bob, "Bob", "Jones", 1800);
+            });
+            // The payroll keeps the pension provider files here.
+            Directory.CreateDirectory(Path.Combine(_company.DataFolder, "PAYDATA", "PENSIONS"));
+            _api = _company.Login();
+        }
+
+        /// <summary>
+        /// A monthly-paid UK worker aged 41, employed since 2015, with the given qualifying earnings
+        /// in the current pay reference period.
+        /// </summary>
+        private static void AddEmployee(ModelContext context, int reference, string forename, string surname, double earnings)
+        {
+            context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
+            {
+                Reference = reference,
+                PayrollId = "P" + reference,
+                Uuid = Guid.NewGuid().ToString("B"),
+                PaymentPeriod = "Monthly",
+                TaxCode = "1257L",
+                Nicat = "A",
+                Sensitivity = 0,
+                SgtblEmployeePersonal = new SgtblEmployeePersonal
+                {
+                    Reference = reference, Forename = forename, Surname = surname, Gender = "Female", Ninumber = "AB12345" + reference + "C",
+                    DateOfBirth = new DateTime(1980, 1, 1), WorkStartDate = new DateTime(2015, 1, 1), PayStatus = 0, Country = "England"
+                }
+            });
+            context.SgtblEmployeePayValues.Add(new SgtblEmployeePayValues { Reference = reference });
+            context.SgtblEmployeePayValues2.Add(new SgtblEmployeePayValues2 { Reference = reference, ProcessDate = new DateTime(2021, 5, 5), QualifyingEarnings = earnings, QualifyingEarningsForAssessment = earnings });
+        }
+
+        [TestCleanup]
+        public void DeleteCompany()
+        {
+            _api?.Dispose();
+            _company.Dispose();
+        }
+
+        private static string Messages(IResult result) => string.Join("; ", result.Validation.Select(v => v.Description + " " + v.DebugInformation));
+
+        private static EmployeeDTO Employee(IAppServiceAE service, int reference)
+        {
+            var employees = service.EmployeeOperations.GetEmployees(reference);
+            Assert.IsTrue(employees.Validation.Succeeded, Messages(employees));
+            return employees.Data.Single();
+        }
+
+        [TestMethod]
+        public void TheEnrolmentsAreWrittenForTheProviderAndItsOptOutFileOptsTheMemberOut()
+        {
+            var service = _api.Get<IAppServiceAE>();
+            var assessment = service.AssessmentOperations.AssessEmployees(CommandOperation.Execute);
+            Assert.IsTrue(assessment.Validation.Succeeded, Messages(assessment));
+            var ann = Employee(service, Ann);
+            var bob = Employee(service, Bob);
+
+            var providers = service.ImportOperations.GetAllProviders(CommandOperation.Read);
+            var provider = providers.Data.Single();
+            Assert.AreEqual("Other", provider.Name);
+
+            var preview = service.ExportOperations.Preview(CommandOperation.Read, provider);
+            Assert.IsTrue(preview.Validation.Succeeded, Messages(preview));
+            var export = service.ExportOperations.Export(CommandOperation.Execute, provider, preview.Data);
+            Assert.IsTrue(export.Validation.Succeeded, Messages(export));
+
+            // One file, of the two enrolments (no pay has been processed, so no contributions).
+            var file = export.Data.Single().FilePath;
+            StringAssert.StartsWith(file, Path.Combine(_company.DataFolder, "PAYDATA", "PENSIONS"));
+            StringAssert.StartsWith(Path.GetFileName(file), "Member Enrolments_EMP1_");
+            var lines = File.ReadAllLines(file);
+            Assert.AreEqual(3, lines.Length, string.Join(Environment.NewLine, lines));
+            StringAssert.StartsWith(lines[0], "Providers Reference,Unique Employee Identifier,");
+            var rows = lines.Skip(1).Select(l => l.Split(',')).ToList();
+            CollectionAssert.AreEquivalent(new[] { "EMP1," + ann.PayrollId + ",Ann,Smith,AB123451C", "EMP1," + bob.PayrollId + ",Bob,Jones,AB123452C" },
+                rows.Select(r => string.Join(",", r[0], r[1], r[3], r[4], r[7])).ToArray());
+
+            // The provider's opt-out file for Ann, read from the folder it was saved to.
+            var folder = Path.Combine(_company.DataFolder, "FromProvider");
+            Directory.CreateDirectory(folder);
+            File.WriteAllLines(Path.Combine(folder, "OptOuts_EMP1.csv"), new[]
+            {
+                "Unique Employee Identifier,Employee Forename,Employee Surname,NI Number,Opt out notification date,Opt-Out Reference Number,Member contribution refund,Employer contribution refund",
+                ann.PayrollId + ",Ann,Smith,AB123451C,2021-05-01,OPT1,,"
+            });
+
+            var read = service.ImportOperations.PreviewFromFolder(CommandOperation.Read, provider, folder);
+            Assert.IsTrue(read.Validation.Succeeded, Messages(read));
+            Assert.AreEqual(Ann, read.Data.Single().Reference);
+            var import = service.ImportOperations.ImportFromFolder(CommandOperation.Execute, provider, read.Data, folder);
+            Assert.IsTrue(import.Validation.Succeeded, Messages(import));
+
+            ann = Employee(service, Ann);
+            Assert.AreEqual(AutoEnrolmentStatus.OptOut, ann.AEStatus);
+            Assert.IsNull(ann.PensionScheme);
+            Assert.AreEqual(AutoEnrolmentStatus.AutoEnrolled, Employee(service, Bob).AEStatus);
+        }
+    }
+}
