@@ -9,8 +9,11 @@
 //   GET    {base}{dataset}/$drive/{folder}/{file}   the address the file is read from (a zip of it);
 //   GET    .../$status, DELETE of a file or a folder;
 //   POST   {base}{dataset}/$request/export|import    keeps the request (provider, type, date,
-//          folder) and answers Accepted with its status address; its status stays Accepted, as
-//          the providers' side of the exchange does not run here;
+//          folder) and answers Accepted with its status address (the import is asked for with PUT);
+//          an export's status stays Accepted, as the providers' side of the exchange does not run
+//          here; an import is answered at once: its status is OK, with the employee listings its
+//          host left for the provider (AddEmployeeListing) since the request's date as a file in
+//          the request's drive folder, or with no file when there are none;
 //   DELETE {base}{dataset}/$request/{id}              removes a request.
 // Every call but the upload and download addresses it hands out needs a bearer authorisation
 // header; the sign-in stand-in's tokens cannot be checked here, so any bearer token is accepted.
@@ -38,6 +41,7 @@ namespace DataServices
         private readonly Dictionary<string, byte[]> _uploaded = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
         private readonly List<JObject> _requests = new List<JObject>();
         private readonly List<JObject> _providers = new List<JObject>();
+        private readonly List<JObject> _listings = new List<JObject>();
         private Thread _thread;
 
         /// <param name="baseUri">Where the API is served, e.g. http://127.0.0.1:18091/api/dataservices/.</param>
@@ -65,6 +69,19 @@ namespace DataServices
             lock (_lock)
             {
                 _providers.Add(new JObject { ["name"] = name, ["friendlyName"] = friendlyName, ["description"] = description });
+            }
+        }
+
+        /// <summary>
+        /// Leaves a provider's employee listing for the payroll, as the provider's side of the
+        /// exchange would: its employee summaries and pension schemes, in the form the payroll
+        /// downloads them ({ summaries: [...], pensionSchemes: [...] }).
+        /// </summary>
+        public void AddEmployeeListing(string provider, JObject listing)
+        {
+            lock (_lock)
+            {
+                _listings.Add(new JObject { ["provider"] = provider, ["added"] = DateTime.Now, ["listing"] = listing.DeepClone() });
             }
         }
 
@@ -172,6 +189,8 @@ namespace DataServices
                     var kept = _requests.FirstOrDefault(r => (string)r["requestId"] == parts[1]);
                     if (kept == null)
                         Reply(context, 404, new JObject { ["message"] = "No such request." });
+                    else if (kept["files"] != null)
+                        Reply(context, 200, new JObject { ["status"] = "complete", ["files"] = kept["files"].DeepClone() });
                     else
                         Reply(context, 202, Accepted(kept));
                 }
@@ -306,7 +325,7 @@ namespace DataServices
         private void Request(HttpListenerContext context, string method, string[] parts, byte[] body)
         {
             var dataset = parts[0];
-            if (parts.Length == 3 && method == "POST" && (parts[2] == "export" || parts[2] == "import"))
+            if (parts.Length == 3 && (method == "POST" || method == "PUT") && (parts[2] == "export" || parts[2] == "import"))
             {
                 var kept = new JObject
                 {
@@ -315,6 +334,8 @@ namespace DataServices
                     ["kind"] = parts[2],
                     ["body"] = body.Length == 0 ? new JObject() : JObject.Parse(Encoding.UTF8.GetString(body))
                 };
+                if (parts[2] == "import")
+                    Answer(kept);
                 _requests.Add(kept);
                 Reply(context, 202, Accepted(kept));
             }
@@ -327,6 +348,30 @@ namespace DataServices
             {
                 Reply(context, 405, new JObject { ["message"] = "Not allowed." });
             }
+        }
+
+        /// <summary>
+        /// Answers an import request at once, as the provider's side would: the provider's listings
+        /// since the request's date, as one file in the folder the request names, or no file.
+        /// </summary>
+        private void Answer(JObject kept)
+        {
+            var body = (JObject)kept["body"];
+            var provider = (string)body["provider"];
+            var since = body["date"] == null ? DateTime.MinValue : ((DateTime)body["date"]).Date;
+            var listings = _listings.Where(l => string.Equals((string)l["provider"], provider, StringComparison.OrdinalIgnoreCase) && (DateTime)l["added"] >= since)
+                .Select(l => (JObject)l["listing"]).ToList();
+            kept["files"] = new JArray();
+            if (listings.Count == 0)
+                return;
+
+            var import = new JObject { ["summaries"] = new JArray(listings.SelectMany(l => l["summaries"] ?? new JArray()).Select(t => t.DeepClone())) };
+            var schemes = listings.SelectMany(l => l["pensionSchemes"] ?? new JArray()).ToList();
+            if (schemes.Count > 0)
+                import["pensionSchemes"] = new JArray(schemes.Select(t => t.DeepClone()));
+            var fileName = provider + "_import.json";
+            _files[Key((string)kept["dataset"], (string)body["folderName"], fileName)] = Encoding.UTF8.GetBytes(import.ToString(Formatting.None));
+            ((JArray)kept["files"]).Add(new JObject { ["DriveFileName"] = fileName, ["RealFilename"] = fileName });
         }
 
         private JObject Accepted(JObject kept)
