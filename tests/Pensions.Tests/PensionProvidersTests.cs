@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Newtonsoft.Json.Linq;
 using PensionProviders.AppServices.Interfaces;
@@ -63,6 +64,7 @@ namespace Pensions.Tests
             }.ToString());
 
             _dataServices = new DataServices.DataServices(serviceUrl);
+            _dataServices.AddProvider(Provider, "NEST");
             _dataServices.Start();
         }
 
@@ -200,6 +202,42 @@ namespace Pensions.Tests
                 var again = service.ExportOperations.Preview(CommandOperation.Execute, dto);
                 Assert.IsTrue(again.Validation.Any(v => v.Id == (int)ErrorCode.ExportInProgress), Messages(again));
                 Assert.AreEqual(requestsBefore + 1, _dataServices.Requests.Count);
+            }
+        }
+
+        /// <summary>
+        /// The native program asks its pension host bridge whether the providers have import data
+        /// waiting; CPensionSDKHost is internal to modopts, where the native bridge creates it, so
+        /// it is reached by reflection.
+        /// </summary>
+        [TestMethod]
+        public void TheHostReportsImportDataOnceTheProviderLeavesAnEmployeeListing()
+        {
+            var company = new ClientCompany { DataFolder = _folder + Path.DirectorySeparatorChar, Path = _databaseFile, Name = "Test Company" };
+            PayrollSDK.CPayrollSDKHost.Login = new ClientLogin { Company = company, UserName = "MANAGER", Password = "letmein", PayrollMdwPath = _folder };
+            try
+            {
+                var hostType = Assembly.Load("modopts").GetType("CPensionSDKHost", true);
+                var host = Activator.CreateInstance(hostType);
+                var isPdxImportAvailable = hostType.GetMethod("IsPDXImportAvailable");
+
+                Assert.IsFalse((bool)isPdxImportAvailable.Invoke(host, null));
+
+                _dataServices.AddEmployeeListing(Provider, new JObject
+                {
+                    ["summaries"] = new JArray(new JObject
+                    {
+                        ["PayrollId"] = "1", ["Forename"] = "Ann", ["Surname"] = "Smith", ["NINumber"] = "AB123451C", ["DateOfBirth"] = "1980-01-01",
+                        ["EmployerReference"] = "NEST-123", ["ImportType"] = "Create", ["effectiveDate"] = "2024-09-01"
+                    })
+                });
+                Assert.IsTrue((bool)isPdxImportAvailable.Invoke(host, null));
+
+                hostType.GetMethod("ReleaseService").Invoke(host, null);
+            }
+            finally
+            {
+                PayrollSDK.CPayrollSDKHost.Close();
             }
         }
     }
