@@ -73,10 +73,10 @@ namespace Platform.Tests
                 var list = new List { Dock = DockStyle.Fill };
                 list.Columns.Add(new ListColumn { Caption = "Name", DisplayMember = "Name", Width = 120 });
                 form.Controls.Add(list);
-                form.Show();
                 var employees = new EmployeeList();
                 employees.AddRange(new[] { new Employee("Alice", "Sales"), new Employee("Bob", "Payroll"), new Employee("Dan", "Sales") });
                 list.DataSource = employees;
+                form.Show();
 
                 list.Items[1].Selected = true;
                 CollectionAssert.AreEqual(new[] { list.Items[1] }, list.SelectedItems);
