@@ -10,7 +10,7 @@ namespace Sage.Reporting.Engine
 	/// <summary>
 	/// Turns a report's criteria into the text of a query filter. A criterion takes part when it
 	/// holds a value and its name is a field ("Alias.Field") of a table in the query's data
-	/// object; the others (date ranges, tax months and the like) are left to the data provider.
+	/// object; the others (date ranges, tax months and the like) are left out.
 	/// </summary>
 	public static class CriteriaFilter
 	{
