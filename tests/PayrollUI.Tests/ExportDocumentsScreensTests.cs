@@ -197,6 +197,7 @@ namespace PayrollUI.Tests
                 Assert.AreEqual("PUBLISHED", (string)payslip["status"]);
                 Assert.AreEqual(2500m, (decimal)payslip["totalGross"]);
                 Assert.AreEqual(employeeUuid.ToString("D"), (string)_portal.GetEmployments(CompanyId).Single()["id"]);
+                Assert.AreEqual("Quennell", (string)_portal.GetEmployments(CompanyId).Single()["surname"]);
             }
             finally
             {

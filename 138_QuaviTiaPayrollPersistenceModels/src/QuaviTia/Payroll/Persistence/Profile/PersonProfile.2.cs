@@ -159,7 +159,49 @@ namespace QuaviTia.Payroll.Persistence.Profile
             {
                 // This throws on a null or malformed Uuid, the same as the other map.
                 opt.MapFrom(ed => new Guid(ed.Uuid));
-            });
+            })
+            // The person's own details are on the personal row, one level below the members
+            // that name matching sees. Gender and marital status are stored as their
+            // descriptions ("Female", "Married"); a value that is none of them reads as unknown.
+            .ForMember(dest => dest.Title, opt => opt.MapFrom(ed => ed.SgtblEmployeePersonal.Title))
+            .ForMember(dest => dest.Forename, opt => opt.MapFrom(ed => ed.SgtblEmployeePersonal.Forename))
+            .ForMember(dest => dest.Initials, opt => opt.MapFrom(ed => ed.SgtblEmployeePersonal.Initials))
+            .ForMember(dest => dest.Surname, opt => opt.MapFrom(ed => ed.SgtblEmployeePersonal.Surname))
+            .ForMember(dest => dest.PreviousSurname, opt => opt.MapFrom(ed => ed.SgtblEmployeePersonal.PreviousSurname))
+            .ForMember(dest => dest.DateOfBirth, opt => opt.MapFrom(ed => ed.SgtblEmployeePersonal.DateOfBirth))
+            .ForMember(dest => dest.NiNumber, opt => opt.MapFrom(ed => ed.SgtblEmployeePersonal.Ninumber))
+            .ForMember(dest => dest.Nationality, opt => opt.MapFrom(ed => ed.SgtblEmployeePersonal.Nationality))
+            .ForMember(dest => dest.EthnicOrigin, opt => opt.MapFrom(ed => ed.SgtblEmployeePersonal.EthnicOrigin))
+            .ForMember(dest => dest.Gender, opt => opt.MapFrom(ed => EnumHelper.MapStringToEnum<Gender?>(ed.SgtblEmployeePersonal.Gender, null)))
+            .ForMember(dest => dest.MaritalStatus, opt => opt.MapFrom(ed => EnumHelper.MapStringToEnum<MaritalStatus?>(ed.SgtblEmployeePersonal.MaritalStatus, null)))
+            // The payroll holds one address and one employment for each employee.
+            .ForMember(dest => dest.Addresses, opt => opt.MapFrom(ed => new List<Address>
+            {
+                new Address
+                {
+                    Line1 = ed.SgtblEmployeePersonal.Address1,
+                    Line2 = ed.SgtblEmployeePersonal.Address2,
+                    Line3 = ed.SgtblEmployeePersonal.Address3,
+                    Line4 = ed.SgtblEmployeePersonal.Address4,
+                    Line5 = ed.SgtblEmployeePersonal.Address5,
+                    Postcode = ed.SgtblEmployeePersonal.Postcode,
+                    CountryCode = ed.SgtblEmployeePersonal.CountryCode
+                }
+            }))
+            .ForMember(dest => dest.Employments, opt => opt.MapFrom(ed => new List<Employment>
+            {
+                new Employment
+                {
+                    WorksNumber = ed.SgtblEmployeePersonal.WorksNumber,
+                    JobTitle = ed.JobTitle,
+                    StartDate = ed.SgtblEmployeePersonal.WorkStartDate,
+                    EndDate = ed.SgtblEmployeePersonal.WorkEndDate,
+                    IsOnHold = ed.SgtblEmployeePersonal.OnHoldFlag,
+                    Sensitivity = ed.Sensitivity,
+                    PaymentFrequency = EnumHelper.MapStringToEnum<EmployeePaymentPeriod?>(ed.PaymentPeriod, null),
+                    RtiId = ed.PayrollId
+                }
+            }));
 
         //Person -> SgtblEmployeeDetails
         // The way back, column by column, for a person added to the payroll (an imported starter)
