@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows;
 using ESSClient.Api;
 using ESSClient.Model;
@@ -51,12 +49,7 @@ namespace PayrollUI.Tests
         [AssemblyInitialize]
         public static void StartPortal(TestContext context)
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-
-            _portalUrl = $"http://127.0.0.1:{port}/";
+            _portalUrl = $"http://127.0.0.1:{ScreenBootstrapper.FreePort()}/";
             _portal = new EssPortal.EssPortal(_portalUrl);
             _portal.Start();
 
@@ -161,10 +154,13 @@ namespace PayrollUI.Tests
 
             // As PayrollApiModule.LaunchModule and the launcher do: a copy of the host's
             // parameters to the bootstrapper, then the first module of the view's assembly.
-            var bootstrapper = new HostBootstrapper { Parameters = new Parameters { InArgs = hostParameters.CreateCopy() } };
-            var container = new DryIocContainerExtension();
-            bootstrapper.Fill(container);
-            new ExportDocumentsModuleWithoutApplication().RegisterTypes(container);
+            // Merging the module's texts into the WPF application fails here (there is none), and
+            // the bootstrapper passes over that.
+            var viewType = Type.GetType("QuaviTia.Payroll.UI.ExportDocuments.Views.UploadCurrentPayslipsView, QuaviTia.Payroll.UI.ExportDocuments");
+            var bootstrapper = new ScreenBootstrapper { View = viewType, Parameters = new Parameters { InArgs = hostParameters.CreateCopy() } };
+            bootstrapper.Run();
+            bootstrapper.LoadModule(new ExportDocumentsModule());
+            var container = (IContainerExtension)bootstrapper.Container;
             var dialogs = new AnsweringDialogService(container);
             container.RegisterInstance(typeof(SageDialogService), dialogs);
 
@@ -174,11 +170,10 @@ namespace PayrollUI.Tests
                 {
                     var view = Type.GetType($"QuaviTia.Payroll.UI.ExportDocuments.Views.{viewName}, QuaviTia.Payroll.UI.ExportDocuments");
                     Assert.IsNotNull(view, viewName);
-                    Assert.IsNotNull(container.Resolve(ViewModelOf(view)), viewName);
+                    Assert.IsNotNull(container.Resolve(ScreenBootstrapper.ViewModelOf(view)), viewName);
                 }
 
-                var viewType = Type.GetType("QuaviTia.Payroll.UI.ExportDocuments.Views.UploadCurrentPayslipsView, QuaviTia.Payroll.UI.ExportDocuments");
-                var viewModel = (UploadCurrentPayslipsViewModel)container.Resolve(ViewModelOf(viewType));
+                var viewModel = (UploadCurrentPayslipsViewModel)container.Resolve(ScreenBootstrapper.ViewModelOf(viewType));
                 viewModel.OnNavigatedTo(new NavigationContext(null, new Uri(viewType.FullName, UriKind.Relative),
                     new NavigationParameters { { "params", bootstrapper.Parameters.InArgs } }));
                 viewModel.NavigationTask.Wait();
@@ -201,25 +196,7 @@ namespace PayrollUI.Tests
             }
             finally
             {
-                container.Instance.Dispose();
-            }
-        }
-
-        /// <summary>The screens' naming rule: ...Views.XView has ...ViewModels.XViewModel.</summary>
-        private static Type ViewModelOf(Type view) =>
-            view.Assembly.GetType(view.FullName.Replace(".Views.", ".ViewModels.") + "Model", true);
-
-        /// <summary>148's bootstrapper, its registrations made without running it (Run shows the shell).</summary>
-        private sealed class HostBootstrapper : Bootstrapper
-        {
-            public void Fill(IContainerRegistry containerRegistry) => RegisterTypes(containerRegistry);
-        }
-
-        /// <summary>146's module; Mono runs no WPF application whose resources its texts could join.</summary>
-        private sealed class ExportDocumentsModuleWithoutApplication : ExportDocumentsModule
-        {
-            protected override void InitialiseResources(IEnumerable<string> resourcePaths)
-            {
+                ((DryIocContainerExtension)container).Instance.Dispose();
             }
         }
 

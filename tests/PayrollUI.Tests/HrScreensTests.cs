@@ -1,8 +1,5 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Windows;
 using ConnectedServices;
 using DryIoc;
 using Microsoft.Extensions.Options;
@@ -31,12 +28,6 @@ namespace PayrollUI.Tests
     {
         private const string Token = "signed-in-user";
 
-        /// <summary>The screen's bootstrapper without its shell window, which needs WPF.</summary>
-        private sealed class ScreenBootstrapper : Bootstrapper
-        {
-            protected override DependencyObject CreateShell() => null;
-        }
-
         private CompanyDatabase _company;
         private ErmServer _erm;
         private DocumentsServer _documents;
@@ -46,9 +37,9 @@ namespace PayrollUI.Tests
         [TestInitialize]
         public void CreateCompany()
         {
-            _erm = new ErmServer($"http://127.0.0.1:{FreePort()}/erm/");
+            _erm = new ErmServer($"http://127.0.0.1:{ScreenBootstrapper.FreePort()}/erm/");
             _erm.Start();
-            _documents = new DocumentsServer($"http://127.0.0.1:{FreePort()}/documents/");
+            _documents = new DocumentsServer($"http://127.0.0.1:{ScreenBootstrapper.FreePort()}/documents/");
             _documents.Start();
             _company = new CompanyDatabase();
             _tenantId = Guid.NewGuid();
@@ -81,15 +72,6 @@ namespace PayrollUI.Tests
             _company.Dispose();
             _erm.Dispose();
             _documents.Dispose();
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         /// <summary>
@@ -128,7 +110,7 @@ namespace PayrollUI.Tests
                     SageDocumentsUrl = _documents.BaseUri
                 }));
 
-            var viewModel = (LandingViewModel)bootstrapper.Container.Resolve(view.Assembly.GetType(view.FullName.Replace(".Views.", ".ViewModels.") + "Model"));
+            var viewModel = (LandingViewModel)bootstrapper.Container.Resolve(ScreenBootstrapper.ViewModelOf(view));
             viewModel.OnNavigatedTo(new NavigationContext(null, new Uri(view.FullName, UriKind.Relative), new NavigationParameters { { "params", parameters } }));
             viewModel.NavigationTask.Wait();
 
