@@ -19,17 +19,11 @@ namespace Autoenrolment.DataProvision.Interfaces
         Entitled,
         NonEligible,
         Eligible,
-        // The names the assessment's job holder status (196) gives the same types; the provider
-        // export (001) maps that status to this type by name.
-        NotSpecified = NotApplicable,
-        NotSet = NotApplicable,
+        // The names that the assessment's job holder status (196) gives as text for the same types;
+        // the provider export (001) maps that status to this type by name.
         None = NotApplicable,
-        Unknown = NotApplicable,
         EntitledWorker = Entitled,
-        Worker = Entitled,
-        NEJ = NonEligible,
         Jobholder = NonEligible,
-        EJ = Eligible,
         EligibleJobHolder = Eligible
     }
 }
