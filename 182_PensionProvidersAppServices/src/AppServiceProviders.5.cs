@@ -212,32 +212,26 @@ namespace PensionProviders.AppServices
             var result = new Result<bool>() { Data = false };
             // A failed connection simply reports false, with no validation added.
             var authenticationResult = Connect(CommandOperation.Market);
-            if (authenticationResult.Success())
+            foreach (var provider in authenticationResult.Success() ? GetProvidersWithSchemes().Data : new ProviderDTO[0])
             {
-                // Each provider the company has schemes with is asked in turn, with its own log as
-                // in GetImportData, so one provider's failure does not hide another's data.
-                foreach (var provider in GetProvidersWithSchemes().Data)
+                var dto = new ImportDTO()
                 {
-                    var log = new CommandResults();
-                    var dto = new ImportDTO()
+                    Provider = provider.name,
+                    RequestType = ImportExportRequestType.GetEmployeeListingAndPayData,
+                    AccessToken = authenticationResult.Data.AccessToken,
+                    DriveFolder = authenticationResult.Data.DriveFolder,
+                    DatasetID = authenticationResult.Data.DatasetID,
+                };
+                var importedData = DownloadImportData(dto, result.Validation);
+                if (result.Success() && importedData != null)
+                {
+                    var employees = GetEmployeesFromDownloadedData(importedData, ImportExportRequestType.GetEmployeeListingAndPayData);
+                    // Data counts as available only when at least one employee summary came back.
+                    // A download without employees still gives false.
+                    if (employees != null && employees.Any())
                     {
-                        Provider = provider.name,
-                        RequestType = ImportExportRequestType.GetEmployeeListingAndPayData,
-                        AccessToken = authenticationResult.Data.AccessToken,
-                        DriveFolder = authenticationResult.Data.DriveFolder,
-                        DatasetID = authenticationResult.Data.DatasetID,
-                    };
-                    var importedData = DownloadImportData(dto, log);
-                    if (log.Success() && importedData != null)
-                    {
-                        var employees = GetEmployeesFromDownloadedData(importedData, ImportExportRequestType.GetEmployeeListingAndPayData);
-                        // Data counts as available only when at least one employee summary came back.
-                        // A download without employees still gives false.
-                        if (employees != null && employees.Any())
-                        {
-                            result.Data = true;
-                            return result;
-                        }
+                        result.Data = true;
+                        return result;
                     }
                 }
             }
