@@ -68,7 +68,6 @@ namespace PensionProviderPlugin
             Map(r => r.NiNumber).Name(FieldNames.NiNumber);
             Map(r => r.PayPeriodStart).Name("Pay Period Start").DateConverter(DateFormat);
             Map(r => r.PayPeriodEnd).Name("Pay Period End").DateConverter(DateFormat);
-            Map(r => r.Period).Name("Tax Period");
             Map(r => r.PayFrequency).Name(FieldNames.PaymentFrequency);
             Map(r => r.PensionableEarnings).Name("Pensionable Earnings");
             Map(r => r.EmployerContribution).Name(FieldNames.EmployerContribution);

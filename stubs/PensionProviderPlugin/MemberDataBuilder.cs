@@ -9,7 +9,6 @@ using System.Linq;
 using Autoenrolment.DataProvision;
 using Autoenrolment.DataProvision.Interfaces;
 using SDK.DataProvision;
-using SDK.DataProvision.Interfaces;
 
 namespace PensionProviderPlugin
 {
@@ -22,28 +21,13 @@ namespace PensionProviderPlugin
         protected override string ProviderName => OtherPensionProvider.Name;
 
         /// <summary>
-        /// Each row's tax period (M1–M12 for monthly pay, W1–W53 for weekly, fortnightly and
-        /// four-weekly pay, from the start of its pay period), and its amounts: an enrolment
-        /// carries none, so the export log records its earnings and contributions as 0.
+        /// Each row's amounts: an enrolment carries none, so the export log records its earnings
+        /// and contributions as 0.
         /// </summary>
         protected override void BuildRows(IList<PensionDataRecord> rows)
         {
             foreach (var row in rows)
             {
-                switch (row.PayFrequency)
-                {
-                    case Frequency.Monthly:
-                    case Frequency.TaxMonthly:
-                        row.Period = "M" + DateCalculator.GetTaxMonth(row.PayPeriodStart);
-                        break;
-                    case Frequency.Weekly:
-                    case Frequency.TaxWeekly:
-                    case Frequency.Fortnightly:
-                    case Frequency.FourWeekly:
-                        row.Period = FilenameGenerator.Period(row.PayPeriodStart);
-                        break;
-                }
-
                 row.PensionableEarnings = row.PensionableEarnings ?? 0;
                 row.EmployerContribution = row.EmployerContribution ?? 0;
                 row.MemberContribution = row.MemberContribution ?? 0;

@@ -62,11 +62,9 @@ namespace PensionProviderPlugin
             RegisterDataBuilder(new MemberDataBuilder(), ExportType.PensionContributions);
         }
 
+        // No checks of its own: the export and import take the provider base's null validator.
         protected override void RegisterDataValidators()
         {
-            RegisterDataValidator(new MemberDataValidator(ExportType.PensionEnrolments), ImportType.None, ExportType.PensionEnrolments);
-            RegisterDataValidator(new MemberDataValidator(ExportType.PensionContributions), ImportType.None, ExportType.PensionContributions);
-            RegisterDataValidator(new OptOutDataValidator(), ImportType.PensionOptOuts, ExportType.None);
         }
 
         protected override void RegisterFileMaps()
