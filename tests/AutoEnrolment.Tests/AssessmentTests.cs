@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
@@ -15,13 +16,15 @@ namespace AutoEnrolment.Tests
     /// Auto-enrolment through the SDK as the payroll uses it: a user logs in to a company database
     /// (made from 138's model, with the company, its auto-enrolment settings and two employees
     /// written by the test) and the session hands out the auto-enrolment service of the loaded
-    /// element.
+    /// element, which loads the pension provider plug-in from the plugins folder beside it (the
+    /// stand-in, for schemes whose provider is "Other").
     /// </summary>
     [TestClass]
     public class AssessmentTests
     {
         private const int Ann = 1;
         private const int Bob = 2;
+        private const int Cat = 3;
 
         private CompanyDatabase _company;
         private Api _api;
@@ -44,7 +47,8 @@ namespace AutoEnrolment.Tests
                     RetireFemale = 65
                 });
                 context.SgtblAutoEnrolmentSettings.Add(new SgtblAutoEnrolmentSettings { Id = 1, TprstagingDate = new DateTime(2017, 4, 1), StagingDate = new DateTime(2017, 4, 1), DefaultPensionScheme = 1 });
-                context.SgtblPensionScheme.Add(new SgtblPensionScheme { PensionReference = 1, PensionDescription = "Workplace pension", QualifyingScheme = true, UseQualifyingEarnings = true, EmployeePercFixFlag = "P", EmployeePercFix = 5, EmployerPercFixFlag = "P", EmployerPercFix = 3 });
+                // The scheme's auto-enrolment provider is Other (0), with the employer's reference there.
+                context.SgtblPensionScheme.Add(new SgtblPensionScheme { PensionReference = 1, PensionDescription = "Workplace pension", QualifyingScheme = true, UseQualifyingEarnings = true, EmployeePercFixFlag = "P", EmployeePercFix = 5, EmployerPercFixFlag = "P", EmployerPercFix = 3, Aeprovider = 0, ProvidersRef = "EMP1" });
                 // The 2021/22 thresholds: earnings trigger £10,000 a year (£833 a month),
                 // qualifying earnings from £6,240 (£520 a month).
                 context.SgtblAutoEnrolmentBands.Add(new SgtblAutoEnrolmentBands
@@ -58,6 +62,7 @@ namespace AutoEnrolment.Tests
                 });
                 AddEmployee(context, Ann, "Ann", "Smith", 2500);
                 AddEmployee(context, Bob, "Bob", "Jones", 400);
+                AddEmployee(context, Cat, "Cat", "Brown", 1800);
             });
             _api = _company.Login();
         }
@@ -71,6 +76,7 @@ namespace AutoEnrolment.Tests
             context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
             {
                 Reference = reference,
+                PayrollId = "P" + reference,
                 Uuid = Guid.NewGuid().ToString("B"),
                 PaymentPeriod = "Monthly",
                 TaxCode = "1257L",
@@ -92,6 +98,8 @@ namespace AutoEnrolment.Tests
             _api?.Dispose();
             _company.Dispose();
         }
+
+        private static string Messages(IResult result) => string.Join("; ", result.Validation.Select(v => v.Description + " " + v.DebugInformation));
 
         private static EmployeeDTO Employee(IAppServiceAE service, int reference)
         {
@@ -146,6 +154,60 @@ namespace AutoEnrolment.Tests
             ann = Employee(service, Ann);
             Assert.AreEqual(AutoEnrolmentStatus.OptOut, ann.AEStatus);
             Assert.IsNull(ann.PensionScheme);
+        }
+
+        /// <summary>
+        /// The provider files: the enrolments of the two auto-enrolled jobholders are written for
+        /// the provider into the company's PAYDATA\PENSIONS folder, and the provider's opt-out file
+        /// for one of them, read back from a folder, opts her out.
+        /// </summary>
+        [TestMethod]
+        public void TheEnrolmentsAreWrittenForTheProviderAndItsOptOutFileOptsTheMemberOut()
+        {
+            // The payroll keeps the pension provider files here.
+            Directory.CreateDirectory(Path.Combine(_company.DataFolder, "PAYDATA", "PENSIONS"));
+            var service = AssessedCompany(_api);
+            var ann = Employee(service, Ann);
+            var cat = Employee(service, Cat);
+
+            var provider = service.ImportOperations.GetAllProviders(CommandOperation.Read).Data.Single();
+            Assert.AreEqual("Other", provider.Name);
+
+            var preview = service.ExportOperations.Preview(CommandOperation.Read, provider);
+            Assert.IsTrue(preview.Validation.Succeeded, Messages(preview));
+            var export = service.ExportOperations.Export(CommandOperation.Execute, provider, preview.Data);
+            Assert.IsTrue(export.Validation.Succeeded, Messages(export));
+
+            // One file, of the two enrolments (no pay has been processed, so no contributions).
+            var file = export.Data.Single().FilePath;
+            StringAssert.StartsWith(file, Path.Combine(_company.DataFolder, "PAYDATA", "PENSIONS"));
+            StringAssert.StartsWith(Path.GetFileName(file), "Member Enrolments_EMP1_");
+            var lines = File.ReadAllLines(file);
+            Assert.AreEqual(3, lines.Length, string.Join(Environment.NewLine, lines));
+            StringAssert.StartsWith(lines[0], "Providers Reference,Unique Employee Identifier,");
+            var rows = lines.Skip(1).Select(l => l.Split(',')).ToList();
+            CollectionAssert.AreEquivalent(new[] { "EMP1," + ann.PayrollId + ",Ann,Smith,AB123451C", "EMP1," + cat.PayrollId + ",Cat,Brown,AB123453C" },
+                rows.Select(r => string.Join(",", r[0], r[1], r[3], r[4], r[7])).ToArray());
+
+            // The provider's opt-out file for Ann, read from the folder it was saved to.
+            var folder = Path.Combine(_company.DataFolder, "FromProvider");
+            Directory.CreateDirectory(folder);
+            File.WriteAllLines(Path.Combine(folder, "OptOuts_EMP1.csv"), new[]
+            {
+                "Unique Employee Identifier,Employee Forename,Employee Surname,NI Number,Opt out notification date,Opt-Out Reference Number,Member contribution refund,Employer contribution refund",
+                ann.PayrollId + ",Ann,Smith,AB123451C,2021-05-01,OPT1,,"
+            });
+
+            var read = service.ImportOperations.PreviewFromFolder(CommandOperation.Read, provider, folder);
+            Assert.IsTrue(read.Validation.Succeeded, Messages(read));
+            Assert.AreEqual(Ann, read.Data.Single().Reference);
+            var import = service.ImportOperations.ImportFromFolder(CommandOperation.Execute, provider, read.Data, folder);
+            Assert.IsTrue(import.Validation.Succeeded, Messages(import));
+
+            ann = Employee(service, Ann);
+            Assert.AreEqual(AutoEnrolmentStatus.OptOut, ann.AEStatus);
+            Assert.IsNull(ann.PensionScheme);
+            Assert.AreEqual(AutoEnrolmentStatus.AutoEnrolled, Employee(service, Cat).AEStatus);
         }
     }
 }
