@@ -12,6 +12,7 @@ using QuaviTia.Payroll.UI.ExportDocuments.Interfaces;
 using QuaviTia.Payroll.UI.ExportDocuments.Model;
 using QuaviTia.Payroll.UI.ExportDocuments.SharedServices;
 using QuaviTia.Payroll.UI.ExportDocuments.Views;
+using QuaviTia.Payroll.UI.ExportDocuments.Views.Employees;
 using QuaviTia.Payroll.UI.ExportDocuments.Views.PrintSummary;
 using QuaviTia.Payroll.UI.ExportDocuments.Views.UploadHistoricalPayslips;
 using QuaviTia.Payroll.UI.SolviVan;
@@ -22,7 +23,8 @@ namespace QuaviTia.Payroll.UI.ExportDocuments
     /// <summary>
     /// Online documents module: the services its screens take, built for the company and payroll
     /// user of the export documents parameters the host passed, the steps of the historical
-    /// payslips upload, the upload warning and print summary dialogs, and the module's texts.
+    /// payslips upload, the manage users and manage employees screens, the upload warning, upload
+    /// error, P60 success and print summary dialogs, and the module's texts.
     /// </summary>
     public class ExportDocumentsModule : ISageModule
     {
@@ -58,7 +60,11 @@ namespace QuaviTia.Payroll.UI.ExportDocuments
             containerRegistry.RegisterForNavigation<UploadHistoricalPayslipsView>();
             containerRegistry.RegisterForNavigation<UploadHistoricalEmployeeSelectionView>();
             containerRegistry.RegisterForNavigation<UploadHistoricalEmployeeConfirmationView>();
+            containerRegistry.RegisterForNavigation<ManageAccessRightsView>();
+            containerRegistry.RegisterForNavigation<ManageEmployeesView>();
             containerRegistry.RegisterDialog<WarningOnUploadView>();
+            containerRegistry.RegisterDialog<ErrorOnUploadView>();
+            containerRegistry.RegisterDialog<SuccessfullyUploadedP60sView>();
             containerRegistry.RegisterDialog<PrintSummaryDialogView>();
 
             InitialiseResources(this.ResourceDictionaryPaths);

@@ -137,9 +137,9 @@ namespace PayrollUI.Tests
         /// <summary>
         /// The payroll program opens the upload of the current payslips with the employees to
         /// upload: the view the bridge names resolves, as do the views of its other export documents
-        /// calls, and each view's view model resolves from the screen's container; the upload view
-        /// model shows the employee's payslip and, on Upload, signs in and publishes it on the
-        /// portal, telling the user it succeeded.
+        /// calls and of the screens and dialogs those open, and each view's view model resolves from
+        /// the screen's container; the upload view model shows the employee's payslip and, on
+        /// Upload, signs in and publishes it on the portal, telling the user it succeeded.
         /// </summary>
         [TestMethod]
         public void TheUploadCurrentPayslipsScreenTheBridgeOpensPublishesThePayslipOnThePortal()
@@ -166,7 +166,9 @@ namespace PayrollUI.Tests
 
             try
             {
-                foreach (var viewName in new[] { "SettingsView", "UploadCurrentPayslipsView", "UploadP60sView", "UploadHistoricalPayslipsView" })
+                // The bridge's four screens, then the screens and dialogs they open by name.
+                foreach (var viewName in new[] { "SettingsView", "UploadCurrentPayslipsView", "UploadP60sView", "UploadHistoricalPayslipsView",
+                    "ManageAccessRightsView", "Employees.ManageEmployeesView", "ErrorOnUploadView", "SuccessfullyUploadedP60sView" })
                 {
                     var view = Type.GetType($"QuaviTia.Payroll.UI.ExportDocuments.Views.{viewName}, QuaviTia.Payroll.UI.ExportDocuments");
                     Assert.IsNotNull(view, viewName);
