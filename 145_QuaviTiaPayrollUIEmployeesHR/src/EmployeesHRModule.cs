@@ -74,6 +74,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR
             containerRegistry.RegisterDialog<WarningOnUploadView>();
             containerRegistry.RegisterDialog<SuccessfullyUploadedPayslipsView>();
             containerRegistry.RegisterDialog<SuccessfullyUploadedP60sView>();
+            containerRegistry.RegisterDialog<SuccessfullyUploadedHistoricalPayslipsView>();
 
             InitialiseResources(this.ResourceDictionaryPaths);
         }
