@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using ConnectedServices;
 using DryIoc;
@@ -13,6 +15,7 @@ using QuaviTia.Payroll.Employees.HR.Infrastructure.Interfaces;
 using QuaviTia.Payroll.Employees.HR.Presentation;
 using QuaviTia.Payroll.Persistence.Models;
 using QuaviTia.Payroll.UI.Employees.HR;
+using QuaviTia.Payroll.UI.Employees.HR.Model;
 using QuaviTia.Payroll.UI.Employees.HR.ViewModels;
 using QuaviTia.Payroll.UI.Module;
 
@@ -121,6 +124,47 @@ namespace PayrollUI.Tests
             Assert.AreEqual(0, viewModel.AbsencesCount);
             Assert.IsTrue(viewModel.ImportEmployeeUpdatesCommand.CanExecute());
             Assert.IsFalse(viewModel.ImportStartersCommand.CanExecute());
+        }
+
+        /// <summary>
+        /// The historical payslips upload's last step, opened from the employee selection with Ann
+        /// chosen: its view model, resolved from the screen's container, shows Ann's one payslip of
+        /// the period (a run before it is not counted) and lets the user upload.
+        /// </summary>
+        [TestMethod]
+        public void TheHistoricalPayslipsConfirmationShowsTheSelectedEmployeesPayslipsOfThePeriod()
+        {
+            _company.Change(context =>
+            {
+                context.SgtblEmployeeDocumentHosting.Add(new SgtblEmployeeDocumentHosting { Reference = 1, Upload = true, Login = "ann@example.com" });
+                context.SgtblUpdateStatus.Add(new SgtblUpdateStatus { Reference = 1, HistoryRef = "1", PeriodStart = new DateTime(2024, 3, 1), PeriodEnd = new DateTime(2024, 3, 31), ProcessDate = new DateTime(2024, 3, 31) });
+                context.SgtblUpdateStatus.Add(new SgtblUpdateStatus { Reference = 1, HistoryRef = "2", PeriodStart = new DateTime(2024, 4, 1), PeriodEnd = new DateTime(2024, 4, 30), ProcessDate = new DateTime(2024, 4, 30) });
+            });
+            var parameters = new ExportDocumentsUIParameters(new[] { 1 }, CompanyDatabase.Username + "_" + _company.CompanyUuid.ToString("D"), 2025,
+                new DateTime(2024, 4, 30), null,
+                new ApiParameters(CompanyDatabase.AccountNumber, _company.CompanyUuid.ToString("D"), _company.DatabaseFile, CompanyDatabase.Username,
+                    CompanyDatabase.Password, _company.WorkgroupFile, CompanyDatabase.SerialNumber));
+
+            var view = Type.GetType("QuaviTia.Payroll.UI.Employees.HR.Views.UploadHistoricalEmployeeConfirmationView, QuaviTia.Payroll.UI.Employees.HR");
+            var bootstrapper = new ScreenBootstrapper { View = view, Parameters = new QuaviTia.Payroll.UI.Module.Parameters { InArgs = parameters } };
+            bootstrapper.Run();
+            bootstrapper.LoadModule(new EmployeesHRModule());
+
+            var viewModel = (UploadHistoricalEmployeeConfirmationViewModel)bootstrapper.Container.Resolve(ScreenBootstrapper.ViewModelOf(view));
+            viewModel.OnNavigatedTo(new NavigationContext(null, new Uri(view.FullName, UriKind.Relative), new NavigationParameters
+            {
+                { "UIParameters", parameters },
+                { "DateFrom", new DateTime(2024, 4, 6) },
+                { "DateTo", new DateTime(2024, 4, 30) },
+                { "EmployeeReferences", new List<int> { 1 } }
+            }));
+            viewModel.NavigationTask.Wait();
+
+            var ann = viewModel.Summaries.Single();
+            Assert.AreEqual("Ann", ann.Forename);
+            Assert.AreEqual(1, ann.PayslipsCount);
+            Assert.AreEqual("ann@example.com", ann.EmailAddress);
+            Assert.IsTrue(viewModel.UploadCommand.CanExecute(null));
         }
     }
 }
