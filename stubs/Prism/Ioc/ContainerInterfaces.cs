@@ -62,6 +62,13 @@ namespace Prism.Ioc
         public static void RegisterDialog<TView>(this IContainerRegistry containerRegistry, string name = null) =>
             RegisterNamedView(containerRegistry, typeof(TView), name);
 
+        /// <summary>As <see cref="RegisterDialog{TView}"/>, with <typeparamref name="TViewModel"/> as the view's view model in place of the naming rule's.</summary>
+        public static void RegisterDialog<TView, TViewModel>(this IContainerRegistry containerRegistry, string name = null)
+        {
+            Prism.Mvvm.ViewModelConvention.ViewModels[typeof(TView)] = typeof(TViewModel);
+            RegisterNamedView(containerRegistry, typeof(TView), name);
+        }
+
         private static void RegisterNamedView(IContainerRegistry containerRegistry, Type viewType, string name)
         {
             name = string.IsNullOrEmpty(name) ? viewType.Name : name;
