@@ -67,8 +67,8 @@ namespace QuaviTia.Payroll.UI.Employees.HR
             containerRegistry.RegisterForNavigation<UploadHistoricalPayslipsView>();
             containerRegistry.RegisterForNavigation<UploadHistoricalEmployeeSelectionView>();
             containerRegistry.RegisterForNavigation<UploadHistoricalEmployeeConfirmationView>();
-            containerRegistry.RegisterDialog<AdditionalAbsencesFilterView>();
-            containerRegistry.RegisterDialog<ImportAbsenceResultsView>();
+            containerRegistry.RegisterDialog<AdditionalAbsencesFilterView, QuaviTia.Payroll.UI.Common.ViewModels.AdditionalAbsencesFilterViewModel<QuaviTia.Payroll.Employees.HR.Domain.EmployeeAbsenceStatus>>();
+            containerRegistry.RegisterDialog<ImportAbsenceResultsView, QuaviTia.Payroll.UI.Common.ViewModels.ImportAbsenceResultsViewModel>();
             containerRegistry.RegisterDialog<PrintSummaryDialogView>();
             containerRegistry.RegisterDialog<ErrorOnUploadView>();
             containerRegistry.RegisterDialog<WarningOnUploadView>();

@@ -37,8 +37,8 @@ namespace QuaviTia.Payroll.UI.Import
         {
             containerRegistry.RegisterForNavigation<ImportView>(ViewKeys.View_Landing_ImportView);
             containerRegistry.RegisterForNavigation<ImportAbsenceView>(ViewKeys.View_Landing_ImportAbsenceView);
-            containerRegistry.RegisterDialog<AdditionalAbsencesFilterView>();
-            containerRegistry.RegisterDialog<ImportAbsenceResultsView>();
+            containerRegistry.RegisterDialog<AdditionalAbsencesFilterView, QuaviTia.Payroll.UI.Common.ViewModels.AdditionalAbsencesFilterViewModel<QuaviTia.Payroll.Absence.Application.Types.EmployeeAbsenceStatus>>();
+            containerRegistry.RegisterDialog<ImportAbsenceResultsView, QuaviTia.Payroll.UI.Common.ViewModels.ImportAbsenceResultsViewModel>();
 
             InitialiseResources(this.ResourceDictionaryPaths);
         }
