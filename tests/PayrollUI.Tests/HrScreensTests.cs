@@ -10,10 +10,14 @@ using Newtonsoft.Json.Linq;
 using PayrollJrsWv.Tests;
 using Prism.Ioc;
 using Prism.Regions;
+using Prism.Services.Dialogs;
 using QuaviTia.Payroll.API;
+using QuaviTia.Payroll.Employees.HR.Domain;
 using QuaviTia.Payroll.Employees.HR.Infrastructure.Interfaces;
 using QuaviTia.Payroll.Employees.HR.Presentation;
 using QuaviTia.Payroll.Persistence.Models;
+using QuaviTia.Payroll.UI.Common.Enums;
+using QuaviTia.Payroll.UI.Common.ViewModels;
 using QuaviTia.Payroll.UI.Employees.HR;
 using QuaviTia.Payroll.UI.Employees.HR.Model;
 using QuaviTia.Payroll.UI.Employees.HR.ViewModels;
@@ -165,6 +169,35 @@ namespace PayrollUI.Tests
             Assert.AreEqual(1, ann.PayslipsCount);
             Assert.AreEqual("ann@example.com", ann.EmailAddress);
             Assert.IsTrue(viewModel.UploadCommand.CanExecute(null));
+        }
+
+        /// <summary>
+        /// The absence import's filter dialog, as the HR module registers it: its view model,
+        /// resolved from the screen's container, closes on OK with the ticked statuses of the HR
+        /// absences and the created dates, under the names the import screen reads them by.
+        /// </summary>
+        [TestMethod]
+        public void TheAbsenceFilterGivesTheImportScreenTheChosenStatusesAndDates()
+        {
+            var bootstrapper = new ScreenBootstrapper { View = Type.GetType("QuaviTia.Payroll.UI.Employees.HR.Views.ImportAbsenceView, QuaviTia.Payroll.UI.Employees.HR") };
+            bootstrapper.Run();
+            bootstrapper.LoadModule(new EmployeesHRModule());
+
+            var filter = bootstrapper.Container.Resolve<AdditionalAbsencesFilterViewModel<EmployeeAbsenceStatus>>();
+            IDialogResult result = null;
+            filter.RequestClose += r => result = r;
+            filter.OnDialogOpened(new DialogParameters { { "Parameters", new Params { Size = DialogSize.small380 } } });
+            filter.Submitted = true;
+            filter.Rejected = true;
+            filter.CreatedStartDate = new DateTime(2024, 4, 1);
+            filter.CreatedEndDate = new DateTime(2024, 4, 30);
+            filter.OkCommand.Execute(null);
+
+            Assert.AreEqual(ButtonResult.OK, result.Result);
+            Assert.IsTrue(result.Parameters.TryGetValue("AbsenceStatuses", out List<EmployeeAbsenceStatus> statuses));
+            CollectionAssert.AreEqual(new[] { EmployeeAbsenceStatus.SUBMITTED, EmployeeAbsenceStatus.REJECTED }, statuses);
+            Assert.AreEqual(new DateTime(2024, 4, 1), result.Parameters.GetValue<DateTime>("CreatedStartDate"));
+            Assert.AreEqual(new DateTime(2024, 4, 30), result.Parameters.GetValue<DateTime>("CreatedEndDate"));
         }
     }
 }
