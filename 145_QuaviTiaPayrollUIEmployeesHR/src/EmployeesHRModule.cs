@@ -69,7 +69,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR
             containerRegistry.RegisterForNavigation<UploadHistoricalEmployeeConfirmationView>();
             containerRegistry.RegisterDialog<AdditionalAbsencesFilterView, QuaviTia.Payroll.UI.Common.ViewModels.AdditionalAbsencesFilterViewModel<QuaviTia.Payroll.Employees.HR.Domain.EmployeeAbsenceStatus>>();
             containerRegistry.RegisterDialog<ImportAbsenceResultsView, QuaviTia.Payroll.UI.Common.ViewModels.ImportAbsenceResultsViewModel>();
-            containerRegistry.RegisterDialog<PrintSummaryDialogView>();
+            containerRegistry.RegisterDialog<PrintSummaryDialogView, QuaviTia.Payroll.UI.Common.ViewModels.PrintSummaryDialogViewModel>();
             containerRegistry.RegisterDialog<ErrorOnUploadView>();
             containerRegistry.RegisterDialog<WarningOnUploadView>();
             containerRegistry.RegisterDialog<SuccessfullyUploadedPayslipsView>();

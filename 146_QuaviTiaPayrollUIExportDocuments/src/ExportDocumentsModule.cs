@@ -65,7 +65,7 @@ namespace QuaviTia.Payroll.UI.ExportDocuments
             containerRegistry.RegisterDialog<WarningOnUploadView>();
             containerRegistry.RegisterDialog<ErrorOnUploadView>();
             containerRegistry.RegisterDialog<SuccessfullyUploadedP60sView>();
-            containerRegistry.RegisterDialog<PrintSummaryDialogView>();
+            containerRegistry.RegisterDialog<PrintSummaryDialogView, QuaviTia.Payroll.UI.Common.ViewModels.PrintSummaryDialogViewModel>();
 
             InitialiseResources(this.ResourceDictionaryPaths);
         }

@@ -10,7 +10,7 @@ using Prism.Mvvm;
 using Prism.Services.Dialogs;
 using QuaviTia.Payroll.UI.Common.Interfaces;
 
-namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels.PrintSummary
+namespace QuaviTia.Payroll.UI.Common.ViewModels
 {
     /// <summary>
     /// The print summary dialog: the summary passed under "Document", printed under the name passed
