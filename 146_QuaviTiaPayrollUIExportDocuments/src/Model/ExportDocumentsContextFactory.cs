@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text.Json;
+using QuaviTia.Payroll.UI.Employees.HR.Model;
 using QuaviTia.Payroll.UI.ExportDocuments.Interfaces;
 using QuaviTia.Payroll.UI.SolviVan;
 

@@ -9,6 +9,7 @@ using QuaviTia.Payroll.API;
 using QuaviTia.Payroll.ExportDocuments.Presentation;
 using QuaviTia.Payroll.UI.Common;
 using QuaviTia.Payroll.UI.Common.CustomControls;
+using QuaviTia.Payroll.UI.Employees.HR.SharedServices;
 using QuaviTia.Payroll.UI.ExportDocuments.Interfaces;
 using QuaviTia.Payroll.UI.ExportDocuments.SharedServices;
 using QuaviTia.Payroll.UI.ExportDocuments.Views;

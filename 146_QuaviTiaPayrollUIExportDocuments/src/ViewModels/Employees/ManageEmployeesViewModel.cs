@@ -11,6 +11,7 @@ using QuaviTia.Payroll.ExportDocuments.Presentation;
 using QuaviTia.Payroll.ExportDocuments.Presentation.Dto;
 using QuaviTia.Payroll.UI.Common;
 using QuaviTia.Payroll.UI.Common.ViewModels;
+using QuaviTia.Payroll.UI.Employees.HR.SharedServices;
 using QuaviTia.Payroll.UI.ExportDocuments.Interfaces;
 using QuaviTia.Payroll.UI.ExportDocuments.SharedServices;
 
