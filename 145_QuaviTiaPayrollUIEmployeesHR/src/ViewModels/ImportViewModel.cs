@@ -92,10 +92,16 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
             }
 
             navigationContext.Parameters.TryGetValue("mode", out string mode);
-            _processor = mode == "leavers" ? (IImportProcessor)new ImportLeaversProcessor() : new ImportStartersProcessor();
+            _processor = CreateProcessor(mode);
             RaisePropertyChanged(nameof(Title));
             RaisePropertyChanged(nameof(BannerText));
             NavigationTask = LoadEmployeesAsync();
+        }
+
+        /// <summary>The import processor of the navigation mode: leavers for "leavers", else starters.</summary>
+        protected virtual IImportProcessor CreateProcessor(string mode)
+        {
+            return mode == "leavers" ? (IImportProcessor)new ImportLeaversProcessor() : new ImportStartersProcessor();
         }
 
         /// <summary>Whether the grid shows the column with this header, as the import processor decides.</summary>

@@ -10,7 +10,7 @@ using QuaviTia.Payroll.Shared.Presentation;
 using QuaviTia.Payroll.UI.Common;
 using QuaviTia.Payroll.UI.Common.Interfaces;
 using QuaviTia.Payroll.UI.Common.Wrappers;
-using QuaviTia.Payroll.UI.Import.Helpers;
+using QuaviTia.Payroll.UI.Employees.HR.Helpers;
 using Telerik.Windows.Documents.Flow.Model;
 using Telerik.Windows.Documents.Flow.Model.Editing;
 

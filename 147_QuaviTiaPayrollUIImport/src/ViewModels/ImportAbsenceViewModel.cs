@@ -25,7 +25,7 @@ using QuaviTia.Payroll.UI.Common.Enums;
 using QuaviTia.Payroll.UI.Common.Interfaces;
 using QuaviTia.Payroll.UI.Common.Parameters;
 using QuaviTia.Payroll.UI.Common.ViewModels;
-using QuaviTia.Payroll.UI.Import.Events;
+using QuaviTia.Payroll.UI.Employees.HR.Events;
 using QuaviTia.Payroll.UI.Import.Interfaces;
 using QuaviTia.Payroll.UI.Import.Models;
 using QuaviTia.Payroll.UI.Import.Views;

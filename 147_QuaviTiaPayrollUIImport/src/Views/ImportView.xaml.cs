@@ -4,7 +4,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 using Prism.Events;
 using QuaviTia.Payroll.UI.Common.Wrappers;
-using QuaviTia.Payroll.UI.Import.Events;
+using QuaviTia.Payroll.UI.Employees.HR.Events;
 using QuaviTia.Payroll.UI.Import.ViewModels;
 using Telerik.Windows.Controls;
 
