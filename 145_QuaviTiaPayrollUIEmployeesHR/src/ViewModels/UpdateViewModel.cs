@@ -8,7 +8,9 @@ using Prism.Commands;
 using Prism.Events;
 using Prism.Regions;
 using QuaviTia.Payroll.API;
+using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Employees.HR.Presentation;
+using QuaviTia.Payroll.Shared.Presentation;
 using QuaviTia.Payroll.UI.Common.Parameters;
 using QuaviTia.Payroll.UI.Common.ViewModels;
 using QuaviTia.Payroll.UI.Employees.HR.Events;
@@ -114,12 +116,30 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
             }
         }
 
+        /// <summary>The updates the import cache holds, through the HR update employees controller.</summary>
+        protected virtual IResult<IList<CombinedEmployeeDto>> GetUpdates(IPayrollApi api)
+        {
+            return api.GetController<IUpdateEmployeesController>().Get();
+        }
+
+        /// <summary>Imports the updates into the payroll, through the HR update employees controller.</summary>
+        protected virtual Task<IResult<IList<int>>> ImportUpdatesAsync(IPayrollApi api, string authenticationToken, IList<PersonDto> updates)
+        {
+            return api.GetController<IUpdateEmployeesController>().ImportEmployeeUpdatesToPayrollAsync(authenticationToken, updates);
+        }
+
+        /// <summary>Rejects the updates, through the HR update employees controller.</summary>
+        protected virtual Task<IResult<IList<int>>> RejectUpdatesAsync(IPayrollApi api, string authenticationToken, IList<PersonDto> updates)
+        {
+            return api.GetController<IUpdateEmployeesController>().RejectEmployeeUpdatesToPayrollAsync(authenticationToken, updates);
+        }
+
         private async Task LoadUpdatesAsync()
         {
             await SafeInvokeAsync(() => IsBusy = true);
             try
             {
-                var result = await Task.Run(() => Api.GetController<IUpdateEmployeesController>().Get());
+                var result = await Task.Run(() => GetUpdates(Api));
                 var updates = result != null && result.Succeeded && result.Data != null
                     ? result.Data.Select(e => new UpdatedEmployeeWrapper(e)).ToList()
                     : new List<UpdatedEmployeeWrapper>();
@@ -141,7 +161,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
             try
             {
                 var updates = SelectedUpdates.Where(e => e.CanUpdate).Select(e => e.CacheEmployee).ToList();
-                var result = await Api.GetController<IUpdateEmployeesController>().ImportEmployeeUpdatesToPayrollAsync(UIParameters.AuthenticationToken, updates);
+                var result = await ImportUpdatesAsync(Api, UIParameters.AuthenticationToken, updates);
                 Results = result?.Data ?? new List<int>();
                 _eventAggregator.GetEvent<UpdateCompletedEvent>().Publish();
             }
@@ -159,7 +179,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
             try
             {
                 var updates = SelectedUpdates.Select(e => e.CacheEmployee).ToList();
-                var result = await Api.GetController<IUpdateEmployeesController>().RejectEmployeeUpdatesToPayrollAsync(UIParameters.AuthenticationToken, updates);
+                var result = await RejectUpdatesAsync(Api, UIParameters.AuthenticationToken, updates);
                 Results = result?.Data ?? new List<int>();
                 _eventAggregator.GetEvent<RejectDataCompletedEvent>().Publish();
             }

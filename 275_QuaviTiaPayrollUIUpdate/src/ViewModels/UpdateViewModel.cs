@@ -1,185 +1,39 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Security;
 using System.Threading.Tasks;
-using System.Windows;
-using Prism.Commands;
 using Prism.Events;
-using Prism.Regions;
 using QuaviTia.Payroll.API;
+using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Employees.Presentation;
-using QuaviTia.Payroll.UI.Common.Parameters;
-using QuaviTia.Payroll.UI.Common.ViewModels;
-using QuaviTia.Payroll.UI.Employees.HR.Events;
-using QuaviTia.Payroll.UI.Employees.HR.Wrappers;
-using Telerik.Windows.Data;
+using QuaviTia.Payroll.Shared.Presentation;
 
 namespace QuaviTia.Payroll.UI.Update.ViewModels
 {
     /// <summary>
-    /// The employee updates screen: the updates the import cache holds for the payroll's
-    /// employees (through the update employees controller); the selected ones that may be taken
-    /// (no error but warnings) are imported into the payroll, or rejected, and the screen is told
-    /// when that is done.
+    /// The employee updates screen: the HR updates screen's view model (the updates the import
+    /// cache holds for the payroll's employees; the selected ones that may be taken are imported
+    /// into the payroll, or rejected, and the screen is told when that is done) over the update
+    /// employees controller of the employees presentation in place of the HR one.
     /// </summary>
-    public class UpdateViewModel : CommonViewModel, INavigationAware
+    public class UpdateViewModel : Employees.HR.ViewModels.UpdateViewModel
     {
-        private readonly IEventAggregator _eventAggregator;
-        private IPayrollApi _api;
-        private bool _isBusy;
-        private int _selectedCount;
-
         public UpdateViewModel(IEventAggregator eventAggregator)
-        {
-            _eventAggregator = eventAggregator;
-            UpdateCommand = new DelegateCommand(async () => await UpdateAsync(), () => SelectedCount > 0);
-            RejectCommand = new DelegateCommand(async () => await RejectAsync(), () => SelectedCount > 0);
-            CloseCommand = new DelegateCommand<object>(o => CloseWindow(o as Window));
-        }
-
-        public DelegateCommand UpdateCommand { get; }
-
-        public DelegateCommand RejectCommand { get; }
-
-        public DelegateCommand<object> CloseCommand { get; }
-
-        public bool IsBusy
-        {
-            get => _isBusy;
-            private set => SetProperty(ref _isBusy, value);
-        }
-
-        public int SelectedCount
-        {
-            get => _selectedCount;
-            private set
-            {
-                if (SetProperty(ref _selectedCount, value))
-                {
-                    UpdateCommand.RaiseCanExecuteChanged();
-                    RejectCommand.RaiseCanExecuteChanged();
-                }
-            }
-        }
-
-        /// <summary>The references of the employees the last update or rejection took.</summary>
-        public IList<int> Results { get; private set; } = new List<int>();
-
-        internal IAuthenticatedUIParameters UIParameters { get; set; }
-
-        /// <summary>The load started by the last navigation to the screen.</summary>
-        public Task NavigationTask { get; private set; } = Task.CompletedTask;
-
-        public bool IsNavigationTarget(NavigationContext navigationContext) => true;
-
-        public void OnNavigatedFrom(NavigationContext navigationContext)
+            : base(eventAggregator)
         {
         }
 
-        public void OnNavigatedTo(NavigationContext navigationContext)
+        protected override IResult<IList<CombinedEmployeeDto>> GetUpdates(IPayrollApi api)
         {
-            if (navigationContext.Parameters.TryGetValue("params", out IAuthenticatedUIParameters parameters))
-            {
-                UIParameters = parameters;
-            }
-
-            NavigationTask = LoadUpdatesAsync();
+            return api.GetController<IUpdateEmployeesController>().Get();
         }
 
-        public void UpdateSelectionCount()
+        protected override Task<IResult<IList<int>>> ImportUpdatesAsync(IPayrollApi api, string authenticationToken, IList<PersonDto> updates)
         {
-            SelectedCount = SelectedUpdates.Count;
+            return api.GetController<IUpdateEmployeesController>().ImportEmployeeUpdatesToPayrollAsync(authenticationToken, updates);
         }
 
-        private IList<UpdatedEmployeeWrapper> SelectedUpdates =>
-            Qcv?.OfType<UpdatedEmployeeWrapper>().Where(e => e.IsSelected).ToList() ?? new List<UpdatedEmployeeWrapper>();
-
-        private IPayrollApi Api
+        protected override Task<IResult<IList<int>>> RejectUpdatesAsync(IPayrollApi api, string authenticationToken, IList<PersonDto> updates)
         {
-            get
-            {
-                if (_api == null && UIParameters != null)
-                {
-                    try
-                    {
-                        _api = PayrollApiBuilder.CreateBuilder().Configure(UIParameters.ApiParameters.Copy()).Build();
-                    }
-                    catch (SecurityException)
-                    {
-                    }
-                }
-
-                return _api;
-            }
-        }
-
-        private async Task LoadUpdatesAsync()
-        {
-            await SafeInvokeAsync(() => IsBusy = true);
-            try
-            {
-                var result = await Task.Run(() => Api.GetController<IUpdateEmployeesController>().Get());
-                var updates = result != null && result.Succeeded && result.Data != null
-                    ? result.Data.Select(e => new UpdatedEmployeeWrapper(e)).ToList()
-                    : new List<UpdatedEmployeeWrapper>();
-                await SafeInvokeAsync(() =>
-                {
-                    Qcv = new QueryableCollectionView(updates);
-                    UpdateSelectionCount();
-                });
-            }
-            finally
-            {
-                await SafeInvokeAsync(() => IsBusy = false);
-            }
-        }
-
-        private async Task UpdateAsync()
-        {
-            await SafeInvokeAsync(() => IsBusy = true);
-            try
-            {
-                var updates = SelectedUpdates.Where(e => e.CanUpdate).Select(e => e.CacheEmployee).ToList();
-                var result = await Api.GetController<IUpdateEmployeesController>().ImportEmployeeUpdatesToPayrollAsync(UIParameters.AuthenticationToken, updates);
-                Results = result?.Data ?? new List<int>();
-                _eventAggregator.GetEvent<UpdateCompletedEvent>().Publish();
-            }
-            finally
-            {
-                await SafeInvokeAsync(() => IsBusy = false);
-            }
-
-            await LoadUpdatesAsync();
-        }
-
-        private async Task RejectAsync()
-        {
-            await SafeInvokeAsync(() => IsBusy = true);
-            try
-            {
-                var updates = SelectedUpdates.Select(e => e.CacheEmployee).ToList();
-                var result = await Api.GetController<IUpdateEmployeesController>().RejectEmployeeUpdatesToPayrollAsync(UIParameters.AuthenticationToken, updates);
-                Results = result?.Data ?? new List<int>();
-                _eventAggregator.GetEvent<RejectDataCompletedEvent>().Publish();
-            }
-            finally
-            {
-                await SafeInvokeAsync(() => IsBusy = false);
-            }
-
-            await LoadUpdatesAsync();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                _api?.Dispose();
-                _api = null;
-            }
-
-            base.Dispose(disposing);
+            return api.GetController<IUpdateEmployeesController>().RejectEmployeeUpdatesToPayrollAsync(authenticationToken, updates);
         }
     }
 }
