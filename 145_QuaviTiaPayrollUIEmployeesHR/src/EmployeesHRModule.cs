@@ -8,6 +8,7 @@ using Prism.Ioc;
 using Sage.DesignSystem.Theme;
 using QuaviTia.Payroll.API;
 using QuaviTia.Payroll.UI.Common;
+using QuaviTia.Payroll.UI.Common.CustomControls;
 using QuaviTia.Payroll.UI.Common.Interfaces;
 using QuaviTia.Payroll.UI.Employees.HR.Helpers;
 using QuaviTia.Payroll.UI.Employees.HR.Interfaces;
@@ -54,6 +55,12 @@ namespace QuaviTia.Payroll.UI.Employees.HR
             container.RegisterDelegate<IExportDocumentsContext>(r => new ExportDocumentsContextFactory().GetContext(r.Resolve<IEmployeesHRUIParameters>().PayrollUserId), Reuse.Singleton);
             container.RegisterDelegate<ISolviVanHelper>(r => new SolviVanHelper(r.Resolve<IExportDocumentsContext>().SolviVanContext));
             container.Register<ILaunchUrlInBrowserHelper, LaunchUrlInBrowserHelper>();
+            container.RegisterDelegate<QuaviTia.Payroll.UI.Common.ViewModels.LaunchPortal>(r =>
+            {
+                var launchUrlHelper = r.Resolve<ILaunchUrlInBrowserHelper>();
+                var dialogService = r.Resolve<SageDialogService>();
+                return url => launchUrlHelper.LaunchUrlInBrowser(null, dialogService, url);
+            });
             container.Register<IPayslipPublishService, PayslipPublishService>(Reuse.Singleton);
 
             containerRegistry.RegisterForNavigation<ImportView>(ViewKeys.View_Landing_ImportView);
@@ -70,10 +77,10 @@ namespace QuaviTia.Payroll.UI.Employees.HR
             containerRegistry.RegisterDialog<AdditionalAbsencesFilterView, QuaviTia.Payroll.UI.Common.ViewModels.AdditionalAbsencesFilterViewModel<QuaviTia.Payroll.Employees.HR.Domain.EmployeeAbsenceStatus>>();
             containerRegistry.RegisterDialog<ImportAbsenceResultsView, QuaviTia.Payroll.UI.Common.ViewModels.ImportAbsenceResultsViewModel>();
             containerRegistry.RegisterDialog<PrintSummaryDialogView, QuaviTia.Payroll.UI.Common.ViewModels.PrintSummaryDialogViewModel>();
-            containerRegistry.RegisterDialog<ErrorOnUploadView>();
-            containerRegistry.RegisterDialog<WarningOnUploadView>();
+            containerRegistry.RegisterDialog<ErrorOnUploadView, QuaviTia.Payroll.UI.Common.ViewModels.ErrorOnUploadViewModel>();
+            containerRegistry.RegisterDialog<WarningOnUploadView, QuaviTia.Payroll.UI.Common.ViewModels.WarningOnUploadViewModel>();
             containerRegistry.RegisterDialog<SuccessfullyUploadedPayslipsView>();
-            containerRegistry.RegisterDialog<SuccessfullyUploadedP60sView>();
+            containerRegistry.RegisterDialog<SuccessfullyUploadedP60sView, QuaviTia.Payroll.UI.Common.ViewModels.SuccessfullyUploadedP60sViewModel>();
             containerRegistry.RegisterDialog<SuccessfullyUploadedHistoricalPayslipsView>();
 
             InitialiseResources(this.ResourceDictionaryPaths);

@@ -7,6 +7,7 @@ using Prism.DryIoc;
 using Prism.Ioc;
 using Sage.DesignSystem.Theme;
 using QuaviTia.Payroll.API;
+using QuaviTia.Payroll.UI.Common.CustomControls;
 using QuaviTia.Payroll.UI.Common.Interfaces;
 using QuaviTia.Payroll.UI.ExportDocuments.Interfaces;
 using QuaviTia.Payroll.UI.ExportDocuments.Model;
@@ -55,6 +56,12 @@ namespace QuaviTia.Payroll.UI.ExportDocuments
             container.RegisterDelegate<IExportDocumentsContext>(r => new ExportDocumentsContextFactory().GetContext(r.Resolve<IExportDocumentsUIParameters>().PayrollUserId), Reuse.Singleton);
             container.RegisterDelegate<ISolviVanHelper>(r => new SolviVanHelper(r.Resolve<IExportDocumentsContext>().SolviVanContext));
             container.Register<ILaunchUrlInBrowserHelper, LaunchUrlInBrowserHelper>();
+            container.RegisterDelegate<QuaviTia.Payroll.UI.Common.ViewModels.LaunchPortal>(r =>
+            {
+                var launchUrlHelper = r.Resolve<ILaunchUrlInBrowserHelper>();
+                var dialogService = r.Resolve<SageDialogService>();
+                return url => launchUrlHelper.LaunchUrlInBrowser(null, dialogService, url);
+            });
             container.Register<IPayslipPublishService, PayslipPublishService>();
 
             containerRegistry.RegisterForNavigation<UploadHistoricalPayslipsView>();
@@ -62,9 +69,9 @@ namespace QuaviTia.Payroll.UI.ExportDocuments
             containerRegistry.RegisterForNavigation<UploadHistoricalEmployeeConfirmationView>();
             containerRegistry.RegisterForNavigation<ManageAccessRightsView>();
             containerRegistry.RegisterForNavigation<ManageEmployeesView>();
-            containerRegistry.RegisterDialog<WarningOnUploadView>();
-            containerRegistry.RegisterDialog<ErrorOnUploadView>();
-            containerRegistry.RegisterDialog<SuccessfullyUploadedP60sView>();
+            containerRegistry.RegisterDialog<WarningOnUploadView, QuaviTia.Payroll.UI.Common.ViewModels.WarningOnUploadViewModel>();
+            containerRegistry.RegisterDialog<ErrorOnUploadView, QuaviTia.Payroll.UI.Common.ViewModels.ErrorOnUploadViewModel>();
+            containerRegistry.RegisterDialog<SuccessfullyUploadedP60sView, QuaviTia.Payroll.UI.Common.ViewModels.SuccessfullyUploadedP60sViewModel>();
             containerRegistry.RegisterDialog<PrintSummaryDialogView, QuaviTia.Payroll.UI.Common.ViewModels.PrintSummaryDialogViewModel>();
 
             InitialiseResources(this.ResourceDictionaryPaths);

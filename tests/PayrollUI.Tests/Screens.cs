@@ -8,16 +8,20 @@ namespace PayrollUI.Tests
 {
     /// <summary>
     /// What the screen tests share: 148's bootstrapper for one screen, run as the launcher runs it
-    /// but without its shell window (which needs WPF), the screens' naming rule, and a free port on
+    /// but without its shell window (which needs WPF), the view model of a view, and a free port on
     /// this machine for a stand-in service.
     /// </summary>
     internal sealed class ScreenBootstrapper : Bootstrapper
     {
         protected override DependencyObject CreateShell() => null;
 
-        /// <summary>The screens' naming rule: ...Views.XView has ...ViewModels.XViewModel.</summary>
+        /// <summary>
+        /// The view model Prism gives the view: the one its module registered for it, else the naming
+        /// rule's (...Views.XView has ...ViewModels.XViewModel).
+        /// </summary>
         public static Type ViewModelOf(Type view) =>
-            view.Assembly.GetType(view.FullName.Replace(".Views.", ".ViewModels.") + "Model", true);
+            (Type)Type.GetType("Prism.Mvvm.ViewModelConvention, Prism", true).GetMethod("FindViewModelType").Invoke(null, new object[] { view })
+            ?? throw new TypeLoadException(view.FullName);
 
         public static int FreePort()
         {

@@ -1,7 +1,6 @@
 using Prism.Services.Dialogs;
 using QuaviTia.Payroll.UI.Common;
-using QuaviTia.Payroll.UI.Common.CustomControls;
-using QuaviTia.Payroll.UI.Employees.HR.Interfaces;
+using QuaviTia.Payroll.UI.Common.ViewModels;
 
 namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
 {
@@ -10,8 +9,8 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
     /// </summary>
     public class SuccessfullyUploadedHistoricalPayslipsViewModel : UploadResultDialogViewModel
     {
-        public SuccessfullyUploadedHistoricalPayslipsViewModel(ILaunchUrlInBrowserHelper launchUrlHelper, SageDialogService dialogService)
-            : base(launchUrlHelper, dialogService)
+        public SuccessfullyUploadedHistoricalPayslipsViewModel(LaunchPortal launchPortal)
+            : base(launchPortal)
         {
         }
 

@@ -1,7 +1,6 @@
 using Prism.Services.Dialogs;
 using QuaviTia.Payroll.UI.Common;
-using QuaviTia.Payroll.UI.Common.CustomControls;
-using QuaviTia.Payroll.UI.Employees.HR.Interfaces;
+using QuaviTia.Payroll.UI.Common.ViewModels;
 
 namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
 {
@@ -11,17 +10,9 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
     /// </summary>
     public class SuccessfullyUploadedPayslipsViewModel : UploadResultDialogViewModel
     {
-        private string _mainText;
-
-        public SuccessfullyUploadedPayslipsViewModel(ILaunchUrlInBrowserHelper launchUrlHelper, SageDialogService dialogService)
-            : base(launchUrlHelper, dialogService)
+        public SuccessfullyUploadedPayslipsViewModel(LaunchPortal launchPortal)
+            : base(launchPortal)
         {
-        }
-
-        public string MainText
-        {
-            get => _mainText;
-            private set => SetProperty(ref _mainText, value);
         }
 
         public override void OnDialogOpened(IDialogParameters parameters)

@@ -1,9 +1,6 @@
 using Prism.Services.Dialogs;
-using QuaviTia.Payroll.UI.Common;
-using QuaviTia.Payroll.UI.Common.CustomControls;
-using QuaviTia.Payroll.UI.Employees.HR.Interfaces;
 
-namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
+namespace QuaviTia.Payroll.UI.Common.ViewModels
 {
     /// <summary>
     /// The dialog that an upload failed: the upload's failure text, from "UploadDocumentType", and
@@ -11,24 +8,9 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
     /// </summary>
     public class ErrorOnUploadViewModel : UploadResultDialogViewModel
     {
-        private string _mainText;
-        private string _message;
-
-        public ErrorOnUploadViewModel(ILaunchUrlInBrowserHelper launchUrlHelper, SageDialogService dialogService)
-            : base(launchUrlHelper, dialogService)
+        public ErrorOnUploadViewModel(LaunchPortal launchPortal)
+            : base(launchPortal)
         {
-        }
-
-        public string MainText
-        {
-            get => _mainText;
-            private set => SetProperty(ref _mainText, value);
-        }
-
-        public string Message
-        {
-            get => _message;
-            private set => SetProperty(ref _message, value);
         }
 
         public override void OnDialogOpened(IDialogParameters parameters)
