@@ -20,7 +20,11 @@ namespace QuaviTia.Payroll.UI.Common
         }
 
         /// <summary>True when the user confirmed.</summary>
-        public bool ShowConfirmationDialog(string title, string mainText, string subText)
+        public bool ShowConfirmationDialog(string title, string mainText, string subText) =>
+            ShowDialog(DialogType.Confirmation, DialogButtonType.Confirmation, title, mainText, subText);
+
+        /// <summary>Shows DialogView of the type and buttons given; true when closed with OK.</summary>
+        protected bool ShowDialog(DialogType type, DialogButtonType buttonType, string title, string mainText, string subText)
         {
             var confirmed = false;
             var parameters = new DialogParameters
@@ -28,8 +32,8 @@ namespace QuaviTia.Payroll.UI.Common
                 {
                     "Parameters", new Params
                     {
-                        Type = DialogType.Confirmation,
-                        ButtonType = DialogButtonType.Confirmation,
+                        Type = type,
+                        ButtonType = buttonType,
                         Size = DialogSize.Small,
                         Title = title,
                         MainText = mainText,
