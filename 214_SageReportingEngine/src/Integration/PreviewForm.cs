@@ -11,7 +11,7 @@ namespace Sage.Reporting.Engine.Integration
 	/// <summary>
 	/// Keeps what a report run renders as lines of text: a section's values side by side.
 	/// </summary>
-	internal class PreviewRenderer : IRenderer
+	public class PreviewRenderer : IRenderer
 	{
 		private readonly List<string> _lines = new List<string>();
 
@@ -33,7 +33,7 @@ namespace Sage.Reporting.Engine.Integration
 			}
 		}
 
-		public void EndReport()
+		public virtual void EndReport()
 		{
 		}
 

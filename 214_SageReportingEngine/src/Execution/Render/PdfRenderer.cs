@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using Sage.Reporting.Engine.Integration;
-using Sage.Reporting.Model;
 
 namespace Sage.Reporting.Engine.Execution.Render
 {
@@ -9,10 +7,8 @@ namespace Sage.Reporting.Engine.Execution.Render
 	/// Writes a report to a PDF file: a line of text for each rendered section that has values,
 	/// its values side by side, on as many pages as they take.
 	/// </summary>
-	public class PdfRenderer : IRenderer
+	public class PdfRenderer : PreviewRenderer
 	{
-		private readonly List<string> _lines = new List<string>();
-
 		public PdfRenderer(ExecutionEngine engine, string path)
 		{
 			if (engine == null)
@@ -33,22 +29,9 @@ namespace Sage.Reporting.Engine.Execution.Render
 
 		public string Path { get; private set; }
 
-		public void BeginReport()
+		public override void EndReport()
 		{
-			_lines.Clear();
-		}
-
-		public void RenderSection(ISection section, object[] values)
-		{
-			if (values.Length > 0)
-			{
-				_lines.Add(PreviewRenderer.Line(values));
-			}
-		}
-
-		public void EndReport()
-		{
-			PdfWriter.Write(Path, _lines);
+			PdfWriter.Write(Path, Lines);
 		}
 	}
 }

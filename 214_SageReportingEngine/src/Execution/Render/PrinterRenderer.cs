@@ -1,9 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using Sage.Reporting.Engine.Integration;
-using Sage.Reporting.Model;
 
 namespace Sage.Reporting.Engine.Execution.Render
 {
@@ -11,10 +9,8 @@ namespace Sage.Reporting.Engine.Execution.Render
 	/// Prints a report: a line of text for each rendered section that has values, its values side
 	/// by side, on as many pages as they take, on the named printer or the default one.
 	/// </summary>
-	public class PrinterRenderer : IRenderer
+	public class PrinterRenderer : PreviewRenderer
 	{
-		private readonly List<string> _lines = new List<string>();
-
 		/// <param name="printerName">The printer; the default printer where null or empty.</param>
 		public PrinterRenderer(ExecutionEngine engine, string printerName)
 		{
@@ -31,20 +27,7 @@ namespace Sage.Reporting.Engine.Execution.Render
 
 		public string PrinterName { get; private set; }
 
-		public void BeginReport()
-		{
-			_lines.Clear();
-		}
-
-		public void RenderSection(ISection section, object[] values)
-		{
-			if (values.Length > 0)
-			{
-				_lines.Add(PreviewRenderer.Line(values));
-			}
-		}
-
-		public void EndReport()
+		public override void EndReport()
 		{
 			using (PrintDocument document = new PrintDocument())
 			using (Font font = new Font(FontFamily.GenericMonospace, 9f))
@@ -61,12 +44,12 @@ namespace Sage.Reporting.Engine.Execution.Render
 					float height = font.GetHeight(e.Graphics);
 					float y = e.MarginBounds.Top;
 					// A page takes at least one line, so a page too small for a line still ends.
-					while (next < _lines.Count && (y == e.MarginBounds.Top || y + height <= e.MarginBounds.Bottom))
+					while (next < Lines.Count && (y == e.MarginBounds.Top || y + height <= e.MarginBounds.Bottom))
 					{
-						e.Graphics.DrawString(_lines[next++], font, Brushes.Black, e.MarginBounds.Left, y);
+						e.Graphics.DrawString(Lines[next++], font, Brushes.Black, e.MarginBounds.Left, y);
 						y += height;
 					}
-					e.HasMorePages = next < _lines.Count;
+					e.HasMorePages = next < Lines.Count;
 				};
 				document.Print();
 			}
