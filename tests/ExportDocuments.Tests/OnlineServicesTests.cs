@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using ExportDocuments.AppServices.Interfaces;
 using ExportDocuments.AppServices.Interfaces.Enums;
 using ImportTimesheets.AppServices.Interfaces;
@@ -12,6 +10,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Newtonsoft.Json.Linq;
 using QuaviTia.Payroll.Persistence.Models;
 using SDK.API.Interfaces;
+using TestSupport;
 using UI.Tests;
 
 namespace ExportDocuments.Tests
@@ -23,9 +22,7 @@ namespace ExportDocuments.Tests
     [TestClass]
     public class OnlineServicesTests
     {
-        private static string _desktop;
-        private static string _oldDesktop;
-        private static EssPortal.EssPortal _portal;
+        private static DesktopPortal _portal;
 
         private CompanyDatabase _company;
         private string _companyUuid;
@@ -35,35 +32,13 @@ namespace ExportDocuments.Tests
         [ClassInitialize]
         public static void StartPortal(TestContext context)
         {
-            var port = FreePort();
-            _portal = new EssPortal.EssPortal($"http://127.0.0.1:{port}/");
-            _portal.Start();
-
-            // The online services' addresses come from Payroll.json on the desktop; Mono takes
-            // the desktop from XDG_DESKTOP_DIR.
-            _desktop = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(_desktop);
-            _oldDesktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
-            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _desktop);
-            File.WriteAllText(Path.Combine(_desktop, "Payroll.json"),
-                $"{{ \"CloudID\": {{ \"Environment\": \"DEV\", \"ServiceUrl\": \"http://127.0.0.1:{port}/\", \"FilesAndFoldersUrl\": \"http://127.0.0.1:{port}/\" }} }}");
+            _portal = new DesktopPortal(filesAndFolders: true);
         }
 
         [ClassCleanup]
         public static void StopPortal()
         {
             _portal.Dispose();
-            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _oldDesktop);
-            Directory.Delete(_desktop, true);
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         [TestInitialize]
@@ -127,10 +102,10 @@ namespace ExportDocuments.Tests
                 var result = service.PayslipsServiceOperations.UploadCurrentPayslips(new UploadDTO { EmployeeReferences = new[] { 1, 2 }, Status = ExportDocumentPublishStatus.PUBLISHED });
 
                 Assert.IsTrue(result.Validation.Succeeded, Describe(result));
-                var employments = _portal.GetEmployments(companyId);
+                var employments = _portal.Portal.GetEmployments(companyId);
                 CollectionAssert.AreEquivalent(new[] { PortalId(_annUuid), PortalId(_bobUuid) }, employments.Select(e => (string)e["id"]).ToArray());
 
-                var payslips = _portal.GetPayslips(companyId).OrderBy(p => (string)p["surname"]).ToList();
+                var payslips = _portal.Portal.GetPayslips(companyId).OrderBy(p => (string)p["surname"]).ToList();
                 Assert.AreEqual(2, payslips.Count);
                 Assert.AreEqual("Quennell|" + PortalId(_annUuid) + "|2500.00|420.15|1800.35|PUBLISHED", Summary(payslips[0]));
                 Assert.AreEqual("Smith|" + PortalId(_bobUuid) + "|1800.00|210.40|1400.60|PUBLISHED", Summary(payslips[1]));
@@ -150,7 +125,7 @@ namespace ExportDocuments.Tests
                 Assert.IsTrue(again.Validation.Succeeded, Describe(again));
             }
 
-            var updated = _portal.GetPayslips(companyId).OrderBy(p => (string)p["surname"]).ToList();
+            var updated = _portal.Portal.GetPayslips(companyId).OrderBy(p => (string)p["surname"]).ToList();
             Assert.AreEqual(2, updated.Count);
             Assert.AreEqual("Quennell|" + PortalId(_annUuid) + "|2500.00|400.15|1820.35|PUBLISHED", Summary(updated[0]));
         }
@@ -169,8 +144,8 @@ namespace ExportDocuments.Tests
 
             var companyId = PortalId(_companyUuid);
             // Ann's approved timesheet for May, and one she has only submitted, which is not imported.
-            _portal.AddTimesheet(companyId, Timesheet(_annUuid, "APPROVED", new DateTime(2024, 5, 20), 30, 90));
-            _portal.AddTimesheet(companyId, Timesheet(_annUuid, "SUBMITTED", new DateTime(2024, 5, 21), 8, 0));
+            _portal.Portal.AddTimesheet(companyId, Timesheet(_annUuid, "APPROVED", new DateTime(2024, 5, 20), 30, 90));
+            _portal.Portal.AddTimesheet(companyId, Timesheet(_annUuid, "SUBMITTED", new DateTime(2024, 5, 21), 8, 0));
 
             using (var api = _company.Login())
             {

@@ -1,12 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Services.WebServices;
 using QuaviTia.Services.WebServices.Interfaces.Dto;
+using TestSupport;
 using EssResultType = QuaviTia.Services.WebServices.Interfaces.Enums.EssResultType;
 
 namespace PayrollApi.Tests
@@ -20,37 +19,18 @@ namespace PayrollApi.Tests
     {
         private const string Token = "Bearer test-token";
 
-        private static string _desktop;
-        private static string _oldDesktop;
-        private static EssPortal.EssPortal _portal;
+        private static DesktopPortal _portal;
 
         [ClassInitialize]
         public static void StartPortal(TestContext context)
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-
-            _portal = new EssPortal.EssPortal($"http://127.0.0.1:{port}/");
-            _portal.Start();
-
-            // The portal's address comes from Payroll.json on the desktop; Mono takes the desktop
-            // from XDG_DESKTOP_DIR.
-            _desktop = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(_desktop);
-            _oldDesktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
-            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _desktop);
-            File.WriteAllText(Path.Combine(_desktop, "Payroll.json"),
-                $"{{ \"CloudID\": {{ \"Environment\": \"DEV\", \"ServiceUrl\": \"http://127.0.0.1:{port}/\" }} }}");
+            _portal = new DesktopPortal();
         }
 
         [ClassCleanup]
         public static void StopPortal()
         {
             _portal.Dispose();
-            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _oldDesktop);
-            Directory.Delete(_desktop, true);
         }
 
         private static string RegisterCompany()
@@ -85,7 +65,7 @@ namespace PayrollApi.Tests
 
             Assert.IsTrue(inserted.Succeeded, string.Join("; ", inserted.Messages));
             Assert.AreEqual(EssResultType.Success, inserted.Data);
-            var employment = _portal.GetEmployments(companyId).Single();
+            var employment = _portal.Portal.GetEmployments(companyId).Single();
             Assert.AreEqual(person.Id.ToString("D"), (string)employment["id"]);
             Assert.AreEqual("Ann", (string)employment["firstname"]);
             Assert.AreEqual("7", (string)employment["reference"]);
@@ -100,7 +80,7 @@ namespace PayrollApi.Tests
             Assert.IsFalse(again.Succeeded);
             Assert.AreEqual(EssResultType.Conflict, again.Data);
             StringAssert.StartsWith(again.Messages.Single(), "Failed to upload employee to the Employee Self Service web portal -");
-            Assert.AreEqual(1, _portal.GetEmployments(companyId).Count);
+            Assert.AreEqual(1, _portal.Portal.GetEmployments(companyId).Count);
         }
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Newtonsoft.Json.Linq;
 using QuaviTia.Payroll.API;
@@ -12,6 +10,7 @@ using QuaviTia.Payroll.Persistence.Models;
 using QuaviTia.Payroll.Shared.Presentation;
 using QuaviTia.Services.WebServices;
 using QuaviTia.Services.WebServices.Interfaces.Dto;
+using TestSupport;
 
 namespace PayrollEmployees.Tests
 {
@@ -27,9 +26,7 @@ namespace PayrollEmployees.Tests
         private const string Password = "secret";
         private const string Token = "Bearer signed-in";
 
-        private static EssPortal.EssPortal _portal;
-        private static string _desktop;
-        private static string _oldDesktop;
+        private static DesktopPortal _portal;
 
         private string _folder;
         private string _databaseFile;
@@ -44,28 +41,13 @@ namespace PayrollEmployees.Tests
         [ClassInitialize]
         public static void StartPortal(TestContext context)
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-
-            _portal = new EssPortal.EssPortal($"http://127.0.0.1:{port}/");
-            _portal.Start();
-
-            _desktop = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(_desktop);
-            _oldDesktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
-            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _desktop);
-            File.WriteAllText(Path.Combine(_desktop, "Payroll.json"),
-                $"{{ \"CloudID\": {{ \"Environment\": \"DEV\", \"ServiceUrl\": \"http://127.0.0.1:{port}/\" }} }}");
+            _portal = new DesktopPortal();
         }
 
         [ClassCleanup]
         public static void StopPortal()
         {
             _portal.Dispose();
-            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _oldDesktop);
-            Directory.Delete(_desktop, true);
         }
 
         [TestInitialize]
@@ -157,7 +139,7 @@ namespace PayrollEmployees.Tests
         public void AStarterSubmittedOnThePortalIsListedAndItsRejectionSentBack()
         {
             var maryId = Guid.NewGuid();
-            _portal.AddStarter(_companyId, Starter(maryId));
+            _portal.Portal.AddStarter(_companyId, Starter(maryId));
 
             using (var api = OpenApi())
             {
@@ -185,7 +167,7 @@ namespace PayrollEmployees.Tests
                 Assert.IsTrue(rejected.Succeeded, string.Join("; ", rejected.Messages));
             }
 
-            var held = _portal.GetStarters(_companyId).Single();
+            var held = _portal.Portal.GetStarters(_companyId).Single();
             Assert.AreEqual("REJECTED", (string)held["starterStatus"]);
             Assert.AreEqual("Start date not agreed.", (string)held["rejectReason"]);
         }
@@ -198,7 +180,7 @@ namespace PayrollEmployees.Tests
         [TestMethod]
         public void AStarterImportedFromThePortalIsAddedToTheCompanyAndAcceptedThere()
         {
-            _portal.AddStarter(_companyId, Starter(Guid.NewGuid()));
+            _portal.Portal.AddStarter(_companyId, Starter(Guid.NewGuid()));
 
             PersonDto mary;
             using (var api = OpenApi())
@@ -234,7 +216,7 @@ namespace PayrollEmployees.Tests
                 Assert.AreEqual(mary.Id.ToString("D"), context.SgtblEmployeeDataTransferHistory.Single().EmployeeId);
             }
 
-            Assert.AreEqual("ACCEPTED", (string)_portal.GetStarters(_companyId).Single()["starterStatus"]);
+            Assert.AreEqual("ACCEPTED", (string)_portal.Portal.GetStarters(_companyId).Single()["starterStatus"]);
         }
 
         /// <summary>
@@ -249,13 +231,13 @@ namespace PayrollEmployees.Tests
             var registered = new EssCoreOperations().RegisterCompany(new EssCompanyDto { Id = Guid.Parse(_companyId), Name = "Harbour Lights Ltd", SuppressEmails = true }, Token);
             Assert.IsTrue(registered.Succeeded, string.Join("; ", registered.Messages));
             var updateId = Guid.NewGuid();
-            _portal.AddEmployeeUpdate(_companyId, new JObject
+            _portal.Portal.AddEmployeeUpdate(_companyId, new JObject
             {
                 ["id"] = updateId.ToString("D"), ["employmentId"] = _annId.ToString("D"), ["status"] = "ACCEPTED",
                 ["firstname"] = "Ann", ["surname"] = "Jones", ["addressLine1"] = "3 Quay Street", ["addressLine2"] = "Truro", ["postcode"] = "TR1 1AC",
                 ["maritalStatus"] = "Married", ["created"] = "2024-05-20T09:00:00Z", ["updated"] = "2024-05-21T09:00:00Z"
             });
-            _portal.AddEmployeeUpdate(_companyId, new JObject { ["id"] = Guid.NewGuid().ToString("D"), ["employmentId"] = _annId.ToString("D"), ["status"] = "SUBMITTED", ["firstname"] = "Ann", ["surname"] = "Smith" });
+            _portal.Portal.AddEmployeeUpdate(_companyId, new JObject { ["id"] = Guid.NewGuid().ToString("D"), ["employmentId"] = _annId.ToString("D"), ["status"] = "SUBMITTED", ["firstname"] = "Ann", ["surname"] = "Smith" });
 
             using (var api = OpenApi())
             {
@@ -284,7 +266,7 @@ namespace PayrollEmployees.Tests
                 Assert.AreEqual("TR1 1AC", personal.Postcode);
             }
 
-            var held = _portal.GetEmployeeUpdates(_companyId);
+            var held = _portal.Portal.GetEmployeeUpdates(_companyId);
             Assert.AreEqual("ACCEPTED", (string)held.Single(u => (string)u["id"] == updateId.ToString("D"))["status"]);
             Assert.AreEqual("SUBMITTED", (string)held.Single(u => (string)u["id"] != updateId.ToString("D"))["status"]);
         }
@@ -306,7 +288,7 @@ namespace PayrollEmployees.Tests
             }, _companyId, Token);
             Assert.IsTrue(uploaded.Succeeded, string.Join("; ", uploaded.Messages));
             var updateId = Guid.NewGuid();
-            _portal.AddEmployeeUpdate(_companyId, new JObject
+            _portal.Portal.AddEmployeeUpdate(_companyId, new JObject
             {
                 ["id"] = updateId.ToString("D"), ["employmentId"] = _annId.ToString("D"), ["status"] = "ACCEPTED", ["firstname"] = "Ann", ["surname"] = "Jones",
                 ["created"] = DateTime.UtcNow, ["updated"] = DateTime.UtcNow
@@ -329,8 +311,8 @@ namespace PayrollEmployees.Tests
                 Assert.AreEqual(0, updates.Get().Data.Count);
             }
 
-            Assert.AreEqual("Quennell", (string)_portal.GetEmployments(_companyId).Single()["surname"]);
-            Assert.AreEqual("REJECTED", (string)_portal.GetEmployeeUpdates(_companyId).Single()["status"]);
+            Assert.AreEqual("Quennell", (string)_portal.Portal.GetEmployments(_companyId).Single()["surname"]);
+            Assert.AreEqual("REJECTED", (string)_portal.Portal.GetEmployeeUpdates(_companyId).Single()["status"]);
         }
     }
 }

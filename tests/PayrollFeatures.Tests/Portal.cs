@@ -1,8 +1,5 @@
-using System;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using TestSupport;
 
 namespace PayrollFeatures.Tests
 {
@@ -13,40 +10,22 @@ namespace PayrollFeatures.Tests
     [TestClass]
     public static class Portal
     {
-        private static string _desktop;
-        private static string _oldDesktop;
+        private static DesktopPortal _portal;
 
-        public static EssPortal.EssPortal Instance { get; private set; }
+        public static EssPortal.EssPortal Instance => _portal.Portal;
 
-        public static string Url { get; private set; }
+        public static string Url => _portal.Url;
 
         [AssemblyInitialize]
         public static void Start(TestContext context)
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-
-            Url = $"http://127.0.0.1:{port}/";
-            Instance = new EssPortal.EssPortal(Url);
-            Instance.Start();
-
-            // Payroll.json on the desktop; Mono takes the desktop from XDG_DESKTOP_DIR.
-            _desktop = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(_desktop);
-            _oldDesktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
-            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _desktop);
-            File.WriteAllText(Path.Combine(_desktop, "Payroll.json"),
-                $"{{ \"CloudID\": {{ \"Environment\": \"DEV\", \"ServiceUrl\": \"{Url}\" }} }}");
+            _portal = new DesktopPortal();
         }
 
         [AssemblyCleanup]
         public static void Stop()
         {
-            Instance.Dispose();
-            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _oldDesktop);
-            Directory.Delete(_desktop, true);
+            _portal.Dispose();
         }
     }
 }

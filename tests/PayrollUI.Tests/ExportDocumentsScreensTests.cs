@@ -21,6 +21,7 @@ using QuaviTia.Payroll.UI.ExportDocuments;
 using QuaviTia.Payroll.UI.ExportDocuments.Model;
 using QuaviTia.Payroll.UI.ExportDocuments.ViewModels;
 using QuaviTia.Payroll.UI.Module;
+using TestSupport;
 
 namespace PayrollUI.Tests
 {
@@ -35,10 +36,7 @@ namespace PayrollUI.Tests
     {
         private const int Employee = 1;
 
-        private static EssPortal.EssPortal _portal;
-        private static string _portalUrl;
-        private static string _desktop;
-        private static string _oldDesktop;
+        private static DesktopPortal _portal;
 
         private CompanyDatabase _company;
 
@@ -49,25 +47,13 @@ namespace PayrollUI.Tests
         [AssemblyInitialize]
         public static void StartPortal(TestContext context)
         {
-            _portalUrl = $"http://127.0.0.1:{ScreenBootstrapper.FreePort()}/";
-            _portal = new EssPortal.EssPortal(_portalUrl);
-            _portal.Start();
-
-            // Payroll.json on the desktop; Mono takes the desktop from XDG_DESKTOP_DIR.
-            _desktop = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(_desktop);
-            _oldDesktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
-            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _desktop);
-            File.WriteAllText(Path.Combine(_desktop, "Payroll.json"),
-                $"{{ \"CloudID\": {{ \"Environment\": \"DEV\", \"ServiceUrl\": \"{_portalUrl}\" }} }}");
+            _portal = new DesktopPortal();
         }
 
         [AssemblyCleanup]
         public static void StopPortal()
         {
             _portal.Dispose();
-            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", _oldDesktop);
-            Directory.Delete(_desktop, true);
         }
 
         [TestInitialize]
@@ -146,7 +132,7 @@ namespace PayrollUI.Tests
         {
             var employeeUuid = AddEmployeeWithPayslip();
             // The company as its registration for online documents left it on the portal.
-            new CoreApi(_portalUrl).CoreCompaniesPost(new CreateCompanyRequest(name: "Harbour Lights Ltd", serverReference: CompanyId), "Bearer registration");
+            new CoreApi(_portal.Url).CoreCompaniesPost(new CreateCompanyRequest(name: "Harbour Lights Ltd", serverReference: CompanyId), "Bearer registration");
 
             IUIParameters hostParameters = new ExportDocumentsUIParameters(new[] { Employee }, CompanyDatabase.Username, 2025, new DateTime(2024, 5, 31),
                 new ApiParameters(CompanyDatabase.AccountNumber, CompanyId, _company.DatabaseFile, CompanyDatabase.Username, CompanyDatabase.Password,
@@ -189,12 +175,12 @@ namespace PayrollUI.Tests
                 var shown = dialogs.Shown.Select(d => $"{d.Name}:{d.Parameters.GetValue<IDialogParams>("Parameters")?.Type}").ToList();
                 CollectionAssert.AreEqual(new[] { $"DialogView:{DialogType.Success}" }, shown,
                     string.Join("; ", dialogs.Shown.Select(d => d.Parameters.GetValue<IDialogParams>("Parameters")?.SubText ?? d.Parameters.GetValue<string>("Message"))));
-                var payslip = _portal.GetPayslips(CompanyId).Single();
+                var payslip = _portal.Portal.GetPayslips(CompanyId).Single();
                 Assert.AreEqual(employeeUuid.ToString("D"), ((string)payslip["employmentId"]).ToLowerInvariant());
                 Assert.AreEqual("PUBLISHED", (string)payslip["status"]);
                 Assert.AreEqual(2500m, (decimal)payslip["totalGross"]);
-                Assert.AreEqual(employeeUuid.ToString("D"), (string)_portal.GetEmployments(CompanyId).Single()["id"]);
-                Assert.AreEqual("Quennell", (string)_portal.GetEmployments(CompanyId).Single()["surname"]);
+                Assert.AreEqual(employeeUuid.ToString("D"), (string)_portal.Portal.GetEmployments(CompanyId).Single()["id"]);
+                Assert.AreEqual("Quennell", (string)_portal.Portal.GetEmployments(CompanyId).Single()["surname"]);
             }
             finally
             {
