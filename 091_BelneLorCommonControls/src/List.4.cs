@@ -310,6 +310,24 @@ namespace BelneLor.Common.Controls
 		}
 
 		// Summary:
+		//  Selects the clicked row; Shift extends from the row first clicked while keys are held
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			ListHitTest hitTest = new ListHitTest(e.X, e.Y);
+			if (e.Button == MouseButtons.Left && HitTest(ref hitTest))
+			{
+				EnsureFocused();
+				bool extend = AllowMultiSelectInternal != MultiSelect.None && (Control.ModifierKeys & Keys.Shift) != 0;
+				if (!extend || _iFirstSelectedItemInMouseKeyDown == -1)
+				{
+					_iFirstSelectedItemInMouseKeyDown = extend && FocusedItem != null ? FocusedItem.Index : hitTest.item;
+				}
+				SelectItem(_iFirstSelectedItemInMouseKeyDown, hitTest.item, hitTest.subItem, SelectItemFlags.EnsureVisible);
+			}
+			base.OnMouseDown(e);
+		}
+
+		// Summary:
 		//  Hit test, returns true if hit
 		public bool HitTest(ref ListHitTest hitTest)
 		{
