@@ -438,10 +438,14 @@ namespace BelneLor.Common.Controls
 		#region Selection, focus and search
 
 		/// <summary>
-		/// Adds the item to the selection; ListItem.Selected calls it, as deselecting removes it.
+		/// Adds the item to the selection, or in a single-select list makes it the selection;
+		/// ListItem.Selected calls it, as deselecting removes it.
 		/// </summary>
 		internal void SelectItem(ListItem item)
 		{
+			if (AllowMultiSelectInternal == MultiSelect.None)
+				foreach (ListItem other in (ListSelectedItemCollection)SelectedItems.Clone())
+					other.Selected = false;
 			SelectedItems.Add(item);
 		}
 

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using BelneLor.Common.Collections;
 using BelneLor.Common.Controls;
@@ -65,7 +67,7 @@ namespace Platform.Tests
         }
 
         [TestMethod]
-        public void ASelectedRowIsReadBackAndADescendingSortUnderTheHeaderReversesTheRows()
+        public void AClickedRowIsSelectedASelectedRowReplacesItAndADescendingSortUnderTheHeaderReversesTheRows()
         {
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
             using (var form = new Form())
@@ -78,6 +80,11 @@ namespace Platform.Tests
                 list.DataSource = employees;
                 form.Show();
 
+                // A mouse-down on the first row selects it; the list selects one row at a time.
+                Rectangle row = list.GetItemRect(0);
+                var down = Message.Create(list.Handle, 0x0201 /* WM_LBUTTONDOWN */, (IntPtr)1, (IntPtr)(((row.Top + row.Height / 2) << 16) | (row.Left + 5)));
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { down });
+                CollectionAssert.AreEqual(new[] { list.Items[0] }, list.SelectedItems);
                 list.Items[1].Selected = true;
                 CollectionAssert.AreEqual(new[] { list.Items[1] }, list.SelectedItems);
 
