@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows;
 using ESSClient.Api;
 using ESSClient.Model;
@@ -20,6 +21,7 @@ using QuaviTia.Payroll.UI.Common.Interfaces;
 using QuaviTia.Payroll.UI.ExportDocuments;
 using QuaviTia.Payroll.UI.ExportDocuments.Model;
 using QuaviTia.Payroll.UI.ExportDocuments.ViewModels;
+using QuaviTia.Payroll.UI.ExportDocuments.ViewModels.Employees;
 using QuaviTia.Payroll.UI.Module;
 using TestSupport;
 
@@ -134,18 +136,8 @@ namespace PayrollUI.Tests
             // The company as its registration for online documents left it on the portal.
             new CoreApi(_portal.Url).CoreCompaniesPost(new CreateCompanyRequest(name: "Harbour Lights Ltd", serverReference: CompanyId), "Bearer registration");
 
-            IUIParameters hostParameters = new ExportDocumentsUIParameters(new[] { Employee }, CompanyDatabase.Username, 2025, new DateTime(2024, 5, 31),
-                new ApiParameters(CompanyDatabase.AccountNumber, CompanyId, _company.DatabaseFile, CompanyDatabase.Username, CompanyDatabase.Password,
-                    _company.WorkgroupFile, CompanyDatabase.SerialNumber));
-
-            // As PayrollApiModule.LaunchModule and the launcher do: a copy of the host's
-            // parameters to the bootstrapper, then the first module of the view's assembly.
-            // Merging the module's texts into the WPF application fails here (there is none), and
-            // the bootstrapper passes over that.
             var viewType = Type.GetType("QuaviTia.Payroll.UI.ExportDocuments.Views.UploadCurrentPayslipsView, QuaviTia.Payroll.UI.ExportDocuments");
-            var bootstrapper = new ScreenBootstrapper { View = viewType, Parameters = new Parameters { InArgs = hostParameters.CreateCopy() } };
-            bootstrapper.Run();
-            bootstrapper.LoadModule(new ExportDocumentsModule());
+            var bootstrapper = Launch(viewType);
             var container = (IContainerExtension)bootstrapper.Container;
             var dialogs = new AnsweringDialogService(container);
             container.RegisterInstance(typeof(SageDialogService), dialogs);
@@ -186,6 +178,50 @@ namespace PayrollUI.Tests
             {
                 ((DryIocContainerExtension)container).Instance.Dispose();
             }
+        }
+
+        /// <summary>
+        /// The manage employees screen that the export documents screens open: its view model,
+        /// resolved from the screen's container, lists the company's employees, a director among
+        /// them, as the export documents controller reads them from the company database.
+        /// </summary>
+        [TestMethod]
+        public void TheManageEmployeesScreenListsTheCompanysEmployees()
+        {
+            AddEmployeeWithPayslip();
+            _company.Change(context => context.SgtblEmployeePersonal.Single().DirectorStatus = 1);
+            var viewType = Type.GetType("QuaviTia.Payroll.UI.ExportDocuments.Views.Employees.ManageEmployeesView, QuaviTia.Payroll.UI.ExportDocuments");
+            var container = (DryIocContainerExtension)Launch(viewType).Container;
+            try
+            {
+                var viewModel = (ManageEmployeesViewModel)container.Resolve(ScreenBootstrapper.ViewModelOf(viewType));
+                viewModel.OnNavigatedTo(new NavigationContext(null, new Uri(viewType.FullName, UriKind.Relative), new NavigationParameters()));
+                Assert.IsTrue(SpinWait.SpinUntil(() => viewModel.Employees != null, TimeSpan.FromMinutes(1)));
+
+                Assert.AreEqual("1|Ann Quennell|ann@example.com|True",
+                    string.Join(",", viewModel.Employees.Select(e => $"{e.Reference}|{e.Forename} {e.Surname}|{e.EmailAddress}|{e.RegisteredForOnlineDocuments}")));
+            }
+            finally
+            {
+                container.Instance.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// As PayrollApiModule.LaunchModule and the launcher do: a copy of the host's parameters
+        /// (the employee, over the company database) to the bootstrapper of the view, then the first
+        /// module of the view's assembly. Merging the module's texts into the WPF application fails
+        /// here (there is none), and the bootstrapper passes over that.
+        /// </summary>
+        private ScreenBootstrapper Launch(Type viewType)
+        {
+            IUIParameters hostParameters = new ExportDocumentsUIParameters(new[] { Employee }, CompanyDatabase.Username, 2025, new DateTime(2024, 5, 31),
+                new ApiParameters(CompanyDatabase.AccountNumber, CompanyId, _company.DatabaseFile, CompanyDatabase.Username, CompanyDatabase.Password,
+                    _company.WorkgroupFile, CompanyDatabase.SerialNumber));
+            var bootstrapper = new ScreenBootstrapper { View = viewType, Parameters = new Parameters { InArgs = hostParameters.CreateCopy() } };
+            bootstrapper.Run();
+            bootstrapper.LoadModule(new ExportDocumentsModule());
+            return bootstrapper;
         }
 
         /// <summary>The dialogs the screens show, recorded by name and answered with OK; no window opens.</summary>

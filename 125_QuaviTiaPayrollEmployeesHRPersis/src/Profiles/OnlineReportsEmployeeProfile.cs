@@ -77,7 +77,7 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Profiles
         /// Maps the nullable stored director status to a flag. Only the codes 1 and 2 count as
         /// director; null and any other value give false.
         /// </summary>
-        private bool IsDirector(short? value)
+        private static bool IsDirector(short? value)
         {
             if (value == null)
             {

@@ -65,7 +65,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Profiles
 		/// Treats director status values 1 and 2 as a director; null and every other value map to
 		/// false.
 		/// </summary>
-		private bool IsDirector(short? value)
+		private static bool IsDirector(short? value)
 		{
 			if (!value.HasValue) return false;
 			else if (value.HasValue && (value.Value == 1 || value.Value == 2)) return true;
