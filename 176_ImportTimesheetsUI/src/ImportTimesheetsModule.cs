@@ -131,13 +131,14 @@ namespace ImportTimesheets.UI
                 return new List<String>
                 {
                     "pack://application:,,,/QuaviTia.ZALVADOR.Modules.ImportTimesheets.UI;component/Resources/Resources.xaml",
+                    "pack://application:,,,/QuaviTia.ZALVADOR.Modules.ImportTimesheets.UI;component/Resources/GeneralStrings.xaml",
                     "pack://application:,,,/QuaviTia.ZALVADOR.Modules.Common.UI;component/ResourceDictionaries/CommonResources.xaml",
                 };
             }
         }
 
         /// <summary>
-        /// Parameterless override that merges the same two dictionaries as ResourceDictionaryPaths.
+        /// Parameterless override that merges the same dictionaries as ResourceDictionaryPaths.
         /// </summary>
         protected override void InitialiseResources()
         {
