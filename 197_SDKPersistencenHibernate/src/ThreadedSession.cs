@@ -57,7 +57,7 @@ namespace SDK.Persistence.nHibernate
 
         public ITransactionWrapper Transaction
         {
-            get { return new TransactionWrapper(Session.GetCurrentTransaction()); }
+            get { var transaction = Session.GetCurrentTransaction(); return transaction == null ? null : new TransactionWrapper(transaction); }
         }
 
         public bool IsOpen
