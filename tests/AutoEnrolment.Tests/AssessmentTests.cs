@@ -104,7 +104,7 @@ namespace AutoEnrolment.Tests
         private static EmployeeDTO Employee(IAppServiceAE service, int reference)
         {
             var employees = service.EmployeeOperations.GetEmployees(reference);
-            Assert.IsTrue(employees.Validation.Succeeded, string.Join("; ", employees.Validation.Select(v => v.Description)));
+            Assert.IsTrue(employees.Validation.Succeeded, string.Join("; ", employees.Validation.Select(v => v.Description + " " + v.DebugInformation)));
             return employees.Data.Single();
         }
 
@@ -154,6 +154,22 @@ namespace AutoEnrolment.Tests
             ann = Employee(service, Ann);
             Assert.AreEqual(AutoEnrolmentStatus.OptOut, ann.AEStatus);
             Assert.IsNull(ann.PensionScheme);
+        }
+
+        /// <summary>
+        /// A new employee, with no pay values rows yet, is listed all the same.
+        /// </summary>
+        [TestMethod]
+        public void AnEmployeeWithNoPayValuesIsListed()
+        {
+            using (var context = _company.Open())
+            {
+                context.SgtblEmployeePayValues.Remove(context.SgtblEmployeePayValues.Single(p => p.Reference == Cat));
+                context.SgtblEmployeePayValues2.Remove(context.SgtblEmployeePayValues2.Single(p => p.Reference == Cat));
+                context.SaveChanges();
+            }
+
+            Assert.AreEqual("Brown", Employee(_api.Get<IAppServiceAE>(), Cat).Surname);
         }
 
         /// <summary>

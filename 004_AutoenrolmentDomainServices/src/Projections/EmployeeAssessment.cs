@@ -311,7 +311,7 @@ namespace Autoenrolment.DomainServices.Projections
                 //this is a new employee
                 if (_employeeAEPay == null)
                 {
-                    _employeeAEPay = new EmployeeAEPay(State);
+                    _employeeAEPay = new EmployeeAEPay(State) { Parent = new SDK.DomainServices.EmployeeIdentifier() };
                     // Both the new record's own identifier and its parent employee identifier take
                     // this assessment's reference, so the record links back to the same employee.
                     _employeeAEPay.TypedUID.Reference = _uid.Reference;
