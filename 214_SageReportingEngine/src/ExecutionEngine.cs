@@ -136,7 +136,8 @@ namespace Sage.Reporting.Engine
 
 		/// <summary>
 		/// The rows of the report's data object: the given fields, sorted by the group expressions,
-		/// with the report's criteria applied by the data provider's criteria processor, or by the
+		/// with the report's criteria applied by the data provider's criteria processor (once the
+		/// provider has been asked for its schema with the report's query attributes), or by the
 		/// engine (see <see cref="CriteriaFilter"/>) where the provider has none; null where the
 		/// report reads no data.
 		/// </summary>
@@ -177,9 +178,14 @@ namespace Sage.Reporting.Engine
 					query.Filter = new Filter(ExpressionLibrary.Parse(filter));
 				}
 			}
-			else if (!processor.ApplyCriteriaToQuery(Report, query))
+			else
 			{
-				return null;
+				// Such a provider sets up the run (user, report type) as it gives its schema.
+				provider.GetSchema(Report.QueryAttributes);
+				if (!processor.ApplyCriteriaToQuery(Report, query))
+				{
+					return null;
+				}
 			}
 
 			return query.Run(environment);

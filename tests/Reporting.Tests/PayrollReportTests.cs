@@ -18,11 +18,64 @@ namespace Reporting.Tests
     /// <summary>
     /// A payroll business report's query, shaped by the payroll data provider (102) for its report
     /// type and user, run through the SQLite data provider on data the test writes; and a report
-    /// file exported to PDF by the payroll's reporting host.
+    /// file exported to PDF by the payroll's reporting host, over the SQLite provider and, on its
+    /// first run, over the host's own payroll data source.
     /// </summary>
     [TestClass]
     public class PayrollReportTests
     {
+        /// <summary>
+        /// A company database in the folder, written by the statements.
+        /// </summary>
+        private static string WriteDatabase(string folder, string sql)
+        {
+            string database = Path.Combine(folder, "company.db");
+            SQLitePCL.Batteries_V2.Init();
+            using (var connection = new SqliteConnection("Data Source=" + database))
+            {
+                connection.Open();
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = sql;
+                    command.ExecuteNonQuery();
+                }
+            }
+            return database;
+        }
+
+        /// <summary>
+        /// Cars of users 7 and 8, whose clearances differ, and the system table the payroll's Jet
+        /// schema lists a company database's tables from.
+        /// </summary>
+        private static string WriteCars(string folder)
+        {
+            return WriteDatabase(folder,
+                "CREATE TABLE MSysObjects (Name TEXT, Type INTEGER);" +
+                "CREATE TABLE view_employees_carbenefits (Reference INTEGER, Registration TEXT, UserID INTEGER, Sensitivity INTEGER);" +
+                "CREATE TABLE view_useraccess (UserID INTEGER, SecurityClearance INTEGER, AccessLower INTEGER);" +
+                "INSERT INTO view_employees_carbenefits VALUES (1, 'A1', 7, 0), (2, 'B2', 7, 2), (3, 'C3', 7, 3), (4, 'D4', 7, 1), (5, 'E5', 8, 0);" +
+                "INSERT INTO view_useraccess VALUES (7, 2, 1), (8, 9, 1);");
+        }
+
+        /// <summary>
+        /// Saves the report, with a detail line of the expressions, in the folder and has the
+        /// payroll's reporting host export it to PDF for the database and user; the PDF's text.
+        /// </summary>
+        private static string ExportToPdf(string folder, Sage.Reporting.Engine.Model.Report report, string database, long user, params string[] expressions)
+        {
+            var page = new Page();
+            report.Pages.Add(page);
+            var detail = new DetailSection();
+            page.Sections.Add(detail);
+            foreach (string expression in expressions)
+                detail.Elements.Add(new Variable { Expression = expression });
+            string reportPath = Path.Combine(folder, report.Name + ".report"), pdf = Path.Combine(folder, report.Name + ".pdf");
+            ReportFile.SaveToFile(report, reportPath);
+
+            Assert.IsTrue(new PayrollReportingHost().ExportReport(PayrollReportingHost.ReportExportType.PDF, reportPath, pdf, false, database, user, false, System.DateTime.Today, System.DateTime.MinValue));
+            return ReportExecutionTests.PdfText(pdf);
+        }
+
         [TestMethod]
         public void CarsAndFuelReportShowsOnlyTheCarsTheUserIsClearedForWithinTheCriteria()
         {
@@ -30,21 +83,7 @@ namespace Reporting.Tests
             Directory.CreateDirectory(folder);
             try
             {
-                string database = Path.Combine(folder, "company.db");
-                SQLitePCL.Batteries_V2.Init();
-                using (var connection = new SqliteConnection("Data Source=" + database))
-                {
-                    connection.Open();
-                    using (var command = connection.CreateCommand())
-                    {
-                        command.CommandText =
-                            "CREATE TABLE view_employees_carbenefits (Reference INTEGER, Registration TEXT, UserID INTEGER, Sensitivity INTEGER);" +
-                            "CREATE TABLE view_useraccess (UserID INTEGER, SecurityClearance INTEGER, AccessLower INTEGER);" +
-                            "INSERT INTO view_employees_carbenefits VALUES (1, 'A1', 7, 0), (2, 'B2', 7, 2), (3, 'C3', 7, 3), (4, 'D4', 7, 1), (5, 'E5', 8, 0);" +
-                            "INSERT INTO view_useraccess VALUES (7, 2, 1), (8, 9, 1);";
-                        command.ExecuteNonQuery();
-                    }
-                }
+                string database = WriteCars(folder);
 
                 var attributes = new Attributes();
                 attributes.Add(new Attribute("type", (int)PayrollReportTypes.CarsAndFuel));
@@ -96,40 +135,45 @@ namespace Reporting.Tests
             Directory.CreateDirectory(folder);
             try
             {
-                string database = Path.Combine(folder, "company.db");
-                SQLitePCL.Batteries_V2.Init();
-                using (var connection = new SqliteConnection("Data Source=" + database))
-                {
-                    connection.Open();
-                    using (var command = connection.CreateCommand())
-                    {
-                        command.CommandText = "CREATE TABLE Employees (Name TEXT, Pay REAL); INSERT INTO Employees VALUES ('Ann', 2500), ('Bob', 1800);";
-                        command.ExecuteNonQuery();
-                    }
-                }
+                string database = WriteDatabase(folder, "CREATE TABLE Employees (Name TEXT, Pay REAL); INSERT INTO Employees VALUES ('Ann', 2500), ('Bob', 1800);");
 
                 // The host registers its own payroll data source only where none of that name is;
                 // here the name reads the SQLite file.
                 DataSourceRegistry.Current.Add(PayrollReportingHost.DATA_SOURCE_NAME, typeof(SqliteDataProvider).AssemblyQualifiedName, null, "Data Source=" + database);
 
-                var report = new Sage.Reporting.Engine.Model.Report { Name = "Pay", DataObject = "Employees" };
-                var page = new Page();
-                report.Pages.Add(page);
-                var detail = new DetailSection();
-                page.Sections.Add(detail);
-                detail.Elements.Add(new Variable { Expression = "Employees.Name" });
-                detail.Elements.Add(new Variable { Expression = "Employees.Pay" });
-                string reportPath = Path.Combine(folder, "Pay.report"), pdf = Path.Combine(folder, "Pay.pdf");
-                ReportFile.SaveToFile(report, reportPath);
-
-                Assert.IsTrue(new PayrollReportingHost().ExportReport(PayrollReportingHost.ReportExportType.PDF, reportPath, pdf, false, database, 1, true, System.DateTime.Today, System.DateTime.MinValue));
-
-                string text = ReportExecutionTests.PdfText(pdf);
+                string text = ExportToPdf(folder, new Sage.Reporting.Engine.Model.Report { Name = "Pay", DataObject = "Employees" }, database, 1, "Employees.Name", "Employees.Pay");
                 StringAssert.StartsWith(text, "%PDF-1.4");
                 StringAssert.Contains(text, "(Ann    2500) Tj T*\n(Bob    1800) Tj T*\n");
             }
             finally
             {
+                DataSourceRegistry.Current.Remove(PayrollReportingHost.DATA_SOURCE_NAME);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [TestMethod]
+        public void HostsFirstRunOfACarsReportShowsTheUsersCars()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "payroll-first-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                // The host's own payroll data source, new to the process, reads the company
+                // database through the Payroll32 DSN, here unixODBC's SQLite3 driver.
+                string database = WriteCars(folder), odbcIni = Path.Combine(folder, "odbc.ini");
+                File.WriteAllText(odbcIni, "[Payroll32]\nDriver=SQLite3\nDatabase=" + database + "\n");
+                System.Environment.SetEnvironmentVariable("ODBCINI", odbcIni);
+
+                var report = new Sage.Reporting.Engine.Model.Report { Name = "Cars", DataObject = "view_employees_carbenefits AS EmployeeCars" };
+                report.QueryAttributes.Add(new Attribute("type", (int)PayrollReportTypes.CarsAndFuel));
+                string text = ExportToPdf(folder, report, database, 7, "EmployeeCars.Reference", "EmployeeCars.Registration");
+
+                StringAssert.Contains(text, "(1    A1) Tj T*\n(2    B2) Tj T*\n(4    D4) Tj T*\n");
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("ODBCINI", null);
                 DataSourceRegistry.Current.Remove(PayrollReportingHost.DATA_SOURCE_NAME);
                 Directory.Delete(folder, true);
             }
