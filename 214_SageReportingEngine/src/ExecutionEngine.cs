@@ -130,8 +130,9 @@ namespace Sage.Reporting.Engine
 			finally
 			{
 				ReportRun.Current = null;
-				renderer.EndReport();
 			}
+
+			renderer.EndReport();
 		}
 
 		/// <summary>
