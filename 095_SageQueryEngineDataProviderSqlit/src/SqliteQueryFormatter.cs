@@ -9,7 +9,8 @@ namespace Sage.Query.Engine.DataProvider.Sqlite
 {
     /// <summary>
     /// Writes queries in SQLite's SQL: no row limit in the text (SQLite has no TOP; the engine
-    /// reads no more than the query's maximum), and Concat as the || operator.
+    /// reads no more than the query's maximum), and Concat as the || operator, a NULL part as empty
+    /// text.
     /// </summary>
     internal class SqliteQueryFormatter : QueryFormatter
     {
@@ -23,7 +24,7 @@ namespace Sage.Query.Engine.DataProvider.Sqlite
             FunctionExpression function = expression as FunctionExpression;
             if (function != null && function.Children.Count > 0 && string.Equals(function.Name, "Concat", StringComparison.OrdinalIgnoreCase))
             {
-                return "(" + string.Join(" || ", function.Children.Select(c => FormatExpression(c, queryAttributes, command))) + ")";
+                return "(" + string.Join(" || ", function.Children.Select(c => "IFNULL(" + FormatExpression(c, queryAttributes, command) + ", '')")) + ")";
             }
             return base.FormatExpression(expression, queryAttributes, command);
         }
