@@ -104,7 +104,7 @@ namespace AutoEnrolment.Tests
         private static EmployeeDTO Employee(IAppServiceAE service, int reference)
         {
             var employees = service.EmployeeOperations.GetEmployees(reference);
-            Assert.IsTrue(employees.Validation.Succeeded, string.Join("; ", employees.Validation.Select(v => v.Description + " " + v.DebugInformation)));
+            Assert.IsTrue(employees.Validation.Succeeded, string.Join("; ", employees.Validation.Select(v => v.Description)));
             return employees.Data.Single();
         }
 
