@@ -9,7 +9,9 @@ namespace SDK.Persistence.nHibernate
     /// <summary>
     /// Keeps the results of the queries a repository manager runs, keyed by cache identifier, so
     /// an equivalent query returns the stored result instead of running again. The cache lives with
-    /// one repository manager, so everything it holds is local to that manager.
+    /// one repository manager, so everything it holds is local to that manager. When the manager
+    /// reports an add, update or remove, the results for that entity type are dropped, so a later
+    /// read sees the write.
     /// </summary>
     public class ActionCache : IActionCache
     {
@@ -20,6 +22,7 @@ namespace SDK.Persistence.nHibernate
         public ActionCache(IProfiler profiler, IRepositoryManager repositoryManager)
         {
             _profiler = profiler;
+            repositoryManager.DatabaseModifiedEvent += (sender, args) => FlushEntityType(args.BaseType);
         }
 
         public event CacheFlushed CacheFlushedEvent;
@@ -82,6 +85,15 @@ namespace SDK.Persistence.nHibernate
             var result = action();
             _entries.Add(new KeyValuePair<ICacheIdentifier, object>(identifier, result));
             return result;
+        }
+
+        /// <summary>
+        /// The entity type is the first type argument of the CacheIdentifier that Repository builds.
+        /// </summary>
+        private void FlushEntityType(Type entityType)
+        {
+            int count = _entries.RemoveAll(e => e.Key.GetType().GetGenericArguments()[0] == entityType);
+            OnFlushed(FlushType.SingleEntity, count);
         }
 
         private void Flush(FlushType flushType)

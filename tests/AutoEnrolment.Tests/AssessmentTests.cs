@@ -157,7 +157,8 @@ namespace AutoEnrolment.Tests
         }
 
         /// <summary>
-        /// A new employee, with no pay values rows yet, is listed all the same.
+        /// A new employee, with no pay values rows yet, is listed all the same, and assessing the
+        /// company writes her pay values row.
         /// </summary>
         [TestMethod]
         public void AnEmployeeWithNoPayValuesIsListed()
@@ -170,6 +171,12 @@ namespace AutoEnrolment.Tests
             }
 
             Assert.AreEqual("Brown", Employee(_api.Get<IAppServiceAE>(), Cat).Surname);
+
+            AssessedCompany(_api);
+            using (var context = _company.Open())
+            {
+                Assert.IsTrue(context.SgtblEmployeePayValues.Any(p => p.Reference == Cat));
+            }
         }
 
         /// <summary>
