@@ -27,7 +27,7 @@ namespace Sage.Reporting.Engine
 	/// Writes a report to a CSV file: a line for each rendered section that has values, the
 	/// values made safe for a spreadsheet.
 	/// </summary>
-	public class CSVRenderer : IRenderer
+	public class CSVRenderer : IRenderer, IDisposable
 	{
 		private static readonly char[] QuotedCharacters = { ',', '"', '\r', '\n' };
 
@@ -67,6 +67,11 @@ namespace Sage.Reporting.Engine
 		}
 
 		public void EndReport()
+		{
+			Dispose();
+		}
+
+		public void Dispose()
 		{
 			if (_writer != null)
 			{

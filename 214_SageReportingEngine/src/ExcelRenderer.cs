@@ -12,7 +12,7 @@ namespace Sage.Reporting.Engine
 	/// worksheet, a row for each rendered section that has values, numbers and dates as such and
 	/// text made safe for a spreadsheet.
 	/// </summary>
-	public class ExcelRenderer : IRenderer
+	public class ExcelRenderer : IRenderer, IDisposable
 	{
 		private const string SpreadsheetNamespace = "urn:schemas-microsoft-com:office:spreadsheet";
 
@@ -89,6 +89,14 @@ namespace Sage.Reporting.Engine
 				_writer.WriteEndElement();
 				_writer.WriteEndElement();
 				_writer.WriteEndElement();
+				Dispose();
+			}
+		}
+
+		public void Dispose()
+		{
+			if (_writer != null)
+			{
 				_writer.Dispose();
 				_writer = null;
 			}

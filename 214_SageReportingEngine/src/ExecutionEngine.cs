@@ -127,6 +127,16 @@ namespace Sage.Reporting.Engine
 
 				RenderAll(renderer, sections.Where(s => s is PageFooterSection), environment, run, 0);
 			}
+			catch
+			{
+				// A failed run is not ended, but what the renderer opened is released.
+				var disposable = renderer as IDisposable;
+				if (disposable != null)
+				{
+					disposable.Dispose();
+				}
+				throw;
+			}
 			finally
 			{
 				ReportRun.Current = null;

@@ -13,7 +13,7 @@ namespace Sage.Reporting.Engine
 	/// the section (or its kind), holding a COLUMN element for each of its values, named after
 	/// the element (or its expression).
 	/// </summary>
-	public class XMLRenderer : IRenderer
+	public class XMLRenderer : IRenderer, IDisposable
 	{
 		private XmlWriter _writer;
 
@@ -67,6 +67,14 @@ namespace Sage.Reporting.Engine
 			if (_writer != null)
 			{
 				_writer.WriteEndElement();
+				Dispose();
+			}
+		}
+
+		public void Dispose()
+		{
+			if (_writer != null)
+			{
 				_writer.Dispose();
 				_writer = null;
 			}

@@ -14,7 +14,8 @@ namespace Reporting.Tests
 {
     /// <summary>
     /// A grouped report run by the engine from a SQLite data source to a CSV file and to a PDF
-    /// file for each group, and a report limited by a criterion.
+    /// file for each group, a report limited by a criterion, and a failed run to CSV that
+    /// leaves its file free.
     /// </summary>
     [TestClass]
     public class ReportExecutionTests
@@ -92,6 +93,23 @@ namespace Reporting.Tests
             string output = Path.Combine(_folder, "customers.csv");
             engine.ExecuteReport(new CSVRenderer(engine, output));
 
+            CollectionAssert.AreEqual(
+                new[] { "Page 1", "France", "A1, =Acme", "1", "UK", "C3,Cole", "B2,\"Bell, Ltd\"", "2", "3" },
+                File.ReadAllLines(output));
+        }
+
+        [TestMethod]
+        public void AFailedRunToCsvLeavesItsFileFreeForTheNext()
+        {
+            IReport failing = CustomersByCountry();
+            failing.Pages[0].Sections[2].Elements.Add(new Variable { Expression = "Salary" });
+            var engine = new ExecutionEngine(failing);
+            string output = Path.Combine(_folder, "customers.csv");
+            var error = Assert.ThrowsException<SqliteException>(() => engine.ExecuteReport(new CSVRenderer(engine, output)));
+            StringAssert.Contains(error.Message, "no such column");
+
+            engine = new ExecutionEngine(CustomersByCountry());
+            engine.ExecuteReport(new CSVRenderer(engine, output));
             CollectionAssert.AreEqual(
                 new[] { "Page 1", "France", "A1, =Acme", "1", "UK", "C3,Cole", "B2,\"Bell, Ltd\"", "2", "3" },
                 File.ReadAllLines(output));
