@@ -68,7 +68,15 @@ namespace Autoenrolment.AppServices
 				var archiveFiles = Directory.GetFiles(path);
 				foreach (var filePath in archiveFiles)
 				{
-					var paydate = GetPayDateFromArchive(filePath);
+					DateTime paydate;
+					try
+					{
+						paydate = GetPayDateFromArchive(filePath);
+					}
+					catch (Exception)
+					{
+						continue;
+					}
 					// The upper bound is exclusive at midnight after 'to', so the whole of the
 					// 'to' day is included whatever its time part.
 					if (paydate >= from && paydate < to.AddDays(1))
@@ -282,7 +290,7 @@ namespace Autoenrolment.AppServices
 
 			// The last four characters are the year; the digits are then taken backwards so the
 			// day and month positions depend only on the string length. A name that is too short
-			// or not numeric throws here, and the exception is not caught in GetArchiveList.
+			// or not numeric throws here, and GetArchiveList skips that file.
 			var year = Convert.ToInt32(strPaydate.Substring(strPaydate.Length - 4));
 			// Drop the year, then take the two characters just before it as the month. With
 			// "05042019" the remainder is "050420" and Substring(2) gives "04".

@@ -180,6 +180,26 @@ namespace AutoEnrolment.Tests
         }
 
         /// <summary>
+        /// The backups offered for a restore: a file in the company's ARCHIVE folder that is not a
+        /// backup (Windows leaves a Thumbs.db there) is passed over, and the backup beside it is
+        /// listed with its pay date and frequency.
+        /// </summary>
+        [TestMethod]
+        public void AFileThatIsNotABackupInTheArchiveFolderIsPassedOver()
+        {
+            var archive = Path.Combine(_company.DataFolder, "ARCHIVE");
+            Directory.CreateDirectory(archive);
+            File.WriteAllText(Path.Combine(archive, "M05052021.001"), string.Empty);
+            File.WriteAllText(Path.Combine(archive, "Thumbs.db"), string.Empty);
+
+            var list = _api.Get<IAppServiceAE>().RollbackOperations.GetArchiveList(new DateTime(2021, 4, 6), new DateTime(2022, 4, 5));
+
+            var backup = list.Data.Single();
+            Assert.AreEqual(new DateTime(2021, 5, 5), backup.PayDate);
+            Assert.AreEqual(UpdatePayFrequency.Monthly, backup.PayFrequencies);
+        }
+
+        /// <summary>
         /// The provider files: the enrolments of the two auto-enrolled jobholders are written for
         /// the provider into the company's PAYDATA\PENSIONS folder, and the provider's opt-out file
         /// for one of them, read back from a folder, opts her out.
