@@ -252,7 +252,7 @@ namespace Autoenrolment.AppServices {
         var dto = GetPostStagingDateDetails().Data;
         dto.TPRStagingDate = stagingDate;
         // Make command call
-        SetPostStagingDateDetails(CommandOperation.Defer, dto);
+        return SetPostStagingDateDetails(CommandOperation.Defer, dto);
       }
 
       return result;
@@ -338,9 +338,9 @@ namespace Autoenrolment.AppServices {
       protected override void CreateMap() {
         Map(p => p.Activity).EnumConverter<BackupActivity>(BackupActivityMap);
         Map(p => p.DateCreated).DateConverter("dd/MM/yyyy");
-        // With "hh" the hour uses the 12-hour clock. A time such as 13:05:00 therefore would not
-        // match this format.
-        Map(p => p.TimeCreated).DateConverter("hh:mm:ss");
+        // With "HH" the hour uses the 24-hour clock. A time such as 13:05:00 therefore
+        // matches this format.
+        Map(p => p.TimeCreated).DateConverter("HH:mm:ss");
         Map(p => p.CompanyName);
         Map(p => p.DatebasePath);
         Map(p => p.BackupPath);
