@@ -308,6 +308,16 @@ namespace Autoenrolment.AppServices
                     // period alone.
                     bool isJustConfirmed = !settings.CRSettingsConfirmed;
                     settings.CalculateCyclicReEnrolmentDates(company.CurrentProcessDate);
+                    if (isJustConfirmed && !settings.CRDate.HasValue)
+                    {
+                        result.Validation.Add(new ValidationResultClientImpl()
+                        {
+                            ResultType = ValidationResultType.Error,
+                            Description = "Cyclical re-enrolment date is missing"
+                        });
+                        return;
+                    }
+
                     settings.CRSettingsConfirmed = true;
                     uow.Update(settings);
 
