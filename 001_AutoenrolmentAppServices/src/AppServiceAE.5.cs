@@ -246,6 +246,12 @@ namespace Autoenrolment.AppServices
                 scope.Completed();
             });
 
+            if (!batchResult.Validation.Succeeded || batchResult.Data == null)
+            {
+                previewResult.Validation.AddRange(batchResult.Validation);
+                return previewResult;
+            }
+
             // Each export result splits its validation messages by Location: messages with a
             // location belong to one employee row, and messages with an empty or whitespace
             // location apply to the whole file.
