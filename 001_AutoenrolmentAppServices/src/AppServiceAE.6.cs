@@ -50,6 +50,11 @@ namespace Autoenrolment.AppServices
                 scope.Completed();
             });
 
+            if (!batchResult.Validation.Succeeded)
+            {
+                throw new InvalidOperationException(batchResult.Validation.ElementAt(0).Description);
+            }
+
             // batchResult.Data stays null if the command did not run the export, and this loop
             // then throws.
             foreach (SDK.DataProvision.Interfaces.IExportResult exportResult in batchResult.Data.ExportResults)
@@ -75,7 +80,8 @@ namespace Autoenrolment.AppServices
         /// <summary>
         /// Builds the file data in two transactions: a query reads the export rows while relaying
         /// row events to the UI, then a command maps them using the last known worker groups. If
-        /// the query fails, the command still runs, using whatever rows were gathered.
+        /// the query fails, the command still runs, using whatever rows were gathered, and the
+        /// first failure is then raised.
         /// </summary>
         private PensionFileData GetExportData(List<EmployeeDTO> dtos, string providerName, bool includeHistorical)
         {
@@ -109,6 +115,11 @@ namespace Autoenrolment.AppServices
                 fileData.Rows.AddRange(dataRecords);
                 scope.Completed();
             });
+
+            if (!rowsResult.Validation.Succeeded)
+            {
+                throw new InvalidOperationException(rowsResult.Validation.ElementAt(0).Description);
+            }
 
             return fileData;
         }
@@ -537,6 +548,11 @@ namespace Autoenrolment.AppServices
                 scope.Completed();
             });
 
+            if (!batchResult.Validation.Succeeded)
+            {
+                throw new InvalidOperationException(batchResult.Validation.ElementAt(0).Description);
+            }
+
             return PerformPreview(
                 operation,
                 batchResult.Data,
@@ -580,6 +596,11 @@ namespace Autoenrolment.AppServices
                 scope.Completed();
             });
 
+            if (!batchResult.Validation.Succeeded)
+            {
+                throw new InvalidOperationException(batchResult.Validation.ElementAt(0).Description);
+            }
+
             result = PerformBatchImport(
                 operation,
                 batchResult.Data,
@@ -591,8 +612,7 @@ namespace Autoenrolment.AppServices
             {
                 Result<IList<ImportFileInfo>> filesResult = new Result<IList<ImportFileInfo>>();
 
-                // Failures from this command are added to batchResult.Validation, not to result,
-                // so they do not show in the returned result.
+                // Failures from this command are added to batchResult.Validation and raised below.
                 Transaction.Command<IImportService>(default(SDK.API.Interfaces.CommandOperation), batchResult.Validation, scope =>
                 {
                     filesResult.Data = scope.Service.GetImportFileInfo(
@@ -603,8 +623,12 @@ namespace Autoenrolment.AppServices
                     scope.Completed();
                 });
 
-                // If the file info command fails, filesResult.Data can still be null when it is
-                // passed here.
+                // The folder is archived only once the file info command has succeeded.
+                if (!batchResult.Validation.Succeeded)
+                {
+                    throw new InvalidOperationException(batchResult.Validation.ElementAt(0).Description);
+                }
+
                 ArchiveProcessedFolder(filesResult.Data, folderPath);
             }
 
