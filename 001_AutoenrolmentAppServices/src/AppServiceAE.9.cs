@@ -420,6 +420,7 @@ namespace Autoenrolment.AppServices
 		/// <summary>
 		/// Runs assessments (need to be explicitly called, not automatically done after import)
 		/// </summary>
+		[AuthorisationRequired(AccessRights.cAssessmentsView, AccessRights.cAssessmentsPerform)]
 		public IResult<AssessmentDTO> AssessEmployees(CommandOperation operation)
 		{
 			Result<AssessmentDTO> result = new Result<AssessmentDTO>();
