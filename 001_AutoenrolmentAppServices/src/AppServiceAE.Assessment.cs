@@ -115,7 +115,7 @@ namespace Autoenrolment.AppServices
 
             // Snapshot taken before any step changes the pay record. The record is written back
             // only if it differs from this copy at the end.
-            var originalAEPay = (EmployeeAEPay)employeeAEPay.Clone();
+            var originalAEPay = employeeAEPay == null ? null : (EmployeeAEPay)employeeAEPay.Clone();
             DateTime currentDate = company.CurrentProcessDate.Value;
             DateTime taxPeriodStartDate;
             DateTime taxPeriodEndDate;
