@@ -156,10 +156,9 @@ namespace Autoenrolment.AppServices
                                 result.Data.AddRange(importEntityGroup.Value.Select(v => v.Employee));
                             }
                         }
-                        // In run mode this returns after the first group, so only one import kind
-                        // is handled per call; the ordering of groups comes from the dictionary
-                        // enumeration.
-                        return result;
+                        // In run mode every group is handled in turn; the ordering of groups comes
+                        // from the dictionary enumeration.
+                        continue;
                     }
                 }
             }
