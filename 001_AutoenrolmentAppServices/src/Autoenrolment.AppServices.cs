@@ -39,6 +39,10 @@ namespace Autoenrolment.AppServices
                 result.Data = scope.Service.ImportFromFile(providerDTO.Name, fileName, _dataProvisionFolderPath);
                 scope.Completed();
             });
+            if (!result.Validation.Succeeded)
+            {
+                throw new InvalidOperationException(result.Validation.ElementAt(0).Description);
+            }
             // The preview works on the same parsed file data as the import, and this method does
             // not archive the file.
             return PerformPreview(operation, result.Data, providerDTO);
@@ -62,6 +66,10 @@ namespace Autoenrolment.AppServices
                 result.Data = scope.Service.ImportFromFile(providerDTO.Name, fileName, _dataProvisionFolderPath);
                 scope.Completed();
             });
+            if (!result.Validation.Succeeded)
+            {
+                throw new InvalidOperationException(result.Validation.ElementAt(0).Description);
+            }
             // The import result replaces the earlier validation result, so the archive decision
             // and the returned value both depend on the import alone.
             validationResult = PerformImport(operation, result.Data, employees, providerDTO);
@@ -82,12 +90,17 @@ namespace Autoenrolment.AppServices
 
             Result<IEnumerable<ProviderData>> providerResult = new Result<IEnumerable<ProviderData>>();
 
-            Transaction.Query<IImportService>(providerResult.Validation, (IQueryScope<IImportService> scope) =>
+            Transaction.Query<IImportService>(result.Validation, (IQueryScope<IImportService> scope) =>
             {
                 // The cast assumes the service returns ProviderData items for the folder. The
                 // query result is kept outside the scope so it can be mapped afterwards.
                 providerResult.Data = (IEnumerable<ProviderData>)scope.Service.Providers(_dataProvisionFolderPath);
             });
+
+            if (!result.Validation.Succeeded)
+            {
+                return result;
+            }
 
             result.Data = (ICollection<ProviderDTO>)MapProviderData(providerResult.Data);
 
