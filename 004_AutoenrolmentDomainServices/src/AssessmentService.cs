@@ -833,14 +833,15 @@ namespace Autoenrolment.DomainServices
 
         public bool DeleteAutoEnrolmentRecord(PensionSchemeIdentifier pensionUid, EmployeeAutoEnrolmentType enrolmentType, bool forceDelete, ICollection<IEmployee> employees)
         {
-            // Stops at the first employee where the delete reports true. The single-employee
-            // overload also returns true when it has nothing to delete.
+            // Every employee is processed, and true is returned if any delete reports true. The
+            // single-employee overload also returns true when it has nothing to delete.
+            var result = false;
             foreach (var employee in employees)
             {
                 if (DeleteAutoEnrolmentRecord(pensionUid, enrolmentType, forceDelete, employee))
-                    return true;
+                    result = true;
             }
-            return false;
+            return result;
         }
 
         public bool DeleteAutoEnrolmentRecord(PensionSchemeIdentifier pensionUid, EmployeeAutoEnrolmentType enrolmentType, bool forceDelete, IEmployee employee)

@@ -157,6 +157,24 @@ namespace AutoEnrolment.Tests
         }
 
         /// <summary>
+        /// One delete for two auto-enrolled employees removes the auto-enrolment record of each.
+        /// </summary>
+        [TestMethod]
+        public void DeletingTheAutoEnrolmentRecordsOfTwoEmployeesRemovesBoth()
+        {
+            const int autoEnrolled = (int)SDK.DomainServices.Interfaces.EmployeeAutoEnrolmentType.AutoEnrolled;
+            var service = AssessedCompany(_api);
+            Assert.AreEqual(autoEnrolled, service.EmployeeOperations.GetEmployeeLatestEnrolmentType(Cat, 1).Data);
+
+            var delete = service.EmployeeOperations.DeleteAutoEnrolmentRecord(CommandOperation.Execute, 1, autoEnrolled, true, Ann, Cat);
+            Assert.IsTrue(delete.Validation.Succeeded, Messages(delete));
+
+            // -1: no auto-enrolment record left for the scheme.
+            Assert.AreEqual(-1, service.EmployeeOperations.GetEmployeeLatestEnrolmentType(Ann, 1).Data);
+            Assert.AreEqual(-1, service.EmployeeOperations.GetEmployeeLatestEnrolmentType(Cat, 1).Data);
+        }
+
+        /// <summary>
         /// A new employee, with no pay values rows yet, is listed all the same, and assessing the
         /// company writes her pay values row.
         /// </summary>
