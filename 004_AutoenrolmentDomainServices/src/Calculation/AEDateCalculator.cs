@@ -107,7 +107,7 @@ namespace Autoenrolment.DomainServices.Calculation
             var tax = _taxPeriods[frequency];
             try
             {
-                var taxPeriod = tax.First(period => period.Start <= processDate && period.End >= processDate);
+                var taxPeriod = tax.First(period => period.Start <= processDate && period.End >= processDate.Date);
                 startOfPeriod = taxPeriod.Start;
                 endOfPeriod = taxPeriod.End;
                 retVal = true;
@@ -139,7 +139,7 @@ namespace Autoenrolment.DomainServices.Calculation
                     var taxPeriod = tax[i];
 
                     // Is this the correct tax period
-                    if (taxPeriod.Start <= processDate && taxPeriod.End >= processDate)
+                    if (taxPeriod.Start <= processDate && taxPeriod.End >= processDate.Date)
                     {
                         taxPeriodIndex = i;
                         break;

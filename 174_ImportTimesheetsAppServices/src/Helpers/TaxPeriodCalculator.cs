@@ -33,7 +33,7 @@ namespace ImportTimesheets.AppServices.Helpers
             {
                 // First throws when no period contains the date, which is turned into a false
                 // result.
-                var entry = periods.First(period => period.Start <= processDate && period.End >= processDate);
+                var entry = periods.First(period => period.Start <= processDate && period.End >= processDate.Date);
                 startOfPeriod = entry.Start;
                 endOfPeriod = entry.End;
                 result = true;
@@ -60,7 +60,7 @@ namespace ImportTimesheets.AppServices.Helpers
                 for (var i = 0; i < periods.Count; i++)
                 {
                     var period = periods[i];
-                    if (period.Start <= processDate && period.End >= processDate)
+                    if (period.Start <= processDate && period.End >= processDate.Date)
                     {
                         n = i;
                         break;
