@@ -107,9 +107,12 @@ namespace Autoenrolment.DomainServices
             foreach (var frequency in employees)
             {
                 var period = frequency.EarningsPeriodFromPaymentPeriod();
-                // processDate.Value is read without a HasValue check, so a company with no process
-                // date and at least one employee throws here.
-                dateTimes.Add(processDate.Value.StartDateOfPayReferencePeriod(period));
+                // A company with no process date adds no candidate here, so the window start is
+                // used.
+                if (processDate.HasValue)
+                {
+                    dateTimes.Add(processDate.Value.StartDateOfPayReferencePeriod(period));
+                }
             }
             
             try
