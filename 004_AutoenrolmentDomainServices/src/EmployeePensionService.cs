@@ -134,10 +134,9 @@ namespace Autoenrolment.DomainServices
             unitOfWork.Add(ytd);
 
             var currentProcessDate = company.CurrentProcessDate;
-            // CurrentProcessDate is nullable and read with .Value, so a company with no current
-            // process date throws here, after the pension and first totals row have already been
-            // added to the unit of work.
-            var currentProcessEndOfTaxYearUid = AEDateCalculator.GetEndOfTaxYear(currentProcessDate.Value);
+            // CurrentProcessDate is nullable; when a company has no current process date the join
+            // date stands in for it, so only the first totals row is added.
+            var currentProcessEndOfTaxYearUid = AEDateCalculator.GetEndOfTaxYear(currentProcessDate ?? joinedScheme.Value);
             // Only when payroll is being processed in a different tax year from the join date is a
             // second zeroed totals row added, keyed by the processing year's end. A join date and
             // processing date in the same tax year give just one row.
