@@ -531,8 +531,12 @@ namespace Autoenrolment.DomainServices
 
                         };
                     }
-                    // pensionScheme is dereferenced here even when the null check above skipped
-                    // the projection, so a pension without a scheme throws at this point.
+                    else
+                    {
+                        return;
+                    }
+                    // pensionScheme is set from here on; a pension without a scheme leaves the
+                    // assessment's pension details untouched.
                     var autoEnrolmentHistory = employee.Navigation.EmployeeAutoEnrolments(new EmployeeAutoEnrolmentSpecification().WithPensionScheme(pensionScheme.TypedUID).WithAutoEnrolmentType(EmployeeAutoEnrolmentType.OptIn));
                     if (autoEnrolmentHistory != null && autoEnrolmentHistory.Count > 0)
                     {
