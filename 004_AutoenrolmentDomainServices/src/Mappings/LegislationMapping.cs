@@ -75,9 +75,8 @@ namespace Autoenrolment.DomainServices.Mappings
         }
 
         /// <summary>
-        /// Writes edited rates back in place. UID and Parent are not copied. SAPMaxLowPrvYr is
-        /// projected above but not among the fields written here, so an edit to it in the view is
-        /// not kept.
+        /// Writes edited rates back in place. UID and Parent are not copied; every other projected
+        /// field is written here.
         /// </summary>
         public override void FromProjection(Legislation projectedEntity, ref LegislationEntity domainEntity)
         {
@@ -120,6 +119,7 @@ namespace Autoenrolment.DomainServices.Mappings
             domainEntity.SMPLowRatePercPrvYr = projectedEntity.SMPLowRatePercPrvYr;
             domainEntity.CarFuelRate = projectedEntity.CarFuelRate;
             domainEntity.SAPMaxHighPrvYr = projectedEntity.SAPMaxHighPrvYr;
+            domainEntity.SAPMaxLowPrvYr = projectedEntity.SAPMaxLowPrvYr;
             domainEntity.SAPLowRatePrvYr = projectedEntity.SAPLowRatePrvYr;
             domainEntity.SAPPercPrvYr = projectedEntity.SAPPercPrvYr;
             domainEntity.SAPLowRatePercPrvYr = projectedEntity.SAPLowRatePercPrvYr;
