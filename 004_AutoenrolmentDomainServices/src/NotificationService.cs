@@ -232,7 +232,7 @@ namespace Autoenrolment.DomainServices
 
             List<IEmployee> allEmployees = new List<IEmployee>(employeesWeAreInterestedIn.Count);
 
-            if (employeesWeAreInterestedIn.Count == 0)
+            if (employeesWeAreInterestedIn != null)
             {
                 // The tax-period calculator is keyed on the start of the current tax year. Periods
                 // found with it belong to that year only.
