@@ -109,7 +109,7 @@ namespace Autoenrolment.DomainServices
                     dfNumber *= iMult;
                     temp = TruncateNumber(dfNumber);
                     // Halves round down. 1.235 gives 1.23, and 1.2351 gives 1.24.
-                    dfNumber = ((dfNumber - temp < 0.500001) ? temp : temp + 1.0) / iMult;
+                    dfNumber = ((Math.Abs(dfNumber - temp) < 0.500001) ? temp : temp + (dfNumber >= 0 ? 1.0 : -1.0)) / iMult;
                     break;
 
                 case Mode.NEAREST_PENCE_NIC:
