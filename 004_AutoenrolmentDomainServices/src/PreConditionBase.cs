@@ -10,11 +10,11 @@ namespace Autoenrolment.DomainServices
     public abstract class PreConditionBase : IPreCondition
     {
         /// <summary>
-        /// Static, so the cached employee list and staging date are shared across every instance
-        /// and every company until Reset clears them.
+        /// Per instance, so the cached employee list and staging date belong to this instance's
+        /// company until Reset clears them.
         /// </summary>
-        private static ICollection<HillValleyEmployee> _employees;
-        private static DateTime? _stagingDate;
+        private ICollection<HillValleyEmployee> _employees;
+        private DateTime? _stagingDate;
 
         protected ICollection<IRule> _rules;
 
@@ -50,7 +50,7 @@ namespace Autoenrolment.DomainServices
 
                 if (postStagingDetail != null)
                 {
-                    // A change of staging date drops the shared caches so employees are reloaded
+                    // A change of staging date drops the caches so employees are reloaded
                     // for the new date.
                     if (_stagingDate != postStagingDetail.TPRStagingDate)
                         Reset();
@@ -80,7 +80,7 @@ namespace Autoenrolment.DomainServices
         }
 
         /// <summary>
-        /// Clears the static caches, affecting every PreConditionBase instance.
+        /// Clears this instance's cached rules and employees.
         /// </summary>
         protected void Reset()
         {
