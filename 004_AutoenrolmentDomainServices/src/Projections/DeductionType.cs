@@ -27,8 +27,7 @@ namespace Autoenrolment.DomainServices.Projections
         public PayElementCalculationType NICalculation { get; set; }
 
         /// <summary>
-        /// Copies only the fields set here; the tax and NI calculation types keep their default
-        /// values in the copy.
+        /// Copies only the fields set here, including the tax and NI calculation types.
         /// </summary>
         public override object Clone()
         {
@@ -38,7 +37,9 @@ namespace Autoenrolment.DomainServices.Projections
                 Description = Description,
                 QualifyingEarnings = QualifyingEarnings,
                 PayElementType = PayElementType,
-                SalarySacrifice = SalarySacrifice
+                SalarySacrifice = SalarySacrifice,
+                TaxCalculation = TaxCalculation,
+                NICalculation = NICalculation
             };
         }
 
