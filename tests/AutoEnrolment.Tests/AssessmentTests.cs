@@ -175,6 +175,25 @@ namespace AutoEnrolment.Tests
         }
 
         /// <summary>
+        /// An employee whose only notice on record is an opt-out notice (neither a joining notice
+        /// nor an opt-out waiver) is assessed like the others.
+        /// </summary>
+        [TestMethod]
+        public void AnEmployeeWithOnlyAnOptOutNoticeOnRecordIsAssessed()
+        {
+            using (var context = _company.Open())
+            {
+                // Notice type 0: an opt-out notice.
+                context.SgtblEmployerAenoticeReceived.Add(new SgtblEmployerAenoticeReceived { Id = 1, Reference = Bob, NoticeType = 0, DateReceived = new DateTime(2021, 4, 20) });
+                context.SaveChanges();
+            }
+
+            var service = AssessedCompany(_api);
+
+            Assert.AreEqual(JobHolderStatus.EntitledWorker, Employee(service, Bob).AEType);
+        }
+
+        /// <summary>
         /// A new employee, with no pay values rows yet, is listed all the same, and assessing the
         /// company writes her pay values row.
         /// </summary>

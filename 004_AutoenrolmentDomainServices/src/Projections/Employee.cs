@@ -648,10 +648,10 @@ namespace Autoenrolment.DomainServices.Projections
                 bool workerEJ = false;
                 if (EarningsAboveTheAutomaticEnrolmentTriggerInPRP(company, processDate) > 0)
                 {
-                    // The upper bound here is the earliest of period end, work start and the 75th
-                    // birthday.
+                    // The upper bound here is the earliest of period end, employment end and the
+                    // 75th birthday.
                     DateTime? dtEarliestEnd = AEDateCalculator.EarliestOf(AEDateCalculator.EndDateOfPayReferencePeriod(processDate.Value, PayFrequency()),
-                                                                          WorkStartDate, SeventyFifthBirthday());
+                                                                          WorkEndDate, SeventyFifthBirthday());
                     List<DateTime?> sortedList = new List<DateTime?> {workerPostponementDate, ejPostponementDate};
                     sortedList.RemoveAll(delegate(DateTime? dt)
                     {
@@ -741,8 +741,8 @@ namespace Autoenrolment.DomainServices.Projections
         }
 
         /// <summary>
-        /// Latest received worker-joining or opt-out waiver notice. Last with a predicate throws
-        /// when notices exist but none are of those two types.
+        /// Latest received worker-joining or opt-out waiver notice, or null when none are of
+        /// those two types.
         /// </summary>
         public DateTime? DateValidPensionNoticeReceived()
         {
@@ -751,9 +751,10 @@ namespace Autoenrolment.DomainServices.Projections
             ICollection<EmployerAENotice> employerAENotices = Navigation.WorkerNotices();
             if (employerAENotices.Count == 0)
                 return null;
-            return
-                employerAENotices.OrderBy(m => m.DateReceived).Last(
-                    m => (m.NoticeType == AENoticeType.WorkerJoining || m.NoticeType == AENoticeType.OptOutWavier)).DateReceived;
+            EmployerAENotice latestNotice =
+                employerAENotices.OrderBy(m => m.DateReceived).LastOrDefault(
+                    m => (m.NoticeType == AENoticeType.WorkerJoining || m.NoticeType == AENoticeType.OptOutWavier));
+            return (latestNotice == null) ? (DateTime?)null : latestNotice.DateReceived;
         }
 
         /// <summary>
