@@ -130,6 +130,7 @@ namespace Autoenrolment.DomainServices.Projections
                 return
                 (pay.HolPrd == this.HolPrd) &&
                 (pay.QualifyingEarnings == this.QualifyingEarnings) &&
+                (pay.QualifyingEarningsHol == this.QualifyingEarningsHol) &&
                 (pay.QualifyingEarningsForAssessment == this.QualifyingEarningsForAssessment) &&
                 (pay.EmployeeMinimum == this.EmployeeMinimum) &&
                 (pay.EmployerMinimum == this.EmployerMinimum) &&
