@@ -87,6 +87,7 @@ namespace Autoenrolment.DomainServices.Projections
                 Provider = this.Provider,
                 EmployerRelief = this.EmployerRelief,
                 EmployeeRelief = this.EmployeeRelief,
+                Reference = this.Reference,
             };
         }
 
@@ -114,6 +115,7 @@ namespace Autoenrolment.DomainServices.Projections
             Entity.Hash(ref hash, Provider);
             Entity.Hash(ref hash, EmployerRelief);
             Entity.Hash(ref hash, EmployeeRelief);
+            Entity.Hash(ref hash, Reference);
             return hash;
         }
 
