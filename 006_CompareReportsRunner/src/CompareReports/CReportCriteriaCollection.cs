@@ -42,6 +42,11 @@ namespace CompareReports
                                 // items. Any later children of the Report are ignored.
                                 foreach (XmlNode childNode in node.ChildNodes[0].ChildNodes)
                                 {
+                                    if (childNode.Attributes == null)
+                                    {
+                                        continue;
+                                    }
+
                                     CReportCriteriaItem reportItem = new();
 
                                     // Missing name, min or max attributes leave the item's
