@@ -208,10 +208,10 @@ namespace CompareReports
                         || !"Time".Equals(left.ParentNode.Attributes.GetNamedItem("NAME").Value, StringComparison.InvariantCultureIgnoreCase)))
                 {
                     // Surrounding whitespace is ignored, so "12.00 " matches "12.00".
-                    if (left.Value.ToString().Trim() != right.Value.ToString().Trim())
+                    if (left.Value == null || right.Value == null || left.Value.Trim() != right.Value.Trim())
                     {
                         // ignore currency in Trans files because it'll be different on different machines
-                        if (!(left.BaseURI.EndsWith("TRANS.xml") || left.BaseURI.EndsWith("TRANS2.xml")) || left.Value != right.Value.Trim(new[] { '£' }))
+                        if (!(left.BaseURI.EndsWith("TRANS.xml") || left.BaseURI.EndsWith("TRANS2.xml")) || left.Value != right.Value?.Trim(new[] { '£' }))
                         {
                             // ignore culture mismatch - causing issues in the trans files
                             if (left.InnerText != "cash sal" || right.InnerText != "cash sales")
@@ -222,7 +222,7 @@ namespace CompareReports
                                 if (left.InnerText != "#####" + right.InnerText
                                     && !MatchPercentage(left.InnerText, right.InnerText))
                                 {
-                                    failures.Add("Expected " + left.Value.ToString() + ", found " + right.Value.ToString());
+                                    failures.Add("Expected " + left.Value + ", found " + right.Value);
                                 }
                             }
                         }
