@@ -127,5 +127,42 @@ namespace Reporting.Tests
                 DataSourceRegistry.Current.Remove(dataSource);
             }
         }
+
+        [TestMethod]
+        public void CompareReportsWithABenchmarkFolderThatDoesNotExistStillWritesTheComparison()
+        {
+            string root = Path.Combine(_folder, "reports"), database = Path.Combine(_folder, "sales.db");
+            Directory.CreateDirectory(root);
+            SQLitePCL.Batteries_V2.Init();
+            using (var connection = new SqliteConnection("Data Source=" + database))
+            {
+                connection.Open();
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = "CREATE TABLE Customers (Name TEXT); INSERT INTO Customers VALUES ('Acme');";
+                    command.ExecuteNonQuery();
+                }
+            }
+
+            const string dataSource = "CompareReportsNoBench";
+            if (Array.IndexOf(DataSourceRegistry.Current.RegisteredNames, dataSource) != -1)
+                DataSourceRegistry.Current.Remove(dataSource);
+            DataSourceRegistry.Current.Add(dataSource, typeof(SqliteDataProvider).AssemblyQualifiedName, null, "Data Source=" + database);
+            try
+            {
+                ReportFile.SaveToFile(CustomersReport(dataSource), Path.Combine(root, "Customers.report"));
+                string[] args = { root, _folder, Path.Combine(_folder, "criteria.xml"), dataSource, Path.Combine(_folder, "no-bench") };
+
+                Assert.IsFalse(new SilentRunner().Run(args));
+
+                var summary = new System.Xml.XmlDocument();
+                summary.Load(Path.Combine(root, "CompareReports.xml"));
+                Assert.AreEqual("1", summary.SelectSingleNode("/VerifyReportsOutput/Comparison/Failure")?.InnerText);
+            }
+            finally
+            {
+                DataSourceRegistry.Current.Remove(dataSource);
+            }
+        }
     }
 }

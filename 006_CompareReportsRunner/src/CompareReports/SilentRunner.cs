@@ -506,7 +506,7 @@ namespace CompareReports
                 blTimesFound = GetElapsedTime(files, ref strElapsedTime);
             }
 
-            if (blTimesFound)
+            if (blTimesFound && strElapsedTime.Length > 0 && strNewElapsedTime.Length > 0)
             {
                 strReturn = GetElapsedTimeDifference(strElapsedTime, strNewElapsedTime, ref dfPercentage);
             }
