@@ -598,8 +598,11 @@ namespace CompareReports
 
                 for (int i = 0; i < _strFailureArray.Count; i++)
                 {
-                    failureElem = outputDoc.CreateElement(string.Empty, "VerificationFailures", string.Empty);
-                    resultsElement.AppendChild(failureElem);
+                    if (failureElem == null)
+                    {
+                        failureElem = outputDoc.CreateElement(string.Empty, "VerificationFailures", string.Empty);
+                        resultsElement.AppendChild(failureElem);
+                    }
 
                     failureText = outputDoc.CreateElement(string.Empty, "VerificationFailure", string.Empty);
                     failureText.AppendChild(outputDoc.CreateTextNode(_strFailureArray[i].ToString()));

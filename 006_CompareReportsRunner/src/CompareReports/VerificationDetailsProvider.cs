@@ -131,8 +131,11 @@ namespace CompareReports
                 XmlElement failureText = null;
                 for (int i = 0; i < FailureStrings.Count; i++)
                 {
-                    failure = doc.CreateElement(string.Empty, "VerificationFailures", string.Empty);
-                    elem.AppendChild(failure);
+                    if (failure == null)
+                    {
+                        failure = doc.CreateElement(string.Empty, "VerificationFailures", string.Empty);
+                        elem.AppendChild(failure);
+                    }
 
                     failureText = doc.CreateElement(string.Empty, "VerificationFailure", string.Empty);
                     failureText.AppendChild(doc.CreateTextNode(_failureStrings[i]));
