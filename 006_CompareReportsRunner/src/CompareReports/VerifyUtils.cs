@@ -403,6 +403,10 @@ namespace CompareReports
 			{
 				return true;
 			}
+			catch (UnauthorizedAccessException)
+			{
+				return false;
+			}
 		}
 
 		/// <summary>
@@ -628,7 +632,7 @@ namespace CompareReports
 				}
 
 				// Whichever separator comes first ends the item, a space or a newline.
-				if (pos2 < pos && pos2 != -1)
+				if (pos2 != -1 && (pos == -1 || pos2 < pos))
 					pos = pos2;
 
 				// item we are currently processing
