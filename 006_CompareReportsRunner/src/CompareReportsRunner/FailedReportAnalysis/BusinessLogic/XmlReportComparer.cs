@@ -86,10 +86,10 @@ namespace CompareReportsRunner.FailedReportAnalysis.BusinessLogic
                 // get the list of distinct sections in each report.
                 var leftSectionNames = _left.Descendants("SECTION").Attributes("NAME").Select(el => el.Value).Distinct().ToList();
                 var rightSectionNames = _right.Descendants("SECTION").Attributes("NAME").Select(el => el.Value).Distinct().ToList();
-                // The name list comes from whichever report has more distinct names, and equal
-                // counts pick the right list. A name found only in the shorter list is never
-                // visited, so its sections are never compared or reported as unpaired.
-                var allSectionNames = (leftSectionNames.Count > rightSectionNames.Count) ? leftSectionNames : rightSectionNames;
+                // The name list starts with whichever report has more distinct names, and equal
+                // counts pick the right list. Names found only in the other list are appended, so
+                // every section is visited.
+                var allSectionNames = (leftSectionNames.Count > rightSectionNames.Count) ? leftSectionNames.Union(rightSectionNames).ToList() : rightSectionNames.Union(leftSectionNames).ToList();
 
                 // get the left report as a section list
                 var leftReport = _left.Descendants("SECTION");
@@ -249,6 +249,11 @@ namespace CompareReportsRunner.FailedReportAnalysis.BusinessLogic
                                 sectionGroupLrgReport.Clear();
                                 sectionGroupSmlReport.Clear();
                             }
+                            else if (ColumnNamesDiffer(sectionGroupLrgReport[0], sectionGroupSmlReport[0]))
+                            {
+                                errorsReport.AddError(new UnpairedReportSectionError(sectionGroupLrgReport[0].SectionName, sectionGroupLrgReport[0].ReportAlias));
+                                errorsReport.AddError(new UnpairedReportSectionError(sectionGroupSmlReport[0].SectionName, sectionGroupSmlReport[0].ReportAlias));
+                            }
                         }
                         allSectionsMatched = true;
                     }
@@ -298,10 +303,22 @@ namespace CompareReportsRunner.FailedReportAnalysis.BusinessLogic
                         }
                     }
 
-                    // all sections should be equal here, if not, we couldn't do a 1..1 comparsion, and need to check outside the algorithm
-                    if (sectionGroupLrgReport.Count == sectionGroupSmlReport.Count)
+                    // sections left on both sides are compared in order, and any surplus on one side is reported as unpaired
+                    if ((sectionGroupLrgReport.Count == sectionGroupSmlReport.Count) || (sectionGroupLrgReport.Count > 0 && sectionGroupSmlReport.Count > 0))
                     {
-                        for (var i = 0; i < sectionGroupLrgReport.Count; i++)
+                        var pairCount = Math.Min(sectionGroupLrgReport.Count, sectionGroupSmlReport.Count);
+                        foreach (var s in sectionGroupLrgReport.Skip(pairCount).Concat(sectionGroupSmlReport.Skip(pairCount)))
+                        {
+                            if (s.SectionName == "Page Header")
+                            {
+                                errorsReport.AddError(new PageCountError(sectionName, s.ReportAlias));
+                            }
+                            else
+                            {
+                                errorsReport.AddError(new UnpairedReportSectionError(s.SectionName, s.ReportAlias));
+                            }
+                        }
+                        for (var i = 0; i < pairCount; i++)
                         {
                             if (CompareNodesBeforeOrAfterSorting(sectionGroupLrgReport[i], sectionGroupSmlReport[i], false, false) == false)
                             {
@@ -316,6 +333,29 @@ namespace CompareReportsRunner.FailedReportAnalysis.BusinessLogic
             
             // Only the result for the last section name reaches the caller.
             return allSectionsMatched;
+        }
+
+        /// <summary>
+        /// True when the two sections have different column counts or different column names in
+        /// sorted order.
+        /// </summary>
+        private bool ColumnNamesDiffer(ReportSection leftReport, ReportSection rightReport)
+        {
+            string name1, name2, value1, value2;
+            if (leftReport.GetNumberColumns() != rightReport.GetNumberColumns())
+            {
+                return true;
+            }
+            for (int i = 0; i < leftReport.GetNumberColumns(); i++)
+            {
+                leftReport.GetColumnNameAndValue(out name1, out value1, i, true);
+                rightReport.GetColumnNameAndValue(out name2, out value2, i, true);
+                if (name1.CompareTo(name2) != 0)
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         /// <summary>
