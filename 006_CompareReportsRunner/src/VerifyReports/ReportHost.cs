@@ -141,13 +141,15 @@ namespace VerifyReports
                     if (strFilename.Contains(reportCriteria.ReportName))
                     {
                         customCriteriaItems = reportCriteria;
-                        // Leaving the loop here means any GENERIC_CRITERIA collection listed after
-                        // the match is never applied.
+                        // Leaving the loop here keeps the first matching collection.
                         break;
                     }
+                }
 
-                    // Generic items are checked against customCriteriaItems found so far, which is
-                    // null unless a report match came earlier; then every generic item is added.
+                foreach (CReportCriteriaItemsCollection reportCriteria in customCriteria)
+                {
+                    // Generic items are checked against the report-specific collection, so an item
+                    // of the same name there takes precedence over the generic one.
                     if (reportCriteria.ReportName == "GENERIC_CRITERIA")
                     {
                         foreach (CReportCriteriaItem ci in reportCriteria)
