@@ -1177,13 +1177,13 @@ namespace ESSClient.Model
                 if (this.Apc != null)
                     hashCode = hashCode * 59 + this.Apc.GetHashCode();
                 if (this.Attachments != null)
-                    hashCode = hashCode * 59 + this.Attachments.GetHashCode();
+                    hashCode = hashCode * 59 + this.Attachments.Aggregate(41, (h, a) => h * 59 + EqualityComparer<Attachment>.Default.GetHashCode(a));
                 if (this.Avc != null)
                     hashCode = hashCode * 59 + this.Avc.GetHashCode();
                 if (this.Comment != null)
                     hashCode = hashCode * 59 + this.Comment.GetHashCode();
                 if (this.Deductions != null)
-                    hashCode = hashCode * 59 + this.Deductions.GetHashCode();
+                    hashCode = hashCode * 59 + this.Deductions.Aggregate(41, (h, d) => h * 59 + EqualityComparer<Deduction>.Default.GetHashCode(d));
                 if (this.Department != null)
                     hashCode = hashCode * 59 + this.Department.GetHashCode();
                 if (this.EarningsForNI != null)
@@ -1221,7 +1221,7 @@ namespace ESSClient.Model
                 if (this.HolidayTakenTD != null)
                     hashCode = hashCode * 59 + this.HolidayTakenTD.GetHashCode();
                 if (this.Loans != null)
-                    hashCode = hashCode * 59 + this.Loans.GetHashCode();
+                    hashCode = hashCode * 59 + this.Loans.Aggregate(41, (h, l) => h * 59 + EqualityComparer<Loan>.Default.GetHashCode(l));
                 if (this.NationalInsurance != null)
                     hashCode = hashCode * 59 + this.NationalInsurance.GetHashCode();
                 if (this.NiNumber != null)
@@ -1231,7 +1231,7 @@ namespace ESSClient.Model
                 if (this.PaymentPeriod != null)
                     hashCode = hashCode * 59 + this.PaymentPeriod.GetHashCode();
                 if (this.Payments != null)
-                    hashCode = hashCode * 59 + this.Payments.GetHashCode();
+                    hashCode = hashCode * 59 + this.Payments.Aggregate(41, (h, p) => h * 59 + EqualityComparer<Payment>.Default.GetHashCode(p));
                 if (this.Pension != null)
                     hashCode = hashCode * 59 + this.Pension.GetHashCode();
                 if (this.PensionInc != null)
