@@ -101,10 +101,11 @@ namespace BelneLor.Common.Printing
 				float sRowHeight = this.PrintDetailRow (sLeft, sY, this.Report.MinDetailRowHeight, this.Report.MaxDetailRowHeight,
 					sWidth, e, this.Report.ReportLines[iCounter], true);
 
-				// A row that would reach the footer ends the page. _iCurrentRow only advances once
+				// A row that would reach the footer ends the page, unless it is the first row on the
+				// page. _iCurrentRow only advances once
 				// all columns have been printed; otherwise the same rows are printed again with
 				// the next horizontal slice of columns.
-				if (sY + sRowHeight < rectLocation.Y)
+				if (sY + sRowHeight < rectLocation.Y || iCounter == _iCurrentRow)
 				{
 					sY += this.PrintDetailRow (sLeft, sY, this.Report.MinDetailRowHeight, this.Report.MaxDetailRowHeight,
 						sWidth, e, this.Report.ReportLines[iCounter], false);
@@ -328,6 +329,8 @@ namespace BelneLor.Common.Printing
 
 			//calculate the height of the detail row
 
+			// Every column is measured at its own width, as the slice that draws it does, so a row
+			// has the same height on every horizontal page and all slices break at the same rows.
 			foreach (ReportColumn oReportColumn in this.Report.Columns)
 			{
 				// Requires one DataItem per column; a line with fewer items throws
@@ -341,26 +344,12 @@ namespace BelneLor.Common.Printing
 				strText = oDataItem.Data;
                 oStringFormat.Trimming = oDataItem.Trimming;
                 rectLocation.Width = oReportColumn.ColumnWidth;
-				
-				if (rectLocation.X - x >= width)
-				{
-					//The width of the columns combined are greater than the page width. We skip those columns in this
-					//iteration.
-					break;
-				}
-
-				if (rectLocation.X + rectLocation.Width - x > width)
-				{
-					rectLocation.Width = width - (rectLocation.X - x);
-				}
 
 				int charactersFitted = 0;
 				int linesFitted = 0;
 				sHeight = (System.Math.Max (graphics.MeasureString (strText,oFont,
 					rectLocation.Size, oStringFormat,
 					out charactersFitted, out linesFitted).Height,sHeight));
-	
-				rectLocation.X += rectLocation.Width;
 			}
 
 			rectLocation.X = x;
