@@ -94,8 +94,9 @@ namespace Sage.IntegratedPayments.Model.Security.Hashing
                 object value = property.GetValue(instance, null);
                 if (value != null)
                 {
-                    Type type = property.PropertyType;
-                    if (type.IsPrimitive || type == typeof(String) || type.IsEnum || type == typeof(Guid))
+                    Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                    if (type.IsPrimitive || type == typeof(String) || type.IsEnum || type == typeof(Guid)
+                        || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(DateTimeOffset) || type == typeof(TimeSpan))
                     {
                         values.Append(value.ToString());
                     }
