@@ -44,9 +44,16 @@ namespace lanbeLix
             var serializerOutput = new DataContractJsonSerializer(typeof(DownloadedFileDto));
             DownloadFileDto input;
 
-            using (var streamInput = value.ToStream())
+            try
             {
-                input = serializerInput.ReadObject(streamInput) as DownloadFileDto;
+                using (var streamInput = value.ToStream())
+                {
+                    input = serializerInput.ReadObject(streamInput) as DownloadFileDto;
+                }
+            }
+            catch (Exception)
+            {
+                input = null;
             }
             if (input != null)
             {
