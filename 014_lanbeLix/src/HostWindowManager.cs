@@ -115,6 +115,7 @@ namespace lanbeLix
                 if (Uri.TryCreate(uri, "#" + hash, out uri))
                 {
                     hostWindow.Show(parent, uri, hidden, parameterBuilder);
+                    return;
                 }
             }
             hostWindow.Show(parent, uri, hidden, parameterBuilder);
