@@ -117,8 +117,8 @@ namespace lanbeLix
 
                 if (host == null)
                 {
-                    // The window is only shown when useUserSettings is true; otherwise it is
-                    // created and left unshown.
+                    // User settings are applied only when useUserSettings is true; otherwise the
+                    // window is shown with its defaults.
                     host = _hostWindowManager.CreateHostWindow(_clientProxy, null, 0);
                     if (useUserSettings && host != null)
                     {
@@ -128,9 +128,9 @@ namespace lanbeLix
                             host.Show(parent, uri, userSettings, parameterBuilder, canResize);
                             return;
                         }
-
-                        host.Show(parent, uri, parameterBuilder);
                     }
+
+                    host?.Show(parent, uri, parameterBuilder);
                 }
                 else
                 {
