@@ -31,6 +31,7 @@ namespace lanbeLix.Model.Server.Connection
             }
             catch (WebException ex)
             {
+                response = ex.Response;
                 // A 403 still proves the server answered, so it counts as available.
                 if ((ex.Response as HttpWebResponse)?.StatusCode == HttpStatusCode.Forbidden)
                     return true;
@@ -59,6 +60,10 @@ namespace lanbeLix.Model.Server.Connection
                 {
                     return true;
                 }
+            }
+            catch (WebException ex)
+            {
+                response = ex.Response;
             }
             catch (Exception)
             {
