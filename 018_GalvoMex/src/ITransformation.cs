@@ -56,6 +56,15 @@ namespace GalvoMex
 	{
 		[DispId(1)]
 		new void Load([In, MarshalAs(UnmanagedType.Interface)] IXMLDOMDocument2 Schema);
+		[DispId(2)]
+		new CFields SinkFields
+		{
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+			[param: In]
+			[param: MarshalAs(UnmanagedType.Interface)]
+			set;
+		}
 		[DispId(3)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		new CRecords Transform([In, MarshalAs(UnmanagedType.Interface)] CRecords Source,

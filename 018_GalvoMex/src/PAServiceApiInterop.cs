@@ -277,7 +277,7 @@ namespace GalvoMex
 
     }
     /// <summary>
-    /// Implements both ITransformation and ITransformation2, so Load, Transform and
+    /// Implements both ITransformation and ITransformation2, so Load, SinkFields, Transform and
     /// TransformErrorField are declared twice: as public members with DispIds and as explicit
     /// ITransformation members.
     /// </summary>
@@ -296,9 +296,17 @@ namespace GalvoMex
         public virtual extern CRecords Transform([In][MarshalAs(UnmanagedType.Interface)] CRecords Source, [In][MarshalAs(UnmanagedType.Interface)] CErrors Errors);
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern void ITransformation.Load([In][MarshalAs(UnmanagedType.Interface)] MSXML2.IXMLDOMDocument2 Schema);
-        /// <summary>
-        /// SinkFields is reachable only through ITransformation and has no public counterpart.
-        /// </summary>
+        [DispId(2)]
+        public virtual extern CFields SinkFields
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.Interface)]
+            set;
+        }
         extern CFields ITransformation.SinkFields
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
