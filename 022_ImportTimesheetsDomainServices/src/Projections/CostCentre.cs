@@ -28,10 +28,11 @@ namespace ImportTimesheets.DomainServices.Projections
         [CheckedForSdkCompatibility(SdkCompatibility.V1)]
         public override Object Clone()
         {
-            // The copy shares State and copies only Name.
+            // The copy shares State and copies Name and ShortReference.
             return new CostCentre(this.State)
             {
-                Name = this.Name
+                Name = this.Name,
+                ShortReference = this.ShortReference
             };
         }
 
