@@ -28,10 +28,11 @@ namespace ImportTimesheets.DomainServices.Projections
         [CheckedForSdkCompatibility(SdkCompatibility.V1)]
         public override Object Clone()
         {
-            // The copy shares State and copies only DepartmentName.
+            // The copy shares State and copies DepartmentName and DepartmentReference.
             return new Department(this.State)
             {
-                DepartmentName = this.DepartmentName
+                DepartmentName = this.DepartmentName,
+                DepartmentReference = this.DepartmentReference
             };
         }
 
