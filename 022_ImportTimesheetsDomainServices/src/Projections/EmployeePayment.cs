@@ -29,12 +29,13 @@ namespace ImportTimesheets.DomainServices.Projections
         public String Status { get; set; }
         public override Object Clone()
         {
-            // Status is not among the copied properties.
+            // Status is among the copied properties.
             return new EmployeePayment(this.State)
             {
                 Description = this.Description,
                 Reference = this.Reference,
-                CurrentHoursOrNumber = this.CurrentHoursOrNumber
+                CurrentHoursOrNumber = this.CurrentHoursOrNumber,
+                Status = this.Status
             };
         }
 
