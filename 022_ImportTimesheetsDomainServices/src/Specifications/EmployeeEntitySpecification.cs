@@ -169,9 +169,10 @@ namespace ImportTimesheets.DomainServices.Specifications
         public EmployeeEntitySpecification WithLastProcessedDateOnOrBefore(DateTime date)
         {
             var dateOnly = date.Date;
-            // Compared against midnight, so only a processed time of exactly midnight on that day
-            // matches; later times that day do not. A null LastProcessedDate never matches.
-            AndExpression(arg => arg.LastProcessedDate != null && arg.LastProcessedDate <= dateOnly, "WithLastProcessedDateOnOrBefore", dateOnly);
+            var nextDay = dateOnly.AddDays(1);
+            // Compared against midnight of the following day, so any processed time on that day
+            // matches. A null LastProcessedDate never matches.
+            AndExpression(arg => arg.LastProcessedDate != null && arg.LastProcessedDate < nextDay, "WithLastProcessedDateOnOrBefore", dateOnly);
             return this;
         }
 

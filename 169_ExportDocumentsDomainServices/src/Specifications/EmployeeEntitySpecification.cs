@@ -113,10 +113,11 @@ namespace ExportDocuments.DomainServices.Specifications
         /// </summary>
         public EmployeeEntitySpecification WithLastProcessedDateOnOrBefore(DateTime date)
         {
-		    // Compared against midnight, so a stored value with a time later that day falls
-		    // outside unless it holds only the date.
+		    // Compared against midnight of the following day, so any stored time on that day
+		    // matches.
 		    var dateOnly = date.Date;
-            AndExpression(arg => arg.LastProcessedDate != null && arg.LastProcessedDate <= dateOnly, nameof(WithLastProcessedDateOnOrBefore), dateOnly);
+		    var nextDay = dateOnly.AddDays(1);
+            AndExpression(arg => arg.LastProcessedDate != null && arg.LastProcessedDate < nextDay, nameof(WithLastProcessedDateOnOrBefore), dateOnly);
             return this;
         }
     }
