@@ -48,6 +48,7 @@ namespace Common.Workflow.WorkflowModel
 
         public Task(Enum taskType)
         {
+            _doItNowButtonText = Defaults.DoItNowButtonDefaultText;
             _taskType = taskType;
         }
 
@@ -163,7 +164,7 @@ namespace Common.Workflow.WorkflowModel
                 if (!_isSaved && Set(() => IsSaved, ref _isSaved, value))
                 {
                     //set state on state manager so setting is persisted over sessions
-                    if (!IsInitialising && WizardStateManager.Instance.State.HasTasks)
+                    if (!IsInitialising && WizardStateManager.Instance.State != null && WizardStateManager.Instance.State.HasTasks)
                     {
                         var taskState = WizardStateManager.Instance.State.Tasks.FirstOrDefault(t => t.Task == TaskType);
                         if (taskState != null)
