@@ -166,7 +166,7 @@ namespace Common.Workflow.WorkflowModel
                     //set state on state manager so setting is persisted over sessions
                     if (!IsInitialising && WizardStateManager.Instance.State != null && WizardStateManager.Instance.State.HasTasks)
                     {
-                        var taskState = WizardStateManager.Instance.State.Tasks.FirstOrDefault(t => t.Task == TaskType);
+                        var taskState = WizardStateManager.Instance.State.Tasks.FirstOrDefault(t => Equals(t.Task, TaskType));
                         if (taskState != null)
                         {
                             taskState.HasSaved = value;
@@ -237,7 +237,7 @@ namespace Common.Workflow.WorkflowModel
                 {
                     if (WizardStateManager.Instance.State.HasTasks)
                     {
-                        var taskState = WizardStateManager.Instance.State.Tasks.FirstOrDefault(t => t.Task == TaskType);
+                        var taskState = WizardStateManager.Instance.State.Tasks.FirstOrDefault(t => Equals(t.Task, TaskType));
                         if (taskState != null)
                         {
                             taskState.HasCompleted = value;

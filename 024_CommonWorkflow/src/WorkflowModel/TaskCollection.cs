@@ -28,6 +28,10 @@ namespace Common.Workflow.WorkflowModel
         public TaskCollection(bool enforceRules, IEnumerable<Task> tasks)
         {
             _enforceRules = enforceRules;
+            foreach (var task in tasks)
+            {
+                Add(task);
+            }
             ReNumber();
         }
 
@@ -93,14 +97,18 @@ namespace Common.Workflow.WorkflowModel
                     task.IsEnabled = true;
                 }
                 task.Number = Count;
+                ReNumber();
             }
         }
 
         private void RemoveTask(Task task)
         {
-            if (Contains(task))
+            if (task != null)
             {
-                task.PropertyChanged -= TaskOnPropertyChanged;
+                if (!Contains(task))
+                {
+                    task.PropertyChanged -= TaskOnPropertyChanged;
+                }
                 ReEvaluateEnabled();
                 ReNumber();
             }
@@ -172,7 +180,7 @@ namespace Common.Workflow.WorkflowModel
 
         public Task GetTask(Enum taskId)
         {
-            return this.FirstOrDefault(t => t.TaskType == taskId);
+            return this.FirstOrDefault(t => Equals(t.TaskType, taskId));
         }
 
         public bool AllDone

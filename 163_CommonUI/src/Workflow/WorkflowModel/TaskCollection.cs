@@ -124,9 +124,10 @@ namespace Common.UI.Workflow.WorkflowModel
                     task.IsEnabled = true;
                 }
 
-                // Number becomes the new Count, e.g. the third task appended gets 3; unavailable
-                // tasks are not skipped until ReNumber runs.
+                // Number becomes the new Count, then ReNumber numbers the available tasks by
+                // position, so a task inserted at the front gets 1 and the ones after it move up.
                 task.Number = Count;
+                ReNumber();
             }
         }
 
