@@ -140,10 +140,9 @@ namespace SDK.Persistence
                             newValue = property.Property.GetValue(parentObj, null);
                         }
 
-                        // A change from a value to null is never recorded, because both branches
-                        // require newValue to be non-null; a change from null to a value is
-                        // recorded.
-                        if (oldValue == null && newValue != null || oldValue != null && newValue != null && !oldValue.Equals(newValue))
+                        // A change from a value to null and a change from null to a value are
+                        // both recorded.
+                        if (oldValue == null && newValue != null || oldValue != null && !oldValue.Equals(newValue))
                         {
                             // Identifier values are resolved to a description through the entity,
                             // so old and new strings come from oldEntity and newEntity
@@ -159,7 +158,7 @@ namespace SDK.Persistence
                                 Area = area,
                                 Field = property.Property.Name,
                                 OldValue = oldStr != null ? oldStr.ToString() : null,
-                                NewValue = newStr.ToString()
+                                NewValue = newStr != null ? newStr.ToString() : "N/A"
                             };
                             _auditDetails.Add(details);
                         }
