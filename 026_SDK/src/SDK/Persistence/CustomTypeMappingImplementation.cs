@@ -644,8 +644,8 @@ namespace SDK.Persistence
         }
 
         /// <summary>
-        /// The codes are single bits (1, 2, 4, 8, 16), but the switch matches only single members,
-        /// so a combined value such as England and Wales falls to default and is written as 0. The
+        /// The codes are single bits (1, 2, 4, 8, 16). The switch matches only single members, so a
+        /// combined value such as England and Wales falls to default and is written as its number. The
         /// reader casts the number back as it is, so a stored 3 becomes that combination.
         /// </summary>
         public override short? MapNationalHolidays(NationalHolidaySelections value)
@@ -665,7 +665,7 @@ namespace SDK.Persistence
                 case NationalHolidaySelections.Isle_Of_Man:
                     return 16;
                 default:
-                    return 0;
+                    return (short)value;
             }
         }
 
