@@ -31,6 +31,10 @@ namespace SDK.Persistence
             foreach (PropertyInfo info in type.GetProperties(
                 BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
             {
+                if (info.GetIndexParameters().Length > 0)
+                {
+                    continue;
+                }
                 Type propertyType = info.PropertyType;
                 Object xValue = null;
                 Object yValue = null;
@@ -66,7 +70,7 @@ namespace SDK.Persistence
                 {
                     // Class properties are recursed with an extended path, e.g. "Address.Town";
                     // interface-typed properties are not walked because they are not classes.
-                    if (propertyType.IsClass && !Ignore(propertyType))
+                    if (propertyType.IsClass && !Ignore(propertyType) && (xValue != null || yValue != null))
                     {
                         String nextHierarchicalName = hierarchicalName;
                         if (!String.IsNullOrEmpty(nextHierarchicalName))
