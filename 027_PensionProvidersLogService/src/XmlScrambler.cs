@@ -11,11 +11,11 @@ namespace PensionProviders.LogService
         {
             try
             {
+                var plainText = XmlUtilities.ToString(message);
                 using (var fileStream = File.Create(fullPath))
                 {
                     using (TextWriter streamWriter = new StreamWriter(fileStream))
                     {
-                        var plainText = XmlUtilities.ToString(message);
                         streamWriter.Write(ScrambleDescramble(plainText, key));
                     }
                 }

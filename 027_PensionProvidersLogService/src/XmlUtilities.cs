@@ -46,6 +46,7 @@ namespace PensionProviders.LogService
             catch (Exception ex)
             {
                 Logger.Log(ex, "Failed to serialize object of type " + typeof(T) + " to string.");
+                throw;
             }
 
             return xml;

@@ -28,11 +28,11 @@ namespace SDK.DataProvision
             bool ok = false;
             try
             {
+                string xml = XmlUtilities.ToString<T>(message);
                 using (FileStream fs = File.Create(fullPath))
                 {
                     using (TextWriter encryptor = new StreamWriter(fs))
                     {
-                        string xml = XmlUtilities.ToString<T>(message);
                         encryptor.Write(ScrambleDescramble(xml, key));
                     }
                 }

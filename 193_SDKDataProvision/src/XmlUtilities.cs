@@ -51,6 +51,7 @@ namespace SDK.DataProvision
             catch (Exception e)
             {
                 Logger.Log(e, "Failed to serialize object of type " + typeof(T).ToString() + " to string.");
+                throw;
             }
             return result;
         }
