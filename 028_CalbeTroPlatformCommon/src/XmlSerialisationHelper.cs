@@ -20,6 +20,11 @@ namespace CalbeTro.Platform.Common
 
             try
             {
+                // Serialise into memory first so the existing file is not touched if this fails.
+                XmlSerializer oSerializer = new XmlSerializer(oType);
+                MemoryStream oMemoryStream = new MemoryStream();
+                oSerializer.Serialize(oMemoryStream, oObject);
+
                 try
                 {
                     // CreateNew throws IOException if the file exists; that path is logged, then
@@ -34,11 +39,9 @@ namespace CalbeTro.Platform.Common
                     oFileStream = File.Open(strPath, FileMode.Truncate);
                 }
 
-                XmlSerializer oSerializer = new XmlSerializer(oType);
-                // Failures here, including a type XmlSerializer cannot handle, are logged and
-                // swallowed; callers get no exception and the file may be left empty or partly
-                // written.
-                oSerializer.Serialize(oFileStream, oObject);
+                // Failures, including a type XmlSerializer cannot handle, are logged and
+                // rethrown to the caller.
+                oMemoryStream.WriteTo(oFileStream);
             }
             catch (Exception ex)
             {
@@ -46,6 +49,7 @@ namespace CalbeTro.Platform.Common
                 ExceptionLogger.LogError(_strMessage);
                 DALRONOLogger.Log(LogLevel.dalronoConfig, _strMessage);
                 Console.WriteLine(ex.Message);
+                throw;
             }
             finally
             {
