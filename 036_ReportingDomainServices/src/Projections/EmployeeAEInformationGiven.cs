@@ -38,7 +38,7 @@ namespace Reporting.DomainServices.Projections
         /// </summary>
         public override object Clone()
         {
-            EmployeeAEInformationGivenEntity clone = new EmployeeAEInformationGivenEntity();
+            EmployeeAEInformationGiven clone = (EmployeeAEInformationGiven)this.MemberwiseClone();
             clone.InformationType = this.InformationType;
             clone.DateGiven = this.DateGiven;
             clone.SchemeUsed = this.SchemeUsed;
