@@ -80,10 +80,10 @@ namespace QuaviTia.Services.WebServices
                         request.NextToken = response.Data.NextToken;
                         request.PreviousToken = response.Data.PreviousToken;
                         result = (Result<List<EssEmployeeUpdateDto>>)await GetEmployeeUpdates(request, result);
+                        return result;
                     }
 
-                    // Set after the recursive call returns, so it also overwrites whatever a later
-                    // page recorded.
+                    // Set only on the last page, so whatever a later page recorded is kept.
                     result.Succeeded = true;
                 }
             }

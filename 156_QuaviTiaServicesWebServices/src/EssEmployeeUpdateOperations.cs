@@ -79,11 +79,10 @@ namespace QuaviTia.Services.WebServices
                         request.NextToken = employeeUpdatesResponse.Data.NextToken;
                         request.PreviousToken = employeeUpdatesResponse.Data.PreviousToken;
                         result = (Result<List<EssEmployeeUpdateDto>>) await GetEmployeeUpdates(request, result);
+                        return result;
                     }
 
-                    // This is set after the recursion returns, so a page that threw deeper down
-                    // still ends with Succeeded true here. Its messages, though, hold that
-                    // exception.
+                    // Set only on the last page, so whatever a later page recorded is kept.
                     result.Succeeded = true;
                 }
             }
