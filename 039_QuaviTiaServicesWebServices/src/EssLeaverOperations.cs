@@ -31,7 +31,7 @@ namespace QuaviTia.Services.WebServices
         }
 
         /// <summary>
-        /// Succeeded is never set, so even a patch that goes through returns with Succeeded false.
+        /// Succeeded is set once the patch goes through.
         /// </summary>
         public IResult<EssResultType> UpdateLeaver(EssLeaverStatusRequest leaverDto)
         {
@@ -48,6 +48,7 @@ namespace QuaviTia.Services.WebServices
                 _essApi.LeaversCompaniesCompanyIdLeaversLeaverIdPatchWithHttpInfo(
                     request, leaverDto.Token, (LowerCaseString)leaverDto.CompanyId, (LowerCaseString)leaverDto.LeaverID.ToString("D").ToLowerInvariant());
                 result.Data = EssResultType.Update;
+                result.Succeeded = true;
             }
             catch (Exception e)
             {
@@ -98,6 +99,8 @@ namespace QuaviTia.Services.WebServices
                         dataForRequest.NextToken = response.Data.NextToken;
                         dataForRequest.PreviousToken = response.Data.PreviousToken;
                         result = GetLeavers(dataForRequest, result);
+                        if (!result.Succeeded)
+                            return result;
                     }
 
                     result.Succeeded = true;

@@ -40,11 +40,11 @@ namespace QuaviTia.Services.WebServices
 
             try
             {
-                // The response is ignored. Any call that does not throw counts as success, but
-                // Succeeded is never set to true here, only Data.
+                // The response is ignored. Any call that does not throw counts as success.
                 _essApi.LeaversCompaniesCompanyIdLeaversLeaverIdPatchWithHttpInfo(request, leaverDto.Token,
                     leaverDto.CompanyId, leaverDto.LeaverID.ToString("D").ToLowerInvariant());
                 result.Data = EssResultType.Success;
+                result.Succeeded = true;
             }
             catch (System.Exception ex)
             {
@@ -93,6 +93,10 @@ namespace QuaviTia.Services.WebServices
                         dataForRequest.NextToken = leavers.Data.NextToken;
                         dataForRequest.PreviousToken = leavers.Data.PreviousToken;
                         result = GetLeavers(dataForRequest, result);
+                        if (!result.Succeeded)
+                        {
+                            return result;
+                        }
                     }
 
                     result.Succeeded = true;
