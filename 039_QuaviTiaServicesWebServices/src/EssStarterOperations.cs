@@ -67,7 +67,7 @@ namespace QuaviTia.Services.WebServices
                     {
                         dataForRequest.NextToken = response.Data.NextToken;
                         dataForRequest.PreviousToken = response.Data.PreviousToken;
-                        result = GetStarters(dataForRequest, result);
+                        return GetStarters(dataForRequest, result);
                     }
 
                     result.Succeeded = true;

@@ -90,11 +90,10 @@ namespace QuaviTia.Services.WebServices
 
                         // Recursion ends when a page comes back with an empty or null NextToken;
                         // each page adds one stack frame.
-                        result = GetStarters(dataForRequest, result); // call method recursively to load remaining pages
+                        return GetStarters(dataForRequest, result); // call method recursively to load remaining pages
                     }
 
-                    // Set after the recursive call, so a failure on a later page can still end
-                    // with Succeeded true once the outer call returns.
+                    // Set only on the last page, so whatever a later page recorded is kept.
                     result.Succeeded = true;
                 }
             }
