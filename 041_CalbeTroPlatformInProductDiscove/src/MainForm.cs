@@ -9,7 +9,8 @@ namespace CalbeTro.Platform.InProductDiscovery
     public partial class MainForm : ThemedForm
     {
         private readonly Uri _address;
-        private readonly ScriptHandler _scriptHandler;
+        private readonly Dictionary<string, IWebContentController> _controllers;
+        private ScriptHandler _scriptHandler;
 
         /// <summary>
         /// Initializes a new instance of the MainForm class.
@@ -18,15 +19,10 @@ namespace CalbeTro.Platform.InProductDiscovery
         {
             InitializeComponent();
             _address = address;
+            _controllers = controllers;
             webBrowser.Url = address;
 
-            // Set the object so delegate calls can be made from JavaScript.
-            mshtml.IHTMLDocument2 comDocument = webBrowser.Document.DomDocument as mshtml.IHTMLDocument2;
-            // The document captured here is passed to every controller call for the life of the
-            // form.
-            ScriptHandler scriptHandler = new ScriptHandler(controllers, comDocument);
-            _scriptHandler = scriptHandler;
-            webBrowser.ObjectForScripting = scriptHandler;
+            // The scripting object is set once navigation has produced the document.
             webBrowser.Navigated += new WebBrowserNavigatedEventHandler(this.webBrowser_Navigated);
         }
 
@@ -50,6 +46,14 @@ namespace CalbeTro.Platform.InProductDiscovery
             // match an https address.
             bool sameOrigin = current != null && current.IsAbsoluteUri && _address != null && _address.IsAbsoluteUri
                 && Uri.Compare(current, _address, UriComponents.SchemeAndServer, UriFormat.Unescaped, StringComparison.OrdinalIgnoreCase) == 0;
+            if (sameOrigin)
+            {
+                // Set the object so delegate calls can be made from JavaScript.
+                mshtml.IHTMLDocument2 comDocument = webBrowser.Document.DomDocument as mshtml.IHTMLDocument2;
+                // The document of this navigation is passed to controller calls until the next
+                // navigation.
+                _scriptHandler = new ScriptHandler(_controllers, comDocument);
+            }
             // The handler is removed on other origins and attached again when navigation returns
             // to the same origin.
             webBrowser.ObjectForScripting = sameOrigin ? _scriptHandler : null;
