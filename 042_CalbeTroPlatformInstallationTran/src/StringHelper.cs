@@ -9,6 +9,9 @@ namespace CalbeTro.Platform.Installation.Transfer
 		[DllImport("shlwapi.dll", CharSet = CharSet.Unicode)]
 		public static extern string StrFormatByteSizeW(long qdw, StringBuilder pszBuf, uint uiBufSize);
 
+		[DllImport("shlwapi.dll", CharSet = CharSet.Unicode, EntryPoint = "StrFormatByteSizeW")]
+		private static extern IntPtr StrFormatByteSizeBuffer(long qdw, StringBuilder pszBuf, uint uiBufSize);
+
 		[DllImport("shlwapi.dll")]
 		public static extern int StrFromTimeInterval(StringBuilder pszOut, uint cchMax, uint dwTimeMS, int digits);
 
@@ -31,7 +34,7 @@ namespace CalbeTro.Platform.Installation.Transfer
 		public static string FormatByteSize(double dByteSize)
 		{
 			StringBuilder oStringBuilder = new StringBuilder(256);
-			StrFormatByteSizeW((long)Math.Round(dByteSize), oStringBuilder, 256);
+			StrFormatByteSizeBuffer((long)Math.Round(dByteSize), oStringBuilder, 256);
 
 			return oStringBuilder.ToString();
 		}
