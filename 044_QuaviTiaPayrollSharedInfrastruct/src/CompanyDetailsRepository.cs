@@ -88,9 +88,9 @@ namespace QuaviTia.Payroll.Shared.Infrastructure.Persistence
 
         private bool UpdateInternal(CompanyDetails entity)
         {
-            // Updates are copied onto the first row the table returns, not a row chosen by the
-            // entity's id. An empty table gives false.
-            var result = _dbContext.SgtblCompanyDetails.FirstOrDefault();
+            // Updates are copied onto the row whose Uuid matches the entity's. No matching row
+            // gives false.
+            var result = _dbContext.SgtblCompanyDetails.FirstOrDefault(c => c.Uuid == entity.Uuid);
             if (result == null)
             {
                 return false;
