@@ -120,7 +120,7 @@ namespace GARRADEX.AppServices
                         {
                             Error = "The intended Scheme close date cannot be before the current process data.",
                             Name = "IntendedCloseDate",
-                            MinValue = result
+                            MinValue = result.Data
                         });
 
                         return propertyValidators;
@@ -208,7 +208,7 @@ namespace GARRADEX.AppServices
                 setupResult.Data = scope.Service.GetSetupStatus(PayDataPath);
             });
 
-            // If the query failed, Data may be unset, and reading its flags below would fail.
+            // If the query failed, Data may be unset, and its flags are then read as not set.
             var data = setupResult.Data;
 
             var result = new Result<GARRADEXSetupStatusDTO>()
@@ -217,8 +217,8 @@ namespace GARRADEX.AppServices
                 {
                     IsTieredPensionsEnabled = IsTieredPensionsEnabled().Data,
                     CompanyTieredPensionExists = GetGARRADEXPensionScheme().Data != null,
-                    OldPensionCloseFlagSet = data.IsIntendedCloseFlagSet,
-                    BypassPensionCloseStep = data.BypassPensionCloseStep
+                    OldPensionCloseFlagSet = data != null && data.IsIntendedCloseFlagSet,
+                    BypassPensionCloseStep = data != null && data.BypassPensionCloseStep
                 }
             };
 
@@ -725,12 +725,15 @@ namespace GARRADEX.AppServices
             if ((result.Data != null) && (result.Data.Count > 0))
             {
                 var employee = result.Data.First();
-                RecalculateGARRADEXData(employee);
-                UpdateEmployees(new[] { employee });
+                var recalcResult = RecalculateGARRADEXData(employee);
+                if (!recalcResult.Validation.Succeeded)
+                {
+                    return recalcResult;
+                }
+                return UpdateEmployees(new[] { employee });
             }
 
-            // The results of the recalculation and update are not passed on. Callers always get a
-            // new empty Result.
+            // When no employee is found, callers get a new empty Result.
             return new Result();
         }
 
