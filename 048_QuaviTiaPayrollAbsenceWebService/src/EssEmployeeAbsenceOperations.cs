@@ -63,6 +63,7 @@ namespace QuaviTia.Payroll.Absence.WebServices
                 if (response?.Data.Items != null)
                 {
                     result.Data.AddRange(_mapper.Map<IEnumerable<CacheEmployeeAbsence>>(response?.Data?.Items));
+                    result.Succeeded = true;
 
                     // Paging recurses while the service returns a next token; the request is
                     // mutated so the next call fetches the following page.
@@ -74,8 +75,6 @@ namespace QuaviTia.Payroll.Absence.WebServices
                         // instance it was given.
                         result = (Result<List<CacheEmployeeAbsence>>)await GetEmployeeAbsencesAsync(request, result);
                     }
-
-                    result.Succeeded = true;
                 }
             }
             catch (Exception ex)
@@ -84,6 +83,7 @@ namespace QuaviTia.Payroll.Absence.WebServices
                 // handler's messages.
                 var exceptionHandler = (IResult<EssResultType>)new HandleServiceExceptions().HandleException(ex);
                 result.Messages = exceptionHandler.Messages;
+                result.Succeeded = false;
             }
 
             return result;
