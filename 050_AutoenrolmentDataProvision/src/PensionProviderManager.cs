@@ -51,6 +51,7 @@ namespace Autoenrolment.DataProvision
             catch (System.Exception e)
             {
                 Logger.Log(e, string.Format("Unable to load plugins from folder {0}.", pluginsPath));
+                ProviderData = Enumerable.Empty<Lazy<IProvider, IDictionary<string, object>>>();
             }
         }
 
