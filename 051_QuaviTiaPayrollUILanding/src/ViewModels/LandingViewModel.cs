@@ -332,7 +332,7 @@ namespace QuaviTia.Payroll.UI.Landing.ViewModels
                 await SafeInvokeAsync(() => _isBusy = true);
                 // Drops entries left by an earlier session before fetching, unless PreserveCache
                 // is set.
-                ClearImportCache();
+                await ClearImportCache();
 
                 IResult startersResult = await Api.GetController<IStarterController>()
                                            .GetAndCacheStartersFromServiceAsync(UIParameters.AuthenticationToken);
@@ -473,8 +473,7 @@ namespace QuaviTia.Payroll.UI.Landing.ViewModels
                 window.Close();
             }
             //Need to reset in case another user is logging in to the application
-            Api = null;
-            ClearImportCache();
+            ClearImportCache().ContinueWith(t => { Api = null; });
         }
         /// <summary>
         /// Failures are returned in the result, not thrown. PreserveCache returns success without
