@@ -21,9 +21,9 @@ namespace BelneLor.Common.Amendability
 	{
         private Control.ControlCollection _oControls;
         /// <summary>
-        /// Maps control Name to a WeakReference of its wrapper, so repeated lookups of a live
-        /// wrapper return the same instance without keeping it alive. Keyed by Name, so controls
-        /// sharing a name (including empty names) share one slot.
+        /// Maps each control to a WeakReference of its wrapper, so repeated lookups of a live
+        /// wrapper return the same instance without keeping it alive. Keyed by the control itself,
+        /// so controls sharing a name (including empty names) each have their own slot.
         /// </summary>
         private Hashtable _oHash;
         /// <summary>
@@ -105,16 +105,16 @@ namespace BelneLor.Common.Amendability
         public int Add(string strFullControlTypeName,
             string strInstanceName)
         {
-            // The same string is used both as the assembly path for LoadFrom and as the type name
-            // passed to GetType, so a single argument has to serve as both.
+            // BelneLor.Common.Utilities.Assembly.LoadFrom finds the assembly from the namespace of
+            // the full type name, so the same string serves to load the assembly and to get the type.
             Object aRet = System.Activator.CreateInstance(Assembly.LoadFrom(strFullControlTypeName).GetType(strFullControlTypeName));
 
             if (aRet is Control)
             {
                 Control newControl = (Control)aRet;
 
-                // When the name is null the control keeps its default name, but null is still
-                // passed as the key to _oNewControls.Add, which Hashtable rejects.
+                // When the name is null the control keeps its default name and is not recorded
+                // in _oNewControls.
                 if (strInstanceName != null)
                 {
                     newControl.Name = strInstanceName;
@@ -122,7 +122,10 @@ namespace BelneLor.Common.Amendability
 
                 // A duplicate instance name throws here, before the control is added to the form,
                 // so the form stays unchanged.
-                _oNewControls.Add(strInstanceName, newControl);
+                if (strInstanceName != null)
+                {
+                    _oNewControls.Add(strInstanceName, newControl);
+                }
                 _oControls.Add(newControl);
 
                 // The returned index is the control's position after it has been added, which is
@@ -158,9 +161,9 @@ namespace BelneLor.Common.Amendability
 		{
 			if (ctl != null)
 			{
-				if (_oHash.ContainsKey(ctl.Name))
+				if (_oHash.ContainsKey(ctl))
 				{
-					WeakReference wr = (WeakReference)_oHash[ctl.Name];
+					WeakReference wr = (WeakReference)_oHash[ctl];
 
 					AmendableControl amendableControl;
 
@@ -173,9 +176,9 @@ namespace BelneLor.Common.Amendability
 						amendableControl = new AmendableControl(ctl);
 						// The dead entry is removed before the new one is added, because
 						// Hashtable.Add throws when the key already exists.
-						_oHash.Remove(ctl.Name);
+						_oHash.Remove(ctl);
 						wr = new WeakReference(amendableControl);
-						_oHash.Add(ctl.Name, wr);
+						_oHash.Add(ctl, wr);
 					}
 
 					return amendableControl;
@@ -184,7 +187,7 @@ namespace BelneLor.Common.Amendability
 				{
 					AmendableControl amendableControl = new AmendableControl(ctl);
 					WeakReference wr = new WeakReference(amendableControl);
-					_oHash.Add(ctl.Name, wr);
+					_oHash.Add(ctl, wr);
 
 					return amendableControl;
 				}
@@ -288,9 +291,9 @@ namespace BelneLor.Common.Amendability
 			{
 				if (ctl != null)
 				{
-					if (_oHash.ContainsKey(ctl.Name))
+					if (_oHash.ContainsKey(ctl))
 					{
-						WeakReference wr = (WeakReference)_oHash[ctl.Name];
+						WeakReference wr = (WeakReference)_oHash[ctl];
 
 						AmendableControl amendableControl;
 
@@ -301,9 +304,9 @@ namespace BelneLor.Common.Amendability
 						else
 						{
 							amendableControl = new AmendableControl(ctl);
-							_oHash.Remove(ctl.Name);
+							_oHash.Remove(ctl);
 							wr = new WeakReference(amendableControl);
-							_oHash.Add(ctl.Name, wr);
+							_oHash.Add(ctl, wr);
 						}
 
 						return amendableControl;
@@ -312,7 +315,7 @@ namespace BelneLor.Common.Amendability
 					{
 						AmendableControl amendableControl = new AmendableControl(ctl);
 						WeakReference wr = new WeakReference(amendableControl);
-						_oHash.Add(ctl.Name, wr);
+						_oHash.Add(ctl, wr);
 
 						return amendableControl;
 					}
