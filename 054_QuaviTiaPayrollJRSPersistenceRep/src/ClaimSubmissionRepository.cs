@@ -45,7 +45,7 @@ namespace QuaviTia.Payroll.JRS.Persistence.Repositories
                     {
                         DateFrom = claim.DateFrom,
                         DateTo = claim.DateTo,
-                        NumberOfEmployees = claim.Employees.Count,
+                        NumberOfEmployees = claim.Employees?.Count ?? 0,
                         FurloughClaim = (claim.Employees?.Sum(e => e.EmployerFunded ?? 0) ?? 0) + claim.TotalClaimable.GetValueOrDefault(),
                         TotalClaimable = claim.TotalClaimable,
                         EmployersNI = claim.EmployersNI,
@@ -55,7 +55,7 @@ namespace QuaviTia.Payroll.JRS.Persistence.Repositories
                         SubmissionID = claim.SubmissionID,
                         Employees = new List<EmployeeClaim>()
                     };
-                    foreach (var employee in claim.Employees)
+                    foreach (var employee in claim.Employees ?? new List<IFurloughEmployee>())
                     {
                         // Only these two phases recalculate. A null EmployerFunded is set to 0
                         // first, before the HMRC amount is computed. This changes the stored

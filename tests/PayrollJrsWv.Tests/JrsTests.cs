@@ -89,5 +89,39 @@ namespace PayrollJrsWv.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// A claim saved before any employee was chosen is kept without an employee list; the
+        /// claim submissions still read back, that claim with no employees.
+        /// </summary>
+        [TestMethod]
+        public void AClaimSavedWithoutEmployeesIsReadBackWithNone()
+        {
+            using (var company = new CompanyDatabase())
+            {
+                using (var store = new StoredClaimProvider(Path.Combine(company.DataFolder, "JRS")))
+                {
+                    var saved = store.UpsertClaim(new StoredClaim
+                    {
+                        JrsPhase = JrsPhasesEnum.NinthExtension,
+                        DateFrom = new DateTime(2021, 6, 1),
+                        DateTo = new DateTime(2021, 6, 30),
+                        OpenClaim = true
+                    });
+                    Assert.AreEqual(0, saved.Validation.Count, string.Join("; ", saved.Validation.Select(v => v.Description)));
+                }
+
+                using (var api = company.OpenApi())
+                {
+                    var result = api.GetController<IJRSController>().GetClaimSubmissionsAsync().Result;
+
+                    Assert.IsTrue(result.Succeeded, string.Join("; ", result.Messages));
+                    var claim = result.Data.Single();
+                    Assert.AreEqual(new DateTime(2021, 6, 1), claim.DateFrom);
+                    Assert.AreEqual(0, claim.NumberOfEmployees);
+                    Assert.AreEqual(0, claim.Employees.Count);
+                }
+            }
+        }
     }
 }
