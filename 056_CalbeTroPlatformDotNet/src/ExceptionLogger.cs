@@ -63,6 +63,9 @@ namespace CalbeTro.Platform.DotNet
 			catch (System.InvalidCastException)
 			{
 			}
+			catch (System.Security.SecurityException)
+			{
+			}
 		}
 	}
 }
