@@ -16,13 +16,13 @@ namespace CalbeTro.Platform.DotNet
 	public interface IPicture 
 	{
 		/// <summary>
-		/// Each read creates a new GDI bitmap handle from the wrapped Bitmap.
+		/// The first read creates a GDI bitmap handle from the wrapped Bitmap; later reads return the same handle.
 		/// </summary>
 		IntPtr Handle { get; }
 		void get_hPal( ref IntPtr hPal );
 		short Type { get; }
-		int Height { get; }
 		int Width { get; }
+		int Height { get; }
 		void Render( IntPtr hDC, int x, int y, int cx, int cy, int xSrc, int ySrc, int cxSrc, int cySrc, ref Rectangle bounds );
 		void set_hPal( IntPtr phPal );
 		IntPtr CurDC { get; }
@@ -43,6 +43,7 @@ namespace CalbeTro.Platform.DotNet
 	    //* * * * * * * * * * * * * * * * * * * * *
         private     string                       _strMessage;
 		private     System.Drawing.Bitmap        _oBitmap;
+		private     IntPtr                       _hBitmap = IntPtr.Zero;
 		//* * * * * * * * * * * * * * * * * * * * *
 
 		public ImageWrapper(Bitmap bitmap) 
@@ -61,7 +62,9 @@ namespace CalbeTro.Platform.DotNet
 		public IntPtr Handle
 		{
 			get {
-				return _oBitmap.GetHbitmap();
+				if (_hBitmap == IntPtr.Zero)
+					_hBitmap = _oBitmap.GetHbitmap();
+				return _hBitmap;
 				}
 		}
 
@@ -103,10 +106,10 @@ namespace CalbeTro.Platform.DotNet
 				{
 					// Maps destination to source, e.g. with cx 100 and cxSrc 50, destination
 					// offset 10 reads source column xSrc + 5; cx or cy of 0 skips the loops.
-					int xfinal = ((i + xSrc - x) * cxSrc) / cx;
-					int yfinal = ((j + ySrc - y) * cySrc) / cy;
-					// ARGB is passed straight through as the GDI color value.
-					int winColor = _oBitmap.GetPixel(xfinal, yfinal).ToArgb();
+					int xfinal = xSrc + ((i - x) * cxSrc) / cx;
+					int yfinal = ySrc + ((j - y) * cySrc) / cy;
+					// The pixel color is converted to a GDI color value.
+					int winColor = ColorTranslator.ToWin32(_oBitmap.GetPixel(xfinal, yfinal));
 					Interop.SetPixel(hDC, i, j, winColor);
 				}
 			}
