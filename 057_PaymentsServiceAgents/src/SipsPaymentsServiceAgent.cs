@@ -151,9 +151,9 @@ namespace Payments.ServiceAgents
             return ServiceCallWrapper(() =>
             {
                 var dtos = new List<SipsPayeeDTO>();
-                // A null property list falls back to UUID, Status, Note and Tags, e.g.
+                // A null or empty property list falls back to UUID, Status, Note and Tags, e.g.
                 // "UUID,Status,Note,Tags".
-                string selection = string.Join(",", propertiesToInclude ?? new string[] { "UUID", "Status", "Note", "Tags", });
+                string selection = string.Join(",", propertiesToInclude != null && propertiesToInclude.Length > 0 ? propertiesToInclude : new string[] { "UUID", "Status", "Note", "Tags", });
                 var queryParameters = new SDataUriQuery() { Include = selection }.ToQueryParameters();
                 // Start at the first item with no count, so the query places no page size on the
                 // request.
