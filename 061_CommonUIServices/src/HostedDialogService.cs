@@ -50,6 +50,7 @@ namespace Common.UI.Services
 
 			// Blocks until the message view closes the host.
 			_host.ShowDialog();
+			_host.Content = null;
 		}
 
 		/// <summary>
