@@ -53,15 +53,19 @@ namespace Common.UI.Services
         }
 
         /// <summary>
-        /// If this runs before Commands is first read, it creates an empty list, and the built-in
-        /// settings and navigation commands are then never added. Identical instances are skipped.
+        /// If this runs before Commands is first read, it creates the list with the built-in
+        /// settings and navigation commands. Identical instances are skipped.
         /// </summary>
         public void AddLauncherCommand(ILauncherCommand command)
         {
 
             if (_commands == null && _container != null && _viewProvider != null)
             {
-                _commands = new List<ILauncherCommand>();
+                _commands = new List<ILauncherCommand>()
+                {
+                    new GetSettingsServiceCommand(this._container),
+                    new GetNavigationServiceCommand(_container,_viewProvider)
+                };
             }
 
             if (_commands != null && !_commands.Contains(command))
