@@ -63,20 +63,13 @@ namespace SDK.Launcher
 
                     using (var dataStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                     {
-                        // For version 3 the record count is the file length less the company
-                        // header, divided by the record size. A file of 3 + 271 + 2 × 374 = 1022
-                        // bytes gives (1022 − 271) / 374 = 2; the 3 version-header bytes drop out
-                        // in the integer division.
+                        // The record count is the file length less the company header, divided
+                        // by the record size of the file's version. A version 3 file of 3 + 271 +
+                        // 2 × 374 = 1022 bytes gives (1022 − 271) / 374 = 2; the 3 version-header
+                        // bytes drop out in the integer division.
                         long dataSize = dataStream.Length;
                         var header = dataStream.ReadStruct<VERSIONHEADER>(operations);
-                        if (header.sRecordVersionNumber == 3)
-                        {
-                            dataSize -= Marshal.SizeOf(typeof(COMPANYHEADER_V3));
-                        }
-                        else
-                        {
-                            dataSize = 0;
-                        }
+                        dataSize -= Marshal.SizeOf(typeof(COMPANYHEADER_V3));
 
                         switch (header.sRecordVersionNumber)
                         {
