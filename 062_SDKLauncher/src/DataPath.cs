@@ -46,8 +46,8 @@ namespace SDK.Launcher
         {
             get
             { 
-                // PayData.txt is looked for in the folder DetermineDataPath finally resolves.
-                var dataPath = DetermineDataPath();
+                // PayData.txt is looked for in the folder appdata.txt resolves to, where it is read.
+                var dataPath = GetDataPath(GetInstallFilesFolder(), AppDataTxt);
                 if (!dataPath.EndsWith(@"\"))
                 {
                     dataPath += @"\";
