@@ -154,7 +154,7 @@ namespace QuaviTia.Payroll.UI.WageVerification.ViewModels
             {
                 UIParameters = uiParameters;
             }
-            await Dispatcher.CurrentDispatcher.InvokeAsync(async () =>
+            await await Dispatcher.CurrentDispatcher.InvokeAsync(async () =>
             {
                 // A fixed user data folder under local application data keeps the WebView2 cache
                 // out of the program folder.
@@ -204,12 +204,12 @@ namespace QuaviTia.Payroll.UI.WageVerification.ViewModels
             }
             catch (Exception generalEx)
             {
-                Api.GetController<QuaviTia.Payroll.Shared.Presentation.IAnalyticsController>().TrackCompanyWageVerificationErrors("Get Captcha Url", generalEx.Message);
+                Api?.GetController<QuaviTia.Payroll.Shared.Presentation.IAnalyticsController>().TrackCompanyWageVerificationErrors("Get Captcha Url", generalEx.Message);
                 ShowRegistrationErrorDialog();
                 // On failure the error dialog is shown, the window closed and the browser disposed
                 // straight away, without waiting for the dialog result.
                 CloseWindow(ShellWindow);
-                Browser.Dispose();
+                Browser?.Dispose();
             }
         }
 
@@ -389,7 +389,7 @@ namespace QuaviTia.Payroll.UI.WageVerification.ViewModels
             var key = ResourceHelper.GetString(IsAccountant() ? "WageVerification.Consent.LegalTextAccountant.HelpId" : "WageVerification.Consent.LegalTextDIY.HelpId");
             var helpUri = new Uri("https://www.sage.co.uk/desktop/redirect.aspx?dest=" + key);
             // Opens the URL with the system's default handler, outside the application.
-            Process.Start(new ProcessStartInfo(helpUri.AbsoluteUri));
+            Process.Start(new ProcessStartInfo(helpUri.AbsoluteUri) { UseShellExecute = true });
         }
     }
 }
