@@ -86,9 +86,8 @@ namespace SDK.DataProvision.CSV
                 throw new InvalidCastException("Attempting to convert non-DateTime type to string");
             }
 
-            // Writing uses the current thread culture, while reading above uses the invariant
-            // culture.
-            return ((DateTime) value).ToString(Format);
+            // Writing uses the invariant culture, matching reading above.
+            return ((DateTime) value).ToString(Format, global::System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 
