@@ -477,8 +477,6 @@ namespace Reporting.AppServices
         /// </summary>
         private void CorrespondenceCopies(CommandOperation operation, Company company, bool printDuplicateCopy, IEnumerable<EmployeeAEInformationGiven> allNoticesOfGivenType, AEInformationGiven noticeGiven, string reportName, ref CommandResults commandResults)
         {
-            var result = new Result();
-
             // The unit of work is taken once, outside the loop, so the same instance is used in
             // every per-notice transaction.
             IUnitOfWork uow = State.UnitOfWork;
@@ -513,7 +511,7 @@ namespace Reporting.AppServices
                             SaveNotices(reportName, ((EmployeeAEInformationGivenIdentifier)notice.UID).Reference, ref commandResults);
 
                             // update residence information with bill print details
-                            Transaction.Command<ReportingService>(operation, result.Validation, scope =>
+                            Transaction.Command<ReportingService>(operation, commandResults, scope =>
                             {
                                 uow.Update(notice);
 
@@ -594,9 +592,8 @@ namespace Reporting.AppServices
             // The report service signals failure by returning 0.
             if (RunReportInternal(reportService, reportName, string.Empty, reportRunOptions.roEmail, GetProcessDate()) == 0)
             {
-                // This message goes into a local result and is not copied to commandResults, so
-                // the caller sees only the bool.
-                result.Validation.Add(new ValidationResultClientImpl() { Description = "There was a problem emailing the report for the selected employees." });
+                // This message goes into commandResults, so the caller sees it as well as the bool.
+                commandResults.Add(new ValidationResultClientImpl() { Description = "There was a problem emailing the report for the selected employees." });
                 result.Data = false;
             }
 
@@ -609,7 +606,7 @@ namespace Reporting.AppServices
             var reportService = ExternalServiceProvider.GetQueryService<IReportService>();
             if (RunReportInternal(reportService, reportName, string.Empty, reportRunOptions.roPrint, GetProcessDate()) == 0)
             {
-                result.Validation.Add(new ValidationResultClientImpl() { Description = "There was a problem printing the report for the selected employees." });
+                commandResults.Add(new ValidationResultClientImpl() { Description = "There was a problem printing the report for the selected employees." });
                 result.Data = false;
             }
 
@@ -659,7 +656,7 @@ namespace Reporting.AppServices
             var reportService = ExternalServiceProvider.GetQueryService<IReportService>();
             if (RunReportInternal(reportService, reportName, path + reportFilepath, reportRunOptions.roPdf, GetProcessDate()) == 0)
             {
-                result.Validation.Add(new ValidationResultClientImpl() { Description = "There was a problem exporting the report for the selected employees." });
+                commandResults.Add(new ValidationResultClientImpl() { Description = "There was a problem exporting the report for the selected employees." });
                 result.Data = false;
             }
             return result.Data;
