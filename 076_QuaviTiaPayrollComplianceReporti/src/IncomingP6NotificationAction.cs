@@ -2,6 +2,7 @@ using QuaviTia.Payroll.ComplianceReporting.Domain;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Domain.Core.Model;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace QuaviTia.Payroll.ComplianceReporting.WebServices
@@ -72,7 +73,10 @@ namespace QuaviTia.Payroll.ComplianceReporting.WebServices
                 newTaxCodeHistory.TaxCodeDate = EffectiveDate;
                 newTaxCodeHistory.Wk1BasisFlag = Wk1Mth1;
 
-                // With no history list, the new entry is filled in but never stored.
+                // With no history list, a new list is created to hold the entry.
+                if (newItem && lpTaxHistory == null)
+                    mailboxEmployee.TaxCodeHistory = lpTaxHistory = new List<TaxCodeHistory>();
+
                 if (newItem && lpTaxHistory != null)
                     lpTaxHistory.Add(newTaxCodeHistory);
 
