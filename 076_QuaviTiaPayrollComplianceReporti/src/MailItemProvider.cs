@@ -39,8 +39,7 @@ namespace QuaviTia.Payroll.ComplianceReporting.WebServices
         {
             get
             {
-                // Assumes InitialiseCurrentData has loaded the list; it is not reset there, so an
-                // index kept from a longer earlier list can fall outside a shorter new one.
+                // Assumes InitialiseCurrentData has loaded the list and reset the index.
                 return _iterIndex > -1 ? _mailItems[_iterIndex] : null;
             }
         }
@@ -78,6 +77,7 @@ namespace QuaviTia.Payroll.ComplianceReporting.WebServices
             // Must run before MoveFirst, MoveNext or CurrentItem, because those read the list and
             // it stays null until this call.
             _mailItems = GetMailItems(peFormCategory);
+            _iterIndex = -1;
         }
 
         /// <summary>
