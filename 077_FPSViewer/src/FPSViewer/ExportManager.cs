@@ -23,7 +23,7 @@ namespace FPSViewer
             get
             {
                 if (string.IsNullOrEmpty(FilePath) || string.IsNullOrEmpty(FileName))
-                    return Path.Combine(_defaultFilePath, string.Format("FPS_summary_{0}_{1: yyyyMMddHHss}.csv", Category, DateTime.Now));
+                    return Path.Combine(_defaultFilePath, string.Format("FPS_summary_{0}_{1: yyyyMMddHHmmss}.csv", Category, DateTime.Now));
                 return Path.Combine(FilePath, FileName);
             }
         }
@@ -117,13 +117,14 @@ namespace FPSViewer
             }
 
             // Trimming commas drops the separator after the final field. Earlier rows keep theirs
-            // before the line break. ASCII encoding writes other characters as '?'.
-            File.WriteAllText(Options.FullFilePath, sb.ToString().Trim(new char[] { ',' }), Encoding.ASCII);
+            // before the line break. UTF-8 encoding keeps all characters.
+            string fullFilePath = Options.FullFilePath;
+            File.WriteAllText(fullFilePath, sb.ToString().Trim(new char[] { ',' }), Encoding.UTF8);
             // The shell opens the file in whatever application is associated with .csv. Disposing
             // the Process does not close it.
             using (Process p = new Process())
             {
-                p.StartInfo.FileName = Options.FullFilePath;
+                p.StartInfo.FileName = fullFilePath;
                 p.Start();
             }
         }
@@ -187,12 +188,13 @@ namespace FPSViewer
                 Worksheet ws = (Worksheet)wb.Sheets[1];
                 foreach (string str in exportable.Headers)
                 {
-                    // An empty header takes no cell and does not advance colIdx, while value
-                    // columns always start at 1.
+                    // An empty header leaves its cell blank but still advances colIdx, so
+                    // headers stay over their value columns, which always start at 1.
                     if (str.Length > 0)
                     {
-                        ws.Cells[rowIdx, colIdx++] = str.Trim();
+                        ws.Cells[rowIdx, colIdx] = str.Trim();
                     }
+                    colIdx++;
                 }
 
                 var valueRows = exportable.ValueRows;
