@@ -248,9 +248,9 @@ public class CPayrollApiHost : IDisposable
             api = GetApi(@params);
             if (api != null)
             {
-                // The returned task is not awaited, so the API may be disposed in finally before
-                // revocation finishes, and its errors are not caught here.
-                api.GetController<QuaviTia.Payroll.WageVerification.Presentation.IWageVerificationController>().RevokeConsentStatusAsync();
+                // Blocks on the async call so revocation finishes before the API is disposed; a
+                // failure arrives wrapped in AggregateException and is logged by the catch below.
+                api.GetController<QuaviTia.Payroll.WageVerification.Presentation.IWageVerificationController>().RevokeConsentStatusAsync().Wait();
             }
         }
         catch (Exception ex)
