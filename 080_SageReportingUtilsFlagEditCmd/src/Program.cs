@@ -561,10 +561,9 @@ namespace Sage.Reporting.Utils.FlagEditCmd
 
 				try
 				{
-					// The file is deleted before writing only when compressing, because the output
-					// stream opens with OpenOrCreate and does not truncate. Uncompressed output
-					// that is shorter than the old file would leave old trailing bytes. Failure to
-					// delete is ignored.
+					// The file is deleted before writing only when compressing. The output stream
+					// opens with OpenOrCreate and is then truncated, so shorter output leaves no
+					// old trailing bytes. Failure to delete is ignored.
 					if (compressXML == true)
 					{
 						// Erase the file before continuing
@@ -578,6 +577,7 @@ namespace Sage.Reporting.Utils.FlagEditCmd
 				// Resave back out to report
 				using (FileStream fsOutput = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.ReadWrite))
 				{
+					fsOutput.SetLength(0);
 					fsOutput.Seek(0, SeekOrigin.Begin);
 					// The header is written first, with RemovePrinterSettings set, and then the
 					// gzip body follows it.
