@@ -101,6 +101,7 @@ namespace ReportSettingsStorage
             {
                 using (BackgroundWorker worker = new BackgroundWorker())
                 {
+                    worker.WorkerSupportsCancellation = true;
                     worker.DoWork += StoreSettingsWorker_DoWork;
                     worker.RunWorkerCompleted += StoreSettingsWorker_RunWorkerCompleted;
 
@@ -127,6 +128,7 @@ namespace ReportSettingsStorage
         {
             using (BackgroundWorker worker = new BackgroundWorker())
             {
+                worker.WorkerSupportsCancellation = true;
                 worker.DoWork += RestoreSettingsWorker_DoWork;
                 worker.RunWorkerCompleted += RestoreSettingsWorker_RunWorkerCompleted;
 
