@@ -60,13 +60,13 @@ namespace ReportSettingsStorage
     internal class CatalogFileOperations : ICatalogFileOperations
     {
         /// <summary>
-        /// Nothing is written unless the folder exists or can be created and any existing catalog
-        /// was deleted. The whole catalog is replaced, not merged, and entries are written in
-        /// dictionary enumeration order.
+        /// Nothing is written unless the folder exists or can be created, and any existing catalog
+        /// is deleted only after the new one was written. The whole catalog is replaced, not
+        /// merged, and entries are written in dictionary enumeration order.
         /// </summary>
         public void WriteSettingsToCatalog(string pathToCatalog, Dictionary<string, Report> settingsBody)
         {
-            if (BuildFolderStructure(pathToCatalog) && DeleteCatalogFile(pathToCatalog))
+            if (BuildFolderStructure(pathToCatalog))
             {
                 // An empty dictionary still produces a catalog file with no entries.
                 if (!string.IsNullOrEmpty(pathToCatalog) && settingsBody != null)
@@ -80,9 +80,13 @@ namespace ReportSettingsStorage
                         idx++;
                     }
 
+                    string tempPath = pathToCatalog + ".tmp";
                     try
                     {
-                        XmlUtilities.ToFile(catalog, pathToCatalog, true);
+                        if (XmlUtilities.ToFile(catalog, tempPath, true) && DeleteCatalogFile(pathToCatalog))
+                        {
+                            File.Move(tempPath, pathToCatalog);
+                        }
                     }
                     catch (System.Exception exc)
                     {
