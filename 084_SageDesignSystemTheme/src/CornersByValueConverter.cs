@@ -27,8 +27,11 @@ namespace Sage.DesignSystem.Theme
                 cornerRadius = new CornerRadius(v);
             }
 
-            // Each bound value must be a boxed double, or the cast throws; an empty array makes
-            // Min throw. The smallest value scales all corners.
+            // A bound value that is not a boxed double, such as an unresolved binding, yields a
+            // default radius; an empty array makes Min throw. The smallest value scales all corners.
+            if(values.Any(x => !(x is double))) {
+                return new CornerRadius();
+            }
             var m = values.Select(v => (double)v).Min();
             var tl = m * cornerRadius.TopLeft;
             var tr = m * cornerRadius.TopRight;
