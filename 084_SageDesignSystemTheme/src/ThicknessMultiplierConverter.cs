@@ -22,7 +22,7 @@ namespace Sage.DesignSystem.Theme
             } else if(value is double) {
                 var v = (double)value;
                 thickness = new Thickness(v);
-            } else if(Double.TryParse(value.ToString(), out double v)) {
+            } else if(value != null && Double.TryParse(value.ToString(), out double v)) {
                 thickness = new Thickness(v);
             }
 
