@@ -47,6 +47,7 @@ namespace Sage.DesignSystem.Theme.Telerik.Behaviours
             if (sender is GridViewCell cell)
             {
                 cell.Unloaded -= SkipGridCellViewFocusBehaviour_UnLoaded;
+                cell.Loaded += SkipGridCellViewFocusBehaviour_Loaded;
                 cell.PreviewGotKeyboardFocus -= OnPreviewGotKeyboardFocus;
                 _loaded.Remove(cell);
                 // Cleared here too in case the cell unloads in the middle of a focus move.
@@ -61,9 +62,11 @@ namespace Sage.DesignSystem.Theme.Telerik.Behaviours
             if (sender is GridViewCell cell)
             {
                 _loaded.Add(cell);
-                // Detached after the first load, so a cell loaded again after unloading is not
-                // hooked up again by this method.
+                // Detached after each load and attached again on unload, so a cell loaded again
+                // after unloading is hooked up again by this method.
                 cell.Loaded -= SkipGridCellViewFocusBehaviour_Loaded;
+                cell.Unloaded -= SkipGridCellViewFocusBehaviour_UnLoaded;
+                cell.Unloaded += SkipGridCellViewFocusBehaviour_UnLoaded;
                 cell.PreviewGotKeyboardFocus += OnPreviewGotKeyboardFocus;
             }
         }
