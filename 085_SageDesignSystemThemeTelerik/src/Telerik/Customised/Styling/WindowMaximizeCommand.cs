@@ -47,8 +47,9 @@ namespace Sage.DesignSystem.Theme.Telerik.Telerik.Customised.Styling
                     var workingArea = System.Windows.Forms.Screen.GetWorkingArea(new System.Drawing.Point((int) window.Left, (int) window.Top));
                     // These limits are set before maximising so the maximised window stops at the
                     // working area rather than covering the taskbar.
-                    window.MaxWidth = workingArea.Width;
-                    window.MaxHeight = workingArea.Height;
+                    var toDip = PresentationSource.FromVisual(window)?.CompositionTarget?.TransformFromDevice ?? System.Windows.Media.Matrix.Identity;
+                    window.MaxWidth = workingArea.Width * toDip.M11;
+                    window.MaxHeight = workingArea.Height * toDip.M22;
                     window.WindowState = WindowState.Maximized;
                 }
             }
