@@ -46,9 +46,14 @@ namespace Sage.IntegratedPayments.Client.Integration
                         _watcher.Changed += _watcher_Changed;
                         _watcher.EnableRaisingEvents = true;
                     }
-                    // A cancelled scan still returns and caches whatever it found before stopping.
-                    // Later calls return that partial list until a file change clears the cache.
-                    _plugins = GetPluginsWorker(cancelToken);
+                    // A cancelled scan still returns whatever it found before stopping.
+                    // That partial list is not cached, so a later call scans the folder again.
+                    ISIPS.ISIPSClientPlugIn[] found = GetPluginsWorker(cancelToken);
+                    if (cancelToken.IsCancellationRequested)
+                    {
+                        return found;
+                    }
+                    _plugins = found;
                 }
                 // The same array instance is shared with every caller until the cache is cleared.
                 return _plugins;
