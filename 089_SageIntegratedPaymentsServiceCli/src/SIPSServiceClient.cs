@@ -268,7 +268,7 @@ namespace Sage.IntegratedPayments.Service.Client
             if (string.IsNullOrEmpty(AuthorizationHeader))
                 throw new ClassNotInitialisedException(Resources.EmptyAuthorizationHeader);
 
-            var collectionUriPath = uriBuilder.GetPath();
+            var collectionUriPath = new SDataUriBuilder(GetBaseUriWithDataset()).GetPath();
             collectionUriPath.Append(Creditors);
 
             // Each item is marked as a POST to the plain creditors collection URL so the batch
