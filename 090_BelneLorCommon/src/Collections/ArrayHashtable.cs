@@ -159,8 +159,11 @@ namespace BelneLor.Common.Collections
 		/// </remarks>
 		public virtual void Remove(INamedObject value)
 		{
-			// Items not in the list are still detached, and their name is removed from the
-			// hashtable even when another item holds it.
+			// Nothing is removed unless the object is in the list.
+			if (IndexOf(value) < 0)
+			{
+				return;
+			}
 			Detach(value);
 			base.Remove(value);
 			_oHashtable.Remove(value.Name);

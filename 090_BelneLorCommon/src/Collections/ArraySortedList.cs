@@ -159,8 +159,11 @@ namespace BelneLor.Common.Collections
 		/// </remarks>
 		public virtual void Remove(INamedObject value)
 		{
-			// The name is removed from the sorted list even if this exact object was not in the
-			// list.
+			// Nothing is removed unless the object is in the list.
+			if (IndexOf(value) < 0)
+			{
+				return;
+			}
 			Detach(value);
 			base.Remove(value);
 			_oSortedList.Remove(value.Name);
