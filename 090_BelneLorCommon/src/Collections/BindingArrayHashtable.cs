@@ -102,14 +102,20 @@ namespace BelneLor.Common.Collections
 		/// the <c>ArrayList</c>.</param>
 		public override void AddRange(ICollection collection)
 		{
-			// Suppresses one ItemAdded per element; EndUpdate then sends a single Reset. An
-			// element that fails part way leaves the counter raised.
+			// Suppresses one ItemAdded per element; EndUpdate then sends a single Reset, even
+			// when an element fails part way.
 			BeginUpdate();
-			foreach(INamedObject o in collection)
+			try
 			{
-				Add(o);
+				foreach(INamedObject o in collection)
+				{
+					Add(o);
+				}
 			}
-			EndUpdate();
+			finally
+			{
+				EndUpdate();
+			}
 		}
 
 		/// <summary>

@@ -421,11 +421,17 @@ namespace BelneLor.Common.Collections
 		public override void AddRange(ICollection collection)
 		{
 			BeginUpdate();
-			foreach(object o in collection)
+			try
 			{
-				Add(o);
+				foreach(object o in collection)
+				{
+					Add(o);
+				}
 			}
-			EndUpdate();
+			finally
+			{
+				EndUpdate();
+			}
 		}
 		#endregion # Region ArrayList Overridden methods
 

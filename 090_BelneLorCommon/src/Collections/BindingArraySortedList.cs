@@ -64,10 +64,13 @@ namespace BelneLor.Common.Collections {
         /// </summary>
         public override void AddRange(ICollection collection) {
             this.BeginUpdate();
-            foreach (INamedObject o in collection) {
-                Add(o);
+            try {
+                foreach (INamedObject o in collection) {
+                    Add(o);
+                }
+            } finally {
+                this.EndUpdate();
             }
-            this.EndUpdate();
         }
         public override void Insert(int index, INamedObject value) {
             base.Insert(index, value);
