@@ -347,12 +347,13 @@ namespace BelneLor.Common.Collections
 		{
 			// LastRemoved holds the removed item only while listeners run and is then restored, so
 			// outside a handler it keeps its earlier value.
-			INamedObject tempLastRemovedObj = _oLastRemoved;
-			_oLastRemoved = this[index];
-			Detach(_oLastRemoved);
+			INamedObject removed = this[index];
+			INamedObject tempLastRemovedObj = null;
+			Detach(removed);
 			base.RemoveAt(index);
+			_syncWrapper.Post(delegate { tempLastRemovedObj = _oLastRemoved; _oLastRemoved = removed; });
 			OnListChanged(new ListChangedEventArgsEx(), ListChangedType.ItemDeleted, index, index);
-			_oLastRemoved = tempLastRemovedObj;
+			_syncWrapper.Post(delegate { _oLastRemoved = tempLastRemovedObj; });
 		}
 		/// <summary>
 		/// Removes all elements from the <c>ArrayList</c> and pushes out a ListChanged event.

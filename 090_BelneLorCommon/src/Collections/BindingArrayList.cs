@@ -446,12 +446,13 @@ namespace BelneLor.Common.Collections
 		/// </exception>
 		public override void RemoveAt(int index)
 		{
-			object tempLastRemovedObj = _oLastRemoved;
-			_oLastRemoved = this[index];
-			Detach(_oLastRemoved);
+			object removed = this[index];
+			object tempLastRemovedObj = null;
+			Detach(removed);
 			base.RemoveAt(index);
+			_syncWrapper.Post(delegate { tempLastRemovedObj = _oLastRemoved; _oLastRemoved = removed; });
 			OnListChanged(new ListChangedEventArgsEx(), ListChangedType.ItemDeleted, index, index);
-			_oLastRemoved = tempLastRemovedObj;
+			_syncWrapper.Post(delegate { _oLastRemoved = tempLastRemovedObj; });
 		}
 		/// <summary>
 		/// Removes the first occurrence of a specific object from the collection by calling RemoveAt.

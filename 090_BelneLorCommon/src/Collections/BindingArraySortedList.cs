@@ -198,17 +198,19 @@ namespace BelneLor.Common.Collections {
         /// previous value is restored afterwards, so nested removals each see their own item.
         /// </summary>
         public override void RemoveAt(int index) {
-            object copy = _oLastRemoved;
-            _oLastRemoved = this[index];
+            object removed = this[index];
+            object copy = null;
             // Unhooked before removal so the gone item can no longer raise ItemChanged on this
             // list.
-            Detach(_oLastRemoved);
+            Detach(removed);
 
             base.RemoveAt(index);
 
+            _syncWrapper.Post(() => { copy = _oLastRemoved; _oLastRemoved = removed; });
+
             OnListChanged(new Events.ListChangedEventArgsEx(), ListChangedType.ItemDeleted, index, index);
 
-            _oLastRemoved = copy;
+            _syncWrapper.Post(() => { _oLastRemoved = copy; });
         }
         public override void Insert(int index, object value) {
             base.Insert(index, value);
