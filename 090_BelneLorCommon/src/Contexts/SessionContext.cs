@@ -80,7 +80,7 @@ namespace BelneLor.Common.Contexts
 
 		public static void AssociateInChildThread(SessionContext context)
 		{
-			lock (context)
+			lock (context._oObjectToLockAgainst)
 			{
 				Thread childThread = Thread.CurrentThread;
 				LocalDataStoreSlot slot = Thread.GetNamedDataSlot(DATA_SLOT_NAME);
@@ -155,9 +155,7 @@ namespace BelneLor.Common.Contexts
 			lock(_oObjectToLockAgainst)
 			{
 				Thread.SetData(LocalDataStoreSlot, null);
-				// Frees the named slot for the whole process, so the next read of Context on any
-				// thread looks up a fresh slot.
-				Thread.FreeNamedDataSlot(DATA_SLOT_NAME);
+				// The named slot is shared by every session in the process, so it is kept.
 				LocalDataStoreSlot = null;
 				mainThread = null;
 			}
