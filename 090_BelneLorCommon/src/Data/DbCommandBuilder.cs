@@ -75,12 +75,12 @@ namespace BelneLor.Common.Data
 		public const string ISNULL = " IS NULL";
 		public const string ISNOTNULL = " IS NOT NULL";
 		/// <summary>
-		/// These are ODBC escape formats. The quotes inside are DateTime format literals, so
-		/// "{ts'2020-01-02 03:04:05'}" comes out as text.
+		/// These are ODBC escape formats. The escape letters and quotes are backslash-escaped in
+		/// the DateTime format, so "{ts'2020-01-02 03:04:05'}" comes out as text.
 		/// </summary>
-		public const string SQL_TIMESTAMP = "{ts'yyyy-MM-dd HH:mm:ss'}";
-		public const string SQL_TIME = "{t'HH:mm:ss'}";
-		public const string SQL_DATE = "{d'yyyy-MM-dd'}";
+		public const string SQL_TIMESTAMP = @"{\t\s\'yyyy-MM-dd HH:mm:ss\'}";
+		public const string SQL_TIME = @"{\t\'HH:mm:ss\'}";
+		public const string SQL_DATE = @"{\d\'yyyy-MM-dd\'}";
 		public const string CURRENT_TIMESTAMP = "CURRENT_TIMESTAMP";
 		public const string ROWNUM = "ROWNUM";
 		public const string ALLCOLUMNINIDCIATOR = "*";
