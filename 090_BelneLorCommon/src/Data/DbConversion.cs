@@ -151,7 +151,7 @@ namespace BelneLor.Common.Data
                 _oDbTypeIndexToDbTypeMap.Add(20, DbType.Int64);
                 _oDbTypeIndexToDbTypeMap.Add(21, DbType.UInt64);
                 _oDbTypeIndexToDbTypeMap.Add(72, DbType.Guid);
-                _oDbTypeIndexToDbTypeMap.Add(128, DbType.Time);
+                _oDbTypeIndexToDbTypeMap.Add(128, DbType.Binary);
                 _oDbTypeIndexToDbTypeMap.Add(129, DbType.AnsiString);
                 _oDbTypeIndexToDbTypeMap.Add(130, DbType.String);
                 _oDbTypeIndexToDbTypeMap.Add(131, DbType.Decimal);
@@ -218,10 +218,8 @@ namespace BelneLor.Common.Data
                     return;
                 }
 
-                // Unlike the other maps, this one is replaced with a new Hashtable while the lock
-                // on the old table's SyncRoot is held; a caller that reads the field afterwards
-                // locks the new table's SyncRoot, not the one held here.
-                _oDbTypeToMinimumValueMap = new Hashtable();
+                // Like the other maps, this one is filled in place while the lock on its own
+                // SyncRoot is held.
                 // Null means the type has no numeric lower bound; callers must check for null
                 // before comparing.
                 _oDbTypeToMinimumValueMap.Add(DbType.AnsiString, null);
@@ -229,7 +227,7 @@ namespace BelneLor.Common.Data
                 _oDbTypeToMinimumValueMap.Add(DbType.String, null);
                 _oDbTypeToMinimumValueMap.Add(DbType.StringFixedLength, null);
                 _oDbTypeToMinimumValueMap.Add(DbType.Binary, null);
-                // Boolean has false as both minimum and maximum here.
+                // Boolean has false as its minimum and true as its maximum here.
                 _oDbTypeToMinimumValueMap.Add(DbType.Boolean, false);
                 _oDbTypeToMinimumValueMap.Add(DbType.Byte, (Byte) 0);
                 // Currency shares Decimal's full range; no narrower money range is applied.
@@ -266,17 +264,16 @@ namespace BelneLor.Common.Data
                     return;
                 }
 
-                // The same replacement pattern as the minimum map: a new table is created while
-                // the old table's lock is held.
-                _oDbTypeToMaximumValueMap = new Hashtable();
+                // The same pattern as the minimum map: the table is filled in place while its
+                // own lock is held.
                 _oDbTypeToMaximumValueMap.Add(DbType.AnsiString, null);
                 _oDbTypeToMaximumValueMap.Add(DbType.AnsiStringFixedLength, null);
                 _oDbTypeToMaximumValueMap.Add(DbType.String, null);
                 _oDbTypeToMaximumValueMap.Add(DbType.StringFixedLength, null);
                 _oDbTypeToMaximumValueMap.Add(DbType.Binary, null);
-                // Maximum for Boolean is false, the same as its minimum, so a range check on a
-                // Boolean accepts only false.
-                _oDbTypeToMaximumValueMap.Add(DbType.Boolean, false);
+                // Maximum for Boolean is true, so a range check on a Boolean accepts both
+                // values.
+                _oDbTypeToMaximumValueMap.Add(DbType.Boolean, true);
                 _oDbTypeToMaximumValueMap.Add(DbType.Byte, Byte.MaxValue);
                 _oDbTypeToMaximumValueMap.Add(DbType.Currency, Decimal.MaxValue);
                 _oDbTypeToMaximumValueMap.Add(DbType.Date, DateTime.MaxValue);
