@@ -25,9 +25,9 @@ namespace BelneLor.Common
 		/// </summary>
 		private class PageManagerDefaults 
 		{
-			private int _iPageSize = DEFAULT_PAGESIZE;
+			private int _iPageSize = _iConfigPageSize;
 
-			private bool _bEnabledPaging = true;
+			private bool _bEnabledPaging = _bConfigEnabledPaging;
 
 			public PageManagerDefaults() {}
 
@@ -64,6 +64,9 @@ namespace BelneLor.Common
 		/// </summary>
 		private const string DEFAULTS_KEY = "BelneLor.Common.PageManager.PageManagerDefaults";
 
+		private static int _iConfigPageSize = DEFAULT_PAGESIZE;
+		private static bool _bConfigEnabledPaging = true;
+
 		private IPagingList _oDataSource;
 		private ListSortDirection _eSortDirection;
 		private PageNavigation _eCurrentNavigation;
@@ -80,19 +83,19 @@ namespace BelneLor.Common
 		private bool _bReversed;
 
 		/// <summary>
-		/// App settings are applied to the defaults of whichever session context is current when
-		/// this type is first touched; other sessions start from the built-in defaults.
+		/// App settings are read once when this type is first touched, and every session's
+		/// defaults start from them.
 		/// </summary>
 		static PageManager() 
 		{
 			if (ConfigurationManager.AppSettings[Resources.PAGESIZE] != null) 
 			{
-				PAGE_SIZE = Convert.ToInt32(ConfigurationManager.AppSettings[Resources.PAGESIZE]);
+				_iConfigPageSize = Convert.ToInt32(ConfigurationManager.AppSettings[Resources.PAGESIZE]);
 			}
 
 			if (ConfigurationManager.AppSettings[Resources.ENABLEPAGING] != null) 
 			{
-				ENABLE_PAGING = Convert.ToBoolean(ConfigurationManager.AppSettings[Resources.ENABLEPAGING]);
+				_bConfigEnabledPaging = Convert.ToBoolean(ConfigurationManager.AppSettings[Resources.ENABLEPAGING]);
 			}
 		}
 
@@ -244,7 +247,7 @@ namespace BelneLor.Common
 			
 			if (iLength == 1) 
 			{
-				_oData = null;
+				_oData = new object[0];
 			}
 			else 
 			{
