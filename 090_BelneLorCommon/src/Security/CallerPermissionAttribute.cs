@@ -71,8 +71,13 @@ namespace BelneLor.Common.Security
             bool isCallerValid = false;
 
             //Get the stack frame below the call and get the custom attributes that are marked as CallerPermissionAttribute.
-            StackTrace frame = new StackTrace(3); 
-            object[] requiredAttribute = frame.GetFrame(level).GetMethod().GetCustomAttributes(typeof(CallerPermissionAttribute), false);
+            StackTrace frame = new StackTrace(); 
+            int skip = 0;
+            while (frame.GetFrame(skip).GetMethod().DeclaringType == typeof(CallerPermissionAttribute))
+            {
+                skip++;
+            }
+            object[] requiredAttribute = frame.GetFrame(skip + level).GetMethod().GetCustomAttributes(typeof(CallerPermissionAttribute), false);
             
             //Verify the attribute exists.
             if ((requiredAttribute != null) && (requiredAttribute.Length > 0))
