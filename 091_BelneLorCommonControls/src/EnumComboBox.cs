@@ -301,10 +301,10 @@ namespace BelneLor.Common.Controls
 				if (oType != null)
 				{
 					strValue = Enum.GetName(oType, value);
-					FieldInfo oInfo = oType.GetField(strValue);
+					FieldInfo oInfo = strValue == null ? null : oType.GetField(strValue);
 
 					Type aAttribute = typeof(System.ComponentModel.DescriptionAttribute);
-					object[] attributes = oInfo.GetCustomAttributes(aAttribute, false);
+					object[] attributes = oInfo == null ? new object[0] : oInfo.GetCustomAttributes(aAttribute, false);
 					if (attributes.Length != 0
 						&& attributes[0].GetType().ToString() == "System.ComponentModel.DescriptionAttribute")
 					{
