@@ -1674,7 +1674,7 @@ namespace BelneLor.Common.Controls {
         } else {
           temp = FindControl(child, type, findFocused);
         }
-        if (temp != null) {
+        if (temp != null && type.IsAssignableFrom(temp.GetType())) {
           result = temp;
           if (findFocused && temp.Focused) {
             break;
