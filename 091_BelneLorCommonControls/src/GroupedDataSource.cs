@@ -14,6 +14,7 @@ namespace BelneLor.Common.Controls
 		private string _strGroupMember;
 		private PropertyInfo _oGroupProperty;
 		private IList _oGroups;
+		private static readonly object NullGroupKey = new object();
 
 		public GroupedDataSource( List list, IList data, string groupMember )
 		{
@@ -48,12 +49,13 @@ namespace BelneLor.Common.Controls
 				if ( item != null )
 				{
 					object group = this.GroupProperty.GetValue( item, null );
-					DataGroup dataGroup = (DataGroup)groups[group];
+					object key = ( group == null ) ? NullGroupKey : group;
+					DataGroup dataGroup = (DataGroup)groups[key];
 
 					if ( dataGroup == null )
 					{
-						dataGroup = new DataGroup( list, strGroupField, group.ToString() );
-						groups[group] = dataGroup;
+						dataGroup = new DataGroup( list, strGroupField, ( group == null ) ? string.Empty : group.ToString() );
+						groups[key] = dataGroup;
 						_oGroups.Add( dataGroup );
 					}
 
@@ -81,11 +83,19 @@ namespace BelneLor.Common.Controls
 		{
 			get 
 			{ 
-				return (DataGroup)base[index]; 
+				return (DataGroup)_oGroups[index]; 
 			}
 			set 
 			{ 
-				base[index] = value; 
+				_oGroups[index] = value; 
+			}
+		}
+
+		public override int Count
+		{
+			get
+			{
+				return _oGroups.Count;
 			}
 		}
 

@@ -67,6 +67,26 @@ namespace Platform.Tests
         }
 
         [TestMethod]
+        public void AnEmployeeWithNoDepartmentIsGroupedUnderAnEmptyCaption()
+        {
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+            using (var form = new Form())
+            {
+                var list = new List { Dock = DockStyle.Fill };
+                list.Columns.Add(new ListColumn { Caption = "Name", DisplayMember = "Name", Width = 120 });
+                list.Columns.Add(new ListColumn { Caption = "Department", DisplayMember = "Department", Width = 120 });
+                form.Controls.Add(list);
+                form.Show();
+
+                list.GroupMember = "Department";
+                list.DataSource = new List<Employee> { new Employee("Alice", "Sales"), new Employee("Eve", null) };
+                list.Refresh();
+
+                CollectionAssert.AreEqual(new[] { "Sales (1 item)", " (1 item)" }, VisibleRows(list));
+            }
+        }
+
+        [TestMethod]
         public void AClickedRowIsSelectedASelectedRowReplacesItAndADescendingSortUnderTheHeaderReversesTheRows()
         {
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
