@@ -277,11 +277,21 @@ namespace BelneLor.Common.Controls
                     // During a batch update the change is only flagged here and is applied when
                     // the update ends.
                     if (IsUpdating)
+                    {
+                        // The old source's handlers are removed here, because RefreshDataSource
+                        // only sees the new source when the update ends.
+                        if (_oDataSource is IComponent)
+                            ((IComponent) _oDataSource).Disposed -= _oDataSourceDisposedDelegate;
+                        if (_oDataSource is IBindingList)
+                            ((IBindingList) _oDataSource).ListChanged -= new ListChangedEventHandler(GroupedList_ListChanged);
+                        _oDataSource = value;
                         SetState(StateFlags.DataSourceChanged, true);
+                    }
 
                     if (!isDataSourceChanging)
                         IsDataSourceChanging = false;
-                    RefreshDataSource(value);
+                    if (!IsUpdating)
+                        RefreshDataSource(value);
                     RebuildContextMenu();
                 }
             }

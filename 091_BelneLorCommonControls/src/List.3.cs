@@ -233,11 +233,12 @@ namespace BelneLor.Common.Controls
 			}
 			
 			// The InsideRecalcLayout check stops this from running while EndInit or SetDataBinding
-			// are rebuilding the columns themselves. The flag is cleared afterwards, so a single
-			// column change triggers only one reload.
-			if (this.RefreshDataSourceWhenColumnsChanged && !this.IsUpdating &&
+			// are rebuilding the columns themselves. The flags are cleared afterwards, so a single
+			// column change, or a source assigned during a columns update, triggers only one reload.
+			if ((this.RefreshDataSourceWhenColumnsChanged || this.GetState(StateFlags.DataSourceChanged)) && !this.IsUpdating &&
 				!this.GetState(StateFlags.InsideRecalcLayout)) // called by SetDataBinding()
 			{
+				this.SetState(StateFlags.DataSourceChanged, false);
 				// sync column data bindings
 				this.OnSyncDataBindings();
 				// repopulate list with new columns
