@@ -607,10 +607,10 @@ namespace BelneLor.Common.Controls
                     }
                     else
                     {
-                        _iTopItem = value;
-                        // The scroll bar works in rows, so the item index is divided by items per
-                        // row.
-                        OnVertScrollBarChanged(value / _oLayout.ItemsAcross);
+                        // _iTopItem and the scroll bar work in rows, so the item index is divided
+                        // by items per row.
+                        _iTopItem = value / _oLayout.ItemsAcross;
+                        OnVertScrollBarChanged(_iTopItem);
                     }
                 }
             }

@@ -125,12 +125,10 @@ namespace BelneLor.Common.Controls
 					}
 					if (_oDataSource != null)
 					{
-						// Only one of the two collections is shifted here: when rows are selected,
-						// the checked rows keep their old indexes.
+						// Both the selected and the checked rows are shifted past the deleted row.
 						if (_oSelectedItems.Count > 0)
 							_oSelectedItems.AdjustItemDeleted(e.OldIndex);
-						else
-							_oCheckedItems.AdjustItemDeleted(e.OldIndex);
+						_oCheckedItems.AdjustItemDeleted(e.OldIndex);
 					}
 					else
 					{
@@ -725,9 +723,9 @@ namespace BelneLor.Common.Controls
 		private bool RecalcVertScrollBar()
 		{
 			int across = _oLayout.ItemsAcross;
-			// The vertical scroll position is counted in rows of items, so with 3 items across,
-			// top item 9 is at scroll position 3.
-			int oldValue = this.TopItem / across;
+			// The vertical position is tracked as the index of the top item; moving up one row
+			// steps back by the number of items across.
+			int oldValue = this.TopItem;
 			int value = 0;
 			bool showVertScrollBar = false;
 			Rectangle workArea = this.GetWorkArea();
@@ -787,7 +785,7 @@ namespace BelneLor.Common.Controls
 			// initialize value
 			value = oldValue;
 			// From here, oldValue holds the visible position of the top item among the visible
-			// items, and value keeps the original row position; hidden rows above the top do not
+			// items, and value keeps the original top item index; hidden rows above the top do not
 			// move the thumb.
 			oldValue = IndexToVisibleIndex(oldValue);
 

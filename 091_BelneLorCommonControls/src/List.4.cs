@@ -930,7 +930,7 @@ namespace BelneLor.Common.Controls
 				if (i < top)
 				{
 					// Target above the top scrolls it to the top line.
-					TopItem = AdjustIndexForTopItem(i) / across;
+					TopItem = AdjustIndexForTopItem(i);
 					return;
 				}
 
@@ -940,7 +940,7 @@ namespace BelneLor.Common.Controls
 
 				// Check bottom
 				// This approach needs to find the position (first item index top left of screen) such that the focus item
-				// is completely visible. This then needs to be divided by Items across to get the TopItem/vertical scroll
+				// is completely visible. TopItem takes that index and divides it by Items across for the vertical scroll
 				// To do this start 1 up and count until the item clips the bottom of the window. Then scroll by that much.
 				// Very inefficient, but it works (and only when you're changing focused item)
 				// Not sure why infinite loop can occur. Might be due to hand wave shenanigans/hacks in IsItemPartiallyVisible
@@ -988,7 +988,7 @@ namespace BelneLor.Common.Controls
 					return;
 				}
 
-				TopItem = top / across;
+				TopItem = top;
 			}
 		}
 
