@@ -1191,7 +1191,19 @@ namespace BelneLor.Common.Controls
 		//  Called when keyboard activity for search times-out
 		private void OnKeyboardInactiveTimer(object state)
 		{
-			// Runs on a timer thread and only resets the search state.
+			// Called on a timer thread; the search state is only reset on the UI thread.
+			if (InvokeRequired)
+			{
+				try
+				{
+					BeginInvoke(new TimerCallback(OnKeyboardInactiveTimer), state);
+				}
+				catch (InvalidOperationException)
+				{
+					// Control handle is gone; nothing to reset.
+				}
+				return;
+			}
 			if (_oSearchTimer != null)
 			{
 				_oSearchTimer.Change(-1, -1);
