@@ -334,7 +334,14 @@ namespace BelneLor.Common.Controls
 
 				while (_oOwner != null) Thread.Sleep(100);
 
-				if (_oTimer != null) _oTimer.Dispose();
+				if (_oTimer != null)
+				{
+					// Wait until any running callback has finished before releasing what it draws with.
+					using (ManualResetEvent oTimerDone = new ManualResetEvent(false))
+					{
+						if (_oTimer.Dispose(oTimerDone)) oTimerDone.WaitOne();
+					}
+				}
 
 				// The brushes are created together with the Graphics, so they exist exactly when
 				// the Graphics does.
@@ -358,8 +365,9 @@ namespace BelneLor.Common.Controls
 				if (_oGraphics == null)
 				{
 					// If the owner was cleared before the first tick, nothing is created or drawn.
-					if (_oOwner == null) return;
-					_oGraphics = _oOwner.CreateGraphics();
+					List oOwner = _oOwner;
+					if (oOwner == null) return;
+					_oGraphics = oOwner.CreateGraphics();
 					_oBackBrush = new SolidBrush(_oBackBrushColor);
 					_oForeBrush = new SolidBrush(_oForeBrushColor);
 				}
@@ -447,7 +455,7 @@ namespace BelneLor.Common.Controls
 			SkipFocus				= 0x0004,
 			SkipSelect				= 0x0008,
 			EnsureVisible			= 0x0010,
-			AlwaysSetFocus			= 0x0010
+			AlwaysSetFocus			= 0x0020
 		}
 
 		[Flags]
