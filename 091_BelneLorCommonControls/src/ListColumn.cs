@@ -835,7 +835,7 @@ namespace BelneLor.Common.Controls
 
 				decimal dTotal = TotalRaw;
 				// With no explicit total, the List's total text at this column's Index is parsed.
-				if (dTotal == decimal.MinValue)
+				if ((dTotal == decimal.MinValue) && (List != null))
 				{
 					string strTotal = List.Totals[this.Index];
 					if (strTotal != null)
