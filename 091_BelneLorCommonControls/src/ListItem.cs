@@ -166,15 +166,16 @@ namespace BelneLor.Common.Controls
 		{
 			// Only the font, colours, tag, sub-items, visibility and selectability are copied. The
 			// clone has no list, parent, data source or children.
-			ListItem oListItem = new ListItem();
+			ListSubItem[] arrSubItems = new ListSubItem[this.SubItems.Count];
+			for (int i = 0; i < arrSubItems.Length; i++)
+			{
+				arrSubItems[i] = (ListSubItem)this.SubItems[i].Clone();
+			}
+			ListItem oListItem = new ListItem(_oFont, _oBackColor, _oForeColor, arrSubItems, this.Visible, this.AllowSelect);
 			oListItem.Font = _oFont;
 			oListItem.BackColor = _oBackColor;
 			oListItem.ForeColor = _oForeColor;
 			oListItem.Tag = _oTag;
-			foreach(ListSubItem o in this.SubItems)
-			{
-				oListItem.SubItems.Add((ListSubItem)o.Clone());
-			}
 			oListItem.Visible = this.Visible;
 			oListItem.AllowSelect = this.AllowSelect;
 			return oListItem;
@@ -975,7 +976,7 @@ namespace BelneLor.Common.Controls
 			{
 				if (_iHeight != value)
 				{
-					if (_iHeight == _iPreferredHeight)
+					if (value == _iPreferredHeight)
 					{
 						_iHeight = ListItem.NO_HEIGHT;
 					}
