@@ -90,8 +90,18 @@ namespace BelneLor.Common.Controls
 		public void Remove(ListItem child)
 		{
 			_oChildren.Remove(child);
-			// Only the child is taken out of the flat list; its own descendants stay there.
+			// The child and its own descendants are taken out of the flat list.
+			RemoveDescendants(child);
 			_oParent.List.Items.Remove(child);
+		}
+
+		private void RemoveDescendants(ListItem parent)
+		{
+			foreach (ListItem oItem in parent.ChildItems)
+			{
+				RemoveDescendants(oItem);
+				_oParent.List.Items.Remove(oItem);
+			}
 		}
 
 		private ListItem FindLastDescendant(ListItem parent)
@@ -159,6 +169,7 @@ namespace BelneLor.Common.Controls
 			// Remove all the children items from the parents collection
 			foreach(ListItem oItem in _oChildren)
 			{
+				RemoveDescendants(oItem);
 				_oParent.List.Items.Remove(oItem);
 			}
 			_oChildren.Clear();
