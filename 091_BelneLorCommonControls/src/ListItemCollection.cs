@@ -297,7 +297,7 @@ namespace BelneLor.Common.Controls
         {
             // Without a data source the binding list holds the ListItem objects themselves. Fixed
             // items placed first are wrapped anew on each call and never cached, and the list
-            // index is not shifted by the fixed count.
+            // index is shifted by the fixed count.
             if (_oDataSource == null)
             {
                 if (_oOwner.FixedDataSourceFirst && _oOwner.FixedDataSource != null)
@@ -305,7 +305,7 @@ namespace BelneLor.Common.Controls
                     if (index < _oOwner.FixedDataSource.Count)
                         return new ListItem(_oOwner, index, _oOwner.FixedDataSource[index]);
                     else
-                        return (ListItem)_oBindingList[index];
+                        return (ListItem)_oBindingList[index - _oOwner.FixedDataSource.Count];
                 }
                 else
                     return (ListItem)_oBindingList[index];
@@ -846,7 +846,7 @@ namespace BelneLor.Common.Controls
 			get
 			{
 				if (_oBindingList == null)
-					return true;
+					return false;
 
 				return _oBindingList.SupportsSearching;
 			}
@@ -911,7 +911,7 @@ namespace BelneLor.Common.Controls
 					break;
 			}
 
-			OnListChanged(new ListChangedEventArgsEx(), e.ListChangedType, e.OldIndex, e.NewIndex);
+			OnListChanged(new ListChangedEventArgsEx(), e.ListChangedType, e.NewIndex, e.OldIndex);
 		}
 
 		//-----------------------------------------------------------------------------
@@ -1381,7 +1381,7 @@ namespace BelneLor.Common.Controls
 					else
 					{
                         FilterDescriptor newDescriptor = new FilterDescriptor();
-                        oNewDescriptors[currentFiltersCount] = newDescriptor;
+                        oNewDescriptors.Add(newDescriptor);
                         newDescriptor.Property = _oOwner.Columns[column].PropertyDescriptor;
                         newDescriptor.Value = value;
                         newDescriptor.Partial = partial;
