@@ -337,8 +337,9 @@ namespace BelneLor.Common.Controls
 				_oController.PrintPreview = false;
 				_oController.Print();
 			}
-			catch (Exception)
+			catch (Exception exception)
 			{
+				ExceptionManager.HandleUnexpectedException(exception);
 			}
 		}
 
