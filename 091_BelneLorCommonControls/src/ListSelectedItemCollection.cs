@@ -29,6 +29,7 @@ namespace BelneLor.Common.Controls
 		{
 			// Shallow copies: the clone holds the same ListItem instances.
 			_oInstances = (Hashtable) source._oInstances.Clone();
+			_oOwner = source._oOwner;
 			if (source._oSortedArray != null)
 			{
 				_oSortedArray = (ArrayList) source._oSortedArray.Clone();
@@ -329,7 +330,7 @@ namespace BelneLor.Common.Controls
 
 			// After a miss, left has passed right; test is bumped when the target lies above the
 			// last probe.
-			if ( right >= 0 && left > right )
+			if ( left > right && ( right >= 0 || exact ) )
 			{
 				if ( exact )
 				{
