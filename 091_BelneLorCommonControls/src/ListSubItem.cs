@@ -269,7 +269,7 @@ namespace BelneLor.Common.Controls
                         _oValue = field.GetValue(dataSource);
                         // With EnumDescription formatting, the enum member's DescriptionAttribute
                         // text is stored as the display text here. Text then returns it unchanged.
-                        if (_oItem.List.Columns[Index].GetFormatting(ColumnFormatting.EnumDescription)) {
+                        if (_oValue != null && _oItem.List.Columns[Index].GetFormatting(ColumnFormatting.EnumDescription)) {
                             Type type = _oValue.GetType();
                             if (type.IsEnum) {
                                 FieldInfo info = type.GetField(_oValue.ToString());
@@ -295,17 +295,21 @@ namespace BelneLor.Common.Controls
                     object dataSource = _oItem.DataSource;
                     PropertyDescriptor field = GetBoundProperty(ref dataSource, false);
                     if (field != null) {
-                        Type type = _oValue.GetType(); // The type we're setting the property to
+                        Type type = _oValue == null ? null : _oValue.GetType(); // The type we're setting the property to
                         Type propertyType = field.PropertyType; // The properties actual type
                         // A value whose type cannot be assigned to the bound property is converted
-                        // first. If that conversion throws, the property is written with zero
-                        // converted to its type, for example 0 for int or 0m for decimal.
-                        if (!propertyType.IsAssignableFrom(type)) {
+                        // first. If that conversion throws, the property is not written and the
+                        // failure is passed to the list.
+                        if (type != null && !propertyType.IsAssignableFrom(type)) {
                             try {
                                 _oValue = Convert.ChangeType(_oValue, propertyType);
                             }
-                            catch (Exception) {
-                                _oValue = Convert.ChangeType(0, propertyType);
+                            catch (Exception e) {
+                                if (ListItem.List.OnSetValueExceptionInternal(this, e)) {
+                                    ExceptionManager.Push(e);
+                                }
+                                OnPropertyChanged(PROPERTY_VALUE);
+                                return;
                             }
                         }
                         try {
@@ -358,7 +362,7 @@ namespace BelneLor.Common.Controls
                 // The text is rebuilt when nothing is cached yet, or when the row is bound and the
                 // value has not been read. The bound check matters because Refresh clears both
                 // fields, and so does a write through ValueRaw.
-                if ((_strText == null || (_oItem.DataSource != null && _oValue == null))) {
+                if ((_strText == null || (_oItem != null && _oItem.DataSource != null && _oValue == null))) {
                     if (_oItem != null) {
                         int index = Index;
                         object newValue = null;

@@ -20,6 +20,12 @@ namespace Platform.Tests
             public string Department { get; set; }
         }
 
+        public class Allowance
+        {
+            public string Name { get; set; }
+            public int Days { get; set; }
+        }
+
         // The list finds a column's property through the source's typed indexer.
         public class EmployeeList : BindingArrayList
         {
@@ -83,6 +89,30 @@ namespace Platform.Tests
                 list.Refresh();
 
                 CollectionAssert.AreEqual(new[] { "Sales (1 item)", " (1 item)" }, VisibleRows(list));
+            }
+        }
+
+        [TestMethod]
+        public void ACellValueThatDoesNotConvertLeavesTheBoundNumberAsItWas()
+        {
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+            using (var form = new Form())
+            {
+                var list = new List { Dock = DockStyle.Fill };
+                list.Columns.Add(new ListColumn { Caption = "Name", DisplayMember = "Name", Width = 120 });
+                list.Columns.Add(new ListColumn { Caption = "Days", DisplayMember = "Days", Width = 60 });
+                form.Controls.Add(list);
+                var allowances = new List<Allowance> { new Allowance { Name = "Alice", Days = 20 } };
+                list.DataSource = allowances;
+                form.Show();
+                bool reported = false;
+                list.SetValueException += (sender, e) => { reported = true; e.Cancel = true; };
+
+                // What the grid writes back when the user types a word into the number cell.
+                list.Items[0].SubItems[1].Value = "twenty";
+
+                Assert.AreEqual(20, allowances[0].Days);
+                Assert.IsTrue(reported);
             }
         }
 
