@@ -207,6 +207,11 @@ namespace BelneLor.Common.Controls
             (value <= Maximum))
         {
           _iValue = value;
+          if (_oThumb != null)
+          {
+            RecalcLayout((_iValue > Minimum) ? CalculateCurrentThumbPosition() : CalculateMinimumThumbPosition());
+            Invalidate();
+          }
           OnValueChanged(new System.EventArgs());
         }
       }
@@ -353,12 +358,16 @@ namespace BelneLor.Common.Controls
         _oLowerButton.Height = SystemInformation.VerticalScrollBarArrowHeight;
 
         _oThumb.X = 0;
-        // The thumb is placed just below the upper button here, not at the current Value; the Move
-        // methods set its real position. Both shafts are sized from it, so the thumb must be laid
+        // The thumb is placed at the current Value once its size is known; at Minimum it stays just
+        // below the upper button. Both shafts are sized from it, so the thumb must be laid
         // out before them.
         _oThumb.Y = _oUpperButton.Bottom;
         _oThumb.Width = Width;
         _oThumb.Height = CalculateThumbHeight();
+        if (Value > Minimum)
+        {
+          _oThumb.Y = CalculateCurrentThumbPosition();
+        }
 
         _oUpperShaft.X = 0;
         _oUpperShaft.Y = _oUpperButton.Bottom;
@@ -386,6 +395,10 @@ namespace BelneLor.Common.Controls
         _oThumb.Y = 0;
         _oThumb.Width = CalculateThumbWidth();
         _oThumb.Height = Height;
+        if (Value > Minimum)
+        {
+          _oThumb.X = CalculateCurrentThumbPosition();
+        }
 
         _oUpperShaft.X = _oUpperButton.Right;
         _oUpperShaft.Y = 0;
@@ -941,7 +954,8 @@ namespace BelneLor.Common.Controls
 
     protected override void OnMouseDown(MouseEventArgs e)
     {
-      switch (GetCursorPosition())
+      _eCurrentMouseMove = GetCursorPosition();
+      switch (_eCurrentMouseMove)
       {
         case ScrollBarPart.Thumb:
           _bThumbMoving = true;
@@ -1104,8 +1118,8 @@ namespace BelneLor.Common.Controls
       _bMouseDownNow = false;
       _bThumbMoving = false;
 
-      // The part recorded by hover tracking decides what is released here, so the timer started in
-      // OnMouseDown is stopped only if the hover state names that same part.
+      // The part recorded in OnMouseDown decides what is released here, so the timer started there
+      // is stopped for that same part.
       switch (_eCurrentMouseMove)
       {
         case ScrollBarPart.Thumb:
@@ -1215,7 +1229,8 @@ namespace BelneLor.Common.Controls
 
     protected override bool ProcessDialogKey(Keys keyData)
     {
-      // Every key counts as processed unless a move throws, in which case false is returned.
+      // Arrow and page keys count as processed unless a move throws, in which case false is
+      // returned; other keys go to the base.
       bool bProcessed = true;
 
       try
@@ -1291,6 +1306,9 @@ namespace BelneLor.Common.Controls
 
               _oPageDown.Start();
             }
+            break;
+          default:
+            bProcessed = base.ProcessDialogKey(keyData);
             break;
         }
       }
@@ -1516,6 +1534,7 @@ namespace BelneLor.Common.Controls
       }
       else
       {
+        RecalcLayout(iNewPosition);
         Value = CalculateValue();
       }
 
@@ -1560,12 +1579,14 @@ namespace BelneLor.Common.Controls
     {
       base.OnEnabledChanged(e);
 
-      // Any change of Enabled sets every part to Inactive.
-      _oLowerButton.State = ButtonState.Inactive;
-      _oUpperShaft.State = ButtonState.Inactive;
-      _oThumb.State = ButtonState.Inactive;
-      _oLowerShaft.State = ButtonState.Inactive;
-      _oUpperButton.State = ButtonState.Inactive;
+      // Disabling sets every part to Inactive and enabling sets them back to Normal.
+      ButtonState eState = Enabled ? ButtonState.Normal : ButtonState.Inactive;
+      _oLowerButton.State = eState;
+      _oUpperShaft.State = eState;
+      _oThumb.State = eState;
+      _oLowerShaft.State = eState;
+      _oUpperButton.State = eState;
+      Invalidate();
     }
     #endregion
 
