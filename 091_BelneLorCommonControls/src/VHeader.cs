@@ -217,8 +217,8 @@ namespace BelneLor.Common.Controls
 		}
 
 		/// <summary>
-		/// Unlike painting and hit testing, this sums every item before the index, hidden ones
-		/// included, and throws on an index outside the list.
+		/// Like painting and hit testing, this sums only the visible items before the index, and
+		/// throws on an index outside the list.
 		/// </summary>
 		public override Rectangle GetItemRect(int index)
 		{
@@ -226,7 +226,10 @@ namespace BelneLor.Common.Controls
 
 			for (int i = 0; i < index; i++)
 			{
-				rect.Offset(0, Items[i].Width);
+				if (Items[i].Visible)
+				{
+					rect.Offset(0, Items[i].Width);
+				}
 			}
 
 			rect.Size = new Size(rect.Size.Width, Items[index].Width);
@@ -291,11 +294,11 @@ namespace BelneLor.Common.Controls
 			if (_bIsTracking)
 			{
 				// In Normal mode the rubber-band line is drawn with XOR, so drawing it again
-				// erases it before the final width is applied.
+				// erases it once the final width is applied.
 				if (Tracking == Tracking.Normal)
 				{
-					DrawTrackingLine();
 					UpdateTrackingItem(e.X, e.Y, true);
+					DrawTrackingLine();
 				}
 
 				OnEndTrackItem(_iTrackingItem);
@@ -415,7 +418,7 @@ namespace BelneLor.Common.Controls
 			int iHighlighted = -1;
 			int iTracking = -1;
 
-			if (Tracking != Tracking.None)
+			if ((Tracking != Tracking.None) || AllowClick)
 			{
 				if (HitTest(ref hitTest))
 				{
