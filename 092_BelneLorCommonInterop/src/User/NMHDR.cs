@@ -8,7 +8,7 @@ namespace BelneLor.Common.Interop.User
     public struct NMHDR
     {
         public IntPtr hWndFrom;
-        public uint idFrom;
+        public UIntPtr idFrom;
         public uint code;
     }
 }
