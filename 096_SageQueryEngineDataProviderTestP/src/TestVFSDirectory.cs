@@ -60,11 +60,11 @@ namespace Sage.Query.Engine.DataProvider.TestProvider
             // bit thrown together.
             List<IVFSObject> fileList = new List<IVFSObject>();
 
-            // This sets _path to a local root path, and Directory.GetDirectories runs on _path
-            // rather than _lpath. The Path this object reports changes after the call.
-            if (_path == "")
-                _path = TestVFSProvider.Root;
-            foreach (string f in Directory.GetDirectories(_path))
+            // An empty local path falls back to the local root, and Directory.GetDirectories runs
+            // on _lpath. The Path this object reports does not change.
+            if (_lpath == "")
+                _lpath = TestVFSProvider.Root;
+            foreach (string f in Directory.GetDirectories(_lpath))
             {
                 fileList.Add(new TestVFSDirectory(System.IO.Path.GetFileName(f), f));
             }
