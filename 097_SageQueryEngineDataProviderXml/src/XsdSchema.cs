@@ -65,21 +65,23 @@ namespace Sage.Query.Engine.DataProvider.Xml
                     if (complexType.ContentTypeParticle != null && !string.IsNullOrEmpty(complexType.Name))
                     {
                         schemaObj.Name = complexType.Name;
-                        XmlSchemaSequence complexSequence = complexType.ContentTypeParticle as XmlSchemaSequence;
+                        XmlSchemaGroupBase complexSequence = complexType.ContentTypeParticle as XmlSchemaGroupBase;
                         // Attributes are always exposed as strings, whatever their XSD type.
                         foreach (XmlSchemaObject attribute in complexType.Attributes)
                         {
-                            var attrib = (XmlSchemaAttribute)attribute;
+                            var attrib = attribute as XmlSchemaAttribute;
+                            if (attrib == null) continue;
                             schemaProperty = new SchemaProperty();
                             schemaProperty.Name = attrib.Name;
                             schemaProperty.RuntimeType = typeof(StringSchemaProperty);
                             ((SchemaProperties)schemaObj.Properties).Add(schemaProperty);
                         }
-                                    // Content that is not a sequence (all or choice) gives null
-                                    // here and throws.
-                                    foreach (XmlSchemaObject element in complexSequence.Items)
+                                    // The elements of a sequence, choice or all group are read;
+                                    // other content gives null here and contributes no elements.
+                                    foreach (XmlSchemaObject element in (complexSequence != null ? complexSequence.Items : new XmlSchemaObjectCollection()))
                         {
-                            var elem = (XmlSchemaElement)element;
+                            var elem = element as XmlSchemaElement;
+                            if (elem == null) continue;
                             schemaProperty = new SchemaProperty();
                             schemaProperty.Name = elem.Name;
                             if (this._xsdSchemaTypes.ContainsKey(elem.SchemaTypeName.Name))

@@ -77,6 +77,32 @@ namespace Reporting.Tests
             CollectionAssert.AreEqual(new object[] { "Deposit", "1210" }, rows[1]);
         }
 
+        [TestMethod]
+        public void XmlProviderReadsTheSchemaOfTypesWithAChoiceOrAnAttributeGroup()
+        {
+            string xsd = Path.Combine(_folder, "accounts.xsd");
+            File.WriteAllText(xsd,
+                "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\">" +
+                "<xs:attributeGroup name=\"Audit\"><xs:attribute name=\"ChangedBy\" type=\"xs:string\"/></xs:attributeGroup>" +
+                "<xs:complexType name=\"Account\"><xs:sequence>" +
+                "<xs:element name=\"AccountName\" type=\"xs:string\"/><xs:element name=\"AccountNumber\" type=\"xs:integer\"/>" +
+                "</xs:sequence><xs:attributeGroup ref=\"Audit\"/></xs:complexType>" +
+                "<xs:complexType name=\"Contact\"><xs:choice>" +
+                "<xs:element name=\"Email\" type=\"xs:string\"/><xs:element name=\"Phone\" type=\"xs:string\"/>" +
+                "</xs:choice></xs:complexType>" +
+                "</xs:schema>");
+            var provider = new XmlDataProvider { Configuration = "DataSource=" + Path.Combine(_folder, "accounts.xml") + ";DataSchema=" + xsd };
+
+            ISchema schema = provider.GetSchema(null);
+
+            ISchemaObject account = schema.Objects["Account"];
+            Assert.IsNotNull(account.Properties["AccountName"]);
+            Assert.IsNotNull(account.Properties["AccountNumber"]);
+            ISchemaObject contact = schema.Objects["Contact"];
+            Assert.IsNotNull(contact.Properties["Email"]);
+            Assert.IsNotNull(contact.Properties["Phone"]);
+        }
+
         private string WriteEmployees()
         {
             string database = Path.Combine(_folder, "payroll.db");
