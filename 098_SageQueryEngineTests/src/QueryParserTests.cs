@@ -516,10 +516,10 @@ namespace Sage.Query.Engine.Tests
         prefix += ".";
       }
 
-      // The same index i is used for both the properties and the expected field names.
-      for (; i < fields.Length; ++i)
+      // Property i + j is checked against expected field name j.
+      for (int j = 0; j < fields.Length; ++j)
       {
-        VerifyFieldExpression(properties[i].Expression, ((prefix == null) ? fields[i] : (prefix + fields[i])));
+        VerifyFieldExpression(properties[i + j].Expression, ((prefix == null) ? fields[j] : (prefix + fields[j])));
       }
     }
 
