@@ -17,9 +17,14 @@ namespace Sage.Utils
         #region Public Static Methods
         public static string GetSageDesktopFolder(string folder)
         {
-            // If the base is empty, Path.Combine returns just folder, so it resolves against the
-            // current working directory. A rooted folder also replaces the base entirely.
-            string sageFolder = Path.Combine(GetSageDesktopFolder(), folder);
+            // An empty base means the shared folder is unavailable, so this fails rather than
+            // resolving against the current working directory. A rooted folder also replaces the base entirely.
+            string baseFolder = GetSageDesktopFolder();
+            if (baseFolder.Length == 0)
+            {
+                throw new DirectoryNotFoundException("The shared desktop folder could not be found or created.");
+            }
+            string sageFolder = Path.Combine(baseFolder, folder);
             if (!Directory.Exists(sageFolder))
             {
                 // CreateDirectory also creates any missing parent folders.
