@@ -128,6 +128,71 @@ namespace Reporting.Tests
             }
         }
 
+        /// <summary>
+        /// Adhoc report rows of users 7 and 8 for months 1 and 2.
+        /// </summary>
+        private static string WriteAdhocReport(string folder)
+        {
+            return WriteDatabase(folder,
+                "CREATE TABLE MSysObjects (Name TEXT, Type INTEGER);" +
+                "CREATE TABLE view_adhocreport (UserID INTEGER, Value1 INTEGER, Value2 REAL);" +
+                "INSERT INTO view_adhocreport VALUES (7, 1, 10), (8, 1, 20), (7, 2, 30), (8, 2, 40);");
+        }
+
+        private static Attributes AdhocReportAttributes(long user, string folder)
+        {
+            var attributes = new Attributes();
+            attributes.Add(new Attribute("type", (int)PayrollReportTypes.AdhocReport));
+            attributes.Add(new Attribute("user", user));
+            attributes.Add(new Attribute("directory", folder));
+            return attributes;
+        }
+
+        /// <summary>
+        /// The adhoc report's Value2 column, as the payroll data provider shapes the query for its
+        /// context, run on the SQLite file.
+        /// </summary>
+        private static List<object> RunAdhocReport(JetDataProvider payroll, string database, Attributes attributes)
+        {
+            using (var sqlite = new SqliteDataProvider { Configuration = "Data Source=" + database })
+            {
+                IQuery query = new QueryEngine().CreateQuery();
+                query.DataProviders.Add(sqlite);
+                query.Attributes = attributes;
+                new QueryExpression().Parse(query, "SELECT AdhocReport.Value2 FROM view_adhocreport AS AdhocReport WHERE AdhocReport.Value1 = 1 OR AdhocReport.Value1 = 2 ORDER BY AdhocReport.Value2");
+
+                IQuery payrollQuery = new VallaZoQueryFormatter { Context = payroll.Context }.FormatQuery(query, null);
+
+                var values = new List<object>();
+                using (IRowReader reader = payrollQuery.Run(new ExpressionEnvironment()))
+                {
+                    while (reader.Read())
+                        values.Add(reader.GetValue(0));
+                }
+                return values;
+            }
+        }
+
+        [TestMethod]
+        public void AnAdhocReportWhoseFilterHasAnOrShowsOnlyTheUsersRows()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "payroll-adhoc-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string database = WriteAdhocReport(folder);
+                Attributes attributes = AdhocReportAttributes(7, folder);
+                var payroll = new JetDataProvider();
+                payroll.GetConnectionString(attributes);
+
+                CollectionAssert.AreEqual(new object[] { 10.0, 30.0 }, RunAdhocReport(payroll, database, attributes));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
         [TestMethod]
         public void HostExportsAReportToPdf()
         {

@@ -31,10 +31,13 @@ namespace CalbeTro.Payroll.Business.Reporting.Filters
                 System.Text.StringBuilder builder = new System.Text.StringBuilder();
                 if (query.Filter != null && query.Filter.Expression.ToString().Length > 0)
                 {
+                    builder.Append("(");
                     builder.Append(query.Filter.Expression.ToString());
-                    builder.Append(" AND ");
+                    builder.Append(") AND ");
                 }
+                builder.Append("(");
                 builder.Append(strFilter);
+                builder.Append(")");
                 query.Filter = new Sage.Query.Engine.Filter(ExpressionLibrary.Parse(builder.ToString()));
             }
         }
