@@ -50,9 +50,8 @@ namespace CalbeTro.Payroll.Business.Reporting.Jet
             public override void Load(ISchemaProperty property, IDataReader row)
             {
                 StringSchemaProperty stringProperty = (StringSchemaProperty)property;
-                // The length comes from the column name's length, not the declared field size; the
-                // reader row is not used.
-                stringProperty.Length = property.Name.Length;
+                // The length is the declared field size, read from the reader's schema table.
+                stringProperty.Length = Convert.ToInt32(row.GetSchemaTable().Rows[row.GetOrdinal(property.Name)]["ColumnSize"]);
             }
             #endregion
         }
