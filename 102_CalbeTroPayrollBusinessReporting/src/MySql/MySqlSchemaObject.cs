@@ -137,8 +137,8 @@ namespace CalbeTro.Payroll.Business.Reporting.MySql
         /// </summary>
         protected override void Load()
         {
-            // Any failure while loading is swallowed, so a table can end up with no columns or
-            // only some of them. The connection is still always closed and disposed.
+            // Any failure while loading is passed on to the caller. The connection is still
+            // always closed and disposed.
             DbConnection oDbConnection = null;
             try
             {
@@ -158,6 +158,7 @@ namespace CalbeTro.Payroll.Business.Reporting.MySql
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -207,8 +208,8 @@ namespace CalbeTro.Payroll.Business.Reporting.MySql
         {
             ISchemaProperty oSchemaProperty = null;
 
-            // A data type that is missing from the map throws KeyNotFoundException. Load catches
-            // it, and loading stops at that column.
+            // A data type that is missing from the map throws KeyNotFoundException. Load passes
+            // it on to the caller.
             string strTypeName = row[Schema_Type].ToString();
 
             // The type name is lower-cased because the map keys are lower case.
