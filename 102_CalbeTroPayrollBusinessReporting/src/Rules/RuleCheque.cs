@@ -129,7 +129,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Rules
             {
                 foreach (ICriterion criteria in _context.InitialCriteria)
                 {
-                    if (criteria.ToString() == "Employees.Reference")
+                    if (criteria.ToString() == "Employees.Reference" && criteria.State != CriterionState.None)
                     {
                         int refLow = (criteria.Value as IBetweenCriterionValue<int>).LowValue;
                         int refHigh = (criteria.Value as IBetweenCriterionValue<int>).HighValue;
