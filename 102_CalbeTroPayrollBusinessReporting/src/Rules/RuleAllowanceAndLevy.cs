@@ -151,7 +151,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Rules
 
                 using (DbDataReader csr = this._currentCommand.ExecuteReader() as DbDataReader)
                 {
-                    if (csr.HasRows && !csr.IsDBNull(0))
+                    if (csr.Read() && !csr.IsDBNull(0))
                     {
                         allowanceUsed = csr.GetDouble(0);
                     }
@@ -198,7 +198,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Rules
                 {
                     try
                     {
-                        if (csr.HasRows && !csr.IsDBNull(0))
+                        if (csr.Read() && !csr.IsDBNull(0))
                         {
                             nicAble = csr.GetDouble(0);
                         }
@@ -312,7 +312,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Rules
                 {
                     try
                     {
-                        if (csr.HasRows && !csr.IsDBNull(0))
+                        if (csr.Read() && !csr.IsDBNull(0))
                         {
                             nicAble = csr.GetDouble(0);
                         }
@@ -333,7 +333,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Rules
                 {
                     try
                     {
-                        if (csr.HasRows && !csr.IsDBNull(0))
+                        if (csr.Read() && !csr.IsDBNull(0))
                         {
                             nicAble = nicAble - csr.GetDouble(0);
                         }
@@ -354,7 +354,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Rules
                 {
                     try
                     {
-                        if (csr.HasRows && !csr.IsDBNull(0))
+                        if (csr.Read() && !csr.IsDBNull(0))
                         {
                             nicAble = nicAble + csr.GetDouble(0);
                         }
