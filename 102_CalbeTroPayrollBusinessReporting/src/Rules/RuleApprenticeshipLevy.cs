@@ -78,7 +78,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Rules
                 {
                     try
                     {
-                        if (csr.HasRows && !csr.IsDBNull(0))
+                        if (csr.Read() && !csr.IsDBNull(0))
                         {
                             levyRate = csr.GetDouble(0);
                             annualAllowance = csr.GetDouble(1);
@@ -90,6 +90,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Rules
                     catch (System.Exception ex)
                     {
                         System.String msg = ex.Message;
+                        throw;
                     }
 
                     if (!csr.IsClosed)
