@@ -134,7 +134,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Rules
                         int refLow = (criteria.Value as IBetweenCriterionValue<int>).LowValue;
                         int refHigh = (criteria.Value as IBetweenCriterionValue<int>).HighValue;
                         // Starts with a space and no AND, because the caller adds the leading AND.
-                        stmtFilter.AppendFormat(" Reference >= {0} AND Reference <= {1}", refLow, refHigh);
+                        stmtFilter.AppendFormat(" ed.Reference >= {0} AND ed.Reference <= {1}", refLow, refHigh);
                     }
                 }
             }
