@@ -190,7 +190,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Rules
                         {
                             try
                             {
-                                if (csr.HasRows && !csr.IsDBNull(0))
+                                if (csr.Read() && !csr.IsDBNull(0))
                                 {
                                     totalFutureAllowance = csr.GetDouble(0);
                                 }
@@ -290,7 +290,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Rules
                 {
                     try
                     {
-                        if (csr.HasRows && !csr.IsDBNull(0))
+                        if (csr.Read() && !csr.IsDBNull(0))
                         {
                             annualAllowance = csr.GetDouble(0);
                         }
