@@ -406,10 +406,17 @@ namespace CalbeTro.Payroll.Business.Reporting
 					{
 						_bLoggingIn = true;
 
-						_currentContext.Change(mergedAttributes);
-						// Log the user on
-						bool loggedOn = Logon(mergedAttributes);
-						_bLoggingIn = false;
+						bool loggedOn;
+						try
+						{
+							_currentContext.Change(mergedAttributes);
+							// Log the user on
+							loggedOn = Logon(mergedAttributes);
+						}
+						finally
+						{
+							_bLoggingIn = false;
+						}
 
 						if (!loggedOn)
 							throw new ReportingException(PayrollExceptionCode.ReportDataProviderError, Reporting.REPORT_EXCEPTION_DP_LOGON);
