@@ -50,7 +50,7 @@ namespace CalbeTro.Payroll.Business.Reporting
 			}
 			else if (attributes.Contains(Reporting.REPORT_RUNTIME_ATTRIBUTE_DIR))
 			{
-				match = DatabasePath.Equals(attributes[Reporting.REPORT_RUNTIME_ATTRIBUTE_DIR].Value.ToString(), StringComparison.InvariantCultureIgnoreCase);
+				match = match && DatabasePath.Equals(attributes[Reporting.REPORT_RUNTIME_ATTRIBUTE_DIR].Value.ToString(), StringComparison.InvariantCultureIgnoreCase);
 			}
 
 			return match;

@@ -194,6 +194,28 @@ namespace Reporting.Tests
         }
 
         [TestMethod]
+        public void TheNextUserOfTheCompanyGetsTheirOwnRows()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "payroll-user-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string database = WriteAdhocReport(folder);
+                var payroll = new JetDataProvider();
+                payroll.GetConnectionString(AdhocReportAttributes(7, folder));
+
+                Attributes attributes = AdhocReportAttributes(8, folder);
+                payroll.GetConnectionString(attributes);
+
+                CollectionAssert.AreEqual(new object[] { 20.0, 40.0 }, RunAdhocReport(payroll, database, attributes));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [TestMethod]
         public void HostExportsAReportToPdf()
         {
             string folder = Path.Combine(Path.GetTempPath(), "payroll-pdf-" + Path.GetRandomFileName());
