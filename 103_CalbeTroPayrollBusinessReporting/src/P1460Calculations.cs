@@ -97,7 +97,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Calculation
             sql.Remove(0, sql.Length);
             // Splits the NI number into four pairs and a final single character, taken from
             // positions 1, 3, 5, 7 and 9. Rows that fail the filter keep all five parts null.
-            sql.AppendFormat("UPDATE {0}.{1} p14, sgtbl_EmployeePersonal ep SET p14.NINumber1=LEFT(ep.NINumber, 2), p14.NINumber2=MID(ep.NINumber, 3, 2), p14.NINumber3=MID(ep.NINumber, 5, 2), p14.NINumber4=MID(ep.NINumber, 7, 2), p14.NINumber5=MID(ep.NINumber, 9, 1) WHERE p14.Reference=ep.Reference AND INSTR('TN', ep.NINumber)=0 AND ISNUMERIC(LEFT(ep.NINumber, 2))=0", "{0}", tableName);
+            sql.AppendFormat("UPDATE {0}.{1} p14, sgtbl_EmployeePersonal ep SET p14.NINumber1=LEFT(ep.NINumber, 2), p14.NINumber2=MID(ep.NINumber, 3, 2), p14.NINumber3=MID(ep.NINumber, 5, 2), p14.NINumber4=MID(ep.NINumber, 7, 2), p14.NINumber5=MID(ep.NINumber, 9, 1) WHERE p14.Reference=ep.Reference AND INSTR(ep.NINumber, 'TN')=0 AND ISNUMERIC(LEFT(ep.NINumber, 2))=0", "{0}", tableName);
             sqlCommands.Add(sql.ToString());
 
             sql.Remove(0, sql.Length);
@@ -253,7 +253,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Calculation
             // The template keeps "{0}" for an optional NOT and "{1}" for the slot number. Slot n
             // takes the row inside the TOP n ranks but NOT inside the TOP n-1, which is the
             // nth-lowest PriorityOrder.
-            table2UpdateTemplate.AppendFormat(" AND pt.PriorityOrder {0} IN (SELECT TOP {1} PriorityOrder FROM {2} pt{1} WHERE pt{1}.Reference=p14.Reference ORDER BY pt{1}.PriorityOrder)", "{0}", "{1}", tableName2);
+            table2UpdateTemplate.AppendFormat(" AND pt.PriorityOrder {0} IN (SELECT TOP {1} PriorityOrder FROM {3}.{2} pt{1} WHERE pt{1}.Reference=p14.Reference ORDER BY pt{1}.PriorityOrder)", "{0}", "{1}", tableName2, "{{0}}");
             for (int iIndex = 1; iIndex <= NumberOfNICategoriesInYear; iIndex++)
             {
                 sql.Remove(0, sql.Length);
