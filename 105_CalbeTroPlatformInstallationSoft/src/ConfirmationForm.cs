@@ -70,8 +70,26 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI
                 }
                 else
                 {
+                    oWebBrowser.DocumentCompleted += oWebBrowser_DocumentCompleted;
                     oWebBrowser.DocumentText = strPage;
+                    return;
                 }
+                (this.oWebBrowser.Document.DomDocument as MsHtmHstInterop.ICustomDoc).SetUIHandler(this);
+            }
+            catch (Exception oException)
+            {
+                _strMessage = "CalbeTro.Platform.Installation.SoftwareUpdates.UI.ConfirmationForm.ShowPage: " + "Exception:" + oException.Message;
+                ExceptionLogger.LogError(_strMessage);
+                DALRONOLogger.Log(LogLevel.kError, _strMessage);
+                Trace.WriteLine(oException.Message);
+            }
+        }
+
+        private void oWebBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        {
+            oWebBrowser.DocumentCompleted -= oWebBrowser_DocumentCompleted;
+            try
+            {
                 (this.oWebBrowser.Document.DomDocument as MsHtmHstInterop.ICustomDoc).SetUIHandler(this);
             }
             catch (Exception oException)

@@ -455,9 +455,24 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI {
 
                 }
                 else {
+                    this.oWebBrowser.DocumentCompleted += oWebBrowser_DocumentCompleted;
                     this.oWebBrowser.DocumentText = strPage;
+                    return;
                 }
 
+                ((ICustomDoc)(this.oWebBrowser.Document.DomDocument)).SetUIHandler(this);
+            }
+            catch (Exception ex) {
+                _strMessage = "CalbeTro.Platform.Installation.SoftwareUpdates.UI.MainForm.ShowPage: Exception: " + ex.Message;
+                ExceptionLogger.LogError(_strMessage);
+                DALRONOLogger.Log(LogLevel.LOG_NORMAL, _strMessage);
+                System.Diagnostics.Trace.WriteLine(ex.Message);
+            }
+        }
+
+        private void oWebBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e) {
+            this.oWebBrowser.DocumentCompleted -= oWebBrowser_DocumentCompleted;
+            try {
                 ((ICustomDoc)(this.oWebBrowser.Document.DomDocument)).SetUIHandler(this);
             }
             catch (Exception ex) {
