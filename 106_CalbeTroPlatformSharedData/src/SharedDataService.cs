@@ -513,6 +513,7 @@ namespace CalbeTro.Platform.SharedData
                     }
                 }
 
+                List<Control> registeredControls = new List<Control>();
                 try
                 {
                     // A bad handle or another error in this loop is shown to the user in a message
@@ -523,6 +524,7 @@ namespace CalbeTro.Platform.SharedData
                         if (c != null)
                         {
                             AddTabPage(form, c);
+                            registeredControls.Add(c);
                         }
                     }
                 }
@@ -541,6 +543,12 @@ namespace CalbeTro.Platform.SharedData
 
                 // Show the Dialog
                 form.ShowDialog();
+
+                // Detach registered windows so disposing the form leaves them usable for the next showing.
+                foreach (Control registered in registeredControls)
+                {
+                    registered.Parent = null;
+                }
             }
 
             // Get out of the Logging Context
@@ -557,7 +565,16 @@ namespace CalbeTro.Platform.SharedData
             Guid guid = application.Identifier;
             // ProgIDFromCLSID uses PreserveSig = false, so an unregistered identifier raises an
             // exception instead of returning null.
-            string progId = ProgIDFromCLSID(ref guid);
+            string progId;
+            try
+            {
+                progId = ProgIDFromCLSID(ref guid);
+            }
+            catch (COMException e)
+            {
+                DALRONOLogger.Log(LogLevel.LogLevel_Error, "Problem loading Mobile Config Add In:" + e.ToString());
+                return false;
+            }
             if (progId.Contains(".Line50.") || progId.Contains(".TestApp.App.1")) { result = true; }
             
             return result;
