@@ -527,7 +527,11 @@ namespace CalbeTro.Platform.SharedData
                     SDataControlConfigHelper.EnableAdapter(entry, cbActive.Checked);
                     bnDetails.Enabled = cbActive.Checked;
                     bnTest.Enabled = cbActive.Checked;
-                } catch (Exception) {
+                } catch (Exception ex) {
+                    cbActive.CheckedChanged -= new EventHandler(cb_CheckedChange);
+                    cbActive.Checked = !cbActive.Checked;
+                    cbActive.CheckedChanged += new EventHandler(cb_CheckedChange);
+                    MessageBox.Show(ex.Message);
                 }
             }
 
