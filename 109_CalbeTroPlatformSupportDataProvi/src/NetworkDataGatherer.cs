@@ -158,17 +158,18 @@ namespace CalbeTro.Platform.Support.DataProvider
 					}
 				} catch {}
 			
-				// A failure here skips the SecurityCenter2 query as well, because both share the
-				// outer catch.
-				var searcher = new ManagementObjectSearcher(localMachine, "SELECT displayName FROM FirewallProduct");
+				// A failure here is ignored so the SecurityCenter2 query still runs.
+				try {
+					var searcher = new ManagementObjectSearcher(localMachine, "SELECT displayName FROM FirewallProduct");
 				
-				foreach (ManagementObject instance in searcher.Get())
-				{
-					if (!String.IsNullOrEmpty(Convert.ToString(instance["displayName"])))
+					foreach (ManagementObject instance in searcher.Get())
 					{
-						firewallProduct = instance["displayName"].ToString() + ", " + firewallProduct;
+						if (!String.IsNullOrEmpty(Convert.ToString(instance["displayName"])))
+						{
+							firewallProduct = instance["displayName"].ToString() + ", " + firewallProduct;
+						}
 					}
-				}
+				} catch {}
 				
 				var searcher2 = new ManagementObjectSearcher(localMachine2, "SELECT displayName FROM FirewallProduct");
 				
