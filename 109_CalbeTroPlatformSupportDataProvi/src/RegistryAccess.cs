@@ -68,7 +68,7 @@ namespace CalbeTro.Platform.Support.DataProvider
                                     string lpSubKey,
                                     uint ulOptions,
                                     int samDesired,
-                                    out int phkResult);
+                                    out IntPtr phkResult);
 
     /// <summary>
     /// Dllimport declaration for RegCloseKey from advapi32.dll
@@ -77,7 +77,7 @@ namespace CalbeTro.Platform.Support.DataProvider
     /// <param name="hKey"></param>
     /// <returns></returns>
     [DllImport("Advapi32.dll", EntryPoint = "RegCloseKey")]
-    private static extern uint RegCloseKey (int hKey);
+    private static extern uint RegCloseKey (IntPtr hKey);
 
     /// <summary>
     /// Dllimport declaration for RegQueryValueEx from advapi32.dll
@@ -86,7 +86,7 @@ namespace CalbeTro.Platform.Support.DataProvider
     /// --> don't forget to allocate the buffer with suffiecient length
     /// </summary>
     [DllImport("advapi32.dll", EntryPoint = "RegQueryValueEx")]
-    public static extern uint RegQueryValueEx(int hKey,
+    public static extern uint RegQueryValueEx(IntPtr hKey,
                                               string lpValueName,
                                               int lpReserved,
                                               ref uint lpType,
@@ -105,7 +105,7 @@ namespace CalbeTro.Platform.Support.DataProvider
     /// <param name="lpcClass"></param>
     /// <param name="LastWriteTime"></param>
     [DllImport("advapi32.dll", EntryPoint = "RegEnumKeyEx")]
-    static extern uint RegEnumKeyEx (int hkey, 
+    static extern uint RegEnumKeyEx (IntPtr hkey, 
                                     uint index, 
                                     StringBuilder lpName, 
                                     ref uint lpcbName, 
@@ -133,7 +133,7 @@ namespace CalbeTro.Platform.Support.DataProvider
     {
       // Stays 0 when the open fails, so the finally block never closes a handle that was not
       // opened.
-      int hKey = 0;
+      IntPtr hKey = IntPtr.Zero;
       try
       {
         // open registry key
@@ -176,7 +176,7 @@ namespace CalbeTro.Platform.Support.DataProvider
       }
       finally
       {
-        if (hKey != 0) RegCloseKey(hKey);
+        if (hKey != IntPtr.Zero) RegCloseKey(hKey);
       }
     }
 
@@ -192,7 +192,7 @@ namespace CalbeTro.Platform.Support.DataProvider
     /// <returns></returns>
     public byte[] GetRegValueByteArray(UIntPtr inHive, string inKeyName, RegSAM in32or64key, string inPropertyName)
     {
-      int hKey = 0;
+      IntPtr hKey = IntPtr.Zero;
       try
       {
         // open registry key
@@ -235,13 +235,14 @@ namespace CalbeTro.Platform.Support.DataProvider
         // error
         if (result != 0) return null;
 
+        Array.Resize(ref buf, (int)sz);
         return buf;
 
       }
       finally
       {
         // close key for registry access
-        if (hKey != 0) RegCloseKey(hKey);
+        if (hKey != IntPtr.Zero) RegCloseKey(hKey);
 
       }
     }
