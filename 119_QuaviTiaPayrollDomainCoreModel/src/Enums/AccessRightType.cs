@@ -567,9 +567,9 @@ namespace QuaviTia.Payroll.Domain.Core.Model.Enums
         ApiImport = 237,
 
         [Description("API Export")]
-        ApiExport = 237,
+        ApiExport = 238,
 
         [Description("Wage Verification")]
-        RUN_PAY_ONLINE_WAGE_VERIFICATION = 238,
+        RUN_PAY_ONLINE_WAGE_VERIFICATION = 242,
     }
 }
