@@ -58,9 +58,13 @@ namespace QuaviTia.Payroll.Employees.Application
                             leaverFound.Surname = serviceEmployee.Surname;
                             leaverFound.DateOfBirth = serviceEmployee.DateOfBirth;
                             leaverFound.NiNumber = serviceEmployee.NiNumber;
-                            // Assumes both people have at least one employment; an empty list
-                            // throws here and the whole batch is reported as failed.
-                            leaverFound.Employments.FirstOrDefault().EndDate = serviceEmployee.Employments.FirstOrDefault().EndDate;
+                            // The end date is copied only when both people have at least one employment.
+                            var leaverEmployment = leaverFound.Employments.FirstOrDefault();
+                            var serviceEmployment = serviceEmployee.Employments.FirstOrDefault();
+                            if (leaverEmployment != null && serviceEmployment != null)
+                            {
+                                leaverEmployment.EndDate = serviceEmployment.EndDate;
+                            }
                             leaverFound.Deceased = serviceEmployee.Deceased;
                             finalProcessingList.Add(leaverFound);
                         }
