@@ -679,9 +679,8 @@ namespace QuaviTia.Payroll.Employees.Application
                 // not, but a non-null payroll value with a null cache value still reaches here.
                 string typeName = propertyValue1.GetType().Name;
 
-                // String lists are compared as sets through the null property list. There is no
-                // continue here, so the value then also falls through to the type-name dispatch
-                // below and may reach the generic branch.
+                // String lists are compared as sets through the null property list, and then skip
+                // the type-name dispatch below.
                 if (propertyValue1 is IEnumerable<string> || propertyValue2 is IEnumerable<string>)
                 {
                     List<Difference> differenceList = HasDifferenceListBased(
@@ -690,6 +689,7 @@ namespace QuaviTia.Payroll.Employees.Application
                         null,
                         property);
                     differences.AddRange(differenceList);
+                    continue;
                 }
 
                 if (propertyValue1 is IEnumerable<Common.ServiceType> || propertyValue2 is IEnumerable<Common.ServiceType>)
@@ -998,7 +998,7 @@ namespace QuaviTia.Payroll.Employees.Application
             };
 
             var payrollList = payrollPensions.ToList();
-            var cacheList = cachePensions.ToList();
+            var cacheList = cachePensions?.ToList();
             return HasDifferenceListBased(payrollList, cacheList, propertyList, propertyName);
         }
 
