@@ -35,7 +35,7 @@ namespace QuaviTia.Payroll.Employees.Application
 
         public override bool IsTypeMatch(Type type1, Type type2)
         {
-            return type1 == type2;
+            return type1 == typeof(Person) && type2 == typeof(Person);
         }
 
         private List<Difference> CompareEmployeeType(CompareParms parms)

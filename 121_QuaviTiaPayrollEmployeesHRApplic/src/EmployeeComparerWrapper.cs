@@ -38,12 +38,12 @@ namespace QuaviTia.Payroll.Employees.HR.Application
 		}
 
 		/// <summary>
-		/// Claims only pairs of exactly the same type. A Person compared with a subclass instance
-		/// is left to the default comparers.
+		/// Claims only pairs of exactly the same type that is Person or derives from it. A Person
+		/// compared with a subclass instance, and any other type, is left to the default comparers.
 		/// </summary>
 		public override bool IsTypeMatch(Type type1, Type type2)
 		{
-			return type1 == type2;
+			return type1 == type2 && typeof(Person).IsAssignableFrom(type1);
 		}
 
 		private List<Difference> CompareEmployeeType(CompareParms parms)
