@@ -151,7 +151,7 @@ namespace QuaviTia.Payroll.Employees.Application
                                 foreach (var result in results)
                                 {
                                     // A failure with no member name gets an empty property name.
-                                    combinedEmp.ValidationResults.Errors.Add(new FluentValidation.Results.ValidationFailure(result.MemberNames?.First() ?? string.Empty, result.ErrorMessage));
+                                    combinedEmp.ValidationResults.Errors.Add(new FluentValidation.Results.ValidationFailure(result.MemberNames?.FirstOrDefault() ?? string.Empty, result.ErrorMessage));
                                 }
                             }
 
