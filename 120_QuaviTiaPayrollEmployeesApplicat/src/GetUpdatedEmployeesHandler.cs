@@ -141,7 +141,7 @@ namespace QuaviTia.Payroll.Employees.Application
                                     // Entity validator results are folded into the same
                                     // FluentValidation result; a result without member names gets
                                     // an empty property name.
-                                    combinedEmp.ValidationResults.Errors.Add(new FluentValidation.Results.ValidationFailure(err.MemberNames?.First() ?? string.Empty, err.ErrorMessage));
+                                    combinedEmp.ValidationResults.Errors.Add(new FluentValidation.Results.ValidationFailure(err.MemberNames?.FirstOrDefault() ?? string.Empty, err.ErrorMessage));
                                 }
                             }
 
