@@ -30,7 +30,7 @@ namespace QuaviTia.Payroll.Employees.Application
         /// <summary>
         /// The order is add to payroll, then record the watermark, then remove from the import
         /// cache; the starter leaves the cache only after the add succeeded. If the add fails,
-        /// Succeeded stays false and the add's messages are not copied into this response. If a
+        /// Succeeded stays false and the add's messages are copied into this response. If a
         /// later step throws, the person is already in payroll but may still be in the cache.
         /// </summary>
         public async Task<ImportStarterToPayrollResponse> Handle(ImportStarterToPayrollRequest request, CancellationToken cancellationToken)
@@ -47,6 +47,10 @@ namespace QuaviTia.Payroll.Employees.Application
                     //Now remove it from import cache
                     await _deleteEmployeesListCommand.ExecuteAsync(new List<Person> { request.Person });
                     response.Succeeded = true;
+                }
+                else
+                {
+                    response.Messages.AddRange(addResponse.Messages);
                 }
             }
             catch (Exception ex)
