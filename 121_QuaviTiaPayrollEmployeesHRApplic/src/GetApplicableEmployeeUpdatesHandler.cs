@@ -214,8 +214,8 @@ namespace QuaviTia.Payroll.Employees.HR.Application
             // Fetch existing employee details from ERM based on ids returned.
             var detailedErmEmployeeData = await GetExpandedEmployees(employeesIdsChangedInErm, authorisationToken, tenantId);
 
-            // Succeeds even when some per-employee fetches failed, because those are dropped
-            // silently in GetExpandedEmployees.
+            // A failed per-employee fetch throws from GetExpandedEmployees, so reaching here
+            // means every changed employee was fetched.
             return new Result<IList<Person>>
             {
                 Data = detailedErmEmployeeData.ToList(),
@@ -232,8 +232,14 @@ namespace QuaviTia.Payroll.Employees.HR.Application
             // flight at once.
             var peopleRequestsResults = await Task.WhenAll(employeeIds.Select(async employeeId => await _ermClientApi.GetEmployeeByIdAsync(employeeId, authenticationToken, tenantId)).ToList());
 
-            // Failed lookups are skipped without logging, so a changed employee can vanish from
-            // this pass.
+            // Failed lookups are logged and fail the pass, so no changed employee is dropped.
+            var failedLookupCount = peopleRequestsResults.Count(e => !e.Succeeded);
+            if (failedLookupCount > 0)
+            {
+                _logger.LogError($"Failed to get {failedLookupCount} changed employee(s) from ERM.");
+                throw new InvalidOperationException($"Failed to get {failedLookupCount} changed employee(s) from ERM.");
+            }
+
             return peopleRequestsResults.Where(e => e.Succeeded).Select(e => e.Data);
 
         }
