@@ -92,10 +92,10 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                 epd.ProcessDate == currentValues.ProcessDate &&
                 currentValues.Reference == epd.Reference);
 
-            // Null is returned when the group is empty or no pension row shares this payslip's
-            // process date and reference, so the Payslips list can contain null entries and
-            // callers must skip them.
-            if (currentValues == null || pensionValue == null)
+            // Null is returned when the group is empty, so the Payslips list can contain null
+            // entries and callers must skip them. A payslip with no matching pension row gets
+            // zero pension figures.
+            if (currentValues == null)
             {
                 return null;
             }
@@ -128,12 +128,12 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                 Department = currentValues.Department,
                 EarningsForNi = currentValues.EarningsForNI ?? 0,
                 EarningsForNiTd = currentValues.EarningsForNITD ?? 0,
-                EmployeeApcTd = pensionValue.EmployeeAPCTD ?? 0,
-                EmployerApcTd = pensionValue.EmployerAPCTD ?? 0,
+                EmployeeApcTd = pensionValue?.EmployeeAPCTD ?? 0,
+                EmployerApcTd = pensionValue?.EmployerAPCTD ?? 0,
                 EmployerNi = currentValues.EmployerNI ?? 0,
                 EmployerNiTd = currentValues.EmployerNITD ?? 0,
                 EmployerPensionInc = currentValues.EmployerPensionInc ?? 0,
-                EmployerPensionTd = pensionValue.EmployerPensionTD ?? 0,
+                EmployerPensionTd = pensionValue?.EmployerPensionTD ?? 0,
                 GrossForTax = currentValues.GrossForTax ?? 0,
                 GrossForTaxTd = currentValues.GrossForTaxTD ?? 0,
                 HolidayFundAccrued = currentValues.HolidayFundAccrued ?? 0,
@@ -146,7 +146,7 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                 NiNumber = currentValues.Ni,
                 Pension = currentValues.Pension ?? 0,
                 PensionInc = currentValues.PensionsInc ?? 0,
-                PensionIncTd = pensionValue.EmployeePensionTD ?? 0,
+                PensionIncTd = pensionValue?.EmployeePensionTD ?? 0,
                 Pp = currentValues.Pp ?? 0,
                 ProcessDate = currentValues.ProcessDate,
                 ProcessPeriod = MappingHelper.MapProcessPeriod(currentValues.ProcessDate, currentValues.PaymentPeriod),

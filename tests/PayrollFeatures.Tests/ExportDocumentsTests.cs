@@ -102,5 +102,52 @@ namespace PayrollFeatures.Tests
             Assert.AreEqual(2600m, (decimal)updated["totalGross"]);
             Assert.AreEqual("PUBLISHED", (string)updated["status"]);
         }
+
+        [TestMethod]
+        public void A_historical_payslip_of_an_employee_in_no_pension_scheme_is_uploaded_with_zero_pension_figures()
+        {
+            var payslipUuid = Guid.NewGuid();
+            using (var context = _company.Open())
+            {
+                // The payroll's view of an earlier payslip; the employee has no pension rows.
+                context.ViewOnlinePayslipsHistorical.Add(new ViewOnlinePayslipsHistorical
+                {
+                    EmployeeUUID = _company.EmployeeUuid.ToString("B").ToUpperInvariant(),
+                    Paye = "123/A456",
+                    ProcessPeriod = 1,
+                    Reference = CompanyDatabase.Employee,
+                    PayslipUUID = payslipUuid.ToString("D"),
+                    ProcessDate = new DateTime(2024, 4, 30),
+                    Forename = "Ann",
+                    Surname = "Quennell",
+                    Line1 = "1 High Street",
+                    Postcode = "NE1 1AA",
+                    Ni = "AB123456C",
+                    TaxCode = "1257L",
+                    PaymentMethod = "BACS",
+                    PaymentPeriod = "Monthly",
+                    TotalGross = 2500,
+                    TaxPaid = 291.4,
+                    NationalInsurance = 179.32,
+                    RndNetPay = 2029.28,
+                    PaymentReference = 1,
+                    PaymentDescription = "Salary",
+                    PaymentTotal = 2500
+                });
+                context.SaveChanges();
+            }
+
+            using (var api = _company.OpenApi())
+            {
+                var result = api.GetController<IExportDocumentsController>().UploadHistoricalPayslipsAsync(new[] { CompanyDatabase.Employee },
+                    new DateTime(2024, 4, 1), new DateTime(2024, 4, 30), Token, true, true).Result;
+                Assert.IsTrue(result.Succeeded, string.Join("; ", result.Messages));
+                Assert.AreEqual(payslipUuid, Guid.Parse(result.Data.Payslips.Single().Id));
+            }
+
+            var stored = Portal.Instance.GetPayslips(_company.CompanyId).Single();
+            Assert.AreEqual(2500m, (decimal)stored["totalGross"]);
+            Assert.AreEqual(0m, (decimal)stored["pensionIncTD"]);
+        }
     }
 }

@@ -101,12 +101,12 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
         {
             var currentValues = values.FirstOrDefault();
 
-            // The pension row must match both the process date and the employee reference; without
-            // one the whole payslip maps to null rather than being built with missing pension
-            // figures, so callers can receive null entries in Payslips.
+            // The pension row must match both the process date and the employee reference; a
+            // payslip without one gets zero pension figures. An empty group maps to null, so
+            // callers can receive null entries in Payslips.
             var pensionDetails = pensionValues.FirstOrDefault(epd => epd.ProcessDate == currentValues.ProcessDate && currentValues.Reference == epd.Reference);
 
-            if (currentValues is null || pensionDetails is null)
+            if (currentValues is null)
             {
                 return null;
             }
@@ -141,12 +141,12 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
                 Department = currentValues.Department,
                 EarningsForNi = currentValues.EarningsForNI ?? default,
                 EarningsForNiTd = currentValues.EarningsForNITD ?? default,
-                EmployeeApcTd = pensionDetails.EmployeeAPCTD ?? default,
-                EmployerApcTd = pensionDetails.EmployerAPCTD ?? default,
+                EmployeeApcTd = pensionDetails?.EmployeeAPCTD ?? default,
+                EmployerApcTd = pensionDetails?.EmployerAPCTD ?? default,
                 EmployerNi = currentValues.EmployerNI ?? default,
                 EmployerNiTd = currentValues.EmployerNITD ?? default,
                 EmployerPensionInc = currentValues.EmployerPensionInc ?? default,
-                EmployerPensionTd = pensionDetails.EmployerPensionTD ?? default,
+                EmployerPensionTd = pensionDetails?.EmployerPensionTD ?? default,
                 GrossForTax = currentValues.GrossForTax ?? default,
                 GrossForTaxTd = currentValues.GrossForTaxTD ?? default,
                 HolidayFundAccrued = currentValues.HolidayFundAccrued ?? default,
@@ -159,7 +159,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
                 NiNumber = currentValues?.Ni,
                 Pension = currentValues?.Pension ?? default,
                 PensionInc = currentValues?.PensionsInc ?? default,
-                PensionIncTd = pensionDetails.EmployeePensionTD ?? default,
+                PensionIncTd = pensionDetails?.EmployeePensionTD ?? default,
                 Pp = currentValues?.Pp ?? default,
                 ProcessDate = currentValues.ProcessDate,
                 ProcessPeriod = MappingHelper.MapProcessPeriod(currentValues.ProcessDate, currentValues.PaymentPeriod),
