@@ -95,9 +95,9 @@ namespace QuaviTia.Payroll.Employees.HR.Application
 			{
 				publishDate = new System.DateTime(publishDate.Value.Year, publishDate.Value.Month, publishDate.Value.Day, 0, 0, 0 ,System.DateTimeKind.Utc);
 			}
-			// A scheduled payslip is never given a date in the future; a later date is pulled back
+			// A scheduled payslip is never given a date in the past; an earlier date is moved forward
 			// to the current time.
-			if(payslipStatus == ExportDocumentPublishStatus.scheduled && publishDate > System.DateTime.UtcNow)
+			if(payslipStatus == ExportDocumentPublishStatus.scheduled && publishDate < System.DateTime.UtcNow)
 			{
 				publishDate = System.DateTime.UtcNow;
 			}
