@@ -79,10 +79,13 @@ namespace QuaviTia.Payroll.Employees.HR.Application
 
             // Service messages are copied only when the call failed and actually supplied
             // messages.
-            if (!updateResult.Succeeded && updateResult.Messages != null)
+            if (!updateResult.Succeeded)
             {
                 response.Succeeded = false;
-                response.Messages.AddRange(updateResult.Messages);
+                if (updateResult.Messages != null)
+                {
+                    response.Messages.AddRange(updateResult.Messages);
+                }
             }
 
             // When the service returns updated absences, its success flag, data and messages
@@ -91,7 +94,10 @@ namespace QuaviTia.Payroll.Employees.HR.Application
             {
                 response.Succeeded = updateResult.Succeeded;
                 response.UpdatedEmployeeAbsences = updateResult.Data.ToList();
-                response.Messages.AddRange(updateResult.Messages);
+                if (updateResult.Messages != null)
+                {
+                    response.Messages.AddRange(updateResult.Messages);
+                }
             }
 
             return response;
