@@ -184,9 +184,10 @@ namespace QuaviTia.Payroll.Employees.HR.Application
 					})
 					.OnFailure((updateResult) =>
 					{
-						// Only records the update did not report as succeeded are cached and added
+						// Only records the update did not report as still failing are cached and added
 						// to the response.
-						var tidyBatch = batch.Where(p => !updateResult.Data.SucceededP60s.Any(u => u.Id == p.Id)).ToList();
+						var stillFailed = updateResult.Data?.FailedP60s ?? result.Data.FailedP60s;
+						var tidyBatch = batch.Where(p => !stillFailed.Any(u => u.Id == p.Id)).ToList();
 						_idcache.AddP60sToCache(tidyBatch);
 						response.P60s.AddRange(tidyBatch);
 
