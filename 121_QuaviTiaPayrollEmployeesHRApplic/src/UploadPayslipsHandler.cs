@@ -80,10 +80,9 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                             var updateResult = await this._documentsServiceClientApi.PutPayslipsAsync(tenantId, result.Data.FailedPayslips, request.AuthenticationToken);
                             if (!updateResult.Succeeded)
                             {
-                                // Anything not listed as failed by the PUT retry is treated as
-                                // uploaded and cached, including items the first POST already
-                                // accepted.
-                                var uploaded = state.New.Where(p => !updateResult.Data.FailedPayslips.Any(u => u.Id == p.Id)).ToList();
+                                // Items the first POST accepted, and retried items not listed as
+                                // failed by the PUT retry, are treated as uploaded and cached.
+                                var uploaded = state.New.Where(p => !result.Data.FailedPayslips.Any(u => u.Id == p.Id) || (!(updateResult.Data is null) && !updateResult.Data.FailedPayslips.Any(u => u.Id == p.Id))).ToList();
                                 if (uploaded.Count > 0)
                                 {
                                     this._idcache.AddPayslipsToCache(uploaded);
