@@ -132,7 +132,9 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
             // Entries are matched only by Name, and the first match wins.
             var oldOnlineEmailAddress = oldEmailAddresses.FirstOrDefault(e => e.Name == CommonNames.OnlineServiceEmail);
             var newOnlineEmailAddress = newEmailAddresses.FirstOrDefault(e => e.Name == CommonNames.OnlineServiceEmail);
-            if (oldOnlineEmailAddress == null && newOnlineEmailAddress == null)
+            if (oldOnlineEmailAddress == null && newOnlineEmailAddress == null &&
+                !oldEmailAddresses.Any(e => e.Name == CommonNames.PersonalEmail) &&
+                !newEmailAddresses.Any(e => e.Name == CommonNames.PersonalEmail))
             {
                 return null;
             }

@@ -177,9 +177,11 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
 			var newOnlineServiceEmail =
 				newEmailAddresses.FirstOrDefault(e => e.Name == Common.CommonNames.OnlineServiceEmail);
 
-			// Without an online service email on either side, the personal email is not compared
-			// either.
-			if (oldOnlineServiceEmail == null && newOnlineServiceEmail == null)
+			// With no online service email and no personal email on either side, there is nothing
+			// to compare.
+			if (oldOnlineServiceEmail == null && newOnlineServiceEmail == null &&
+			    !oldEmailAddresses.Any(e => e.Name == Common.CommonNames.PersonalEmail) &&
+			    !newEmailAddresses.Any(e => e.Name == Common.CommonNames.PersonalEmail))
 			{
 				return null;
 			}

@@ -113,33 +113,36 @@ namespace QuaviTia.Payroll.Employees.HR.Domain
                 var personalEmailAddressBaseEntity = mapped.EmailAddresses.FirstOrDefault(e => e.Name == CommonNames.PersonalEmail);
                 var onlineServiceEmailAddressBaseEntity = mapped.EmailAddresses.FirstOrDefault(e => e.Name == CommonNames.OnlineServiceEmail);
                 // Both the personal and online-service emails are written whenever the email
-                // section changed, so one of them may be created with a null or unchanged value.
-                if (personalEmailAddressBaseEntity == null)
+                // section changed, so one of them may be written with an unchanged value. One with
+                // no new value (absent on both sides, or removed) is left as it is.
+                var newPersonalEmailAddress = differences.EmailAddressDifferences.PersonalEmailAddress.NewValue;
+                var newOnlineServiceEmailAddress = differences.EmailAddressDifferences.OnlineServiceEmailAddress.NewValue;
+                if (personalEmailAddressBaseEntity == null && newPersonalEmailAddress != null)
                 {
                     personalEmailAddressBaseEntity = new EmailAddress()
                     {
                         Name = CommonNames.PersonalEmail,
-                        Value = differences.EmailAddressDifferences.PersonalEmailAddress.NewValue
+                        Value = newPersonalEmailAddress
                     };
                     mapped.EmailAddresses.Add(personalEmailAddressBaseEntity);
                 }
-                else
+                else if (newPersonalEmailAddress != null)
                 {
-                    personalEmailAddressBaseEntity.Value = differences.EmailAddressDifferences.PersonalEmailAddress.NewValue;
+                    personalEmailAddressBaseEntity.Value = newPersonalEmailAddress;
                 }
                 
-                if (onlineServiceEmailAddressBaseEntity == null)
+                if (onlineServiceEmailAddressBaseEntity == null && newOnlineServiceEmailAddress != null)
                 {
                     onlineServiceEmailAddressBaseEntity = new EmailAddress()
                     {
                         Name = CommonNames.OnlineServiceEmail,
-                        Value = differences.EmailAddressDifferences.OnlineServiceEmailAddress.NewValue
+                        Value = newOnlineServiceEmailAddress
                     };
                     mapped.EmailAddresses.Add(onlineServiceEmailAddressBaseEntity);
                 }
-                else
+                else if (newOnlineServiceEmailAddress != null)
                 {
-                    onlineServiceEmailAddressBaseEntity.Value = differences.EmailAddressDifferences.OnlineServiceEmailAddress.NewValue;
+                    onlineServiceEmailAddressBaseEntity.Value = newOnlineServiceEmailAddress;
                 }
             }
         }

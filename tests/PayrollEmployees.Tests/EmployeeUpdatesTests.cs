@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using ConnectedServices;
 using DryIoc;
 using Microsoft.EntityFrameworkCore;
@@ -225,6 +228,58 @@ namespace PayrollEmployees.Tests
             using (var context = new ModelContext(_databaseFile, _workgroupFile))
             {
                 Assert.AreEqual("Jones", context.SgtblEmployeePersonal.Single(p => p.Reference == 1).Surname);
+            }
+        }
+
+        /// <summary>
+        /// An employee with a personal email and no online service email, whose change is waiting
+        /// to be imported, changes that email in the HR service again: the waiting update takes
+        /// the new email and stays to be imported.
+        /// </summary>
+        [TestMethod]
+        public void APersonalEmailChangedAgainBeforeImportIsKeptInTheWaitingUpdate()
+        {
+            var emailId = Guid.NewGuid();
+            Guid tenantId;
+            using (var api = OpenApi())
+            {
+                var registration = new CompanyRegistrationDTO { Email = "pat@harbourlights.example", FirstName = "Pat", LastName = "Jones", PayrollVersion = "1.0" };
+                var registered = api.GetController<IExportDocumentsController>().StartCompanyRegistrationAsync(registration, Token, null).Result;
+                Assert.IsTrue(registered.Succeeded, string.Join("; ", registered.Messages));
+
+                tenantId = (Guid)_provisioning.GetAccounts().Single().Result["ProductInstances"][0]["TenantId"];
+                _erm.CreateEmployee(tenantId, new JObject
+                {
+                    ["Name"] = "Ann Jones",
+                    ["Person"] = new JObject { ["FirstNames"] = "Ann", ["LastNames"] = "Jones" },
+                    ["WorkStartDate"] = "2020-04-06",
+                    ["EmailAddresses"] = new JArray { new JObject { ["Id"] = emailId, ["EmailAddress"] = "ann@home.example", ["EmailType"] = new JObject { ["Id"] = "PersonalEmail" } } },
+                    ["External"] = new JObject { ["Id"] = _annId.ToString("D"), ["Source"] = "payroll" }
+                });
+
+                var fetched = api.GetController<IEmployeesController>().GetEmployeeUpdatesFromServiceAsync(Token).Result;
+                Assert.IsTrue(fetched.Succeeded, string.Join("; ", fetched.Messages));
+                Assert.AreEqual(1, fetched.Data.UpdatedEmployeesCount);
+            }
+
+            using (var http = new HttpClient())
+            {
+                var patch = new HttpRequestMessage(new HttpMethod("PATCH"), $"{_erm.BaseUri}v1/tenant/{tenantId}/employees/{_annId}/emailaddresses/{emailId}")
+                {
+                    Content = new StringContent(new JObject { ["EmailAddress"] = "ann@new.example" }.ToString(), Encoding.UTF8, "application/json")
+                };
+                patch.Headers.Authorization = new AuthenticationHeaderValue("Bearer", Token);
+                Assert.IsTrue(http.SendAsync(patch).Result.IsSuccessStatusCode);
+            }
+
+            using (var api = OpenApi())
+            {
+                var fetched = api.GetController<IEmployeesController>().GetEmployeeUpdatesFromServiceAsync(Token).Result;
+                Assert.IsTrue(fetched.Succeeded, string.Join("; ", fetched.Messages));
+
+                var update = api.GetController<IUpdateEmployeesController>().Get().Data.Single();
+                Assert.AreEqual("Jones", update.CacheEmployee.Surname);
+                Assert.AreEqual("ann@new.example", update.CacheEmployee.EmailAddresses.Single(e => e.Name == "PersonalEmail").Value);
             }
         }
 
