@@ -110,8 +110,8 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure
 
             response.AddressLine1 = personDifferences.AddressDifferences.Line1.NewValue;
             response.AddressLine2 = personDifferences.AddressDifferences.Line2.NewValue;
-            response.Province = personDifferences.AddressDifferences.Line3.NewValue;
-            response.City = personDifferences.AddressDifferences.Line4.NewValue;
+            response.City = personDifferences.AddressDifferences.Line3.NewValue;
+            response.Province = personDifferences.AddressDifferences.Line4.NewValue;
             response.Suburb = personDifferences.AddressDifferences.Line5.NewValue;
             response.PostCode = personDifferences.AddressDifferences.Postcode.NewValue;
             // This conversion runs without the Undefined check used in GetCountryCode, so an
