@@ -129,9 +129,9 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure
             try
             {
                 // Build OData filter using the sortable date/time format of the
-                // UTC value.
+                // UTC value, followed by a Z suffix.
                 var filter = since.HasValue
-                    ? $"CreatedAt ge {since.Value.ToUniversalTime():s}"
+                    ? $"CreatedAt ge {since.Value.ToUniversalTime():s}Z"
                     : null;
 
                 var starters = await PagingUtils.GetPaginatedAsync(
