@@ -157,6 +157,43 @@ namespace AutoEnrolment.Tests
         }
 
         /// <summary>
+        /// One delete for two auto-enrolled employees removes the auto-enrolment record of each.
+        /// </summary>
+        [TestMethod]
+        public void DeletingTheAutoEnrolmentRecordsOfTwoEmployeesRemovesBoth()
+        {
+            const int autoEnrolled = (int)SDK.DomainServices.Interfaces.EmployeeAutoEnrolmentType.AutoEnrolled;
+            var service = AssessedCompany(_api);
+            Assert.AreEqual(autoEnrolled, service.EmployeeOperations.GetEmployeeLatestEnrolmentType(Cat, 1).Data);
+
+            var delete = service.EmployeeOperations.DeleteAutoEnrolmentRecord(CommandOperation.Execute, 1, autoEnrolled, true, Ann, Cat);
+            Assert.IsTrue(delete.Validation.Succeeded, Messages(delete));
+
+            // -1: no auto-enrolment record left for the scheme.
+            Assert.AreEqual(-1, service.EmployeeOperations.GetEmployeeLatestEnrolmentType(Ann, 1).Data);
+            Assert.AreEqual(-1, service.EmployeeOperations.GetEmployeeLatestEnrolmentType(Cat, 1).Data);
+        }
+
+        /// <summary>
+        /// An employee whose only notice on record is an opt-out notice (neither a joining notice
+        /// nor an opt-out waiver) is assessed like the others.
+        /// </summary>
+        [TestMethod]
+        public void AnEmployeeWithOnlyAnOptOutNoticeOnRecordIsAssessed()
+        {
+            using (var context = _company.Open())
+            {
+                // Notice type 0: an opt-out notice.
+                context.SgtblEmployerAenoticeReceived.Add(new SgtblEmployerAenoticeReceived { Id = 1, Reference = Bob, NoticeType = 0, DateReceived = new DateTime(2021, 4, 20) });
+                context.SaveChanges();
+            }
+
+            var service = AssessedCompany(_api);
+
+            Assert.AreEqual(JobHolderStatus.EntitledWorker, Employee(service, Bob).AEType);
+        }
+
+        /// <summary>
         /// A new employee, with no pay values rows yet, is listed all the same, and assessing the
         /// company writes her pay values row.
         /// </summary>
@@ -177,6 +214,26 @@ namespace AutoEnrolment.Tests
             {
                 Assert.IsTrue(context.SgtblEmployeePayValues.Any(p => p.Reference == Cat));
             }
+        }
+
+        /// <summary>
+        /// The backups offered for a restore: a file in the company's ARCHIVE folder that is not a
+        /// backup (Windows leaves a Thumbs.db there) is passed over, and the backup beside it is
+        /// listed with its pay date and frequency.
+        /// </summary>
+        [TestMethod]
+        public void AFileThatIsNotABackupInTheArchiveFolderIsPassedOver()
+        {
+            var archive = Path.Combine(_company.DataFolder, "ARCHIVE");
+            Directory.CreateDirectory(archive);
+            File.WriteAllText(Path.Combine(archive, "M05052021.001"), string.Empty);
+            File.WriteAllText(Path.Combine(archive, "Thumbs.db"), string.Empty);
+
+            var list = _api.Get<IAppServiceAE>().RollbackOperations.GetArchiveList(new DateTime(2021, 4, 6), new DateTime(2022, 4, 5));
+
+            var backup = list.Data.Single();
+            Assert.AreEqual(new DateTime(2021, 5, 5), backup.PayDate);
+            Assert.AreEqual(UpdatePayFrequency.Monthly, backup.PayFrequencies);
         }
 
         /// <summary>

@@ -506,7 +506,7 @@ namespace CompareReports
                 blTimesFound = GetElapsedTime(files, ref strElapsedTime);
             }
 
-            if (blTimesFound)
+            if (blTimesFound && strElapsedTime.Length > 0 && strNewElapsedTime.Length > 0)
             {
                 strReturn = GetElapsedTimeDifference(strElapsedTime, strNewElapsedTime, ref dfPercentage);
             }
@@ -598,8 +598,11 @@ namespace CompareReports
 
                 for (int i = 0; i < _strFailureArray.Count; i++)
                 {
-                    failureElem = outputDoc.CreateElement(string.Empty, "VerificationFailures", string.Empty);
-                    resultsElement.AppendChild(failureElem);
+                    if (failureElem == null)
+                    {
+                        failureElem = outputDoc.CreateElement(string.Empty, "VerificationFailures", string.Empty);
+                        resultsElement.AppendChild(failureElem);
+                    }
 
                     failureText = outputDoc.CreateElement(string.Empty, "VerificationFailure", string.Empty);
                     failureText.AppendChild(outputDoc.CreateTextNode(_strFailureArray[i].ToString()));
