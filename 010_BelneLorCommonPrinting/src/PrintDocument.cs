@@ -102,9 +102,8 @@ namespace BelneLor.Common.Printing
 					sWidth, e, this.Report.ReportLines[iCounter], true);
 
 				// A row that would reach the footer ends the page, unless it is the first row on the
-				// page. _iCurrentRow only advances once
-				// all columns have been printed; otherwise the same rows are printed again with
-				// the next horizontal slice of columns.
+				// page. _iCurrentRow only advances once all columns have been printed; otherwise the
+				// same rows are printed again with the next horizontal slice of columns.
 				if (sY + sRowHeight < rectLocation.Y || iCounter == _iCurrentRow)
 				{
 					sY += this.PrintDetailRow (sLeft, sY, this.Report.MinDetailRowHeight, this.Report.MaxDetailRowHeight,

@@ -7,10 +7,7 @@ namespace CalbeTro.Platform.Installation.Transfer
     public class StringHelper
 	{
 		[DllImport("shlwapi.dll", CharSet = CharSet.Unicode)]
-		public static extern string StrFormatByteSizeW(long qdw, StringBuilder pszBuf, uint uiBufSize);
-
-		[DllImport("shlwapi.dll", CharSet = CharSet.Unicode, EntryPoint = "StrFormatByteSizeW")]
-		private static extern IntPtr StrFormatByteSizeBuffer(long qdw, StringBuilder pszBuf, uint uiBufSize);
+		public static extern IntPtr StrFormatByteSizeW(long qdw, StringBuilder pszBuf, uint uiBufSize);
 
 		[DllImport("shlwapi.dll")]
 		public static extern int StrFromTimeInterval(StringBuilder pszOut, uint cchMax, uint dwTimeMS, int digits);
@@ -34,7 +31,7 @@ namespace CalbeTro.Platform.Installation.Transfer
 		public static string FormatByteSize(double dByteSize)
 		{
 			StringBuilder oStringBuilder = new StringBuilder(256);
-			StrFormatByteSizeBuffer((long)Math.Round(dByteSize), oStringBuilder, 256);
+			StrFormatByteSizeW((long)Math.Round(dByteSize), oStringBuilder, 256);
 
 			return oStringBuilder.ToString();
 		}

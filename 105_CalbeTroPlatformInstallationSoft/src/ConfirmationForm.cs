@@ -78,11 +78,16 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI
             }
             catch (Exception oException)
             {
-                _strMessage = "CalbeTro.Platform.Installation.SoftwareUpdates.UI.ConfirmationForm.ShowPage: " + "Exception:" + oException.Message;
-                ExceptionLogger.LogError(_strMessage);
-                DALRONOLogger.Log(LogLevel.kError, _strMessage);
-                Trace.WriteLine(oException.Message);
+                LogShowPageError(oException);
             }
+        }
+
+        private void LogShowPageError(Exception oException)
+        {
+            _strMessage = "CalbeTro.Platform.Installation.SoftwareUpdates.UI.ConfirmationForm.ShowPage: " + "Exception:" + oException.Message;
+            ExceptionLogger.LogError(_strMessage);
+            DALRONOLogger.Log(LogLevel.kError, _strMessage);
+            Trace.WriteLine(oException.Message);
         }
 
         private void oWebBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
@@ -94,10 +99,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI
             }
             catch (Exception oException)
             {
-                _strMessage = "CalbeTro.Platform.Installation.SoftwareUpdates.UI.ConfirmationForm.ShowPage: " + "Exception:" + oException.Message;
-                ExceptionLogger.LogError(_strMessage);
-                DALRONOLogger.Log(LogLevel.kError, _strMessage);
-                Trace.WriteLine(oException.Message);
+                LogShowPageError(oException);
             }
         }
 

@@ -80,11 +80,16 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI
             }
             catch (Exception oException)
             {
-                _strMessage = "CalbeTro.Platform.Installation.SoftwareUpdates.UI.DetailsForm.ShowPage: Exception: " + oException.Message;
-                ExceptionLogger.LogError(_strMessage);
-                DALRONOLogger.Log(LogLevel.kError, _strMessage);
-                Trace.WriteLine(oException.Message);
+                LogShowPageError(oException);
             }
+        }
+
+        private void LogShowPageError(Exception oException)
+        {
+            _strMessage = "CalbeTro.Platform.Installation.SoftwareUpdates.UI.DetailsForm.ShowPage: Exception: " + oException.Message;
+            ExceptionLogger.LogError(_strMessage);
+            DALRONOLogger.Log(LogLevel.kError, _strMessage);
+            Trace.WriteLine(oException.Message);
         }
 
         private void oWebBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
@@ -96,10 +101,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI
             }
             catch (Exception oException)
             {
-                _strMessage = "CalbeTro.Platform.Installation.SoftwareUpdates.UI.DetailsForm.ShowPage: Exception: " + oException.Message;
-                ExceptionLogger.LogError(_strMessage);
-                DALRONOLogger.Log(LogLevel.kError, _strMessage);
-                Trace.WriteLine(oException.Message);
+                LogShowPageError(oException);
             }
         }
 

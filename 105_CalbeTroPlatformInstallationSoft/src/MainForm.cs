@@ -463,11 +463,15 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI {
                 ((ICustomDoc)(this.oWebBrowser.Document.DomDocument)).SetUIHandler(this);
             }
             catch (Exception ex) {
-                _strMessage = "CalbeTro.Platform.Installation.SoftwareUpdates.UI.MainForm.ShowPage: Exception: " + ex.Message;
-                ExceptionLogger.LogError(_strMessage);
-                DALRONOLogger.Log(LogLevel.LOG_NORMAL, _strMessage);
-                System.Diagnostics.Trace.WriteLine(ex.Message);
+                LogShowPageError(ex);
             }
+        }
+
+        private void LogShowPageError(Exception ex) {
+            _strMessage = "CalbeTro.Platform.Installation.SoftwareUpdates.UI.MainForm.ShowPage: Exception: " + ex.Message;
+            ExceptionLogger.LogError(_strMessage);
+            DALRONOLogger.Log(LogLevel.LOG_NORMAL, _strMessage);
+            System.Diagnostics.Trace.WriteLine(ex.Message);
         }
 
         private void oWebBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e) {
@@ -476,10 +480,7 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates.UI {
                 ((ICustomDoc)(this.oWebBrowser.Document.DomDocument)).SetUIHandler(this);
             }
             catch (Exception ex) {
-                _strMessage = "CalbeTro.Platform.Installation.SoftwareUpdates.UI.MainForm.ShowPage: Exception: " + ex.Message;
-                ExceptionLogger.LogError(_strMessage);
-                DALRONOLogger.Log(LogLevel.LOG_NORMAL, _strMessage);
-                System.Diagnostics.Trace.WriteLine(ex.Message);
+                LogShowPageError(ex);
             }
         }
 

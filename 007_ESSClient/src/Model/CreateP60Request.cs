@@ -993,7 +993,7 @@ namespace ESSClient.Model
                 if (this.Maternity != null)
                     hashCode = hashCode * 59 + this.Maternity.GetHashCode();
                 if (this.NiContributions != null)
-                    hashCode = hashCode * 59 + this.NiContributions.Aggregate(41, (h, c) => unchecked(h * 59 + (c == null ? 0 : c.GetHashCode())));
+                    hashCode = hashCode * 59 + this.NiContributions.Aggregate(41, (h, c) => h * 59 + EqualityComparer<NIContributions>.Default.GetHashCode(c));
                 if (this.NiNumber != null)
                     hashCode = hashCode * 59 + this.NiNumber.GetHashCode();
                 if (this.Paternity != null)

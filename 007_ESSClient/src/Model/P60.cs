@@ -861,7 +861,7 @@ namespace ESSClient.Model
                 if (this.TotalForYearEmploymentTaxDeducted != null)
                     hashCode = hashCode * 59 + this.TotalForYearEmploymentTaxDeducted.GetHashCode();
                 if (this.NiContributions != null)
-                    hashCode = hashCode * 59 + this.NiContributions.Aggregate(41, (h, c) => unchecked(h * 59 + (c == null ? 0 : c.GetHashCode())));
+                    hashCode = hashCode * 59 + this.NiContributions.Aggregate(41, (h, c) => h * 59 + EqualityComparer<NIContributions>.Default.GetHashCode(c));
                 if (this.Maternity != null)
                     hashCode = hashCode * 59 + this.Maternity.GetHashCode();
                 if (this.Adoption != null)

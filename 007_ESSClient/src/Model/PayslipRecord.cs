@@ -1211,9 +1211,9 @@ namespace ESSClient.Model
                 if (this.TotalGross != null)
                     hashCode = hashCode * 59 + this.TotalGross.GetHashCode();
                 if (this.Payments != null)
-                    hashCode = this.Payments.Aggregate(hashCode * 59, (h, p) => h * 59 + EqualityComparer<Payment>.Default.GetHashCode(p));
+                    hashCode = hashCode * 59 + this.Payments.Aggregate(41, (h, p) => h * 59 + EqualityComparer<Payment>.Default.GetHashCode(p));
                 if (this.Deductions != null)
-                    hashCode = this.Deductions.Aggregate(hashCode * 59, (h, d) => h * 59 + EqualityComparer<Deduction>.Default.GetHashCode(d));
+                    hashCode = hashCode * 59 + this.Deductions.Aggregate(41, (h, d) => h * 59 + EqualityComparer<Deduction>.Default.GetHashCode(d));
                 if (this.Updated != null)
                     hashCode = hashCode * 59 + this.Updated.GetHashCode();
                 if (this.Created != null)
@@ -1321,9 +1321,9 @@ namespace ESSClient.Model
                 if (this.ProcessPeriod != null)
                     hashCode = hashCode * 59 + this.ProcessPeriod.GetHashCode();
                 if (this.Attachments != null)
-                    hashCode = this.Attachments.Aggregate(hashCode * 59, (h, a) => h * 59 + EqualityComparer<Attachment>.Default.GetHashCode(a));
+                    hashCode = hashCode * 59 + this.Attachments.Aggregate(41, (h, a) => h * 59 + EqualityComparer<Attachment>.Default.GetHashCode(a));
                 if (this.Loans != null)
-                    hashCode = this.Loans.Aggregate(hashCode * 59, (h, l) => h * 59 + EqualityComparer<Loan>.Default.GetHashCode(l));
+                    hashCode = hashCode * 59 + this.Loans.Aggregate(41, (h, l) => h * 59 + EqualityComparer<Loan>.Default.GetHashCode(l));
                 if (this.Comment != null)
                     hashCode = hashCode * 59 + this.Comment.GetHashCode();
                 if (this.AddressLine1 != null)
