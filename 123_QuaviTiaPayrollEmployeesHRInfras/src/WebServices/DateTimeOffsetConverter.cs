@@ -24,9 +24,9 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices {
 
         public override void Write(Utf8JsonWriter writer, System.DateTimeOffset value, JsonSerializerOptions options)
         {
-            // The offset is not converted, so 10:00+02:00 is written as 10:00Z, two hours off the
+            // The value is converted to UTC first, so 10:00+02:00 is written as 08:00Z, the same
             // true instant.
-            writer.WriteStringValue(value.ToString(_format, CultureInfo.InvariantCulture));
+            writer.WriteStringValue(value.ToUniversalTime().ToString(_format, CultureInfo.InvariantCulture));
         }
     }
 }
