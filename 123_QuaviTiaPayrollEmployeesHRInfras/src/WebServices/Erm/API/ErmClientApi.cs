@@ -711,6 +711,12 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Erm.API
             }
             if (registrationNumberBody.stateValue == PropertyState.Updated)
             {
+                if (niNumberId is null)
+                {
+                    _logger.LogWarning("Failed to update NI Number in ERM - NI Number not found on employee Id {EntityId}.", employeeId);
+                    return registrationNumberResponse;
+                }
+
                 var clientResponse = await ExecuteWithRetryAsync(() =>
                     _ermClient.V1TenantEmployeesRegistrationNumbersPatchAsync(registrationNumberBody.inBodyPatch, xIdempotencyKey, tenantId, employeeId, niNumberId.Id)
                 );
