@@ -9,8 +9,8 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Profiles
         private const string P60DocumentType = "P60";
 
         /// <summary>
-        /// Internal and static, so code elsewhere in the assembly can set or clear the cached
-        /// period that every mapping reuses.
+        /// Internal and static. The maps below do not read it: each document's period is built
+        /// from its own tax year.
         /// </summary>
         internal static string P60DocumentPeriod;
 
@@ -64,16 +64,14 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Profiles
         }
 
         /// <summary>
-        /// Builds the "previous-current" label, e.g. tax year 2019 gives "2018-2019". The first
-        /// non-null year is stored in a static field shared by every instance and mapping. Later
-        /// calls return that stored value whatever year they pass. Until a year has been seen, a
-        /// null year returns null.
+        /// Builds the "previous-current" label, e.g. tax year 2019 gives "2018-2019". The label
+        /// is built from the year passed on each call. A null year returns null.
         /// </summary>
         private static string GetDocumentPeriod(Int16? taxYear)
         {
-            if (P60DocumentPeriod == null && taxYear.HasValue)
-                P60DocumentPeriod = string.Format("{0}-{1}", taxYear - 1, taxYear);
-            return P60DocumentPeriod;
+            if (!taxYear.HasValue)
+                return null;
+            return string.Format("{0}-{1}", taxYear - 1, taxYear);
         }
 
         /// <summary>
