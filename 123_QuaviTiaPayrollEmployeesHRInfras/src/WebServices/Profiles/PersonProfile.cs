@@ -35,7 +35,7 @@ public class PersonProfile : Profile
                 // A missing birth date or DateTimeOffset.MinValue counts as not supplied, so the
                 // existing DateOfBirth is kept; only the calendar date is stored, with the offset
                 // and time dropped.
-                opt.PreCondition(src => src.Person.DateOfBirth.HasValue && src.Person.DateOfBirth.Value != DateTimeOffset.MinValue);
+                opt.PreCondition(src => src.Person != null && src.Person.DateOfBirth.HasValue && src.Person.DateOfBirth.Value != DateTimeOffset.MinValue);
                 opt.MapFrom(src => src.Person.DateOfBirth.Value.Date);
             })
             .ForMember(target => target.MaritalStatus, opt =>
