@@ -217,7 +217,7 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.IdCache
             {
                 var collI = GetCollection(collection);
                 // Data is true only when exactly one document was removed.
-                result.Data = collI.DeleteMany(e => e == item) == 1;
+                result.Data = collI.DeleteMany(e => e.ItemId == item.ItemId) == 1;
                 result.Succeeded = true;
             }
             catch (Exception ex)
