@@ -69,7 +69,7 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Profiles
                         opt => opt.MapFrom(c => c.RegisteredForOnlineDocuments))
                     .ForPath(
                         sg => sg.SgtblEmployeeDocumentHosting.Login,
-                        opt => opt.MapFrom(c => c.EmailAddress))
+                        opt => opt.MapFrom(c => c.OnlineDocumentsEmailAddress))
                     .ForAllOtherMembers(opt => opt.Ignore());
         }
         
