@@ -13,10 +13,9 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Profiles
     public partial class PersonProfile:Profile
     {
         /// <summary>
-        /// Registers the three Person maps. Several members guard only part of the chain:
-        /// DirectorStartDate, IrregularEmployment and ContractedHours call First() after a null
-        /// check but no count check, so an empty Employments list throws when mapping to the
-        /// tables, while DirectorStatus and GradeHours check the count first.
+        /// Registers the three Person maps. Members that call First() on Employments check
+        /// both null and count first, so an empty Employments list yields the fallback value
+        /// when mapping to the tables.
         /// </summary>
         public PersonProfile()
         {
@@ -41,11 +40,11 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Profiles
                 .ForMember(e => e.MaritalStatus, opt => opt.MapFrom(e => e.MaritalStatus))
                 .ForMember(e =>e.Sex, opt => opt.MapFrom(e => e.Gender))
                 .ForPath(e => e.Deceased, opt => opt.MapFrom(e => e.Deceased!=null && ((bool)e.Deceased)==true?"D":null))
-                .ForMember( e => e.DirectorStartDate, opt => opt.MapFrom(e => e.Employments !=null ? e.Employments.First().DirectorStartDate:(DateTime?)null))
+                .ForMember( e => e.DirectorStartDate, opt => opt.MapFrom(e => e.Employments !=null && e.Employments.Count > 0 ? e.Employments.First().DirectorStartDate:(DateTime?)null))
                 .ForMember(x => x.Travel, opt => opt.MapFrom(e => e.EmailTravelAdvice))
-                .ForMember(x => x.DirectorRefusesNin, opt => opt.MapFrom(src => src.DirectorRefusesNi == null ? false : src.DirectorRefusesNi.HasValue))
+                .ForMember(x => x.DirectorRefusesNin, opt => opt.MapFrom(src => src.DirectorRefusesNi == null ? false : src.DirectorRefusesNi.Value))
                 .ForMember(src=> src.EmailAddress1, opt => opt.MapFrom(e => e.EmailAddresses!=null && e.EmailAddresses.FirstOrDefault(email => email.Name.Equals(CommonNames.OnlineServiceEmail)) != null? e.EmailAddresses.FirstOrDefault(email => email.Name.Equals(CommonNames.OnlineServiceEmail)).Value:null))
-                .ForMember(x => x.IrregularEmployment, opt => opt.MapFrom(e => e.Employments != null && e.Employments.First() != null && e.Employments.First().Contract != null && e.Employments.First().Contract.AwfInd==true?"1":null))
+                .ForMember(x => x.IrregularEmployment, opt => opt.MapFrom(e => e.Employments != null && e.Employments.Count > 0 && e.Employments.First() != null && e.Employments.First().Contract != null && e.Employments.First().Contract.AwfInd==true?"1":null))
                 .ForPath(x => x.DirectorStatus, opt => opt.Condition(p => p.Source?.Employments != null && p.Source.Employments.Count > 0).MapFrom(src => src.Employments.First().DirectorStatus))
                 .ForPath(x => x.HomePhone, opt => opt.MapFrom(e => e.TelephoneNumbers != null && e.TelephoneNumbers.Count>0? e.TelephoneNumbers.FirstOrDefault(t => t.Name!=null && t.Name.Equals(CommonNames.PersonalTelephone)).Value:string.Empty))
                 .ForPath(x => x.MobilePhone, opt => opt.MapFrom(e => e.TelephoneNumbers != null && e.TelephoneNumbers.Count > 0 ? e.TelephoneNumbers.FirstOrDefault(t => t.Name != null && t.Name.Equals(CommonNames.MobileTelephone)).Value : string.Empty))
@@ -71,7 +70,7 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Profiles
                 .ForMember(src => src.DirectorWeeklyEarningsPeriod, opt => opt.MapFrom(src =>
                     src.Employments != null && src.Employments.Count > 0 ? src.Employments.First().DirectorNicCalculationMethod : (short?)null))
                 .ForMember(src => src.ContractedHours, opt =>
-                    opt.MapFrom(e => e.Employments != null && e.Employments.First().Salary != null && e.Employments.First().Salary.ContractedHours.HasValue ? e.Employments.First().Salary.ContractedHours : (int?)0))
+                    opt.MapFrom(e => e.Employments != null && e.Employments.Count > 0 && e.Employments.First().Salary != null && e.Employments.First().Salary.ContractedHours.HasValue ? e.Employments.First().Salary.ContractedHours : (int?)0))
                 .ForPath(src => src.GradeHours, opt =>
                     opt.MapFrom(e => e.Employments != null && e.Employments.Count > 0 && e.Employments.First().Salary != null && e.Employments.First().Salary.ContractedHours.HasValue ? (double?)e.Employments.First().Salary.ContractedHours : (double?)0))
                 .ForMember(x => x.Joiners, opt => opt.MapFrom(e => new[] { e }))
