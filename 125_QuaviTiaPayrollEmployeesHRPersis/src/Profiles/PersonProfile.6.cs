@@ -93,8 +93,8 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Profiles
                 .BeforeMap((p, ed, context) =>
                 {
                     // These fields are shared by every map built in this constructor and are
-                    // reassigned on each Person-to-details mapping, so later members read the
-                    // values set here rather than recomputing them.
+                    // reassigned on each Person-to-details mapping; the members below read the
+                    // source person directly, as concurrent mappings may overwrite these values.
                     isStarter = p.StarterId != Guid.Empty;
                     employment = p.Employments?.FirstOrDefault();
                     hasStudentLoan = HasStudentLoan(p, isStarter);
@@ -112,8 +112,8 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Profiles
                     // Statement is written only when the first employment started with a starter
                     // checklist that is present, so the 0 fallback in the next line is not reached
                     // while this holds.
-                    opt.Condition(e => employment != null && employment.StarterChecklist != null && employment.StartingWorkForm == StartingWorkForm.StarterChecklist);
-                    opt.MapFrom(e => employment.StarterChecklist != null ? (short?)employment.StarterChecklist.Statement : (short?)0);
+                    opt.Condition(e => e.Source.Employments?.FirstOrDefault() is Employment emp && emp.StarterChecklist != null && emp.StartingWorkForm == StartingWorkForm.StarterChecklist);
+                    opt.MapFrom(e => e.Employments != null && e.Employments.Count > 0 && e.Employments.First().StarterChecklist != null ? (short?)e.Employments.First().StarterChecklist.Statement : (short?)0);
                 })
 
                 #endregion
@@ -126,27 +126,27 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Profiles
                     // each value then falls back to null, or false for week 1 basis, if no P45
                     // details exist.
                     opt.Condition(e => e.Source.Employments != null && e.Source.Employments.Count > 0 && e.Source.Employments.First().StartingWorkForm == StartingWorkForm.P45);
-                    opt.MapFrom(e => employment != null && employment.P45 != null ? (short?)employment.P45.Statement : null);
+                    opt.MapFrom(e => e.Employments != null && e.Employments.Count > 0 && e.Employments.First().P45 != null ? (short?)e.Employments.First().P45.Statement : null);
                 })
                 .ForPath(p => p.PreviousEmploymentTaxReference, opt =>
                 {
                     opt.Condition(e => e.Source.Employments != null && e.Source.Employments.Count > 0 && e.Source.Employments.First().StartingWorkForm == StartingWorkForm.P45);
-                    opt.MapFrom(e => employment != null && employment.P45 != null ? employment.P45.PreviousEmploymentTaxReference : null);
+                    opt.MapFrom(e => e.Employments != null && e.Employments.Count > 0 && e.Employments.First().P45 != null ? e.Employments.First().P45.PreviousEmploymentTaxReference : null);
                 })
                 .ForPath(p => p.PreviousEmploymentTaxDistrict, opt =>
                 {
                     opt.Condition(e => e.Source.Employments != null && e.Source.Employments.Count > 0 && e.Source.Employments.First().StartingWorkForm == StartingWorkForm.P45);
-                    opt.MapFrom(e => employment != null && employment.P45 != null ? employment.P45.PreviousEmploymentTaxDistrict : null);
+                    opt.MapFrom(e => e.Employments != null && e.Employments.Count > 0 && e.Employments.First().P45 != null ? e.Employments.First().P45.PreviousEmploymentTaxDistrict : null);
                 })
                 .ForPath(p => p.PreviousEmploymentWeek1Basis, opt =>
                 {
                     opt.Condition(e => e.Source.Employments != null && e.Source.Employments.Count > 0 && e.Source.Employments.First().StartingWorkForm == StartingWorkForm.P45);
-                    opt.MapFrom(e => employment != null && employment.P45 != null ? employment.P45.PreviousEmploymentWeek1Basis : false);
+                    opt.MapFrom(e => e.Employments != null && e.Employments.Count > 0 && e.Employments.First().P45 != null ? e.Employments.First().P45.PreviousEmploymentWeek1Basis : false);
                 })
                 .ForPath(p => p.PreviousEmploymentEndDate, opt =>
                 {
                     opt.Condition(e => e.Source.Employments != null && e.Source.Employments.Count > 0 && e.Source.Employments.First().StartingWorkForm == StartingWorkForm.P45);
-                    opt.MapFrom(e => employment != null && employment.P45 != null ? employment.P45.PreviousEmploymentEndDate : null);
+                    opt.MapFrom(e => e.Employments != null && e.Employments.Count > 0 && e.Employments.First().P45 != null ? e.Employments.First().P45.PreviousEmploymentEndDate : null);
                 })
 
                 #endregion
