@@ -19,7 +19,7 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Profiles
                 .ForPath(d => d.Pyc, opt => opt.Condition(e =>
                     e.Source.Employments != null &&
                     e.Source.Employments.Count > 0 &&
-                    e.Source.Employments.First().StartingWorkForm == StartingWorkForm.NewStarter))
+                    e.Source.Employments.First().P45 != null))
                 .ForPath(d => d.Pyc, opt => opt.MapFrom(e => employment != null && employment.P45 != null
                     ? employment.P45.PreviousEmploymentTaxCode
                     : default(string)))
