@@ -104,6 +104,12 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Repository
           x.ReferenceNavigation.Uuid.ToLower() == empUUIDformatD 
           || x.ReferenceNavigation.Uuid.ToLower() == empUUIDformatB);
 
+      if (employee == null)
+      {
+        // Skip when the employment cannot be found
+        return;
+      }
+
       // map the entity to the table
       var absence = _mapper.Map<SgtblEmployeeAbsenceNotification>(entity);
       absence.ReferenceNavigation = employee;
@@ -196,6 +202,12 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Repository
           x.ReferenceNavigation.Uuid.ToLower() == empUUIDformatD
           || x.ReferenceNavigation.Uuid.ToLower() == empUUIDformatB);
  
+      if (employee == null)
+      {
+        // Skip when the employment cannot be found
+        return;
+      }
+
       // map the entity to the table
       var absence = _mapper.Map<SgtblEmployeeAbsenceNotification>(entity);
       // Local server time is stamped on import here and in AddRangeAsync. The synchronous Add does
