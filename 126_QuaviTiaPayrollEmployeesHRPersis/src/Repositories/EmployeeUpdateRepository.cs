@@ -128,13 +128,13 @@ public class EmployeeUpdateRepository : IEmployeeUpdateRepository
 
         _context?.SaveChanges();
 
-        // Every input entity is detached after the save, including rejected starters that were
-        // never tracked, so the context holds no references once the call returns.
-        foreach (var entity in entities)
+        // Every tracked entry, child records included, is detached after the save, so the context
+        // holds no references once the call returns.
+        foreach (var entry in _context.ChangeTracker.Entries().ToList())
         {
             // Detaching lets the same Id be attached again by a later call on this context without
             // a tracking conflict.
-            _context.Entry(entity).State = EntityState.Detached;
+            entry.State = EntityState.Detached;
         }
     }
 
