@@ -160,18 +160,17 @@ namespace QuaviTia.Payroll.Employees.HR.Presentation
                 Path.GetDirectoryName(sessionSettings.DatabasePath) ?? throw new InvalidOperationException("Cannot determine base folder for HR import cache."),
                 "ImportCache.sqlite");
 
-            // Only SecurityClearance is read null-conditionally; the Access* flags dereference
-            // CurrentUser directly, so a null CurrentUser throws NullReferenceException here
-            // before the director check below is ever reached.
+            // CurrentUser is read null-conditionally; with no current user the Access* flags
+            // default to false and the director check below still runs.
             var dbContext = new HrImportCacheDbContext(new HrImportCacheConfig(
                                                             cachePath,
                                                             sessionSettings.CurrentUser?.SecurityClearance,
-                                                            sessionSettings.CurrentUser.AccessLower,
-                                                            sessionSettings.CurrentUser.AccessWeekly,
-                                                            sessionSettings.CurrentUser.AccessFort,
-                                                            sessionSettings.CurrentUser.AccessFour,
-                                                            sessionSettings.CurrentUser.AccessMonthly,
-                                                            sessionSettings.CurrentUser.AccessAnnually));
+                                                            sessionSettings.CurrentUser?.AccessLower ?? false,
+                                                            sessionSettings.CurrentUser?.AccessWeekly ?? false,
+                                                            sessionSettings.CurrentUser?.AccessFort ?? false,
+                                                            sessionSettings.CurrentUser?.AccessFour ?? false,
+                                                            sessionSettings.CurrentUser?.AccessMonthly ?? false,
+                                                            sessionSettings.CurrentUser?.AccessAnnually ?? false));
 
 
             // A null clearance or clearance 9 keeps directors visible in the import cache; any
@@ -187,8 +186,8 @@ namespace QuaviTia.Payroll.Employees.HR.Presentation
         private static void RegisterHrImportCacheRepositories(IContainer container)
         {
             // Replace lets this scoped registration override an existing one. RegisterPersistence
-            // registers the same interface again later without Replace, so what is finally
-            // resolved depends on the container's default IfAlreadyRegistered behaviour.
+            // registers the same interface again later, and the container selects the last
+            // registered factory, so that later transient registration is the one resolved.
             container.Register<IEmployeeUpdateRepository, EmployeeUpdateRepository>(Reuse.Scoped, null, null, IfAlreadyRegistered.Replace);
         }
 
