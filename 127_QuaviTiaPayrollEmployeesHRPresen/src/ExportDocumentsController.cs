@@ -625,9 +625,13 @@ namespace QuaviTia.Payroll.Employees.HR.Presentation
                         _sessionSettings.CompanyId, _sessionSettings.CurrentUser?.Reference ?? 0, _sessionSettings.DatabasePath, false, PayrollSettings.FromFile().KeepExportedReports);
                     var uploadFileResponse = await unitOfWork.Mediator.Send(uploadFileRequest);
 
-                    // Succeeded and Messages reported to the caller are those of this file stage.
-                    result.Succeeded = uploadFileResponse.Succeeded;
-                    result.Messages = uploadFileResponse.Messages;
+                    // Succeeded and Messages reported to the caller are those of this file stage,
+                    // unless the record creation stage failed.
+                    if (uploadResponse.Succeeded)
+                    {
+                        result.Succeeded = uploadFileResponse.Succeeded;
+                        result.Messages = uploadFileResponse.Messages;
+                    }
 
                 }
                 catch (Exception ex)
@@ -832,7 +836,7 @@ namespace QuaviTia.Payroll.Employees.HR.Presentation
 
                 try
                 {
-                    var uploadDataRequest = new GetP60UploadDataRequest(employeeReferences, endOfTaxYear, publishWhen, _sessionSettings.CurrentUser.Reference, suppressNotifications, publishDate);
+                    var uploadDataRequest = new GetP60UploadDataRequest(employeeReferences, endOfTaxYear, publishWhen, _sessionSettings.CurrentUser?.Reference ?? 0, suppressNotifications, publishDate);
                     var uploadDataResponse = await unitOfWork.Mediator.Send(uploadDataRequest);
 
                     if (uploadDataResponse.Succeeded == false)
