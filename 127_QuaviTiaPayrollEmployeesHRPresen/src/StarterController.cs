@@ -122,7 +122,7 @@ namespace QuaviTia.Payroll.Employees.HR.Presentation
                     {
                         // Entity errors use the first member name as the property, or an empty
                         // string when there is none, and keep the default error severity.
-                        combinedEmployee.ValidationResults.Errors.Add(new ValidationFailure(error.MemberNames?.First() ?? string.Empty,
+                        combinedEmployee.ValidationResults.Errors.Add(new ValidationFailure(error.MemberNames?.FirstOrDefault() ?? string.Empty,
                         error.ErrorMessage));
                     }
                 }
