@@ -178,7 +178,7 @@ namespace QuaviTia.Payroll.Employees.Presentation
                             RightToWork = RightToWorkConfirmStatus.Declared,
                             DirectorshipStartDate = starterDto.DateDirectorshipBegan,
                             DirectorStatus = MapEssDirStatusToDto(starterDto.Director),
-                            HasServices = starterDto?.AwaitingServices.Select(a => MapEssServiceTypeToDto(a)).ToList(),
+                            HasServices = starterDto?.AwaitingServices?.Select(a => MapEssServiceTypeToDto(a)).ToList(),
                             StartingWorkForm = MapEssStarterFormToDto(starterDto.FormProvided),
                             StarterChecklist = starterDto.FormProvided == FormProvidedEnum.StartStatement
                                 ? new StarterChecklistDto
