@@ -253,7 +253,7 @@ namespace QuaviTia.Payroll.Employees.Presentation
                             // Uses the first member name of each failure, or an empty property
                             // name when it has none.
                             combinedEmployee.ValidationResults.Errors.Add(
-                                new ValidationFailure(invalidModel.MemberNames?.First() ?? string.Empty,
+                                new ValidationFailure(invalidModel.MemberNames?.FirstOrDefault() ?? string.Empty,
                                 invalidModel.ErrorMessage));
                         }
                     }
