@@ -124,9 +124,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
 					if (existingUser == null)
 					{
 						var createHrUserResult = await _operations.CreateHRUserAsync(request.CompanyId, request.AuthenticationToken, emailAddress);
-						// Only a null result counts as a failure; a result whose personId is empty
-						// adds a message but puts the address in neither list.
-						if (createHrUserResult == null)
+						// A null or unsucceeded result counts as a failure; a result whose personId
+						// is empty adds a message but puts the address in neither list.
+						if (createHrUserResult == null || !createHrUserResult.Succeeded)
 						{
 							messages.Add($"CreateHRUserAsync failed to create HR User for {emailAddress}.");
 							failedUsers.Add(emailAddress);
