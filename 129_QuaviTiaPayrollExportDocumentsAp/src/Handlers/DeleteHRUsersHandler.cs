@@ -99,9 +99,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
 				var users = getHrUsersResult.Data;
 
 				// A null user list passes this guard and later throws in the loop, where the catch
-				// block turns it into a failed response. The count is taken once, so one request
-				// can still delete every user.
-				if (users is { Count: < 2 })
+				// block turns it into a failed response. A request that lists every user is also
+				// refused, so at least one user remains.
+				if (users is { Count: < 2 } || (users != null && users.All(u => request.EmailAddresses.Any(e => string.Equals(u.EmailAddress, e, StringComparison.InvariantCultureIgnoreCase)))))
 				{
                     return new DeleteHRUsersResponse { Succeeded = false, Messages = new List<string> { "Deletion is not allowed when fewer than two HR users exist. This ensures at least one HR user remains active to manage accounts." } };			
 				}
