@@ -63,7 +63,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
                     // repository result again.
                     payslipValues = payslips.ToList();
 
-                    var pensions = await _pensionDataRepository.GetByEmployeeReferencesByDatesAsync(request.EmployeeReferences, request.FromDate, request.ToDate);
+                    // Pension rows are loaded from the start of the tax year so the year-to-date
+                    // APC sums in Map include periods before the requested start date.
+                    var pensions = await _pensionDataRepository.GetByEmployeeReferencesByDatesAsync(request.EmployeeReferences, DateHelper.GetStartOfTaxYear(request.FromDate), request.ToDate);
                     pensionsResult = pensions.ToList();
 
                     // Map the results to an OnlinePayslip type.
