@@ -124,9 +124,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
             // is null and salary rows are kept.
             var currentValuesSummary = summaries.FirstOrDefault(x => x.Reference == currentValues.Reference);
 
-            // Payments is assigned before Deductions, Attachments and Loans, so they see the list
-            // after MapPayments has removed any salary rows. Reordering these assignments would
-            // change what they see.
+            // Payments is assigned before Deductions, Attachments and Loans. MapPayments drops
+            // salary rows only from its own copy, so the other lists still see those rows.
             return new OnlinePayslip()
             {
                 Id = currentValues.PayslipUUID
@@ -274,11 +273,10 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
                 // Remove UnWanted Salary Payment
                 if (bPayByNet.HasValue && bPayByNet.Value)
                 {
-                    // Only runs when the matching summary says pay is by net. RemoveAll changes
-                    // the caller's list in place, so the rows with the salary payment reference
-                    // also vanish from the list that Map later passes to MapDeductions,
-                    // MapAttachments and MapLoans.
-                    p.RemoveAll(x => x.PaymentRef.GetValueOrDefault() == SalaryPaymentRef);
+                    // Only runs when the matching summary says pay is by net. The salary rows are
+                    // dropped from a local copy, so the caller's list, which Map later passes to
+                    // MapDeductions, MapAttachments and MapLoans, keeps them.
+                    p = p.Where(x => x.PaymentRef.GetValueOrDefault() != SalaryPaymentRef).ToList();
 
                     p.ForEach(x => 
                     {
