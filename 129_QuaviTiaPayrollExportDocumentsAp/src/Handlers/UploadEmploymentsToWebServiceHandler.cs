@@ -311,7 +311,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
             }
 
             var insertResult = await _operations.InsertEmploymentsAsync(employmentDtosToCreate, token, companyId);
-            _logger.LogDebug("InsertEmploymentsAsync succeeded. ConflictEmployments: {Count}", insertResult.Data.ConflictEmployments.Count);
+            _logger.LogDebug("InsertEmploymentsAsync completed. Succeeded: {Succeeded}, ConflictEmployments: {Count}", insertResult.Succeeded, insertResult.Data?.ConflictEmployments?.Count ?? 0);
 
             if (insertResult?.Data?.SuccessfulEmployments?.Any() == true)
             {
