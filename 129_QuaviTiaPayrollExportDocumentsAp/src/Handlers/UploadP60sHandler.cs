@@ -89,6 +89,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
                 return response;
             }
 
+            response.P60s.SuppressEmails = request.OnlineP60s.SuppressEmails;
+            response.P60s.SuppressNotifications = request.OnlineP60s.SuppressNotifications;
+
             try
             {
                 // if the id cache is not yet filled, retrieve the existing records from the service and cache their ids
@@ -220,7 +223,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
                         // Records are matched by Id, which relies on UpdateP60s having rewritten
                         // ids on the same objects; anything not returned as a failed update counts
                         // as uploaded.
-                        var uploadedRecords = batch.Where(p => !updateResult.Data.Any(u => u.Id == p.Id)).ToList();
+                        var uploadedRecords = batch.Where(p => !(updateResult.Data ?? result.Data).Any(u => u.Id == p.Id)).ToList();
 
                         _idcache.AddP60sToCache(uploadedRecords);
                         response.P60s.P60s.AddRange(uploadedRecords);
