@@ -6,8 +6,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Utilities
     internal class MappingHelper
     {
         /// <summary>
-        /// Returns the tax month for monthly pay, a fixed 1 for four-weekly pay, and the tax week
-        /// for any other period.
+        /// Returns the tax month for monthly pay, and the tax week for any other period, four-weekly
+        /// pay included.
         /// </summary>
         public static int MapProcessPeriod(DateTime? ProcessDate, EmployeePaymentPeriod PaymentPeriod)
         {
@@ -16,10 +16,6 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Utilities
             {
                 case EmployeePaymentPeriod.Monthly:
                     processPeriod = DateHelper.GetTaxMonth(ProcessDate);
-                    break;
-                case EmployeePaymentPeriod.FourWeekly:
-                    // Four-weekly pay always maps to period 1 whatever the process date.
-                    processPeriod = 1;
                     break;
                 default:
                     processPeriod = DateHelper.GetTaxWeek(ProcessDate);
