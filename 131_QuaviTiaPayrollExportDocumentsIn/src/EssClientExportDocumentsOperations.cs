@@ -787,9 +787,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
         {
             ValidateCompanyId(companyId);
             authorisationToken = ValidateAuthorisationToken(authorisationToken);
-            // The result is only assigned on a 201, on an error, or on a conflict that has
-            // readable conflict data. Any other outcome returns null.
-            IResult<IList<OnlineP60>> result = null;
+            // The result is only reassigned on a 201, on an error, or on a conflict that has
+            // readable conflict data. Any other outcome returns a failed result with no message.
+            IResult<IList<OnlineP60>> result = new Result<IList<OnlineP60>> {Succeeded = false, Messages = new List<string>()};
 
             try
             {
