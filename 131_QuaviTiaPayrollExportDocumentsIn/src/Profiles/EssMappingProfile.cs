@@ -36,7 +36,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Profiles
     {
         public Guid Convert(ESSClient.Helpers.LowerCaseString source, Guid destination, ResolutionContext context)
         {
-            return new Guid(source==null ? null : source.ToString());
+            return source == null ? Guid.Empty : new Guid(source.ToString());
         }
     }
 }
