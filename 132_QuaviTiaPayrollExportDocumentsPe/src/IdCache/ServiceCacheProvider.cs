@@ -160,7 +160,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.IdCache
             {
                 var cacheCollection = GetCollection(collection);
                 // Data is true only when exactly one document was removed.
-                result.Data = cacheCollection.DeleteMany(d => d == item) == 1;
+                result.Data = cacheCollection.DeleteMany(d => d.ItemId == item.ItemId) == 1;
                 result.Succeeded = true;
             }
             catch (Exception ex)
