@@ -57,7 +57,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Profiles
 				.ForPath(sg => sg.SgtblEmployeeDocumentHosting.Upload,
 					opt => opt.MapFrom(c => c.RegisteredForOnlineDocuments))
 				.ForPath(sg => sg.SgtblEmployeeDocumentHosting.Login,
-					opt => opt.MapFrom(c => c.EmailAddress))
+					opt => opt.MapFrom(c => c.OnlineDocumentsEmailAddress))
 				.ForAllOtherMembers(opt => opt.Ignore());
 		}
 
