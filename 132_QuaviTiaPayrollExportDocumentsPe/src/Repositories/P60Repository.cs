@@ -71,8 +71,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Repositories
                     // The selection rows must be written before preparation runs, since the
                     // prepared P60 data is built for the employees selected for this user.
                     await SelectEmployeesInDatabaseForUser(userId, employeeReferences); // temporarily select employees for which to prepare P60 data
-                    // Preparation runs at most once per repository instance; a later call with a
-                    // different endOfTaxYear is ignored once the first one succeeded.
+                    // Preparation runs on every call, since the selection and endOfTaxYear may
+                    // differ from an earlier call.
+                    _isPrepared = false;
                     PrepareTableData(endOfTaxYear);
 
                     IQueryable<SgtblP60data> p60s = Include.Where(dbTable => employeeReferences.Contains(dbTable.Reference));
