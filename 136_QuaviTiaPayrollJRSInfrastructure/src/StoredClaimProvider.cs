@@ -185,8 +185,7 @@ namespace QuaviTia.Payroll.JRS.Infrastructure
 
                 var collection = Claims;
 
-                // EmployersNIPriorEA is not copied, so a saved claim always loses that value. The
-                // Result is returned with Data left false even on success.
+                // The Result is returned with Data left false even on success.
                 collection.Upsert(new StoredClaim()
                 {
                     ClaimSubmitted = claim.ClaimSubmitted,
@@ -203,6 +202,7 @@ namespace QuaviTia.Payroll.JRS.Infrastructure
                     FurloughEarnings = claim.FurloughEarnings,
                     EmployersPension = claim.EmployersPension,
                     EmployersNI = claim.EmployersNI,
+                    EmployersNIPriorEA = claim.EmployersNIPriorEA,
                     ContactNumber = claim.ContactNumber,
                     ContactName = claim.ContactName,
                     SubmissionID = claim.SubmissionID,
