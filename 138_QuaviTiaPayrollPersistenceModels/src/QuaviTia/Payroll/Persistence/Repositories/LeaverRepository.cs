@@ -25,8 +25,8 @@ namespace QuaviTia.Payroll.Persistence.Repositories
 
 		public Leaver Get(Guid id)
 		{
-			// The "B" format wraps the guid in braces, so only rows stored with braces match.
-			var stringId = id.ToString("B");
+			// The default format has no braces, so rows stored with or without braces match.
+			var stringId = id.ToString();
 
 			return _dbContext.
 			  SgtblEmployeeDetails.
@@ -55,7 +55,7 @@ namespace QuaviTia.Payroll.Persistence.Repositories
 				return false;
 			}
 
-			return true;
+			return _dbContext.SaveChanges() > 0;
 		}
 	
 		public async Task<Leaver> GetAsync(Guid id)
@@ -114,16 +114,16 @@ namespace QuaviTia.Payroll.Persistence.Repositories
 				return -1; 
 			}
 
-			// UpdateInternal has already saved, so this second save usually returns 0.
+			// Saves the changes mapped by UpdateInternal.
 			return await _dbContext.SaveChangesAsync();
 		}
 
 		public void Add(Leaver entity)
 		{
 			var x = _mapper.Map<SgtblEmployeeDetails>(entity);
-			// Unlike AddAsync, an empty table is not handled here, so the Max call throws.
-			x.Reference = _dbContext.SgtblEmployeeDetails.
-				OrderBy(e => e.Reference).Select(e => e.Reference).Max() + 1;
+			// As in AddAsync, the first employee in an empty table gets reference 1.
+			x.Reference = _dbContext.SgtblEmployeeDetails.Any() ? _dbContext.SgtblEmployeeDetails.
+				OrderBy(e => e.Reference).Select(e => e.Reference).Max() + 1 : 1;
 
 			_dbContext.SgtblEmployeeDetails.Add(x);
 			_dbContext.SaveChanges();
@@ -147,8 +147,8 @@ namespace QuaviTia.Payroll.Persistence.Repositories
 			
 			_mapper.Map(entity, ed);
 			
-			// Returns false when nothing changed, the same as when no row was found.
-			return _dbContext.SaveChanges() > 0;
+			// The caller saves the mapped changes.
+			return true;
 		}
 	}
 }
