@@ -218,9 +218,10 @@ namespace QuaviTia.Payroll.Persistence.Repositories
 
         public IQueryable<Person> GetAllWithUUID(List<Guid> uuids)
         {
-            // Both sides are lower-cased and only the braced form is compared, so rows whose UUID
-            // is stored without braces are not returned.
-            List<string> uuidStrings = uuids.Select(u => u.ToString("B").ToLowerInvariant()).ToList();
+            // Both sides are lower-cased and both the braced and unbraced forms are compared, so
+            // rows match whichever form their UUID is stored in.
+            List<string> uuidStrings = uuids.SelectMany(u => new[] { u.ToString("D"), u.ToString("B") })
+                .Select(s => s.ToLowerInvariant()).ToList();
 
             return this._dbContext.SgtblEmployeeDetails.Include(s => s.SgtblEmployeePersonal).Include(s => s.SgtblEmployeeCumulative).Where(x => uuidStrings.Contains(x.Uuid.ToLower())).AsQueryable().Select(
                     ed => new EmployeeDetailsWithCumulative {
