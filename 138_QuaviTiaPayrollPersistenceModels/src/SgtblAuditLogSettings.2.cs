@@ -3,7 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 namespace QuaviTia.Payroll.Persistence.Models;
 
 [ExcludeFromCodeCoverage]
-public class SgtblAuditLogSettings
+public partial class SgtblAuditLogSettings
 {
     public short EventType { get; set; }
 
