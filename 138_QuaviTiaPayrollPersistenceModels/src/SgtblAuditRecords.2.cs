@@ -2,7 +2,7 @@ using System;
 
 namespace QuaviTia.Payroll.Persistence.Models;
 
-public class SgtblAuditRecords
+public partial class SgtblAuditRecords
 {
     public int Reference { get; set; }
 
