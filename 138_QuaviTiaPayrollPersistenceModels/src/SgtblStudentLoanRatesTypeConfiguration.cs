@@ -38,6 +38,7 @@ namespace QuaviTia.Payroll.Persistence.Models
             // rate and threshold under it.
             entity.HasOne(d => d.SlrplanTypeNavigation)
                 .WithMany(p => p.SgtblStudentLoanRates)
+                .HasPrincipalKey(p => p.Slrtype)
                 .HasForeignKey(d => d.SlrplanType)
                 .HasConstraintName("sgtbl_StudentLoanPlanTypesgtbl_StudentLoanRates")
                 .OnDelete(DeleteBehavior.Cascade);
