@@ -98,10 +98,9 @@ namespace QuaviTia.Payroll.Shared.Presentation
         public double Smp { get; set; }
 
         /// <summary>
-        /// Spp shares the label Ssp with the field above, so a listing by label shows two Ssp
-        /// entries.
+        /// Spp has its own label, distinct from the Ssp field above.
         /// </summary>
-        [DisplayName("Ssp")]
+        [DisplayName("Spp")]
         public double Spp { get; set; }
 
         [DisplayName("Pp")]
