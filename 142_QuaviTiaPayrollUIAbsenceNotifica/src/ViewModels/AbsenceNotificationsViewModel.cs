@@ -443,16 +443,26 @@ namespace QuaviTia.Payroll.UI.AbsenceNotifications.ViewModels
         }
 
         /// <summary>
-        /// Does nothing when Absences is null or empty, so Qcv and both listeners are only
-        /// (re)created for a non-empty list.
+        /// Does nothing when Absences is null, so Qcv and both listeners are only
+        /// (re)created for a list, even an empty one.
         /// </summary>
         internal void CreateQueryableAbsenceCollection()
         {
-            if (this.Absences != null && this.Absences.Any())
+            if (this.Absences != null)
             {
                 this.Qcv = new QueryableCollectionView(this.Absences);
 
                 this.UpdateSelectionCount();
+                if (this.SelectedListener != null)
+                {
+                    this.SelectedListener.PropertyChanged -= OnAbsenceChanged;
+                }
+
+                if (this.ActionedListener != null)
+                {
+                    this.ActionedListener.PropertyChanged -= OnActionedChanged;
+                }
+
                 this.SelectedListener = OcPropertyChangedListener.Create(this.Absences, "IsSelected");
                 this.SelectedListener.PropertyChanged += OnAbsenceChanged;
 
@@ -644,8 +654,7 @@ namespace QuaviTia.Payroll.UI.AbsenceNotifications.ViewModels
                             await this.SafeInvokeAsync(() =>
                             {
                                 // Rebuilds the view and its listeners over the shrunken
-                                // collection. When it is empty, CreateQueryableAbsenceCollection
-                                // does nothing, so Qcv and the counts keep their earlier values.
+                                // collection, even when it is empty.
                                 this.CreateQueryableAbsenceCollection();
                                 this.RaisePropertyChanged("NoAbsences");
                             });
