@@ -776,7 +776,7 @@ namespace QuaviTia.Payroll.API.PropertyDetailGenerators
             // ToList throws on a null sequence; the caller reaches here only after the null checks
             // for the payroll value have passed.
             var payrollList = payrollPensions.ToList();
-            var cacheList = cachePensions.ToList();
+            var cacheList = cachePensions?.ToList();
             return HasDifferenceListBased(payrollList, cacheList, propertyList, propertyName);
         }
 
