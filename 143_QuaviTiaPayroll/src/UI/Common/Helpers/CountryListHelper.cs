@@ -18,7 +18,7 @@ public class CountryListHelper
 			// Several cultures share one region, so Distinct removes repeated names before the
 			// alphabetical sort; a new list is built on every get.
 			return CultureInfo.GetCultures(CultureTypes.SpecificCultures)
-				.Select(cult => new RegionInfo(cult.LCID).DisplayName)
+				.Select(cult => new RegionInfo(cult.Name).DisplayName)
 				.Distinct()
 				.OrderBy(q => q).ToList();
 		}
