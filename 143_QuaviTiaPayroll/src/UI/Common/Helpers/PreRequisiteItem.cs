@@ -101,7 +101,7 @@ namespace QuaviTia.Payroll.UI.Common.Helpers
             // A relative or empty HyperLink makes the Uri constructor throw, and nothing here
             // catches it.
             var uri = new Uri(HyperLink);
-            Process.Start(new ProcessStartInfo(uri.AbsoluteUri));
+            Process.Start(new ProcessStartInfo(uri.AbsoluteUri) { UseShellExecute = true });
         }
 
 
