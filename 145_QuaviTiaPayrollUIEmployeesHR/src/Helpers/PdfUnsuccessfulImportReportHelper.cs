@@ -22,8 +22,8 @@ namespace QuaviTia.Payroll.UI.Employees.HR.Helpers
             run.Paragraph.Spacing.SpacingBefore = 5;
 
             // One row per message plus one header row; e.g. two employees with 3 and 1 messages
-            // give 5 rows. A null Messages counts as zero here, but the loop below enumerates it
-            // without a null check.
+            // give 5 rows. A null Messages counts as zero here, and the loop below treats it as
+            // empty.
             var totalRows = employees.Sum(employee => employee.Result.Messages?.Count() ?? 0) + 1; 
             var flowTable = editor.InsertTable(totalRows, 3);
             flowTable.PreferredWidth = new TableWidthUnit(TableWidthUnitType.Percent, 100);
@@ -41,7 +41,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR.Helpers
                 // The name appears only on an employee's first error row, so later rows for the
                 // same employee leave the name cells blank.
                 var showName = true;
-                foreach (string message in employee.Result.Messages)
+                foreach (string message in employee.Result.Messages ?? Enumerable.Empty<string>())
                 {
                     AddImportRow(editor, flowTable.Rows[rowIndex], employee.Employee, message, showName);
                     showName = false;
