@@ -172,7 +172,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR.Helpers
 
 		private static Workbook CreateWorkBook(IList<UpdatedEmployeeWrapper> updatedEmployees)
 		{
-			using var workBook = new Workbook();
+			var workBook = new Workbook();
 
 			var sheet = workBook.Worksheets.Add();
 
@@ -224,7 +224,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR.Helpers
 			{
 				// Line breaks in the errors become spaces so each employee stays on a single CSV
 				// line.
-				var errors = employee.Errors.Replace("\r\n", " ");
+				var errors = employee.Errors?.Replace("\r\n", " ") ?? string.Empty;
 				var content = (employee?.PayrollEmployee?.Reference.ToString() ?? "Not found") + ", " +
 								(employee?.PayrollEmployee?.Surname ?? string.Empty) + ", " +
 								(employee?.PayrollEmployee?.Forename ?? string.Empty) + ", " +
