@@ -71,7 +71,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR.PropertyDetailGenerators
                 GetViewModel(dto1, dto1?.Postcode, dto2, dto2?.Postcode, zone + ".Postcode", zone)
             };
 
-            return viewModels;
+            return viewModels.Where(x => x != null).ToList();
         }
     }
 }
