@@ -76,8 +76,9 @@ namespace QuaviTia.Payroll.UI.Employees.HR.SharedServices
                 var message = match.Value.Replace("error: ", string.Empty).Replace(".", string.Empty)
                     .Replace("\"]}}", string.Empty).Replace("\r", string.Empty);
 
-                // This throws if a match leaves an empty string, e.g. "error: ." becomes "" and
-                // message[0] then fails.
+                // A match that leaves an empty string, e.g. "error: ." becoming "", is skipped
+                // because message[0] would fail.
+                if (message.Length == 0) continue;
                 message = $" •Company{char.ToUpper(message[0])}{message.Substring(1)}\n";
                 // A space is put before every digit and capital letter to split camelCase. For
                 // example, " •CompanyAddressLine1" becomes "  • Company Address Line 1".
@@ -105,6 +106,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR.SharedServices
                 var message = match.Value.Replace("error: ", string.Empty).Replace(".", string.Empty)
                     .Replace("\"]}}", string.Empty).Replace("\r", string.Empty);
 
+                if (message.Length == 0) continue;
                 message = $" •Company{char.ToUpper(message[0])}{message.Substring(1)}\n";
                 warningMessage += Regex.Replace(message, "[0-9A-Z]", " $0");
             }
