@@ -276,6 +276,8 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
       }
       catch (Exception)
       {
+        await SafeInvokeAsync( () => { Absences = new ObservableCollection<AbsenceWrapper>(); } );
+        await SafeInvokeAsync(CreateQueryableAbsenceCollection);
       }
       finally
       {
@@ -358,16 +360,24 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
     /// </summary>
     internal void CreateQueryableAbsenceCollection()
     {
-      if ( Absences is not null && Absences.Any() )
+      if ( Absences is not null )
       {
         Qcv = new QueryableCollectionView(Absences);
         UpdateSelectionCount();
 
         // Selection changes refresh the counts and derived flags. Actioned changes are logged for
         // saving when the window closes.
+        if ( SelectedListener is not null )
+        {
+          SelectedListener.PropertyChanged -= OnAbsenceChanged;
+        }
         SelectedListener = OcPropertyChangedListener.Create(Absences, "IsSelected");
         SelectedListener.PropertyChanged += OnAbsenceChanged;
 
+        if ( ActionedListener is not null )
+        {
+          ActionedListener.PropertyChanged -= OnActionedChanged;
+        }
         ActionedListener = OcPropertyChangedListener.Create(Absences, "IsActioned");
         ActionedListener.PropertyChanged += OnActionedChanged;
 
@@ -531,13 +541,15 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
                                          {
                                            // Rebuilds the view and its listeners so the counts and
                                            // listeners match the remaining absences. If none
-                                           // remain, CreateQueryableAbsenceCollection does
-                                           // nothing.
+                                           // remain, the view is rebuilt empty.
                                            CreateQueryableAbsenceCollection();
                                            RaisePropertyChanged( nameof(NoAbsences) );
                                          } );
                       }
                     } );
+        }
+        catch (Exception)
+        {
         }
         finally
         {
