@@ -1,12 +1,14 @@
 using Prism.Commands;
 using Prism.Mvvm;
 using Prism.Regions;
+using Prism.Services.Dialogs;
 using QuaviTia.Payroll.API;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Employees.HR.Domain;
 using QuaviTia.Payroll.Employees.HR.Presentation;
 using QuaviTia.Payroll.UI.Common;
 using QuaviTia.Payroll.UI.Common.CustomControls;
+using QuaviTia.Payroll.UI.Common.Enums;
 using QuaviTia.Payroll.UI.Common.ViewModels;
 using QuaviTia.Payroll.UI.Employees.HR.Events;
 using QuaviTia.Payroll.UI.Employees.HR.Helpers;
@@ -31,6 +33,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
         #region Fields and properties
 
         private readonly IPayslipPublishService _payslipPublishService;
+        private readonly SageDialogService _dialogService;
 
         private List<ManageEmployeesWrapper> _onlineReportsEmployees;
         private bool _isInitialised = false;
@@ -55,6 +58,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
             set
             {
                 SetProperty(ref _emailResolutions, value);
+                RaisePropertyChanged(nameof(CanPublishPayslips));
             }
         }
 
@@ -97,6 +101,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
         public EmailResolutionViewModel(SageDialogService dialogService, IPayrollApi api, ILaunchUrlInBrowserHelper launchUrlHelper, IPayslipPublishService payslipPublishService)
         {
             _payslipPublishService = payslipPublishService;
+            _dialogService = dialogService;
             this.Api = api;
             IsBusy = false;
             Initialize();
@@ -178,15 +183,18 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
                     
                 }
 
+                // This is set only once loading succeeds, so a later navigation to this view does
+                // not load again.
+                _isInitialised = true;
             }
-
+            catch (Exception ex)
+            {
+                await SafeInvokeAsync(() => ShowErrorMessage(ex.Message));
+            }
             finally
             {
                 IsBusy = false;
                 LoadingMessage = string.Empty;
-                // This is set even if loading fails, so a later navigation to this view does not
-                // load again.
-                _isInitialised = true;
             }
         }
 
@@ -199,6 +207,25 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
             {
                 this.UIParameters = param;
             }
+        }
+
+        private void ShowErrorMessage(string message)
+        {
+            var parameters = new DialogParameters
+            {
+                {
+                    "Parameters", new Params
+                    {
+                        Type = DialogType.Error,
+                        MainText = message,
+                        Size = DialogSize.Normal,
+                        Title = ResourceHelper.GetString("HR.ErrorMessage.Title"),
+                        ConfirmButtonText = "OK"
+                    }
+                }
+            };
+
+            _dialogService.ShowDialog("DialogView", parameters, null, Application.Current?.MainWindow);
         }
 
         private List<int> GetEmployeeReferences()
@@ -341,8 +368,9 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
                         CloseWindow(obj);
                     });
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                await SafeInvokeAsync(() => ShowErrorMessage(ex.Message));
             }
             finally
             {
