@@ -399,8 +399,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
         /// <returns></returns>
         private async Task OnRejectData(object obj)
         {
-            // Reject acts only on selected rows that pass the current grid filter, while import
-            // acts on every selected row in Absences, including rows the filter hides.
+            // Reject acts only on selected rows that pass the current grid filter, as import does.
             List<ImportAbsenceWrapper> selectedVisibleAbsences = Qcv.OfType<ImportAbsenceWrapper>()
                 .Where(e => e.IsSelected).ToList();
 
@@ -539,10 +538,9 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
         [ExcludeFromCodeCoverage]
         private async Task OnImport(object obj)
         {
-            // Selection is read from Absences rather than Qcv, so a row selected and then filtered
-            // out is still imported; CanImportData, though, only counts invalid rows that are
-            // visible.
-            List<ImportAbsenceWrapper> selectedAbsences = Absences.Where(e => e.IsSelected).ToList();
+            // Selection is read from Qcv, so only selected rows that pass the current filter are
+            // imported, the same rows CanImportData checks for invalid records.
+            List<ImportAbsenceWrapper> selectedAbsences = Qcv.OfType<ImportAbsenceWrapper>().Where(e => e.IsSelected).ToList();
             int count = selectedAbsences.Count;
             string countString = count > 1 ? "absences" : "absence";
 
