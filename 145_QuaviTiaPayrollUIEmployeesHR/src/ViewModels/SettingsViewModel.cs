@@ -339,7 +339,7 @@ public class SettingsViewModel : CommonViewModel, INavigationAware
             {
                 IsBusy = true;
                 await _solviVanHelper.ClearToken();
-                await UserIsLoggedIn();
+                await UserIsLoggedIn(suppressUserInteraction: true);
 
                 await SafeInvokeAsync(() =>
                 {
