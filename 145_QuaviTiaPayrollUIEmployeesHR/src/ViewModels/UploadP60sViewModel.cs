@@ -271,12 +271,17 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
         }
 
         /// <summary>
-        /// Nothing is built for a null or empty collection, which leaves Qcv unchanged and all
+        /// Nothing is built for a null or empty collection, which clears Qcv and leaves all
         /// counts at zero.
         /// </summary>
         internal void CreateQueryableEmployeeCollection()
         {
-            if (P60Summaries != null && P60Summaries.Any())
+            if (P60Summaries == null || !P60Summaries.Any())
+            {
+                Qcv = null;
+                OnSelectionChanged(this, null);
+            }
+            else
             {
                 Qcv = new QueryableCollectionView(P60Summaries);
 
