@@ -25,8 +25,9 @@ namespace QuaviTia.Payroll.UI.Employees.HR.Wrappers
                 propertyInfo.SetValue(this, val, null);
             }
             // Runs after the copy so it reads the copied ValidationResults. It is true when any
-            // error has a property name, and false when the results or their error list are null.
-            HasGenericError = ValidationResults?.Errors?.FirstOrDefault(e => e.PropertyName != null) != null;
+            // error is held under "Payroll Employee", the name the absence checks give an error
+            // not tied to one field, and false when the results or their error list are null.
+            HasGenericError = ValidationResults?.Errors?.FirstOrDefault(e => e.PropertyName == "Payroll Employee") != null;
         }
         public bool HasGenericError
         {
