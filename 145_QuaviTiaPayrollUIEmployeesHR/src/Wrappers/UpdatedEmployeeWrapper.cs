@@ -50,12 +50,12 @@ namespace QuaviTia.Payroll.UI.Employees.HR.Wrappers
             !(CacheEmployee.Addresses?.Any() ?? false));
         public bool CacheEmailUpdated => CacheEmployee.EmailAddresses?.Any() ?? false;
 
-        public bool CanUpdate => ValidationResults.Errors.Count > 0 ? (ValidationResults.Errors.All(x => x.Severity == Severity.Warning)) : true;
+        public bool CanUpdate => (ValidationResults?.Errors?.Count ?? 0) > 0 ? (ValidationResults.Errors.All(x => x.Severity == Severity.Warning)) : true;
 
         /// <summary>
         /// An Info error also makes CanUpdate false, since only warnings allow an update.
         /// </summary>
-        public bool IsInfo => ValidationResults.Errors.Any(x => x.Severity == Severity.Info);
+        public bool IsInfo => ValidationResults?.Errors?.Any(x => x.Severity == Severity.Info) ?? false;
         /// <summary>
         /// Returns null when the results or their error list are null. Otherwise it joins the
         /// messages with CRLF.
