@@ -650,7 +650,7 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
                         var createResult = await this.Api.GetController<IExportDocumentsController>().CreateHRUsersAsync(addUsers.Select(hru => hru.ToDTO()).ToList(), this.UIParameters.AuthenticationToken);
                         if (!createResult.Succeeded)
                         {
-                            var others = string.Join("\r\n", createResult.Data.Select(e => e));
+                            var others = createResult.Data != null ? string.Join("\r\n", createResult.Data.Select(e => e)) : string.Empty;
 
                             string caption = QuaviTia.Payroll.UI.Common.ResourceHelper.GetString("UnexpectedErrorCaption");
                             string text = string.Format(QuaviTia.Payroll.UI.Common.ResourceHelper.GetString("HR.ManageUsers.CantAdd"), others);
@@ -687,6 +687,8 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
                                     isSuccessful = false;
                                 }
                             }
+
+                            isSuccessful = false;
                         }
                     }
                 }
