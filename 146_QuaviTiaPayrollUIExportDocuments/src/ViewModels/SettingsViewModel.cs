@@ -394,12 +394,12 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
                 {
                     IsBusy = true;
 
-                    // After the token is cleared, UserIsLoggedIn(false) resets _isLoggedIn from a
-                    // fresh token request, which may prompt the user. The stored
+                    // After the token is cleared, UserIsLoggedIn(true) resets _isLoggedIn from a
+                    // fresh token request, without prompting the user. The stored
                     // _authenticationToken is not replaced here, so GetHolidayStatusAsync still
                     // uses the old value.
                     await _solviVanHelper.ClearToken();
-                    await UserIsLoggedIn(false);
+                    await UserIsLoggedIn(true);
                     await GetHolidayStatusAsync();
                     await SafeInvokeAsync(() => { ConfigureSteps(); });
                 }
