@@ -39,6 +39,7 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
         private OcPropertyChangedListener<P60sSummaryWrapper> _selectionChanged;
         private ObservableCollection<P60sSummaryWrapper> _p60Summaries;
         private ObservableCollection<EmployeeFilterItem> _p60filters;
+        private readonly List<EmployeeFilterItem> _costCentreFilterItems = new List<EmployeeFilterItem>();
         private bool _isBusy;
         private string _loadingMessage;
 
@@ -80,6 +81,7 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
                 if (_p60filters == null)
                 {
                     var list = new List<EmployeeFilterItem>();
+                    _costCentreFilterItems.Clear();
 
                     // Entries are added in a fixed order: All, then frequencies, then departments,
                     // then cost centres, each group sorted by its display name. With 12 employees
@@ -136,7 +138,9 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
 
                         foreach (var cc in costCentreGroups)
                         {
-                            list.Add(new EmployeeFilterItem(cc.Name, $"{cc.Name} ({cc.Count})", cc.Name));
+                            var ccItem = new EmployeeFilterItem(cc.Name, $"{cc.Name} ({cc.Count})", cc.Name);
+                            _costCentreFilterItems.Add(ccItem);
+                            list.Add(ccItem);
                         }
                     }
 
@@ -324,7 +328,8 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
             {
                 Qcv.FilterDescriptors.Add(new FilterDescriptor(nameof(P60sSummaryWrapper.PaymentFrequency), FilterOperator.IsEqualTo, paymentType));
             }
-            else if (P60Summaries.Any(x => x.Department == (string)filterItem.Value))
+            else if (!_costCentreFilterItems.Any(f => ReferenceEquals(f, filterItem))
+                && P60Summaries.Any(x => x.Department == (string)filterItem.Value))
             {
                 Qcv.FilterDescriptors.Add(new FilterDescriptor(nameof(P60sSummaryWrapper.Department), FilterOperator.IsEqualTo, filterItem.Value));
             }
