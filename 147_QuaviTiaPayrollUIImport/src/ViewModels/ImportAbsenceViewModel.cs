@@ -468,7 +468,7 @@ namespace QuaviTia.Payroll.UI.Import.ViewModels
             try
             {
                 await Task.Run(async () => {
-                    var absenceController = _api.GetController<IImportAbsenceController>();
+                    var absenceController = Api.GetController<IImportAbsenceController>();
                     var cachedAbsences = selectedVisibleAbsences.Select(e => e.CacheEmployeeAbsence).ToList();
                     // The service is marked Ignored first. Only records it confirms are then
                     // deleted from the cache, so a record the service did not accept stays in the
@@ -590,6 +590,11 @@ namespace QuaviTia.Payroll.UI.Import.ViewModels
         {
             // Uses every selected row, including rows hidden by the current filter.
             var selectedAbsences = Absences.Where(e => e.IsSelected).ToList();
+            if (selectedAbsences.Any(e => !e.CanImport))
+            {
+                return;
+            }
+
             var numberOfAbsences = selectedAbsences.Count;
             var recordString = numberOfAbsences > 1 ? "absences" : "absence";
 
@@ -610,7 +615,7 @@ namespace QuaviTia.Payroll.UI.Import.ViewModels
                 await Task.Run(async () =>
                 {
                     // Import to Payroll
-                    var absenceController = _api.GetController<IImportAbsenceController>();
+                    var absenceController = Api.GetController<IImportAbsenceController>();
                     
                     var cachedAbsences = selectedAbsences.Select(e => e.CacheEmployeeAbsence).ToList();
 
