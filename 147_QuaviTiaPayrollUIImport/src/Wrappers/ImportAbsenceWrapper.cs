@@ -47,7 +47,7 @@ namespace QuaviTia.Payroll.UI.Import.Wrappers
         {
             get
             {
-                return ValidationResults.Errors.Count == 0 ||
+                return ValidationResults?.Errors == null || ValidationResults.Errors.Count == 0 ||
                        ValidationResults.Errors.All(x => x.Severity == Severity.Warning);
             }
         }
@@ -56,7 +56,7 @@ namespace QuaviTia.Payroll.UI.Import.Wrappers
         {
             get
             {
-                return HasGenericError ? ValidationResults.Errors.FirstOrDefault()?.ErrorMessage : string.Empty;
+                return HasGenericError ? ValidationResults.Errors.FirstOrDefault(e => e.PropertyName == null)?.ErrorMessage : string.Empty;
             }
         }
 
