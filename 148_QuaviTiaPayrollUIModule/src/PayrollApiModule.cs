@@ -307,10 +307,16 @@ namespace QuaviTia.Payroll.UI.Module
 
 		public void Dispose()
 		{
-			// Clears every merged and direct resource on the current application, not only the
-			// ones this module added.
-			Application.Current?.Resources?.MergedDictionaries?.Clear();
-			Application.Current?.Resources?.Clear();
+			// Removes only the string dictionary this module merged into the current application.
+			var generalStringsSource = new Uri("pack://application:,,,/QuaviTia.Payroll.UI.Module;component/Resources/GeneralStrings.xaml", UriKind.Absolute);
+			var mergedDictionaries = Application.Current?.Resources?.MergedDictionaries;
+			if (mergedDictionaries != null)
+			{
+				foreach (var dictionary in mergedDictionaries.Where(r => r.Source == generalStringsSource).ToList())
+				{
+					mergedDictionaries.Remove(dictionary);
+				}
+			}
 			_launcher?.Dispose();
 		}
 
