@@ -100,7 +100,7 @@ namespace QuaviTia.Payroll.WageVerification.Application
                 // The "D" format is the hyphenated form without braces, as the service expects it
                 // in every call.
                 string companyId = companyDetails.Id.ToString("D");
-                int concurrency = wvSettings.Concurrency;
+                int concurrency = wvSettings?.Concurrency ?? 1;
 
                 // The steps run in order: POST, then PATCH, then DELETE, then pruning. Each step
                 // waits for the one before it.
