@@ -132,13 +132,13 @@ namespace QuaviTia.Payroll.WageVerification.Application
                 _analyticsService.TrackEmployeeWageVerificationErrors("PostEmployee", string.Join(",", e.Messages), e.Data);
             }
 
-            if (employeesUploadResult.Any())
+            if (employeesUploadResult.Any(e => e.Succeeded))
             {
                 var cancellationToken = new System.Threading.CancellationToken();
 
-                // Employment is registered for every upload result, including failed ones, keyed
-                // by the result's Data. That lazy sequence is only enumerated inside RunTasks.
-                var employeeRegistrationTasks = employeesUploadResult.Select(employeeUploadResult => _service.PostEmploymentService(bearer,
+                // Employment is registered only for successful upload results, keyed by the
+                // result's Data. That lazy sequence is only enumerated inside RunTasks.
+                var employeeRegistrationTasks = employeesUploadResult.Where(e => e.Succeeded).Select(employeeUploadResult => _service.PostEmploymentService(bearer,
                     cancellationToken,
                     companyId, employeeUploadResult.Data,
                     "WAGE_VERIFICATION"));
