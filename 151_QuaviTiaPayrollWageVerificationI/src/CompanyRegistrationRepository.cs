@@ -43,7 +43,7 @@ namespace QuaviTia.Payroll.WageVerification.Infrastructure.Persistence
                                             .ToList();
             foreach (var comp in companies)
             {
-                if (company != null)
+                if (company != null && company.Count > 0)
                 {
                     // Every address row gets the Id of the first company details row, so with
                     // several details rows only the first one counts.
