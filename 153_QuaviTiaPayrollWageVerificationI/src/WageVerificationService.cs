@@ -493,9 +493,9 @@ namespace QuaviTia.Payroll.WageVerification.Infrastructure.Services
                     reimbursementsAllowances: reimbursementsAllowances,
                     totalDeductions: totalDeductions,
                     netEarnings: netEarnings,
-                    factoredPayments: factoredPayments.ConvertAll(PayElementConverter.CreateFactoredPayElementConverter()),
-                    payments: payments.ConvertAll(PayElementConverter.CreatePayElementConverter()),
-                    deductions: deductions.ConvertAll(PayElementConverter.CreatePayElementConverter()),
+                    factoredPayments: (factoredPayments ?? new List<PayloadPaymentDeduction>()).ConvertAll(PayElementConverter.CreateFactoredPayElementConverter()),
+                    payments: (payments ?? new List<PayloadPaymentDeduction>()).ConvertAll(PayElementConverter.CreatePayElementConverter()),
+                    deductions: (deductions ?? new List<PayloadPaymentDeduction>()).ConvertAll(PayElementConverter.CreatePayElementConverter()),
                     isAdvanced: isAdvanced,
                     periodsAdvanced: periodsAdvanced,
                     totalSalarySacrificeAmount: totalSalarySacrificeAmount,
@@ -526,8 +526,7 @@ namespace QuaviTia.Payroll.WageVerification.Infrastructure.Services
                 // The same figures are then sent as an update under the same derived id.
                 if (e.ErrorCode == 409) // user already exists
                 {
-                    // updatedDate is passed as null and isDirector, taxCode and paymentMethod are
-                    // not passed, so the update carries their defaults. The summary built below
+                    // updatedDate is passed as null, so the update carries its default. The summary built below
                     // still uses this method's own updatedDate.
                     var apiResult = await PatchWageVerificationData(accessToken, ct, companyId, employeeId, firstname, surname, employmentStartDate,
                         niNumber: niNumber,
@@ -562,7 +561,10 @@ namespace QuaviTia.Payroll.WageVerification.Infrastructure.Services
                         ytdTaxableEarnings: ytdTaxableEarnings,
                         ytdGrossIncome: ytdGrossIncome,
                         ytdNetIncome: ytdNetIncome,
-                        updatedDate: null
+                        updatedDate: null,
+                        isDirector: isDirector,
+                        taxCode: taxCode,
+                        paymentMethod: paymentMethod
                     );
 
                     if (apiResult.Succeeded)
@@ -650,9 +652,9 @@ namespace QuaviTia.Payroll.WageVerification.Infrastructure.Services
                     reimbursementsAllowances: reimbursementsAllowances,
                     totalDeductions: totalDeductions,
                     netEarnings: netEarnings,
-                    factoredPayments: factoredPayments.ConvertAll(PayElementConverter.CreateFactoredPayElementConverter()),
-                    payments: payments.ConvertAll(PayElementConverter.CreatePayElementConverter()),
-                    deductions: deductions.ConvertAll(PayElementConverter.CreatePayElementConverter()),
+                    factoredPayments: (factoredPayments ?? new List<PayloadPaymentDeduction>()).ConvertAll(PayElementConverter.CreateFactoredPayElementConverter()),
+                    payments: (payments ?? new List<PayloadPaymentDeduction>()).ConvertAll(PayElementConverter.CreatePayElementConverter()),
+                    deductions: (deductions ?? new List<PayloadPaymentDeduction>()).ConvertAll(PayElementConverter.CreatePayElementConverter()),
                     isAdvanced: isAdvanced,
                     periodsAdvanced: periodsAdvanced,
                     totalSalarySacrificeAmount: salarySacAmount,
@@ -736,8 +738,8 @@ namespace QuaviTia.Payroll.WageVerification.Infrastructure.Services
                 // optOutStatus=true opts the company out. The default of false leaves it opted in.
                 var body = new WageVerificationSettingRequest(wvOptOut: optOutStatus);
 
-                // Unlike the other calls, companyId is passed here as given, without SanitiseId.
-                await apiInstance.WageVerificationCompaniesCompanyIdSettingsPatchAsyncWithHttpInfo(body, companyId);
+                // As in the other calls, companyId is passed through SanitiseId.
+                await apiInstance.WageVerificationCompaniesCompanyIdSettingsPatchAsyncWithHttpInfo(body, companyId?.SanitiseId());
                 result.Succeeded = true;
             }
             catch (Exception e)
