@@ -15,9 +15,9 @@ namespace Sage.AuthService.Client.Library.Common.Defaults
     [Serializable]
     public class AuthenticationHandler : IAuthenticationHandler
     {
-        private readonly ILogger _logger;
+        private readonly Microsoft.Extensions.Logging.ILogger _logger;
         
-        public AuthenticationHandler(ILogger logger)
+        public AuthenticationHandler(Microsoft.Extensions.Logging.ILogger logger)
         {
             _logger = logger;
         }
