@@ -53,10 +53,9 @@ namespace Sage.AuthService.Client.Library.Common
                 httpWebRequest.Headers.Add("X-Organisation-Id", xOrgId);
                 bearerPresent = true;
             }
-            else if (!string.IsNullOrEmpty(accessToken))
+            else if (!string.IsNullOrEmpty(accessToken) && string.IsNullOrEmpty(xCompanyId))
             {
-                // With no organisation id, the token is sent as given, unprefixed; if a company id
-                // is also present, the Bearer form is added to the same header too.
+                // With no organisation or company id, the token is sent as given, unprefixed.
                 httpWebRequest.Headers.Add(HttpRequestHeader.Authorization, accessToken);
             }
 
