@@ -83,7 +83,8 @@ namespace AE.HillValley.Helpers
       var grid = sender as RadGridView;
       if (grid != null)
       {
-        grid.Unloaded -= RadGridView_Unloaded;
+        grid.Loaded -= RadGridView_Loaded;
+        grid.Loaded += RadGridView_Loaded;
         grid.LayoutUpdated -= RadGridView_LayoutUpdated;
         // Dropping the reference makes the next layout pass create a new check box.
         _checkBox = null;
