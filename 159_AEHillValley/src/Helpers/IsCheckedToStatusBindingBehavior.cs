@@ -126,6 +126,11 @@ namespace AE.HillValley.Helpers
 			var tb = sender as ToggleButton;
 			UnloadToggleButton(tb);
 			RemoveFromMap(GetWrapperForToggleButton(tb), tb);
+
+			// Listen again so the button is registered when it is loaded once more
+			tb.Loaded -= ToggleButtonOnLoaded;
+			tb.Loaded += ToggleButtonOnLoaded;
+			tb.Unloaded += ToggleButtonOnUnloaded;
 		}
 
 		static void UnloadToggleButton(ToggleButton tb)
