@@ -111,8 +111,9 @@ namespace AE.HillValley.UserControls
 				var frameworkChild = child as FrameworkElement;
 				if (frameworkChild != null)
 				{
-					// Caps the child at its slot so it cannot measure wider on the next pass.
-					frameworkChild.MaxWidth = itemSize;
+					// Caps a proportional child at its slot so it cannot measure wider on the next
+					// pass; fixed children stay uncapped so they can grow to their natural width.
+					frameworkChild.MaxWidth = proportion == 0.0 ? Double.PositiveInfinity : itemSize;
 
 					// Non-stretch children keep their desired height and are aligned within the
 					// panel height.
