@@ -83,7 +83,7 @@ namespace AE.HillValley.ViewModels.OrganiseData
 						}
 						// Lifted DateTime? comparison: a null LeftScheme (still a member) makes
 						// the test false, so any open scheme drops the employee from the list.
-						return e.EmployeeQualifyingSchemes.All(eq => eq.LeftScheme < _stagingDate);
+						return e.EmployeeQualifyingSchemes.Count > 0 && e.EmployeeQualifyingSchemes.All(eq => eq.LeftScheme < _stagingDate);
 					});
 
 				case AEStatusFilterEnum.Complete:
