@@ -80,7 +80,7 @@ namespace AE.HillValley.ViewModels
 		{
 			// Steps are shown inside this window through this local service; ProcessStep passes it
 			// to ShowViewModelEx. The global service is kept for the print window.
-			_localNavigationService = new SingleWindowNavigationService(View, _viewProvider, _viewModelLocator, _viewLookupService);
+			_localNavigationService = new SingleWindowNavigationService(view, _viewProvider, _viewModelLocator, _viewLookupService);
 
 			// Null when Steps is empty, and CurrentViewModel then returns null.
 			CurrentStep = Steps.FirstOrDefault();
