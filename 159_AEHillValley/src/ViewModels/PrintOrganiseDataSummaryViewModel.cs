@@ -184,17 +184,17 @@ namespace AE.HillValley.ViewModels
                     Date3 = scheme.ActiveMembershipAchieved
                 });
 
-            // DateTime.Parse throws on a null, empty or unreadable join or leave date. The error
-            // then shows in the dialog in DoReport.
+            // A null or empty join or leave date is left blank. DateTime.Parse throws on an
+            // unreadable one, and the error then shows in the dialog in DoReport.
             var notInScheme = viewModel.NotInScheme.Select(employee => new AdditionalReportDataDTO()
             {
-                Date1 = DateTime.Parse(employee.SummaryJoinDate),
+                Date1 = string.IsNullOrEmpty(employee.SummaryJoinDate) ? (DateTime?)null : DateTime.Parse(employee.SummaryJoinDate),
                 Text2 = employee.AEStatus.Description(),
                 Value1 = (double)SummaryGroupType.NotInScheme,
                 EmployeeReference = employee.Reference,
                 Text4 = employee.SummaryFormerSchemeName,
                 Date2 = employee.OptOutRequestReceived,
-                Date4 = DateTime.Parse(employee.SummaryLeaveDate)
+                Date4 = string.IsNullOrEmpty(employee.SummaryLeaveDate) ? (DateTime?)null : DateTime.Parse(employee.SummaryLeaveDate)
             });
 
             var postponed = viewModel.Postponed.Select(employee => new AdditionalReportDataDTO()
