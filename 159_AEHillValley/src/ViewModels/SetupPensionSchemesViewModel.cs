@@ -259,9 +259,12 @@ namespace AE.HillValley.ViewModels
       }
       catch (Exception ex)
       {
+        IsBusy = false;
+        IsCancellable = true;
+        throw;
       }
-      // The busy state is restored and the view close is requested after the service calls,
-      // whatever their outcome.
+      // The busy state is restored and the view close is requested after the service calls
+      // succeed.
       IsBusy = false;
       IsCancellable = true;
       RequestCloseAction((r) =>
