@@ -148,7 +148,7 @@ namespace AE.HillValley.ViewModels.Stages
 					var tprStagingDate = _appServiceAe.SettingsOperations.GetTPRStagingDate().Data;
 
 					task.Title = string.Format(task.Title,
-						tprStagingDate.Value.ToShortDateString());
+						tprStagingDate?.ToShortDateString());
 				}
 
 				// A task's own action is kept. Only tasks without one open their view model here.
@@ -224,7 +224,13 @@ namespace AE.HillValley.ViewModels.Stages
 		public string HelpText 
 		{
 			get { return _helpText; }
-			set { Set(() => HelpText, ref _helpText, value); }
+			set
+			{
+				if (Set(() => HelpText, ref _helpText, value))
+				{
+					RaisePropertyChanged(() => HelpVisible);
+				}
+			}
 		}
 	}
 }
