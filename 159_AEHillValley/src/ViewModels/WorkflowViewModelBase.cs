@@ -486,9 +486,8 @@ namespace AE.HillValley.ViewModels
                 case "CanShowPrevious":
                 case "CanShowClose":
                 case "CanShowFinish":
-                    // These stage flags are re-raised under the same names. Only CanMoveNext
-                    // matches a property of this class; the others do not.
-                    RaisePropertyChanged(propertyChangedEventArgs.PropertyName);
+                    // Any of these stage flags refreshes all navigation properties of this class.
+                    RaiseNavEvents();
                     break;
             }
         }
