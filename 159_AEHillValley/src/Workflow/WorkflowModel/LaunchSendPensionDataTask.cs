@@ -57,14 +57,15 @@ namespace AE.HillValley.Workflow.WorkflowModel
                             _providers = _appServicePdx.ProviderOperations.GetProviders();
                         }
 
+                        _result = null;
                         if (_providers.Validation.Succeeded)
                         {
                             // Providers whose name contains "tpp" in any letter case are skipped.
                             foreach (var provider in _providers.Data.Where(p => !p.name.ToLower().Contains("tpp")))
                             {
                                 // The first provider's result becomes the list, and later
-                                // providers' employees are appended to it. _result is kept between
-                                // reads, so later reads append to the same list.
+                                // providers' employees are appended to it. _result is cleared before
+                                // each read, so every read builds a fresh list.
                                 if (_result == null || _result.Data == null)
                                 {
                                     _result = _appServiceAE.ExportOperations.GetEmployeesWithProviderScheme(provider.name);
@@ -90,7 +91,7 @@ namespace AE.HillValley.Workflow.WorkflowModel
                     _result = _appServiceAE.ExportOperations.GetEmployeesWithProviderScheme(Provider);
                 }
 
-                var available = _result.Data.Any();
+                var available = _result != null && _result.Data != null && _result.Data.Any();
                 // The setter is called only when availability differs from the stored value.
                 if (available != _isAvailable) {
                     IsAvailable = available;
