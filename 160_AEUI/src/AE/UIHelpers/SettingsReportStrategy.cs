@@ -174,7 +174,7 @@ namespace AE.UIHelpers
             var schemeOverrideList = Druid.MVVM.WPF.Wrappers.WrapperFactory.WrapObjects<AECommon.Wrappers.PensionSchemeOverrideWrapper, PensionSchemeOverrideDTO>(getSchemeListData.Data).ToList();
             // An override list in reportItems replaces the service list wholesale; its entries are
             // used as given.
-            schemeOverrideList = FindValue(PENSION_SCHEME_OVERRIDES, reportItems, schemeOverrideList);
+            schemeOverrideList = FindValue(PENSION_SCHEME_OVERRIDES, reportItems, schemeOverrideList) ?? schemeOverrideList;
             // if cost centre selected then the list of available cost centres are all cost centres
             var costCenterList = Druid.MVVM.WPF.Wrappers.WrapperFactory.WrapObjects<AECommon.Wrappers.CostCentreWrapper, CostCentreDTO>(_aeService.SettingsOperations.GetCostCentres().Data);
             // if dept selected then the list of available depts is all depts
