@@ -87,8 +87,8 @@ namespace Common.UI.ViewModel
 				context2 = string.Format("Month {0} week {1}", taxDate.Month, taxDate.Week);
 			}
 
-			_context1 = context1;
-			_context2 = context2;
+			Context1 = context1;
+			Context2 = context2;
 		}
 
 		public virtual string Title
