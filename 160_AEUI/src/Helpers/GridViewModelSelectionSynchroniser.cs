@@ -84,7 +84,7 @@ namespace AE.UI.Helpers
             {
                 if (disposing)
                 {
-                    _viewModel.PropertyChanged -= viewModel_PropertyChanged;
+                    UnHookViewModel();
                     _viewModel = null;
                     _grid = null;
                 }
