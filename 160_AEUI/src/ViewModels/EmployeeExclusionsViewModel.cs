@@ -69,9 +69,9 @@ namespace AE.UI.ViewModels
             _backgroundWorker.DoWork -= BackgroundWorkerOnDoWork;
             _backgroundWorker.RunWorkerCompleted -= BackgroundWorkerOnRunWorkerCompleted;
 
-            // Result is always a bool set by BackgroundWorkerOnDoWork; if Save throws, reading
-            // Result rethrows that error here.
-            SaveDoneAction((bool)runWorkerCompletedEventArgs.Result);
+            // Result is always a bool set by BackgroundWorkerOnDoWork; if Save throws, Result is
+            // not read and the save is reported as failed.
+            SaveDoneAction(runWorkerCompletedEventArgs.Error == null && (bool)runWorkerCompletedEventArgs.Result);
         }
 
         private void BackgroundWorkerOnDoWork(object sender, DoWorkEventArgs doWorkEventArgs)
