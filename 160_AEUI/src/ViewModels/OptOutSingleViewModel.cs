@@ -87,7 +87,7 @@ namespace AE.UI.ViewModels
             if (args is OptOutArguments)
             {
                 // The mode is set on EmployeeWrapper itself, so it applies beyond this instance;
-                // closing with discarded changes resets it to None.
+                // closing the page resets it to Normal.
                 EmployeeWrapper.Mode = EmployeeModeEnum.OptOut;
                 var data = args as OptOutArguments;
                 // Only the first employee is used; an empty list leaves Employee null and the next
@@ -208,7 +208,7 @@ namespace AE.UI.ViewModels
                 };
 
                 // Only unsaved changes trigger the Yes/No confirmation; an unchanged employee
-                // closes at once with canClose true, running no tidy-up.
+                // closes at once with canClose true, after running the tidy-up.
                 if (Employee.HasChanged)
                 {
                     Action<MessageArgs> c = (ma) =>
@@ -235,6 +235,8 @@ namespace AE.UI.ViewModels
                     _dialogService.ShowMessage(View, new QuestionMessageArgs(ResourceHelper.GetString("ModuleName"), "Are you sure you want to cancel?  All your changes will be lost and you will be returned to the Assessment view.", c, MessageBoxButton.YesNo));
                     return;
                 }
+
+                tidyUpAction();
             }
             else
             {
