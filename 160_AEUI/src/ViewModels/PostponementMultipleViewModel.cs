@@ -433,11 +433,15 @@ namespace AE.UI.ViewModels
             if (Validate())
             {
                 // The worker handlers are added only when validation passes. If it fails,
-                // IsCancellable stays false until the page is validated and saved again.
+                // closing is allowed again so the user can correct the page or cancel.
                 _backgroundWorker.DoWork += StartSave;
                 _backgroundWorker.RunWorkerCompleted += FinishSave;
 
                 StartBackgroundWorker(null);
+            }
+            else
+            {
+                IsCancellable = true;
             }
         }
 
