@@ -64,7 +64,7 @@ namespace AE.UI.ViewModels
                 // backing property. PrintCorrespondence is then raised explicitly.
                 if (Set(() => EmailCorrespondence, ref _emailCorrespondence, !value))
                 {
-                    this.RaisePropertyChanged(() => EmailCorrespondence);
+                    this.RaisePropertyChanged(() => PrintCorrespondence);
                 }
             }
         }
