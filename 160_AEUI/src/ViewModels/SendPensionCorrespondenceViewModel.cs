@@ -474,7 +474,14 @@ namespace AE.UI.ViewModels
     public DateTime? FilterStartDate
     {
       get { return _filterStartDate; }
-      set { Set(() => FilterStartDate, ref _filterStartDate, value); }
+      set
+      {
+        Set(() => FilterStartDate, ref _filterStartDate, value);
+        if (IsInitialised)
+        {
+          _dar.Start(ApplyFilter, 300);
+        }
+      }
     }
 
     public DateTime? FilterEndDate
@@ -485,8 +492,8 @@ namespace AE.UI.ViewModels
         Set(() => FilterEndDate, ref _filterEndDate, value);
         if (IsInitialised)
         {
-          // Only the end date re-filters, because the date range takes effect only once an end
-          // date is set; a start date alone has no effect on the list.
+          // The date range takes effect only once an end date is set; a start date alone has no
+          // effect on the list.
           _dar.Start(ApplyFilter, 300);
         }
       }
