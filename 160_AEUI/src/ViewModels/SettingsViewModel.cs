@@ -438,7 +438,7 @@ namespace AE.UI.ViewModels
         {
             // Closing is blocked while the save runs. The finally block allows it again and asks
             // to close, even if a save call threw. A failed validation or a declined date change
-            // leaves IsCancellable false.
+            // allows closing again without asking to close.
             IsCancellable = false;
             // CheckStagingDate runs only once validation passes. It may ask the user to confirm,
             // and if they decline it puts the stored date back.
@@ -470,6 +470,10 @@ namespace AE.UI.ViewModels
                     OnRequestClose(result => { });
                     IsBusy = false;
                 }
+            }
+            else
+            {
+                IsCancellable = true;
             }
         }
 
@@ -922,11 +926,12 @@ namespace AE.UI.ViewModels
                             {
                             Action<MessageArgs> done = ma =>
                             {
-                                    // Only the date is written here. The post-staging update that
-                                    // OnSave runs is not, and the other edits stay unsaved.
+                                    // Only the date and its post-staging update are written here,
+                                    // and the other edits stay unsaved.
                                     if (ma.Result == MessageResultEnum.Yes)
                                 {
                                     _settings.SetTPRStagingDate(CommandOperation.Save, TPRStagingDate);
+                                    _settings.UpdatePostStagingDateDetails(TPRStagingDate);
 
                                         ShowViewModel<CyclicalSettingsViewModel>();
                                 }
