@@ -38,8 +38,9 @@ namespace AE.UI.Views
             GridViewDataControl grid = e.OwnerGridViewItemsControl;
             // The callback casts the realised element to GridViewRow, so it depends on the grid
             // handing back a row.
-            grid.ScrollIntoViewAsync(grid.Items[grid.Items.Count - 1], grid.Columns[grid.Columns.Count - 1],
-                (f) => ((RadRowItem)(f as GridViewRow)).IsSelected = true);
+            if (grid.Items.Count > 0)
+                grid.ScrollIntoViewAsync(grid.Items[grid.Items.Count - 1], grid.Columns[grid.Columns.Count - 1],
+                    (f) => ((RadRowItem)(f as GridViewRow)).IsSelected = true);
         }
     }
 }
