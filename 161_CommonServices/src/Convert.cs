@@ -57,13 +57,14 @@ namespace Common.Services
                     var jsonSerializer = JsonSerializer.CreateDefault();
                     jsonSerializer.Formatting = indented ? Formatting.Indented : Formatting.None;
                     var stream = new MemoryTributary();
-                    using(var sw0 = new StreamWriter(stream))
+                    using(var sw0 = new StreamWriter(stream, new UTF8Encoding(false), DefaultStreamSize, true))
                     using(var jtw = new JsonTextWriter(sw0))
                     {
                         jtw.Formatting = jsonSerializer.Formatting;
                         jsonSerializer.Serialize(jtw, value);
-                        return stream;
                     }
+                    stream.Position = 0;
+                    return stream;
                 }
                 catch (Exception)
                 {
