@@ -328,7 +328,7 @@ namespace Common.Services
                             var reader = new StreamReader(stream);
                             var content = reader.ReadToEnd();
                             var error = Convert.FromJson<ErrorInfo>(content, false);
-                            if (error != null)
+                            if (error != null && error.diagnoses != null)
                             {
                                 if (response.PDXDiagnosesErrors == null)
                                 {
