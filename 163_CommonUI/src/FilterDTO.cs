@@ -8,7 +8,8 @@ namespace Common.UI
 {
     /// <summary>
     /// Items and the changed flag are static, so every FilterDTO of the same T shares them. The
-    /// first ApplyFilter after Items changes clears the flag for all instances.
+    /// first ApplyFilter after Items changes clears the flag for all instances; each instance also
+    /// keeps the Items version its result was built from, so the others still refilter.
     /// </summary>
     public class FilterDTO<T> : INotifyPropertyChanged
     {
@@ -19,6 +20,7 @@ namespace Common.UI
             {
                 _items = value;
                 _itemsChanged = true;
+                _itemsVersion++;
             }
         }
 
@@ -48,13 +50,14 @@ namespace Common.UI
         public IEnumerable<T> ApplyFilter()
         {
             //calculate if needed
-            if (_result == null || _itemsChanged)
+            if (_result == null || _itemsChanged || _resultVersion != _itemsVersion)
             {
                 if (Items != null)
                     _result = Filter(Items);
                 else
                     _result = _emptyList;
                 _itemsChanged = false;
+                _resultVersion = _itemsVersion;
 
                 // Count enumerates the result. A lazy filter runs again on each later enumeration.
                 UpdateTitle(_result.Count());
@@ -122,6 +125,7 @@ namespace Common.UI
         private Func<IEnumerable<T>, IEnumerable<T>> _filter;
 
         private IEnumerable<T> _result;
+        private int _resultVersion;
         private string _title = string.Empty;
         public void ResetFilter()
         {
@@ -136,6 +140,8 @@ namespace Common.UI
         private static IEnumerable<T> _emptyList = new List<T>();
 
         private static bool _itemsChanged = false;
+
+        private static int _itemsVersion;
 
         #endregion
     }
