@@ -138,6 +138,7 @@ namespace Common.UI.Helpers
                 // IsLoading is raised before the wait below, so bindings show loading even while a
                 // previous run is still holding the reset event.
                 IsLoading = true;
+                var eventClosed = false;
                 try
                 {
                     var thisArgs = (TA)Convert.ChangeType(args, typeof(TA));
@@ -148,10 +149,14 @@ namespace Common.UI.Helpers
                     // is in flight per instance; the event is then closed again for this run.
                     _resetEvent.WaitOne();
                     _resetEvent.Reset();
+                    eventClosed = true;
                     bgt.Run(Process, EndProcessing, params1);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    if (eventClosed)
+                        _resetEvent.Set();
+                    OnProcessingComplete(default(TR), ex);
                 }
             }
         }
