@@ -39,9 +39,14 @@ namespace Common.UI.Helpers
             if (popup != null)
             {
                 popup.Unloaded -= PopupOnUnloaded;
-                // Requires PlacementTarget to be set; a popup without one throws here.
-                popup.PlacementTarget.MouseEnter -= PlacementTargetOnMouseEnter;
-                popup.PlacementTarget.MouseLeave -= PlacementTargetOnMouseLeave;
+                // A pending Loaded handler, re-added on unload, goes too, so no second one is added.
+                popup.Loaded -= popup_loaded;
+                // A popup without a PlacementTarget has no target handlers to remove.
+                if (popup.PlacementTarget != null)
+                {
+                    popup.PlacementTarget.MouseEnter -= PlacementTargetOnMouseEnter;
+                    popup.PlacementTarget.MouseLeave -= PlacementTargetOnMouseLeave;
+                }
             }
         }
 
@@ -87,6 +92,7 @@ namespace Common.UI.Helpers
             {
                 Unhook(popup);
                 _popups.Remove(popup);
+                popup.Loaded += popup_loaded;
             }
         }
 
