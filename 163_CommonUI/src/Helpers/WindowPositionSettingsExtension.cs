@@ -29,7 +29,7 @@ namespace Common.UI.Helpers {
                 window.Loaded -= WindowOnLoaded;
                 window.Closed -= WindowOnClosed;
             }
-            _settings = null;
+            // The settings stay, as other monitored windows still share them.
         }
 
         static void WindowOnLoaded(object sender, RoutedEventArgs routedEventArgs) {
