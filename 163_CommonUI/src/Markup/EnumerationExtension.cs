@@ -30,22 +30,22 @@ namespace Common.UI.Markup
                 {
                     return;
                 }
-                // Nullable enums are accepted as the type, but the stored type keeps the nullable
-                // wrapper.
+                // Nullable enums are accepted as the type, and the stored type is the underlying
+                // enum.
                 Type enumType = Nullable.GetUnderlyingType(value) ?? value;
                 
                 if (enumType.IsEnum == false)
                 {
                     throw new ArgumentException("Type must be an Enum.");    
                 }
-                _enumType = value;
+                _enumType = enumType;
             }
         }
 
         public override object ProvideValue(IServiceProvider serviceProvider)
         {
-            // Values come from the stored type, so a nullable enum type passed in must still be
-            // accepted by Enum.GetValues at this point.
+            // Values come from the stored type, which is the enum itself even when a nullable
+            // enum type was passed in.
             var returnVal = (from object enumValue in Enum.GetValues(EnumType)
                              select new EnumerationMember { Value = enumValue, Description = EnumDescriptionHelper.GetDescription(EnumType, enumValue) }).ToArray();
             return returnVal;
