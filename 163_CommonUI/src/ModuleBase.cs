@@ -97,9 +97,9 @@ namespace Common.UI
                 // Stops a nested call made during initialisation from starting initialisation
                 // again.
                 _isInitialising = true;
-                Initialise_Internal(launcherArgs);
                 try
                 {
+                    Initialise_Internal(launcherArgs);
                     _isInitialising = false;
                     Interfaces.IRunCommandArgs runCommand = GetRunCommandArgs(launcherArgs);
 
@@ -107,6 +107,7 @@ namespace Common.UI
                 }
                 catch (Exception ex)
                 {
+                    _isInitialising = false;
                     throw ex;
                 }
 
