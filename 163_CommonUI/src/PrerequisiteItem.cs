@@ -103,8 +103,8 @@ namespace Common.UI
             EnableDoItNow = attribute.PreviousActionComplete;
             ActionComplete = attribute.ActionComplete;
             ShowNotRequired = notRequiredAction != null ? Visibility.Visible : Visibility.Collapsed;
-            // Supplying a not-required action both shows the Ignore option and starts it ticked.
-            NotRequired = notRequiredAction != null;
+            // Supplying a not-required action shows the Ignore option, which starts unticked.
+            NotRequired = false;
             _notRequiredAction = notRequiredAction;
             // Only the buttonText argument counts here. Null or empty gives "Do it now", replacing
             // whatever the chained constructor set.
