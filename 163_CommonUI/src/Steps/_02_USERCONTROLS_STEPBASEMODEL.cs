@@ -195,7 +195,7 @@ namespace Common.UI.Steps
         {
             // Nothing happens on the first available step, which also keeps the backward search
             // from indexing below zero.
-            if (_currentStep != AvailableSteps.First())
+            if (_currentStep != null && _currentStep != AvailableSteps.First())
             {
                 StepWrapper<T> s = null;
                 int i = Steps.IndexOf(_currentStep);
