@@ -251,7 +251,8 @@ namespace Common.UI.UserControls
         {
             ClearAllSelections();
 
-            // Reset reports a range with no bounds but leaves CurrentFilterItem unchanged.
+            // Reset reports a range with no bounds and returns CurrentFilterItem to its default.
+            ClearValue(CurrentFilterItemProperty);
             OnCurrentFilterChanged(new DateRangeEventArgs(null, null));
         }
     }
