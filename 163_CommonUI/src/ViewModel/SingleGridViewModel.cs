@@ -262,7 +262,7 @@ namespace Common.UI.ViewModel
 		{
 			get
 			{
-				return !DataLoader.IsLoading && !AllItems.Any();
+				return (DataLoader == null || !DataLoader.IsLoading) && (AllItems == null || !AllItems.Any());
 			}
 		}
 
