@@ -449,12 +449,12 @@ namespace DataServices.UI.ViewModels
             {
                 var pro = _pdxService.ProviderOperations.GetProvidersWithSchemes();
                 log.Add(pro);
-                // The error is reported here inside the loader. The rest of the method still runs
-                // after the dialog.
+                // The error is reported here inside the loader. The load stops after the dialog.
                 if (!log.Succeeded)
                 {
                     IsProcessing = false;
                     _dialogService.ShowMessage(View, new MessageArgs(Druid.MVVM.WPF.Services.MessageTypeEnum.Error, "Error", "There was a problem retrieving the list of providers.", MessageBoxButton.OK));
+                    return new DataServiceResult<ICollection<ExportStatusDTO>>(log, allExport);
                 }
 
                 // Call the service to get the employee count data
