@@ -599,8 +599,12 @@ namespace DataServices.UI.ViewModels
             {
                 var selectedPDXScheme = PDXSchemes.Any(pdx => pdx.IsSelected);
                 // Only builds the list when it is empty; a non-empty filter is left as it is while
-                // the selection changes.
+                // a provider scheme stays selected, and is emptied once none is selected.
                 if (selectedPDXScheme && FilteredItems != null && !FilteredItems.Any())
+                {
+                    FilterPensionSchemes();
+                }
+                else if (!selectedPDXScheme && FilteredItems != null && FilteredItems.Any())
                 {
                     FilterPensionSchemes();
                 }
