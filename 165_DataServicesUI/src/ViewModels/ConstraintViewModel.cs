@@ -215,13 +215,14 @@ namespace DataServices.UI.ViewModels
         /// </summary>
         public void Export()
         {
+            bool regexValid = true;
             foreach (var constraint in ConstraintInfo)
             {
                 if (constraint == null)
                 {
                     continue;
                 }
-                List<Summary> summaries = null;
+                List<Summary> summaries = new List<Summary>();
                 // A field grouped by a constraint applies only to the summaries in its group.
                 if (constraint.LinkedSummaries != null)
                 {
@@ -264,7 +265,7 @@ namespace DataServices.UI.ViewModels
                                     default:
                                         if (constraint.Value != null && !regexV.IsMatch(constraint.Value.ToString()))
                                         {
-                                        IsValid = false;
+                                        regexValid = false;
                                         }
                                         value = constraint.Value == null ? null : constraint.Value.ToString();
                                         break;
@@ -278,9 +279,10 @@ namespace DataServices.UI.ViewModels
             }
 
             // A field left empty stores null, and that alone blocks the export.
-            IsValid = IsValid ? Summaries.All(a => a.AdditionalData.All(s => s.Value != null)) : false;
+            var canExport = regexValid && IsValid && Summaries.All(a => a.AdditionalData.All(s => s.Value != null));
+            IsValid = canExport;
             RaisePropertyChanged(() => IsValid);
-            if (IsValid)
+            if (canExport)
             {
                 var response = _pdxService.ExportOperations.ExportV2(CommandOperation.Execute, new ExportDTO { Provider = _dto.Provider.name, DriveFolder = _connection.DriveFolder, AccessToken = _connection.AccessToken, DataSetId = _connection.DatasetID, Preview = false, 
                     RequestType = _manualUpload ? ImportExportRequestType.Csv : ImportExportRequestType.Web, Date = _aeService.PaymentOperations.GetProcessDate().Data.Value}, _dto);
