@@ -457,7 +457,7 @@ namespace DataServices.UI.ViewModels.Export
             // empty set as well, after which every filter returns no exports.
             if (_accessiblePayrollIds != null) return;
 
-            _accessiblePayrollIds = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            var ids = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
             var result = _pdxService.PayrollOperations.GetEmployeesInfoForPDXSummaries(SDK.API.Interfaces.CommandOperation.Read, null);
 
@@ -467,7 +467,7 @@ namespace DataServices.UI.ViewModels.Export
                 {
                     if (!string.IsNullOrEmpty(emp.PayrollId))
                     {
-                        _accessiblePayrollIds.Add(emp.PayrollId);
+                        ids.Add(emp.PayrollId);
 
                         // Adds both the full id and its truncation to PayrollIdLength, so
                         // summaries carrying either form match. With "ABC12345" and a length of 5,
@@ -476,10 +476,12 @@ namespace DataServices.UI.ViewModels.Export
                         var truncated = emp.PayrollId.Length > emp.PayrollIdLength
                             ? emp.PayrollId.Substring(0, emp.PayrollIdLength)
                             : emp.PayrollId;
-                        _accessiblePayrollIds.Add(truncated);
+                        ids.Add(truncated);
                     }
                 }
             }
+
+            _accessiblePayrollIds = ids;
         }
 
         private ICollection<ExportStatusDTO> ApplyAccessFilter(ICollection<ExportStatusDTO> source)
