@@ -170,6 +170,7 @@ namespace DataServices.UI.ViewModels
                 {
                     this.IsProcessing = false;
                     this._dialogService.ShowMessage(this.View, new MessageArgs(MessageTypeEnum.Error, "Error", "There was a problem retrieving the list of providers.", MessageBoxButton.OK));
+                    return log;
                 }
 
                 List<ExportStatusDTO> pendingPreviews = new List<ExportStatusDTO>();
