@@ -291,6 +291,7 @@ namespace DataServices.UI.ViewModels.Import
                 RaisePropertyChanged(() => Tag);
                 RaisePropertyChanged(() => ImportActionText);
                 RaisePropertyChanged(() => ImportEmployeeErrorText);
+                RaisePropertyChanged(() => ImportFileErrorText);
             }
             else {
                 if (ImportedFiles != null) {
@@ -314,6 +315,9 @@ namespace DataServices.UI.ViewModels.Import
 
             #region Apply Changes to database and send refresh pension message
             List<OptOutDTO> optOutRequest = OptOutParameters();
+            if (optOutRequest == null) {
+                return;
+            }
             // Opt-outs are written first. If they fail, the method returns before import history
             // is stored, and the view stays on DataToImport.
             var optOutResult = _aeService.OptOutOperations.OptOutEmployees(CommandOperation.Execute, optOutRequest);
@@ -369,10 +373,15 @@ namespace DataServices.UI.ViewModels.Import
             // Schemes for all listed employees are fetched in one call and keyed by employee
             // Reference.
             var pensionSchemeResult = _aeService.EmployeeOperations.GetCompanySchemesAssignedToEmployees(Employees.Select(e => e.Reference).ToArray());
+            if (!pensionSchemeResult.Validation.Succeeded)
+            {
+                _dialogService.ShowMessage(this.View, new MessageArgs(MessageTypeEnum.Error, ResourceHelper.GetString("ModuleName"),
+                                                                        pensionSchemeResult.Validation.Last().Description, MessageBoxButton.OK));
+                return null;
+            }
             if (pensionSchemeResult.Validation.Succeeded)
             {
-                // If the call fails, an empty list is returned and OptOutEmployees is still called
-                // with it.
+                // If the call fails, an error is shown and null is returned, so nothing is saved.
                 optInSchemes = pensionSchemeResult.Data;
                 foreach (var employee in Employees)
                 {
