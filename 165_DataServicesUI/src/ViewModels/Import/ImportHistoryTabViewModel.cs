@@ -299,8 +299,8 @@ namespace DataServices.UI.ViewModels.Import
         /// </summary>
         private void FilterImports()
         {
-            // The filtering branch below reads DateTo.Value, so it relies on DateTo being set
-            // whenever either date is.
+            // In the filtering branch below, a missing date makes its comparison false, so a
+            // range with only one end matches no imports.
             if (!this.DateFrom.HasValue && !this.DateTo.HasValue)
             {
                 // With no range, HistoricalImports is the same collection instance as
@@ -314,7 +314,7 @@ namespace DataServices.UI.ViewModels.Import
             // DateTo of midnight on day D gives an upper bound one tick before midnight of D+1, so
             // imports made at any time on D are included.
             var filteredList = this.AllHistoricalImports.Where(
-                all => all.ImportDate >= this.DateFrom && all.ImportDate <= this.DateTo.Value.AddDays(1).AddTicks(-1));
+                all => all.ImportDate >= this.DateFrom && all.ImportDate <= this.DateTo?.AddDays(1).AddTicks(-1));
 
             this.HistoricalImports = new ObservableCollection<HistoricalImportWrapper>(filteredList);
         }
