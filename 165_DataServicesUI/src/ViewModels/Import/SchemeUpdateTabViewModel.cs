@@ -125,8 +125,8 @@ namespace DataServices.UI.ViewModels.Import
                         // need to keep the new provider reference in Payroll System table
                         var companyData = new MatchedPDXSchemesDTO
                         {
-                            PreviousProvidersReference = updatedScheme.ProvidersReference,
-                            NewProvidersReference = companyScheme.ProvidersReference
+                            PreviousProvidersReference = companyScheme.ProvidersReference,
+                            NewProvidersReference = updatedScheme.ProvidersReference
                         };
 
                         var pDXData = DtoMapHelper.MapDto(updatedScheme.Save(), updatedScheme.SelectedForSync );
