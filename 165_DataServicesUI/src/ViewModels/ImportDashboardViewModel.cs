@@ -623,10 +623,10 @@ namespace DataServices.UI.ViewModels
                             {
                                 var mismatch = false;
 
-                                // The employer value is compared whenever the changed scheme
-                                // carries one. The employee value below is compared only when both
+                                // The employer value is compared only when both sides carry one.
+                                // The employee value below is compared only when both
                                 // sides carry one.
-                                if (changedScheme.EmployerPercentageOrAmountToDeduct != null)
+                                if (changedScheme.EmployerPercentageOrAmountToDeduct != null && cScheme.EmployerPercentageOrAmountToDeduct != null)
                                 {
                                     if (changedScheme.EmployerPercentageOrAmountToDeduct.Value != cScheme.EmployerPercentageOrAmountToDeduct.Value)
                                     {
