@@ -73,7 +73,7 @@ namespace DataServices.UI.ViewModels
             {
                 SDK.API.Interfaces.IResult<System.Collections.Generic.ICollection<Autoenrolment.AppServices.Interfaces.DTOs.DataServicesPensionSchemeDTO>> aePensionSchemes = this._aeService.PensionSchemeOperations.GetPensionSchemesForDataServices();
                 var pdxProviders = this._pdxService.ProviderOperations.GetProviders().Data;
-                foreach (var payrollScheme in aePensionSchemes.Data)
+                foreach (var payrollScheme in aePensionSchemes.Data ?? new List<Autoenrolment.AppServices.Interfaces.DTOs.DataServicesPensionSchemeDTO>())
                 {
                     // A payroll scheme whose provider is not in the provider list gets an empty
                     // provider name.
