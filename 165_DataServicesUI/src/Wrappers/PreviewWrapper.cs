@@ -1296,12 +1296,12 @@ namespace DataServices.UI.Wrappers
         }
 
         /// <summary>
-        /// The TPP check gets this.ToString(), so the reminder appears only when that text starts
+        /// The TPP check gets the provider name, so the reminder appears only when that name starts
         /// with "tpp". In that case the export runs only through the reminder's Continue button.
         /// </summary>
         private void ProcessExport()
         {
-            if (!HandleTppSubmission(this.ToString(), true)) SubmitExport();
+            if (!HandleTppSubmission(Provider ?? string.Empty, true)) SubmitExport();
         }
 
         /// <summary>
