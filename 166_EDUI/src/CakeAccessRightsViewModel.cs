@@ -149,9 +149,8 @@ namespace ED.UI
             }
 
             // CanDelete is set on every service user, true only for the row whose e-mail matches
-            // the signed-in user, ignoring case. The lambda assigns and returns that bool, so All
-            // stops at the first row whose result is false.
-            ServiceUsers?.All(e => e.CanDelete = string.Compare(e.EmailAddress, CurrentUser, StringComparison.OrdinalIgnoreCase) == 0);
+            // the signed-in user, ignoring case. Every row is visited, so none is skipped.
+            ServiceUsers?.ToList().ForEach(e => e.CanDelete = string.Compare(e.EmailAddress, CurrentUser, StringComparison.OrdinalIgnoreCase) == 0);
         }
 
         private async Task GetCurrentUser()
@@ -299,6 +298,8 @@ namespace ED.UI
 
                 // Undo the layout of the users
                 UnHookWrappers();
+
+                UsersToDelete?.Clear();
 
                 // Get a new list of users from the db
                 await GetCurrentUser();
