@@ -49,8 +49,8 @@ namespace ED.UI.Commands
                 var company = serviceLauncher.GetCompanies().FirstOrDefault(c => c.Path.ToLowerInvariant() == CompanyDataPath.ToLowerInvariant());
                 var clientLogin = new ClientLogin() { UserName = Username, Password = Password, Company = company };
                 var service = serviceLauncher.LoadService<IApi>(clientLogin);
-                // Services are registered only when connected. A connection that fails still
-                // returns CommandResult.True.
+                // Services are registered only when connected. A connection that fails throws
+                // an InvalidOperationException.
                 if (service.Connected())
                 {
                     _container.RegisterInstance(service);
@@ -64,6 +64,10 @@ namespace ED.UI.Commands
 
                     var reportingAppService = service.Get<IAppServiceReporting>();
                     _container.RegisterInstance(reportingAppService);
+                }
+                else
+                {
+                    throw new InvalidOperationException("The service did not connect.");
                 }
             }
             catch (Exception)
