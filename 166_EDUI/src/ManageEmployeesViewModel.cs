@@ -448,9 +448,9 @@ namespace ED.UI
                 // the addresses filled in from the pattern and not the old ones.
                 _emailAddresses = EmailHelper.BuildEmailList(results);
                 EmailHelper.FindDuplicateEmailAddresses(_emailAddresses, results);
-                // Invalid addresses are checked on the old AllItems here, before the next line
-                // replaces it with the results, so the new items do not get this check.
-                EmailHelper.FindInvalidEmailAddresses(AllItems);
+                // Invalid addresses are checked on the results, which become the new AllItems on
+                // the next line.
+                EmailHelper.FindInvalidEmailAddresses(results);
                 // Replacing AllItems throws away the current wrappers, so any unsaved edits not
                 // carried through the DTOs sent above are lost.
                 AllItems = new ObservableCollection<OnlineReportsEmployeeWrapper>(results);
