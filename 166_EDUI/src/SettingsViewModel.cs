@@ -813,7 +813,7 @@ namespace ED.UI
                     if (company.Data.IsSetupForOnlineServices || company.Data.CakeSetupStatus == CakeSetupStatus.Complete)
                     {
                         var setting = await this._appService.PayslipsServiceOperations.GetPayslipsSettingsAsync();
-                        if (setting.Success() && setting.Data != null)
+                        if (setting.Success() && setting.Data != null && setting.Data.ShowHolidays.HasValue)
                         {
                             this.holidayStatus = setting.Data.ShowHolidays.Value ? HolidayStatus.Show : HolidayStatus.Hide;
                         }
