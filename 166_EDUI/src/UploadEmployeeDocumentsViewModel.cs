@@ -296,7 +296,20 @@ namespace ED.UI
                 {
                     // The command runs async work from a void delegate; CanUpload also decides
                     // whether the button is enabled.
-                    _uploadCommand = new RelayCommand(async () => await Upload(), CanUpload);
+                    _uploadCommand = new RelayCommand(async () =>
+                    {
+                        try
+                        {
+                            await Upload();
+                        }
+                        catch (OperationCanceledException)
+                        {
+                        }
+                        catch (Exception ex)
+                        {
+                            _dialogService.ShowMessage(View, new MessageArgs(MessageTypeEnum.ERROR, "Upload Employee Documents", $"Failed to upload employee documents:\n\n{ex.Message}"));
+                        }
+                    }, CanUpload);
                 }
 
                 return _uploadCommand;
