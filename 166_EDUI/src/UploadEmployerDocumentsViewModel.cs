@@ -230,6 +230,7 @@ namespace ED.UI
 
 
                 var uploadFileResult = new Result<OnlineDocumentsSummaryDTO>();
+                var errorFileResult = uploadFileResult;
                 // Files are sent one at a time in list order; a cancel stops before the next file,
                 // and the results gathered so far are kept.
                 foreach (var listDto in listOnlineDocumentsDTOS)
@@ -238,16 +239,20 @@ namespace ED.UI
 
                     uploadFileResult = await _opService.OnlineDocumentsOperations.UploadCompanyDocumentAsync(listDto);
 
+                    if (uploadFileResult.Validation.Any(x => x.ResultType == SDK.API.Interfaces.ValidationResultType.Error)
+                        && !errorFileResult.Validation.Any(x => x.ResultType == SDK.API.Interfaces.ValidationResultType.Error))
+                        errorFileResult = uploadFileResult;
+
                     // The result's data is added even when it is null.
                     result.Data.Add(uploadFileResult.Data);
                 }
 
-                // Only the result of the last file sent is checked for errors, and only its first
-                // validation entry is shown. When no file was sent this checks the empty default
+                // The result of the first file sent with errors is checked, and only its first
+                // validation entry is shown. When no file failed this checks the empty default
                 // result.
-                if (uploadFileResult.Validation.Any(x => x.ResultType == SDK.API.Interfaces.ValidationResultType.Error))
+                if (errorFileResult.Validation.Any(x => x.ResultType == SDK.API.Interfaces.ValidationResultType.Error))
                 {
-                    var validationErrors = uploadFileResult.Validation.FirstOrDefault();
+                    var validationErrors = errorFileResult.Validation.FirstOrDefault();
                     this._dialogService.ShowMessage(this.View, new Druid.MVVM.WPF.Services.MessageArgs(Druid.MVVM.WPF.Services.MessageTypeEnum.Error, "Title",
                         validationErrors.Description, System.Windows.MessageBoxButton.OK));
                 }
