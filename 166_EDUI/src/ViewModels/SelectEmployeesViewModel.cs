@@ -220,7 +220,7 @@ namespace ED.UI.ViewModels
 
                     this._dialogService.ShowMessage(this.View, new MessageArgs(MessageTypeEnum.Error, "Error", errorString, System.Windows.MessageBoxButton.OK));
                 }
-                else if (r.Result.Data == null || !r.Result.Data.Any())
+                else if (r.Result == null || r.Result.Data == null || !r.Result.Data.Any())
                 {
                     this.IsProcessing = false;
                     // The text depends on the CakeHR licence, matching
