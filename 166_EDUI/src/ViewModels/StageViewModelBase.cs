@@ -255,6 +255,11 @@ namespace ED.UI.ViewModels
         private string _helpText;
 
         /// <summary>
+        /// The last help visible value announced to bindings.
+        /// </summary>
+        private bool _helpVisible;
+
+        /// <summary>
         /// Gets a value indicating whether [help visible].
         /// </summary>
         /// <value>
@@ -275,9 +280,8 @@ namespace ED.UI.ViewModels
         public string HelpText
         {
             get { return this._helpText; }
-            // Set raises change notice for HelpText only, so a binding to HelpVisible is not told
-            // when the help text changes.
-            set { this.Set(() => this.HelpText, ref this._helpText, value); }
+            // Set raises change notice for HelpText, and for HelpVisible whenever its value changes.
+            set { this.Set(() => this.HelpText, ref this._helpText, value); this.Set(() => this.HelpVisible, ref this._helpVisible, !string.IsNullOrEmpty(value)); }
         }
         #endregion
     }
