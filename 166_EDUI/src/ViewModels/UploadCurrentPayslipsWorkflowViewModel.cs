@@ -156,9 +156,17 @@ namespace ED.UI.ViewModels
         /// </summary>
         protected override async void OnSave()
         {
-            var result = await DeleteSelectedEmployees()
-                .Then(SaveAmendedEmployees)
-                .Then(CallUploadPayslips);
+            IResult result;
+            try
+            {
+                result = await DeleteSelectedEmployees()
+                    .Then(SaveAmendedEmployees)
+                    .Then(CallUploadPayslips);
+            }
+            catch (Exception e)
+            {
+                result = new Result { Validation = new CommandResults { new ValidationResultClientImpl { ResultType = ValidationResultType.Error, Description = e.Message } } };
+            }
 
             ShowResult(result);
 
