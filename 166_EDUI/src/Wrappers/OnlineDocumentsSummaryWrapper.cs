@@ -92,7 +92,7 @@ namespace ED.UI.Wrappers
             {
                 // The invalid-character check runs before the blank check, using the platform's
                 // list from Path.GetInvalidFileNameChars.
-                if (FileName.IndexOfAny(Path.GetInvalidFileNameChars()) != -1)
+                if (FileName != null && FileName.IndexOfAny(Path.GetInvalidFileNameChars()) != -1)
                 {
                     return "Filename includes invalid characters";
                 }
