@@ -593,12 +593,12 @@ namespace Employee.Self.Service
 		}
 		public DeleteOrganisationsCompaniesGroupsDriveParentfolderpathFoldersSubfoldername WithParentPath(string parentPath)
 		{
-			this.RestRequest.AddParameter(":parentPath", parentPath, global::RestSharp.ParameterType.UrlSegment);
+			this.RestRequest.AddParameter(":parentFolderPath", parentPath, global::RestSharp.ParameterType.UrlSegment);
 			return this;
 		}
 		public DeleteOrganisationsCompaniesGroupsDriveParentfolderpathFoldersSubfoldername WithSubFolder(string subFolder)
 		{
-			this.RestRequest.AddParameter(":subFolder", subFolder, global::RestSharp.ParameterType.UrlSegment);
+			this.RestRequest.AddParameter(":subFolderName", subFolder, global::RestSharp.ParameterType.UrlSegment);
 			return this;
 		}
 		public DeleteOrganisationsCompaniesGroupsDriveParentfolderpathFoldersSubfoldername OnNoContent(global::System.Action<global::Rapid.RapidResponse> action)
