@@ -87,10 +87,10 @@ namespace ExportDocuments.AppServices.DataProxies
 
         public ICollection<ViewOnlinepayslipsHistoricalProjection> GetHistoricalPayslips(int[] employeeRefs, DateTime from, DateTime to)
         {
-            // With a null selection the from and to dates are ignored, and rows are read from
-            // ViewOnlinepayslips rather than ViewOnlineHistoricalPayslips.
+            // With a null selection all employees are returned for the from and to date range,
+            // read from ViewOnlineHistoricalPayslips.
             if (employeeRefs is null)
-                return base.Context.ViewOnlinepayslips.Read<ViewOnlinepayslipsHistoricalProjection>();
+                return base.Context.ViewOnlineHistoricalPayslips.Find<ViewOnlinepayslipsHistoricalProjection>(new HistoricalPayslipsSpecification().OnOrAfter(from).OnOrBefore(to));
 
             HistoricalPayslipsSpecification spec = new HistoricalPayslipsSpecification().OnOrAfter(from).OnOrBefore(to);
             // Up to MaxHistoricReferences employees, the reference filter goes into the query;
