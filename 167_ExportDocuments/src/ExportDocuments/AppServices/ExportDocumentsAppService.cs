@@ -333,8 +333,8 @@ namespace ExportDocuments.AppServices
 
                 var accessRightsOutput = ExportDocumentsDataProxy.GetAccessRights(users, Map(accessRights));
                 // Access is granted if the proxy returns any matching right for the current user.
-                // Whether each row is valid is not checked here.
-                result.Data = accessRightsOutput.Any();
+                // Only rows that are valid for that user count.
+                result.Data = accessRightsOutput.Any(a => a.Valid(scope.State.Token.UserId));
             });
             return result;
         }
@@ -2022,12 +2022,14 @@ namespace ExportDocuments.AppServices
                         return result;
                     }
 
-                    // After one invalid dto, result.Fail() stays true for every later dto in the
-                    // batch, because the shared log keeps its errors.
-                    Validate.Dto(dto, result.Validation); // must be checked before accessing our dto instance members                    
-                    if (result.Fail())
+                    // Each dto is validated into its own log, so an earlier failure in the batch
+                    // does not mark later dtos as failed.
+                    var dtoValidation = new Result();
+                    Validate.Dto(dto, dtoValidation.Validation); // must be checked before accessing our dto instance members                    
+                    if (dtoValidation.Fail())
                     {
-                        var validationError = result.Validation.FirstOrDefault();
+                        result.Validation.AddRange(dtoValidation.Validation);
+                        var validationError = dtoValidation.Validation.FirstOrDefault();
                         dto.UploadStatus = $"Failed to upload: {validationError?.Id} - {validationError?.Description}";
                         dto.Status = OnlineDocumentsStatus.Error;
 
@@ -2159,7 +2161,7 @@ namespace ExportDocuments.AppServices
 
             // The local file is opened only after the service has accepted the document and
             // returned an upload URL. The stream is disposed before the completion step runs.
-            using (FileStream fileStream = new FileStream(dto.FullFilePath, FileMode.Open))
+            using (FileStream fileStream = new FileStream(dto.FullFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 var uploadResult = filesAndFoldersService.UploadDocument(fileStream, response.UploadUrl, bearerToken, universalCompanyId);
                 if (!uploadResult.Success())
