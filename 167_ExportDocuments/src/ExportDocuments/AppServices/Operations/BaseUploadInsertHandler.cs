@@ -127,6 +127,11 @@ namespace ExportDocuments.AppServices.Operations
 
                 BatchInsert(itemsToInsert, result, companyId, accessToken, suppressEmail, suppressNotifications);
 
+                if (result.Fail())
+                {
+                    updateItems.Clear();
+                }
+
                 foreach (var item in updateItems)
                 {
                     Update(item, accessToken, companyId, suppressEmail, suppressNotifications);
