@@ -102,7 +102,8 @@ namespace ExportDocuments.AppServices.Operations
 
             // Any files that are waiting to be uploaded, but are not in the folder
             // will also be checked, as long as they exist on disk.
-            var unsyncedFiles = files.Where(f => !f.StartsWith(folderPath)).ToList();
+            var folderPrefix = folderPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            var unsyncedFiles = files.Where(f => !f.StartsWith(folderPrefix)).ToList();
             if (unsyncedFiles.Any())
             {
                 foreach (var file in unsyncedFiles)
