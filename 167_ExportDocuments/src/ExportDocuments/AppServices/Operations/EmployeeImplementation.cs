@@ -98,6 +98,11 @@ namespace ExportDocuments.AppServices.Operations
             {
                 var serviceEmployees = employmentService.GetEmployments(accessToken, companyDetails.CompanyUidForService);
 
+                if (serviceEmployees == null || validationResult.Fail())
+                {
+                    return validationResult;
+                }
+
                 foreach (var reference in deleteEmployeesDto.EmployeeReferencesToDelete)
                 {
                     // The reference is compared as text with case ignored.
@@ -117,10 +122,10 @@ namespace ExportDocuments.AppServices.Operations
                     }
                 }
 
-                // Deferred query: it runs again on each poll. It requires every portal reference
-                // to parse as an int, because int.Parse throws otherwise.
+                // Deferred query: it runs again on each poll. References are compared as text
+                // with case ignored, as in the lookup above.
                 var serviceEmployeesToDelete = serviceEmployees
-                    .Where(e => deleteEmployeesDto.EmployeeReferencesToDelete.Contains(int.Parse(e.Reference)));
+                    .Where(e => deleteEmployeesDto.EmployeeReferencesToDelete.Any(r => string.Compare(e.Reference, r.ToString(), true) == 0));
 
                 WaitForEmploymentsToBeDeleted(employmentService, companyDetails, accessToken, serviceEmployeesToDelete);
             }
