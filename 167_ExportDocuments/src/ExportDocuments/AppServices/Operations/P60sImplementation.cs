@@ -85,8 +85,9 @@ namespace ExportDocuments.AppServices.Operations
             ICollection<EssEmployee> essEmployees = null;
 
             var refs = employeeReferences.ToArray();
+            var queryLog = result.Validation;
 
-            this.Transaction.Query(result.Validation, scope =>
+            this.Transaction.Query(queryLog, scope =>
             {
                 company = ExportDocumentsDataProxy.GetCompany();
 
@@ -94,7 +95,7 @@ namespace ExportDocuments.AppServices.Operations
 
                 // This overwrites the local result, so the P60 and payslip queries below run only
                 // when report preparation succeeded. When it fails, p60s and lastPayslips stay
-                // null and are still passed to the mapper.
+                // null and GetData passes the errors to the upload's log and returns no items.
                 result = PrepareDataForExternalReport(0, runDate);
 
                 if (result.Success())
@@ -107,6 +108,17 @@ namespace ExportDocuments.AppServices.Operations
                 payByNetDetails = ExportDocumentsDataProxy.GetCurrentPayByNetDetails(refs).ToList();
                 essEmployees = Navigation.EssEmployees(refs);
             });
+
+            if (!result.Success() || p60s == null || lastPayslips == null || essEmployees == null)
+            {
+                // The query's errors are kept in queryLog, the preparation's in result.
+                foreach (var error in queryLog.Union(result.Validation))
+                {
+                    Log.Add(error);
+                }
+
+                return new List<P60>();
+            }
 
             return ProjectionMapper.P60s(ExportDocumentsDataProxy.GetCompany(), p60s, lastPayslips, payByNetDetails, essEmployees.ToList()).ToList();
         }
