@@ -353,9 +353,9 @@ namespace ExportDocuments.AppServices
                         // which supplies the Uuid and employment address.
                         currentPayslip = lastPayslips.FirstOrDefault(p => p.Reference == p60.TypedUID.Reference);
                         payByNet = employeePayByNet.FirstOrDefault(p => p.TypedUID.Reference == p60.TypedUID.Reference);
-                        // If no pay-by-net row exists for this reference, payByNet is null and
-                        // this lambda throws on the first EssEmployee tested.
-                        essEmployee = essEmployees.FirstOrDefault(x => x.TypedUID.Reference == payByNet.TypedUID.Reference);
+                        // The employee is matched by the P60 reference, whether or not a
+                        // pay-by-net row exists for it.
+                        essEmployee = essEmployees.FirstOrDefault(x => x.TypedUID.Reference == p60.TypedUID.Reference);
                     }
 
                     if (p60 != null && currentPayslip != null)
@@ -482,8 +482,8 @@ namespace ExportDocuments.AppServices
         {
             if (allemployees == null) return null;
             // A null list gives a null Id. If no employee has this reference, FirstOrDefault
-            // returns null and the member access throws.
-            return allemployees.FirstOrDefault(x => reference == x.TypedUID.Reference).EmployeeUUIDForService;
+            // returns null and the Id is null.
+            return allemployees.FirstOrDefault(x => reference == x.TypedUID.Reference)?.EmployeeUUIDForService;
         }
 
         public static HistoricalPayslipsEmployeeDTO Map(HistoricalEmployee value, DateTime? processDate)
