@@ -377,9 +377,9 @@ namespace ExportDocuments.AppServices.Service.ESS
             {
                 ApiResponse<EmploymentResponse> result = _coreApi.CoreCompaniesCompanyIdEmploymentsEmploymentIdGetWithHttpInfo(companyId, employmentId, bearerToken);
 
-                // Status 202 is also accepted here, so only statuses other than 202, 404 and 409
-                // are logged.
-                if (result.StatusCode != 202 && result.StatusCode != 409 && result.StatusCode != 404)
+                // Statuses 200 and 202 are accepted here, so only statuses other than 200, 202,
+                // 404 and 409 are logged.
+                if (result.StatusCode != 200 && result.StatusCode != 202 && result.StatusCode != 409 && result.StatusCode != 404)
                 {
                     AddError(result);
                 }
