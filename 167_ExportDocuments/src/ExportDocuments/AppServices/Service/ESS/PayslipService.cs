@@ -264,14 +264,14 @@ namespace ExportDocuments.AppServices.Service.ESS
         #endregion Private Methods
 
         /// <summary>
-        /// Always builds the request with the default suppress flags, so the suppressEmail argument
-        /// passed here has no effect on the request.
+        /// Builds the request with the given suppressEmail flag; notifications use the default
+        /// suppress flag.
         /// </summary>
         public async Task UpdatePayslipAsync(Payslip payslip, string bearerToken, string companyId, string employmentId, bool suppressEmail = false)
         {
             try
             {
-                var request = GetUpdateRequest(payslip);
+                var request = GetUpdateRequest(payslip, suppressEmail);
                 var response = await _coreApi.PayslipsCompaniesCompanyIdEmploymentsEmploymentIdPayslipsPayslipIdPatchAsyncWithHttpInfo(request,
                     bearerToken, companyId, payslip.Id, employmentId);
                 // A PATCH succeeds only with 204 No Content. Any other status, including 200, is
