@@ -159,13 +159,16 @@ namespace ExportDocuments.AppServices.Service.FilesAndFolders
                 // Blocks on the async upload. .Result wraps a failure in an AggregateException,
                 // which is why the catch reads InnerException. A status of 400 or above is
                 // reported with its own code and description.
-                var result = System.Threading.Tasks.Task.Run(
-                                    async () => await UploadStreamToUrlTask(url, document)).Result as HttpWebResponse;
-
-                if (result != null && (int)result.StatusCode >= 400)
+                using (var webResponse = System.Threading.Tasks.Task.Run(
+                                    async () => await UploadStreamToUrlTask(url, document)).Result)
                 {
-                    response.Validation.Add(new ValidationResultClientImpl { Id = (int)result.StatusCode, Description = result.StatusDescription });
-                    return response;
+                    var result = webResponse as HttpWebResponse;
+
+                    if (result != null && (int)result.StatusCode >= 400)
+                    {
+                        response.Validation.Add(new ValidationResultClientImpl { Id = (int)result.StatusCode, Description = result.StatusDescription });
+                        return response;
+                    }
                 }
             }
             catch (Exception ex)
@@ -257,7 +260,14 @@ namespace ExportDocuments.AppServices.Service.FilesAndFolders
         /// </summary>
         private void AddFilesAndFoldersErrors<T>(RestSharp.IRestResponse response, Result<T> result)
         {
-            var errorObject = JsonConvert.DeserializeObject<fileAndFoldersError>(response.Content);
+            fileAndFoldersError errorObject = null;
+            try
+            {
+                errorObject = JsonConvert.DeserializeObject<fileAndFoldersError>(response.Content ?? string.Empty);
+            }
+            catch (JsonException)
+            {
+            }
             if (errorObject != null && errorObject.diagnosis != null && errorObject.diagnosis.Any())
             {
                 foreach (var error in errorObject.diagnosis)
