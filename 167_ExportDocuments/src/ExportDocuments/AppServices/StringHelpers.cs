@@ -59,19 +59,23 @@ namespace ExportDocuments.AppServices
             var strBld = new StringBuilder(filter);
 
             var isFirst = true;
-            // Every reference is joined with "&", so {12, 34} gives "REFERENCE like 12 & REFERENCE
-            // like 34"; an empty collection leaves only the prefix, which may end in " & ".
+            // All references go into one "in" clause, so {12, 34} gives "REFERENCE in [12, 34]";
+            // an empty collection leaves only the prefix, which may end in " & ".
             foreach (var employeeReference in employeeReferences)
             {
                 if (isFirst)
                 {
-                    strBld.Append($"REFERENCE like {employeeReference}");
+                    strBld.Append($"REFERENCE in [{employeeReference}");
                     isFirst = false;
                 }
                 else
                 {
-                    strBld.Append($" & REFERENCE like {employeeReference}");
+                    strBld.Append($", {employeeReference}");
                 }
+            }
+            if (!isFirst)
+            {
+                strBld.Append("]");
             }
             filter = strBld.ToString();
             return filter;
