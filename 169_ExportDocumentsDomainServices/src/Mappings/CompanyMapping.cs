@@ -109,6 +109,7 @@ namespace ExportDocuments.DomainServices.Mappings
             // Telephone is set.
             domainEntity.ContactDetails = Initialise(domainEntity.ContactDetails);
             domainEntity.ContactDetails.Telephone = projectedEntity.Telephone;
+            domainEntity.ContactDetails.Email = projectedEntity.Email;
 
             domainEntity.CompanyUUID = projectedEntity.CompanyUid;
             domainEntity.TaxDistrict = projectedEntity.TaxDistrict;
