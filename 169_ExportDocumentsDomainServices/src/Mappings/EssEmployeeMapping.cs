@@ -67,7 +67,8 @@ namespace ExportDocuments.DomainServices.Mappings
 
         /// <summary>
         /// Copies the scalar fields back first, then the nested contact and address blocks.
-        /// PersonalEmailAddress and the address lines are the only fields that touch sub-objects.
+        /// PersonalEmailAddress, Telephone and the address lines are the only fields that touch
+        /// sub-objects.
         /// </summary>
         public override void FromProjection(EssEmployee projectedEntity,
                                             ref EmployeeEntity domainEntity)
@@ -85,11 +86,18 @@ namespace ExportDocuments.DomainServices.Mappings
             domainEntity.WorkStartDate  = projectedEntity.WorkStartDate;
             domainEntity.WorksNumber    = projectedEntity.WorksNumber;
             domainEntity.DateOfBirth    = projectedEntity.DateOfBirth;
-            // Telephone is read from Contact.Telephone but written to ContactTelephone, so a round
-            // trip does not carry a changed value back to where it was read from.
-            domainEntity.ContactTelephone = projectedEntity.Telephone;
-            // Country is read from CountryCode but written to Country.
-            domainEntity.Country          = projectedEntity.Country;
+            // Telephone is read from Contact.Telephone and written back there. A null value leaves
+            // Contact untouched.
+            if (projectedEntity.Telephone != null)
+            {
+                if (domainEntity.Contact == null)
+                {
+                    domainEntity.Contact = new ContactDetailsEntity();
+                }
+                domainEntity.Contact.Telephone = projectedEntity.Telephone;
+            }
+            // Country is read from and written to CountryCode.
+            domainEntity.CountryCode      = projectedEntity.Country;
             domainEntity.MobileTelephone  = projectedEntity.MobilePhone;
             domainEntity.MaritalStatus    = projectedEntity.MaritalStatus;
 
