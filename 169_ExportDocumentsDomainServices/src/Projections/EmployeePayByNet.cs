@@ -35,16 +35,18 @@ namespace ExportDocuments.DomainServices.Projections
             return new EmployeePayByNet(this.State)
             {
                 PayByNet = this.PayByNet,
+                WorkStartDate = this.WorkStartDate,
             };
         }
 
         /// <summary>
-        /// Seeded with 37 and built from PayByNet.
+        /// Seeded with 37 and built from PayByNet and WorkStartDate.
         /// </summary>
         public override int GetHashCode()
         {
             int hash = 37;
             hash.Hash(this.PayByNet);
+            hash.Hash(this.WorkStartDate);
             return hash;
         }
     }
