@@ -134,6 +134,7 @@ namespace ExportDocuments.DomainServices.Projections
                 Department = this.Department,
                 CostCentre = this.CostCentre,
                 WorkEndDate = this.WorkEndDate,
+                WorkStartDate = this.WorkStartDate,
                 DirectorStatus = this.DirectorStatus,
                 EmployeeUUID = this.EmployeeUUID,
                 NINumber = this.NINumber,
@@ -174,6 +175,7 @@ namespace ExportDocuments.DomainServices.Projections
             hash.Hash(this.Department);
             hash.Hash(this.CostCentre);
             hash.Hash(this.WorkEndDate);
+            hash.Hash(this.WorkStartDate);
             hash.Hash(this.DirectorStatus);
             hash.Hash(this.EmployeeUUID);
             hash.Hash(this.NINumber);
