@@ -177,7 +177,8 @@ namespace GDPR.AppServices
             // The task is added to the shared list only after it has started, so it can finish
             // before it becomes visible to CheckAdHocRequestSearch.
             var task = RunningTask.Start(this, request);
-            _adHocRequestTasks.Add(task);
+            lock (_adHocRequestTasks)
+                _adHocRequestTasks.Add(task);
             response.Data.TaskIdentifier = task.Id;
             return response;
         }
@@ -187,7 +188,9 @@ namespace GDPR.AppServices
             var response = new Result<AdHocRequestTaskDTO>() { Data = new AdHocRequestTaskDTO() };
             if (task != null)
             {
-                var editTask = _adHocRequestTasks.Where(e => e.Id == task.TaskIdentifier).FirstOrDefault();
+                RunningTask editTask;
+                lock (_adHocRequestTasks)
+                    editTask = _adHocRequestTasks.Where(e => e.Id == task.TaskIdentifier).FirstOrDefault();
                 if (editTask != null)
                 {
                     response.Data.TaskIdentifier = editTask.Id;
@@ -206,13 +209,16 @@ namespace GDPR.AppServices
             var response = new Result<AdHocRequestTaskDTO>() { Data = new AdHocRequestTaskDTO() };
             if (task != null)
             {
-                var editTask = _adHocRequestTasks.Where(e => e.Id == task.TaskIdentifier).FirstOrDefault();
+                RunningTask editTask;
+                lock (_adHocRequestTasks)
+                    editTask = _adHocRequestTasks.Where(e => e.Id == task.TaskIdentifier).FirstOrDefault();
                 if (editTask != null)
                 {
                     response.Data.TaskIdentifier = editTask.Id;
                     response.Data.State = AdHocRequestTaskState.Cancelled;
                     editTask.CancellationToken.Cancel();
-                    _adHocRequestTasks.Remove(editTask);
+                    lock (_adHocRequestTasks)
+                        _adHocRequestTasks.Remove(editTask);
                 }
             }
             return response;
@@ -228,13 +234,16 @@ namespace GDPR.AppServices
             if (task == null)
                 return null;
 
-            var searchTask = _adHocRequestTasks.Where(e => e.Id == task.TaskIdentifier).FirstOrDefault();
+            RunningTask searchTask;
+            lock (_adHocRequestTasks)
+                searchTask = _adHocRequestTasks.Where(e => e.Id == task.TaskIdentifier).FirstOrDefault();
             if (searchTask != null)
             {
                 if (searchTask.State == AdHocRequestTaskState.Running)
                     searchTask.CancellationToken.Cancel();
 
-                _adHocRequestTasks.Remove(searchTask);
+                lock (_adHocRequestTasks)
+                    _adHocRequestTasks.Remove(searchTask);
             }
 
             return searchTask != null ? searchTask.Response : null;
@@ -282,8 +291,11 @@ namespace GDPR.AppServices
             {
                 var task = RunningTaskDataCheck.Start(this, date, employees.Data.Employees);
                 var documentTask = RunningTaskDataCheck.StartFileSearch(this, date, employees.Data.Employees);
-                _dataCheckTasks.Add(task);
-                _dataCheckTasks.Add(documentTask);
+                lock (_dataCheckTasks)
+                {
+                    _dataCheckTasks.Add(task);
+                    _dataCheckTasks.Add(documentTask);
+                }
                 response.Data.TaskIdentifier = task.Id;
             }
             return response;
@@ -294,7 +306,9 @@ namespace GDPR.AppServices
             var response = new Result<DataCheckTaskDTO>() { Data = new DataCheckTaskDTO() };
             if (task != null)
             {
-                var editTask = _dataCheckTasks.Where(e => e.Id == task.TaskIdentifier).FirstOrDefault();
+                RunningTaskDataCheck editTask;
+                lock (_dataCheckTasks)
+                    editTask = _dataCheckTasks.Where(e => e.Id == task.TaskIdentifier).FirstOrDefault();
                 if (editTask != null)
                 {
                     response.Data.TaskIdentifier = editTask.Id;
@@ -306,7 +320,8 @@ namespace GDPR.AppServices
                 // default, which goes through this same aggregate test.
                 if (response.Data.State == DataCheckTaskState.Complete)
                 {
-                    response.Data.State = _dataCheckTasks.All(e => e.State == DataCheckTaskState.Complete) ? DataCheckTaskState.Complete : DataCheckTaskState.Running;
+                    lock (_dataCheckTasks)
+                        response.Data.State = _dataCheckTasks.All(e => e.State == DataCheckTaskState.Complete) ? DataCheckTaskState.Complete : DataCheckTaskState.Running;
                 }
             }
             return response;
@@ -321,9 +336,11 @@ namespace GDPR.AppServices
             var response = new Result<DataCheckTaskDTO>() { Data = new DataCheckTaskDTO() };
             if (task != null)
             {
-                response.Data.TaskIdentifier = _dataCheckTasks.Where(e => e.Id == task.TaskIdentifier).Select(s=>s.Id).FirstOrDefault();
+                lock (_dataCheckTasks)
+                    response.Data.TaskIdentifier = _dataCheckTasks.Where(e => e.Id == task.TaskIdentifier).Select(s=>s.Id).FirstOrDefault();
                 // The loop runs until the list is empty, so both tasks of a started check are
                 // cancelled together.
+                lock (_dataCheckTasks)
                 do
                 {
                     var editTask = _dataCheckTasks.Select(e => e).FirstOrDefault();
@@ -351,6 +368,7 @@ namespace GDPR.AppServices
             
             IResult<List<DataCheckResponseDTO>> response = new Result<List<DataCheckResponseDTO>>();
             response.Data = new List<DataCheckResponseDTO>();
+            lock (_dataCheckTasks)
             do
             {
                 var searchTask = _dataCheckTasks.Select(e => e).FirstOrDefault();
@@ -1151,7 +1169,7 @@ namespace GDPR.AppServices
         /// <summary>
         /// These task lists are static, so tasks started by one service instance can be found,
         /// cancelled or finished through any other instance. The lists are plain List instances,
-        /// shared between callers with no locking.
+        /// each locked on itself wherever it is read or changed.
         /// </summary>
         private static IList<RunningTask> _adHocRequestTasks = new List<RunningTask>();
         private static IList<RunningTaskDataCheck> _dataCheckTasks = new List<RunningTaskDataCheck>();
