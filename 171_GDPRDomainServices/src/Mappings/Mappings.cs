@@ -16,12 +16,12 @@ namespace GDPR.DomainServices.Mappings
 			{
 				UID = domainEntity.UID,
 				Name = domainEntity.Name,
-				Line1 = domainEntity.Address.Line1,
-				Line2 = domainEntity.Address.Line2,
-				Line3 = domainEntity.Address.Line3,
-				Line4 = domainEntity.Address.Line4,
-				Line5 = domainEntity.Address.Line5,
-				Postcode = domainEntity.Address.Postcode,
+				Line1 = domainEntity.Address != null ? domainEntity.Address.Line1 : null,
+				Line2 = domainEntity.Address != null ? domainEntity.Address.Line2 : null,
+				Line3 = domainEntity.Address != null ? domainEntity.Address.Line3 : null,
+				Line4 = domainEntity.Address != null ? domainEntity.Address.Line4 : null,
+				Line5 = domainEntity.Address != null ? domainEntity.Address.Line5 : null,
+				Postcode = domainEntity.Address != null ? domainEntity.Address.Postcode : null,
 				Telephone = domainEntity.ContactDetails != null ? domainEntity.ContactDetails.Telephone : null,
 				TaxOfficeName = domainEntity.TaxOfficeName,
 				TaxDistrict = domainEntity.TaxDistrict,
@@ -101,11 +101,10 @@ namespace GDPR.DomainServices.Mappings
 			domainEntity.CustomAbsence8 = projectedEntity.CustomAbsence8;
 			domainEntity.CustomAbsence9 = projectedEntity.CustomAbsence9;
 			domainEntity.CsaRef = projectedEntity.CsaRef;
-			// This replaces the ContactDetails object that was initialised and given its Telephone
-			// two steps above. After this line the record's telephone is whatever
-			// projectedEntity.ContactDetails holds, and the projection's Telephone field is lost.
-			// If projectedEntity.ContactDetails is null, the record's ContactDetails becomes null.
-			domainEntity.ContactDetails = projectedEntity.ContactDetails;
+			// This takes the view's ContactDetails object when there is one, otherwise keeps the
+			// record's own. The projection's Telephone field is then set on it again so it is kept.
+			domainEntity.ContactDetails = projectedEntity.ContactDetails ?? domainEntity.ContactDetails;
+			domainEntity.ContactDetails.Telephone = projectedEntity.Telephone;
 			domainEntity.HMRCBankAccount = projectedEntity.HMRCBankAccount;
 			domainEntity.HMRCAddress = projectedEntity.HMRCAddress;
 			domainEntity.DefaultStatement = projectedEntity.DefaultStatement;
