@@ -315,10 +315,8 @@ namespace GDPR.DomainServices.Projections
         /// <returns>Clone of this entity</returns>
         public override object Clone()
         {
-            // Only the name, address lines, postcode and telephone are copied; every other field
-            // on the clone starts null. A clone therefore hashes differently from its source
-            // whenever any tax, analysis, absence, reference or nested field is set, so add a
-            // field here whenever it must survive cloning.
+            // Every field is copied; the nested entities are shared by reference, so the clone
+            // hashes the same as its source. Add a field here whenever it must survive cloning.
             return new Company( base.State )
             {
                 Name     = this.Name,
@@ -328,7 +326,37 @@ namespace GDPR.DomainServices.Projections
                 Line4    = this.Line4,
                 Line5    = this.Line5,
                 Postcode = this.Postcode,
-                Telephone= this.Telephone
+                Telephone= this.Telephone,
+                TaxOfficeName                = this.TaxOfficeName,
+                TaxDistrict                  = this.TaxDistrict,
+                TaxReference                 = this.TaxReference,
+                AccountsOfficeReferencePart2 = this.AccountsOfficeReferencePart2,
+                AccountsOfficeReferencePart3 = this.AccountsOfficeReferencePart3,
+                PayrollId                    = this.PayrollId,
+                NatWestBanklineRef           = this.NatWestBanklineRef,
+                HMRCCountry                  = this.HMRCCountry,
+                SagePaymentsPayeeID          = this.SagePaymentsPayeeID,
+                Analysis1                    = this.Analysis1,
+                Analysis2                    = this.Analysis2,
+                Analysis3                    = this.Analysis3,
+                Analysis4                    = this.Analysis4,
+                Analysis5                    = this.Analysis5,
+                ECON                         = this.ECON,
+                CustomAbsence1               = this.CustomAbsence1,
+                CustomAbsence2               = this.CustomAbsence2,
+                CustomAbsence3               = this.CustomAbsence3,
+                CustomAbsence4               = this.CustomAbsence4,
+                CustomAbsence5               = this.CustomAbsence5,
+                CustomAbsence6               = this.CustomAbsence6,
+                CustomAbsence7               = this.CustomAbsence7,
+                CustomAbsence8               = this.CustomAbsence8,
+                CustomAbsence9               = this.CustomAbsence9,
+                CsaRef                       = this.CsaRef,
+                ContactDetails               = this.ContactDetails,
+                HMRCBankAccount              = this.HMRCBankAccount,
+                HMRCAddress                  = this.HMRCAddress,
+                DefaultStatement             = this.DefaultStatement,
+                HMRCPaymentOffice            = this.HMRCPaymentOffice
             };
         }
 
