@@ -41,7 +41,7 @@ namespace GDPR.DomainServices.Projections
         /// <returns>Clone of this entity</returns>
         public override object Clone()
         {
-            // Reference is copied, but it is left out of the hash below.
+            // Reference is copied, and it is part of the hash below.
             return new DeductionType( base.State )
             {
                 Reference       = this.Reference    ,
@@ -55,10 +55,10 @@ namespace GDPR.DomainServices.Projections
         /// <returns>HashCode</returns>
         public override int GetHashCode()
         {
-            // Only Description is hashed, so two types that differ only by Reference give the same
-            // value and a change of reference alone is not detected.
+            // Both Reference and Description are hashed, so a change to either is detected.
             int hash = 37;
 
+            Entity.Hash( ref hash, this.Reference       );
             Entity.Hash( ref hash, this.Description     );
 
             return hash;
