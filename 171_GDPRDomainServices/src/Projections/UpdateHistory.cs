@@ -23,7 +23,8 @@ namespace GDPR.DomainServices.Projections
         {
             return new UpdateHistory(State)
             {
-                ProcessDate = ProcessDate
+                ProcessDate = ProcessDate,
+                Reference = Reference
             };
         }
 
