@@ -52,7 +52,7 @@ namespace AE.HillValley.ViewModels
 
         public override void Initialise(IView view)
         {
-            _localNavService = new SingleWindowNavigationService(View,
+            _localNavService = new SingleWindowNavigationService(view,
                 _viewProvider,
                 ViewModelLocator);
 

@@ -64,7 +64,7 @@ namespace DataServices.UI.ViewModels
         {
             // Replaces the injected navigation service so that step views are shown inside this
             // window, as ProcessStep requires.
-            _navService = new SingleWindowNavigationService(View, _viewProvider, _viewModelLocator, _viewLookupService);
+            _navService = new SingleWindowNavigationService(view, _viewProvider, _viewModelLocator, _viewLookupService);
 
             HaveSaved = false;
             base.Initialise(view);
