@@ -121,7 +121,7 @@ namespace ExportDocuments.AppServices.Service.ESS.Utilities
                             // Read the content.
                             var ei = Common.Services.Convert.FromJson<Common.Services.ErrorInfo>(reader.ReadToEnd());
 
-                            if (ei != null)
+                            if (ei != null && ei.diagnoses != null)
                             {
                                 // Each diagnosis becomes its own entry carrying the HTTP status,
                                 // with severity and codes kept in DebugInformation.
