@@ -52,6 +52,14 @@ namespace CommonServices.Tests
         }
 
         [TestMethod]
+        public void AJsonStreamReadsBackTheValueItWasMadeFrom()
+        {
+            var stream = new ServiceSettings { Environment = "DEV" }.ToJsonStream();
+
+            Assert.AreEqual("DEV", stream.FromJson<ServiceSettings>()?.Environment);
+        }
+
+        [TestMethod]
         public void DownloadingADriveFileFollowsTheDownloadAddressAndUnzipsTheFile()
         {
             var port = FreePort();
