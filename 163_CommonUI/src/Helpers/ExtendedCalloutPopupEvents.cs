@@ -41,7 +41,7 @@ namespace Common.UI.Helpers
             if (popup != null)
             {
                 // Hooking is deferred to Loaded and done once per load; Unloaded undoes it and
-                // needs Subscribe set again to rehook.
+                // listens for the next Loaded to hook again.
                 popup.Loaded -= popup_loaded;
                 Hook(popup);
             }
@@ -49,7 +49,13 @@ namespace Common.UI.Helpers
 
         private static void popup_Unloaded(object sender, RoutedEventArgs e)
         {
-            Unhook(sender as Popup);
+            var popup = sender as Popup;
+            Unhook(popup);
+            if (popup != null)
+            {
+                popup.Loaded -= popup_loaded;
+                popup.Loaded += popup_loaded;
+            }
         }
 
         private static void Unhook(Popup popup)
