@@ -57,6 +57,17 @@ namespace Common.UI.Workflow.WorkflowModel
 
         #region Overrides
 
+        protected override void ClearItems()
+        {
+            // Clear raises Reset without OldItems, so the tasks are unhooked here.
+            foreach (var task in this.Where(t => t != null))
+            {
+                task.PropertyChanged -= TaskOnPropertyChanged;
+            }
+
+            base.ClearItems();
+        }
+
         protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
         {
             switch (e.Action)
@@ -128,6 +139,12 @@ namespace Common.UI.Workflow.WorkflowModel
                 // position, so a task inserted at the front gets 1 and the ones after it move up.
                 task.Number = Count;
                 ReNumber();
+
+                // A task inserted before the end follows the one before it, and so does the next.
+                if (IndexOf(task) != Count - 1)
+                {
+                    ReEvaluateEnabled();
+                }
             }
         }
 
@@ -151,16 +168,12 @@ namespace Common.UI.Workflow.WorkflowModel
         /// </summary>
         private void ReEvaluateEnabled()
         {
-            // The first task's IsEnabled is left as it is; every later task follows IsDone of the
-            // one before.
+            // The first task is always enabled; every later task follows IsDone of the one before.
             if (EnforceRules)
             {
                 for (int i = 0; i < Count; i++)
                 {
-                    if (i > 0)
-                    {
-                        this[i].IsEnabled = this[i - 1].IsDone;
-                    }
+                    this[i].IsEnabled = i == 0 || this[i - 1].IsDone;
                 }
             }
         }
