@@ -100,7 +100,7 @@ namespace AE.HillValley.ViewModels
         /// <summary>
         /// While loading, the no-content message stays hidden even if AllItems is empty.
         /// </summary>
-        public virtual bool NoContentToShow => !DataLoader.IsLoading && !AllItems.Any();
+        public virtual bool NoContentToShow => (DataLoader == null || !DataLoader.IsLoading) && (AllItems == null || !AllItems.Any());
 
         public virtual string NoContentMessage { get; set; }
 

@@ -222,7 +222,7 @@ namespace AE.HillValley.ViewModels.OrganiseData
         /// <value>
         /// <c>true</c> if [no content to show]; otherwise, <c>false</c>.
         /// </value>
-        public override bool NoContentToShow => !FilteredItems.Any() && !DataLoader.IsLoading;
+        public override bool NoContentToShow => (FilteredItems == null || !FilteredItems.Any()) && !IsLoading;
 
         /// <summary>
         /// Gets the items for this step.
