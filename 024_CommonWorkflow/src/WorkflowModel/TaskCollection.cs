@@ -41,6 +41,16 @@ namespace Common.Workflow.WorkflowModel
             set { _enforceRules = value; }
         }
 
+        protected override void ClearItems()
+        {
+            // Clear raises Reset without OldItems, so the tasks are unhooked here.
+            foreach (var task in this.Where(t => t != null))
+            {
+                task.PropertyChanged -= TaskOnPropertyChanged;
+            }
+            base.ClearItems();
+        }
+
         /// <summary>
         /// Hooks added items and unhooks removed items before subscribers are notified.
         /// </summary>
@@ -98,6 +108,11 @@ namespace Common.Workflow.WorkflowModel
                 }
                 task.Number = Count;
                 ReNumber();
+                // A task inserted before the end follows the one before it, and so does the next.
+                if (IndexOf(task) != Count - 1)
+                {
+                    ReEvaluateEnabled();
+                }
             }
         }
 
@@ -120,12 +135,9 @@ namespace Common.Workflow.WorkflowModel
             {
                 for (int i = 0; i < Count; i++)
                 {
-                    if (i > 0)
-                    {
-                        // The first task keeps its current state. Each later task is enabled only
-                        // if its predecessor is done.
-                        this[i].IsEnabled = this[i - 1].IsDone;
-                    }
+                    // The first task is always enabled. Each later task is enabled only if its
+                    // predecessor is done.
+                    this[i].IsEnabled = i == 0 || this[i - 1].IsDone;
                 }
             }
         }
