@@ -248,7 +248,7 @@ namespace ExportDocuments.AppServices.LocalCacheStorage
                 var col = GetCollection(collection);
 #pragma warning disable IDE0200 // Remove unnecessary lambda expression
                 // Data is true only when exactly one document was deleted.
-                result.Data = col.DeleteMany(d => d == item) == 1;
+                result.Data = col.DeleteMany(d => d.ItemId == item.ItemId) == 1;
 #pragma warning restore IDE0200 // Remove unnecessary lambda expression
             }
             catch (Exception e)
