@@ -160,7 +160,10 @@ public class EmployeeUpdateRepository : IEmployeeUpdateRepository
 
         _context?.EmployeeUpdates?.Add(entity);
         _context?.SaveChanges();
-        _context.Entry(entity).State = EntityState.Detached;
+        foreach (var entry in _context.ChangeTracker.Entries().ToList())
+        {
+            entry.State = EntityState.Detached;
+        }
     }
 
     public async Task AddAsync(EmployeeUpdate entity)
@@ -183,7 +186,10 @@ public class EmployeeUpdateRepository : IEmployeeUpdateRepository
 
         _context?.EmployeeUpdates?.Add(entity);
         await _context?.SaveChangesAsync();
-        _context.Entry(entity).State = EntityState.Detached;
+        foreach (var entry in _context.ChangeTracker.Entries().ToList())
+        {
+            entry.State = EntityState.Detached;
+        }
     }
 
     public async Task AddAsync(IList<EmployeeUpdate> entities)
@@ -208,9 +214,9 @@ public class EmployeeUpdateRepository : IEmployeeUpdateRepository
 
         await _context?.SaveChangesAsync();
 
-        foreach (var entity in entities)
+        foreach (var entry in _context.ChangeTracker.Entries().ToList())
         {
-            _context.Entry(entity).State = EntityState.Detached;
+            entry.State = EntityState.Detached;
         }
     }
 
@@ -329,7 +335,10 @@ public class EmployeeUpdateRepository : IEmployeeUpdateRepository
         _context.EmployeeUpdates.Attach(entity);
         _context.EmployeeUpdates.Update(entity);
         int num = _context.SaveChanges();
-        _context.Entry(entity).State = EntityState.Detached;
+        foreach (var entry in _context.ChangeTracker.Entries().ToList())
+        {
+            entry.State = EntityState.Detached;
+        }
 
         // true means at least one row was written by the save, which can include related entities
         // as well as the update itself.
@@ -347,7 +356,10 @@ public class EmployeeUpdateRepository : IEmployeeUpdateRepository
         // entity.
         _context.EmployeeUpdates.Update(entity);
         int num = await _context.SaveChangesAsync();
-        _context.Entry(entity).State = EntityState.Detached;
+        foreach (var entry in _context.ChangeTracker.Entries().ToList())
+        {
+            entry.State = EntityState.Detached;
+        }
 
         return num;
     }
