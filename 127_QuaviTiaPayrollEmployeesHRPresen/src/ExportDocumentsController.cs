@@ -809,8 +809,11 @@ namespace QuaviTia.Payroll.Employees.HR.Presentation
                         _sessionSettings.CompanyId, _sessionSettings.CurrentUser?.Reference ?? 0, _sessionSettings.DatabasePath, true, PayrollSettings.FromFile().KeepExportedReports);
                     var uploadFileResponse = await unitOfWork.Mediator.Send(uploadFileRequest);
 
-                    result.Succeeded = uploadFileResponse.Succeeded;
-                    result.Messages = uploadFileResponse.Messages;
+                    if (uploadResponse.Succeeded)
+                    {
+                        result.Succeeded = uploadFileResponse.Succeeded;
+                        result.Messages = uploadFileResponse.Messages;
+                    }
                 }
                 catch (Exception ex)
                 {
