@@ -35,10 +35,9 @@ namespace QuaviTia.Payroll.UI.Employees.HR.Wrappers
             set => SetProperty(ref _hasGenericError, value);
         }
         /// <summary>
-        /// True when there are no errors or every error is a warning. ValidationResults must not be
-        /// null.
+        /// True when there are no errors, or no results, or every error is a warning.
         /// </summary>
-        public bool CanImport => ValidationResults.Errors.Count > 0 ? (ValidationResults.Errors.All(x => x.Severity == Severity.Warning)) : true;
+        public bool CanImport => (ValidationResults?.Errors?.Count ?? 0) > 0 ? (ValidationResults.Errors.All(x => x.Severity == Severity.Warning)) : true;
 
         public string GenericErrorMessage
         {
