@@ -2,9 +2,13 @@ using System;
 using System.IO;
 using System.Linq;
 using Microsoft.EntityFrameworkCore;
+using AutoMapper;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using QuaviTia.Payroll.Common;
+using QuaviTia.Payroll.Domain.Core.Model;
 using QuaviTia.Payroll.Persistence.Models;
+using QuaviTia.Payroll.Persistence.Profile;
+using QuaviTia.Payroll.Persistence.Repositories;
 
 namespace CompanyDatabase.Tests
 {
@@ -105,6 +109,49 @@ namespace CompanyDatabase.Tests
                 var smith = context.SgtblEmployeeDetails.Include(e => e.SgtblEmployeePersonal).Single(e => e.Reference == 1);
                 Assert.AreEqual("Smith", smith.SgtblEmployeePersonal.Surname);
                 Assert.AreEqual("Month", smith.ContractedHoursFrequency);
+            }
+        }
+
+        [TestMethod]
+        public void A_leaver_whose_uuid_is_stored_without_braces_is_found_by_its_id()
+        {
+            var id = Guid.NewGuid();
+            using (var context = OpenCompany())
+            {
+                context.Database.EnsureCreated();
+                context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
+                {
+                    Reference = 1,
+                    Uuid = id.ToString("D"),
+                    PaymentPeriod = "Monthly",
+                    Sensitivity = 0,
+                    SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = 1, Forename = "Ann", Surname = "Smith" }
+                });
+                context.SaveChanges();
+            }
+
+            using (var context = OpenCompany())
+            {
+                context.PayrollUser = new PayrollUser { AccessMonthly = true, SecurityClearance = 0 };
+                var mapper = new MapperConfiguration(cfg => cfg.AddProfile<LeaverProfile>()).CreateMapper();
+                Leaver leaver = new LeaverRepository(mapper, context).Get(id);
+                Assert.AreEqual("Smith", leaver?.Surname);
+            }
+        }
+
+        [TestMethod]
+        public void The_first_leaver_added_to_an_empty_company_gets_reference_1()
+        {
+            using (var context = OpenCompany())
+            {
+                context.Database.EnsureCreated();
+                var mapper = new MapperConfiguration(cfg => cfg.AddProfile<LeaverProfile>()).CreateMapper();
+                new LeaverRepository(mapper, context).Add(new Leaver { Id = Guid.NewGuid(), Forename = "Ann", Surname = "Smith" });
+            }
+
+            using (var context = OpenCompany())
+            {
+                Assert.AreEqual(1, context.SgtblEmployeeDetails.IgnoreQueryFilters().Single().Reference);
             }
         }
     }
