@@ -87,7 +87,7 @@ namespace QuaviTia.Payroll.UI.Common.Helpers
             {
                 try
                 {
-                    Process.Start(new ProcessStartInfo(uri.AbsoluteUri));
+                    Process.Start(new ProcessStartInfo(uri.AbsoluteUri) { UseShellExecute = true });
                 }
                 catch (Exception)
                 {
