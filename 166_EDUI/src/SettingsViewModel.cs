@@ -786,10 +786,8 @@ namespace ED.UI
                     if (company.Data.IsSetupForOnlineServices || company.Data.CakeSetupStatus == CakeSetupStatus.Complete)
                     {
                         var setting = this._appService.PayslipsServiceOperations.GetPayslipsSettings();
-                        if (setting.Success() && setting.Data != null)
+                        if (setting.Success() && setting.Data != null && setting.Data.ShowHolidays.HasValue)
                         {
-                            // ShowHolidays is nullable; .Value throws if the service returns
-                            // settings with it unset.
                             this.holidayStatus = setting.Data.ShowHolidays.Value ? HolidayStatus.Show : HolidayStatus.Hide;
                         }
                     }
