@@ -375,7 +375,7 @@ namespace ExportDocuments.AppServices
             {
                 PreviousId = string.Format("{0}{1}", p60Id.Remove(p60Id.Length - 4, 4), p60.YearEnd).ToLowerInvariant(),
                 Id = ToGuid($"{p60Id}{p60.YearStart}").ToString("D").ToLowerInvariant(),
-                EmploymentId = essEmployee.EmployeeUUIDForService,
+                EmploymentId = essEmployee?.EmployeeUUIDForService,
                 Adoption = DataConditioning.RoundDecimal(p60.SAPPaidTD),
                 Bereavement = DataConditioning.RoundDecimal(p60.SPBPPaidTD) ?? 0M,
                 Neonatal = DataConditioning.RoundDecimal(p60.SNCPPaidTD) ?? 0M,
