@@ -179,8 +179,18 @@ namespace ED.UI
             {
                 // Created once on first read; CanUpload decides whether the command is enabled.
                 if (_uploadCommand == null)
-                    _uploadCommand = new RelayCommand(async () 
-                                    => await Upload(), () => CanUpload());
+                    _uploadCommand = new RelayCommand(async () =>
+                                    {
+                                        try
+                                        {
+                                            await Upload();
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            this._dialogService.ShowMessage(this.View, new Druid.MVVM.WPF.Services.MessageArgs(Druid.MVVM.WPF.Services.MessageTypeEnum.Error, "Title",
+                                                ex.Message, System.Windows.MessageBoxButton.OK));
+                                        }
+                                    }, () => CanUpload());
 
                 return _uploadCommand;
             }
