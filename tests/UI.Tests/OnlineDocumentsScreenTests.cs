@@ -62,5 +62,31 @@ namespace UI.Tests
                 Assert.IsFalse(viewModel.IsValid);
             }
         }
+
+        [TestMethod]
+        public void AnAddressLeftInvalidBySetEmailIsStillFlaggedInvalid()
+        {
+            using (var company = new CompanyDatabase(context =>
+            {
+                context.SgtblCompanyDetails.Add(new SgtblCompanyDetails { Id = 1, Uuid = Guid.NewGuid().ToString("B"), ProcessDate = new DateTime(2024, 5, 31) });
+                context.SgtblAccessRights.Add(new SgtblAccessRights { UserReference = 1, AccessRightReference = (short)AccessRights.ManageNewEmployeeStartEventForms });
+                AddEmployee(context, 1, "Ann", "Quennell", "ann@example.com", true);
+                AddEmployee(context, 2, "Cat", "Jones", "cat at example.com", true);
+            }))
+            using (var api = company.Login())
+            {
+                // The screen listens on the default messenger, where the screens of earlier tests still listen.
+                Messenger.Reset();
+                var viewModel = new ManageEmployeesViewModel(null, api.Get<IExportDocumentsAppService>(), new CountingDialogService(), new Messenger());
+                viewModel.Initialise(null);
+                OnlineServices.WaitUntil(() => viewModel.AllItems != null);
+
+                // The set-email dialog fills only empty addresses, so Cat keeps her invalid one.
+                Messenger.Default.Send(new SetEmailMessage(SetEmailMessageEnum.SetEmail, "staff@example.com", false));
+
+                Assert.AreEqual("1|ann@example.com|; 2|cat at example.com|invalid", string.Join("; ", viewModel.AllItems.OrderBy(e => e.Reference)
+                    .Select(e => $"{e.Reference}|{e.EmailAddress}|{(e.HasInvalidEmailAddress ? "invalid" : "")}")));
+            }
+        }
     }
 }
