@@ -80,9 +80,9 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                 var hrUsersResult = await _orgClientApi.GetHRUsersAsync(businessId, accountId, request.AuthenticationToken);
 
                 var users = hrUsersResult.Data;
-                // With 0 or 1 users, deletion is refused so at least one HR user remains. A null
-                // list skips this check.
-                if(users != null && users.Count < 2)
+                // With 0 or 1 users, or a request listing every user when none is the owner,
+                // deletion is refused so at least one HR user remains. A null list skips this check.
+                if(users != null && (users.Count < 2 || users.All(u => !u.Id.Equals(ownerUserId) && request.UserIds.Contains(u.Id))))
                 {
                     return new DeleteHRUsersResponse
                     {
@@ -97,8 +97,7 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                 var deletedUsers = new System.Collections.Generic.List<string>();
                 var failedUsers = new System.Collections.Generic.List<string>();
 
-                // The two-user check runs once, before the loop. Deleting every id in one request
-                // can still leave no users, for example two users with neither being the owner.
+                // The two-user check runs once, before the loop.
                 foreach (var userId in request.UserIds)
                 {
                     // Ids are matched against the list fetched before the loop, so an id repeated
