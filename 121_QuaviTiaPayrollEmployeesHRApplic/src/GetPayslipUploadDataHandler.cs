@@ -176,9 +176,9 @@ namespace QuaviTia.Payroll.Employees.HR.Application
 	
 
         /// <summary>
-        /// When the summary says the employee is paid by net, this changes the caller's list:
-        /// salary rows (PaymentRef -2) are removed from it for good, and "Cost of Net Payments" is
-        /// renamed "Gross Pay" on the shared row objects.
+        /// When the summary says the employee is paid by net, salary rows (PaymentRef -2) are
+        /// left out of a local copy, so the caller's list keeps them, and "Cost of Net Payments"
+        /// is renamed "Gross Pay" on the shared row objects.
         /// </summary>
         private static IEnumerable<Payment> MapPayments(List<PayslipsFullDetails> p, bool? bPayByNet = null)
         {
@@ -186,10 +186,9 @@ namespace QuaviTia.Payroll.Employees.HR.Application
             {
                 if (bPayByNet.HasValue && bPayByNet.Value)
                 {
-                    // Removing rows here also removes them from the list that MapDeductions,
-                    // MapAttachments and MapLoans read later, because the same list is passed to
-                    // all of them.
-                    p.RemoveAll(x => x.PaymentRef.GetValueOrDefault() == SalaryPaymentRef);
+                    // The rows are dropped from a local copy, so the list that MapDeductions,
+                    // MapAttachments and MapLoans read later keeps them.
+                    p = p.Where(x => x.PaymentRef.GetValueOrDefault() != SalaryPaymentRef).ToList();
                     p.ForEach(x =>
                     {
                         if (x.PaymentDescription == "Cost of Net Payments")
