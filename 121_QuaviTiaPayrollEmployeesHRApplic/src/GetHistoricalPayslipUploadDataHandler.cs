@@ -59,7 +59,9 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                 if (request.EmployeeReferences?.Any() == true)
                 {
                     tempResult = (await _payslipsRepository.GetByEmployeeReferencesByDatesAsync(request.EmployeeReferences, request.FromDate, request.ToDate)).ToList();
-                    pensionsResult = (await _pensionDataRepository.GetByEmployeeReferencesByDatesAsync(request.EmployeeReferences, request.FromDate, request.ToDate)).ToList();
+                    // Pension rows are loaded from the start of the tax year so the year-to-date
+                    // APC sums in Map include periods before the requested start date.
+                    pensionsResult = (await _pensionDataRepository.GetByEmployeeReferencesByDatesAsync(request.EmployeeReferences, DateHelper.GetStartOfTaxYear(request.FromDate), request.ToDate)).ToList();
 
                     response.Payslips = tempResult
                         .GroupBy(v => v.PayslipUUID, (uuid, projection) => new { proj = projection.ToList() })
