@@ -64,9 +64,8 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Repositories
 
         private void PrepareTableData(int endOfTaxYear)
         {
-            // The flag belongs to this repository instance, so preparation runs at most once per
-            // instance even if a later call passes a different endOfTaxYear. A failed preparation
-            // leaves the flag false, so the next call tries again.
+            // GetOnlineP60s clears the flag first, so preparation runs on every call. A failed
+            // preparation leaves the flag false.
             if (this._isPrepared) return;
             IResult p60Data = this._reportService.PrepareP60Data(endOfTaxYear);
             if (p60Data.Succeeded)
@@ -94,6 +93,9 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Repositories
                     // Marks the requested employees for this user before the year's data is
                     // prepared.
                     await this._employeeReportSelectionRepository.SelectEmployeesInDatabaseForUser(userId, employeeReferences);
+                    // Preparation runs on every call, since the selection and endOfTaxYear may
+                    // differ from an earlier call.
+                    this._isPrepared = false;
                     this.PrepareTableData(endOfTaxYear);
                     IQueryable<Payroll.SgtblP60data> queryable = Queryable.AsQueryable<Payroll.SgtblP60data>(Queryable.Where<Payroll.SgtblP60data>((IQueryable<Payroll.SgtblP60data>)this.Include, (Expression<Func<Payroll.SgtblP60data, bool>>)(dbTable => employeeReferences.Contains<int>(dbTable.Reference))));
                     // Keeps one payslip row per employee reference, whichever comes first in its
