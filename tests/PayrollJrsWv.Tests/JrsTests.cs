@@ -123,5 +123,29 @@ namespace PayrollJrsWv.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// An open claim saved with its employer NI before the employment allowance is read back
+        /// from the claim store with that figure.
+        /// </summary>
+        [TestMethod]
+        public void AnOpenClaimIsReadBackWithItsEmployersNIPriorToTheEmploymentAllowance()
+        {
+            using (var company = new CompanyDatabase())
+            using (var store = new StoredClaimProvider(Path.Combine(company.DataFolder, "JRS")))
+            {
+                store.UpsertClaim(new StoredClaim
+                {
+                    JrsPhase = JrsPhasesEnum.NinthExtension,
+                    DateFrom = new DateTime(2021, 6, 1),
+                    DateTo = new DateTime(2021, 6, 30),
+                    OpenClaim = true,
+                    EmployersNI = 40.5,
+                    EmployersNIPriorEA = 50.5
+                });
+
+                Assert.AreEqual(50.5, store.GetCurrentClaim().Data.EmployersNIPriorEA);
+            }
+        }
     }
 }
