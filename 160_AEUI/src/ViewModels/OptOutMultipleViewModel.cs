@@ -371,8 +371,8 @@ namespace AE.UI.ViewModels
         /// </summary>
         protected override void OnSave()
         {
-            // Cancel is disabled from the start of a save; it is enabled again only when the save
-            // fails or when the result message closes the view.
+            // Cancel is disabled from the start of a save; it is enabled again when validation or
+            // the save fails, or when the result message closes the view.
             IsCancellable = false;
 
             if(Validate())
@@ -380,6 +380,10 @@ namespace AE.UI.ViewModels
                 _backgroundWorker.DoWork += StartSave;
                 _backgroundWorker.RunWorkerCompleted += FinishSave;
                 StartBackgroundWorker(null);
+            }
+            else
+            {
+                IsCancellable = true;
             }
         }
 
