@@ -244,6 +244,10 @@ namespace AE.UI.ViewModels
                     IsBusy = false;
                 }
             }
+            else
+            {
+                IsCancellable = true;
+            }
         }
 
         private void Load()
