@@ -171,9 +171,9 @@ namespace GARRADEX.UI.ViewModels
         {
             _backgroundWorker.DoWork -= BackgroundWorkerOnDoWork;
             _backgroundWorker.RunWorkerCompleted -= BackgroundWorkerOnRunWorkerCompleted;
-            // Result is always set by the DoWork handler; if Save throws, Result cannot be read
-            // and this cast does not run.
-            SaveDoneAction((bool)runWorkerCompletedEventArgs.Result);
+            // Result is always set by the DoWork handler; if Save throws, Result is not read and
+            // the save is reported as failed.
+            SaveDoneAction(runWorkerCompletedEventArgs.Error == null && (bool)runWorkerCompletedEventArgs.Result);
         }
 
         private void BackgroundWorkerOnDoWork(object sender, DoWorkEventArgs doWorkEventArgs)
