@@ -1,0 +1,55 @@
+using System;
+using ExportDocuments.DomainServices.Mappings;
+using ExportDocuments.DomainServices.Projections;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using SDK.DomainServices;
+
+namespace ExportDocuments.Tests
+{
+    /// <summary>
+    /// The export documents projections: copies keep every value, and the company's email is
+    /// written back to its contact details.
+    /// </summary>
+    [TestClass]
+    public class ProjectionTests
+    {
+        [TestMethod]
+        public void A_cloned_P60_keeps_the_certificate_values()
+        {
+            var p60 = new P60Data(null)
+            {
+                Initials = "A", P45Tax = 1, P45Gross = 2, SMPPaidTD = 3, SAPPaidTD = 4, SPPPaidTD = 5, ShPPPaidTD = 6, WorksNumber = "W1"
+            };
+
+            var copy = (P60Data)p60.Clone();
+
+            Assert.AreEqual("A", copy.Initials);
+            Assert.AreEqual(1, copy.P45Tax);
+            Assert.AreEqual(2, copy.P45Gross);
+            Assert.AreEqual(3, copy.SMPPaidTD);
+            Assert.AreEqual(4, copy.SAPPaidTD);
+            Assert.AreEqual(5, copy.SPPPaidTD);
+            Assert.AreEqual(6, copy.ShPPPaidTD);
+            Assert.AreEqual("W1", copy.WorksNumber);
+        }
+
+        [TestMethod]
+        public void Cloned_employees_keep_the_work_start_date()
+        {
+            var start = new DateTime(2020, 4, 6);
+
+            Assert.AreEqual(start, ((EssEmployee)new EssEmployee(null) { WorkStartDate = start }.Clone()).WorkStartDate);
+            Assert.AreEqual(start, ((EmployeePayByNet)new EmployeePayByNet(null) { WorkStartDate = start }.Clone()).WorkStartDate);
+        }
+
+        [TestMethod]
+        public void The_company_email_is_written_back()
+        {
+            var entity = new CompanyEntity();
+
+            new CompanyMapping().FromProjection(new Company(null) { Email = "payroll@example.com" }, ref entity);
+
+            Assert.AreEqual("payroll@example.com", entity.ContactDetails.Email);
+        }
+    }
+}
