@@ -366,7 +366,14 @@ namespace QuaviTia.Payroll.UI.AbsenceNotifications.ViewModels
                     this.CreateQueryableAbsenceCollection();
                 });
             }
-            catch { }
+            catch
+            {
+                await this.SafeInvokeAsync(() =>
+                {
+                    this.Absences = new ObservableCollection<AbsenceWrapper>();
+                    this.CreateQueryableAbsenceCollection();
+                });
+            }
             finally
             {
                 // Runs even when the load throws, so the empty-state binding is refreshed in every
@@ -660,6 +667,9 @@ namespace QuaviTia.Payroll.UI.AbsenceNotifications.ViewModels
                             });
                         }
                     });
+                }
+                catch (Exception)
+                {
                 }
                 finally
                 {
