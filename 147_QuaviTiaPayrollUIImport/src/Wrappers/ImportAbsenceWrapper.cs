@@ -29,9 +29,9 @@ namespace QuaviTia.Payroll.UI.Import.Wrappers
                 var val = t.GetValue(absence, null);
                 t.SetValue(this, val, null);
             }
-            // A generic error is one with no property name; a null ValidationResults or Errors
-            // gives false.
-            HasGenericError = ValidationResults?.Errors?.FirstOrDefault(e => e.PropertyName == null) != null;
+            // A generic error is one held under "Payroll Employee", the name the absence checks
+            // give an error not tied to one field; a null ValidationResults or Errors gives false.
+            HasGenericError = ValidationResults?.Errors?.FirstOrDefault(e => e.PropertyName == "Payroll Employee") != null;
         }
 
         public bool HasGenericError
@@ -56,7 +56,7 @@ namespace QuaviTia.Payroll.UI.Import.Wrappers
         {
             get
             {
-                return HasGenericError ? ValidationResults.Errors.FirstOrDefault(e => e.PropertyName == null)?.ErrorMessage : string.Empty;
+                return HasGenericError ? ValidationResults.Errors.FirstOrDefault(e => e.PropertyName == "Payroll Employee")?.ErrorMessage : string.Empty;
             }
         }
 
