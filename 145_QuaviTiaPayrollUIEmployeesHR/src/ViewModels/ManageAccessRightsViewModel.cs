@@ -543,9 +543,9 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
 						var result4 = await Api.GetController<IExportDocumentsController>().CreateHRUsersAsync(toAdd.Select(hru => hru.ToDTO()).ToList(), UIParameters.AuthenticationToken);
 						if (!result4.Succeeded)
 						{
-							// On failure, Data is joined as text lines into the message. It is
-							// assumed to hold the entries that could not be added.
-							var noMessageStr = string.Join("\r\n", result4.Data.Select(e => e));
+							// On failure, Data, when there is one, is joined as text lines into the
+							// message. It is assumed to hold the entries that could not be added.
+							var noMessageStr = result4.Data != null ? string.Join("\r\n", result4.Data.Select(e => e)) : string.Empty;
 							var title = ResourceHelper.GetString("UnexpectedErrorCaption");
 							var mainText = string.Format(ResourceHelper.GetString("HR.ManageUsers.CantAdd"), noMessageStr);
 							var coreText = string.Empty;
@@ -565,8 +565,8 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
 
 						if (!result5.Succeeded)
 						{
-							// A failed delete with no Data shows nothing and still counts as
-							// successful, so the view returns to settings.
+							// A failed delete with no Data shows nothing, but still counts as a
+							// failure, so the view stays and reloads.
 							if (result5.Data != null && result5.Data.Any())
 							{
 								var noMessageStr = string.Join("\r\n", result5.Data.Select(e => e));
@@ -576,6 +576,8 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
 								_notificationDialog.ShowNotificationDialog(title, mainText, coreText);
 								isSuccessful = false; // do not go to settings... model dialog will disappear behind the current window
 							}
+
+							isSuccessful = false;
 						}
 					}
 				}
