@@ -602,8 +602,9 @@ namespace ExportDocuments.AppServices
             {
                 if (bPayByNet != null && bPayByNet == true)
                 {
-                    // Clean p payload for Pay By Net 
-                    p.RemoveAll(x => x.PaymentRef == -2);
+                    // Clean p payload for Pay By Net, in a local copy, so the list that
+                    // MapDeductions, MapAttachments and MapLoans read keeps the salary rows
+                    p = p.Where(x => x.PaymentRef != -2).ToList();
                     p.ForEach(x =>
                     {
                         if (x.PaymentDescription == "Cost of Net Payments")
