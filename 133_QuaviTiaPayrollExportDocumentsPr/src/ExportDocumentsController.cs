@@ -792,7 +792,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Presentation
 				// The current user's reference is cast to int for the request. This needs a
 				// current user in the session, otherwise the property access throws before the try
 				// block.
-				var getUploadDataRequest = new GetP60UploadDataRequest(employeeReferences, endOfTaxYear, publishWhen, _sessionSettings.CompanyId, (int)_sessionSettings.CurrentUser.Reference, authenticationToken, publishDate);
+				var getUploadDataRequest = new GetP60UploadDataRequest(employeeReferences, endOfTaxYear, publishWhen, _sessionSettings.CompanyId, (int)(_sessionSettings.CurrentUser?.Reference ?? 0), authenticationToken, publishDate);
 				IResult<OnlineP60s> result = null;
 				try
 				{
