@@ -353,9 +353,9 @@ namespace ExportDocuments.AppServices
                         // which supplies the Uuid and employment address.
                         currentPayslip = lastPayslips.FirstOrDefault(p => p.Reference == p60.TypedUID.Reference);
                         payByNet = employeePayByNet.FirstOrDefault(p => p.TypedUID.Reference == p60.TypedUID.Reference);
-                        // If no pay-by-net row exists for this reference, payByNet is null and
-                        // this lambda throws on the first EssEmployee tested.
-                        essEmployee = essEmployees.FirstOrDefault(x => x.TypedUID.Reference == payByNet.TypedUID.Reference);
+                        // The employee is matched by the P60 reference, whether or not a
+                        // pay-by-net row exists for it.
+                        essEmployee = essEmployees.FirstOrDefault(x => x.TypedUID.Reference == p60.TypedUID.Reference);
                     }
 
                     if (p60 != null && currentPayslip != null)
@@ -375,7 +375,7 @@ namespace ExportDocuments.AppServices
             {
                 PreviousId = string.Format("{0}{1}", p60Id.Remove(p60Id.Length - 4, 4), p60.YearEnd).ToLowerInvariant(),
                 Id = ToGuid($"{p60Id}{p60.YearStart}").ToString("D").ToLowerInvariant(),
-                EmploymentId = essEmployee.EmployeeUUIDForService,
+                EmploymentId = essEmployee?.EmployeeUUIDForService,
                 Adoption = DataConditioning.RoundDecimal(p60.SAPPaidTD),
                 Bereavement = DataConditioning.RoundDecimal(p60.SPBPPaidTD) ?? 0M,
                 Neonatal = DataConditioning.RoundDecimal(p60.SNCPPaidTD) ?? 0M,
@@ -482,8 +482,8 @@ namespace ExportDocuments.AppServices
         {
             if (allemployees == null) return null;
             // A null list gives a null Id. If no employee has this reference, FirstOrDefault
-            // returns null and the member access throws.
-            return allemployees.FirstOrDefault(x => reference == x.TypedUID.Reference).EmployeeUUIDForService;
+            // returns null and the Id is null.
+            return allemployees.FirstOrDefault(x => reference == x.TypedUID.Reference)?.EmployeeUUIDForService;
         }
 
         public static HistoricalPayslipsEmployeeDTO Map(HistoricalEmployee value, DateTime? processDate)
@@ -602,8 +602,9 @@ namespace ExportDocuments.AppServices
             {
                 if (bPayByNet != null && bPayByNet == true)
                 {
-                    // Clean p payload for Pay By Net 
-                    p.RemoveAll(x => x.PaymentRef == -2);
+                    // Clean p payload for Pay By Net, in a local copy, so the list that
+                    // MapDeductions, MapAttachments and MapLoans read keeps the salary rows
+                    p = p.Where(x => x.PaymentRef != -2).ToList();
                     p.ForEach(x =>
                     {
                         if (x.PaymentDescription == "Cost of Net Payments")
