@@ -341,17 +341,19 @@ namespace GDPR.AppServices
                 // The loop runs until the list is empty, so both tasks of a started check are
                 // cancelled together.
                 lock (_dataCheckTasks)
-                do
                 {
-                    var editTask = _dataCheckTasks.Select(e => e).FirstOrDefault();
-                    if (editTask != null)
+                    do
                     {
-                        response.Data.State = DataCheckTaskState.Cancelled;
-                        editTask.CancellationToken.Cancel();
-                        _dataCheckTasks.Remove(editTask);
-                    }
+                        var editTask = _dataCheckTasks.Select(e => e).FirstOrDefault();
+                        if (editTask != null)
+                        {
+                            response.Data.State = DataCheckTaskState.Cancelled;
+                            editTask.CancellationToken.Cancel();
+                            _dataCheckTasks.Remove(editTask);
+                        }
                     
-                } while (_dataCheckTasks.Any());
+                    } while (_dataCheckTasks.Any());
+                }
             }
             return response;
         }
@@ -369,27 +371,29 @@ namespace GDPR.AppServices
             IResult<List<DataCheckResponseDTO>> response = new Result<List<DataCheckResponseDTO>>();
             response.Data = new List<DataCheckResponseDTO>();
             lock (_dataCheckTasks)
-            do
             {
-                var searchTask = _dataCheckTasks.Select(e => e).FirstOrDefault();
-                if (searchTask != null)
+                do
                 {
-                    if (searchTask.State == DataCheckTaskState.Running)
-                        searchTask.CancellationToken.Cancel();
+                    var searchTask = _dataCheckTasks.Select(e => e).FirstOrDefault();
+                    if (searchTask != null)
+                    {
+                        if (searchTask.State == DataCheckTaskState.Running)
+                            searchTask.CancellationToken.Cancel();
 
-                    _dataCheckTasks.Remove(searchTask);
-                }
-                // In a do-while, continue jumps to the while test, so the loop still ends once the
-                // list is empty.
-                if (searchTask == null || searchTask.Response == null)
-                    continue;
-                response.Data.AddRange(searchTask.Response.Data);
-                foreach (var item in searchTask.Response.Validation)
-                {
-                    response.Validation.Add(item);
-                }
+                        _dataCheckTasks.Remove(searchTask);
+                    }
+                    // In a do-while, continue jumps to the while test, so the loop still ends once
+                    // the list is empty.
+                    if (searchTask == null || searchTask.Response == null)
+                        continue;
+                    response.Data.AddRange(searchTask.Response.Data);
+                    foreach (var item in searchTask.Response.Validation)
+                    {
+                        response.Validation.Add(item);
+                    }
                 
-            } while (_dataCheckTasks.Any());
+                } while (_dataCheckTasks.Any());
+            }
 
             return response;
         }

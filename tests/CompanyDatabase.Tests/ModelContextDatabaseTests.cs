@@ -113,7 +113,7 @@ namespace CompanyDatabase.Tests
         }
 
         [TestMethod]
-        public void A_leaver_whose_uuid_is_stored_without_braces_is_found_by_its_id()
+        public void ALeaverWhoseUuidIsStoredWithoutBracesIsFoundByItsId()
         {
             var id = Guid.NewGuid();
             using (var context = OpenCompany())
@@ -140,7 +140,7 @@ namespace CompanyDatabase.Tests
         }
 
         [TestMethod]
-        public void The_first_leaver_added_to_an_empty_company_gets_reference_1()
+        public void TheFirstLeaverAddedToAnEmptyCompanyGetsReference1()
         {
             using (var context = OpenCompany())
             {

@@ -14,7 +14,7 @@ namespace ExportDocuments.Tests
     public class ProjectionTests
     {
         [TestMethod]
-        public void A_cloned_P60_keeps_the_certificate_values()
+        public void AClonedP60KeepsTheCertificateValues()
         {
             var p60 = new P60Data(null)
             {
@@ -34,7 +34,7 @@ namespace ExportDocuments.Tests
         }
 
         [TestMethod]
-        public void Cloned_employees_keep_the_work_start_date()
+        public void ClonedEmployeesKeepTheWorkStartDate()
         {
             var start = new DateTime(2020, 4, 6);
 
@@ -43,7 +43,7 @@ namespace ExportDocuments.Tests
         }
 
         [TestMethod]
-        public void The_company_email_is_written_back()
+        public void TheCompanyEmailIsWrittenBack()
         {
             var entity = new CompanyEntity();
 

@@ -130,12 +130,7 @@ public class EmployeeUpdateRepository : IEmployeeUpdateRepository
 
         // Every tracked entry, child records included, is detached after the save, so the context
         // holds no references once the call returns.
-        foreach (var entry in _context.ChangeTracker.Entries().ToList())
-        {
-            // Detaching lets the same Id be attached again by a later call on this context without
-            // a tracking conflict.
-            entry.State = EntityState.Detached;
-        }
+        DetachAll();
     }
 
     public void Add(EmployeeUpdate entity)
@@ -160,10 +155,7 @@ public class EmployeeUpdateRepository : IEmployeeUpdateRepository
 
         _context?.EmployeeUpdates?.Add(entity);
         _context?.SaveChanges();
-        foreach (var entry in _context.ChangeTracker.Entries().ToList())
-        {
-            entry.State = EntityState.Detached;
-        }
+        DetachAll();
     }
 
     public async Task AddAsync(EmployeeUpdate entity)
@@ -186,10 +178,7 @@ public class EmployeeUpdateRepository : IEmployeeUpdateRepository
 
         _context?.EmployeeUpdates?.Add(entity);
         await _context?.SaveChangesAsync();
-        foreach (var entry in _context.ChangeTracker.Entries().ToList())
-        {
-            entry.State = EntityState.Detached;
-        }
+        DetachAll();
     }
 
     public async Task AddAsync(IList<EmployeeUpdate> entities)
@@ -214,10 +203,7 @@ public class EmployeeUpdateRepository : IEmployeeUpdateRepository
 
         await _context?.SaveChangesAsync();
 
-        foreach (var entry in _context.ChangeTracker.Entries().ToList())
-        {
-            entry.State = EntityState.Detached;
-        }
+        DetachAll();
     }
 
     public void Remove(EmployeeUpdate entity)
@@ -335,10 +321,7 @@ public class EmployeeUpdateRepository : IEmployeeUpdateRepository
         _context.EmployeeUpdates.Attach(entity);
         _context.EmployeeUpdates.Update(entity);
         int num = _context.SaveChanges();
-        foreach (var entry in _context.ChangeTracker.Entries().ToList())
-        {
-            entry.State = EntityState.Detached;
-        }
+        DetachAll();
 
         // true means at least one row was written by the save, which can include related entities
         // as well as the update itself.
@@ -356,10 +339,7 @@ public class EmployeeUpdateRepository : IEmployeeUpdateRepository
         // entity.
         _context.EmployeeUpdates.Update(entity);
         int num = await _context.SaveChangesAsync();
-        foreach (var entry in _context.ChangeTracker.Entries().ToList())
-        {
-            entry.State = EntityState.Detached;
-        }
+        DetachAll();
 
         return num;
     }
@@ -376,6 +356,18 @@ public class EmployeeUpdateRepository : IEmployeeUpdateRepository
     }
 
     #region Private Methods
+    /// <summary>
+    /// Detaching lets the same Id be attached again by a later call on this context without a
+    /// tracking conflict.
+    /// </summary>
+    private void DetachAll()
+    {
+        foreach (var entry in _context.ChangeTracker.Entries().ToList())
+        {
+            entry.State = EntityState.Detached;
+        }
+    }
+
     /// <summary>
     /// A record passes unless it is a Starter whose StarterId is Guid.Empty; every other update
     /// type always passes.
