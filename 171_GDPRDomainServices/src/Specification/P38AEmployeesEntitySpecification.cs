@@ -17,8 +17,9 @@ namespace GDPR.DomainServices.Specification
         /// <returns>P38AEmployeesEntitySpecification.</returns>
         public P38AEmployeesEntitySpecification MultiFieldSearch(string searchTerm)
         {
-            // Four OR branches are added here; OrFullName is not among them, so a "forename
-            // surname" term is matched against each single field as one whole string.
+            // Five OR branches are added here; OrFullName is among them, so a "forename
+            // surname" term is also matched against the combined name.
+            OrFullName(searchTerm);
             OrForename(searchTerm);
             OrSurname(searchTerm);
             OrNINumber(searchTerm);
