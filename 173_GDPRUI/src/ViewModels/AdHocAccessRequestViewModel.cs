@@ -359,7 +359,7 @@ namespace GDPR.UI.ViewModels
 
         /// <summary>
         /// A new loader is built on every access, so each print runs with fresh state.
-        /// IsGeneratingReport is only reset on the completed path.
+        /// IsGeneratingReport is reset whenever the loader finishes, whatever its outcome.
         /// </summary>
         private AsyncProcessorBase ReportDataLoader
         {
@@ -396,6 +396,10 @@ namespace GDPR.UI.ViewModels
                         IsGeneratingReport = false;
                         _reportingService.ReportingOperations.PreviewReport(AdHocRequestReportStrategy.REPORT_NAME, DateTime.Today, window, "");
                     }
+                    else
+                    {
+                        IsGeneratingReport = false;
+                    }
                 });
             }
         }
@@ -419,7 +423,7 @@ namespace GDPR.UI.ViewModels
             if (result == true)
             {
                 // The file is written as UTF-8 and overwrites any file already there. Values are
-                // wrapped in quotes but embedded quotes are written unchanged.
+                // wrapped in quotes, and embedded quotes in the search term and value are doubled.
                 using (StreamWriter file = new StreamWriter(dialog.FileName, false, Encoding.UTF8))
                 {
                     file.WriteLine(string.Join(",", "Search Item", "Area", "Field", "Value"));
@@ -437,7 +441,7 @@ namespace GDPR.UI.ViewModels
                                 result2 = TruncateResult(items.Key[0], item);
                             }
 
-                            file.WriteLine($"\"{items.Key[0]}\",\"{item.Area}\",\"{item.Column}\",\"{result2}\"");
+                            file.WriteLine($"\"{items.Key[0].Replace("\"", "\"\"")}\",\"{item.Area}\",\"{item.Column}\",\"{result2.Replace("\"", "\"\"")}\"");
                         }
 
                     file.Close();
