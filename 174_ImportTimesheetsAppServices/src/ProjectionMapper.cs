@@ -235,9 +235,15 @@ namespace ImportTimesheets.AppServices
                 TimesheetRecordDto firstRecord = groupedTimesheet.First();
 
                 t.PayType = firstRecord.PayTypeName;
-                // A saved lookup for this employee and pay type takes priority; name similarity is
-                // used only when there is no lookup or its pay element is no longer selectable.
+                // A saved lookup for this employee and pay type takes priority, then the matching
+                // table's candidates; name similarity is used only when neither gives a selectable
+                // pay element.
                 t.SelectedPayElement = FindExistingMatch(employee.TypedUID.Reference, lookups, paymentTypes, t.PayTypeId);
+
+                if (t.SelectedPayElement == null)
+                {
+                    t.SelectedPayElement = FindOtherExistingMatch(payTypeMatching, paymentTypes, t.PayTypeId);
+                }
 
                 if (t.SelectedPayElement == null)
                 {
