@@ -57,8 +57,12 @@ namespace ImportTimesheets.UI.Commands
 
                 var api = serviceLauncher.LoadService<IApi>(clientLogin);
 
-                // When not connected, nothing is registered and the result is still
-                // CommandResult.True.
+                // When not connected, nothing is registered and an exception is thrown.
+                if (!api.Connected())
+                {
+                    throw new InvalidOperationException("Could not connect to the company data service.");
+                }
+
                 if (api.Connected())
                 {
                     // Registered so screens resolve this same connection.
