@@ -86,7 +86,7 @@ namespace ImportTimesheets.UI
                 //If the launcher arguments includes a Settings object in the
                 //first element of commandParameters then we need to take
                 //the Settings out of the array and save them in the service
-                if (launcherArguments.CommandParameters != null && launcherArguments.CommandParameters[0] is Dictionary<string, object>)
+                if (launcherArguments.CommandParameters != null && launcherArguments.CommandParameters.Length > 0 && launcherArguments.CommandParameters[0] is Dictionary<string, object>)
                 {
                     Dictionary<string, object> extraHosSettings = launcherArguments.CommandParameters[0] as Dictionary<string, object>;
 
