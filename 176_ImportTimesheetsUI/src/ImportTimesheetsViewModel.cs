@@ -644,7 +644,11 @@ public class ImportTimesheetsViewModel : GridViewModel<ImportTimesheetsCollectio
     protected void confirmGetTimesheets(bool bOk)
     {
         if (bOk)
+        {
+            LastDateFrom = DateFrom;
+            LastDateTo = DateTo;
             LoadData(true);
+        }
     }
     protected virtual void OnGetTimesheets()
     {
@@ -660,13 +664,11 @@ public class ImportTimesheetsViewModel : GridViewModel<ImportTimesheetsCollectio
         }
         else
         {
+            // The range is recorded only when the rows are actually reloaded.
+            LastDateFrom = DateFrom;
+            LastDateTo = DateTo;
             LoadData(true);
         }
-
-        // These are recorded straight away, even when the confirmation dialog is still open or is
-        // later declined.
-        LastDateFrom = DateFrom;
-        LastDateTo = DateTo;
     }
 
     private ICommand _CollapseCommand;
