@@ -101,8 +101,8 @@ namespace ImportTimesheets.UI
         }
 
         /// <summary>
-        /// Async void because it runs as a checklist action; exceptions are not caught here, only
-        /// the busy state is cleared in finally.
+        /// Async void because it runs as a checklist action; exceptions are caught and traced here,
+        /// and the busy state is cleared in finally.
         /// </summary>
         private async void RegisterCompanyAsync()
         {
@@ -139,6 +139,10 @@ namespace ImportTimesheets.UI
 
                     helper.ShowMessage(View, result);
                 }
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.TraceError(ex.ToString());
             }
             finally
             {
