@@ -101,8 +101,8 @@ namespace GARRADEX.DomainServices
         public bool IsFullTime => EmploymentType == GARRADEXEmploymentType.FullTime;
 
         /// <summary>
-        /// Object initialisers run in order. WTEHours is assigned while the clone's CompanyWTEHours
-        /// is still 0, so any non-zero value read here is stored as the clone's EmployeeWTEHours.
+        /// Object initialisers run in order. EmployeeWTEHours is copied as stored, so a clone that
+        /// falls back to the company value keeps that link.
         /// </summary>
         public override object Clone()
         {
@@ -113,7 +113,7 @@ namespace GARRADEX.DomainServices
                 CapacityCode = CapacityCode,
                 EmploymentType = EmploymentType,
                 ContractedHours = ContractedHours,
-                WTEHours = WTEHours,
+                EmployeeWTEHours = EmployeeWTEHours,
                 CompanyWTEHours = CompanyWTEHours,
                 HourlyRate = HourlyRate,
                 OfficerSalary = OfficerSalary,
