@@ -101,7 +101,7 @@ namespace GARRADEX.DomainServices
             var ordered = activeTiers.OrderBy(t => t.BandFrom);
             tier = ordered.FirstOrDefault(t => annualisedSalary >= t.BandFrom && annualisedSalary <= t.BandTo);
 
-            if (tier == null)
+            if (tier == null && ordered.Any())
             {
                 // catch employees who earn over the highest tier
                 if (annualisedSalary >= ordered.Last().BandFrom)
