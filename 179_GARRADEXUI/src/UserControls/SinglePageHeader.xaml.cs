@@ -217,11 +217,11 @@ namespace GARRADEX.UI.UserControls
         }
 
         /// <summary>
-        /// The registered name "ShowOptions" differs from the wrapper name OptionsVisiblity.
+        /// The registered name "OptionsVisiblity" matches the wrapper name OptionsVisiblity.
         /// Bindings resolve by the registered name, and this visibility applies to the whole
         /// options panel, so it hides both buttons.
         /// </summary>
-        public static readonly DependencyProperty ShowOptionsProperty = DependencyProperty.Register("ShowOptions",
+        public static readonly DependencyProperty ShowOptionsProperty = DependencyProperty.Register("OptionsVisiblity",
                                                                                                     typeof(Visibility),
                                                                                                     typeof(
                                                                                                      SinglePageHeader),
