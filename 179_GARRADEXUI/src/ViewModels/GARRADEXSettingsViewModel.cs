@@ -294,6 +294,8 @@ namespace GARRADEX.UI.ViewModels
             var pensionTierWrappers = CreatePensionTierWrappers(pensionTierDtos);
 
             SelectableTiers = new TieredObjectCollection(pensionTierWrappers);
+            if (SelectedGARRADEXEmployerType != null && SelectableTiers.Any())
+                UpdateEmployerContributionRate(SelectedGARRADEXEmployerType);
         }
         private IEnumerable<PensionTierWrapper> CreatePensionTierWrappers(IEnumerable<PensionTierDTO> pensionDtos)
         {
@@ -322,6 +324,8 @@ namespace GARRADEX.UI.ViewModels
                 updatedSettings.Legislation.DefaultWTEHours = WholeTimeEquivalent;
                 updatedSettings.Legislation.PayFactor = SelectedPayFactor;
                 updatedSettings.EmployerType = SelectedGARRADEXEmployerType.Value;
+                if (SelectedProvider != null)
+                    updatedSettings.PensionProvider = SelectedProvider.Value;
                 // On a failed validation, IsBusy is cleared and the screen stays open.
                 var result = _settings.UpdateSettings(CommandOperation.Execute, updatedSettings);
 
