@@ -811,7 +811,7 @@ namespace GARRADEX.UI.Wrappers
 
             RangeItem calculatedGARRADEXItem = null;
 
-            if (GARRADEXCalculatedTier > 0 && GARRADEXCalculatedTier != CurrentTier)
+            if (GARRADEXCalculatedTier > 0 && GARRADEXCalculatedTier != CurrentTier && garradex != null)
             {
                 calculatedGARRADEXItem = new RangeItem { Background = new SolidColorBrush(Colors.DodgerBlue) };
                 calculatedGARRADEXItem.From = garradex.BandFrom ?? 0;
@@ -827,7 +827,7 @@ namespace GARRADEX.UI.Wrappers
             // A payroll band equal to the GARRADEX band is not drawn twice. So the chart holds one to
             // three bands, sorted by From.
             if (PayrollCalculatedTier > 0 && PayrollCalculatedTier != CurrentTier &&
-                PayrollCalculatedTier != GARRADEXCalculatedTier)
+                PayrollCalculatedTier != GARRADEXCalculatedTier && payroll != null)
             {
                 calculatedPayrollItem = new RangeItem { Background = new SolidColorBrush(Colors.DarkOrange) };
                 calculatedPayrollItem.From = payroll.BandFrom ?? 0;
