@@ -650,15 +650,16 @@ namespace Payments.AppServices
                 {
                     foreach (var employee in employees)
                     {
+                        var entriesBefore = (result.Validation != null) ? result.Validation.Count() : 0;
                         Transaction.Command<IPayeeService>(operation, result.Validation, scope =>
                         {
                             CreateOrUpdatePayee(scope, employee);
                             scope.Completed();
                         });
-                        // The validation collection is shared across the loop. Once any entry
-                        // exists, a line naming the current employee is appended after it, which
-                        // ties the messages above it to that employee.
-                        if ((result.Validation != null) && result.Validation.Any())
+                        // The validation collection is shared across the loop. When this employee
+                        // added entries, a line naming the current employee is appended after them,
+                        // which ties those messages to that employee.
+                        if ((result.Validation != null) && (result.Validation.Count() > entriesBefore))
                         {
                             result.Validation.Add(new ValidationResultClientImpl
                             {
