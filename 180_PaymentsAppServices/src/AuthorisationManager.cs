@@ -60,6 +60,7 @@ namespace Payments.AppServices
             // the next call signs in again.
             if (string.IsNullOrEmpty(_accessToken) || (response != null && response.Status != CloudIdValidationStatus.Valid))
             {
+                _accessToken = null;
                 CloudIdService.ClearTokensThreadSafe(_config, UserId);
                 throw new AuthorisationException(AuthorisationException._DEFAULTMESSAGE);
             }
