@@ -43,8 +43,7 @@ namespace Payments.DomainServices
         }
 
         /// <summary>
-        /// Currency is not hashed, so two accounts differing only in currency get the same hash and
-        /// compare equal. AccountType is mixed in twice.
+        /// Every field that takes part in equality is mixed into the hash.
         /// </summary>
         public override int GetHashCode()
         {
@@ -56,7 +55,7 @@ namespace Payments.DomainServices
             Entity.Hash(ref hash, this.IBAN);
             Entity.Hash(ref hash, this.AccountType);
             Entity.Hash(ref hash, this.CountryCode);
-            Entity.Hash(ref hash, this.AccountType);
+            Entity.Hash(ref hash, this.Currency);
             Entity.Hash(ref hash, this.Status);
             Entity.Hash(ref hash, this.AccountPriority);
             Entity.Hash(ref hash, this.BankAccountType);
@@ -65,15 +64,25 @@ namespace Payments.DomainServices
         }
 
         /// <summary>
-        /// Equality compares hash codes only, so any IPayeeBankAccount with the same hash counts as
-        /// equal, including a different class or two accounts whose hashes collide.
+        /// Equality compares every field against another EmployeeBankAccount.
         /// </summary>
         public override bool Equals(object obj)
         {
             if (obj == null) return false;
-            var item = obj as IPayeeBankAccount;
+            var item = obj as EmployeeBankAccount;
             if (item == null) return false;
-            return item.GetHashCode() == this.GetHashCode();
+            return string.Equals(this.AccountName, item.AccountName)
+                && string.Equals(this.AccountNumber, item.AccountNumber)
+                && string.Equals(this.SortCode, item.SortCode)
+                && string.Equals(this.BIC, item.BIC)
+                && string.Equals(this.IBAN, item.IBAN)
+                && Equals(this.AccountType, item.AccountType)
+                && Equals(this.CountryCode, item.CountryCode)
+                && Equals(this.Currency, item.Currency)
+                && Equals(this.Status, item.Status)
+                && Equals(this.AccountPriority, item.AccountPriority)
+                && Equals(this.BankAccountType, item.BankAccountType)
+                && string.Equals(this.RollNumber, item.RollNumber);
         }
 
         /// <summary>
