@@ -70,7 +70,7 @@ namespace Payments.DomainServices
                         AccountName = domainEntity.AccountDetails1.AccountName,
                         AccountNumber = domainEntity.AccountDetails1.AccountNumber,
                         AccountPriority = BankAccountPriority.Secondary,
-                        SortCode = domainEntity.AccountDetails1.SortCode.Replace(" ", "").Length > 2 ? domainEntity.AccountDetails1.SortCode : "00-00-00",
+                        SortCode = domainEntity.AccountDetails1.SortCode?.Replace(" ", "").Length > 2 ? domainEntity.AccountDetails1.SortCode : "00-00-00",
                         AccountType = PaymentsAccountTypes.PersonalCheckingAccount,
                         Status = BankAccountStatus.NotValidated,
                         Currency = CurrencyCode.GBP,
