@@ -107,8 +107,7 @@ namespace Payments.DomainServices.Projections
 		}
 
 		/// <summary>
-		/// Currency is not hashed and AccountType is hashed twice, so two accounts differing only
-		/// in Currency hash the same.
+		/// Every account field, including Currency, contributes to the hash.
 		/// </summary>
 		public override int GetHashCode()
 		{
@@ -120,7 +119,7 @@ namespace Payments.DomainServices.Projections
 			Hash(ref hash, IBAN);
 			Hash(ref hash, AccountType);
 			Hash(ref hash, CountryCode);
-			Hash(ref hash, AccountType);
+			Hash(ref hash, Currency);
 			Hash(ref hash, Status);
 			Hash(ref hash, AccountPriority);
 			Hash(ref hash, RollNumber);
