@@ -210,6 +210,10 @@ namespace Payments.DomainServices.Projections
 			{
 				return true;
 			}
+			if (HasDifferences(City, other.City))
+			{
+				return true;
+			}
 
 			// A different number of accounts is always a significant change, before any fields are
 			// compared.
