@@ -22,6 +22,7 @@ namespace Payments.DomainServices.Projections
         public Payment(IState state, IParentIdentifier parent = null, string bankAccountId = "", int? reference = null) :
             this(state, new PaymentsTransactionIdentifier { UUID = Guid.NewGuid().ToString("N") }, parent, bankAccountId)
         {
+            BatchReferenceID = reference;
         }
 
         /// <summary>
