@@ -190,7 +190,7 @@ namespace PensionProviders.AppServices
 
             return new Result<PreviewResultDTO>
             {
-                Data = { Json = jsonStream }
+                Data = new PreviewResultDTO { Json = jsonStream }
             };
         }
 
