@@ -57,9 +57,9 @@ namespace PensionProviders.AppServices
                                                         {
                                                             // Matching is on payroll id, ignoring case. If no
                                                             // active employee has the pension's employee
-                                                            // reference, ep.Employee is null and this lookup
-                                                            // throws a NullReferenceException.
-                                                            foreach (var empPension in employeePensions.Where(ep => string.Compare(ep.Employee.PayrollId, membershipDto.PayrollId, true) == 0))
+                                                            // reference, ep.Employee is null and that
+                                                            // pension is skipped.
+                                                            foreach (var empPension in employeePensions.Where(ep => ep.Employee != null && string.Compare(ep.Employee.PayrollId, membershipDto.PayrollId, true) == 0))
                                                             {
                                                                 //only set if if null or less than AM achieved from incoming date
                                                                 if (company.Navigation.SchemesToUpload().FirstOrDefault(p => p.PensionReference == empPension.TypedUID.SchemeReference &&
