@@ -360,13 +360,16 @@ namespace PensionProviders.AppServices
                             {
                                 // An edit is matched to a stored summary on payroll id, pay period
                                 // start, event type and providers reference. An edit with no match
-                                // leaves existing null, and the next line then throws.
+                                // leaves existing null and is skipped.
                                 var existing = summaries.FirstOrDefault(e => e.PayrollId == summaryChange.PayrollId
                                     && e.PayPeriodStart == summaryChange.PayPeriodStart && e.EventType == summaryChange.EventType && e.ProvidersReference == summaryChange.ProvidersReference);
 
                                 // Only AdditionalData is patched from the edits; every other field
                                 // keeps its stored value.
-                                existing.AdditionalData = summaryChange.AdditionalData;
+                                if (existing != null)
+                                {
+                                    existing.AdditionalData = summaryChange.AdditionalData;
+                                }
                             }                           
                         }
                     }
