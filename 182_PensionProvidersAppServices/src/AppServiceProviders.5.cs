@@ -134,7 +134,9 @@ namespace PensionProviders.AppServices
             var successfulDownloads = false;
             // dto.Provider is overwritten for each provider, so the caller's dto ends up holding
             // the last provider's name.
-            foreach (var supportedProvider in supportedProviders)
+            var allEmployees = new List<PDXImportSummaryDTO>();
+            var allSchemes = new List<PDXSchemeDTO>();
+            foreach (var supportedProvider in supportedProviders ?? new ProviderInfo[0])
             {
                 // Each provider gets its own result collection, so one provider's failure does not
                 // mark the whole import as failed. The overall 1001 message is added only when no
@@ -145,18 +147,21 @@ namespace PensionProviders.AppServices
                 if (importedData != null)
                 {
                     var employees = GetEmployeesFromDownloadedData(importedData, dto.RequestType);
-                    result.Data.Employees = employees;
+                    allEmployees.AddRange(employees);
+                    result.Data.Employees = allEmployees;
                     var downloadedSchemes = GetPDXSchemesFromDownloadedData(importedData, supportedProvider.name);
                     // With no downloaded schemes, the empty list is assigned as is. Otherwise only
                     // schemes that are new or changed against the synced ones are kept.
                     if (downloadedSchemes.Count() > 0)
                     {
                         var changedSchemes = GetPDXSchemesChanged(downloadedSchemes, syncedSchemes, supportedProvider.name);
-                        result.Data.Schemes = changedSchemes;
+                        allSchemes.AddRange(changedSchemes);
+                        result.Data.Schemes = allSchemes;
                     }
                     else
                     {
-                        result.Data.Schemes = downloadedSchemes;
+                        allSchemes.AddRange(downloadedSchemes);
+                        result.Data.Schemes = allSchemes;
                     }
                 }
                 if (callResult.Success())
@@ -414,7 +419,7 @@ namespace PensionProviders.AppServices
                         { DriveFileName = data.DriveFileName, RealFileName = data.RealFilename };
 
                         downloadCommand.Execute();
-                        log = resultDrive.Validation;
+                        log.AddRange(resultDrive.Validation);
                         if (resultDrive.Success())
                         {
                             var importData = downloadCommand.GetDownloadedData<JsonImport>();
