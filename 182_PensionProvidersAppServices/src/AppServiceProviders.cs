@@ -789,11 +789,18 @@ namespace PensionProviders.AppServices
 
             using (PensionProvidersRepository persister = Persister(result.Validation))
             {
-                // The lookup key goes through the same rename table before querying, so a caller
+                // The lookup key goes back through the same rename table before querying, so a caller
                 // can pass either the original or the renamed key.
-                if (key != null && AdditionalDataConverter.LOG_KEYS_TO_RENAME.ContainsKey(key))
+                if (key != null && !AdditionalDataConverter.LOG_KEYS_TO_RENAME.ContainsKey(key))
                 {
-                    key = AdditionalDataConverter.LOG_KEYS_TO_RENAME[key];
+                    foreach (var rename in AdditionalDataConverter.LOG_KEYS_TO_RENAME)
+                    {
+                        if (rename.Value == key)
+                        {
+                            key = rename.Key;
+                            break;
+                        }
+                    }
                 }
 
                 foreach (var pair in persister.DataProxy.GetAdditionalData(provider, key))
