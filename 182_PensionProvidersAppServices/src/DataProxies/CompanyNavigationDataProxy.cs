@@ -26,10 +26,10 @@ namespace PensionProviders.AppServices.DataProxies
             // property access follows.
             var p11DUploadLimit =  Context.Company.Read<Company>().FirstOrDefault().CurrentProcessDate;
             // With no process date, DateTime.MinValue is used as the cutoff;
-            // MinValue.AddMonths(-3) would throw ArgumentOutOfRangeException.
+            // the three-month offset is applied only when a process date is set.
             var usefulEmployeeProcessDate = p11DUploadLimit.HasValue ? AEDateCalculator.GetStartOfTaxYear(p11DUploadLimit.Value) : DateTime.MinValue;
             var spec = new EmployeeSpecification()
-                        .WithActiveStatusOrLeftAfterDate(usefulEmployeeProcessDate.AddMonths(-3))
+                        .WithActiveStatusOrLeftAfterDate(p11DUploadLimit.HasValue ? usefulEmployeeProcessDate.AddMonths(-3) : DateTime.MinValue)
                         .ExcludeAnnuallyPaidEmployees();
 
             return Context.Employees.Find<Employee>(spec);
