@@ -140,7 +140,7 @@ namespace PensionProviders.AppServices
             get
             {
                 // Only a JObject counts, and any other stored type or a missing key yields null.
-                var additionalData = this["AdditionalData"] as JObject;
+                var additionalData = (ContainsKey("AdditionalData") ? this["AdditionalData"] : null) as JObject;
                 if (additionalData != null)
                     try
                     {
