@@ -198,7 +198,7 @@ namespace PensionProviders.AppServices.Persistence
         {
             // Rows are grouped by exact DateTimeApplied, so each group holds the rows applied
             // together at that instant.
-            return Repository.Read<EmployeeImportHistory>().GroupBy(a => a.DateTimeApplied);
+            return Repository.Read<EmployeeImportHistory>().GroupBy(a => a.DateTimeApplied).OrderByDescending(g => g.Key);
         }
 
         public ImportWatermark GetImportWatermark(string provider)
