@@ -138,9 +138,9 @@ namespace PensionProviders.AppServices.Persistence
                                 submission = repository.Read<ExportSubmission>().FirstOrDefault(s => s.Guid == previousEmp.ExportSubmissionId);
                             }
 
-                            // If no submission matches the id, submission is null and this call
-                            // throws.
-                            var response = submission.TypedInstance<ExportResponse>();
+                            // If no submission matches the id, submission is null and there is no
+                            // stored response.
+                            var response = submission != null ? submission.TypedInstance<ExportResponse>() : null;
                             ExportSummary summary = null;
                             if (response != null)
                             {
@@ -227,7 +227,7 @@ namespace PensionProviders.AppServices.Persistence
                 PayrollId = employee.PayrollId,
                 DateOfBirth = employee.DateOfBirth,
                 EventType = employee.EventType,
-                EnrolmentType = int.Parse(employee.EnrolmentType),
+                EnrolmentType = !string.IsNullOrEmpty(employee.EnrolmentType) ? int.Parse(employee.EnrolmentType) : -1,
                 PensionableEarnings = employee.PensionableEarnings,
                 EmployerContribution = employee.EmployerContribution,
                 MemberContribution = employee.MemberContribution,
