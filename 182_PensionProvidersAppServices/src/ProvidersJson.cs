@@ -201,9 +201,8 @@ namespace PensionProviders.AppServices
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            // Ignores the reader and returns the existing value cast to int. A null existing value
-            // throws.
-            return (int)existingValue;
+            // Reads the JSON string or number and converts it to int.
+            return Convert.ToInt32(reader.Value, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public override bool CanConvert(Type objectType)
@@ -221,7 +220,7 @@ namespace PensionProviders.AppServices
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            return (decimal)existingValue;
+            return Convert.ToDecimal(reader.Value, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public override bool CanConvert(Type objectType)
