@@ -61,7 +61,8 @@ namespace PensionProviders.AppServices
     /// </summary>
     public class RuntimeSettings
     {
-        static RuntimeSettings _instance;
+        static volatile RuntimeSettings _instance;
+        static readonly object _instanceLock = new object();
 
         /// <summary>
         /// The instance is built once per process, and later changes to the feature configuration
@@ -76,13 +77,15 @@ namespace PensionProviders.AppServices
                 {
                     settings = new Settings();
                 }
-                // The second null check is not backed by a lock, so concurrent first calls can
-                // each build an instance.
+                // The second null check is backed by a lock, so concurrent first calls build
+                // only one instance.
+                lock (_instanceLock)
+                {
                 if (_instance == null)
                 {
                     // Scope and Audience get fixed values here, and only the DEV branch replaces
                     // them with the configured ones.
-                    _instance = new RuntimeSettings() { ConfigTimeout = settings.ConfigTimeout, EnableProfiling = settings.EnableProfiling, Log = settings.Log, SaveJsonAsFile = settings.SaveJsonAsFile, NumberOfRetries = settings.NumberOfRetries, MaxWaitTime = settings.MaxWaitTime, Scope = "openid token access_token offline_access email", Audience = "pded/api" };
+                    var instance = new RuntimeSettings() { ConfigTimeout = settings.ConfigTimeout, EnableProfiling = settings.EnableProfiling, Log = settings.Log, SaveJsonAsFile = settings.SaveJsonAsFile, NumberOfRetries = settings.NumberOfRetries, MaxWaitTime = settings.MaxWaitTime, Scope = "openid token access_token offline_access email", Audience = "pded/api" };
                     // Upper casing makes the environment match case insensitive, and any unknown
                     // value falls to the production URLs. A null Environment in the configuration
                     // throws here.
@@ -90,28 +93,30 @@ namespace PensionProviders.AppServices
                     {
                         // Only DEV takes the URLs and client id from configuration.
                         case "DEV":
-                            _instance.serviceurl = settings.ServiceUrl;
-                            _instance.ManagementConsoleUrl = settings.ManagementConsoleUrl;
-                            _instance.ClientId = settings.ClientId;
-                            _instance.Scope = settings.Scope;
-                            _instance.Audience = settings.Audience;
+                            instance.serviceurl = settings.ServiceUrl;
+                            instance.ManagementConsoleUrl = settings.ManagementConsoleUrl;
+                            instance.ClientId = settings.ClientId;
+                            instance.Scope = settings.Scope;
+                            instance.Audience = settings.Audience;
                             break;
                         case "QA":
-                            _instance.serviceurl = "https://dsqa.example/api/dataservices/";
-                            _instance.ManagementConsoleUrl = "https://dsqa.example/dsmc/";
-                            _instance.ClientId = "<TEST_CLIENT_ID>";
+                            instance.serviceurl = "https://dsqa.example/api/dataservices/";
+                            instance.ManagementConsoleUrl = "https://dsqa.example/dsmc/";
+                            instance.ClientId = "<TEST_CLIENT_ID>";
                             break;
                         case "PP":
-                            _instance.serviceurl = "https://dspp.example/api/dataservices/";
-                            _instance.ManagementConsoleUrl = "https://dspp.example/dsmc/";
-                            _instance.ClientId = "<TEST_CLIENT_ID>";
+                            instance.serviceurl = "https://dspp.example/api/dataservices/";
+                            instance.ManagementConsoleUrl = "https://dspp.example/dsmc/";
+                            instance.ClientId = "<TEST_CLIENT_ID>";
                             break;
                         default:
-                            _instance.serviceurl = "https://ds.example/api/dataservices/";
-                            _instance.ManagementConsoleUrl = "https://ds.example/dsmc/";
-                            _instance.ClientId = "<PROD_CLIENT_ID>";
+                            instance.serviceurl = "https://ds.example/api/dataservices/";
+                            instance.ManagementConsoleUrl = "https://ds.example/dsmc/";
+                            instance.ClientId = "<PROD_CLIENT_ID>";
                             break;
                     }
+                    _instance = instance;
+                }
                 }
             }
         }
