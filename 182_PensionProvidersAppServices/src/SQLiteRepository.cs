@@ -68,9 +68,10 @@ namespace  PensionProviders.AppServices
             }
             else
             {
-                // The constructor has already begun a transaction, so this is a second
-                // BeginTransaction call on the same connection whenever UseTransactions is set.
-                r.BeginTransaction();
+                // The constructor has already begun a transaction whenever UseTransactions is set,
+                // so one is begun here only when none is open on the connection.
+                if (!r._connection.IsInTransaction)
+                    r.BeginTransaction();
             }
 
             return r;
