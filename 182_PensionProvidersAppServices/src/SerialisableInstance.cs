@@ -12,6 +12,7 @@ namespace PensionProviders.AppServices
         internal object Instance { get; set; }
         private string _dataType;
         private string _data;
+        private bool _deserialiseFailed;
 
         /// <summary>
         /// Deserialising needs both the type and the data. Until the second of them is set,
@@ -75,16 +76,20 @@ namespace PensionProviders.AppServices
 
         private void Deserialise()
         {
+            _deserialiseFailed = false;
             if (CanDeserialise())
             {
                 try
                 {
                     Instance = Common.Services.Convert.FromJson(_data, TypeDescription());
+                    // FromJson swallows its own errors and gives null instead.
+                    _deserialiseFailed = Instance == null;
                 }
                 catch (Exception)
                 {
                     // Data that cannot be parsed leaves Instance null rather than throwing.
                     Instance = null;
+                    _deserialiseFailed = true;
                 }
             }
             else
@@ -101,10 +106,11 @@ namespace PensionProviders.AppServices
                 // resolves if Type.GetType can find it from this assembly.
                 _data = Common.Services.Convert.ToJson(Instance, false);
                 _dataType = Instance.GetType().FullName;
+                _deserialiseFailed = false;
             }
-            else
+            else if (!_deserialiseFailed)
             {
-                // A null Instance clears both the data and the type.
+                // A null Instance clears both the data and the type, unless the stored data could not be deserialised.
                 _data = null;
                 _dataType = null;
             }
