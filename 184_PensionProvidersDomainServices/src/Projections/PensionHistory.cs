@@ -5,6 +5,7 @@ namespace PensionProviders.DomainServices.Projections
     using SDK.DomainServices.Interfaces;
     using SDK.DomainServices.Projections;
     using System;
+    using System.Globalization;
     using System.Runtime.Serialization;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
@@ -90,11 +91,11 @@ namespace PensionProviders.DomainServices.Projections
                 int start = reference.IndexOf('/') + 1;
                 string dateString = reference.Substring(start, reference.LastIndexOf('/') - start);
                 // Separators are added so "01042024" becomes "01/04/2024" for TryParse; the digits
-                // are read in the current culture's day/month order.
+                // are read as day, month, then year.
                 dateString = InsertDateSeparators(dateString);
 
                 // If it's not valid return a Min Value
-                if (!DateTime.TryParse(dateString, out DateTime historyDate))
+                if (!DateTime.TryParseExact(dateString, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime historyDate))
                 {
                     // Callers must treat DateTime.MinValue as "no usable period date", not as a
                     // real date.
@@ -120,7 +121,7 @@ namespace PensionProviders.DomainServices.Projections
                 dateString = InsertDateSeparators(dateString);
 
                 // If it's not valid return a Min Value
-                if (!DateTime.TryParse(dateString, out DateTime historyDate))
+                if (!DateTime.TryParseExact(dateString, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime historyDate))
                 {
                     return DateTime.MinValue;
                 }
