@@ -25,6 +25,7 @@ namespace PensionProviders.DomainServices.Projections
         JobHolderStatus = domainEntity.JobHolderStatus,
         AutoEnrolmentStatus = domainEntity.AutoEnrolmentStatus,
         QualifyingEarnings = domainEntity.QualifyingEarnings,
+        QualifyingEarningsBelowAEThreshold = domainEntity.QualifyingEarningsBelowAEThreshold,
         QualifyingEarningsHol = domainEntity.QualifyingEarningsHol,
         EmployerPensionCurrent = domainEntity.EmployerPensionCurrent,
         EmployerPensionHoliday = domainEntity.EmployerPensionHoliday,
