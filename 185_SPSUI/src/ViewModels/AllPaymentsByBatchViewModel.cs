@@ -132,6 +132,10 @@ namespace SPS.UI.ViewModels
                             {
                                 SelectedBatch = reSelectedBatch;
                             }
+                            else
+                            {
+                                SelectedBatch = null;
+                            }
                         }
 
                         // This also covers the case where the earlier batch is no longer in the
