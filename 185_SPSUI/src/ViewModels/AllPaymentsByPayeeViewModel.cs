@@ -179,6 +179,10 @@ namespace SPS.UI.ViewModels
                                             // SelectedPayee setter.
                                             this.SelectedPayee = newPayee;
                                         }
+                                        else
+                                        {
+                                            this.SelectedPayee = null;
+                                        }
                                     }
 
                                     // Reached when nothing was selected before or the old payee is
@@ -187,6 +191,12 @@ namespace SPS.UI.ViewModels
                                     if (this.SelectedPayee == null)
                                     {
                                         this.SelectedPayee = this.Payees.FirstOrDefault();
+                                    }
+
+                                    if (this.SelectedPayee == null)
+                                    {
+                                        this.AllItems = new ObservableCollection<PaymentWrapper>();
+                                        this.IsProcessing = false;
                                     }
                                 }
                             }));
