@@ -234,7 +234,7 @@ namespace SPS.UI.ViewModels
                 uids.ToList()
             );
 
-            foreach (var p in eligablePayees)
+            foreach (var p in eligablePayees.ToList())
             {
                 p.IsSelected = false;
                 p.IsAlertSuppressed = true;
@@ -477,8 +477,8 @@ namespace SPS.UI.ViewModels
                         closingAction(true);
                     });
             }
-
-            closingAction(true);
+            else
+                closingAction(true);
         }
 
         private int _tag;
