@@ -99,11 +99,11 @@ namespace SPS.UI.ViewModels
 
             var e = this._paymentService.DatasetOperations.ReadDatasets();
 
-            if (this.CheckDataResult(e.Validation))
+            if (this.CheckDataResult(e.Validation) && this._settings != null)
             {
                 foreach (var dataset in e.Data)
                 {
-                    // Guid.Parse throws if the settings failed to load or have no dataset
+                    // Guid.Parse throws if the settings have no dataset
                     // identifier. AccountName stays empty if no dataset matches.
                     if (dataset.DatasetIdentifier == Guid.Parse(this._settings.DatasetIdentifier))
                     {
