@@ -139,7 +139,7 @@ namespace SPS.UI.ViewModels
 		public string BatchReference
 		{
 			get { return _batchReference; }
-			set { Set(() => BatchReference, ref _batchReference, value); }
+			set { Set(() => BatchReference, ref _batchReference, value); SendCommand.RaiseCanExecuteChanged(); }
 		}
 
 		public override string IsPropertyValid(string propertyName)
@@ -157,7 +157,7 @@ namespace SPS.UI.ViewModels
 			get
 			{
 				return _sendCommand ?? (_sendCommand = new RelayCommand(Send,
-				() => SelectedItemCount > 0 && !_sending));
+				() => SelectedItemCount > 0 && !_sending && !string.IsNullOrEmpty(BatchReference)));
 			}
 		}
 
