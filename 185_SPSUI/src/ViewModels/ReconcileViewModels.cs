@@ -160,7 +160,7 @@ namespace SPS.UI.ViewModels
                 RaisePropertyChanged(() => NoData);
                 // Tells the employees view model to drop its cached lists and matched references,
                 // because the matches may have changed on the server.
-                MessengerInstance.Send((object)null, ReconcileMessagesEnum.ReconcileRefreshed);
+                MessengerInstance.Send((MatchablePayeeWrapper)null, ReconcileMessagesEnum.ReconcileRefreshed);
             };
         }
 
@@ -181,6 +181,7 @@ namespace SPS.UI.ViewModels
     {
         private readonly IAppServicePayments _paymentsService;
         private MatchablePayeeWrapper _currentPayee;
+        private int? _currentPayeeReference;
         private bool _showAll;
         private bool _settingActiveItems;
         private AsyncProcessorBase _requestSuggestedEmployeeData;
@@ -390,7 +391,7 @@ namespace SPS.UI.ViewModels
                 {
                     // Drops the previous payee's reference, the one it held before this selection,
                     // from _matched when no employee is selected.
-                    _matched.Remove(_currentPayee.EmployeeReference);
+                    _matched.Remove(_currentPayeeReference);
                 }
             }
 
@@ -403,6 +404,7 @@ namespace SPS.UI.ViewModels
             _suggestedEmployees.Clear();
 
             _currentPayee = selectedPayee;
+            _currentPayeeReference = selectedPayee?.EmployeeReference;
 
             RaisePropertyChanged(() => NoPayee);
 
