@@ -44,7 +44,7 @@ namespace SPS.UI.ViewModels
 			InError = arg2 != null || !arg1.Succeeded;
 			Complete = true;
 			IsBusy = false;
-			var submittedPayeesCount = arg1.Results.Count();
+			var submittedPayeesCount = arg1.Results?.Count() ?? 0;
 			// Failures are the payees sent minus the payees returned. For example, 10 sent and 7
 			// returned gives 3 not submitted.
 			var payeesNotSubmittedCount = arg1.Payees.Count() - submittedPayeesCount;
@@ -59,10 +59,13 @@ namespace SPS.UI.ViewModels
 			ShowFailures = payeesNotSubmittedCount > 0;
 
 			// Tidying up of UI errors
-			var headerErrors = arg1.ValidationResult.Where(v => v.EntityName == "SIPSServiceHeadline");
-			// Entries raised against "SIPSServiceHeadline" are left out of the per-item failure
-			// list.
-			FailureDetails = arg1.ValidationResult.Except(headerErrors);
+			if (arg1.ValidationResult != null)
+			{
+				var headerErrors = arg1.ValidationResult.Where(v => v.EntityName == "SIPSServiceHeadline");
+				// Entries raised against "SIPSServiceHeadline" are left out of the per-item failure
+				// list.
+				FailureDetails = arg1.ValidationResult.Except(headerErrors);
+			}
 		}
 
 		/// <summary>
