@@ -47,7 +47,11 @@ namespace SPS.UI.ViewModels
 			}
 			catch (Exception)
 			{
-				if (args != null) args.Succeeded = false;
+				if (args != null)
+				{
+					args.Succeeded = false;
+					if (args.Results == null) args.Results = new List<PaymentDTO>();
+				}
 			}
 			return args;
 		}
@@ -63,8 +67,11 @@ namespace SPS.UI.ViewModels
 			var paymentsNotSubmittedCount = arg1.Payments.Count() - submittedPaymentsCount;
 
 			// Tidying up of UI errors
-			var headerErrors = arg1.ValidationResult.Where(v => v.EntityName == "SIPSServiceHeadline");
-			FailureDetails = arg1.ValidationResult.Except(headerErrors);
+			if (arg1.ValidationResult != null)
+			{
+				var headerErrors = arg1.ValidationResult.Where(v => v.EntityName == "SIPSServiceHeadline");
+				FailureDetails = arg1.ValidationResult.Except(headerErrors);
+			}
 			ShowSuccesses = submittedPaymentsCount > 0;
 			ShowFailures = paymentsNotSubmittedCount > 0;
 			var key = submittedPaymentsCount == 1 ? "SubmissionSuccessTextFormatPayment" : "SubmissionSuccessTextFormatPayments";
