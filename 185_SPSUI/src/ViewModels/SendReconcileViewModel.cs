@@ -53,9 +53,8 @@ namespace SPS.UI.ViewModels
             this.IsBusy = false;
 
             // Success is the number of accepted results and failure is the remainder; for example,
-            // 10 submitted with 7 accepted gives 3 failures. A null Results or ValidationResult
-            // throws here.
-            var success = arg1.Results.Count();
+            // 10 submitted with 7 accepted gives 3 failures. A null Results counts as none accepted.
+            var success = arg1.Results?.Count() ?? 0;
             var failureCount = arg1.Data.Count() - success;
 
             // Chooses the singular text only for exactly one, so zero uses the plural form.
@@ -69,8 +68,8 @@ namespace SPS.UI.ViewModels
 
             // Entries for the service headline are removed from the failure details, leaving only
             // per-item problems.
-            var serviceHeadlineValidationResults = arg1.ValidationResult.Where(v => v.EntityName == "SIPSServiceHeadline");
-            this.FailureDetails = arg1.ValidationResult.Except(serviceHeadlineValidationResults);
+            var serviceHeadlineValidationResults = arg1.ValidationResult?.Where(v => v.EntityName == "SIPSServiceHeadline");
+            this.FailureDetails = arg1.ValidationResult?.Except(serviceHeadlineValidationResults);
         }
 
         protected override string GetStatusString(StatusString ss)
