@@ -132,8 +132,12 @@ namespace SPS.UI.Views
 			{
 				if (rowIndex < PaymentsGrid.Items.Count - 1)
 				{
-					container = PaymentsGrid.ItemContainerGenerator.ContainerFromIndex(rowIndex + 1);
-					nextControl = container.GetVisualChildren<TextBox>().FirstOrDefault();
+					DependencyObject nextRow = PaymentsGrid.ItemContainerGenerator.ContainerFromIndex(rowIndex + 1);
+					if (nextRow != null)
+					{
+						container = nextRow;
+						nextControl = container.GetVisualChildren<TextBox>().FirstOrDefault();
+					}
 				}
 			}
 
