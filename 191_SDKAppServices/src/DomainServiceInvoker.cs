@@ -259,8 +259,6 @@ namespace SDK.AppServices
                 return false;
             }
 
-            _currentlyExecuting = true;
-
             // Reset caches prior to operations
             if (usingDatabase)
                 manager.Cache.FlushEverything();
@@ -283,6 +281,7 @@ namespace SDK.AppServices
             if (operation != null && usingDatabase)
                 BeginTransactionIfRequired(manager);
 
+            _currentlyExecuting = true;
             return true;
         }
 
@@ -296,20 +295,24 @@ namespace SDK.AppServices
             if (!fullExecution)
                 return;
 
-            if (usingDatabase)
+            try
             {
-                // Complete Transaction
-                CompleteTransaction(manager, operation, success);
+                if (usingDatabase)
+                {
+                    // Complete Transaction
+                    CompleteTransaction(manager, operation, success);
 
-                // Reset caches post-operations
-                manager.Cache.FlushEverything();
+                    // Reset caches post-operations
+                    manager.Cache.FlushEverything();
+                }
+
+                ResetLog();
             }
-
-            ResetLog();
-
-            // An exception thrown by CompleteTransaction or the flush skips this line, so the flag
-            // stays set and later calls on this invoker are treated as nested.
-            _currentlyExecuting = false;
+            finally
+            {
+                // The flag is cleared even when completion throws.
+                _currentlyExecuting = false;
+            }
         }
 
         // Service is only used for type information.
@@ -324,8 +327,6 @@ namespace SDK.AppServices
                 return false;
             }
 
-            _currentlyExecuting = true;
-
             // Reset caches prior to operations
             if (usingDatabase)
                 manager.Cache.FlushEverything();
@@ -350,6 +351,7 @@ namespace SDK.AppServices
                 BeginTransactionIfRequired(manager);
             }
 
+            _currentlyExecuting = true;
             return true;
         }
 
@@ -361,18 +363,23 @@ namespace SDK.AppServices
             if (!fullExecution)
                 return;
 
-            if (usingDatabase)
+            try
             {
-                // Complete Transaction
-                CompleteTransaction(manager, operation, success);
+                if (usingDatabase)
+                {
+                    // Complete Transaction
+                    CompleteTransaction(manager, operation, success);
 
-                // Reset caches post-operations
-                manager.Cache.FlushEverything();
+                    // Reset caches post-operations
+                    manager.Cache.FlushEverything();
+                }
+
+                ResetLog();
             }
-
-            ResetLog();
-
-            _currentlyExecuting = false;
+            finally
+            {
+                _currentlyExecuting = false;
+            }
         }
 
         #endregion
