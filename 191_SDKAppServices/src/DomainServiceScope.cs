@@ -30,6 +30,7 @@ namespace SDK.AppServices
             : base(manager)
         {
             Services = services;
+            Log = new List<IValidationResult>();
         }
     }
 }
