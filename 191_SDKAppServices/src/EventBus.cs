@@ -28,12 +28,21 @@ namespace SDK.AppServices
         {
             // A callback added twice is called twice; nothing removes single callbacks, only
             // Clear.
-            _actions.Add(callback);
+            lock (_actions)
+            {
+                _actions.Add(callback);
+            }
         }
 
         public void Publish<T>(T args) where T : ISdkEventDTO
         {
-            foreach (var action in _actions)
+            Delegate[] snapshot;
+            lock (_actions)
+            {
+                snapshot = _actions.ToArray();
+            }
+
+            foreach (var action in snapshot)
             {
                 // Matching is on the delegate's exact type, so an Action for a base or interface
                 // type does not receive derived events.
@@ -53,7 +62,10 @@ namespace SDK.AppServices
 
         public void Clear()
         {
-            _actions.Clear();
+            lock (_actions)
+            {
+                _actions.Clear();
+            }
         }
 
         #endregion
