@@ -30,8 +30,8 @@ namespace SDK.AppServices
             if (c.SourceProp.Type.IsArray)
             {
                 var sourceArray = c.SourceProp.Value as Array;
-                // The target array has the source length, but value-type and string items are
-                // skipped without moving the index, so those slots stay at their default.
+                // The target array has the source length; value-type and string items are
+                // copied as they are.
                 var targetArray = Activator.CreateInstance(c.TargetProp.Type, sourceArray.Length) as Array;
                 var targetElementType = c.TargetProp.Type.GetElementType();
 
@@ -46,8 +46,12 @@ namespace SDK.AppServices
                         StaticValueInjecter.InjectFrom<NullableEnumValueMapper>(StaticValueInjecter.InjectFrom(newDestinationObject, item), item);
 
                         targetArray.SetValue(newDestinationObject, index);
-                        index++;
                     }
+                    else
+                    {
+                        targetArray.SetValue(item, index);
+                    }
+                    index++;
                 }
 
                 return targetArray;
