@@ -24,6 +24,7 @@ namespace SDK.AppServices.Security
         {
             try
             {
+                Initialise();
                 RepositoryManager.BeginTransaction();
                 // The domain service sets this through the out parameter, and it decides between
                 // commit and rollback.
@@ -31,7 +32,7 @@ namespace SDK.AppServices.Security
 
                 System.Func<ILockResultInternal[]> predicate = () => DomainService.Lock(identifiers, out commitRequest);
 
-                var result = Query(predicate);
+                var result = predicate();
 
                 // With no commit request the changes are rolled back, but the result is still
                 // returned.
@@ -52,6 +53,7 @@ namespace SDK.AppServices.Security
         {
             try
             {
+                Initialise();
                 RepositoryManager.BeginTransaction();
                 // Same pattern as Lock: the transaction commits only when the domain service
                 // requests it.
@@ -59,7 +61,7 @@ namespace SDK.AppServices.Security
 
                 System.Func<ILockResultInternal[]> predicate = () => DomainService.Unlock(identifiers, out commitRequest);
 
-                var result = Query(predicate);
+                var result = predicate();
 
                 CompleteTransaction(commitRequest);
 
