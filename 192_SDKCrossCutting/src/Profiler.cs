@@ -143,17 +143,16 @@ namespace SDK.CrossCutting
                 return;
             }
 
-            // The element is created with the previous _current as its parent; when _current was
-            // null, Reset runs afterwards and the element is added under the new root even though
-            // its Parent stays null.
-            var element = new ProfileElement(_current, monitorElapsedTime) {Description = description};
-
-            element.Start();
-
+            // When _current is null, Reset runs first so the element is created with the new root
+            // as its parent.
             if (_current == null)
             {
                 Reset();
             }
+
+            var element = new ProfileElement(_current, monitorElapsedTime) {Description = description};
+
+            element.Start();
 
             _current.Add(element);
             _current = element;
@@ -312,9 +311,9 @@ namespace SDK.CrossCutting
 
             private long TotalElapsed()
             {
-                // The total includes every descendant's time, so nested timings are counted both
-                // in a child and again in its parent.
-                return Elapsed + nested.Sum(profileElement => profileElement.TotalElapsed());
+                // A timed element already covers its children's time; an element without its own
+                // time reports the sum of its children.
+                return Math.Max(Elapsed, nested.Sum(profileElement => profileElement.TotalElapsed()));
             }
 
             public void Write(StringBuilder sb, bool verbose)
