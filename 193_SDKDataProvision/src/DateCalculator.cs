@@ -258,7 +258,7 @@ namespace SDK.DataProvision
             {
                 TimeSpan period = periodEnd.Value.Date - periodStart.Value.Date;
 
-                if (period.Days == 1)
+                if (period.Days == 0)
                 {
                     return Frequency.Daily;
                 }
