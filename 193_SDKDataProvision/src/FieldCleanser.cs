@@ -128,6 +128,7 @@ namespace SDK.DataProvision
             //the characters between [ and ]
             var charToTest = pattern;
             var validCharSet = "";
+            var position = 0;
 
             do
             {
@@ -140,7 +141,7 @@ namespace SDK.DataProvision
                 {
                     //ok got a valid charset and minOccurs/maxOccurs
                     var currOccurs = 0;
-                    var i = 0;
+                    var i = position;
                     while (currOccurs < maxOccurs && i < data.Length)
                     {
                         var testChar = data.Substring(i, 1);
@@ -155,6 +156,7 @@ namespace SDK.DataProvision
                             currOccurs++;
                         }
                     }
+                    position = i;
                 }
             } while (charToTest != string.Empty && validCharSet != string.Empty);
 
@@ -189,7 +191,7 @@ namespace SDK.DataProvision
 
                     while (i > -1)
                     {
-                        if (validCharSet.Substring(i - 1, 1) != @"\")
+                        if (i > 0 && i < validCharSet.Length - 1 && validCharSet.Substring(i - 1, 1) != @"\")
                         {
                             //get the range expansion - i.e. expand A-Z to be ABCD...etc
                             var rangeExpansion = "";
@@ -204,7 +206,7 @@ namespace SDK.DataProvision
 
                     //now look for escapes
                     i = validCharSet.IndexOf(@"\");
-                    while (i > 0)
+                    while (i > -1)
                     {
                         // expand standard escapes into real character
                         if (validCharSet[i + 1] == 's')
