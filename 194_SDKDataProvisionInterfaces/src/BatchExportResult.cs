@@ -37,15 +37,20 @@ namespace SDK.DataProvision.Interfaces
 
         private readonly IValidationResults _validationResults = new ValidationResults();
 
+        private readonly HashSet<IExportResult> _mergedResults = new HashSet<IExportResult>();
+
         public IValidationResults ValidationResults //composite validation results from all export results
         {
-            // Each read appends every child's errors and warnings to the same collection, so the
-            // count grows with repeated reads.
+            // Each read appends the errors and warnings of children not yet merged to the same
+            // collection, so repeated reads do not duplicate entries.
             get
             {
                 foreach (var result in _results)
                 {
-                    _validationResults.Add(result.ValidationResults);
+                    if (_mergedResults.Add(result))
+                    {
+                        _validationResults.Add(result.ValidationResults);
+                    }
                 }
 
                 return _validationResults;
