@@ -37,15 +37,20 @@ namespace SDK.DataProvision.Interfaces
 
         private readonly IValidationResults _validationResults = new ValidationResults();
 
+        private readonly HashSet<IImportResult> _mergedResults = new HashSet<IImportResult>();
+
         public IValidationResults ValidationResults //composite validation results from all import results
         {
-            // Each read appends every child's errors and warnings to the same collection, so the
-            // count grows with repeated reads.
+            // Each child's errors and warnings are appended to the same collection once, on the
+            // first read after the child was added.
             get
             {
                 foreach (var result in _results)
                 {
-                    _validationResults.Add(result.ValidationResults);
+                    if (_mergedResults.Add(result))
+                    {
+                        _validationResults.Add(result.ValidationResults);
+                    }
                 }
 
                 return _validationResults;
