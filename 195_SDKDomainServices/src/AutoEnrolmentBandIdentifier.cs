@@ -22,9 +22,15 @@ namespace SDK.DomainServices
             };
         }
 
+        public override bool Equals(object obj)
+        {
+            var other = obj as AutoEnrolmentBandIdentifier;
+            return other != null && other.AutoNumber == this.AutoNumber;
+        }
+
         /// <summary>
-        /// Equals is not overridden, so two keys with the same AutoNumber still compare by
-        /// reference even though their hashes match.
+        /// Equals compares AutoNumber, so two keys with the same AutoNumber compare equal
+        /// and their hashes match.
         /// </summary>
         public override int GetHashCode()
         {
