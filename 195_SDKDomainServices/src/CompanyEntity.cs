@@ -619,7 +619,9 @@ namespace SDK.DomainServices
                 ApprenticeshipLevyCoThreshold = this.ApprenticeshipLevyCoThreshold,
                 CakeSetupStatus = this.CakeSetupStatus,
                 OnlineStartersSetup = this.OnlineStartersSetup,
-                WageVerificationStatus = this.WageVerificationStatus
+                WageVerificationStatus = this.WageVerificationStatus,
+                TPRStagingDate = this.TPRStagingDate,
+                DefaultPensionScheme = this.DefaultPensionScheme
             };
 
             // Nested entities are cloned into the fresh instances the constructor created rather
