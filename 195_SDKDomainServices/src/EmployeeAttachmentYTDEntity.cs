@@ -176,8 +176,8 @@ namespace SDK.DomainServices
 			{
 				if (this.uid != null)
 				{
-					// Only Instance and Type are copied into the parent here. The parent's
-					// Reference keeps whatever it held before.
+					// Reference, Instance and Type are copied into the parent here.
+					this.parent.Reference = this.uid.Reference;
 					this.parent.Instance = this.uid.Instance;
 					this.parent.Type = this.uid.Type;
 				}
@@ -191,7 +191,8 @@ namespace SDK.DomainServices
 				}
 
 				// A null parent resets Instance to 0 and Type to its default, but Reference and
-				// EndOfTaxYear keep their values.
+				// EndOfTaxYear keep their values. Reference is not taken from the parent: the
+				// mapped parent component carries only Instance and Type.
 				this.uid.Instance = ((EmployeeAttachmentIdentifier)value) != null ? ((EmployeeAttachmentIdentifier)value).Instance : (short)0;
 				this.uid.Type = ((EmployeeAttachmentIdentifier)value) != null ? ((EmployeeAttachmentIdentifier)value).Type : default(AttachmentTypes);
 			}
