@@ -35,10 +35,10 @@ namespace SDK.DomainServices
             {
                 return parent;
             }
-            // The assigned value is not stored, so Parent always returns the field initialised
-            // above; the setter only recreates uid when it is null.
+            // The setter stores the assigned value and also recreates uid when it is null.
             set
             {
+                parent = (EmployeeCarDetailsIdentifier)value;
                 if (uid == null)
                 {
                     uid = new EmployeeCarMileageIdentifier();
