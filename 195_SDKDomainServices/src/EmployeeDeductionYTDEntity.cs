@@ -28,8 +28,8 @@ namespace SDK.DomainServices
 		}
 
 		/// <summary>
-		/// Only Instance is synced between UID and parent. Reference and DeductionType on the
-		/// cached parent are never filled from the UID here.
+		/// Reading fills Instance, Reference and DeductionType of the cached parent from the UID.
+		/// Setting copies only Instance into the UID.
 		/// </summary>
 		public virtual IParentIdentifier Parent
 		{
@@ -38,6 +38,8 @@ namespace SDK.DomainServices
 				if (this.uid != null)
 				{
 					this.parent.Instance = this.uid.Instance;
+					this.parent.Reference = this.uid.Reference;
+					this.parent.DeductionType = this.uid.DeductionType;
 					
 				}
 
