@@ -35,16 +35,26 @@ namespace SDK.DomainServices
         #region IDomainEntity Members
 
         /// <summary>
-        /// Unlike the other entities here, the getter does not copy uid.Reference into the parent,
-        /// and the setter discards the value it is given. It only makes sure a key exists.
+        /// The getter copies uid.Reference into the parent, and the setter makes sure a key exists
+        /// and copies the given parent's Reference into it.
         /// </summary>
         public virtual IParentIdentifier Parent
         {
-            get { return this.parent; }
+            get
+            {
+                if (this.uid != null)
+                    this.parent.Reference = this.uid.Reference;
+                return this.parent;
+            }
             set
             {
                 if (this.uid == null)
                     this.uid = new EmployeeJobHistoryIdentifier();
+                if (value != null)
+                {
+                    this.parent = (EmployeeIdentifier)value;
+                    this.uid.Reference = this.parent.Reference;
+                }
             }
         }
 
