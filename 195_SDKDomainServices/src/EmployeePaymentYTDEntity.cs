@@ -28,8 +28,8 @@ namespace SDK.DomainServices
 
         private EmployeePaymentIdentifier parent = new EmployeePaymentIdentifier();
         /// <summary>
-        /// Parent is the payment line key, but only Instance is carried across in either direction;
-        /// Reference and PaymentType of the returned parent stay at their defaults.
+        /// Parent is the payment line key. Reading fills Instance, Reference and PaymentType from
+        /// the UID; setting copies only Instance, the one column the mapped parent component carries.
         /// </summary>
         public virtual IParentIdentifier Parent
         {
@@ -38,6 +38,8 @@ namespace SDK.DomainServices
                 if (uid != null)
                 {
                     parent.Instance = uid.Instance;
+                    parent.Reference = uid.Reference;
+                    parent.PaymentType = uid.PaymentType;
                 }
                 return parent;
             }
