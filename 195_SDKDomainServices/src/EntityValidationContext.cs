@@ -83,6 +83,8 @@ namespace SDK.DomainServices
 			var fields = Fields().Where(f => f.StartsWith(matchname)).Select(f => f.ToLowerInvariant().Replace(matchname, ""));
 
 			context.SetValidationFields(fields);
+			if (_validateEverything)
+				context.SetAllValidationFields();
 
 			return context;
 		}
