@@ -36,7 +36,7 @@ namespace SDK.DomainServices
         /// </summary>
         private void Dispose( bool disposing )
         {
-            _b( _t );
+            if ( _b != null ) _b( _t );
         }
     }
 }
