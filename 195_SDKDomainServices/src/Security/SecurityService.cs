@@ -153,12 +153,22 @@ namespace SDK.DomainServices.Security
                 if (searchIdentifier != null)
                 {
                     var test = SecurityContext.Activities.FindOne<Activity>(new LockSpecification().WithEmployeeLockType(searchIdentifier.Item2, searchIdentifier.Item1));
-                    if (test != null)
+                    if (test != null && string.Equals(test.TypedUID.UserName, Token.UID, StringComparison.OrdinalIgnoreCase) && string.Equals(test.TypedUID.MachineName, MachineName(), StringComparison.OrdinalIgnoreCase))
                     {
                         commitRequest = true;
                         SecurityContext.Activities.Remove(test);
+                        result.LockStatus = LockStatus.Unlocked;
                     }
-                    result.LockStatus = LockStatus.Unlocked;
+                    else if (test != null)
+                    {
+                        result.LockStatus = LockStatus.Locked;
+                        result.LockType = test.TypedUID.ActivityType;
+                        result.Owner = new LockOwner() { MachineName = test.TypedUID.MachineName, Username = test.TypedUID.UserName };
+                    }
+                    else
+                    {
+                        result.LockStatus = LockStatus.Unlocked;
+                    }
                 }
                 else
                 {
