@@ -91,7 +91,7 @@ namespace SDK.DomainServices
                 }
 
                 // Wait for all tasks to complete or be cancelled to ensure clean unload and collection tidy up post process completion
-                bool allTasksWillCompleteWithoutException = WaitAll(tasks);
+                bool allTasksWillCompleteWithoutException = WaitAll(tasks) && !cancellationTokenSource.IsCancellationRequested;
                 RaiseParallelCompletedEvent(allTasksWillCompleteWithoutException);
                 return allTasksWillCompleteWithoutException;
             }
@@ -142,7 +142,7 @@ namespace SDK.DomainServices
             // With the defaults, 17 items exceed the threshold of 16, but 16 items do not.
             bool theThresholdForMultithreadedIteratorHasBeenExceeded = numberOfItemsInCollection > iteratorThreshold;
 
-            return false;
+            return theThresholdForMultithreadedIteratorHasBeenExceeded;
         }
 
         /// <summary>
