@@ -212,7 +212,7 @@ namespace SDK.DomainServices
             {
                 if (value.Equals("NI") || value.Equals("NT"))
                     return true;
-                return Regex.IsMatch(value, @"^(S?[1-9][0-9]{0,5}[LMNPTY])|(S?BR)|(S?NT)|(S?0T)|(S?D[0-8])|(S?[K][1-9][0-9]{0,5})$");
+                return Regex.IsMatch(value, @"^(([SC]?[1-9][0-9]{0,5}[LMNPTY])|([SC]?BR)|([SC]?NT)|([SC]?0T)|([SC]?D[0-8])|([SC]?[K][1-9][0-9]{0,5}))$");
             }
         //blank tax code should also validate
             return true;
@@ -287,7 +287,7 @@ namespace SDK.DomainServices
             {
                 if (value.Length == 8 && value[0] != 'E')
                     value = "E" + value;
-                if (Regex.IsMatch(value, @"E3[0-9]{6}[A-Z]"))
+                if (Regex.IsMatch(value, @"^E3[0-9]{6}[A-Z]"))
                 {
                     valid = IsModulus19CheckLetterValid(Modulus19Check(value.Substring(1, 7), 37), value[value.Length - 1]);
                 }
@@ -303,7 +303,7 @@ namespace SDK.DomainServices
                 if (value.Length == 8 && value[0] != 'S')
                     value = "S" + value;
 
-                if (Regex.IsMatch(value, @"S[012468][0-9]{6}[A-Z]"))
+                if (Regex.IsMatch(value, @"^S[012468][0-9]{6}[A-Z]"))
                 {
                     valid = IsModulus19CheckLetterValid(Modulus19Check(value.Substring(1, 7), 51), value[value.Length - 1]);
                 }
