@@ -23,8 +23,7 @@ namespace GDPR.DomainServices.Specification
         {
             // searching by default on all SubmissionSettings fields
             this.OrUserName(searchTerm);
-            // OrFullName is not part of this default search, so an exact "forename surname" term
-            // only matches if it also appears inside one of these single fields.
+            this.OrFullName(searchTerm);
             this.OrAgentCountry(searchTerm);
             this.OrAgentName(searchTerm);
             this.OrContactSurname(searchTerm);
