@@ -7,10 +7,11 @@ using SDK.DomainServices.Interfaces;
 namespace GDPR.DomainServices.Specification {
     public class EmployeeStatutoryEntitySpecification : CompositeSpecification<EmployeeStatutoryEntity> {
         /// <summary>
-        /// OrPartnerFullName is not called here, so a term such as "Jo Smith" only matches if one
-        /// single field contains the whole string.
+        /// OrPartnerFullName is called here too, so a term such as "Jo Smith" also matches the
+        /// partner's combined name.
         /// </summary>
         public EmployeeStatutoryEntitySpecification MultiFieldSearch(string searchTerm) {
+            OrPartnerFullName(searchTerm);
             OrPartnerForenames(searchTerm);
             OrPartnerSurname(searchTerm);
             OrPartnerNINumber(searchTerm);
