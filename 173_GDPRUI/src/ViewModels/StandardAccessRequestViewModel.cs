@@ -167,6 +167,10 @@ namespace GDPR.UI.ViewModels
                                 // The report date falls back to today when no process date is set.
                                 _reportingService.ReportingOperations.PreviewReport(ResourceHelper.GetString("StandardAccessRequest.ReportName"), ProcessDate.HasValue ? ProcessDate.Value : DateTime.Today, win, String.Empty);
                             }
+                            else
+                            {
+                                IsGeneratingReport = false;
+                            }
                         });
                 }
                 return _allDataLoader;
