@@ -338,6 +338,10 @@ namespace GDPR.UI.ViewModels
                             _rep.ReportingOperations.PreviewReport(DataCheckReportStrategy.REPORT_NAME,
                                                                   DateTime.Today, win, String.Empty);
                         }
+                        else
+                        {
+                            IsGeneratingReport = false;
+                        }
                     });
             }
         }
