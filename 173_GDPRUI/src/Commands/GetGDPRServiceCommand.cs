@@ -48,8 +48,7 @@ namespace GDPR.UI.Commands
                 var logon = new ClientLogin { UserName = Username, Password = Password, Company = company};
 
                 var api = launcher.LoadService<IApi>(logon);
-                // When not connected nothing is registered, yet Execute still returns
-                // CommandResult.True.
+                // When not connected nothing is registered and an exception is thrown.
                 if (api.Connected())
                 {
                     // The API is registered before the services taken from it. The GDPR and
@@ -61,6 +60,10 @@ namespace GDPR.UI.Commands
 
                     var reporting = api.Get<IAppServiceReporting>();
                     _container.RegisterInstance(reporting);
+                }
+                else
+                {
+                    throw new InvalidOperationException("Could not connect to the company data service.");
                 }
             }
             catch (Exception)
