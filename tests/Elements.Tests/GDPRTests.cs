@@ -77,6 +77,29 @@ namespace Elements.Tests
         }
 
         [TestMethod]
+        public void AnAdHocSearchFindsAP38AEmployeeByFullName()
+        {
+            using (var db = _company.Open())
+            {
+                db.SgtblP38Aemployees.Add(new SgtblP38Aemployees { Reference = 3, EndOfTaxYear = new DateTime(2018, 4, 5), Forename = "Cath", Surname = "Dunn" });
+                db.SaveChanges();
+            }
+
+            using (var api = _company.Login())
+            {
+                var operations = api.Get<IGDPRAppService>().EmployeeOperations;
+
+                var task = operations.StartAdHocRequestSearch(new AdHocRequestDTO { SearchStrings = new List<string> { "Cath Dunn" } }).Data;
+                WaitWhile(() => operations.CheckAdHocRequestSearch(task).Data.State == AdHocRequestTaskState.Running);
+                var response = operations.FinishAdHocRequestSearch(task);
+
+                Assert.IsTrue(response.Validation.Succeeded, string.Join("; ", response.Validation.Select(v => v.Description + ": " + v.DebugInformation)));
+                var found = response.Data.Results["Cath Dunn"];
+                Assert.AreEqual("P38A Employees 3|Full Name|Cath Dunn", string.Join(";", found.Select(r => r.Area + "|" + r.Column + "|" + r.ActualResult)));
+            }
+        }
+
+        [TestMethod]
         public void ARetentionCheckListsRecordsAndDocumentsOlderThanTheCutOffDate()
         {
             // Employee 2 started after the cut-off but has a document last written before it.
