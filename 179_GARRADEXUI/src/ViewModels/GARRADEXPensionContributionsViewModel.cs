@@ -89,20 +89,27 @@ namespace GARRADEX.UI.ViewModels
 
             Task.Factory.StartNew(() =>
             {
-                var settings = _garradexService.SettingsOperations.GetSettings().Data;
+                try
+                {
+                    var settings = _garradexService.SettingsOperations.GetSettings().Data;
 
-                var employees = selectedEmployees != null
-                    ? _garradexService.EmployeeOperations.GetEmployees(selectedEmployees).Data
-                    : _garradexService.EmployeeOperations.GetEmployees().Data; // load them all
+                    var employees = selectedEmployees != null
+                        ? _garradexService.EmployeeOperations.GetEmployees(selectedEmployees).Data
+                        : _garradexService.EmployeeOperations.GetEmployees().Data; // load them all
 
-                // Tiers must be set before the wrappers are created, because each wrapper is given
-                // AllTiers, which reads this field.
-                _tiers = settings.PensionTiers;
+                    // Tiers must be set before the wrappers are created, because each wrapper is given
+                    // AllTiers, which reads this field.
+                    _tiers = settings.PensionTiers;
 
-                DispatcherHelper.CheckBeginInvokeOnUI(() => { ProcessingCaption = "Initialising..."; });
+                    DispatcherHelper.CheckBeginInvokeOnUI(() => { ProcessingCaption = "Initialising..."; });
 
-                var employeeWrappers = CreateEmployeeWrappers(employees);
-                doneAction?.Invoke(settings, employeeWrappers);
+                    var employeeWrappers = CreateEmployeeWrappers(employees);
+                    doneAction?.Invoke(settings, employeeWrappers);
+                }
+                catch (Exception)
+                {
+                    DispatcherHelper.CheckBeginInvokeOnUI(() => { ProcessingStopped(); });
+                }
             });
         }
 
@@ -171,8 +178,8 @@ namespace GARRADEX.UI.ViewModels
         {
             _backgroundWorker.DoWork -= BackgroundWorkerOnDoWork;
             _backgroundWorker.RunWorkerCompleted -= BackgroundWorkerOnRunWorkerCompleted;
-            // Result is always set by the DoWork handler; if Save throws, Result is not read and
-            // the save is reported as failed.
+            // Result is set by the DoWork handler; if Save throws, Error is set, Result is not
+            // read and the save is reported as failed.
             SaveDoneAction(runWorkerCompletedEventArgs.Error == null && (bool)runWorkerCompletedEventArgs.Result);
         }
 
@@ -185,11 +192,10 @@ namespace GARRADEX.UI.ViewModels
         {
             IsBusy = true;
 
-            // Each wrapper copies its edits into its DTO before the originals are reset, so
-            // HasChanged is false afterwards and closing raises no discard prompt. This happens
-            // before the service call, so a failed update still leaves the items marked unchanged.
+            // Each wrapper copies its edits into its DTO; the originals are reset only after a
+            // successful update, so HasChanged is then false and closing raises no discard prompt,
+            // while a failed update leaves the items marked as changed.
             AllItems.ToList().ForEach(i => i.Save());
-            AllItems.ToList().ForEach(i => i.SaveOriginal()); // set originals, to indicate no change made
 
             // Every employee is sent, not just the changed ones.
             var items = AllItems.ToList().Select(i => i.DTO).ToList();
@@ -198,6 +204,7 @@ namespace GARRADEX.UI.ViewModels
             // A missing result counts as failure, the same as a failed validation.
             if ((result != default(IResult)) && result.Validation.Succeeded)
             {
+                AllItems.ToList().ForEach(i => i.SaveOriginal()); // set originals, to indicate no change made
                 return true;
             }
 
@@ -254,7 +261,7 @@ namespace GARRADEX.UI.ViewModels
             closingAction(true);
         }
 
-        private bool HaveChangedEmployeeItems => AllItems.Count(i => i.HasChanged) > 0;
+        private bool HaveChangedEmployeeItems => AllItems?.Count(i => i.HasChanged) > 0;
 
         private IEnumerable<EmployeeWrapper> CreateEmployeeWrappers(
             IEnumerable<EmployeeDTO> employeeDtos)
