@@ -36,12 +36,12 @@ namespace Payments.DomainServices
                 BankAccounts = new List<EmployeeBankAccount>(){
                     new EmployeeBankAccount()
                     {
-                        // A sort code with two or fewer non-space characters becomes 00-00-00. A
-                        // null sort code throws on Replace.
+                        // A null sort code, or one with two or fewer non-space characters,
+                        // becomes 00-00-00.
                         AccountName = domainEntity.AccountDetails0.AccountName,
                         AccountNumber = domainEntity.AccountDetails0.AccountNumber,
                         AccountPriority = BankAccountPriority.Primary,
-                        SortCode = domainEntity.AccountDetails0.SortCode.Replace(" ", "").Length > 2 ? domainEntity.AccountDetails0.SortCode : "00-00-00",
+                        SortCode = domainEntity.AccountDetails0.SortCode?.Replace(" ", "").Length > 2 ? domainEntity.AccountDetails0.SortCode : "00-00-00",
                         AccountType = PaymentsAccountTypes.PersonalCheckingAccount,
                         Status = BankAccountStatus.NotValidated,
                         Currency = CurrencyCode.GBP,
