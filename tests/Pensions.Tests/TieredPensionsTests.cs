@@ -132,5 +132,26 @@ namespace Pensions.Tests
                 Assert.IsTrue(after.AlertTierChangeRecommended);
             }
         }
+
+        [TestMethod]
+        public void ACompanyWithNoProcessDateStillHasNoneOnceItsTieredSchemeIsCreated()
+        {
+            using (var context = _company.Open())
+            {
+                context.SgtblCompanyDetails.Single().ProcessDate = null;
+                context.SaveChanges();
+            }
+
+            using (var api = _company.Login())
+            {
+                var scheme = api.Get<IAppServiceGARRADEX>().PensionOperations.CreateGARRADEXPensionScheme(CommandOperation.Execute, "NHS Pension Scheme");
+                Assert.IsTrue(scheme.Validation.Succeeded, Messages(scheme));
+            }
+
+            using (var context = _company.Open())
+            {
+                Assert.IsNull(context.SgtblCompanyDetails.Single().ProcessDate);
+            }
+        }
     }
 }
