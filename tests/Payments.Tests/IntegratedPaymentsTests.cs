@@ -169,5 +169,40 @@ namespace Payments.Tests
                 service.Dispose();
             }
         }
+
+        [TestMethod]
+        public void AnEmployeesSecondAccountHeldByBicAndIbanAloneBecomesTheirPayeesSecondAccount()
+        {
+            using (var context = new ModelContext(_databaseFile, Path.Combine(_folder, "secure.mdw")))
+            {
+                var account = context.SgtblEmployeeBankAccount.Single();
+                account.SecondBankAcctName = "A Smith";
+                account.SecondAcctBic = "NWBKGB2L";
+                account.SecondAcctIban = "GB29NWBK60161331926819";
+                context.SaveChanges();
+            }
+
+            using (var container = new NinjectAdapter())
+            {
+                var token = container.Resolve<IAuthentication>().AuthenticateUser(new BasicLogin { Company = Company.Convert(), UserName = "MANAGER", Password = "letmein", MdwPath = _folder });
+                var connection = new NetworkInterfaceConnectionManager();
+                var agent = new PaymentsServiceAgent(container.Resolve<IAuthorisationManager>(), new PaymentsServiceAgentFactory(container.Resolve<IServiceAgentConfig>(), connection), connection);
+                var factory = new AppServiceProxyFactory(container);
+                var service = (IAppServicePayments)factory.Create(typeof(IAppServicePayments),
+                    container.CreateParam("token", token),
+                    container.CreateParam("serviceProvider", null),
+                    container.CreateParam("authorisationProvider", container.Resolve<IAuthorisation>()),
+                    container.CreateParam("proxy", factory),
+                    container.CreateParam("paymentsServiceAgent", agent));
+                service.Startup();
+
+                var created = service.PayeeOperations.CreateOrUpdateDataForEmployee(CommandOperation.Execute, Employee);
+                Assert.IsTrue(created.Validation.Succeeded, Messages(created));
+                var secondAccount = service.PayeeOperations.GetPayees().Data.Single().BankAccounts.Single(a => a.AccountPriority == SDK.API.Interfaces.Enumerations.BankAccountPriority.Secondary);
+                Assert.AreEqual("GB29NWBK60161331926819", secondAccount.IBAN);
+                Assert.AreEqual("00-00-00", secondAccount.SortCode);
+                service.Dispose();
+            }
+        }
     }
 }
