@@ -206,6 +206,38 @@ namespace Pensions.Tests
         }
 
         /// <summary>
+        /// Two providers the company has no scheme with: the host's import check asks only the
+        /// providers of the company's schemes, so it never sees their listings.
+        /// </summary>
+        [TestMethod]
+        public void AnImportBringsTheEmployeeListingsOfEveryProvider()
+        {
+            _dataServices.AddProvider("aviva", "Aviva");
+            _dataServices.AddProvider("peoples", "The People's Pension");
+            _dataServices.AddEmployeeListing("aviva", new JObject { ["summaries"] = new JArray(new JObject { ["PayrollId"] = "1", ["Forename"] = "Ann", ["Surname"] = "Smith" }) });
+            _dataServices.AddEmployeeListing("peoples", new JObject { ["summaries"] = new JArray(new JObject { ["PayrollId"] = "2", ["Forename"] = "Bob", ["Surname"] = "Jones" }) });
+
+            using (var api = Login())
+            {
+                var service = api.Get<IAppServiceProviders>();
+                var connection = service.DriveOperations.Connect(CommandOperation.Execute);
+                Assert.IsTrue(connection.Validation.Succeeded, Messages(connection));
+
+                var import = service.ImportOperations.GetImportData(CommandOperation.Read, new ImportDTO
+                {
+                    AccessToken = connection.Data.AccessToken,
+                    DriveFolder = connection.Data.DriveFolder,
+                    DatasetID = connection.Data.DatasetID,
+                    RequestType = ImportExportRequestType.GetEmployeeListingAndPayData
+                });
+
+                Assert.IsNotNull(import.Data.Employees, Messages(import));
+                var names = import.Data.Employees.Select(e => e.Forename).ToList();
+                Assert.IsTrue(names.Contains("Ann") && names.Contains("Bob"), string.Join(",", names));
+            }
+        }
+
+        /// <summary>
         /// The native program asks its pension host bridge whether the providers have import data
         /// waiting; CPensionSDKHost is internal to modopts, where the native bridge creates it, so
         /// it is reached by reflection.
