@@ -33,5 +33,29 @@ namespace SDK.Tests
             Assert.AreEqual("Tax District Invalid. Must be 8 digits.", result.Description);
             CollectionAssert.AreEqual(new[] { "TaxDistrict" }, result.PropertyNames.ToArray());
         }
+
+        [TestMethod]
+        public void ACopiedCompanyKeepsItsStagingDateAndDefaultPensionScheme()
+        {
+            var company = new CompanyEntity { TPRStagingDate = new DateTime(2017, 2, 1), DefaultPensionScheme = 3 };
+
+            var copy = (CompanyEntity)company.Clone();
+
+            Assert.AreEqual(new DateTime(2017, 2, 1), copy.TPRStagingDate);
+            Assert.AreEqual(3, copy.DefaultPensionScheme);
+        }
+
+        [TestMethod]
+        public void ValidatingAWholeCompanyChecksTheSortCodeOfItsHmrcBankAccount()
+        {
+            var company = new CompanyEntity();
+            company.HMRCBankAccount.SortCode = "123456";
+            var context = new EntityValidationContext();
+            context.SetAllValidationFields();
+
+            var results = company.Validate(context).ToList();
+
+            Assert.IsTrue(results.Any(r => r.PropertyNames.Contains("SortCode")));
+        }
     }
 }
