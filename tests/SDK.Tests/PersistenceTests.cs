@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using QuaviTia.Payroll.Persistence.Models;
 using SDK.CrossCutting;
@@ -105,6 +106,27 @@ namespace SDK.Tests
 
             Assert.IsFalse(context.Employees.Exists(new EmployeeIdentifier { Reference = 1 }));
             Assert.AreEqual(0, context.Employees.Read<EmployeeNames>().Count);
+        }
+
+        [TestMethod]
+        public void AYearToDatePaymentTotalReadFromTheCompanyDatabaseKeepsItsEmployeeAndPaymentType()
+        {
+            using (var database = new ModelContext(_databaseFile, Path.Combine(_installFolder, "secure.mdw")))
+            {
+                database.SgtblEmployeePaymentYtds.Add(new SgtblEmployeePaymentYtds
+                {
+                    Reference = 1, Instance = 2, PaymentReference = 3, EndOfTaxYear = new DateTime(2021, 4, 5), ValueTd = 100
+                });
+                database.SaveChanges();
+            }
+            OpenCompany(new UserToken { AccessMonthly = true, AccessLevel = 0 });
+
+            var total = _manager.Session.Session.Query<EmployeePaymentYTDEntity>().Single();
+
+            var key = (EmployeePaymentYTDIdentifier)total.UID;
+            Assert.AreEqual(1, key.Reference);
+            Assert.AreEqual(2, key.Instance);
+            Assert.AreEqual(3, key.PaymentType);
         }
 
         [TestMethod]
