@@ -57,5 +57,31 @@ namespace SDK.Tests
 
             Assert.IsTrue(results.Any(r => r.PropertyNames.Contains("SortCode")));
         }
+
+        [TestMethod]
+        public void AnEconTypedWithALeadingSpaceIsRefusedWithItsMessage()
+        {
+            var context = new EntityValidationContext();
+            context.SetValidationFields(new[] { "ECON" });
+
+            Assert.IsFalse(new CompanyEntity { ECON = "E3123456F" }.Validate(context).Any());
+            var result = new CompanyEntity { ECON = " E3123456F" }.Validate(context).Single();
+
+            Assert.AreEqual("Invalid ECON", result.Description);
+            CollectionAssert.AreEqual(new[] { "ECON" }, result.PropertyNames.ToArray());
+        }
+
+        [TestMethod]
+        public void ATaxCodeWithTheWeekOneBasisTypedAfterItIsRefused()
+        {
+            var context = new EntityValidationContext();
+            context.SetValidationFields(new[] { "TaxCode" });
+
+            foreach (var taxCode in new[] { "1257L", "S1257L", "K475", "BR", "CBR", "SD1", "NT" })
+                Assert.IsFalse(new EmployeeEntity { TaxCode = taxCode }.Validate(context).Any(), taxCode);
+            var result = new EmployeeEntity { TaxCode = "1257L W1" }.Validate(context).Single();
+
+            Assert.AreEqual("Invalid Tax Code", result.Description);
+        }
     }
 }
