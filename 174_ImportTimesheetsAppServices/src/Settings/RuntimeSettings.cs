@@ -51,11 +51,13 @@ namespace ImportTimesheets.AppServices.Settings
         }
 
         private static RuntimeSettings _instance;
+        private static readonly object _instanceLock = new object();
 
         private static void Load()
         {
-            // Lazy initialisation without a lock; concurrent first access may build the instance
-            // twice.
+            // Lazy initialisation under a lock, so concurrent first access builds the instance
+            // once and no thread sees it before its URLs are set.
+            lock (_instanceLock)
             if(_instance == null)
             {
                 var settings = global::Common.Services.Convert.FromJson<Settings>(global::Common.Services.Settings.Settings.GetSettings(global::Common.Services.Settings.Feature.TimesheetHM), false);
