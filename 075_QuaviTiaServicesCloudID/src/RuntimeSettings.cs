@@ -13,6 +13,7 @@ namespace QuaviTia.Services.CloudID
     public class RuntimeSettings
     {
         private static RuntimeSettings _instance;
+        private static readonly object _instanceLock = new object();
 
         public static RuntimeSettings Instance
         {
@@ -150,6 +151,9 @@ namespace QuaviTia.Services.CloudID
         /// </summary>
         private static void Load()
         {
+            // Under a lock, so concurrent first calls build one instance and none sees it before
+            // the switch has set its addresses.
+            lock (_instanceLock)
             if (_instance == null)
             {
                 // A null result means there is no settings text for this feature, and the
