@@ -63,7 +63,7 @@ namespace AE.UI.Commands
                 IApi api = launcher.LoadService<IApi>(login);
 
                 // The services are registered only when the API reports a connection; otherwise
-                // nothing is registered, yet the command still returns true.
+                // nothing is registered and the command throws.
                 if (api.Connected()) 
                 { 
                     //register as an isntance within IOC containerer
@@ -77,6 +77,10 @@ namespace AE.UI.Commands
                     global::Reporting.AppServices.Interfaces.IAppServiceReporting reportingService = api.Get<global::Reporting.AppServices.Interfaces.IAppServiceReporting>();
                     _container.RegisterInstance(reportingService);
                 }                
+                else
+                {
+                    throw new InvalidOperationException("Could not connect to the payroll service.");
+                }
             }
             catch (Exception)
             {
