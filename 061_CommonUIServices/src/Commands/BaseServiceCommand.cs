@@ -76,11 +76,14 @@ namespace Common.UI.Services.Commands
                 };
                 var api = launcher.LoadService<IApi>(clientLogin);
 
-                // When not connected, nothing is registered, yet Execute still returns
-                // CommandResult.True.
+                // When not connected, nothing is registered and Execute throws.
                 if (api.Connected())
                 {
                     RegisterServices(api);
+                }
+                else
+                {
+                    throw new InvalidOperationException("Could not connect to the payroll service.");
                 }
 
             }
