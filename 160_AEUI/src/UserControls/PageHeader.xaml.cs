@@ -137,11 +137,11 @@ namespace AE.UI.UserControls
         }
 
         /// <summary>
-        /// Registered under the name "ShowOptions"; its wrapper is OptionsVisiblity. It hides the
+        /// Registered under the name of its wrapper, OptionsVisiblity. It hides the
         /// whole options panel, meaning the alert buttons and the settings button together,
         /// whatever the two narrower visibility properties say.
         /// </summary>
-        public static readonly DependencyProperty ShowOptionsProperty = DependencyProperty.Register("ShowOptions", typeof(System.Windows.Visibility), typeof(PageHeader), new PropertyMetadata(Visibility.Visible, ShowOptionsPropertyChanged));
+        public static readonly DependencyProperty ShowOptionsProperty = DependencyProperty.Register("OptionsVisiblity", typeof(System.Windows.Visibility), typeof(PageHeader), new PropertyMetadata(Visibility.Visible, ShowOptionsPropertyChanged));
 
         public Visibility OptionsVisiblity
         {

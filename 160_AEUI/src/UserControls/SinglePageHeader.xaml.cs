@@ -72,7 +72,7 @@ namespace AE.UI.UserControls
             pageHeader.lvAlerts.ItemsSource = e.NewValue as IEnumerable;
         }
         /// <summary>
-        /// Hides only the alert button. The options panel, controlled by ShowOptions, contains that
+        /// Hides only the alert button. The options panel, controlled by OptionsVisiblity, contains that
         /// button, so hiding the panel hides it too.
         /// </summary>
         public static readonly DependencyProperty AlertVisibilityProperty = DependencyProperty.Register("AlertVisibility", typeof(System.Windows.Visibility), typeof(SinglePageHeader),
@@ -110,11 +110,11 @@ namespace AE.UI.UserControls
         }
 
         /// <summary>
-        /// Registered as "ShowOptions" with the wrapper OptionsVisiblity, the same as in
+        /// Registered under the name of its wrapper, OptionsVisiblity, the same as in
         /// PageHeader. Here the panel holds only the alert button.
         /// </summary>
         public static readonly DependencyProperty ShowOptionsProperty =
-            DependencyProperty.Register("ShowOptions", typeof(System.Windows.Visibility), typeof(SinglePageHeader), new PropertyMetadata(Visibility.Visible, ShowOptionsPropertyChanged));
+            DependencyProperty.Register("OptionsVisiblity", typeof(System.Windows.Visibility), typeof(SinglePageHeader), new PropertyMetadata(Visibility.Visible, ShowOptionsPropertyChanged));
 
         public Visibility OptionsVisiblity
         {
