@@ -191,8 +191,8 @@ namespace ED.UI
         }
 
         /// <summary>
-        /// Async void handler bound to a step button; the finally block always clears IsBusy and
-        /// BusyText whether the call succeeds or fails.
+        /// Async void handler bound to a step button; a failure is caught and traced, and the
+        /// finally block always clears IsBusy and BusyText whether the call succeeds or fails.
         /// </summary>
         private async void RegisterCompanyAction()
         {
@@ -229,6 +229,10 @@ namespace ED.UI
                     var messageHelper = new UploadDocumentsMessageHelper(_appService);
                     messageHelper.ShowMessage(this.View, result);
                 }
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.TraceError(ex.ToString());
             }
             finally
             {
@@ -269,6 +273,10 @@ namespace ED.UI
                     var messageHelper = new UploadDocumentsMessageHelper(_appService);
                     messageHelper.ShowMessage(this.View, result);
                 }
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.TraceError(ex.ToString());
             }
             finally
             {
