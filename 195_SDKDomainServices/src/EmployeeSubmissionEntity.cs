@@ -42,8 +42,8 @@ namespace SDK.DomainServices
     }
 
     /// <summary>
-    /// The setter ignores the value it is given and only makes sure a UID exists, so the employee
-    /// link cannot be changed through this property.
+    /// The setter makes sure a UID exists and keeps a given employee as the parent, as the
+    /// database load does.
     /// </summary>
     public virtual IParentIdentifier Parent
     {
@@ -56,6 +56,8 @@ namespace SDK.DomainServices
       {
         if (uid == null)
           uid = new EmployeeSubmissionIdentifier();
+        if (value != null)
+          parent = (EmployeeIdentifier)value;
       }
     }
 

@@ -60,9 +60,9 @@ namespace SDK.DomainServices
 		public virtual IParentIdentifier Parent
 		{
 			get { return parent; }
-			// The assigned value is never stored; Parent always returns the EmployeeIdentifier
-			// created with the instance.
-			set { if (uid == null) { uid = new TaxCodeHistoryIdentifier(); } }
+			// A given employee is kept as the parent; the database load sets it from the
+			// Reference column.
+			set { if (uid == null) { uid = new TaxCodeHistoryIdentifier(); } if (value != null) { parent = (EmployeeIdentifier)value; } }
 		}
 
 		/// <summary>
