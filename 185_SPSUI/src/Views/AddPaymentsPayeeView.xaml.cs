@@ -166,8 +166,12 @@ namespace SPS.UI.Views
 			{
 				if (rowIndex > 0)
 				{
-					container = PaymentsGrid.ItemContainerGenerator.ContainerFromIndex(rowIndex - 1);
-					prevControl = container.GetVisualChildren<TextBox>().LastOrDefault();
+					DependencyObject previousRow = PaymentsGrid.ItemContainerGenerator.ContainerFromIndex(rowIndex - 1);
+					if (previousRow != null)
+					{
+						container = previousRow;
+						prevControl = container.GetVisualChildren<TextBox>().LastOrDefault();
+					}
 				}
 			}
 
