@@ -30,9 +30,10 @@ namespace SDK.AppServices
         protected DomainScope(IRepositoryManager manager, TDomainService service)
             : base(manager)
         {
-            // The repository manager is kept by EventScope; this class adds only the domain
-            // service.
+            // The repository manager is kept by EventScope; this class adds the domain service
+            // and its log.
             Service = service;
+            Log = new List<IValidationResult>();
         }
     }
 }

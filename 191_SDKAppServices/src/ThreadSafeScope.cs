@@ -9,7 +9,7 @@ namespace SDK.AppServices
         /// <summary>
         /// Gets the log created by the domain service
         /// </summary>
-        public List<IValidationResult> Log { get; private set; }
+        public List<IValidationResult> Log { get; private set; } = new List<IValidationResult>();
 
     }
 }
