@@ -95,6 +95,26 @@ namespace UI.Tests
             }
         }
 
+        [TestMethod]
+        public void AllPaymentsByPayeeShowsAnEmptyGridWhenTheCompanyHasNoPayees()
+        {
+            using (var company = new CompanyDatabase(context =>
+            {
+                context.SgtblCompanyDetails.Add(new SgtblCompanyDetails { Id = 1, ProcessDate = new DateTime(2022, 10, 31) });
+                context.SgtblPaymentsSettings.Add(new SgtblPaymentsSettings { Id = 1, PaymentsEnabled = true, CompanyIdentifier = Guid.NewGuid().ToString("N") });
+            }))
+            using (var api = company.Login())
+            {
+                var grid = new AllPaymentsByPayeeViewModel(null, api.Get<IAppServicePayments>(), null, null);
+                grid.Initialise(null);
+                OnlineServices.WaitUntil(() => grid.AllItems != null);
+
+                Assert.AreEqual(0, grid.AllItems?.Count);
+                Assert.IsFalse(grid.IsProcessing);
+                grid.OnClosed();
+            }
+        }
+
         private static void AddPayment(IAppServicePayments service, PayeeDTO payee, double amount)
         {
             var added = service.PaymentOperations.AddPayments(CommandOperation.Execute, new[]
