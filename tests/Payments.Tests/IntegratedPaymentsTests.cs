@@ -108,25 +108,31 @@ namespace Payments.Tests
 
         private static string Messages(IResult result) => string.Join(Environment.NewLine, result.Validation.Select(v => v.Description + " " + v.DebugInformation));
 
+        private IAppServicePayments StartService(NinjectAdapter container)
+        {
+            var token = container.Resolve<IAuthentication>().AuthenticateUser(new BasicLogin { Company = Company.Convert(), UserName = "MANAGER", Password = "letmein", MdwPath = _folder });
+
+            // The element's service agent, signing in as the element binds it, with the
+            // connection check this machine can answer.
+            var connection = new NetworkInterfaceConnectionManager();
+            var agent = new PaymentsServiceAgent(container.Resolve<IAuthorisationManager>(), new PaymentsServiceAgentFactory(container.Resolve<IServiceAgentConfig>(), connection), connection);
+            var factory = new AppServiceProxyFactory(container);
+            var service = (IAppServicePayments)factory.Create(typeof(IAppServicePayments),
+                container.CreateParam("token", token),
+                container.CreateParam("serviceProvider", null),
+                container.CreateParam("authorisationProvider", container.Resolve<IAuthorisation>()),
+                container.CreateParam("proxy", factory),
+                container.CreateParam("paymentsServiceAgent", agent));
+            service.Startup();
+            return service;
+        }
+
         [TestMethod]
         public void APayeeAndAPaymentAreSentToThePaymentsService()
         {
             using (var container = new NinjectAdapter())
             {
-                var token = container.Resolve<IAuthentication>().AuthenticateUser(new BasicLogin { Company = Company.Convert(), UserName = "MANAGER", Password = "letmein", MdwPath = _folder });
-
-                // The element's service agent, signing in as the element binds it, with the
-                // connection check this machine can answer.
-                var connection = new NetworkInterfaceConnectionManager();
-                var agent = new PaymentsServiceAgent(container.Resolve<IAuthorisationManager>(), new PaymentsServiceAgentFactory(container.Resolve<IServiceAgentConfig>(), connection), connection);
-                var factory = new AppServiceProxyFactory(container);
-                var service = (IAppServicePayments)factory.Create(typeof(IAppServicePayments),
-                    container.CreateParam("token", token),
-                    container.CreateParam("serviceProvider", null),
-                    container.CreateParam("authorisationProvider", container.Resolve<IAuthorisation>()),
-                    container.CreateParam("proxy", factory),
-                    container.CreateParam("paymentsServiceAgent", agent));
-                service.Startup();
+                var service = StartService(container);
 
                 var enabled = service.SettingsOperations.EnablePayments(CommandOperation.Execute, Dataset);
                 Assert.IsTrue(enabled.Validation.Succeeded, Messages(enabled));
@@ -184,17 +190,7 @@ namespace Payments.Tests
 
             using (var container = new NinjectAdapter())
             {
-                var token = container.Resolve<IAuthentication>().AuthenticateUser(new BasicLogin { Company = Company.Convert(), UserName = "MANAGER", Password = "letmein", MdwPath = _folder });
-                var connection = new NetworkInterfaceConnectionManager();
-                var agent = new PaymentsServiceAgent(container.Resolve<IAuthorisationManager>(), new PaymentsServiceAgentFactory(container.Resolve<IServiceAgentConfig>(), connection), connection);
-                var factory = new AppServiceProxyFactory(container);
-                var service = (IAppServicePayments)factory.Create(typeof(IAppServicePayments),
-                    container.CreateParam("token", token),
-                    container.CreateParam("serviceProvider", null),
-                    container.CreateParam("authorisationProvider", container.Resolve<IAuthorisation>()),
-                    container.CreateParam("proxy", factory),
-                    container.CreateParam("paymentsServiceAgent", agent));
-                service.Startup();
+                var service = StartService(container);
 
                 var created = service.PayeeOperations.CreateOrUpdateDataForEmployee(CommandOperation.Execute, Employee);
                 Assert.IsTrue(created.Validation.Succeeded, Messages(created));
