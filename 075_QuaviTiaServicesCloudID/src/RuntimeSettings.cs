@@ -21,8 +21,12 @@ namespace QuaviTia.Services.CloudID
             {
                 // Every read goes through Load, which builds the instance only on the first call
                 // while the field is still null, so later edits to the settings file are not seen
-                // until the process restarts.
-                Load();
+                // until the process restarts. Load runs under a lock, so concurrent first calls
+                // build one instance and none sees it before the switch has set its addresses.
+                lock (_instanceLock)
+                {
+                    Load();
+                }
                 // This is never null after Load, because a missing or unreadable settings file
                 // falls back to the defaults in Settings.
                 return _instance;
@@ -151,9 +155,6 @@ namespace QuaviTia.Services.CloudID
         /// </summary>
         private static void Load()
         {
-            // Under a lock, so concurrent first calls build one instance and none sees it before
-            // the switch has set its addresses.
-            lock (_instanceLock)
             if (_instance == null)
             {
                 // A null result means there is no settings text for this feature, and the

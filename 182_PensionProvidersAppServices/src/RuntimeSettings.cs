@@ -81,42 +81,42 @@ namespace PensionProviders.AppServices
                 // only one instance.
                 lock (_instanceLock)
                 {
-                if (_instance == null)
-                {
-                    // Scope and Audience get fixed values here, and only the DEV branch replaces
-                    // them with the configured ones.
-                    var instance = new RuntimeSettings() { ConfigTimeout = settings.ConfigTimeout, EnableProfiling = settings.EnableProfiling, Log = settings.Log, SaveJsonAsFile = settings.SaveJsonAsFile, NumberOfRetries = settings.NumberOfRetries, MaxWaitTime = settings.MaxWaitTime, Scope = "openid token access_token offline_access email", Audience = "pded/api" };
-                    // Upper casing makes the environment match case insensitive, and any unknown
-                    // value falls to the production URLs. A null Environment in the configuration
-                    // throws here.
-                    switch (settings.Environment.ToUpper())
+                    if (_instance == null)
                     {
-                        // Only DEV takes the URLs and client id from configuration.
-                        case "DEV":
-                            instance.serviceurl = settings.ServiceUrl;
-                            instance.ManagementConsoleUrl = settings.ManagementConsoleUrl;
-                            instance.ClientId = settings.ClientId;
-                            instance.Scope = settings.Scope;
-                            instance.Audience = settings.Audience;
-                            break;
-                        case "QA":
-                            instance.serviceurl = "https://dsqa.example/api/dataservices/";
-                            instance.ManagementConsoleUrl = "https://dsqa.example/dsmc/";
-                            instance.ClientId = "<TEST_CLIENT_ID>";
-                            break;
-                        case "PP":
-                            instance.serviceurl = "https://dspp.example/api/dataservices/";
-                            instance.ManagementConsoleUrl = "https://dspp.example/dsmc/";
-                            instance.ClientId = "<TEST_CLIENT_ID>";
-                            break;
-                        default:
-                            instance.serviceurl = "https://ds.example/api/dataservices/";
-                            instance.ManagementConsoleUrl = "https://ds.example/dsmc/";
-                            instance.ClientId = "<PROD_CLIENT_ID>";
-                            break;
+                        // Scope and Audience get fixed values here, and only the DEV branch replaces
+                        // them with the configured ones.
+                        var instance = new RuntimeSettings() { ConfigTimeout = settings.ConfigTimeout, EnableProfiling = settings.EnableProfiling, Log = settings.Log, SaveJsonAsFile = settings.SaveJsonAsFile, NumberOfRetries = settings.NumberOfRetries, MaxWaitTime = settings.MaxWaitTime, Scope = "openid token access_token offline_access email", Audience = "pded/api" };
+                        // Upper casing makes the environment match case insensitive, and any unknown
+                        // value falls to the production URLs. A null Environment in the configuration
+                        // throws here.
+                        switch (settings.Environment.ToUpper())
+                        {
+                            // Only DEV takes the URLs and client id from configuration.
+                            case "DEV":
+                                instance.serviceurl = settings.ServiceUrl;
+                                instance.ManagementConsoleUrl = settings.ManagementConsoleUrl;
+                                instance.ClientId = settings.ClientId;
+                                instance.Scope = settings.Scope;
+                                instance.Audience = settings.Audience;
+                                break;
+                            case "QA":
+                                instance.serviceurl = "https://dsqa.example/api/dataservices/";
+                                instance.ManagementConsoleUrl = "https://dsqa.example/dsmc/";
+                                instance.ClientId = "<TEST_CLIENT_ID>";
+                                break;
+                            case "PP":
+                                instance.serviceurl = "https://dspp.example/api/dataservices/";
+                                instance.ManagementConsoleUrl = "https://dspp.example/dsmc/";
+                                instance.ClientId = "<TEST_CLIENT_ID>";
+                                break;
+                            default:
+                                instance.serviceurl = "https://ds.example/api/dataservices/";
+                                instance.ManagementConsoleUrl = "https://ds.example/dsmc/";
+                                instance.ClientId = "<PROD_CLIENT_ID>";
+                                break;
+                        }
+                        _instance = instance;
                     }
-                    _instance = instance;
-                }
                 }
             }
         }

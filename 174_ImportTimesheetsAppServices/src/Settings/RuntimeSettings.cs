@@ -45,7 +45,12 @@ namespace ImportTimesheets.AppServices.Settings
         {
             get
             {
-                Load();
+                // Loaded under a lock, so concurrent first access builds the instance once and no
+                // thread sees it before its URLs are set.
+                lock (_instanceLock)
+                {
+                    Load();
+                }
                 return _instance;
             }
         }
@@ -55,9 +60,6 @@ namespace ImportTimesheets.AppServices.Settings
 
         private static void Load()
         {
-            // Lazy initialisation under a lock, so concurrent first access builds the instance
-            // once and no thread sees it before its URLs are set.
-            lock (_instanceLock)
             if(_instance == null)
             {
                 var settings = global::Common.Services.Convert.FromJson<Settings>(global::Common.Services.Settings.Settings.GetSettings(global::Common.Services.Settings.Feature.TimesheetHM), false);
