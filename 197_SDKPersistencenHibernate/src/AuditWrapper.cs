@@ -60,29 +60,29 @@ namespace SDK.Persistence.nHibernate
             var auditLogSettings = auditLogSettingsProvider.FindAll(new AuditLogSettingsSpecification()
                 .WithEventType(fieldAreasToAudit)
                 .WithSettingEnabled());
-            // Keeps only fields whose area has an enabled setting. With areas A and B and only A
-            // enabled, just the A fields remain.
+            // Keeps only fields whose area has an enabled setting, and the fields of the All area,
+            // which describe the record whatever area is enabled. With areas A and B and only A
+            // enabled, just the A and All fields remain.
             var fieldsToAuditWhichAreConfigured = fieldsToAudit
-                .Where(x => auditLogSettings.Select(y => ((AuditLogSettingIdentifier)y.UID).AuditArea).Contains(x.Area))
+                .Where(x => x.Area == AuditAreas.All || auditLogSettings.Select(y => ((AuditLogSettingIdentifier)y.UID).AuditArea).Contains(x.Area))
                 .ToList();
 
-            // ToList never returns null, so an empty filtered list still goes on to write the
-            // event.
-            if (fieldsToAuditWhichAreConfigured == null)
+            // With no field of an enabled area left, no event is written.
+            if (!fieldsToAuditWhichAreConfigured.Any(x => x.Area != AuditAreas.All))
                 return;
             var processDate = GetProcessDate();
             // Operations other than Create, Update and Delete write nothing.
             switch (operation)
             {
                 case CRUD.Create:
-                    // The whole fieldsToAudit list is passed here, not the filtered list.
-                    _repositoryManager.Audit.StoreCreateEventDetails(domainEntity, fieldsToAudit, token, processDate);
+                    // Only the filtered list is passed here.
+                    _repositoryManager.Audit.StoreCreateEventDetails(domainEntity, fieldsToAuditWhichAreConfigured, token, processDate);
                     break;
                 case CRUD.Update:
-                    _repositoryManager.Audit.StoreUpdateEventDetails(oldEntity, domainEntity, fieldsToAudit, token, processDate);
+                    _repositoryManager.Audit.StoreUpdateEventDetails(oldEntity, domainEntity, fieldsToAuditWhichAreConfigured, token, processDate);
                     break;
                 case CRUD.Delete:
-                    _repositoryManager.Audit.StoreDeleteEventDetails(domainEntity, fieldsToAudit, token, processDate);
+                    _repositoryManager.Audit.StoreDeleteEventDetails(domainEntity, fieldsToAuditWhichAreConfigured, token, processDate);
                     break;
             }
         }
