@@ -23,9 +23,9 @@ namespace SDK.Persistence.nHibernate
 				.KeyProperty(m => ((EmployeeDeductionYTDIdentifier)m.UID).DeductionType, "DednReference")
 				.KeyProperty(m => ((EmployeeDeductionYTDIdentifier)m.UID).EndOfTaxYear, "EndOfTaxYear")
 ;
-			// Parent shares the Instance key column and must stay read-only to avoid mapping the
-			// column twice on write.
-			Component<EmployeeDeductionIdentifier>(m => m.Parent, m1 => {m1.Map(m2 => m2.Instance, "Instance");}).Not.Insert().Not.Update();
+			// Parent shares the key columns and must stay read-only to avoid mapping the
+			// columns twice on write.
+			Component<EmployeeDeductionIdentifier>(m => m.Parent, m1 => {m1.Map(m2 => m2.Reference, "Reference"); m1.Map(m2 => m2.Instance, "Instance"); m1.Map(m2 => m2.DeductionType, "DednReference");}).Not.Insert().Not.Update();
 			// With no column name given, the column takes the property name.
 			Map(m => m.ValueTD);
         }
