@@ -21,7 +21,12 @@ namespace SDK.Persistence.nHibernate
                 .KeyProperty((Expression<Func<EmployeePaymentYTDEntity, object>>)(m0 => ((EmployeePaymentYTDIdentifier)m0.UID).EndOfTaxYear), "EndOfTaxYear");
             ((ComponentPartBase<EmployeePaymentIdentifier, ComponentPart<EmployeePaymentIdentifier>>)((ComponentPartBase<EmployeePaymentIdentifier, ComponentPart<EmployeePaymentIdentifier>>)((ComponentPartBase<EmployeePaymentIdentifier, ComponentPart<EmployeePaymentIdentifier>>)((ComponentPartBase<EmployeePaymentIdentifier, ComponentPart<EmployeePaymentIdentifier>>)Component<EmployeePaymentIdentifier>(
                 (Expression<Func<EmployeePaymentYTDEntity, object>>)(m0 => m0.Parent),
-                (Action<ComponentPart<EmployeePaymentIdentifier>>)(m1 => m1.Map((Expression<Func<EmployeePaymentIdentifier, object>>)(m2 => m2.Instance), "Instance"))
+                (Action<ComponentPart<EmployeePaymentIdentifier>>)(m1 =>
+                {
+                    m1.Map((Expression<Func<EmployeePaymentIdentifier, object>>)(m2 => m2.Reference), "Reference");
+                    m1.Map((Expression<Func<EmployeePaymentIdentifier, object>>)(m2 => m2.Instance), "Instance");
+                    m1.Map((Expression<Func<EmployeePaymentIdentifier, object>>)(m2 => m2.PaymentType), "PaymentReference");
+                })
             )).Not).Insert()).Not).Update();
             // The single stored total for the year; everything else on the row is identity.
             Map((Expression<Func<EmployeePaymentYTDEntity, object>>)(m0 => m0.ValueTD), "ValueTD");
