@@ -107,12 +107,11 @@ namespace SDK.Persistence.nHibernate
             Map(m0 => m0.SecondaryRebate, "SecondaryRebate");
             Map(m0 => m0.DirectorEmployeeNICCurrent, "DirEENICCur");
             Map(m0 => m0.DirectorEmployerNICCurrent, "DirERNICCur");
-            // The property and column names disagree here: DirectorEmployeeRebateCurrent is stored
-            // in DirERRebateCur and DirectorEmployerRebateCurrent in DirEERebateCur. The same
-            // crossing applies to the three previous-period rebate pairs below, so match by
-            // column, not by name, when changing them.
-            Map(m0 => m0.DirectorEmployeeRebateCurrent, "DirERRebateCur");
-            Map(m0 => m0.DirectorEmployerRebateCurrent, "DirEERebateCur");
+            // Each rebate property is stored in the column marked with its own side:
+            // DirectorEmployeeRebateCurrent in DirEERebateCur and DirectorEmployerRebateCurrent in
+            // DirERRebateCur. The three previous-period rebate pairs below follow the same rule.
+            Map(m0 => m0.DirectorEmployeeRebateCurrent, "DirEERebateCur");
+            Map(m0 => m0.DirectorEmployerRebateCurrent, "DirERRebateCur");
             // Previous periods one to three each keep their own category, contracted-out flag,
             // contributions, rebates and earnings adjustment as separate columns instead of child
             // rows.
@@ -122,7 +121,7 @@ namespace SDK.Persistence.nHibernate
             Map(m0 => m0.DirectorNICContractedOutPrevious1, "DirNIContPrv1");
             Map(m0 => m0.DirectorEmployeeNICPrevious1, "DirEENICPrv1");
             Map(m0 => m0.DirectorEmployerNICPrevious1, "DirERNICPrv1");
-            // Same crossing as the current-period rebates: the employer rebate property goes to
+            // Same as the current-period rebates: the employer rebate property goes to
             // the column marked ER and the employee one to EE.
             Map(m0 => m0.DirectorEmployerRebatePrevious1, "DirERRebatePrv1");
             Map(m0 => m0.DirectorEmployeeRebatePrevious1, "DirEERebatePrv1");
