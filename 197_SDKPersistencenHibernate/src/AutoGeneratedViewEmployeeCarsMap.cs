@@ -502,8 +502,8 @@ namespace SDK.Persistence.nHibernate
 
             Map(m => m.CO2Text, "CO2Text");
 
-            // MileageDate is also mapped without Nullable, so car rows that have no mileage entry
-            // still need a date value from the view for loading to succeed.
+            // MileageDate is mapped without Nullable to match its non-nullable property; car rows
+            // that have no mileage entry load it as DateTime.MinValue.
             Map(m => m.MileageDate, "MileageDate").CustomType<FormattedDateTime>();
 
             // MileageInstance and NoOfMiles come from the mileage data joined in the view, per car
