@@ -159,11 +159,10 @@ namespace SDK.Persistence.nHibernate
         public static bool HasAutonumber(Type t)
         {
             // GetMetaDataType returns null when there is no metadata class, and GetFields then
-            // throws; the check looks for any DatabaseAttribute at all, not for AutoNumber
-            // specifically.
+            // throws; the check looks for a DatabaseAttribute with AutoNumber set.
             Type metaData = MetaData.GetMetaDataType(t, false);
             return metaData.GetFields().Count(
-                a => a.GetCustomAttributes(typeof(DatabaseAttribute), true).Count() > 0) > 0;
+                a => a.GetCustomAttributes(typeof(DatabaseAttribute), true).Cast<DatabaseAttribute>().Any(d => d.AutoNumber)) > 0;
         }
 
         public static Dictionary<string, DatabaseAttribute> GetMetadataAttributes(Type t)
