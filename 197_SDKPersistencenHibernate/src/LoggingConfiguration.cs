@@ -54,11 +54,15 @@ namespace SDK.Persistence.nHibernate
             // file here.
             appender.ActivateOptions();
 
+            hierarchy.Root.AddAppender(appender);
+
             // The SQL logger gets its own Debug level and this appender, so statements reach the
-            // file whatever root level was chosen, even None.
+            // file whatever root level was chosen, even None; with additivity off they are not
+            // written a second time through the root's appender.
             if (hierarchy.GetLogger("NHibernate.SQL") is Logger logger)
             {
                 logger.Level = log4net.Core.Level.Debug;
+                logger.Additivity = false;
                 logger.AddAppender(appender);
             }
 
