@@ -49,8 +49,8 @@ namespace SDK.Persistence.nHibernate
                     _pool = null;
                 }
 
-                // The capacity equals the size, so Return blocks when the pool is already full,
-                // for example after returning an item that was never taken.
+                // The capacity equals the size; Return disposes an item that finds the pool
+                // already full, for example one that was never taken.
                 _pool = new BlockingCollection<PoolItem>((int)_poolSize);
                 // Fills every slot with an empty placeholder, so the first size takes succeed and
                 // create their items on demand.
@@ -73,7 +73,16 @@ namespace SDK.Persistence.nHibernate
                 poolItem.Item = _resetPoolItem(poolItem.Item);
             }
 
-            _pool.Add(poolItem);
+            // A pool refilled by Clear while this item was checked out is already full, so the
+            // item is disposed rather than blocking Return for ever.
+            if (!_pool.TryAdd(poolItem))
+            {
+                IDisposable disposable = poolItem.Item as IDisposable;
+                if (disposable != null)
+                {
+                    disposable.Dispose();
+                }
+            }
         }
 
         /// <summary>
