@@ -191,6 +191,11 @@ namespace SDK.Persistence.nHibernate
 
         public int Delete(Specification<TDomainEntity> criteria)
         {
+            if (!CanDelete)
+            {
+                throw new InvalidOperationException(string.Format("Not allowed to delete {0} entities", typeof(TDomainEntity).Name));
+            }
+
             // A bulk delete runs as one query, so no entities are loaded and no per-entity audit
             // or concurrency check runs. It returns the number of rows deleted.
             return _nHibernateDataProvider.ConstructDomainFindQuery(criteria, _repositoryManager.Token).Delete();
@@ -198,7 +203,12 @@ namespace SDK.Persistence.nHibernate
 
         public int Delete()
         {
-            return _repositoryManager.Session.Session.Query<TDomainEntity>().Delete();
+            if (!CanDelete)
+            {
+                throw new InvalidOperationException(string.Format("Not allowed to delete {0} entities", typeof(TDomainEntity).Name));
+            }
+
+            return _nHibernateDataProvider.ConstructDomainFindQuery(null, _repositoryManager.Token).Delete();
         }
 
         public int Count(Specification<TDomainEntity> criteria)
