@@ -196,7 +196,7 @@ namespace SDK.Persistence.nHibernate
             {
                 // Found by name, so renaming or changing the binding of Build breaks the
                 // non-generic path at run time.
-                var method = GetType().GetMethod("Build", BindingFlags.NonPublic|BindingFlags.Instance);
+                var method = typeof(RepositoryManager).GetMethod("Build", BindingFlags.NonPublic|BindingFlags.Instance);
                 method = method.MakeGenericMethod(entityType);
                 _repositories[entityType] = (IBaseRepository) method.Invoke(this, null);
             }
