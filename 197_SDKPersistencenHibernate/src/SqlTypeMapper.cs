@@ -21,10 +21,10 @@ namespace SDK.Persistence.nHibernate
                 _lookup = new Dictionary<Type, SqlType>
                 {
                     {typeof (bool), SqlTypeFactory.Boolean},
-                    {typeof (byte[]), SqlTypeFactory.Byte},
+                    {typeof (byte[]), new BinaryBlobSqlType()},
                     {typeof (byte), SqlTypeFactory.Byte},
                     {typeof (DateTime), SqlTypeFactory.DateTime},
-                    {typeof (TimeSpan), SqlTypeFactory.DateTimeOffSet},
+                    {typeof (TimeSpan), SqlTypeFactory.Int64},
                     {typeof (decimal), SqlTypeFactory.Decimal},
                     {typeof (double), SqlTypeFactory.Double},
                     {typeof (Guid), SqlTypeFactory.Guid},
