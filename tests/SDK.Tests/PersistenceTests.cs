@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
@@ -34,6 +35,24 @@ namespace SDK.Tests
         public bool Suspended { get; private set; }
         public void SuspendChecking() => Suspended = true;
         public void EnableChecking() => Suspended = false;
+    }
+
+    /// <summary>
+    /// Counts the events that reach the audit; the audited fields are the payroll's own.
+    /// </summary>
+    internal class CountingAudit : IAudit
+    {
+        private readonly Audit _audit = new Audit(null);
+        public int Events { get; private set; }
+        public void StoreCreateEventDetails<T>(T newEntity, IEnumerable<AuditProperty> fields, IToken token, DateTime? processDate) => Events++;
+        public void StoreDeleteEventDetails<T>(T newEntity, IEnumerable<AuditProperty> fields, IToken token, DateTime? processDate) => Events++;
+        public void StoreUpdateEventDetails<T>(T oldEntity, T newEntity, IEnumerable<AuditProperty> fields, IToken token, DateTime? processDate) => Events++;
+        public void StoreCustomEventDetails(IAuditDetails details, IToken token) => Events++;
+        public void LogEvent() { }
+        public bool ViewLog(IToken token) => false;
+        public void DeleteLog() { }
+        public List<AuditProperty> GetAuditFields(Type entityType, Type identifierType) => _audit.GetAuditFields(entityType, identifierType);
+        public Dictionary<string, IAuditUIDDetails> AuditUIDDetails { set { } }
     }
 
     [TestClass]
@@ -76,11 +95,11 @@ namespace SDK.Tests
             Directory.Delete(_installFolder, true);
         }
 
-        private CommonContext OpenCompany(UserToken token)
+        private CommonContext OpenCompany(UserToken token, IAudit audit = null)
         {
             var context = new CommonContext();
             _sessionCache = new DisposableDictionary();
-            _manager = new RepositoryManager(context, _sessionCache, new Audit(context), new MappingProvider(), new NullProfiler());
+            _manager = new RepositoryManager(context, _sessionCache, audit ?? new Audit(context), new MappingProvider(), new NullProfiler());
             _manager.Initialise(_databaseFile, _installFolder, new NHibernateMappingContainerAssembly());
             token.DatabasePath = _databaseFile;
             token.InstallationPath = _installFolder;
@@ -136,6 +155,23 @@ namespace SDK.Tests
 
             foreach (var type in new[] { StatutoryPaymentType.SMP, StatutoryPaymentType.SAP, StatutoryPaymentType.SPP })
                 Assert.AreEqual(type, mapping.MapPaymentType(mapping.MapPaymentType(type)));
+        }
+
+        [TestMethod]
+        public void NothingIsAuditedForAnEntityWhoseAuditAreaIsNotEnabled()
+        {
+            using (var database = new ModelContext(_databaseFile, Path.Combine(_installFolder, "secure.mdw")))
+            {
+                // Auditing is on, but the pension appraisal area is not.
+                database.SgtblAuditLogSettings.Add(new SgtblAuditLogSettings { EventType = (short)AuditAreas.None, Enabled = 1 });
+                database.SaveChanges();
+            }
+            var audit = new CountingAudit();
+            OpenCompany(new UserToken { AccessMonthly = true, AccessLevel = 0 }, audit);
+
+            _manager.Audit.StoreEvent(_manager.Token, CRUD.Create, new EmployeeAppraisalEntity(), null);
+
+            Assert.AreEqual(0, audit.Events);
         }
     }
 }
