@@ -29,7 +29,7 @@ namespace SDK.DomainServices
         private EmployeePaymentIdentifier parent = new EmployeePaymentIdentifier();
         /// <summary>
         /// Parent is the payment line key. Reading fills Instance, Reference and PaymentType from
-        /// the UID; setting copies only Instance, the one column the mapped parent component carries.
+        /// the UID; setting copies only Instance.
         /// </summary>
         public virtual IParentIdentifier Parent
         {
