@@ -191,8 +191,7 @@ namespace SDK.DomainServices
 				}
 
 				// A null parent resets Instance to 0 and Type to its default, but Reference and
-				// EndOfTaxYear keep their values. Reference is not taken from the parent: the
-				// mapped parent component carries only Instance and Type.
+				// EndOfTaxYear keep their values. Reference is not taken from the parent.
 				this.uid.Instance = ((EmployeeAttachmentIdentifier)value) != null ? ((EmployeeAttachmentIdentifier)value).Instance : (short)0;
 				this.uid.Type = ((EmployeeAttachmentIdentifier)value) != null ? ((EmployeeAttachmentIdentifier)value).Type : default(AttachmentTypes);
 			}

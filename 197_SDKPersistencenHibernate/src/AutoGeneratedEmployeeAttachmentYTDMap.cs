@@ -21,10 +21,11 @@ namespace SDK.Persistence.nHibernate
 				.CustomType<nMapperType>()
 				.KeyProperty(m => ((EmployeeAttachmentYTDIdentifier)m.UID).EndOfTaxYear, "EndOfTaxYear");
 
-			// Parent is built from the Instance and AttachReference key columns and stays
-			// read-only, since those columns are written through the key.
+			// Parent is built from the Reference, Instance and AttachReference key columns and
+			// stays read-only, since those columns are written through the key.
 			Component(m => (EmployeeAttachmentIdentifier)m.Parent, m =>
 			{
+				m.Map(m1 => m1.Reference, "Reference");
 				m.Map(m1 => m1.Instance, "Instance");
 				m.Map(m1 => m1.Type, "AttachReference")
 					.CustomType<nMapperType>();
