@@ -555,11 +555,11 @@ namespace SDK.DomainServices
 		public virtual double? DirectorEmployerNICCurrent { get; set; }
 
 		[Range(typeof(Double), "0", "", ErrorMessage = "")]
-		[AccessColumnSource("DirERRebateCur")]
+		[AccessColumnSource("DirEERebateCur")]
 		public virtual double? DirectorEmployeeRebateCurrent { get; set; }
 
 		[Range(typeof(Double), "0", "", ErrorMessage = "")]
-		[AccessColumnSource("DirEERebateCur")]
+		[AccessColumnSource("DirERRebateCur")]
 		public virtual double? DirectorEmployerRebateCurrent { get; set; }
 
 		[AccessColumnSource("DirNICatPrv1")]
