@@ -173,5 +173,23 @@ namespace SDK.Tests
 
             Assert.AreEqual(0, audit.Events);
         }
+
+        [TestMethod]
+        public void AYearToDatePaymentTotalIsFoundUnderItsOwnPaymentOnly()
+        {
+            using (var database = new ModelContext(_databaseFile, Path.Combine(_installFolder, "secure.mdw")))
+            {
+                database.SgtblEmployeePaymentYtds.Add(new SgtblEmployeePaymentYtds { Reference = 1, Instance = 1, PaymentReference = 3, EndOfTaxYear = new DateTime(2021, 4, 5), ValueTd = 100 });
+                database.SgtblEmployeePaymentYtds.Add(new SgtblEmployeePaymentYtds { Reference = 1, Instance = 1, PaymentReference = 4, EndOfTaxYear = new DateTime(2021, 4, 5), ValueTd = 200 });
+                database.SaveChanges();
+            }
+            OpenCompany(new UserToken { AccessMonthly = true, AccessLevel = 0 });
+
+            var payment = new EmployeePaymentIdentifier { Reference = 1, Instance = 1, PaymentType = 4 };
+            var totals = _manager.Session.Session.Query<EmployeePaymentYTDEntity>()
+                .Where(new ChildOfSpecification<EmployeePaymentEntity, EmployeePaymentYTDEntity>(payment).ToExpression()).ToList();
+
+            Assert.AreEqual(200d, totals.Single().ValueTD);
+        }
     }
 }
