@@ -191,5 +191,22 @@ namespace SDK.Tests
 
             Assert.AreEqual(200d, totals.Single().ValueTD);
         }
+
+        [TestMethod]
+        public void DirectorRebatesOfAPayRunReadBackOnTheirOwnSide()
+        {
+            using (var database = new ModelContext(_databaseFile, Path.Combine(_installFolder, "secure.mdw")))
+            {
+                database.SgtblUpdateStatus.Add(new SgtblUpdateStatus { Reference = 1, HistoryRef = "1", PeriodStart = new DateTime(2021, 4, 6), PeriodEnd = new DateTime(2021, 5, 5), ProcessDate = new DateTime(2021, 5, 5) });
+                database.SgtblPayValuesHistory.Add(new SgtblPayValuesHistory { HistoryRef = "1", Reference = 1, DirEerebateCur = 10, DirErrebateCur = 20 });
+                database.SaveChanges();
+            }
+            OpenCompany(new UserToken { AccessMonthly = true, AccessLevel = 0 });
+
+            var history = _manager.Session.Session.Query<UpdateHistoryEntity>().Single();
+
+            Assert.AreEqual(10d, history.DirectorEmployeeRebateCurrent);
+            Assert.AreEqual(20d, history.DirectorEmployerRebateCurrent);
+        }
     }
 }
