@@ -208,5 +208,15 @@ namespace SDK.Tests
             Assert.AreEqual(10d, history.DirectorEmployeeRebateCurrent);
             Assert.AreEqual(20d, history.DirectorEmployerRebateCurrent);
         }
+
+        [TestMethod]
+        public void AnItemTakenBeforeThePoolIsClearedIsReturnedWithoutBlocking()
+        {
+            var pool = new ObjectPool<object>(() => new object(), null, null, 1);
+            var item = pool.Take();
+            pool.Clear();
+
+            Assert.IsTrue(System.Threading.Tasks.Task.Run(() => pool.Return(item)).Wait(5000));
+        }
     }
 }
