@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using QuaviTia.Payroll.Persistence.Models;
 using SDK.CrossCutting;
@@ -216,7 +217,7 @@ namespace SDK.Tests
             var item = pool.Take();
             pool.Clear();
 
-            Assert.IsTrue(System.Threading.Tasks.Task.Run(() => pool.Return(item)).Wait(5000));
+            Assert.IsTrue(Task.Run(() => pool.Return(item)).Wait(5000));
         }
     }
 }
