@@ -11,6 +11,7 @@ namespace DataServices.UI.ViewModels
     using PensionProviders.AppServices.Interfaces.Providers;
     using SDK.API.Interfaces;
     using System;
+    using DataServices.UI.Helpers;
 
     /// <summary>
     /// Class BackupViewModel.
@@ -67,7 +68,7 @@ namespace DataServices.UI.ViewModels
         /// Gets the help identifier.
         /// </summary>
         /// <value>The help identifier.</value>
-        public int HelpId => 11033;
+        public int HelpId => HelpIds.BackupPage;
         #endregion - Properties -
 
         #region - Methods -

@@ -233,7 +233,7 @@ namespace DataServices.UI.ViewModels
         {
             get
             {
-                return 11032;
+                return HelpIds.PDXMainSetup;
             }
         }
 

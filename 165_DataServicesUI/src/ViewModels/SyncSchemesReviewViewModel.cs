@@ -1,6 +1,7 @@
 using Autoenrolment.AppServices.Interfaces;
 using Druid.MVVM.WPF.Services;
 using PensionProviders.AppServices.Interfaces;
+using DataServices.UI.Helpers;
 
 namespace DataServices.UI.ViewModels
 {
@@ -14,7 +15,7 @@ namespace DataServices.UI.ViewModels
         public override int HelpId
         {
             // Fixed help topic number for the review step, returned whatever the step's state.
-            get { return 11031; }
+            get { return HelpIds.PDXSetupReviewPensionSchemeMatch; }
         }
     }
 }

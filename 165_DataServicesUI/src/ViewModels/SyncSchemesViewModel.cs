@@ -135,7 +135,7 @@ namespace DataServices.UI.ViewModels
         /// </summary>
         public override int HelpId
         {
-            get { return 11030; }
+            get { return HelpIds.PDXSetupMatchPensionScheme; }
         }
     }
 }

@@ -12,6 +12,7 @@ using GalaSoft.MvvmLight.Messaging;
 using PensionProviders.AppServices.Interfaces;
 using Common.UI.Reporting;
 using UK.Payroll.Common.Theme;
+using DataServices.UI.Helpers;
 
 namespace DataServices.UI.ViewModels.Export
 {
@@ -109,7 +110,7 @@ namespace DataServices.UI.ViewModels.Export
             }
         }
 
-        public override int HelpId => 11025;
+        public override int HelpId => HelpIds.ExportAESetupTab;
         #endregion
 
         #region Methods

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;
 using UK.Payroll.Common.Theme;
+using DataServices.UI.Helpers;
 
 namespace DataServices.UI.ViewModels.Export
 {
@@ -187,7 +188,7 @@ namespace DataServices.UI.ViewModels.Export
         {
             get
             {
-                return 11024;
+                return HelpIds.ExportAdditionalDataItemsEditor;
             }
         }
 

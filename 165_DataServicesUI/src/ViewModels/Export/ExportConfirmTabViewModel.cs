@@ -12,6 +12,7 @@ using PensionProviders.AppServices.Interfaces;
 using Common.UI.Helpers;
 using Common.UI.Reporting;
 using UK.Payroll.Common.Theme;
+using DataServices.UI.Helpers;
 
 namespace DataServices.UI.ViewModels.Export
 {
@@ -71,7 +72,7 @@ namespace DataServices.UI.ViewModels.Export
 
         public string NoInformation => "You have no pending submissions.";
 
-        public override int HelpId => 11022;
+        public override int HelpId => HelpIds.ExportAwaitingConfirmationTab;
 
         public ObservableCollection<ExportStatusWrapper> Exports
         {

@@ -14,6 +14,7 @@ using GalaSoft.MvvmLight.Messaging;
 using Common.UI.Helpers;
 using Common.UI.Reporting;
 using UK.Payroll.Common.Theme;
+using DataServices.UI.Helpers;
 
 namespace DataServices.UI.ViewModels.Export
 {
@@ -89,7 +90,7 @@ namespace DataServices.UI.ViewModels.Export
 
         public string NoInformation => "You have no submission errors to display.";
 
-        public override int HelpId => 11023;
+        public override int HelpId => HelpIds.ExportErrorsTab;
         #endregion
 
         #region Methods

@@ -17,6 +17,7 @@ using System.Windows.Input;
 using UK.Payroll.Common.Theme;
 using Druid.MVVM.WPF.Validation;
 using GalaSoft.MvvmLight.Messaging;
+using DataServices.UI.Helpers;
 
 namespace DataServices.UI.ViewModels.Export
 {
@@ -247,7 +248,7 @@ namespace DataServices.UI.ViewModels.Export
 
         public override int HelpId
         {
-            get { return 11021; }
+            get { return HelpIds.ExportHistoryTab; }
         }
 
         public string NoInformation

@@ -10,6 +10,7 @@ using Druid.MVVM.WPF.Wrappers;
 using GalaSoft.MvvmLight.Messaging;
 using Common.UI.Reporting;
 using UK.Payroll.Common.Theme;
+using DataServices.UI.Helpers;
 
 namespace DataServices.UI.ViewModels.Export
 {
@@ -101,7 +102,7 @@ namespace DataServices.UI.ViewModels.Export
             }
         }
 
-        public override int HelpId => 11020;
+        public override int HelpId => HelpIds.ExportSendTab;
         #endregion
 
         #region Methods

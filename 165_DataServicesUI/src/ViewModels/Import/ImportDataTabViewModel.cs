@@ -19,6 +19,7 @@ using DataServices.UI.Messaging;
 using Microsoft.Win32;
 using System.IO;
 using UK.Payroll.Common.Theme;
+using DataServices.UI.Helpers;
 
 namespace DataServices.UI.ViewModels.Import
 {
@@ -188,7 +189,7 @@ namespace DataServices.UI.ViewModels.Import
             }
         }
 
-        public override int HelpId { get { return 11026; } }
+        public override int HelpId { get { return HelpIds.ImportDataTab; } }
 
         #endregion
 

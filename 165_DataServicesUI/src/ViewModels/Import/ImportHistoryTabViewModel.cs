@@ -18,6 +18,7 @@ namespace DataServices.UI.ViewModels.Import
     using DataServices.UI.Messaging;
     using DataServices.UI.Wrappers;
     using Druid.MVVM.WPF.ViewModel;
+    using DataServices.UI.Helpers;
 
     /// <summary>
     /// ViewModel for the import history tab.
@@ -252,7 +253,7 @@ namespace DataServices.UI.ViewModels.Import
         /// </summary>
         public override int HelpId 
         {
-            get { return 11027; }
+            get { return HelpIds.ImportHistoryTab; }
         }
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace DataServices.UI.ViewModels.Import
         /// </summary>
         public override int HelpId 
         {
-            get { return 11029; }
+            get { return HelpIds.ImportSchemeSyncTab; }
         }
 
         private void HandleRefreshDataMessages(ImportRefreshDataMessage refreshDataMessage)

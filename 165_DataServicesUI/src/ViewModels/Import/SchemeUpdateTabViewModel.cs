@@ -255,7 +255,7 @@ namespace DataServices.UI.ViewModels.Import
         /// </summary>
         public override int HelpId 
         {
-            get { return 11028; }
+            get { return HelpIds.ImportSchemeUpdateTab; }
         }
 
         /// <summary>
