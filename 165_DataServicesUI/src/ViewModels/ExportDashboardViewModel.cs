@@ -374,7 +374,7 @@ namespace DataServices.UI.ViewModels
                 // Created lazily. Setting the field to null makes the next ReloadData build a new
                 // loader.
                 return this._allDataLoader ?? (
-                    this._allDataLoader = new DataServiceAsyncProperty<bool>(pdata2, ppropertyLoadCompleted2));
+                    this._allDataLoader = new DataServiceAsyncProperty<bool>(GetAllData, HandleAllDataResult));
             }
         }
 
@@ -383,7 +383,7 @@ namespace DataServices.UI.ViewModels
             get
             {
                 return this._refreshDataLoader ?? (
-                    this._refreshDataLoader = new DataServiceAsyncProperty<ICollection<ExportStatusDTO>>(pdata, ppropertyLoadCompleted));
+                    this._refreshDataLoader = new DataServiceAsyncProperty<ICollection<ExportStatusDTO>>(RefreshAllData, HandleRefreshedDataResult));
             }
         }
 
@@ -656,7 +656,7 @@ namespace DataServices.UI.ViewModels
                     break;
 
                 case RefreshDataMessageEnum.RequestFullRefresh:
-                    // pdata does not rebuild PreviewExports. After this refresh, the Unsent list
+                    // RefreshAllData does not rebuild PreviewExports. After this refresh, the Unsent list
                     // comes only from Created states in FilterExports.
                     this.PreviewExports = null;
                     this.RefreshData();
@@ -841,7 +841,7 @@ namespace DataServices.UI.ViewModels
 
         #region Dataservice
 
-        private DataServiceResult<bool> pdata2()
+        private DataServiceResult<bool> GetAllData()
         {
             var log = this._pdxService.CreateLog();
             // Records when the load started, not when it finished.
@@ -897,7 +897,7 @@ namespace DataServices.UI.ViewModels
             return new DataServiceResult<bool>(log, completedSuccessfully);
         }
 
-        private void ppropertyLoadCompleted2(CallbackArgs<DataServiceResult<bool>> args)
+        private void HandleAllDataResult(CallbackArgs<DataServiceResult<bool>> args)
         {
             var handler = new DataServiceErrorHandler(string.Empty, this._dialogService, this.View);
 
@@ -927,7 +927,7 @@ namespace DataServices.UI.ViewModels
             }
         }
 
-        private DataServiceResult<ICollection<ExportStatusDTO>> pdata()
+        private DataServiceResult<ICollection<ExportStatusDTO>> RefreshAllData()
         {
             var log = this._pdxService.CreateLog();
 
@@ -978,7 +978,7 @@ namespace DataServices.UI.ViewModels
             return new DataServiceResult<ICollection<ExportStatusDTO>>(log, this.AllExports);
         }
 
-        private void ppropertyLoadCompleted(CallbackArgs<DataServiceResult<ICollection<ExportStatusDTO>>> args)
+        private void HandleRefreshedDataResult(CallbackArgs<DataServiceResult<ICollection<ExportStatusDTO>>> args)
         {
             var handler = new DataServiceErrorHandler(string.Empty, this._dialogService, this.View);
 

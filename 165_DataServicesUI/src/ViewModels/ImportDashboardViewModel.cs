@@ -267,14 +267,14 @@ namespace DataServices.UI.ViewModels
             {
                 if (_allDataLoader == null)
                 {
-                    _allDataLoader = new DataServiceAsyncProperty<bool>(dl, dm);
+                    _allDataLoader = new DataServiceAsyncProperty<bool>(GetAllData, HandleAllDataResult);
                 }
 
                 return _allDataLoader;
             }
         }
 
-        DataServiceResult<bool> dl()
+        DataServiceResult<bool> GetAllData()
         {
             var log = _pdxService.CreateLog();
 
@@ -344,17 +344,17 @@ namespace DataServices.UI.ViewModels
         /// which HandleRefreshDataMessages turns into DataLoaded carrying the scheme data. Any
         /// other state clears processing only when the result is false.
         /// </summary>
-        void dm(CallbackArgs<DataServiceResult<bool>> ca)
+        void HandleAllDataResult(CallbackArgs<DataServiceResult<bool>> args)
         {
-            var es = new DataServiceErrorHandler("", _dialogService, View);
+            var handler = new DataServiceErrorHandler("", _dialogService, View);
 
-            if (es.HasErrorsAndReport(ca.Result?.Validation, ""))
+            if (handler.HasErrorsAndReport(args.Result?.Validation, ""))
             {
                 IsProcessing = false;
                 return;
             }
 
-            if (ca.State == AsyncProcessorState.Successful)
+            if (args.State == AsyncProcessorState.Successful)
             {
                 IsProcessing = false;
 
@@ -362,7 +362,7 @@ namespace DataServices.UI.ViewModels
             }
             else
             {
-                if (!ca.Result.Data)
+                if (!args.Result.Data)
                 {
                     IsProcessing = false;
                 }
