@@ -14,7 +14,7 @@ namespace Sage.DesignSystem.Theme.Telerik.Telerik.Customised
         {
             // Makes the theme look up the style keyed to this type rather than the one for
             // RadTabItem.
-            DefaultStyleKeyProperty.OverrideMetadata(typeof (TabItem), (PropertyMetadata) new FrameworkPropertyMetadata((object) typeof (TabItem)));
+            DefaultStyleKeyProperty.OverrideMetadata(typeof (TabItem), new FrameworkPropertyMetadata(typeof (TabItem)));
         }
 
         public TabItem()
