@@ -107,7 +107,7 @@ namespace GDPR.UI.DesignTime
 		    throw new NotImplementedException();
 	    }
 
-		public IResult SendReportToExcel(string s, DateTime d)
+		public IResult SendReportToExcel(string reportFilePath, DateTime runDate)
 	    {
 		    throw new NotImplementedException();
 	    }

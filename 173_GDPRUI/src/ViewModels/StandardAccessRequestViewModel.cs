@@ -213,12 +213,12 @@ namespace GDPR.UI.ViewModels
         /// Only a completed load replaces AllItems, and a null result gives an empty grid. IsBusy
         /// is cleared in every case.
         /// </summary>
-        private void OnDataLoaded(CallbackArgs<DataServiceResult<IEnumerable<StandardRequestWrapper>>> r)
+        private void OnDataLoaded(CallbackArgs<DataServiceResult<IEnumerable<StandardRequestWrapper>>> args)
         {
-            if (r.State == AsyncProcessorState.Successful)
+            if (args.State == AsyncProcessorState.Successful)
             {
-                AllItems = r.Result != null
-                               ? new ObservableCollection<StandardRequestWrapper>(r.Result.Data)
+                AllItems = args.Result != null
+                               ? new ObservableCollection<StandardRequestWrapper>(args.Result.Data)
                                : new ObservableCollection<StandardRequestWrapper>();
             }
 

@@ -59,18 +59,18 @@ namespace SPS.UI.DesignTime
             }
         }
 
-        public MatchablePayeeDTO CreateDTO(int i, MatchablePayeeDTO t, bool reconcile = false)
+        public MatchablePayeeDTO CreateDTO(int i, MatchablePayeeDTO dto, bool reconcile = false)
         {
-            t.UID = new DesignTimeUID() { Value = i.ToString() };
+            dto.UID = new DesignTimeUID() { Value = i.ToString() };
             // Index 0 stands for the tax collector. It has no NI number, and CreatePayee gives it
             // CreditorType.CollectorOfTaxes.
-            t.FirstName = i == 0 ? "HMRC" : "David";
-            t.LastName = i == 0 ? "-" : $"the {i}";
+            dto.FirstName = i == 0 ? "HMRC" : "David";
+            dto.LastName = i == 0 ? "-" : $"the {i}";
 
             // Payees awaiting reconciliation have no employee reference.
-            t.EmployeeReference = reconcile ? default(int?) : i;
+            dto.EmployeeReference = reconcile ? default(int?) : i;
 
-            t.NiNumber = i == 0 ? "-" : $"AA{_random.Next(100000, 1000000)}B";
+            dto.NiNumber = i == 0 ? "-" : $"AA{_random.Next(100000, 1000000)}B";
 
             var accounts = new List<BankAccountDTO> { MakeBankAccount(i, false) };
             // Every seventh payee except index 0 also gets a secondary account: 7, 14, 21 and so
@@ -80,8 +80,8 @@ namespace SPS.UI.DesignTime
                 accounts.Add(MakeBankAccount(i, true));
             }
 
-            t.BankAccounts = accounts;
-            return t;
+            dto.BankAccounts = accounts;
+            return dto;
         }
 
         private BankAccountDTO MakeBankAccount(int i, bool secondary)
