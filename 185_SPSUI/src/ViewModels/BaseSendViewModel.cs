@@ -217,7 +217,7 @@ namespace SPS.UI.ViewModels
             return args;
         }
 
-        protected virtual void ProcessComplete(TA arg1, Exception arg2)
+        protected virtual void ProcessComplete(TA args, Exception exception)
         {
         }
 

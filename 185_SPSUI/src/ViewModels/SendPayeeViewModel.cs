@@ -39,15 +39,15 @@ namespace SPS.UI.ViewModels
 			return args;
 		}
 
-		protected override void ProcessComplete(SendPayeesArgs arg1, Exception arg2)
+		protected override void ProcessComplete(SendPayeesArgs args, Exception exception)
 		{
-			InError = arg2 != null || !arg1.Succeeded;
+			InError = exception != null || !args.Succeeded;
 			Complete = true;
 			IsBusy = false;
-			var submittedPayeesCount = arg1.Results?.Count() ?? 0;
+			var submittedPayeesCount = args.Results?.Count() ?? 0;
 			// Failures are the payees sent minus the payees returned. For example, 10 sent and 7
 			// returned gives 3 not submitted.
-			var payeesNotSubmittedCount = arg1.Payees.Count() - submittedPayeesCount;
+			var payeesNotSubmittedCount = args.Payees.Count() - submittedPayeesCount;
 			// The singular wording is used only for exactly 1. A count of 0 uses the plural key.
 			var key = submittedPayeesCount == 1 ? "SubmissionSuccessTextFormatPayee" : "SubmissionSuccessTextFormatPayees";
             var format = ResourceHelper.GetString(key);
@@ -59,12 +59,12 @@ namespace SPS.UI.ViewModels
 			ShowFailures = payeesNotSubmittedCount > 0;
 
 			// Tidying up of UI errors
-			if (arg1.ValidationResult != null)
+			if (args.ValidationResult != null)
 			{
-				var headerErrors = arg1.ValidationResult.Where(v => v.EntityName == "SIPSServiceHeadline");
+				var headerErrors = args.ValidationResult.Where(v => v.EntityName == "SIPSServiceHeadline");
 				// Entries raised against "SIPSServiceHeadline" are left out of the per-item failure
 				// list.
-				FailureDetails = arg1.ValidationResult.Except(headerErrors);
+				FailureDetails = args.ValidationResult.Except(headerErrors);
 			}
 		}
 

@@ -56,21 +56,21 @@ namespace SPS.UI.ViewModels
 			return args;
 		}
 
-		protected override void ProcessComplete(SendPaymentsArgs arg1, Exception arg2)
+		protected override void ProcessComplete(SendPaymentsArgs args, Exception exception)
 		{
-			InError = arg2 != null || !arg1.Succeeded;
+			InError = exception != null || !args.Succeeded;
 			Complete = true;
 			IsBusy = false;
-			var submittedPaymentsCount = arg1.Results.Count();
+			var submittedPaymentsCount = args.Results.Count();
 			// Not-submitted count = payments sent minus payments returned. For example, 5 sent and
 			// 3 returned gives 2.
-			var paymentsNotSubmittedCount = arg1.Payments.Count() - submittedPaymentsCount;
+			var paymentsNotSubmittedCount = args.Payments.Count() - submittedPaymentsCount;
 
 			// Tidying up of UI errors
-			if (arg1.ValidationResult != null)
+			if (args.ValidationResult != null)
 			{
-				var headerErrors = arg1.ValidationResult.Where(v => v.EntityName == "SIPSServiceHeadline");
-				FailureDetails = arg1.ValidationResult.Except(headerErrors);
+				var headerErrors = args.ValidationResult.Where(v => v.EntityName == "SIPSServiceHeadline");
+				FailureDetails = args.ValidationResult.Except(headerErrors);
 			}
 			ShowSuccesses = submittedPaymentsCount > 0;
 			ShowFailures = paymentsNotSubmittedCount > 0;
@@ -78,10 +78,10 @@ namespace SPS.UI.ViewModels
 			var format = ResourceHelper.GetString(key);
 			// The format gets the count as {0} and the total amount as {1}. For example, three
 			// returned payments of 100 each give 3 and 300.
-			SuccessText = string.Format(format, submittedPaymentsCount, arg1.Results.Sum(p => p.Amount));
+			SuccessText = string.Format(format, submittedPaymentsCount, args.Results.Sum(p => p.Amount));
 			// Except relies on PaymentDTO equality. Only returned items that compare equal to the
 			// ones sent are excluded from the failure total. Duplicates collapse to one.
-			var failures = arg1.Payments.Except(arg1.Results);
+			var failures = args.Payments.Except(args.Results);
 			key = paymentsNotSubmittedCount == 1 ? "SubmissionFailureTextFormatPayment" : "SubmissionFailureTextFormatPayments";
 			format = ResourceHelper.GetString(key);
 			FailureText = string.Format(format, paymentsNotSubmittedCount, failures.Sum(p => p.Amount));

@@ -44,18 +44,18 @@ namespace SPS.UI.ViewModels
             return args;
         }
 
-        protected override void ProcessComplete(SendReconcileArgs arg1, Exception arg2)
+        protected override void ProcessComplete(SendReconcileArgs args, Exception exception)
         {
             // Also in error when the service reported failure without throwing.
-            this.InError = (arg2 != null) || !arg1.Succeeded;
+            this.InError = (exception != null) || !args.Succeeded;
 
             this.Complete = true;
             this.IsBusy = false;
 
             // Success is the number of accepted results and failure is the remainder; for example,
             // 10 submitted with 7 accepted gives 3 failures. A null Results counts as none accepted.
-            var success = arg1.Results?.Count() ?? 0;
-            var failureCount = arg1.Data.Count() - success;
+            var success = args.Results?.Count() ?? 0;
+            var failureCount = args.Data.Count() - success;
 
             // Chooses the singular text only for exactly one, so zero uses the plural form.
             var successKey = success == 1 ? "SubmissionSuccessTextFormatReconcileSingular" : "SubmissionSuccessTextFormatReconcile";
@@ -68,8 +68,8 @@ namespace SPS.UI.ViewModels
 
             // Entries for the service headline are removed from the failure details, leaving only
             // per-item problems.
-            var serviceHeadlineValidationResults = arg1.ValidationResult?.Where(v => v.EntityName == "SIPSServiceHeadline");
-            this.FailureDetails = arg1.ValidationResult?.Except(serviceHeadlineValidationResults);
+            var serviceHeadlineValidationResults = args.ValidationResult?.Where(v => v.EntityName == "SIPSServiceHeadline");
+            this.FailureDetails = args.ValidationResult?.Except(serviceHeadlineValidationResults);
         }
 
         protected override string GetStatusString(StatusString ss)
