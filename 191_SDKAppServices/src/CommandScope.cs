@@ -4,14 +4,13 @@ using SDK.DomainServices.Interfaces;
 namespace SDK.AppServices
 {
     /// <summary>
-    /// Command scope over a single domain service; callers mark success with Completed and check
-    /// IsComplete.
+    /// Command scope over a locator of domain services instead of one service, with the same
+    /// Completed and IsComplete rules.
     /// </summary>
-    public class CommandScope<TDomainService> : DomainScope<TDomainService>, ICommandScope<TDomainService> where TDomainService : class, IDomainService
+    public class CommandScope : DomainServiceScope, ICommandScope 
     {
         public void Completed()
         {
-            // The flag only ever goes from false to true; nothing here resets it.
             _complete = true;
         }
 
@@ -20,8 +19,8 @@ namespace SDK.AppServices
             get { return _complete; }
         }
 
-        public CommandScope(IRepositoryManager manager, TDomainService service)
-            : base(manager, service)
+        public CommandScope(IRepositoryManager manager, IDomainServiceLocator services)
+            : base(manager, services)
         {
             _complete = false;
         }
