@@ -1,17 +1,16 @@
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
+using System.Linq.Expressions;
 
 namespace SDK.AppServices
 {
     /// <summary>
-    /// Read-only counterpart of CommandScope&lt;TDomainService&gt;, with no completion flag.
+    /// Adds nothing to DomainServiceScope; it exists so the scope can be resolved as IQueryScope.
     /// </summary>
-    public class QueryScope<TDomainService> : DomainScope<TDomainService>, IQueryScope<TDomainService> where TDomainService : class, IDomainService
+    public class QueryScope : DomainServiceScope, IQueryScope
     {
-        public QueryScope(IRepositoryManager manager, TDomainService service)
-            : base(manager, service)
+        public QueryScope(IRepositoryManager manager, IDomainServiceLocator services) : base(manager, services)
         {
-            
         }
     }
 }
