@@ -1,21 +1,50 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using SDK.DataProvision.Interfaces.Import___Export;
+using System.Linq;
 
 namespace SDK.DataProvision.Interfaces
 {
-    /// <summary>
-    /// Settings for one output file; Build may expand one of these into several.
-    /// </summary>
-    public sealed class ExportFileInfo
+    public class ExportFileInfo
     {
-        public List<ExportType> ExportTypes { get; set; }
-        public DateTime CreateDate { get; set; }
-        public string FilePath { get; set; }
-        public string Description { get; set; }
-        // There's a single instance of each filename generator for each file/packet in the export, it's not thread safe.
-        public IFilenameGenerator FilenameGenerator { get; set; }
-        public FileType FileType { get; set; }
+        private IFilenameGenerator _filenameGenerator;       
+        public IFileData FileData { get; set; }
+
+        public string Description
+        {
+            get
+            {
+                if (_filenameGenerator != null)
+                {
+                    return _filenameGenerator.Description;
+                }
+                return "";
+            }
+        }
+
+        public ExportFileInfo(IFilenameGenerator filenameGenerator) : this(filenameGenerator, null)
+        {
+        }
+
+        public ExportFileInfo(IFilenameGenerator filenameGenerator, IFileData fileData)
+        {
+            _filenameGenerator = filenameGenerator;
+            FileData = fileData;
+        }
+
+        /// <summary>
+        /// An empty Types list gives the enum's default value. Neither constructor sets Types, so
+        /// it must be assigned before this is read.
+        /// </summary>
+        public ExportType PrimaryExportType { get { return Types.FirstOrDefault(); } }
+        public List<ExportType> Types { get; set; }
+
+        public string GenerateFilename(DateTime createDate)
+        {
+            // FileData may stay null until here, because the one-argument constructor leaves it
+            // unset.
+            if (FileData == null)
+                throw new InvalidOperationException("No data found.");
+            return _filenameGenerator.Generate(FileData, createDate);
+        }
     }
 }
