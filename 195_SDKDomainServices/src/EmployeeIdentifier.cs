@@ -1,75 +1,83 @@
+using System;
 using SDK.CrossCutting;
+using System.ComponentModel.DataAnnotations;
+using SDK.DomainServices;
 
 namespace SDK.DomainServices
 {
-    /// <summary>
-    /// Plain IIdentifier, not IParentIdentifier, because employees sit at the root of the
-    /// hierarchy.
-    /// </summary>
-    public class EmployeeIdentifier : IIdentifier
-  {
-    public string ProjectionType { get; set; }
-
-    public int ConcurrencyToken { get; set; }
-
-    [AccessColumnSource("Reference")]
-    public int Reference { get; set; }
-
-    /// <summary>
-    /// The generated number is the Reference itself, so assigning AutoNumber rewrites the employee
-    /// key.
-    /// </summary>
-    public int AutoNumber
+	/// <summary>
+	/// Key for an employee record; only Reference takes part in equality and hashing, so two
+	/// instances with the same Reference are equal.
+	/// </summary>
+	public class EmployeeIdentifier
+		: Object,
+			IParentIdentifier
+	{
+		
+		public string ProjectionType { get; set; }
+		
+		public int ConcurrencyToken { get; set; }
+		
+		[AccessColumnSource(@"Reference")]
+		public int Reference { get; set; }
+		
+		/// <summary>
+		/// Alias of Reference, so reads and writes through either name hit the same value.
+		/// </summary>
+		public int AutoNumber
 		{
-			get { return Reference; }
-			set { Reference = value; }
+			get
+			{
+				return this.Reference;
+			}
+			set
+			{
+				this.Reference = value;
+			}
 		}
-
-    public virtual object Clone()
-    {
-      return new EmployeeIdentifier
-      {
-        Reference = this.Reference
-      };
-    }
-
-    public override int GetHashCode()
-    {
-      int hash = 37;
-
-      Entity.Hash(ref hash, Reference);
-
-      return hash;
-    }
-
-    private int Hash(object obj)
-    {
-      if (obj == null)
-      {
-        return 0;
-      }
-      return obj.GetHashCode();
-    }
-
-    /// <summary>
-    /// Equality ignores ProjectionType and ConcurrencyToken; only Reference counts.
-    /// </summary>
-    public override bool Equals(object obj)
-    {
-      if (obj == null)
-      {
-        return false;
-      }
-      EmployeeIdentifier that = obj as EmployeeIdentifier;
-      if (that == null)
-      {
-        return false;
-      }
-      if (this.Reference != that.Reference)
-      {
-        return false;
-      }
-      return true;
-    }
-  }
+		
+		/// <summary>
+		/// ProjectionType and ConcurrencyToken are not copied; a clone keeps only Reference.
+		/// </summary>
+		public virtual object Clone()
+		{
+			return new EmployeeIdentifier() {
+Reference = this.Reference
+};
+		}
+		
+		public override int GetHashCode()
+		{
+			var hash = 37;
+			Entity.Hash(ref hash, this.Reference);
+			return hash;
+		}
+		
+		private int Hash(object obj)
+		{
+			if (obj == null)
+			{
+				return 0;
+			}
+			return obj.GetHashCode();
+		}
+		
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				return false;
+			}
+			var other = obj as EmployeeIdentifier;
+			if (other == null)
+			{
+				return false;
+			}
+			if (this.Reference != other.Reference)
+			{
+				return false;
+			}
+			return true;
+		}
+	}
 }
