@@ -46,8 +46,7 @@ namespace SDK.DomainServices
 			// keeps the identifier created with the entity.
 			set
 			{
-				bool flag = this.uid == null;
-				if (flag)
+				if (this.uid == null)
 				{
 					this.uid = new ViewNLinkSettingsIdentifier();
 				}
@@ -82,8 +81,7 @@ namespace SDK.DomainServices
 		{
 			// A missing UID is yielded ahead of the business-rule results; nothing is checked
 			// until the sequence is enumerated.
-			bool flag = this.UID == null;
-			if (flag)
+			if (this.UID == null)
 			{
 				yield return new ValidationResult("This entity must have a UID.", "UID", this.UID, this.Parent);
 			}

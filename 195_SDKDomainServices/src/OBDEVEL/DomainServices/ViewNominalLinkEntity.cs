@@ -42,8 +42,7 @@ namespace SDK.DomainServices
 			// parent.
 			set
 			{
-				bool flag = this.uid == null;
-				if (flag)
+				if (this.uid == null)
 				{
 					this.uid = new ViewNominalLinkIdentifier();
 				}
@@ -78,8 +77,7 @@ namespace SDK.DomainServices
 		{
 			// A missing UID is reported before the business-rule results, and validation only runs
 			// when the sequence is enumerated.
-			bool flag = this.UID == null;
-			if (flag)
+			if (this.UID == null)
 			{
 				yield return new ValidationResult("This entity must have a UID.", "UID", this.UID, this.Parent);
 			}
