@@ -7,16 +7,16 @@ namespace SDK.DomainServices
     /// </summary>
     public class ScopedAction<T> : IDisposable
     {
-        private T _t;
-        private Action<T> _b;
+        private T _value;
+        private Action<T> _end;
 
-        public ScopedAction( T t, Action<T> a, Action<T> b )
+        public ScopedAction( T value, Action<T> begin, Action<T> end )
         {
-            _t = t;
+            _value = value;
             // The first action runs before the second is stored, so if it throws, no object is
             // returned and nothing is undone.
-            a( t );
-            _b = b;
+            begin( value );
+            _end = end;
         }
 
         ~ScopedAction()
@@ -36,7 +36,7 @@ namespace SDK.DomainServices
         /// </summary>
         private void Dispose( bool disposing )
         {
-            if ( _b != null ) _b( _t );
+            if ( _end != null ) _end( _value );
         }
     }
 }
