@@ -181,7 +181,7 @@ namespace BelneLor.Common.Controls
         {
             if (disposing)
             {
-                RefreshDataSource((object)null);
+                RefreshDataSource(null);
                 DisposeTheme();
                 if (ContextMenu != null)
                     ContextMenu.Dispose();

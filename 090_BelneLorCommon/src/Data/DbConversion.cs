@@ -393,7 +393,7 @@ namespace BelneLor.Common.Data
                 {
                     // A missing key returns null without an exception, so Binary, Guid and Object
                     // quietly yield null.
-                    oDefaultValue = (object) _oDbTypeToDefaultValueMap[dbType];
+                    oDefaultValue = _oDbTypeToDefaultValueMap[dbType];
                 }
                 return oDefaultValue;
             }
@@ -417,7 +417,7 @@ namespace BelneLor.Common.Data
                 InitDbTypeToMinimumValueMap();
                 lock (_oDbTypeToMinimumValueMap.SyncRoot)
                 {
-                    oMinValue = (object) _oDbTypeToMinimumValueMap[dbType];
+                    oMinValue = _oDbTypeToMinimumValueMap[dbType];
                 }
                 return oMinValue;
             }
@@ -441,7 +441,7 @@ namespace BelneLor.Common.Data
                 InitDbTypeToMaximumValueMap();
                 lock (_oDbTypeToMaximumValueMap.SyncRoot)
                 {
-                    oMaxValue = (object) _oDbTypeToMaximumValueMap[dbType];
+                    oMaxValue = _oDbTypeToMaximumValueMap[dbType];
                 }
                 return oMaxValue;
             }
