@@ -22,10 +22,10 @@ namespace CalbeTro.Platform.Installation.SoftwareUpdates
         /// Stores both strings exactly as given; neither is checked, so either may be null or
         /// empty.
         /// </summary>
-        public ProductFeedPair(string k, string v)
+        public ProductFeedPair(string key, string value)
         {
-            Key = k;
-            Value = v;
+            Key = key;
+            Value = value;
         }
 
         #endregion

@@ -30,12 +30,12 @@ namespace BelneLor.Common.Helper {
 
 			#region Equals 
 			public override bool Equals(object obj) {
-				FieldInfoKey obj1 = obj as FieldInfoKey;
+				FieldInfoKey other = obj as FieldInfoKey;
 				bool isEquals = false;
 				
-				if( null != obj1) {
-					isEquals = obj1._strPropertyName.Equals (this._strPropertyName) &&
-						obj1._oClassType.Equals ( this._oClassType) ;
+				if( null != other) {
+					isEquals = other._strPropertyName.Equals (this._strPropertyName) &&
+						other._oClassType.Equals ( this._oClassType) ;
 				}
 				return isEquals;
 			}

@@ -169,14 +169,14 @@ namespace BelneLor.Common.Helper {
 		
 			public override bool Equals( object obj )  
 				{
-				PropertyInfoKey obj1 = obj as PropertyInfoKey;
-				bool b = false;
+				PropertyInfoKey other = obj as PropertyInfoKey;
+				bool isEquals = false;
 
-				if( null != obj1) {
-					b = obj1._strPropertyName.Equals (this._strPropertyName) &&
-						obj1._oClassType.Equals ( this._oClassType) ;
+				if( null != other) {
+					isEquals = other._strPropertyName.Equals (this._strPropertyName) &&
+						other._oClassType.Equals ( this._oClassType) ;
 				}
-				return b;
+				return isEquals;
 				}
 
 			public override int GetHashCode()
