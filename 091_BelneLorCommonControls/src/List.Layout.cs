@@ -290,7 +290,7 @@ namespace BelneLor.Common.Controls
 
 			// Losing mouse capture stops the control's timer, except while a drag image list is
 			// active.
-			if (m.Msg == 0x0215 /* WM_CAPTURECHANGED */ && _oTimer != null && _oDragImageList == null)
+			if (m.Msg == (int)User.MESSAGE.WM_CAPTURECHANGED && _oTimer != null && _oDragImageList == null)
 				KillTimer();
 
 			if (m.Msg == (int)User.MESSAGE.WM_THEMECHANGED)
