@@ -88,9 +88,9 @@ namespace lanbeLix
                         }
                         if (_settings?.Settings?.Count > 0)
                         {
-                            var xxx = GetIntValue(GetSetting(_xCoordinate));
-                            var yyy = GetIntValue(GetSetting(_yCoordinate));
-                            SanitiseLocation(xxx, yyy);
+                            var x = GetIntValue(GetSetting(_xCoordinate));
+                            var y = GetIntValue(GetSetting(_yCoordinate));
+                            SanitiseLocation(x, y);
                         }
                     }
                 }
