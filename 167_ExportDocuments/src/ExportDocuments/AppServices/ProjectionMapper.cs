@@ -32,17 +32,17 @@ namespace ExportDocuments.AppServices
         {
 
             // Local functions
-            CostCentre GetCostCentre(EssEmployee r, ICollection<CostCentre> costCentres) =>
-                r == null || costCentres == null ? null : costCentres.FirstOrDefault(x => r.CostCentre is SDK.DomainServices.CostCentreIdentifier && x.TypedUID.Reference == (r.CostCentre as SDK.DomainServices.CostCentreIdentifier).Reference);
+            CostCentre GetCostCentre(EssEmployee essEmployee, ICollection<CostCentre> costCentres) =>
+                essEmployee == null || costCentres == null ? null : costCentres.FirstOrDefault(x => essEmployee.CostCentre is SDK.DomainServices.CostCentreIdentifier && x.TypedUID.Reference == (essEmployee.CostCentre as SDK.DomainServices.CostCentreIdentifier).Reference);
 
-            Department GetDepartment(EssEmployee s, ICollection<Department> departments) =>
-                s == null || departments == null ? null : departments.FirstOrDefault(x => s.Department is SDK.DomainServices.DepartmentIdentifier && x.TypedUID.Reference == (s.Department as SDK.DomainServices.DepartmentIdentifier).Reference);
+            Department GetDepartment(EssEmployee essEmployee, ICollection<Department> departments) =>
+                essEmployee == null || departments == null ? null : departments.FirstOrDefault(x => essEmployee.Department is SDK.DomainServices.DepartmentIdentifier && x.TypedUID.Reference == (essEmployee.Department as SDK.DomainServices.DepartmentIdentifier).Reference);
 
-            EmployeeOnlineReportsSettings GetHosting(EssEmployee t, ICollection<EmployeeOnlineReportsSettings> hostings) =>
-                t == null || hostings == null ? null : hostings.FirstOrDefault(x => x.TypedUID.Reference == t.TypedUID.Reference);
+            EmployeeOnlineReportsSettings GetHosting(EssEmployee essEmployee, ICollection<EmployeeOnlineReportsSettings> hostings) =>
+                essEmployee == null || hostings == null ? null : hostings.FirstOrDefault(x => x.TypedUID.Reference == essEmployee.TypedUID.Reference);
 
-            EssEmployeeBankDetails GetEmployeeBankDetails(EssEmployee u, ICollection<EssEmployeeBankDetails> employeeBankDetails) =>
-                u == null || employeeBankDetails == null ? null : employeeBankDetails.FirstOrDefault(ebd => ebd.TypedUID.Reference == u.TypedUID.Reference);
+            EssEmployeeBankDetails GetEmployeeBankDetails(EssEmployee essEmployee, ICollection<EssEmployeeBankDetails> employeeBankDetails) =>
+                essEmployee == null || employeeBankDetails == null ? null : employeeBankDetails.FirstOrDefault(ebd => ebd.TypedUID.Reference == essEmployee.TypedUID.Reference);
 
             ESSClient.Model.Employment.PayFrequencyEnum? MapPayFrequency(SDK.DomainServices.Interfaces.EmployeePaymentPeriod period)
             {
@@ -331,7 +331,7 @@ namespace ExportDocuments.AppServices
             return result;
         }
 
-        internal static IEnumerable<P60> P60s(Company c, List<P60Data> p60s, List<ViewOnlinepayslipsProjection> lastPayslips, List<EmployeePayByNet> employeePayByNet, List<EssEmployee> essEmployees)
+        internal static IEnumerable<P60> P60s(Company company, List<P60Data> p60s, List<ViewOnlinepayslipsProjection> lastPayslips, List<EmployeePayByNet> employeePayByNet, List<EssEmployee> essEmployees)
         {
             // A null or empty list yields nothing.
             if (p60s != null && p60s.Any())
@@ -360,13 +360,13 @@ namespace ExportDocuments.AppServices
 
                     if (p60 != null && currentPayslip != null)
                     {
-                        yield return MapP60Entry(c, p60, currentPayslip, payByNet, essEmployee);
+                        yield return MapP60Entry(company, p60, currentPayslip, payByNet, essEmployee);
                     }
                 }
             }
         }
 
-        private static P60 MapP60Entry(Company c, P60Data p60, ViewOnlinepayslipsProjection currentPayslip, EmployeePayByNet employee, EssEmployee essEmployee)
+        private static P60 MapP60Entry(Company company, P60Data p60, ViewOnlinepayslipsProjection currentPayslip, EmployeePayByNet employee, EssEmployee essEmployee)
         {
             // Braces are stripped so the hashed text and PreviousId do not depend on whether the
             // source Uuid was stored with them.
@@ -380,14 +380,14 @@ namespace ExportDocuments.AppServices
                 Bereavement = DataConditioning.RoundDecimal(p60.SPBPPaidTD) ?? 0M,
                 Neonatal = DataConditioning.RoundDecimal(p60.SNCPPaidTD) ?? 0M,
                 CompanyCountry = null,
-                CompanyLine1 = c.Line1,
-                CompanyLine2 = c.Line2,
-                CompanyLine3 = c.Line3,
-                CompanyLine4 = c.Line4,
-                CompanyLine5 = c.Line5,
-                CompanyName = c.Name,
-                CompanyPAYE = c.TaxDistRef,
-                CompanyPostcode = c.Postcode,
+                CompanyLine1 = company.Line1,
+                CompanyLine2 = company.Line2,
+                CompanyLine3 = company.Line3,
+                CompanyLine4 = company.Line4,
+                CompanyLine5 = company.Line5,
+                CompanyName = company.Name,
+                CompanyPAYE = company.TaxDistRef,
+                CompanyPostcode = company.Postcode,
                 CurrentEmploymentPay = DataConditioning.RoundDecimal(p60.TaxGrossTD - p60.P45Gross),
                 CurrentEmploymentTaxDeducted = DataConditioning.RoundDecimal(p60.TotalTaxTD - p60.P45Tax),
                 EmployeeForenames = String.IsNullOrWhiteSpace(p60.Forename1?.Trim()) ? p60.Forename2?.Trim() : p60.Forename1?.Trim(),
@@ -596,16 +596,16 @@ namespace ExportDocuments.AppServices
         }
 
         #region PAYMENTS / DEDUCTIONS / ATTACHMENTS / LOANS
-        internal static IEnumerable<ESSClient.Model.Payment> MapPayments(List<ViewOnlinepayslipsProjection> p, bool? bPayByNet = null)
+        internal static IEnumerable<ESSClient.Model.Payment> MapPayments(List<ViewOnlinepayslipsProjection> payslipRows, bool? bPayByNet = null)
         {
-            if (p != null && p.Any())
+            if (payslipRows != null && payslipRows.Any())
             {
                 if (bPayByNet != null && bPayByNet == true)
                 {
-                    // Clean p payload for Pay By Net, in a local copy, so the list that
+                    // Clean payslipRows payload for Pay By Net, in a local copy, so the list that
                     // MapDeductions, MapAttachments and MapLoans read keeps the salary rows
-                    p = p.Where(x => x.PaymentRef != -2).ToList();
-                    p.ForEach(x =>
+                    payslipRows = payslipRows.Where(x => x.PaymentRef != -2).ToList();
+                    payslipRows.ForEach(x =>
                     {
                         if (x.PaymentDescription == "Cost of Net Payments")
                         {
@@ -617,7 +617,7 @@ namespace ExportDocuments.AppServices
                 // Each row is one combination of payment and deduction columns, so one payment
                 // repeats across rows. Grouping by reference and taking the first row gives each
                 // payment once.
-                var paymentGroup = p.GroupBy(
+                var paymentGroup = payslipRows.GroupBy(
                     v => v.PaymentRef);
                 foreach (var pp in paymentGroup)
                 {
@@ -634,13 +634,13 @@ namespace ExportDocuments.AppServices
             }
         }
 
-        internal static IEnumerable<ESSClient.Model.Deduction> MapDeductions(List<ViewOnlinepayslipsProjection> p)
+        internal static IEnumerable<ESSClient.Model.Deduction> MapDeductions(List<ViewOnlinepayslipsProjection> payslipRows)
         {
-            if (p != null && p.Any())
+            if (payslipRows != null && payslipRows.Any())
             {
                 // Deduction rows repeat across payment rows, so grouping by reference gives each
                 // deduction once.
-                var deductionsGroup = p.GroupBy(
+                var deductionsGroup = payslipRows.GroupBy(
                     v => v.DeductionRef);
                 foreach (var dd in deductionsGroup)
                 {
@@ -653,15 +653,15 @@ namespace ExportDocuments.AppServices
             }
         }
 
-        internal static IEnumerable<ESSClient.Model.Attachment> MapAttachments(List<ViewOnlinepayslipsProjection> p)
+        internal static IEnumerable<ESSClient.Model.Attachment> MapAttachments(List<ViewOnlinepayslipsProjection> payslipRows)
         {
             List<ESSClient.Model.Attachment> result = new List<ESSClient.Model.Attachment>();
-            if (p != null && p.Any())
+            if (payslipRows != null && payslipRows.Any())
             {
                 // The anonymous type compares by value, so Distinct drops repeated instance, total
                 // and description combinations caused by the row cross-join. Two genuinely
                 // separate attachments with identical values also collapse into one.
-                result = p.Select(i => new
+                result = payslipRows.Select(i => new
                 {
                     Instance = i.AttachInstance,
                     Total = i.AttachmentTotal,
@@ -679,14 +679,14 @@ namespace ExportDocuments.AppServices
             return result;
         }
 
-        internal static IEnumerable<ESSClient.Model.Loan> MapLoans(List<ViewOnlinepayslipsProjection> p)
+        internal static IEnumerable<ESSClient.Model.Loan> MapLoans(List<ViewOnlinepayslipsProjection> payslipRows)
         {
             List<ESSClient.Model.Loan> result = new List<ESSClient.Model.Loan>();
-            if (p != null && p.Any())
+            if (payslipRows != null && payslipRows.Any())
             {
                 // The same value-based Distinct as attachments; identical loans with the same
                 // instance are reported once.
-                result = p.Select(i => new
+                result = payslipRows.Select(i => new
                 {
                     Instance = i.LoanInstance,
                     Description = i.LoanDescription,
@@ -707,11 +707,11 @@ namespace ExportDocuments.AppServices
         /// <summary>
         /// The historical overload groups by PaymentReference and never alters the input list.
         /// </summary>
-        internal static IEnumerable<ESSClient.Model.Payment> MapPayments(List<ViewOnlinepayslipsHistoricalProjection> p)
+        internal static IEnumerable<ESSClient.Model.Payment> MapPayments(List<ViewOnlinepayslipsHistoricalProjection> payslipRows)
         {
-            if (p != null && p.Any())
+            if (payslipRows != null && payslipRows.Any())
             {
-                var paymentGroup = p.GroupBy(v => v.PaymentReference);
+                var paymentGroup = payslipRows.GroupBy(v => v.PaymentReference);
                 foreach (var pp in paymentGroup)
                 {
                     var payment = pp.FirstOrDefault();
@@ -723,11 +723,11 @@ namespace ExportDocuments.AppServices
             }
         }
 
-        internal static IEnumerable<ESSClient.Model.Deduction> MapDeductions(List<ViewOnlinepayslipsHistoricalProjection> p)
+        internal static IEnumerable<ESSClient.Model.Deduction> MapDeductions(List<ViewOnlinepayslipsHistoricalProjection> payslipRows)
         {
-            if (p != null && p.Any())
+            if (payslipRows != null && payslipRows.Any())
             {
-                var deductionsGroup = p.GroupBy(v => v.DeductionReference);
+                var deductionsGroup = payslipRows.GroupBy(v => v.DeductionReference);
                 foreach (var dd in deductionsGroup)
                 {
                     var deduction = dd.FirstOrDefault();
@@ -739,12 +739,12 @@ namespace ExportDocuments.AppServices
             }
         }
 
-        internal static IEnumerable<ESSClient.Model.Attachment> MapAttachments(List<ViewOnlinepayslipsHistoricalProjection> p)
+        internal static IEnumerable<ESSClient.Model.Attachment> MapAttachments(List<ViewOnlinepayslipsHistoricalProjection> payslipRows)
         {
             List<ESSClient.Model.Attachment> result = new List<ESSClient.Model.Attachment>();
-            if (p != null && p.Any())
+            if (payslipRows != null && payslipRows.Any())
             {
-                result = p.Select(i => new
+                result = payslipRows.Select(i => new
                 {
                     Instance = i.AttachInstance,
                     Total = i.AttachmentTotal,
@@ -762,12 +762,12 @@ namespace ExportDocuments.AppServices
             return result;
         }
 
-        internal static IEnumerable<ESSClient.Model.Loan> MapLoans(List<ViewOnlinepayslipsHistoricalProjection> p)
+        internal static IEnumerable<ESSClient.Model.Loan> MapLoans(List<ViewOnlinepayslipsHistoricalProjection> payslipRows)
         {
             List<ESSClient.Model.Loan> result = new List<ESSClient.Model.Loan>();
-            if (p != null && p.Any())
+            if (payslipRows != null && payslipRows.Any())
             {
-                result = p.Select(i => new
+                result = payslipRows.Select(i => new
                 {
                     Instance = i.LoanInstance,
                     Description = i.LoanDescription,
