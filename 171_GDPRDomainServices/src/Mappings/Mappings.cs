@@ -408,7 +408,7 @@ namespace GDPR.DomainServices.Mappings
 			domainEntity.CarModel = projectedEntity.Model;
 			domainEntity.P46CarReplacedCarMakeModel = projectedEntity.P46ReplacedModel;
 			domainEntity.P46CarReplacedRegn = projectedEntity.P46ReplacedRegistration;
-			((object)domainEntity.UID as EmployeeCarDetailsIdentifier).CarRegn = projectedEntity.Registration;
+			(domainEntity.UID as EmployeeCarDetailsIdentifier).CarRegn = projectedEntity.Registration;
 		}
 	}
 
@@ -430,7 +430,7 @@ namespace GDPR.DomainServices.Mappings
 		public override void FromProjection(EmployeeCarMileage projectedEntity, ref EmployeeCarMileageEntity domainEntity)
 		{
 			domainEntity.Narrative = projectedEntity.Narrative;
-			((object)domainEntity.UID as EmployeeCarMileageIdentifier).CarRegn = projectedEntity.Registration;
+			(domainEntity.UID as EmployeeCarMileageIdentifier).CarRegn = projectedEntity.Registration;
 		}
 	}
 }
