@@ -466,24 +466,24 @@ namespace ExportDocuments.AppServices
             return true;
         }
 
-        private static AccessRights Map(SDK.CrossCutting.AccessRights a)
+        private static AccessRights Map(SDK.CrossCutting.AccessRights accessRights)
         {
-            return EnumMapper.Map<SDK.CrossCutting.AccessRights, AccessRights>(a);
+            return EnumMapper.Map<SDK.CrossCutting.AccessRights, AccessRights>(accessRights);
         }
 
-        private static SDK.CrossCutting.AccessRights Map(AccessRights a)
+        private static SDK.CrossCutting.AccessRights Map(AccessRights accessRights)
         {
-            return EnumMapper.Map<AccessRights, SDK.CrossCutting.AccessRights>(a);
+            return EnumMapper.Map<AccessRights, SDK.CrossCutting.AccessRights>(accessRights);
         }
 
-        private static AccessRights[] Map(SDK.CrossCutting.AccessRights[] a)
+        private static AccessRights[] Map(SDK.CrossCutting.AccessRights[] accessRights)
         {
-            return EnumMapper.Map<SDK.CrossCutting.AccessRights, AccessRights>(a);
+            return EnumMapper.Map<SDK.CrossCutting.AccessRights, AccessRights>(accessRights);
         }
 
-        private static SDK.CrossCutting.AccessRights[] Map(AccessRights[] a)
+        private static SDK.CrossCutting.AccessRights[] Map(AccessRights[] accessRights)
         {
-            return EnumMapper.Map<AccessRights, SDK.CrossCutting.AccessRights>(a);
+            return EnumMapper.Map<AccessRights, SDK.CrossCutting.AccessRights>(accessRights);
         }
 
         private static SDK.CrossCutting.AccessRights[] Distinct(ApplyAccessRights[] accessRights)
