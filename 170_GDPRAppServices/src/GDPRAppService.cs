@@ -1444,14 +1444,14 @@ namespace GDPR.AppServices
         /// </summary>
         private readonly System.Collections.Generic.Dictionary<Type, SearchProperty[]> _reportableProperties = new System.Collections.Generic.Dictionary<Type, SearchProperty[]>();
 
-        private SearchProperty[] GetProperties(Type t)
+        private SearchProperty[] GetProperties(Type type)
         {
-            if (!_reportableProperties.ContainsKey(t))
+            if (!_reportableProperties.ContainsKey(type))
             {
                 // Only public properties marked with IncludeInSearchAttribute are searched. A type
                 // with none gets no cache entry, so it is reflected again on every call and an
                 // empty array is returned.
-                var properties = t.GetProperties().Where(o => o.IsDefined(typeof(IncludeInSearchAttribute)));
+                var properties = type.GetProperties().Where(o => o.IsDefined(typeof(IncludeInSearchAttribute)));
                 if (properties.Any())
                 {
                     var arrayProps = new System.Collections.Generic.List<SearchProperty>();
@@ -1459,11 +1459,11 @@ namespace GDPR.AppServices
                     {
                         arrayProps.Add(new SearchProperty(item));
                     }
-                    _reportableProperties.Add(t, arrayProps.ToArray());
+                    _reportableProperties.Add(type, arrayProps.ToArray());
                 }
             }
-            if (_reportableProperties.ContainsKey(t))
-                return _reportableProperties[t];
+            if (_reportableProperties.ContainsKey(type))
+                return _reportableProperties[type];
 
             return new SearchProperty[0];
         }
