@@ -12,8 +12,8 @@ namespace Payments.AppServices
         /// <summary>
         /// Maps each item of the list in order with the single item overload.
         /// </summary>
-        List<TY> MapEnum<TX, TY>(List<TX> lx);
-        TY MapEnum<TX, TY>(TX x);
+        List<TY> MapEnum<TX, TY>(List<TX> values);
+        TY MapEnum<TX, TY>(TX value);
 
         PayeeDTO MapPayee(Payee payee);
         MatchablePayeeDTO MapEmployee(EmployeePayee payee);

@@ -33,13 +33,13 @@ namespace Payments.AppServices
 
         }
 
-        public List<TY> MapEnum<TX,TY>(List<TX> lx)
+        public List<TY> MapEnum<TX,TY>(List<TX> values)
         {
-            return EnumMapper.Map<TX, TY>(lx);
+            return EnumMapper.Map<TX, TY>(values);
         }
-		public TY MapEnum<TX, TY>(TX x)
+		public TY MapEnum<TX, TY>(TX value)
 		{
-            return EnumMapper.Map<TX, TY>(x);
+            return EnumMapper.Map<TX, TY>(value);
 		}
 
         /// <summary>
