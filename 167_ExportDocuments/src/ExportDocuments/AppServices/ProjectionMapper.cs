@@ -319,14 +319,14 @@ namespace ExportDocuments.AppServices
                 var taxYearStart = _dateCalc.YearStartDateForDate(currentValues.TypedUID.ProcessDate);
                 // Only this employee's pension rows in the current tax year, up to this payslip,
                 // count toward the rebuilt totals. Later periods in the same year are excluded.
-                var result_  = pensionValues.Where(pd => pd.TypedUID.Reference == currentValues.TypedUID.Reference &&
+                var yearToDatePensions  = pensionValues.Where(pd => pd.TypedUID.Reference == currentValues.TypedUID.Reference &&
                     pd.TypedUID.ProcessDate >= taxYearStart.Date &&
                     pd.TypedUID.ProcessDate <= currentValues.TypedUID.ProcessDate).ToList();
 
                 // Sum over nullable decimals treats null as zero and returns 0 for an empty set,
                 // so these totals are never null here.
-                result.EmployerAPCTD = (decimal?)result_.Sum(p => p.EmployerPensionAPCPerPeriod);
-                result.EmployeeAPCTD = (decimal?)result_.Sum(p => p.EmployeePensionAPCPerPeriod);
+                result.EmployerAPCTD = (decimal?)yearToDatePensions.Sum(p => p.EmployerPensionAPCPerPeriod);
+                result.EmployeeAPCTD = (decimal?)yearToDatePensions.Sum(p => p.EmployeePensionAPCPerPeriod);
             }
             return result;
         }
