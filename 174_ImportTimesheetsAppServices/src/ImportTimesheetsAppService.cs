@@ -776,11 +776,11 @@ namespace ImportTimesheets.AppServices
         }
 
         //utility method to add errors to list
-        static void AddError<T>(ApiResponse<T> response, IValidationCollection _log)
+        static void AddError<T>(ApiResponse<T> response, IValidationCollection log)
         {
             if (response != null)
             {
-                _log.Add(new ValidationResultClientImpl
+                log.Add(new ValidationResultClientImpl
                 {
                     Id = response.StatusCode,
                     Description = Enum.GetName(typeof(HttpStatusCode), response.StatusCode)
@@ -788,12 +788,12 @@ namespace ImportTimesheets.AppServices
             }
         }
 
-        void HandleException(Exception e, IValidationCollection _log)
+        void HandleException(Exception e, IValidationCollection log)
         {
-            HandleServiceExceptions.HandleException(e, _log, null); //add validation message to user
+            HandleServiceExceptions.HandleException(e, log, null); //add validation message to user
 
             //force re-connection if authentication error
-            bool reconnect = _log != null && _log.Any(x => x.ResultType == ValidationResultType.Information);
+            bool reconnect = log != null && log.Any(x => x.ResultType == ValidationResultType.Information);
             if (!reconnect)
             {
                 var exception = e as ApiException;
@@ -804,7 +804,7 @@ namespace ImportTimesheets.AppServices
             {
                 //clear out cached cloud ID
                 var company = ImportTimesheetsDataProxy.GetCompany();
-                var connectCommand = new ConnectCommand(_log, Token, Profiler, company.CompanyUid);
+                var connectCommand = new ConnectCommand(log, Token, Profiler, company.CompanyUid);
                 connectCommand.CleanupCloudId();
             }
         }
