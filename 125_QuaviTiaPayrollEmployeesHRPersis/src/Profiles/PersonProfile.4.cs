@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace QuaviTia.Payroll.Employees.HR.Persistence.Profiles
 {
-    public class PersonProfile : Profile
+    public partial class PersonProfile : Profile
     {
         public PersonProfile()
         {
