@@ -191,14 +191,14 @@ namespace QuaviTia.Payroll.Employees.HR.Application
         /// <summary>
         /// Maps payments.
         /// </summary>
-        private IEnumerable<Payment> MapPayments(List<HistoricalPayslipsFullDetails> p)
+        private IEnumerable<Payment> MapPayments(List<HistoricalPayslipsFullDetails> rows)
         {
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 // The joined rows repeat each payment once for every other line on the payslip, so
                 // grouping by PaymentReference keeps one line per payment. Rows with no payment
                 // share a null key, and that group is then dropped by the empty-description check.
-                var payments = p.GroupBy(v => v.PaymentReference);
+                var payments = rows.GroupBy(v => v.PaymentReference);
 
                 foreach (var payment in payments)
                 {
@@ -220,13 +220,13 @@ namespace QuaviTia.Payroll.Employees.HR.Application
         /// <summary>
         /// Maps deductions.
         /// </summary>
-        private IEnumerable<Deduction> MapDeductions(List<HistoricalPayslipsFullDetails> p)
+        private IEnumerable<Deduction> MapDeductions(List<HistoricalPayslipsFullDetails> rows)
         {
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 // Deductions are deduplicated by DeductionReference in the same way, and a group
                 // whose first row has no description is skipped.
-                var deductions = p.GroupBy(v => v.DeductionReference);
+                var deductions = rows.GroupBy(v => v.DeductionReference);
 
                 foreach (var deduction in deductions)
                 {
@@ -248,15 +248,15 @@ namespace QuaviTia.Payroll.Employees.HR.Application
         /// <summary>
         /// maps attachments.
         /// </summary>
-        private IEnumerable<Attachment> MapAttachments(List<HistoricalPayslipsFullDetails> p)
+        private IEnumerable<Attachment> MapAttachments(List<HistoricalPayslipsFullDetails> rows)
         {
             var attachments = new List<Attachment>();
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 // Attachments and loans carry no reference to group by, so a row is deduplicated
                 // on its instance, total and description together. Two lines with identical values
                 // in all three fields collapse into one.
-                attachments = p
+                attachments = rows
                     .Select(i => new { i.AttachInstance, i.AttachmentTotal, i.AttachmentDescription })
                     .Where(i => i.AttachInstance != null && i.AttachmentTotal != null && i.AttachmentDescription != null)
                     .Distinct()
@@ -270,14 +270,14 @@ namespace QuaviTia.Payroll.Employees.HR.Application
         /// <summary>
         /// maps loans.
         /// </summary>
-        private IEnumerable<Loan> MapLoans(List<HistoricalPayslipsFullDetails> p)
+        private IEnumerable<Loan> MapLoans(List<HistoricalPayslipsFullDetails> rows)
         {
             var loans = new List<Loan>();
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 // Rows missing any of instance, total or description are excluded before Distinct,
                 // so a partly filled loan is never emitted.
-                loans = p
+                loans = rows
                     .Select(i => new { i.LoanInstance, i.LoanDescription, i.LoanTotal })
                     .Where(i => i.LoanInstance != null && i.LoanTotal != null && i.LoanDescription != null)
                     .Distinct()

@@ -180,16 +180,16 @@ namespace QuaviTia.Payroll.Employees.HR.Application
         /// left out of a local copy, so the caller's list keeps them, and "Cost of Net Payments"
         /// is renamed "Gross Pay" on the shared row objects.
         /// </summary>
-        private static IEnumerable<Payment> MapPayments(List<PayslipsFullDetails> p, bool? bPayByNet = null)
+        private static IEnumerable<Payment> MapPayments(List<PayslipsFullDetails> rows, bool? bPayByNet = null)
         {
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 if (bPayByNet.HasValue && bPayByNet.Value)
                 {
                     // The rows are dropped from a local copy, so the list that MapDeductions,
                     // MapAttachments and MapLoans read later keeps them.
-                    p = p.Where(x => x.PaymentRef.GetValueOrDefault() != SalaryPaymentRef).ToList();
-                    p.ForEach(x =>
+                    rows = rows.Where(x => x.PaymentRef.GetValueOrDefault() != SalaryPaymentRef).ToList();
+                    rows.ForEach(x =>
                     {
                         if (x.PaymentDescription == "Cost of Net Payments")
                         {
@@ -201,7 +201,7 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                 // Rows are repeated for every deduction, attachment and loan, so each payment
                 // appears several times. Grouping by PaymentRef and taking the first row keeps one
                 // entry per payment. All rows with a null PaymentRef fall into one group.
-                var groups = p.GroupBy(v => v.PaymentRef);
+                var groups = rows.GroupBy(v => v.PaymentRef);
                 foreach (var by in groups)
                 {
                     var values = by.FirstOrDefault();
@@ -218,13 +218,13 @@ namespace QuaviTia.Payroll.Employees.HR.Application
             }
         }
 
-        private static IEnumerable<Deduction> MapDeductions(List<PayslipsFullDetails> p)
+        private static IEnumerable<Deduction> MapDeductions(List<PayslipsFullDetails> rows)
         {
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 // Grouping by DeductionRef removes the copies caused by the other row types. A
                 // group whose first row has no description gives no deduction.
-                var groups = p.GroupBy(v => v.DeductionRef);
+                var groups = rows.GroupBy(v => v.DeductionRef);
                 foreach (var g in groups)
                 {
                     var values = g.FirstOrDefault();
@@ -241,15 +241,15 @@ namespace QuaviTia.Payroll.Employees.HR.Application
             }
         }
 
-        private IEnumerable<Attachment> MapAttachments(List<PayslipsFullDetails> p)
+        private IEnumerable<Attachment> MapAttachments(List<PayslipsFullDetails> rows)
         {
             var r = new List<Attachment>();
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 // Attachment values come from the anonymous type's value equality, so rows that
                 // repeat the same instance, total and description give one attachment. Two
                 // different instances with the same total and description are still kept apart.
-                r = p.Select(i => new
+                r = rows.Select(i => new
                     {
                         i.AttachInstance,
                         i.AttachmentTotal,
@@ -266,14 +266,14 @@ namespace QuaviTia.Payroll.Employees.HR.Application
             return r;
         }
 
-        private IEnumerable<Loan> MapLoans(List<PayslipsFullDetails> p)
+        private IEnumerable<Loan> MapLoans(List<PayslipsFullDetails> rows)
         {
             var r = new List<Loan>();
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 // Loans are made unique by instance, description and total, in the same way as
                 // attachments.
-                r = p.Select(i => new
+                r = rows.Select(i => new
                     {
                         i.LoanInstance,
                         i.LoanDescription,

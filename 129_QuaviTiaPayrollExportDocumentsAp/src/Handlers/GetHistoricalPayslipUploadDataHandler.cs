@@ -206,14 +206,14 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
             return model;
         }
 
-        private IEnumerable<Payment> MapPayments(List<HistoricalPayslipsFullDetails> p)
+        private IEnumerable<Payment> MapPayments(List<HistoricalPayslipsFullDetails> rows)
         {
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 // The source rows are a flattened join, so one payment repeats across rows for
                 // each deduction, attachment and loan. Grouping by PaymentReference keeps one
                 // payment per reference, taking the first row's values.
-                var groupPayments = p.GroupBy(v => v.PaymentReference);
+                var groupPayments = rows.GroupBy(v => v.PaymentReference);
                 foreach (var payment in groupPayments)
                 {
                     var c = payment.FirstOrDefault();
@@ -234,13 +234,13 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
             }
         }
 
-        private IEnumerable<Deduction> MapDeductions(List<HistoricalPayslipsFullDetails> p)
+        private IEnumerable<Deduction> MapDeductions(List<HistoricalPayslipsFullDetails> rows)
         {
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 // Same de-duplication as payments: one deduction per DeductionReference, first row
                 // wins, blank descriptions skipped.
-                var groupDeductions = p.GroupBy(v => v.DeductionReference);
+                var groupDeductions = rows.GroupBy(v => v.DeductionReference);
                 foreach (var deduction in groupDeductions)
                 {
                     var d = deduction.FirstOrDefault();
@@ -259,15 +259,15 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
             }
         }
 
-        private IEnumerable<Attachment> MapAttachments(List<HistoricalPayslipsFullDetails> p)
+        private IEnumerable<Attachment> MapAttachments(List<HistoricalPayslipsFullDetails> rows)
         {
             var attachments = new List<Attachment>();
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 // Distinct on the anonymous type compares all three fields by value, collapsing
                 // the repeats the join creates. Two attachments with the same instance, total and
                 // description would also merge into one.
-                attachments = p.Select(i => new
+                attachments = rows.Select(i => new
                     {
                         i.AttachInstance,
                         i.AttachmentTotal,
@@ -286,14 +286,14 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
             return attachments;
         }
 
-        private IEnumerable<Loan> MapLoans(List<HistoricalPayslipsFullDetails> p)
+        private IEnumerable<Loan> MapLoans(List<HistoricalPayslipsFullDetails> rows)
         {
             var loans = new List<Loan>();
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 // Same value-based de-duplication as attachments, keyed on instance, description
                 // and total.
-                loans = p.Select(i => new
+                loans = rows.Select(i => new
                     {
                         i.LoanInstance,
                         i.LoanDescription,

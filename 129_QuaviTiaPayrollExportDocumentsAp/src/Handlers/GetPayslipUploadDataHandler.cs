@@ -266,9 +266,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
         /// property is being set. That is before the other lists are built, because object
         /// initializer assignments run in order.
         /// </summary>
-        private static IEnumerable<Payment> MapPayments(List<PayslipsFullDetails> p, bool? bPayByNet = null)
+        private static IEnumerable<Payment> MapPayments(List<PayslipsFullDetails> rows, bool? bPayByNet = null)
         {
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 // Remove UnWanted Salary Payment
                 if (bPayByNet.HasValue && bPayByNet.Value)
@@ -276,9 +276,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
                     // Only runs when the matching summary says pay is by net. The salary rows are
                     // dropped from a local copy, so the caller's list, which Map later passes to
                     // MapDeductions, MapAttachments and MapLoans, keeps them.
-                    p = p.Where(x => x.PaymentRef.GetValueOrDefault() != SalaryPaymentRef).ToList();
+                    rows = rows.Where(x => x.PaymentRef.GetValueOrDefault() != SalaryPaymentRef).ToList();
 
-                    p.ForEach(x => 
+                    rows.ForEach(x => 
                     {
                         // If it's a summary payment, change the Key's Description back to it's original.
                         if (x.PaymentDescription == "Cost of Net Payments")
@@ -289,7 +289,7 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
                 }
 
                 // Extract all of the Payments
-                var sqlNegativePaymentValues = p.GroupBy(v => v.PaymentRef);
+                var sqlNegativePaymentValues = rows.GroupBy(v => v.PaymentRef);
 
                 foreach (var pay in sqlNegativePaymentValues)
                 {
@@ -314,12 +314,12 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
             }
         }
 
-        private static IEnumerable<Deduction> MapDeductions(List<PayslipsFullDetails> p)
+        private static IEnumerable<Deduction> MapDeductions(List<PayslipsFullDetails> rows)
         {
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 // Extract all of the Deductions
-                var sqlNegativeDeductionValues = p.GroupBy(v => v.DeductionRef);
+                var sqlNegativeDeductionValues = rows.GroupBy(v => v.DeductionRef);
 
                 foreach (var ded in sqlNegativeDeductionValues)
                 {
@@ -342,14 +342,14 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
             }
         }
 
-        private IEnumerable<Attachment> MapAttachments(List<PayslipsFullDetails> p)
+        private IEnumerable<Attachment> MapAttachments(List<PayslipsFullDetails> rows)
         {
             List<Attachment> result = new List<Attachment>();
 
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 // Extract all of the attachment values
-                result = p.Select(i => new
+                result = rows.Select(i => new
                 {
                     Instance = i.AttachInstance
                                             ,
@@ -370,14 +370,14 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
             return result;
         }
 
-        private IEnumerable<Loan> MapLoans(List<PayslipsFullDetails> p)
+        private IEnumerable<Loan> MapLoans(List<PayslipsFullDetails> rows)
         {
             List<Loan> result = new List<Loan>();
 
-            if (p != null && p.Any())
+            if (rows != null && rows.Any())
             {
                 // Extract all of the Loan values
-                result = p.Select(i => new
+                result = rows.Select(i => new
                 {
                     Instance = i.LoanInstance
                                             ,
