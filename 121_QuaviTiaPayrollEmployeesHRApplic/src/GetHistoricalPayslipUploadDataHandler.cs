@@ -202,15 +202,15 @@ namespace QuaviTia.Payroll.Employees.HR.Application
 
                 foreach (var payment in payments)
                 {
-                    var temp = payment.FirstOrDefault();
-                    if (temp != null && !string.IsNullOrEmpty(temp.PaymentDescription))
+                    var firstRow = payment.FirstOrDefault();
+                    if (firstRow != null && !string.IsNullOrEmpty(firstRow.PaymentDescription))
                     {
                         yield return new Payment
                         {
-                            Description = temp.PaymentDescription,
-                            Hours = temp.PaymentHours ?? 0,
-                            Rate = temp.PaymentRate ?? 0,
-                            Total = temp.PaymentTotal ?? 0,
+                            Description = firstRow.PaymentDescription,
+                            Hours = firstRow.PaymentHours ?? 0,
+                            Rate = firstRow.PaymentRate ?? 0,
+                            Total = firstRow.PaymentTotal ?? 0,
                         };
                     }
                 }
@@ -230,15 +230,15 @@ namespace QuaviTia.Payroll.Employees.HR.Application
 
                 foreach (var deduction in deductions)
                 {
-                    var temp = deduction.FirstOrDefault();
-                    if (temp != null && !string.IsNullOrEmpty(temp.DeductionDescription))
+                    var firstRow = deduction.FirstOrDefault();
+                    if (firstRow != null && !string.IsNullOrEmpty(firstRow.DeductionDescription))
                     {
                         yield return new Deduction
                         {
-                            Description = temp.DeductionDescription,
-                            Hours = temp.DeductionHours ?? 0,
-                            Rate = temp.DeductionRate ?? 0,
-                            Total = temp.DeductionTotal ?? 0,
+                            Description = firstRow.DeductionDescription,
+                            Hours = firstRow.DeductionHours ?? 0,
+                            Rate = firstRow.DeductionRate ?? 0,
+                            Total = firstRow.DeductionTotal ?? 0,
                         };
                     }
                 }

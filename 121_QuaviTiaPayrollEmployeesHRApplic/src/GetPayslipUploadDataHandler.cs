@@ -243,13 +243,13 @@ namespace QuaviTia.Payroll.Employees.HR.Application
 
         private IEnumerable<Attachment> MapAttachments(List<PayslipsFullDetails> rows)
         {
-            var r = new List<Attachment>();
+            var attachments = new List<Attachment>();
             if (rows != null && rows.Any())
             {
                 // Attachment values come from the anonymous type's value equality, so rows that
                 // repeat the same instance, total and description give one attachment. Two
                 // different instances with the same total and description are still kept apart.
-                r = rows.Select(i => new
+                attachments = rows.Select(i => new
                     {
                         i.AttachInstance,
                         i.AttachmentTotal,
@@ -263,17 +263,17 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                     })
                     .ToList();
             }
-            return r;
+            return attachments;
         }
 
         private IEnumerable<Loan> MapLoans(List<PayslipsFullDetails> rows)
         {
-            var r = new List<Loan>();
+            var loans = new List<Loan>();
             if (rows != null && rows.Any())
             {
                 // Loans are made unique by instance, description and total, in the same way as
                 // attachments.
-                r = rows.Select(i => new
+                loans = rows.Select(i => new
                     {
                         i.LoanInstance,
                         i.LoanDescription,
@@ -287,7 +287,7 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                     })
                     .ToList();
             }
-            return r;
+            return loans;
         }
 	}
 }

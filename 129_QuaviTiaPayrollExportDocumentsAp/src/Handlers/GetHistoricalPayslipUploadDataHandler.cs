@@ -216,19 +216,19 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
                 var groupPayments = rows.GroupBy(v => v.PaymentReference);
                 foreach (var payment in groupPayments)
                 {
-                    var c = payment.FirstOrDefault();
+                    var firstRow = payment.FirstOrDefault();
 
                     // Rows with no payment description carry no payment and are skipped, so a
                     // payslip with none yields an empty list.
-                    if (c is null || string.IsNullOrEmpty(c.PaymentDescription))
+                    if (firstRow is null || string.IsNullOrEmpty(firstRow.PaymentDescription))
                         continue;
 
                     yield return new Payment
                     {
-                        Description = c.PaymentDescription,
-                        Hours = c.PaymentHours ?? default,
-                        Rate = c.PaymentRate ?? default,
-                        Total = c.PaymentTotal ?? default
+                        Description = firstRow.PaymentDescription,
+                        Hours = firstRow.PaymentHours ?? default,
+                        Rate = firstRow.PaymentRate ?? default,
+                        Total = firstRow.PaymentTotal ?? default
                     };
                 }
             }
@@ -243,17 +243,17 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
                 var groupDeductions = rows.GroupBy(v => v.DeductionReference);
                 foreach (var deduction in groupDeductions)
                 {
-                    var d = deduction.FirstOrDefault();
+                    var firstRow = deduction.FirstOrDefault();
 
-                    if (d is null || string.IsNullOrEmpty(d.DeductionDescription))
+                    if (firstRow is null || string.IsNullOrEmpty(firstRow.DeductionDescription))
                         continue;
 
                     yield return new Deduction
                     {
-                        Description = d.DeductionDescription,
-                        Hours = d.DeductionHours ?? default,
-                        Rate = d.DeductionRate ?? default,
-                        Total = d.DeductionTotal ?? default
+                        Description = firstRow.DeductionDescription,
+                        Hours = firstRow.DeductionHours ?? default,
+                        Rate = firstRow.DeductionRate ?? default,
+                        Total = firstRow.DeductionTotal ?? default
                     };
                 }
             }

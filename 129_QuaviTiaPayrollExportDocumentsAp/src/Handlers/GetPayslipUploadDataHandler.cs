@@ -289,9 +289,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
                 }
 
                 // Extract all of the Payments
-                var sqlNegativePaymentValues = rows.GroupBy(v => v.PaymentRef);
+                var paymentGroups = rows.GroupBy(v => v.PaymentRef);
 
-                foreach (var pay in sqlNegativePaymentValues)
+                foreach (var pay in paymentGroups)
                 {
                     var curPays = pay.FirstOrDefault();
 
@@ -319,9 +319,9 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
             if (rows != null && rows.Any())
             {
                 // Extract all of the Deductions
-                var sqlNegativeDeductionValues = rows.GroupBy(v => v.DeductionRef);
+                var deductionGroups = rows.GroupBy(v => v.DeductionRef);
 
-                foreach (var ded in sqlNegativeDeductionValues)
+                foreach (var ded in deductionGroups)
                 {
                     var curDeds = ded.FirstOrDefault();
 
