@@ -34,8 +34,8 @@ namespace QuaviTia.Payroll.Employees.Presentation
         {
             using (var unitOfWork = _unitOfWorkProvider.Start())
             {
-                var requestThing = new CountUpdatedEmployeesRequest();
-                var response = unitOfWork.Mediator.Send(requestThing);
+                var request = new CountUpdatedEmployeesRequest();
+                var response = unitOfWork.Mediator.Send(request);
 
                 return new Result<int>
                 {
@@ -52,8 +52,8 @@ namespace QuaviTia.Payroll.Employees.Presentation
             {
                 // DTOs are mapped to domain Person objects before being sent. Only the success
                 // flag and messages are copied back to the caller.
-                var requestThing = new UpdateEmployeesInServiceRequest(authenticationToken, this._mapper.Map<IList<Person>>(employees));
-                var response = await unitOfWork.Mediator.Send(requestThing);
+                var request = new UpdateEmployeesInServiceRequest(authenticationToken, this._mapper.Map<IList<Person>>(employees));
+                var response = await unitOfWork.Mediator.Send(request);
 
                 return new Result<IList<IUploadResult>>
                 {
@@ -67,8 +67,8 @@ namespace QuaviTia.Payroll.Employees.Presentation
         {
             using (var unitOfWork = _unitOfWorkProvider.Start())
             {
-                var requestThing = new UpdateEmployeesStatusInServiceRequest(authenticationToken, this._mapper.Map<IList<StarterLeaverStatus>>(statusDtos));
-                var response = await unitOfWork.Mediator.Send(requestThing);
+                var request = new UpdateEmployeesStatusInServiceRequest(authenticationToken, this._mapper.Map<IList<StarterLeaverStatus>>(statusDtos));
+                var response = await unitOfWork.Mediator.Send(request);
 
                 return new Result
                 {
@@ -84,8 +84,8 @@ namespace QuaviTia.Payroll.Employees.Presentation
             {
                 // A null overrideDate is passed through unchanged, and the account from the
                 // current session scopes the query.
-                var requestThing = new GetUpdatedEmployeesRequest(overrideDate, _sessionSettings.AccountInfo);
-                var response = unitOfWork.Mediator.Send(requestThing);
+                var request = new GetUpdatedEmployeesRequest(overrideDate, _sessionSettings.AccountInfo);
+                var response = unitOfWork.Mediator.Send(request);
 
                 return new Result<IList<CombinedEmployeeDto>>
                 {
@@ -104,8 +104,8 @@ namespace QuaviTia.Payroll.Employees.Presentation
 
                 // payrollEmployee may be omitted, and is mapped along with the cache employee
                 // either way.
-                var requestThing = new ValidateUpdatedCacheEmployeeWithPayrollRequest(this._mapper.Map<Person>(cacheEmployee), this._mapper.Map<Person>(payrollEmployee));
-                var response = unitOfWork.Mediator.Send(requestThing);
+                var request = new ValidateUpdatedCacheEmployeeWithPayrollRequest(this._mapper.Map<Person>(cacheEmployee), this._mapper.Map<Person>(payrollEmployee));
+                var response = unitOfWork.Mediator.Send(request);
                 result.Data = response.Result.Data;
 
                 // Succeeded is set to true whatever the validation finds. The pass or fail detail
@@ -120,8 +120,8 @@ namespace QuaviTia.Payroll.Employees.Presentation
         {
             using (var unitOfWork = _unitOfWorkProvider.Start())
             {
-                var requestThing = new ValidateUpdatedEmployeeRequest(this._mapper.Map<Person>(personDto));
-                var response = unitOfWork.Mediator.Send(requestThing);
+                var request = new ValidateUpdatedEmployeeRequest(this._mapper.Map<Person>(personDto));
+                var response = unitOfWork.Mediator.Send(request);
 
                 return new Result<ICollection<IValidationResultHolder>>
                 {
@@ -136,24 +136,24 @@ namespace QuaviTia.Payroll.Employees.Presentation
             {
                 var result = new Result();
 
-                var requestThing1 = new GetUpdateEmployeesFromServiceRequest(authenticationToken);
-                var response1 = await unitOfWork.Mediator.Send(requestThing1);
+                var fetchRequest = new GetUpdateEmployeesFromServiceRequest(authenticationToken);
+                var fetchResponse = await unitOfWork.Mediator.Send(fetchRequest);
 
-                result.Succeeded = response1?.Succeeded ?? false;
-                result.Messages = response1?.Messages ?? new List<string>();
+                result.Succeeded = fetchResponse?.Succeeded ?? false;
+                result.Messages = fetchResponse?.Messages ?? new List<string>();
 
                 // The import cache is only written when the fetch succeeded and returned at least
                 // one update. An empty fetch leaves the fetch outcome as the final result.
-                if (response1.Succeeded && response1.EmployeeUpdates != null && response1.EmployeeUpdates.Any())
+                if (fetchResponse.Succeeded && fetchResponse.EmployeeUpdates != null && fetchResponse.EmployeeUpdates.Any())
                 {
                     // Add them to a cache of updates...
-                    var requestThing2 = new AddEmployeeUpdatesToImportCacheRequest(response1.EmployeeUpdates);
-                    var response2 = await unitOfWork.Mediator.Send(requestThing2);
+                    var cacheRequest = new AddEmployeeUpdatesToImportCacheRequest(fetchResponse.EmployeeUpdates);
+                    var cacheResponse = await unitOfWork.Mediator.Send(cacheRequest);
 
                     // When caching runs, its outcome and messages replace those of the fetch
                     // rather than being merged with them.
-                    result.Succeeded = response2?.Succeeded ?? false;
-                    result.Messages = response2?.Messages ?? new List<string>();
+                    result.Succeeded = cacheResponse?.Succeeded ?? false;
+                    result.Messages = cacheResponse?.Messages ?? new List<string>();
                 }
 
                 return result;
@@ -177,8 +177,8 @@ namespace QuaviTia.Payroll.Employees.Presentation
 
                 foreach (var update in updates)
                 {
-                    var requestThing = new ImportEmployeeUpdateToPayrollRequest(this._mapper.Map<Person>(update));
-                    var response = await unitOfWork.Mediator.Send(requestThing);
+                    var request = new ImportEmployeeUpdateToPayrollRequest(this._mapper.Map<Person>(update));
+                    var response = await unitOfWork.Mediator.Send(request);
 
                     if (!response.Succeeded || response.UpdatedPerson == null)
                     {
@@ -213,16 +213,16 @@ namespace QuaviTia.Payroll.Employees.Presentation
                 // result, so Succeeded reflects only the payroll imports.
                 if (employees.Count > 0)
                 {
-                    var requestThing2 = new UpdateEmployeesInServiceRequest(authenticationToken, employees);
-                    await unitOfWork.Mediator.Send(requestThing2);
+                    var updateEmployeesRequest = new UpdateEmployeesInServiceRequest(authenticationToken, employees);
+                    await unitOfWork.Mediator.Send(updateEmployeesRequest);
                 }
 
                 // Starter/leaver statuses go in a separate batch after the employee details, and
                 // only when at least one import produced a status.
                 if (statusUpdates.Count > 0)
                 {
-                    var requestThing3 = new UpdateEmployeesStatusInServiceRequest(authenticationToken, statusUpdates);
-                    await unitOfWork.Mediator.Send(requestThing3);
+                    var updateStatusRequest = new UpdateEmployeesStatusInServiceRequest(authenticationToken, statusUpdates);
+                    await unitOfWork.Mediator.Send(updateStatusRequest);
                 }
 
                 return result;
@@ -244,8 +244,8 @@ namespace QuaviTia.Payroll.Employees.Presentation
 
                 foreach (var personDto in updatesToReject)
                 {
-                    var requestThing = new RejectEmployeeUpdateToPayrollRequest(this._mapper.Map<Person>(personDto));
-                    var response = await unitOfWork.Mediator.Send(requestThing);
+                    var request = new RejectEmployeeUpdateToPayrollRequest(this._mapper.Map<Person>(personDto));
+                    var response = await unitOfWork.Mediator.Send(request);
 
                     // Unlike import, a rejection counts as successful on Succeeded alone, and the
                     // person it returns is queued for the portal as is.
@@ -273,14 +273,14 @@ namespace QuaviTia.Payroll.Employees.Presentation
                 // employee details first, then starter/leaver statuses.
                 if (employees.Count > 0)
                 {
-                    var requestThing2 = new UpdateEmployeesInServiceRequest(authenticationToken, employees);
-                    await unitOfWork.Mediator.Send(requestThing2);
+                    var updateEmployeesRequest = new UpdateEmployeesInServiceRequest(authenticationToken, employees);
+                    await unitOfWork.Mediator.Send(updateEmployeesRequest);
                 }
 
                 if (statusUpdates.Count > 0)
                 {
-                    var requestThing3 = new UpdateEmployeesStatusInServiceRequest(authenticationToken, statusUpdates);
-                    await unitOfWork.Mediator.Send(requestThing3);
+                    var updateStatusRequest = new UpdateEmployeesStatusInServiceRequest(authenticationToken, statusUpdates);
+                    await unitOfWork.Mediator.Send(updateStatusRequest);
                 }
 
                 return result;
