@@ -320,12 +320,12 @@ public class EmployeeUpdateRepository : IEmployeeUpdateRepository
         // earlier calls detaching their entities.
         _context.EmployeeUpdates.Attach(entity);
         _context.EmployeeUpdates.Update(entity);
-        int num = _context.SaveChanges();
+        int savedRowCount = _context.SaveChanges();
         DetachAll();
 
         // true means at least one row was written by the save, which can include related entities
         // as well as the update itself.
-        return num > 0;
+        return savedRowCount > 0;
     }
 
     public async Task<int> UpdateAsync(EmployeeUpdate entity)
@@ -338,10 +338,10 @@ public class EmployeeUpdateRepository : IEmployeeUpdateRepository
         // Unlike Update, no explicit Attach is made here; Update alone starts tracking a detached
         // entity.
         _context.EmployeeUpdates.Update(entity);
-        int num = await _context.SaveChangesAsync();
+        int savedRowCount = await _context.SaveChangesAsync();
         DetachAll();
 
-        return num;
+        return savedRowCount;
     }
 
     /// <summary>
