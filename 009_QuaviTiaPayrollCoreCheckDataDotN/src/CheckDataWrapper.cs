@@ -9,9 +9,9 @@ namespace QuaviTia.Payroll.Core.CheckData.DotNetWrapper
             using (QuaviTiaPayrollCheckDataCppCliWrapper.CheckDataCppCliWrapper checkData = new QuaviTiaPayrollCheckDataCppCliWrapper.CheckDataCppCliWrapper())
             {
                 CheckDataResults results = new CheckDataResults();
-                var args2 = args.ConvertToCli();
-                var results2 = checkData.DoCheck(args2);
-                results.ResultsFromCli(results2);
+                var cliArgs = args.ConvertToCli();
+                var cliResults = checkData.DoCheck(cliArgs);
+                results.ResultsFromCli(cliResults);
                 return results;
             }
         }
