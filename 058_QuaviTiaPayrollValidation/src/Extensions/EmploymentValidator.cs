@@ -163,9 +163,7 @@ namespace QuaviTia.Payroll.Validation.Extensions
         private static void ValidDirectorStatus(Common.DirectorStatus value,
             ValidationContext<Employment> context)
         {
-            Enum v = value;
-
-            if (!Enum.IsDefined(typeof(Common.DirectorStatus), v))
+            if (!Enum.IsDefined(typeof(Common.DirectorStatus), value))
             {
                 context.AddFailure("The field 'Director Status' is invalid.");
             }

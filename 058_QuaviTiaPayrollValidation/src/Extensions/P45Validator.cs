@@ -80,9 +80,7 @@ namespace QuaviTia.Payroll.Validation.Extensions
         private static void ValidStatement(Common.Statements value,
             ValidationContext<P45> context)
         {
-            Enum v = value;
-
-            if (!Enum.IsDefined(typeof(Common.Statements), v))
+            if (!Enum.IsDefined(typeof(Common.Statements), value))
             {
                 context.AddFailure("The field 'Statements' is invalid.");
             }
@@ -91,9 +89,7 @@ namespace QuaviTia.Payroll.Validation.Extensions
         private static void ValidStudentLoanPlanType(Common.StudentLoanPlanType value,
             ValidationContext<P45> context)
         {
-            Enum v = value;
-
-            if (!Enum.IsDefined(typeof(Common.StudentLoanPlanType), v))
+            if (!Enum.IsDefined(typeof(Common.StudentLoanPlanType), value))
             {
                 context.AddFailure("The field 'Student Loan Plan Type' is invalid.");
             }

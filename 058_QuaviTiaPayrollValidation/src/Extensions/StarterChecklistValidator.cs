@@ -23,10 +23,9 @@ namespace QuaviTia.Payroll.Validation.Extensions
 
         private static void ValidStatement(Statements value, ValidationContext<StarterChecklist> context)
         {
-            var e = (Enum)value;
             // An enum field can hold any integer, such as (Statements)99. IsDefined accepts only
             // values equal to a named member, so undefined numbers are reported here.
-            if (!Enum.IsDefined(typeof(Statements), e))
+            if (!Enum.IsDefined(typeof(Statements), value))
             { 
                 context.AddFailure("The field 'Statements' is invalid.");
             }
@@ -34,8 +33,7 @@ namespace QuaviTia.Payroll.Validation.Extensions
 
         private static void ValidStudentLoanPlanType(StudentLoanPlanType value, ValidationContext<StarterChecklist> context)
         {
-            var e = (Enum)value;
-            if (!Enum.IsDefined(typeof(StudentLoanPlanType), e))
+            if (!Enum.IsDefined(typeof(StudentLoanPlanType), value))
             {
                 context.AddFailure("The field 'Student Loan Plan Type' is invalid.");
             }
