@@ -77,15 +77,15 @@ namespace QuaviTia.Services.Common
 
         private static string GetRegistryValue(string valueName)
         {
-            var keyValue = OpenRegistryKey();
+            var registryKey = OpenRegistryKey();
 
-            if (keyValue != null)
+            if (registryKey != null)
             {
                 try
                 {
                     // A missing value makes GetValue return null, so ToString throws and the catch
                     // returns empty.
-                    return keyValue.GetValue(valueName).ToString();
+                    return registryKey.GetValue(valueName).ToString();
                 }
                 catch
                 {
@@ -94,7 +94,7 @@ namespace QuaviTia.Services.Common
                 finally
                 {
                     // The key is disposed on every path through the try block.
-                    keyValue.Dispose();
+                    registryKey.Dispose();
                 }
             }
             return string.Empty;
