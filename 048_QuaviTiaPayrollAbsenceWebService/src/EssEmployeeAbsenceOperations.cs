@@ -81,7 +81,7 @@ namespace QuaviTia.Payroll.Absence.WebServices
             {
                 // On failure any pages already added stay in Data, but Messages is replaced by the
                 // handler's messages.
-                var exceptionHandler = (IResult<EssResultType>)new HandleServiceExceptions().HandleException(ex);
+                var exceptionHandler = new HandleServiceExceptions().HandleException(ex);
                 result.Messages = exceptionHandler.Messages;
                 result.Succeeded = false;
             }
@@ -109,7 +109,7 @@ namespace QuaviTia.Payroll.Absence.WebServices
             }
             catch (Exception ex)
             {
-                var exceptionHandler = (IResult<EssResultType>)new HandleServiceExceptions().HandleException(ex);
+                var exceptionHandler = new HandleServiceExceptions().HandleException(ex);
                 result.Messages = exceptionHandler.Messages;
                 result.Succeeded = false;
             }
