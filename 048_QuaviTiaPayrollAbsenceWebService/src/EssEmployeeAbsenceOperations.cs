@@ -81,8 +81,8 @@ namespace QuaviTia.Payroll.Absence.WebServices
             {
                 // On failure any pages already added stay in Data, but Messages is replaced by the
                 // handler's messages.
-                var exceptionHandler = new HandleServiceExceptions().HandleException(ex);
-                result.Messages = exceptionHandler.Messages;
+                var exceptionResult = new HandleServiceExceptions().HandleException(ex);
+                result.Messages = exceptionResult.Messages;
                 result.Succeeded = false;
             }
 
@@ -109,8 +109,8 @@ namespace QuaviTia.Payroll.Absence.WebServices
             }
             catch (Exception ex)
             {
-                var exceptionHandler = new HandleServiceExceptions().HandleException(ex);
-                result.Messages = exceptionHandler.Messages;
+                var exceptionResult = new HandleServiceExceptions().HandleException(ex);
+                result.Messages = exceptionResult.Messages;
                 result.Succeeded = false;
             }
 
