@@ -47,7 +47,7 @@ namespace QuaviTia.Payroll.Processing.Application
         public static bool HasBeenPaidInPreviousPeriod(DateTime? lastUpdated,
             DateTime processDate, EmployeePaymentPeriod payFrequency)
         {
-            var hasBeenPaidLastPeriod = false; // innocent until proven gu...
+            var missedLastPeriod = false; // innocent until proven gu...
 
             if (lastUpdated != null)
             {
@@ -71,12 +71,12 @@ namespace QuaviTia.Payroll.Processing.Application
                     {
                         // This flag is negated on return, so setting it here makes the method
                         // return false.
-                        hasBeenPaidLastPeriod = true; // you ain't paid mate.
+                        missedLastPeriod = true; // you ain't paid mate.
                     }
                 }
             }
 
-            return !hasBeenPaidLastPeriod;
+            return !missedLastPeriod;
         }
 
         /// <summary>
