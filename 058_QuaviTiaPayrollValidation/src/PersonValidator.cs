@@ -53,13 +53,13 @@ namespace QuaviTia.Payroll.Validation
 
             RuleFor(person => person.NiCategory).Custom(ValidNiCategory);
 
-            var SessionStudentLoanPlanTypeStartDate2 = new DateTime(2021, 4, 6);
+            var plan4StartDate = new DateTime(2021, 4, 6);
 
             // ApplyConditionTo.AllValidators makes the start-date check run only for Plan4, and
             // the message is attached to that check.
-            RuleFor(person => person.StudentLoan.StartDate).GreaterThanOrEqualTo(SessionStudentLoanPlanTypeStartDate2)
+            RuleFor(person => person.StudentLoan.StartDate).GreaterThanOrEqualTo(plan4StartDate)
                 .When(person => GetStudentLoanPlanType(person) == StudentLoanPlanType.Plan4, ApplyConditionTo.AllValidators)
-                .WithMessage($"'Student Loan: Start Date' must be greater than {SessionStudentLoanPlanTypeStartDate2.ToShortDateString()}");
+                .WithMessage($"'Student Loan: Start Date' must be greater than {plan4StartDate.ToShortDateString()}");
 
             RuleForEach(person => person.Employments).SetValidator(new EmploymentValidator());
             RuleForEach(person => person.BankAccounts).SetValidator(new BankAccountValidator());
