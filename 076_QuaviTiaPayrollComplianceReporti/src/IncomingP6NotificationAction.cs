@@ -89,10 +89,10 @@ namespace QuaviTia.Payroll.ComplianceReporting.WebServices
                     mailboxEmployee.TotalTaxTD = mailboxEmployee.TotalTaxTD + PreviousTax - mailboxEmployee.PreviousTax;
                     mailboxEmployee.PreviousTax = PreviousTax;
 
-                    var TaxablePay = mailboxEmployee.TotalTaxTD - mailboxEmployee.ForeignTaxCreditTD;
+                    var adjustedTaxPaid = mailboxEmployee.TotalTaxTD - mailboxEmployee.ForeignTaxCreditTD;
 
                     // Tiny or negative remainders after foreign credit are clamped to zero.
-                    mailboxEmployee.AdjustedTaxPaidTd = TaxablePay <= 0.005 ? 0.0 : TaxablePay;
+                    mailboxEmployee.AdjustedTaxPaidTd = adjustedTaxPaid <= 0.005 ? 0.0 : adjustedTaxPaid;
                 }
 
                 if (PreviousPay > -0.005)
