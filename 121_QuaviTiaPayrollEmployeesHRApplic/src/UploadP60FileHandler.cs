@@ -121,8 +121,8 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                 // Builds the tax year suffix from the last two digits of each year. For example,
                 // EndOfTaxYear 2024 gives "2324", so the report is looked for under
                 // Reports/TaxYear2324. 2000 gives "9900".
-                var y1 = $@"{(year - 1) % 100:D2}{year % 100:D2}";
-                var expectedReportFolderPath = System.IO.Path.Combine(request.ReportsFolderPath, ReportFolder, TaxYearFolderPrefix + y1);
+                var taxYearSuffix = $@"{(year - 1) % 100:D2}{year % 100:D2}";
+                var expectedReportFolderPath = System.IO.Path.Combine(request.ReportsFolderPath, ReportFolder, TaxYearFolderPrefix + taxYearSuffix);
                 var reportFilePath = System.IO.Path.Combine(expectedReportFolderPath, ReportFile);
 
                 // When this flag is off, no check is made on disk and the TaxYear path is handed
@@ -153,7 +153,7 @@ namespace QuaviTia.Payroll.Employees.HR.Application
                             _logger.LogError($"{funcName}: YEAREND report file not found halting processing of p60s.");
                             // The message names the tax-year suffix even though the YEAREND folder
                             // was the last place searched.
-                            response.Fail($"Report file not found for tax year {y1}.");
+                            response.Fail($"Report file not found for tax year {taxYearSuffix}.");
                             return response;
                         }
                     }
