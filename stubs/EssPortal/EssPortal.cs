@@ -246,13 +246,13 @@ namespace EssPortal
             }
         }
 
-        private void Portal(HttpListenerRequest request, HttpListenerResponse response, string method, string[] s, JToken json)
+        private void Portal(HttpListenerRequest request, HttpListenerResponse response, string method, string[] segments, JToken json)
         {
-            var route = string.Join("/", s.Select((x, i) => IsName(s, i) ? x : "*"));
+            var route = string.Join("/", segments.Select((x, i) => IsName(segments, i) ? x : "*"));
             Company company = null;
-            if (s.Length > 2 && s[1] == "companies")
+            if (segments.Length > 2 && segments[1] == "companies")
             {
-                _companies.TryGetValue(s[2], out company);
+                _companies.TryGetValue(segments[2], out company);
             }
 
             switch (method + " " + route)
@@ -272,7 +272,7 @@ namespace EssPortal
                     return;
             }
 
-            if (s.Length > 2 && s[1] == "companies" && company == null)
+            if (segments.Length > 2 && segments[1] == "companies" && company == null)
             {
                 Respond(response, 404, Error("No such company."));
                 return;
@@ -306,7 +306,7 @@ namespace EssPortal
                     Respond(response, 200, new JArray(new[] { company.PayslipSetting }.Where(x => Matches(x, request.QueryString["$filter"], true))));
                     return;
                 case "PATCH payslips/companies/*/settings/*":
-                    if (company.PayslipSetting == null || !SameId(company.PayslipSetting, s[4]))
+                    if (company.PayslipSetting == null || !SameId(company.PayslipSetting, segments[4]))
                     {
                         Respond(response, 404, Error("No such settings."));
                         return;
@@ -334,11 +334,11 @@ namespace EssPortal
                 case "GET core/companies/*/employments/*":
                 case "PATCH core/companies/*/employments/*":
                 case "DELETE core/companies/*/employments/*":
-                    Item(response, method, company.Employments, s[4], (JObject)json);
+                    Item(response, method, company.Employments, segments[4], (JObject)json);
                     return;
                 case "POST core/companies/*/employments/*/services":
                 case "PATCH core/companies/*/employments/*/services":
-                    var employment = company.Employments.FirstOrDefault(e => SameId(e, s[4]));
+                    var employment = company.Employments.FirstOrDefault(e => SameId(e, segments[4]));
                     if (employment == null)
                     {
                         Respond(response, 404, Error("No such employment."));
@@ -349,7 +349,7 @@ namespace EssPortal
                     var named = held.FirstOrDefault(x => x.ToString() == json["service"].ToString());
                     if (method == "POST" && named != null)
                     {
-                        Respond(response, 409, Conflict("The employment already has the service.", s[4]));
+                        Respond(response, 409, Conflict("The employment already has the service.", segments[4]));
                         return;
                     }
 
@@ -371,7 +371,7 @@ namespace EssPortal
                     CreateAll(response, company.Payslips, (JArray)json["payslips"], company);
                     return;
                 case "PATCH payslips/companies/*/employments/*/payslips/*":
-                    Item(response, method, company.Payslips.Where(p => SameId(p, s[4], "employmentId")).ToList(), s[6], (JObject)json);
+                    Item(response, method, company.Payslips.Where(p => SameId(p, segments[4], "employmentId")).ToList(), segments[6], (JObject)json);
                     return;
                 case "GET p60s/companies/*/p60s":
                     Page(request, response, company.P60s);
@@ -380,7 +380,7 @@ namespace EssPortal
                     CreateAll(response, company.P60s, (JArray)json["p60s"], company);
                     return;
                 case "PATCH p60s/companies/*/employments/*/p60s/*":
-                    Item(response, method, company.P60s.Where(p => SameId(p, s[4], "employmentId")).ToList(), s[6], (JObject)json);
+                    Item(response, method, company.P60s.Where(p => SameId(p, segments[4], "employmentId")).ToList(), segments[6], (JObject)json);
                     return;
                 case "GET timesheets/companies/*/timesheets":
                     Page(request, response, company.Timesheets);
@@ -389,20 +389,20 @@ namespace EssPortal
                     Page(request, response, company.EmployeeAbsences);
                     return;
                 case "PATCH core/companies/*/employee-absences/*":
-                    Item(response, method, company.EmployeeAbsences, s[4], (JObject)json);
+                    Item(response, method, company.EmployeeAbsences, segments[4], (JObject)json);
                     return;
                 case "GET core/companies/*/employee-updates":
                     Page(request, response, company.EmployeeUpdates);
                     return;
                 case "PATCH core/companies/*/employee-updates/*":
-                    Item(response, method, company.EmployeeUpdates, s[4], (JObject)json);
+                    Item(response, method, company.EmployeeUpdates, segments[4], (JObject)json);
                     return;
                 case "GET starters/companies/*/starters":
                     Page(request, response, company.Starters);
                     return;
                 case "PATCH starters/companies/*/starters/*":
-                    Item(response, method, company.Starters, s[4], (JObject)json);
-                    foreach (var starter in company.Starters.Where(x => SameId(x, s[4])))
+                    Item(response, method, company.Starters, segments[4], (JObject)json);
+                    foreach (var starter in company.Starters.Where(x => SameId(x, segments[4])))
                     {
                         starter["status"] = starter["starterStatus"];
                     }
@@ -416,17 +416,17 @@ namespace EssPortal
         /// <summary>
         /// The literal segments of a route; the others are ids.
         /// </summary>
-        private static bool IsName(string[] s, int i)
+        private static bool IsName(string[] segments, int i)
         {
             if (i == 0)
             {
                 return true;
             }
 
-            var previous = s[i - 1];
-            return !(previous == "companies" || previous == "employments" || previous == "employee-absences" || previous == "employee-updates" || previous == "payslips" && i == s.Length - 1
-                     || previous == "starters" && i == s.Length - 1
-                     || previous == "p60s" && i == s.Length - 1 || previous == "settings" && s[0] == "payslips");
+            var previous = segments[i - 1];
+            return !(previous == "companies" || previous == "employments" || previous == "employee-absences" || previous == "employee-updates" || previous == "payslips" && i == segments.Length - 1
+                     || previous == "starters" && i == segments.Length - 1
+                     || previous == "p60s" && i == segments.Length - 1 || previous == "settings" && segments[0] == "payslips");
         }
 
         private static JArray TaxYears()
@@ -655,24 +655,24 @@ namespace EssPortal
         /// Starting an upload gives the file an upload address; the file's content is PUT there,
         /// then the upload is completed, after which tracking reports it created.
         /// </summary>
-        private void Drive(HttpListenerRequest request, HttpListenerResponse response, string[] s, JToken json)
+        private void Drive(HttpListenerRequest request, HttpListenerResponse response, string[] segments, JToken json)
         {
             // organisations/{o}/companies/{c}/groups/{g}/drive[/...]
-            if (s.Length < 7 || s[2] != "companies" || s[4] != "groups" || s[6] != "drive")
+            if (segments.Length < 7 || segments[2] != "companies" || segments[4] != "groups" || segments[6] != "drive")
             {
                 Respond(response, 404, Drive404());
                 return;
             }
 
-            var companyId = s[3];
-            var rest = s.Skip(7).ToArray();
+            var companyId = segments[3];
+            var rest = segments.Skip(7).ToArray();
             var trackingId = request.QueryString["trackingId"];
 
             if (request.HttpMethod == "POST" && rest.Length == 0)
             {
                 var id = Guid.NewGuid().ToString();
                 _uploads[id] = new Upload { CompanyId = companyId, File = (JObject)json };
-                var drive = _baseUri + string.Join("/", s.Take(7).Select(Uri.EscapeDataString)) + "/" + Uri.EscapeDataString((string)json["name"]) + "/$service/";
+                var drive = _baseUri + string.Join("/", segments.Take(7).Select(Uri.EscapeDataString)) + "/" + Uri.EscapeDataString((string)json["name"]) + "/$service/";
                 Respond(response, 201, new JObject
                 {
                     ["$uuid"] = id,

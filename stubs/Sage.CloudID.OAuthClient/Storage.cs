@@ -68,9 +68,9 @@ namespace Sage.CloudID.OAuthClient.Storage
             }
         }
 
-        internal static bool Matches(StoredAccessToken t, string clientId, string scope, string audience, string partition)
+        internal static bool Matches(StoredAccessToken token, string clientId, string scope, string audience, string partition)
         {
-            return t.ClientId == clientId && t.Scope == scope && t.Audience == audience && t.Partition == partition;
+            return token.ClientId == clientId && token.Scope == scope && token.Audience == audience && token.Partition == partition;
         }
     }
 
