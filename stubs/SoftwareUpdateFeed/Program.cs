@@ -104,7 +104,7 @@ namespace SoftwareUpdateFeed
             {
                 string strVersion = oContext.Request.QueryString["version"] ?? string.Empty;
                 File.AppendAllText(Path.Combine(_strFolder, "pings.log"), string.Format("{0:s} {1} {2}{3}", DateTime.Now, strPing, strVersion, Environment.NewLine));
-                WriteXml(oContext.Response, string.Format("<PingReceived Product=\"{0}\" Version=\"{1}\"/>", SecurityElement(strPing), SecurityElement(strVersion)));
+                WriteXml(oContext.Response, string.Format("<PingReceived Product=\"{0}\" Version=\"{1}\"/>", EscapeXml(strPing), EscapeXml(strVersion)));
                 return;
             }
             if (strName == Program.FeedFileName)
@@ -125,7 +125,7 @@ namespace SoftwareUpdateFeed
             oContext.Response.OutputStream.Write(aContent, 0, aContent.Length);
         }
 
-        private static string SecurityElement(string strText)
+        private static string EscapeXml(string strText)
         {
             return System.Security.SecurityElement.Escape(strText);
         }
