@@ -269,7 +269,7 @@ namespace QuaviTia.Payroll.Persistence.Profile
             .ForMember(dest => dest.PayrollId, opt => opt.MapFrom(src => src.Employments.FirstOrDefault().RtiId))
             .ForPath(dest => dest.Sensitivity, opt =>
             {
-                // As in the profile written for the earlier Person (PersonProfile.3.cs): nothing
+                // As in the profile written for the earlier Person (PersonProfile.EarlierPerson.cs): nothing
                 // is written without an employment. A new starter (a StarterId other than
                 // Guid.Empty) gets 9 when the first employment's director status is not zero,
                 // else 0; anyone else keeps the first employment's sensitivity.
