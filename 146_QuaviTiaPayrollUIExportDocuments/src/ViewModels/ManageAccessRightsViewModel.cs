@@ -311,10 +311,10 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
             if (!result.Succeeded || !result.Data.Any())
             {
                 string caption = QuaviTia.Payroll.UI.Common.ResourceHelper.GetString("EDModuleName");
-                string text = QuaviTia.Payroll.UI.Common.ResourceHelper.GetString("HR.GrantAccess.NoPermissionAccessRights");
-                string text2 = string.Empty;
+                string mainText = QuaviTia.Payroll.UI.Common.ResourceHelper.GetString("HR.GrantAccess.NoPermissionAccessRights");
+                string subText = string.Empty;
 
-                this._notificationDialog.ShowNotificationDialog(caption, text, text2);
+                this._notificationDialog.ShowNotificationDialog(caption, mainText, subText);
 
                 this.ReturnToSettingsView();
             }
@@ -631,10 +631,10 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
                         if (!setUserAccessRights.Succeeded)
                         {
                             string caption = QuaviTia.Payroll.UI.Common.ResourceHelper.GetString("UnexpectedErrorCaption");
-                            string text = String.Empty;
-                            string text2 = String.Empty;
+                            string mainText = String.Empty;
+                            string subText = String.Empty;
 
-                            this._notificationDialog.ShowNotificationDialog(caption, text, text2);
+                            this._notificationDialog.ShowNotificationDialog(caption, mainText, subText);
 
                             isSuccessful = false;
                         }
@@ -653,10 +653,10 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
                             var others = createResult.Data != null ? string.Join("\r\n", createResult.Data.Select(e => e)) : string.Empty;
 
                             string caption = QuaviTia.Payroll.UI.Common.ResourceHelper.GetString("UnexpectedErrorCaption");
-                            string text = string.Format(QuaviTia.Payroll.UI.Common.ResourceHelper.GetString("HR.ManageUsers.CantAdd"), others);
-                            string text2 = String.Empty;
+                            string mainText = string.Format(QuaviTia.Payroll.UI.Common.ResourceHelper.GetString("HR.ManageUsers.CantAdd"), others);
+                            string subText = String.Empty;
 
-                            this._notificationDialog.ShowNotificationDialog(caption, text, text2);
+                            this._notificationDialog.ShowNotificationDialog(caption, mainText, subText);
 
                             isSuccessful = false;
                         }
@@ -679,10 +679,10 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
                                     var notDeleted = string.Join("\r\n", result.Data.Select(e => e));
 
                                     string caption = QuaviTia.Payroll.UI.Common.ResourceHelper.GetString("UnexpectedErrorCaption");
-                                    string text = string.Format(QuaviTia.Payroll.UI.Common.ResourceHelper.GetString("HR.ManageUsers.CantDelete"), notDeleted);
-                                    string text2 = String.Empty;
+                                    string mainText = string.Format(QuaviTia.Payroll.UI.Common.ResourceHelper.GetString("HR.ManageUsers.CantDelete"), notDeleted);
+                                    string subText = String.Empty;
 
-                                    this._notificationDialog.ShowNotificationDialog(caption, text, text2);
+                                    this._notificationDialog.ShowNotificationDialog(caption, mainText, subText);
 
                                     isSuccessful = false;
                                 }
