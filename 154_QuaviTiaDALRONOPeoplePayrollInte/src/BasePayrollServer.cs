@@ -40,7 +40,7 @@ namespace QuaviTia.DALRONO.People.Payroll.Interprocess
                     // process 1679 give "1 1679".
                     string processIdentifier = System.Diagnostics.Process.GetCurrentProcess().SessionId.ToString()
                         + " " + System.Diagnostics.Process.GetCurrentProcess().Id.ToString();
-                    newAddress += processIdentifier.ToString();
+                    newAddress += processIdentifier;
                 }
                 catch(System.Exception) 
                 {
