@@ -261,8 +261,8 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
 			{
 				var title = ResourceHelper.GetString("EDModuleName");
 				var mainText = ResourceHelper.GetString("HR.GrantAccess.NoPermissionAccessRights");
-				var corText = string.Empty;
-				_notificationDialog.ShowNotificationDialog(title, mainText, corText);
+				var subText = string.Empty;
+				_notificationDialog.ShowNotificationDialog(title, mainText, subText);
 				ReturnToSettingsView();
 			}
 		}
@@ -527,8 +527,8 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
 						{
 							var title = ResourceHelper.GetString("UnexpectedErrorCaption");
 							var mainText = string.Empty;
-							var coreText = string.Empty;
-							_notificationDialog.ShowNotificationDialog(title, mainText, coreText);
+							var subText = string.Empty;
+							_notificationDialog.ShowNotificationDialog(title, mainText, subText);
 							isSuccessful = false;
 						}
 
@@ -548,8 +548,8 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
 							var noMessageStr = result4.Data != null ? string.Join("\r\n", result4.Data.Select(e => e)) : string.Empty;
 							var title = ResourceHelper.GetString("UnexpectedErrorCaption");
 							var mainText = string.Format(ResourceHelper.GetString("HR.ManageUsers.CantAdd"), noMessageStr);
-							var coreText = string.Empty;
-							_notificationDialog.ShowNotificationDialog(title, mainText, coreText);
+							var subText = string.Empty;
+							_notificationDialog.ShowNotificationDialog(title, mainText, subText);
 							isSuccessful = false; // do not go to settings... model dialog will disappear behind the current window
 
 						}
@@ -572,8 +572,8 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
 								var noMessageStr = string.Join("\r\n", result5.Data.Select(e => e));
 								var title = ResourceHelper.GetString("UnexpectedErrorCaption");
 								var mainText = string.Format(ResourceHelper.GetString("HR.ManageUsers.CantDelete"), noMessageStr);
-								var coreText = string.Empty;
-								_notificationDialog.ShowNotificationDialog(title, mainText, coreText);
+								var subText = string.Empty;
+								_notificationDialog.ShowNotificationDialog(title, mainText, subText);
 								isSuccessful = false; // do not go to settings... model dialog will disappear behind the current window
 							}
 
