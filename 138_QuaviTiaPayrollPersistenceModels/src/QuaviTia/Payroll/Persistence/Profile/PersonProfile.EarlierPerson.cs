@@ -85,7 +85,7 @@ namespace QuaviTia.Payroll.Persistence.Profile
                         EndDate = ep.SlrtoDate,
                         Priority = ep.Slrpriority,
                         ProtectedEarnings = ep.SlrprotEarnings,
-                        PlanTypes = ep.StudentLoanPlanType.HasValue ? (StudentLoanPlanType)ep.StudentLoanPlanType : (StudentLoanPlanType)(-1)
+                        PlanTypes = ep.StudentLoanPlanType.HasValue ? (StudentLoanPlanType)ep.StudentLoanPlanType : StudentLoanPlanType.None
                     } : null))
                 .ForMember(f => f.PostGraduateLoan, opt =>
                     opt.MapFrom(ep => ep.PglrfromDate.HasValue == true ?
