@@ -62,7 +62,7 @@ namespace QuaviTia.Payroll.WageVerification.Application
         private bool ShouldShowConsent()
         {
             var company = _watermarkCompanyQuery.Execute();
-            if (company.ConsentStatus == 0 || company.ConsentStatus == 4)
+            if (company.ConsentStatus == (short)WageVerificationConsentType.ConsentRequired || company.ConsentStatus == (short)WageVerificationConsentType.EmployerPending)
             {
                 // Dates are compared without time, so a reminder set for today shows it today; a
                 // null reminder shows it at once.
