@@ -31,7 +31,7 @@ namespace AE.UI.Helpers
             foreach (T reportItem in reportItems)
             {
                 // Only EmployeeWrapper items contribute references; all other items are ignored.
-                if ((object) reportItem is EmployeeWrapper)
+                if (reportItem is EmployeeWrapper)
                 {
                     EmployeeWrapper employeeWrapper = reportItem as EmployeeWrapper;
                     observableCollection.Add(employeeWrapper.Reference);
@@ -47,7 +47,7 @@ namespace AE.UI.Helpers
 
             foreach (T reportItem in reportItems)
             {
-                EmployeeWrapper employeeWrapper = (object) reportItem as EmployeeWrapper;
+                EmployeeWrapper employeeWrapper = reportItem as EmployeeWrapper;
                 if (employeeWrapper != null)
                 {
                     AdditionalReportDataDTO reportDataDto = new AdditionalReportDataDTO();
