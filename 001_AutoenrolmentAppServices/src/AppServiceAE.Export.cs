@@ -323,7 +323,7 @@ namespace Autoenrolment.AppServices
             return previewResult;
         }
 
-        private void AddValidationResults(EmployeeExportPreviewResult result, IExportResult exportResult, IEnumerable<SDK.DataProvision.Interfaces.ValidationResult> empErrors, dynamic employeeRow, EmployeeDTO employee, SDK.API.Interfaces.ValidationResultType t)
+        private void AddValidationResults(EmployeeExportPreviewResult result, IExportResult exportResult, IEnumerable<SDK.DataProvision.Interfaces.ValidationResult> empErrors, dynamic employeeRow, EmployeeDTO employee, SDK.API.Interfaces.ValidationResultType resultType)
         {
             foreach (var err in empErrors)
             {
@@ -341,7 +341,7 @@ namespace Autoenrolment.AppServices
                         EnumMapper.Map<SDK.DataProvision.Interfaces.ExportType, SDK.API.Interfaces.Enumerations.ExportType>(exportResult.ExportTypes),
                         employeeRow.PayPeriodStart)
                     {
-                        ResultType = t
+                        ResultType = resultType
                     };
 
                     result.Validation.Add(validationResult);

@@ -452,10 +452,10 @@ namespace AECommon.Wrappers
 
                 // This is a costly operation and often needs to be ran in an async manner
                 // in order for all data to be displayed in a timely manner.
-                var temp = _aeService.AssessmentOperations.GetEmployeeStatus(DTO.UID, AEType, AEStatus);
+                var statusResult = _aeService.AssessmentOperations.GetEmployeeStatus(DTO.UID, AEType, AEStatus);
 
                 DispatcherHelper.CheckBeginInvokeOnUI(() => {
-                    StatusText = temp.Data;
+                    StatusText = statusResult.Data;
                 });
             }
             catch (Exception)

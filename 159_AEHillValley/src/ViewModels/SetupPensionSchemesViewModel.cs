@@ -70,13 +70,13 @@ namespace AE.HillValley.ViewModels
       return OnDataLoaded;
     }
 
-    private void OnDataLoaded(CallbackArgs<DataServiceResult<IEnumerable<PensionSchemeWrapper>>> r)
+    private void OnDataLoaded(CallbackArgs<DataServiceResult<IEnumerable<PensionSchemeWrapper>>> args)
     {
-      if (r.State == AsyncProcessorState.Successful)
+      if (args.State == AsyncProcessorState.Successful)
       {
         // A null result gives an empty collection, so the filters, totals and validity still read
         // a list rather than null. Validation is switched on only once loading has completed.
-        AllItems = r.Result != null ? new ObservableCollection<PensionSchemeWrapper>(r.Result.Data) : new ObservableCollection<PensionSchemeWrapper>();
+        AllItems = args.Result != null ? new ObservableCollection<PensionSchemeWrapper>(args.Result.Data) : new ObservableCollection<PensionSchemeWrapper>();
         RaisePropertyChanged(() => Filters);
         RaisePropertyChanged(() => FilteredItems);
         EnableValidation(true);

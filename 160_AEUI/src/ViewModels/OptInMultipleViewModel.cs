@@ -208,7 +208,7 @@ namespace AE.UI.ViewModels
             }
         }
 
-        private void ShowAlreadyOptedMessage(MessageArgs a)
+        private void ShowAlreadyOptedMessage(MessageArgs args)
         {
             if (_hasEmployeesThatHaveOptedInInPrevious12Months)
             {
