@@ -33,7 +33,7 @@ namespace PensionProviders.AppServices
 {
     public partial class AppServiceProviders : BaseAppServices, IAppServiceProviders
     {
-        #region again
+        #region Mock data
         /// <summary>
         /// Builds five mock qualifying schemes, each with 3 employee and 3 employer percentage
         /// contributions. Only the first one is linked to a synced scheme, and only if one matched.
@@ -212,7 +212,7 @@ namespace PensionProviders.AppServices
         }
         #endregion
 
-        #region again
+        #region Data source
 
         public IResult DecryptDataSource()
         {
@@ -302,7 +302,7 @@ namespace PensionProviders.AppServices
         }
 
         #endregion
-        #region again
+        #region Payroll data
 
 #if PAYROLL_CALLOUT
         // Left out of the build: nothing calls it, and the payroll call-out model it fills
