@@ -227,11 +227,11 @@ namespace AE.UI.UserControls
         /// and down by 37, for example (300, 0) becomes (92, 37), and offers that as the only
         /// placement.
         /// </summary>
-        CustomPopupPlacement[] place_popup(Size popupSize, Size targetSize, Point p)
+        CustomPopupPlacement[] place_popup(Size popupSize, Size targetSize, Point offset)
         {
-            p.Offset(-208, 37);
+            offset.Offset(-208, 37);
             return new CustomPopupPlacement[] {
-                new CustomPopupPlacement(p, PopupPrimaryAxis.Horizontal)
+                new CustomPopupPlacement(offset, PopupPrimaryAxis.Horizontal)
                 };
         }
     }
