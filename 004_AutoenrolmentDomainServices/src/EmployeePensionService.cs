@@ -121,7 +121,7 @@ namespace Autoenrolment.DomainServices
                                           {
                                               UID = new EmployeePensionYTDIdentifier()
                                                         {
-                                                            SchemeReference = (int)pensionScheme.TypedUID.PensionReference, 
+                                                            SchemeReference = pensionScheme.TypedUID.PensionReference, 
                                                             EmployeeReference = employeeUid.Reference,
                                                             JoinedScheme = (joinedScheme ?? DateTime.Now.Date),
                                                             EndOfTaxYear = endOfTaxYearUid
@@ -146,7 +146,7 @@ namespace Autoenrolment.DomainServices
                                {
                                    UID = new EmployeePensionYTDIdentifier()
                                              {
-                                                 SchemeReference = (int)pensionScheme.TypedUID.PensionReference, 
+                                                 SchemeReference = pensionScheme.TypedUID.PensionReference, 
                                                  EmployeeReference = employeeUid.Reference,
                                                  JoinedScheme = (joinedScheme ?? DateTime.Now.Date),
                                                  EndOfTaxYear = currentProcessEndOfTaxYearUid

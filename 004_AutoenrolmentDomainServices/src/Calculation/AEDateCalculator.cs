@@ -455,7 +455,7 @@ namespace Autoenrolment.DomainServices.Calculation
             date = new DateTime(date.Year, 4, 6);
 
             // The difference is whole days divided by 7, plus 1, so 6 to 12 April is week 1.
-            week = (int)(originalDate - date).Days / 7 + 1;
+            week = (originalDate - date).Days / 7 + 1;
            
             return year;
         }

@@ -67,7 +67,7 @@ namespace Autoenrolment.DomainServices.Mappings
       domainEntity.UseQualifyingEarnings = projectedEntity.UseQualifyingEarnings;
       domainEntity.IsEmployeeDeductionPercentageOrAmount = projectedEntity.IsEmployeeDeductionPercentageOrAmount;
       // A projection with no AEProvider value is stored as AEProvider.Unknown, never as null.
-      domainEntity.AEProvider = projectedEntity.AEProvider.HasValue ? (AEProvider) projectedEntity.AEProvider.Value : AEProvider.Unknown;
+      domainEntity.AEProvider = projectedEntity.AEProvider.HasValue ? projectedEntity.AEProvider.Value : AEProvider.Unknown;
       domainEntity.EmployeePercentageOrAmountToDeduct = projectedEntity.EmployeePercentageOrAmountToDeduct;
       domainEntity.EmployerPercentageOrAmountToDeduct = projectedEntity.EmployerPercentageOrAmountToDeduct;
       domainEntity.ContractBased = projectedEntity.ContractBased;

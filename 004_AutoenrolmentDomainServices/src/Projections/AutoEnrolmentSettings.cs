@@ -151,13 +151,13 @@ namespace Autoenrolment.DomainServices.Projections
 
             if (DefaultPensionScheme != null)
             {
-                scheme = Navigation.PensionScheme(DefaultPensionScheme.Value) as PensionScheme;
+                scheme = Navigation.PensionScheme(DefaultPensionScheme.Value);
             }
 
             if (scheme != null && employeeUid != null)
             {
                 ICollection<AutoEnrolmentSettingsOverride> overrides = Navigation.Overrides();
-                Employee employee = Navigation.Employee(employeeUid) as Employee;
+                Employee employee = Navigation.Employee(employeeUid);
 
                 if (employee != null)
                 {
@@ -177,7 +177,7 @@ namespace Autoenrolment.DomainServices.Projections
                                 {
                                     if (aeOverride.SchemeReference != null)
                                     {
-                                        scheme = aeOverride.Navigation.PensionScheme() as PensionScheme;
+                                        scheme = aeOverride.Navigation.PensionScheme();
                                         break;
                                     }
                                 }
@@ -197,7 +197,7 @@ namespace Autoenrolment.DomainServices.Projections
                                 {
                                     if (aeOverride.SchemeReference != null)
                                     {
-                                        scheme = aeOverride.Navigation.PensionScheme() as PensionScheme;
+                                        scheme = aeOverride.Navigation.PensionScheme();
                                         break;
                                     }
                                 }

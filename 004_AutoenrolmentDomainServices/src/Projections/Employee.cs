@@ -368,7 +368,7 @@ namespace Autoenrolment.DomainServices.Projections
 
                 List<DateTime?> sortedList = new List<DateTime?>
                                     {
-                                        DateOnWhichWorkerFirstBecomesEligibleJobholder(company, processDate, (DateTime) (company.EmployersDutyStartDate())),
+                                        DateOnWhichWorkerFirstBecomesEligibleJobholder(company, processDate, company.EmployersDutyStartDate()),
                                         workerPostponementEndDatePlusOneDay,
                                         ejPostponementEndDatePlusOneDay,
                                         endOfDbHybridTransitionalPeriodPlusOneDay,
@@ -567,7 +567,7 @@ namespace Autoenrolment.DomainServices.Projections
 
             bool? currentEJStatus = EligibleJobholderStatus(company);
             bool? previousEJStatus = EJStatusAtDeferralDate(company, processDate);
-            DateTime? dateBecameEligibleJobholder = DateOnWhichWorkerFirstBecomesEligibleJobholder(company, processDate, (DateTime) (company.EmployersDutyStartDate()));
+            DateTime? dateBecameEligibleJobholder = DateOnWhichWorkerFirstBecomesEligibleJobholder(company, processDate, company.EmployersDutyStartDate());
 
             if (currentEJStatus.HasValue && currentEJStatus.Value &&
                 previousEJStatus.HasValue && previousEJStatus.Value &&

@@ -34,8 +34,8 @@ namespace AE.UI.Commands
             var phasingOperations = ((IViewModelLocator) _container).Resolve<IAppServiceAE>().PhasingOperations;
             var navigationService = ((IViewModelLocator) _container).Resolve<Druid.MVVM.WPF.Services.INavigationService>();
 
-            var critical = bool.Parse(((object[])Arguments)[0].ToString());
-            var runningDate = (DateTime) ((object[])Arguments)[1];
+            var critical = bool.Parse(Arguments[0].ToString());
+            var runningDate = (DateTime) Arguments[1];
 
             var phasingState = phasingOperations.GetPhasingState(runningDate).Data;
 
@@ -111,8 +111,8 @@ namespace AE.UI.Commands
         /// </summary>
         private void SetContinueFlag(bool proceed)
         {
-            if (((object[])Arguments)[0].ToString() == bool.TrueString || ((object[])Arguments)[0].ToString() == bool.FalseString)
-                ((object[])Arguments)[0] = proceed.ToString();
+            if (Arguments[0].ToString() == bool.TrueString || Arguments[0].ToString() == bool.FalseString)
+                Arguments[0] = proceed.ToString();
         }
     }
 }
