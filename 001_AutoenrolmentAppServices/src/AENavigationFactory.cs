@@ -20,14 +20,14 @@ namespace Autoenrolment.AppServices
         protected override void RegisterCreateMethods()
         {
             base.Register(typeof(Employee), (c, p) => new EmployeeNavigation(new EmployeeNavigationDataProxy(c), p));
-            base.Register(typeof(EmployeePension), (c, p) => new EmployeePensionNavigation(new EmployeePensionNavigationDataProxy(c), (IBaseDomainEntity)p));
+            base.Register(typeof(EmployeePension), (c, p) => new EmployeePensionNavigation(new EmployeePensionNavigationDataProxy(c), p));
             // HillValleyEmployeePension reuses the ordinary employee pension navigation and proxy.
-            base.Register(typeof(HillValleyEmployeePension), (c, p) => new EmployeePensionNavigation(new EmployeePensionNavigationDataProxy(c), (IBaseDomainEntity)p));
+            base.Register(typeof(HillValleyEmployeePension), (c, p) => new EmployeePensionNavigation(new EmployeePensionNavigationDataProxy(c), p));
             base.Register(typeof(Company), (c, p) => new CompanyNavigation(new CompanyNavigationDataProxy(c)));
-            base.Register(typeof(PensionScheme), (c, p) => new PensionSchemeNavigation(new PensionSchemeNavigationDataProxy(c), (IBaseDomainEntity)p));
-            base.Register(typeof(PensionHistory), (c, p) => new PensionHistoryNavigation(new PensionHistoryNavigationDataProxy(c), (IBaseDomainEntity)p));
-            base.Register(typeof(AutoEnrolmentSettings), (c, p) => new AESettingsNavigation(new AESettingsNavigationDataProxy(c), (IBaseDomainEntity)p));
-            base.Register(typeof(AutoEnrolmentSettingsOverride), (c, p) => new AESettingsOverrideNavigation(new AESettingsOverrideNavigationDataProxy(c), (IBaseDomainEntity)p));
+            base.Register(typeof(PensionScheme), (c, p) => new PensionSchemeNavigation(new PensionSchemeNavigationDataProxy(c), p));
+            base.Register(typeof(PensionHistory), (c, p) => new PensionHistoryNavigation(new PensionHistoryNavigationDataProxy(c), p));
+            base.Register(typeof(AutoEnrolmentSettings), (c, p) => new AESettingsNavigation(new AESettingsNavigationDataProxy(c), p));
+            base.Register(typeof(AutoEnrolmentSettingsOverride), (c, p) => new AESettingsOverrideNavigation(new AESettingsOverrideNavigationDataProxy(c), p));
         }
     }
 }

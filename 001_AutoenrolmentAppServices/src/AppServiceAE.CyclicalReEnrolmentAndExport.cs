@@ -266,15 +266,15 @@ namespace Autoenrolment.AppServices
 
             // Writing the file only happens when the preview passed. Warnings are then copied onto
             // the export result, and on failure only the errors are carried over.
-            if (((IResult) previewAndExportResult).Validation.Succeeded)
+            if (previewAndExportResult.Validation.Succeeded)
             {
                 exportResult = PerformExport(pensionFile, providerDTO.Name);
-                ((IResult) exportResult).Validation.AddRange(((IResult) previewAndExportResult).Validation
+                exportResult.Validation.AddRange(previewAndExportResult.Validation
                     .Where(r => r.ResultType == ValidationResultType.Warning));
             }
             else
             {
-                ((IResult) exportResult).Validation.AddRange(((IResult) previewAndExportResult).Validation
+                exportResult.Validation.AddRange(previewAndExportResult.Validation
                     .Where(r => r.ResultType == ValidationResultType.Error));
             }
 
@@ -490,7 +490,7 @@ namespace Autoenrolment.AppServices
                 result.Data = hillValleyEmployeeDTOs.Data;
                 // Validation from the inner lookup is merged into this result so that the caller
                 // sees it.
-                result.Validation.AddRange(((IResult) hillValleyEmployeeDTOs).Validation);
+                result.Validation.AddRange(hillValleyEmployeeDTOs.Validation);
             });
 
             return result;

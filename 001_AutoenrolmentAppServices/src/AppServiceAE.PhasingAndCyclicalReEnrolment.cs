@@ -56,7 +56,7 @@ namespace Autoenrolment.AppServices
         {
             Result<ICollection<PhasedPensionSchemeDTO>> result = new Result<ICollection<PhasedPensionSchemeDTO>>();
 
-            Transaction.Query(result.Validation, (Action<IQueryScope>)(scope =>
+            Transaction.Query(result.Validation, (scope =>
             {
                 Company company = AEServicesDataProxy.GetCompany();
                 ICollection<PensionScheme> qualifyingPensionSchemeses = company.Navigation.QualifyingPensionSchemes();
@@ -122,7 +122,7 @@ namespace Autoenrolment.AppServices
             // The phasing confirmation is only recorded when no scheme update added a failure.
             if (result.Validation.Succeeded)
             {
-                Transaction.Command(operation, result.Validation, (Action<ICommandScope>)(scope =>
+                Transaction.Command(operation, result.Validation, (scope =>
                 {
                     AutoEnrolmentSettings settings = AEServicesDataProxy.GetCompany().Navigation.AutoEnrolmentSetting();
                     settings.PhasingUserConfirmed = true;
@@ -159,7 +159,7 @@ namespace Autoenrolment.AppServices
                     }
                     else
                     {
-                        commandResults.Add((IValidationResult)new ValidationResultClientImpl()
+                        commandResults.Add(new ValidationResultClientImpl()
                         {
                             Description = "Unable to preview changes for pension scheme:" + dto.Reference.ToString()
                         });
@@ -218,7 +218,7 @@ namespace Autoenrolment.AppServices
         {
             var result = new Result<CyclicalReEnrolmentDetailsDTO>();
 
-            Transaction.Query(result.Validation, (Action<IQueryScope>)(scope =>
+            Transaction.Query(result.Validation, (scope =>
             {
                 var company = AEServicesDataProxy.GetCompany();
                 var settings = company.Navigation.NearestCyclicalReenrolmentDetails(company.CurrentProcessDate);
@@ -475,7 +475,7 @@ namespace Autoenrolment.AppServices
             }
             else
             {
-                Transaction.Query(result.Validation, (Action<IQueryScope>)(scope =>
+                Transaction.Query(result.Validation, (scope =>
                 {
                     int[] userIds = { Token.UserId };
                     AccessRights[] accessRights = { AccessRights.EmployeeEnrolmentExclusions };

@@ -298,7 +298,7 @@ namespace Autoenrolment.AppServices
             var context = manager.Context as ICommonContext;
             AEServicesDataProxy = new DataProxies.AEServicesDataProxy(context);
             PhasedSchemeMapper = new PhasedPensionSchemeMapper(DTOMapper);
-            ((IRepositoryGenerator)manager).NavigationFactory = new AENavigationFactory(context);
+            manager.NavigationFactory = new AENavigationFactory(context);
 
             // Domain services are registered before the import delegates, folder path and
             // validator are set.

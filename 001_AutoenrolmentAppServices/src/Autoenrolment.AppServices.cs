@@ -102,7 +102,7 @@ namespace Autoenrolment.AppServices
                 return result;
             }
 
-            result.Data = (ICollection<ProviderDTO>)MapProviderData(providerResult.Data);
+            result.Data = MapProviderData(providerResult.Data);
 
             return result;
         }

@@ -96,7 +96,7 @@ namespace PensionProviders.AppServices
 
             ProviderServicesDataProxy = new DataProxies.ProviderServicesDataProxy(context);
 
-            ((IRepositoryGenerator)manager).NavigationFactory = new ProviderNavigationFactory(context);
+            manager.NavigationFactory = new ProviderNavigationFactory(context);
             RegisterDomainService(new PensionService());
         }
 
@@ -231,7 +231,7 @@ namespace PensionProviders.AppServices
         /// <returns></returns>
         public override ICollection<IPropertyValidator> GetValidators<T>(T data)
         {
-            return GetValidators(typeof(T).Name, (IDTO)data);
+            return GetValidators(typeof(T).Name, data);
         }
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace AE.HillValley.ViewModels
         var wrappers = WrapperFactory.WrapObjects<PensionSchemeWrapper, PensionSchemeDTO>(schemesResult.Data, dto => new PensionSchemeWrapper(dto, _aeService, syncedSchemes));
         // The result carries the validation of the pension schemes call alongside the wrapped
         // rows.
-        return new DataServiceResult<IEnumerable<PensionSchemeWrapper>>(((IResult)schemesResult).Validation, wrappers);
+        return new DataServiceResult<IEnumerable<PensionSchemeWrapper>>(schemesResult.Validation, wrappers);
       };
     }
 

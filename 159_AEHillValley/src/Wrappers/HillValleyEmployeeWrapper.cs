@@ -534,7 +534,7 @@ namespace AE.HillValley.Wrappers
             {
                 // Picking an entry in the list writes it back to NotEnrolledStatus.
                 NotEnrolledStatus = s;
-            }, null,(IEnumerable<NotEnrolledStatusEnum>) new [] {NotEnrolledStatusEnum.None}));
+            }, null, new [] {NotEnrolledStatusEnum.None}));
 
         /// <summary>
         /// Gets the AE status list.

@@ -31,8 +31,8 @@ namespace AE.UI.Commands
         /// </summary>
         public override ICommandResult Execute()
         {
-            var phasingOperations = ((IViewModelLocator) _container).Resolve<IAppServiceAE>().PhasingOperations;
-            var navigationService = ((IViewModelLocator) _container).Resolve<Druid.MVVM.WPF.Services.INavigationService>();
+            var phasingOperations = _container.Resolve<IAppServiceAE>().PhasingOperations;
+            var navigationService = _container.Resolve<Druid.MVVM.WPF.Services.INavigationService>();
 
             var critical = bool.Parse(Arguments[0].ToString());
             var runningDate = (DateTime) Arguments[1];

@@ -54,7 +54,7 @@ namespace AE.UI.Helpers
                     reportDataDto.EmployeeReference = employeeWrapper.Reference;
                     // The postponement reason is shown as its enum description text.
                     reportDataDto.Text1 =
-                        EnumHelper.GetEnumDescription((System.Enum) employeeWrapper.PostponementReason);
+                        EnumHelper.GetEnumDescription(employeeWrapper.PostponementReason);
                     // Missing gross figures are reported as 0.0, so a blank and a true zero look
                     // the same in the report.
                     reportDataDto.Value1 = !employeeWrapper.PostponementAverageGross.HasValue
@@ -73,7 +73,7 @@ namespace AE.UI.Helpers
                 }
             }
 
-            return (ICollection<AdditionalReportDataDTO>) collection;
+            return collection;
         }
 
         /// <summary>

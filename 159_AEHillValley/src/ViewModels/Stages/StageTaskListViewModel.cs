@@ -203,7 +203,7 @@ namespace AE.HillValley.ViewModels.Stages
 				// unchanged if that view model is not a PersistingViewModel.
 				if (task.MustBeSavedToAllowDone)
 				{
-					var viewModel = ((ViewModelLocator)ServiceContainer.Instance).Resolve(task.ViewModelType) as PersistingViewModel;
+					var viewModel = ServiceContainer.Instance.Resolve(task.ViewModelType) as PersistingViewModel;
 					if (viewModel != null)
 					{
 						task.IsSaved = viewModel.IsSaved;
