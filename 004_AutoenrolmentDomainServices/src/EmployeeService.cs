@@ -629,18 +629,18 @@ namespace Autoenrolment.DomainServices
             }
         }
 
-        public void GetEligibleRefundAmounts(IEmployee employee, EmployeePensionIdentifier pensionSchemeUid, out double employeeRefund,
+        public void GetEligibleRefundAmounts(IEmployee employee, EmployeePensionIdentifier employeePensionUid, out double employeeRefund,
             out double employerRefund)
         {
             employeeRefund = 0;
             employerRefund = 0;
 
             // A null pension identifier gives zero refunds for both parties.
-            if (pensionSchemeUid != null)
+            if (employeePensionUid != null)
             {
                 // A null process date is passed, so the history rows are not limited to an earlier
                 // process date here.
-                var empPensionRows = employee.Navigation.EmployeePensionHistoriesBeforeProcessDate(pensionSchemeUid, null);
+                var empPensionRows = employee.Navigation.EmployeePensionHistoriesBeforeProcessDate(employeePensionUid, null);
 
                 //don't use FirstOrDefault as there should be none or one as maximum being refunded from a client schema
                 foreach (var row in empPensionRows)

@@ -41,7 +41,7 @@ namespace Autoenrolment.DomainServices
 		void AttachOptInOutStatus(IEmployee employee, DateTime? currentProcessDate, DateTime startOfCurrentTaxYear, DateTime startOfPayRefPeriod, DateTime endOfPayRefPeriod, DateTime? lastProcessedDate,
 			DateTime? tprStagingDate, out bool canOptIn, out bool canOptOut, out bool canLeave);
 
-		void GetEligibleRefundAmounts(IEmployee employee, EmployeePensionIdentifier pensionSchemeUid, out double employeeRefund, out double employerRefund);
+		void GetEligibleRefundAmounts(IEmployee employee, EmployeePensionIdentifier employeePensionUid, out double employeeRefund, out double employerRefund);
 
 		int GetEmployeeCountOnPensionScheme(Company company, PensionSchemeIdentifier pensionReference);
 

@@ -55,7 +55,7 @@ namespace Autoenrolment.AppServices.DataProxies
 
         }
 
-        public ICollection<PensionHistory> GetEmployeePensionHistoriesBeforeProcessDate(EmployeeIdentifier employeeUid, EmployeePensionIdentifier pensionSchemeUid, DateTime? periodEnd)
+        public ICollection<PensionHistory> GetEmployeePensionHistoriesBeforeProcessDate(EmployeeIdentifier employeeUid, EmployeePensionIdentifier employeePensionUid, DateTime? periodEnd)
         {
 
             // Selects the history rows for one scheme membership. The membership's JoinedScheme
@@ -64,8 +64,8 @@ namespace Autoenrolment.AppServices.DataProxies
             // represented by this filter.
             return Context.PensionHistories.Find<PensionHistory>(new PensionHistoryEntitySpecification()
               .WithEmployeeReference(employeeUid)
-              .WithSchemeReference((Int16)pensionSchemeUid.SchemeReference)
-              .AfterProcessDate(pensionSchemeUid.JoinedScheme)
+              .WithSchemeReference((Int16)employeePensionUid.SchemeReference)
+              .AfterProcessDate(employeePensionUid.JoinedScheme)
               .BeforeProcessDate(periodEnd)
             );
         }

@@ -274,18 +274,17 @@ namespace Autoenrolment.DomainServices.Navigation
     }
 
     /// <summary>
-    /// Despite its name, pensionSchemeUid is an EmployeePensionIdentifier. A null periodEnd is
-    /// forwarded as is.
+    /// A null periodEnd is forwarded as is.
     /// </summary>
-    public System.Collections.Generic.ICollection<PensionHistory> EmployeePensionHistoriesBeforeProcessDate(EmployeePensionIdentifier pensionSchemeUid, System.DateTime? periodEnd)
+    public System.Collections.Generic.ICollection<PensionHistory> EmployeePensionHistoriesBeforeProcessDate(EmployeePensionIdentifier employeePensionUid, System.DateTime? periodEnd)
     {
       if (CacheObject != null)
       {
-        var employeePensionHistories = CacheObject.GetEmployeePensionHistoriesBeforeProcessDate(UID, pensionSchemeUid, periodEnd);
+        var employeePensionHistories = CacheObject.GetEmployeePensionHistoriesBeforeProcessDate(UID, employeePensionUid, periodEnd);
         if (employeePensionHistories != null)
           return employeePensionHistories;
       }
-      return DataProxy.GetEmployeePensionHistoriesBeforeProcessDate(UID, pensionSchemeUid, periodEnd);
+      return DataProxy.GetEmployeePensionHistoriesBeforeProcessDate(UID, employeePensionUid, periodEnd);
     }
 
     public System.Collections.Generic.ICollection<EmployeePension> EmployeePensions(PensionSchemeIdentifier schemeUid)

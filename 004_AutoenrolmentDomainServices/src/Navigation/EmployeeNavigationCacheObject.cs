@@ -323,7 +323,7 @@ namespace Autoenrolment.DomainServices.Navigation
 			return null;
 		}
 
-		public ICollection<PensionHistory> GetEmployeePensionHistoriesBeforeProcessDate(EmployeeIdentifier employeeUid, EmployeePensionIdentifier pensionSchemeUid, DateTime? periodEnd)
+		public ICollection<PensionHistory> GetEmployeePensionHistoriesBeforeProcessDate(EmployeeIdentifier employeeUid, EmployeePensionIdentifier employeePensionUid, DateTime? periodEnd)
 		{
 			if (PensionHistories != null)
 			{
@@ -334,8 +334,8 @@ namespace Autoenrolment.DomainServices.Navigation
 					// joined 1 Apr and periodEnd 30 Apr keeps rows processed on 1 Apr and on 30
 					// Apr.
 					IEnumerable<PensionHistory> retVal = PensionHistories.Where(pen => pen.EmployeeReference == employeeUid.Reference
-						&& pen.TypedUID.SchemeRef == pensionSchemeUid.SchemeReference
-						&& pen.ProcessDate >= pensionSchemeUid.JoinedScheme
+						&& pen.TypedUID.SchemeRef == employeePensionUid.SchemeReference
+						&& pen.ProcessDate >= employeePensionUid.JoinedScheme
 						&& pen.ProcessDate <= periodEnd.Value);
 
 					if (retVal != null)
@@ -344,8 +344,8 @@ namespace Autoenrolment.DomainServices.Navigation
 				else
 				{
 					IEnumerable<PensionHistory> retVal = PensionHistories.Where(pen => pen.EmployeeReference == employeeUid.Reference
-						&& pen.TypedUID.SchemeRef == pensionSchemeUid.SchemeReference
-						&& pen.ProcessDate >= pensionSchemeUid.JoinedScheme);
+						&& pen.TypedUID.SchemeRef == employeePensionUid.SchemeReference
+						&& pen.ProcessDate >= employeePensionUid.JoinedScheme);
 
 					if (retVal != null)
 						return new List<PensionHistory>(retVal);

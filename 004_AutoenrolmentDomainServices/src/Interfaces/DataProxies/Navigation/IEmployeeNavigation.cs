@@ -54,7 +54,7 @@ namespace Autoenrolment.DomainServices.Interfaces.DataProxies.Navigation
 		ICollection<PaymentHistory> PaymentHistory();
 		Department Department();
 		CostCentre CostCentre();
-		ICollection<PensionHistory> EmployeePensionHistoriesBeforeProcessDate(EmployeePensionIdentifier pensionSchemeUid, DateTime? periodEnd);
+		ICollection<PensionHistory> EmployeePensionHistoriesBeforeProcessDate(EmployeePensionIdentifier employeePensionUid, DateTime? periodEnd);
         ICollection<EmployeePension> EmployeePensions(PensionSchemeIdentifier schemeUid);
         EmployeePension EmployeePension(PensionSchemeIdentifier pensionUid);
         EmployeePension EmployeePension(int pensionId);

@@ -43,10 +43,10 @@ namespace Autoenrolment.DomainServices.Interfaces.DataProxies.Navigation
         ICollection<EmployeePayment> EmployeePayments(EmployeeIdentifier employeeUid);
 		ICollection<PaymentHistory> EmployeePaymentHistory(EmployeeIdentifier employeeUid);
 		/// <summary>
-		/// The pension is keyed by EmployeePensionIdentifier, not by scheme identifier, despite the
-		/// parameter name; periodEnd may be null.
+		/// The pension is keyed by EmployeePensionIdentifier, not by scheme identifier;
+		/// periodEnd may be null.
 		/// </summary>
-		ICollection<PensionHistory> GetEmployeePensionHistoriesBeforeProcessDate(EmployeeIdentifier employeeUid, EmployeePensionIdentifier pensionSchemeUid, DateTime? periodEnd);
+		ICollection<PensionHistory> GetEmployeePensionHistoriesBeforeProcessDate(EmployeeIdentifier employeeUid, EmployeePensionIdentifier employeePensionUid, DateTime? periodEnd);
 		ICollection<EmployeePension> GetEmployeePensions(EmployeeIdentifier employeeUid, PensionSchemeIdentifier schemeUid);
 		EmployeePension GetEmployeePension(EmployeeIdentifier employeeUid, PensionSchemeIdentifier pensionUid);
         EmployeePension GetEmployeePension(EmployeeIdentifier employeeUid, int pensionId);
