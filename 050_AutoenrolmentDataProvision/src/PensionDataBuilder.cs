@@ -174,17 +174,16 @@ namespace Autoenrolment.DataProvision
 
         private bool IsNiNumberSuffixInvalid(string niNumber)
         {
-            // Despite its name, true here means the suffix is invalid.
-            var valid = false;
+            var invalid = false;
 
             // if the NiNumber ends with a space, or is 8 characters in length made of two letters and six digits
             // (i.e. no suffix letter, e.g. AB123456), then it is deemed invalid
             if (niNumber.EndsWith(" ") || (niNumber.Length == 8 && System.Text.RegularExpressions.Regex.IsMatch(niNumber, @"^[A-Z]{2}(\d){6}")))
             {
-                valid = true;
+                invalid = true;
             }
 
-            return valid;
+            return invalid;
         }
 
         /// <summary>
