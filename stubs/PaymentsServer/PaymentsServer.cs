@@ -1,4 +1,4 @@
-// Stand-in for the integrated payments web API (the SData service that the payments client, 089's
+// Stand-in for the integrated payments web API (the SData service that the payments client, Sage.IntegratedPayments.Service.Client's
 // SIPSServiceClient, talks to), which cannot be had here. It serves the client's resources as
 // SData JSON on this machine: the datasets the signed-in account may use, association of the
 // application with a dataset, and per dataset the creditors (payees) and credit transfer

@@ -1,5 +1,5 @@
 // Part of the stand-in pension provider plug-in (see OtherPensionProvider.cs): the layouts of its
-// CSV files, one line per member under a line of column names (050's field names where it has
+// CSV files, one line per member under a line of column names (Autoenrolment.DataProvision's field names where it has
 // them), dates as yyyy-MM-dd.
 using System.Text;
 using Autoenrolment.DataProvision;
@@ -24,7 +24,7 @@ namespace PensionProviderPlugin
 
         public override FileCustomRowMap<PensionHeaderFooterRecord> FileFooterMap => null;
 
-        // 050's map logs the failed row; the reader then throws, failing the import.
+        // Autoenrolment.DataProvision's map logs the failed row; the reader then throws, failing the import.
         protected override void DoHandleReadException(ReadException ex)
         {
         }

@@ -1,5 +1,5 @@
 // Part of the stand-in pension provider plug-in (see OtherPensionProvider.cs): the data builder and
-// the file names of its exports. 050's PensionDataBuilder does the building (rows of the file's
+// the file names of its exports. Autoenrolment.DataProvision's PensionDataBuilder does the building (rows of the file's
 // export types, merged with the processed log, addresses, NI numbers, e-mail addresses, the employer
 // reference and record count, the export log); this adds the provider's part.
 using System;

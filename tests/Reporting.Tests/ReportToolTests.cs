@@ -13,7 +13,7 @@ namespace Reporting.Tests
 {
     /// <summary>
     /// The report tools on .report files written by the engine's own writer: the flag editor
-    /// (080) run as a program, and the report verifier and comparer (006).
+    /// (RepFlag) run as a program, and the report verifier and comparer (CompareReportsRunner).
     /// </summary>
     [TestClass]
     public class ReportToolTests
