@@ -1,6 +1,6 @@
 // Stand-in for the pension data exchange's "Data Services" web API and its files-and-folders drive,
 // which cannot be had here. It serves, on this machine, the calls the pension providers service
-// (PensionProviders.AppServices, over Common.Services's DriveManager and RequestHandler) makes, and keeps what it is sent:
+// (PensionProviders.AppServices, over Common.Services' DriveManager and RequestHandler) makes, and keeps what it is sent:
 //   GET    {base}providerinfo                         the providers its host added (AddProvider),
 //          as { data: [ { name, friendlyName, description } ] }; read without signing in;
 //   PUT    {base}{dataset}/$drive/{folder}/{file}   asks where to upload a file: an upload and an

@@ -1,6 +1,6 @@
 // Stand-in for the employee self-service (ESS) portal's web API and its files-and-folders drive,
 // which cannot be had here. It serves, on this machine, the calls the ESS client (ESSClient) and the drive
-// client (ExportDocuments's Employee.Self.Service, over Rapid) make, and keeps what it is sent: companies
+// client (ExportDocuments' Employee.Self.Service, over Rapid) make, and keeps what it is sent: companies
 // and the services they turn on, their payslip settings and subscription, employments and their
 // services, payslips, P60s, and files uploaded to the drive. It hands all of it back, a page at a
 // time and filtered as the clients ask ($filter clauses such as `services in ["Payslips"]` or

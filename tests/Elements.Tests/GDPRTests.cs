@@ -12,7 +12,7 @@ using UI.Tests;
 namespace Elements.Tests
 {
     /// <summary>
-    /// The GDPR element loaded by an SDK session over a company database made from QuaviTia.Payroll.Persistence.Models's model,
+    /// The GDPR element loaded by an SDK session over a company database made from QuaviTia.Payroll.Persistence.Models' model,
     /// with employees written by the test.
     /// </summary>
     [TestClass]

@@ -8,7 +8,7 @@ using QuaviTia.Payroll.Persistence.Models;
 namespace PayrollCompliance.Tests
 {
     /// <summary>
-    /// A company database made from the payroll's own model (QuaviTia.Payroll.Persistence.Models's ModelContext over the Jet
+    /// A company database made from the payroll's own model (QuaviTia.Payroll.Persistence.Models' ModelContext over the Jet
     /// stand-in), in Payroll/Data/Company under a folder of its own: one payroll user who may run
     /// every pay frequency and see every employee, the company's details, PAYE reference and
     /// submission settings, and the employees and pay run history a test adds.

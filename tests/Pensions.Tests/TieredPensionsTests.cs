@@ -10,7 +10,7 @@ using UI.Tests;
 namespace Pensions.Tests
 {
     /// <summary>
-    /// Tiered pensions through the GARRADEX element, against a company database made from QuaviTia.Payroll.Persistence.Models's
+    /// Tiered pensions through the GARRADEX element, against a company database made from QuaviTia.Payroll.Persistence.Models'
     /// model: the tiers in force change on 2022-10-01, and so does how a part-time officer's salary
     /// is annualised.
     /// </summary>

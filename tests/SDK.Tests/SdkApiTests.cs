@@ -60,7 +60,7 @@ namespace SDK.Tests
     }
 
     /// <summary>
-    /// Logins and app services against a company database made from QuaviTia.Payroll.Persistence.Models's model, with one payroll
+    /// Logins and app services against a company database made from QuaviTia.Payroll.Persistence.Models' model, with one payroll
     /// user written by the test.
     /// </summary>
     [TestClass]

@@ -8,7 +8,7 @@ using SDK.Launcher;
 namespace UI.Tests
 {
     /// <summary>
-    /// A company database made from QuaviTia.Payroll.Persistence.Models's model in a folder of its own, which a user can log in to
+    /// A company database made from QuaviTia.Payroll.Persistence.Models' model in a folder of its own, which a user can log in to
     /// through SDK.API; the session loads the elements deployed beside it.
     /// </summary>
     internal sealed class CompanyDatabase : IDisposable
