@@ -128,7 +128,7 @@ namespace QuaviTia.SSDP.SLS.Infrastructure
             }
 
             // The state has already been decided by this point. The "No Internet Connection" error
-            // (Sage.Query.Engine.DataProvider.Default) added here never turns Success into PartialSuccess, so callers see it only through
+            // (207) added here never turns Success into PartialSuccess, so callers see it only through
             // Errors and IsInternetConnectionAvailable. This runs after the catch block, so failed
             // calls report connectivity too.
             SetInternetFlag(response);
