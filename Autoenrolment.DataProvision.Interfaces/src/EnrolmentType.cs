@@ -12,7 +12,8 @@ namespace Autoenrolment.DataProvision.Interfaces
         OPTIN,
         VOLUNTARY,
         OTHERS,
-        // The enrolment kinds the provider export (Autoenrolment.AppServices) writes for each auto-enrolment status.
+        // The enrolment kinds the provider export (Autoenrolment.AppServices) writes for each
+        // auto-enrolment status.
         Automatic,
         TransitionalAutomatic,
         AutomaticRejoinee,

@@ -19,8 +19,9 @@ namespace Autoenrolment.DataProvision.Interfaces
         Entitled,
         NonEligible,
         Eligible,
-        // The names that the assessment's job holder status (SDK.DomainServices.Interfaces) gives as text for the same types;
-        // the provider export (Autoenrolment.AppServices) maps that status to this type by name.
+        // The names that the assessment's job holder status (SDK.DomainServices.Interfaces) gives
+        // as text for the same types; the provider export (Autoenrolment.AppServices) maps that
+        // status to this type by name.
         None = NotApplicable,
         EntitledWorker = Entitled,
         Jobholder = NonEligible,

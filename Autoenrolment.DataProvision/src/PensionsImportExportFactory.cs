@@ -13,7 +13,8 @@ namespace Autoenrolment.DataProvision
             exports[ExportType.Failed, FileType.CSV] = new PensionCSVExport(ExportType.Failed);
             exports[ExportType.Reconcile, FileType.CSV] = new PensionCSVExport(ExportType.Reconcile);
             exports[ExportType.Success, FileType.CSV] = new PensionCSVExport(ExportType.Success);
-            // The auto-enrolment provider files (Autoenrolment.DomainServices' export and import services).
+            // The auto-enrolment provider files (Autoenrolment.DomainServices' export and import
+            // services).
             exports[ExportType.PensionEnrolments, FileType.CSV] = new PensionCSVExport(ExportType.PensionEnrolments);
             exports[ExportType.PensionContributions, FileType.CSV] = new PensionCSVExport(ExportType.PensionContributions);
         }

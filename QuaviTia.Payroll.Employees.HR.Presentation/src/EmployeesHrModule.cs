@@ -39,8 +39,9 @@ using QuaviTia.Payroll.Employees.HR.Persistence.Services;
 using QuaviTia.Payroll.Employees.HR.Presentation.Employees.Controllers;
 using QuaviTia.Payroll.Persistence.Profile;
 using QuaviTia.Payroll.Persistence.Repositories;
-// The person jobs the module registers are the employees application's (QuaviTia.Payroll.Employees.Application); the HR application
-// holds its own versions of the starter, leaver and update jobs, under the same names.
+// The person jobs the module registers are the employees application's
+// (QuaviTia.Payroll.Employees.Application); the HR application holds its own versions of the
+// starter, leaver and update jobs, under the same names.
 using AddPersonAsyncHandler = QuaviTia.Payroll.Employees.Application.AddPersonAsyncHandler;
 using AddPersonAsyncRequest = QuaviTia.Payroll.Employees.Application.AddPersonAsyncRequest;
 using AddPersonAsyncResponse = QuaviTia.Payroll.Employees.Application.AddPersonAsyncResponse;

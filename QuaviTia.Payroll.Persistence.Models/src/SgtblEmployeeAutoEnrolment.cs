@@ -37,8 +37,8 @@ namespace QuaviTia.Payroll.Persistence.Models
         public DateTime? DateDone { get; set; }
 
         /// <summary>
-        /// When the enrolment event was completed, as the SDK's auto-enrolment mapping (SDK.Persistence.nHibernate) loads
-        /// it.
+        /// When the enrolment event was completed, as the SDK's auto-enrolment mapping
+        /// (SDK.Persistence.nHibernate) loads it.
         /// </summary>
         [Column(TypeName = "timestamp")]
         public DateTime? DateCompleted { get; set; }

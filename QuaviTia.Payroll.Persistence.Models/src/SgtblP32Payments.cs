@@ -5,7 +5,8 @@ namespace QuaviTia.Payroll.Persistence.Models
 {
     /// <summary>
     /// A payment to HMRC recorded for the P32 (employer payment record), as the SDK's P32 payment
-    /// mapping (SDK.Persistence.nHibernate) reads it: one row per posting date and tax period range.
+    /// mapping (SDK.Persistence.nHibernate) reads it: one row per posting date and tax period
+    /// range.
     /// </summary>
     [ExcludeFromCodeCoverage]
     public class SgtblP32Payments

@@ -32,7 +32,8 @@ namespace SDK.API.Interfaces.Enumerations
         RefusedOrNotApplicable = None,
         [Description("Not applicable")]
         Unavailable = None,
-        // The names the auto-enrolment assessment (Autoenrolment.DomainServices) gives the same states.
+        // The names the auto-enrolment assessment (Autoenrolment.DomainServices) gives the same
+        // states.
         [Description("Not applicable")]
         NotSet = None,
         [Description("Not applicable")]
@@ -96,7 +97,8 @@ namespace SDK.API.Interfaces.Enumerations
         InductionPeriod = DeferredMember,
         [Description("Postponed")]
         Postponed = 21,
-        // The states the Hill Valley set-up and the provider export (Autoenrolment.AppServices) name.
+        // The states the Hill Valley set-up and the provider export (Autoenrolment.AppServices)
+        // name.
         [Description("Eligible jobholder")]
         EligibleJobholder = 22,
         [Description("Enquiry made")]
@@ -144,14 +146,16 @@ namespace SDK.API.Interfaces.Enumerations
         HasJoined = Joined,
         [Description("Eligible jobholder")]
         EligibleJobHolder = EligibleJobholder,
-        // The arrangement states the AE screens (QuaviTia.ZALVADOR.Modules.AE.Common) test for, which no assessment gives.
+        // The arrangement states the AE screens (QuaviTia.ZALVADOR.Modules.AE.Common) test for,
+        // which no assessment gives.
         [Description("Apply arrangement")]
         ApplyArrangement = 29,
         [Description("Defer or apply arrangement")]
         DeferOrApplyArrangement = 30,
         [Description("Defer and apply arrangement")]
         DeferAndApplyArrangement = 31,
-        // The states the AE screens (QuaviTia.ZALVADOR.Modules.AE.UI) test and show that no assessment gives.
+        // The states the AE screens (QuaviTia.ZALVADOR.Modules.AE.UI) test and show that no
+        // assessment gives.
         [Description("Opt-in pending")]
         OptInPending = 32,
         [Description("Postponed")]

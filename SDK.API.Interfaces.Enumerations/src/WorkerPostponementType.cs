@@ -19,8 +19,9 @@ namespace SDK.API.Interfaces.Enumerations
         WorkerPostponementPeriod,
         [Description("Worker Postponement Date")]
         WorkerPostponementDate,
-        // The names the auto-enrolment settings (Autoenrolment.AppServices) give the same choices: no postponement of
-        // the duty start date, a number of months from it, or a date of the employer's choosing.
+        // The names the auto-enrolment settings (Autoenrolment.AppServices) give the same choices:
+        // no postponement of the duty start date, a number of months from it, or a date of the
+        // employer's choosing.
         [Description("No postponement")]
         EmployerSpecified = WorkerPostponementNone,
         [Description("Worker Postponement Period")]

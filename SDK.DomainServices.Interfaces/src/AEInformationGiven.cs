@@ -26,7 +26,8 @@ namespace SDK.DomainServices.Interfaces
         JointNotice = 6,
         [Description("Automatic Enrolment Worker Notice")]
         WorkerNotice = 7,
-        // The names the auto-enrolment services (Autoenrolment.DomainServices) give the letters above.
+        // The names the auto-enrolment services (Autoenrolment.DomainServices) give the letters
+        // above.
         [Description("Automatic Enrolment JobHolder Letter")]
         JobholderInformation = AutomaticEnrolmentJobHolderLetter,
         [Description("Automatic Enrolment Eligible Postponement Letter")]

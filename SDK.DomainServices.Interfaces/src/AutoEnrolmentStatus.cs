@@ -38,7 +38,8 @@ namespace SDK.DomainServices.Interfaces
         RefusedOrNotApplicable = None,
         [Description("Not applicable")]
         Unavailable = None,
-        // The names the auto-enrolment assessment (Autoenrolment.DomainServices) gives the same states.
+        // The names the auto-enrolment assessment (Autoenrolment.DomainServices) gives the same
+        // states.
         [Description("Not applicable")]
         NotSet = None,
         [Description("Not applicable")]
@@ -102,7 +103,8 @@ namespace SDK.DomainServices.Interfaces
         InductionPeriod = DeferredMember,
         [Description("Postponed")]
         Postponed = 21,
-        // The states the Hill Valley set-up and the provider export (Autoenrolment.AppServices) name.
+        // The states the Hill Valley set-up and the provider export (Autoenrolment.AppServices)
+        // name.
         [Description("Eligible jobholder")]
         EligibleJobholder = 22,
         [Description("Enquiry made")]

@@ -31,9 +31,9 @@ namespace SDK.DomainServices.Interfaces
         [Description("Postponement Exists")]
         PostponementExists,
 
-        // The names the auto-enrolment services (Autoenrolment.DomainServices) give the same records: an opt-out is
-        // logged as StillActive, the joiners of an export are the automatic, opt-in and
-        // re-enrolment records, its leavers the opt-outs.
+        // The names the auto-enrolment services (Autoenrolment.DomainServices) give the same
+        // records: an opt-out is logged as StillActive, the joiners of an export are the automatic,
+        // opt-in and re-enrolment records, its leavers the opt-outs.
         [Description("AutoEnrolled")]
         EnrolledAutomatic = AutoEnrolled,
         [Description("AutoEnrolled")]
@@ -62,9 +62,9 @@ namespace SDK.DomainServices.Interfaces
         CyclicalReenrolled = CyclicallyReenrolled,
         [Description("Cyclically Re-enrolled")]
         ChangeToPostponed = CyclicallyReenrolled,
-        // The names the app services (Autoenrolment.AppServices) give the records: the provider export reads an opt-in
-        // as an entitled joiner and a re-enrolment as a rejoiner; the Hill Valley set-up logs its
-        // enrolments on the payroll.
+        // The names the app services (Autoenrolment.AppServices) give the records: the provider
+        // export reads an opt-in as an entitled joiner and a re-enrolment as a rejoiner; the Hill
+        // Valley set-up logs its enrolments on the payroll.
         [Description("AutoEnrolled")]
         Automatic = AutoEnrolled,
         [Description("AutoEnrolled")]

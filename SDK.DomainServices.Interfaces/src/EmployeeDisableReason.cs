@@ -36,7 +36,8 @@ namespace SDK.DomainServices.Interfaces
         [Description("Employee is over 75 years old")]
         OverSeventyFive = 64,
 
-        // The names the auto-enrolment services (Autoenrolment.DomainServices) give the reasons above.
+        // The names the auto-enrolment services (Autoenrolment.DomainServices) give the reasons
+        // above.
         [Description("Not disabled")]
         Ok = NotDisabled,
         [Description("Not disabled")]

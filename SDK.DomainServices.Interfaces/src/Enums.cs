@@ -46,8 +46,9 @@ namespace SDK.DomainServices.Interfaces
         Date = NextPRP,
         [Description("Align to latest pay reference period")]
         Prescribed = LastPRP,
-        // The names the postponement date calculator (Autoenrolment.DomainServices) uses: Do leaves the worker unpostponed,
-        // EndOfPayReferencePeriod postpones to the start of the next pay reference period.
+        // The names the postponement date calculator (Autoenrolment.DomainServices) uses: Do leaves
+        // the worker unpostponed, EndOfPayReferencePeriod postpones to the start of the next pay
+        // reference period.
         [Description("None")]
         Do = None,
         [Description("Align to next pay reference period")]

@@ -1,11 +1,11 @@
 // Stand-in for the authentication service (and its token service) that the payroll's wage
 // verification registers the company with, which cannot be had here. It serves, on this machine,
-// the calls the authentication client library (Sage.AuthService.Client.Library.Common) makes: a sign-up token for a product licence,
-// the captcha page that turns it into a pending organisation, the organisation created from that
-// (with the signing key it hands out once), the organisation's companies, and access tokens. An
-// access token is only given for a request signed with the organisation's signing key (the
-// client's HMAC-SHA1 signature over method, route, parameters and nonce); adding a company needs
-// one of those tokens.
+// the calls the authentication client library (Sage.AuthService.Client.Library.Common) makes: a
+// sign-up token for a product licence, the captcha page that turns it into a pending organisation,
+// the organisation created from that (with the signing key it hands out once), the organisation's
+// companies, and access tokens. An access token is only given for a request signed with the
+// organisation's signing key (the client's HMAC-SHA1 signature over method, route, parameters and
+// nonce); adding a company needs one of those tokens.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,15 +1,16 @@
 // Stand-in for the employee self-service (ESS) portal's web API and its files-and-folders drive,
-// which cannot be had here. It serves, on this machine, the calls the ESS client (ESSClient) and the drive
-// client (ExportDocuments' Employee.Self.Service, over Rapid) make, and keeps what it is sent: companies
-// and the services they turn on, their payslip settings and subscription, employments and their
-// services, payslips, P60s, and files uploaded to the drive. It hands all of it back, a page at a
-// time and filtered as the clients ask ($filter clauses such as `services in ["Payslips"]` or
-// `timesheetDate ge 2024-01-01`). Timesheets, absence requests, starter forms and changes of details
-// are what employees enter on the portal itself; a host of the stand-in adds them with AddTimesheet,
-// AddEmployeeAbsence, AddStarter and AddEmployeeUpdate, and the payroll answers each of the last
-// three by patching its status. Every call needs an authorisation header holding a token: with
-// the "Bearer" scheme, or bare as some of the payroll's calls send the token the user signed in
-// with; the sign-in stand-in's tokens cannot be checked here, so any token is accepted.
+// which cannot be had here. It serves, on this machine, the calls the ESS client (ESSClient) and
+// the drive client (ExportDocuments' Employee.Self.Service, over Rapid) make, and keeps what it is
+// sent: companies and the services they turn on, their payslip settings and subscription,
+// employments and their services, payslips, P60s, and files uploaded to the drive. It hands all of
+// it back, a page at a time and filtered as the clients ask ($filter clauses such as `services in
+// ["Payslips"]` or `timesheetDate ge 2024-01-01`). Timesheets, absence requests, starter forms and
+// changes of details are what employees enter on the portal itself; a host of the stand-in adds
+// them with AddTimesheet, AddEmployeeAbsence, AddStarter and AddEmployeeUpdate, and the payroll
+// answers each of the last three by patching its status. Every call needs an authorisation header
+// holding a token: with the "Bearer" scheme, or bare as some of the payroll's calls send the token
+// the user signed in with; the sign-in stand-in's tokens cannot be checked here, so any token is
+// accepted.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

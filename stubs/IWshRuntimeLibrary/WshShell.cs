@@ -1,7 +1,7 @@
 // Stand-in for the Windows Script Host object model (IWshRuntimeLibrary, the WshShell COM object of
-// wshom.ocx), of which ExportDocuments uses CreateShortcut to find the file a shell link (.lnk) points at. It reads
-// the link file itself (the Shell Link binary format): the local base path and common path suffix of
-// its link information, else its relative path taken from the link's folder.
+// wshom.ocx), of which ExportDocuments uses CreateShortcut to find the file a shell link (.lnk)
+// points at. It reads the link file itself (the Shell Link binary format): the local base path and
+// common path suffix of its link information, else its relative path taken from the link's folder.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;

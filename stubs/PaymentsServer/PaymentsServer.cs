@@ -1,10 +1,11 @@
-// Stand-in for the integrated payments web API (the SData service that the payments client, Sage.IntegratedPayments.Service.Client's
-// SIPSServiceClient, talks to), which cannot be had here. It serves the client's resources as
-// SData JSON on this machine: the datasets the signed-in account may use, association of the
-// application with a dataset, and per dataset the creditors (payees) and credit transfer
-// transactions (payments) it is sent, which it keeps and hands back. A creditor it receives waits
-// for approval; a transfer waits for authorisation. Every request needs a bearer authorisation
-// header; the sign-in stand-in's tokens cannot be checked here, so any bearer token is accepted.
+// Stand-in for the integrated payments web API (the SData service that the payments client,
+// Sage.IntegratedPayments.Service.Client's SIPSServiceClient, talks to), which cannot be had here.
+// It serves the client's resources as SData JSON on this machine: the datasets the signed-in
+// account may use, association of the application with a dataset, and per dataset the creditors
+// (payees) and credit transfer transactions (payments) it is sent, which it keeps and hands back. A
+// creditor it receives waits for approval; a transfer waits for authorisation. Every request needs
+// a bearer authorisation header; the sign-in stand-in's tokens cannot be checked here, so any
+// bearer token is accepted.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,6 +1,6 @@
 // Part of the stand-in pension provider plug-in (see OtherPensionProvider.cs): the layouts of its
-// CSV files, one line per member under a line of column names (Autoenrolment.DataProvision's field names where it has
-// them), dates as yyyy-MM-dd.
+// CSV files, one line per member under a line of column names (Autoenrolment.DataProvision's field
+// names where it has them), dates as yyyy-MM-dd.
 using System.Text;
 using Autoenrolment.DataProvision;
 using Autoenrolment.DataProvision.Interfaces;
@@ -24,7 +24,8 @@ namespace PensionProviderPlugin
 
         public override FileCustomRowMap<PensionHeaderFooterRecord> FileFooterMap => null;
 
-        // Autoenrolment.DataProvision's map logs the failed row; the reader then throws, failing the import.
+        // Autoenrolment.DataProvision's map logs the failed row; the reader then throws, failing
+        // the import.
         protected override void DoHandleReadException(ReadException ex)
         {
         }

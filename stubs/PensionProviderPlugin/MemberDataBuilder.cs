@@ -1,7 +1,8 @@
 // Part of the stand-in pension provider plug-in (see OtherPensionProvider.cs): the data builder and
-// the file names of its exports. Autoenrolment.DataProvision's PensionDataBuilder does the building (rows of the file's
-// export types, merged with the processed log, addresses, NI numbers, e-mail addresses, the employer
-// reference and record count, the export log); this adds the provider's part.
+// the file names of its exports. Autoenrolment.DataProvision's PensionDataBuilder does the building
+// (rows of the file's export types, merged with the processed log, addresses, NI numbers, e-mail
+// addresses, the employer reference and record count, the export log); this adds the provider's
+// part.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,9 +1,10 @@
 // Stand-in for a pension provider plug-in (outside code: each provider ships its own, and none is
-// in any folder). The auto-enrolment element (Autoenrolment.DataProvision's PensionProviderManager) loads every IProvider
-// exported to MEF from the plugins folder beside it. This one serves the company's schemes whose
-// auto-enrolment provider is "Other": it writes the member enrolments and the contribution schedules
-// that Autoenrolment.DataProvision builds from the company as column-headed CSV files, and reads the provider's opt-out
-// files (OptOuts*.csv) back in the same way.
+// in any folder). The auto-enrolment element (Autoenrolment.DataProvision's PensionProviderManager)
+// loads every IProvider exported to MEF from the plugins folder beside it. This one serves the
+// company's schemes whose auto-enrolment provider is "Other": it writes the member enrolments and
+// the contribution schedules that Autoenrolment.DataProvision builds from the company as
+// column-headed CSV files, and reads the provider's opt-out files (OptOuts*.csv) back in the same
+// way.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;

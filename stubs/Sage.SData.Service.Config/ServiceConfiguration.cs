@@ -1,6 +1,7 @@
 // Stand-in for the SData 2.0 service configuration library (Sage.SData.Service.Config, installed
 // with the SData service, not served by any registry here): the service's settings file and the
-// start, stop and is-running controls of the service process that CalbeTro.Platform.SharedData's options pages use.
+// start, stop and is-running controls of the service process that CalbeTro.Platform.SharedData's
+// options pages use.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

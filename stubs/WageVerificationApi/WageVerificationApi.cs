@@ -1,7 +1,8 @@
-// Stand-in for the wage verification web API, which cannot be had here. It serves, on this
-// machine, the calls the payroll's wage verification client (QuaviTia.Payroll.WageVerification.Infrastructure.Services) makes, and keeps what it is
-// sent: companies, the services they take, their wage verification setting (opted out or not),
-// their employments and the services those take, and the payroll records of each employment's pay
+// Stand-in for the wage verification web API, which cannot be had here. It serves, on this machine,
+// the calls the payroll's wage verification client
+// (QuaviTia.Payroll.WageVerification.Infrastructure.Services) makes, and keeps what it is sent:
+// companies, the services they take, their wage verification setting (opted out or not), their
+// employments and the services those take, and the payroll records of each employment's pay
 // periods. It hands back the company's setting and the employments taking part in wage
 // verification. Every call needs a bearer authorisation header; the authentication service
 // stand-in's tokens cannot be checked here, so any bearer token is accepted.

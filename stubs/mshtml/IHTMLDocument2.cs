@@ -1,6 +1,7 @@
 // Stand-in for the mshtml primary interop assembly (Microsoft.mshtml, the Internet Explorer
-// document object model; not served by any registry here): the document interface that CalbeTro.Platform.InProductDiscovery hands
-// from the WebBrowser's DomDocument to its page controllers. No member of it is called here.
+// document object model; not served by any registry here): the document interface that
+// CalbeTro.Platform.InProductDiscovery hands from the WebBrowser's DomDocument to its page
+// controllers. No member of it is called here.
 using System.Runtime.InteropServices;
 
 namespace mshtml

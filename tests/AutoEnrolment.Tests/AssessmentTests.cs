@@ -14,10 +14,10 @@ namespace AutoEnrolment.Tests
 {
     /// <summary>
     /// Auto-enrolment through the SDK as the payroll uses it: a user logs in to a company database
-    /// (made from QuaviTia.Payroll.Persistence.Models' model, with the company, its auto-enrolment settings and two employees
-    /// written by the test) and the session hands out the auto-enrolment service of the loaded
-    /// element, which loads the pension provider plug-in from the plugins folder beside it (the
-    /// stand-in, for schemes whose provider is "Other").
+    /// (made from QuaviTia.Payroll.Persistence.Models' model, with the company, its auto-enrolment
+    /// settings and two employees written by the test) and the session hands out the auto-enrolment
+    /// service of the loaded element, which loads the pension provider plug-in from the plugins
+    /// folder beside it (the stand-in, for schemes whose provider is "Other").
     /// </summary>
     [TestClass]
     public class AssessmentTests

@@ -12,8 +12,8 @@ using UI.Tests;
 namespace Elements.Tests
 {
     /// <summary>
-    /// The GDPR element loaded by an SDK session over a company database made from QuaviTia.Payroll.Persistence.Models' model,
-    /// with employees written by the test.
+    /// The GDPR element loaded by an SDK session over a company database made from
+    /// QuaviTia.Payroll.Persistence.Models' model, with employees written by the test.
     /// </summary>
     [TestClass]
     public class GDPRTests

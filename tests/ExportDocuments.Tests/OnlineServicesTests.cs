@@ -17,7 +17,8 @@ namespace ExportDocuments.Tests
 {
     /// <summary>
     /// The export documents and import timesheets elements loaded by an SDK session over a company
-    /// database made from QuaviTia.Payroll.Persistence.Models' model, talking to the ESS portal stand-in on this machine.
+    /// database made from QuaviTia.Payroll.Persistence.Models' model, talking to the ESS portal
+    /// stand-in on this machine.
     /// </summary>
     [TestClass]
     public class OnlineServicesTests

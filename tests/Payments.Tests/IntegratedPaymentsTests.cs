@@ -18,8 +18,9 @@ using Sage.IntegratedPayments.Service.Client;
 namespace Payments.Tests
 {
     /// <summary>
-    /// The payments element against a company database made from QuaviTia.Payroll.Persistence.Models' model and the payments web
-    /// API stand-in on this machine, at the address the client's settings give.
+    /// The payments element against a company database made from
+    /// QuaviTia.Payroll.Persistence.Models' model and the payments web API stand-in on this
+    /// machine, at the address the client's settings give.
     /// </summary>
     [TestClass]
     public class IntegratedPaymentsTests

@@ -8,10 +8,10 @@ using QuaviTia.Payroll.Persistence.Models;
 namespace PayrollCompliance.Tests
 {
     /// <summary>
-    /// A company database made from the payroll's own model (QuaviTia.Payroll.Persistence.Models' ModelContext over the Jet
-    /// stand-in), in Payroll/Data/Company under a folder of its own: one payroll user who may run
-    /// every pay frequency and see every employee, the company's details, PAYE reference and
-    /// submission settings, and the employees and pay run history a test adds.
+    /// A company database made from the payroll's own model (QuaviTia.Payroll.Persistence.Models'
+    /// ModelContext over the Jet stand-in), in Payroll/Data/Company under a folder of its own: one
+    /// payroll user who may run every pay frequency and see every employee, the company's details,
+    /// PAYE reference and submission settings, and the employees and pay run history a test adds.
     /// </summary>
     public sealed class CompanyDatabase : IDisposable
     {

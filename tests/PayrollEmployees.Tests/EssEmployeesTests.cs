@@ -15,9 +15,10 @@ using TestSupport;
 namespace PayrollEmployees.Tests
 {
     /// <summary>
-    /// The employees jobs of the payroll API over the employee self-service (QuaviTia.Payroll.Employees.Presentation and QuaviTia.Payroll.Employees.Application), against
-    /// the ESS portal stand-in on this machine and a company database made from the payroll's own
-    /// model.
+    /// The employees jobs of the payroll API over the employee self-service
+    /// (QuaviTia.Payroll.Employees.Presentation and QuaviTia.Payroll.Employees.Application),
+    /// against the ESS portal stand-in on this machine and a company database made from the
+    /// payroll's own model.
     /// </summary>
     [TestClass]
     public class EssEmployeesTests

@@ -6,8 +6,8 @@ using QuaviTia.Payroll.Persistence.Models;
 namespace PayrollFeatures.Tests
 {
     /// <summary>
-    /// A company database made from QuaviTia.Payroll.Persistence.Models' model with a payroll manager who sees every employee,
-    /// and one monthly-paid employee.
+    /// A company database made from QuaviTia.Payroll.Persistence.Models' model with a payroll
+    /// manager who sees every employee, and one monthly-paid employee.
     /// </summary>
     public sealed class CompanyDatabase : IDisposable
     {

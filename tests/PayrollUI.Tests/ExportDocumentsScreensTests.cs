@@ -28,10 +28,11 @@ using TestSupport;
 namespace PayrollUI.Tests
 {
     /// <summary>
-    /// The export documents screens (QuaviTia.Payroll.UI.ExportDocuments) as the payroll host bridge opens them: the view that
-    /// CPayrollApiHost names, and its view model resolved by the screens' naming rule from the
-    /// container that QuaviTia.Payroll.UI.Module's bootstrapper and QuaviTia.Payroll.UI.ExportDocuments' module fill, over a company database and the ESS
-    /// portal stand-in.
+    /// The export documents screens (QuaviTia.Payroll.UI.ExportDocuments) as the payroll host
+    /// bridge opens them: the view that CPayrollApiHost names, and its view model resolved by the
+    /// screens' naming rule from the container that QuaviTia.Payroll.UI.Module's bootstrapper and
+    /// QuaviTia.Payroll.UI.ExportDocuments' module fill, over a company database and the ESS portal
+    /// stand-in.
     /// </summary>
     [TestClass]
     public class ExportDocumentsScreensTests

@@ -26,9 +26,10 @@ using QuaviTia.Payroll.UI.Module;
 namespace PayrollUI.Tests
 {
     /// <summary>
-    /// The HR variant's screens as the host's Atlas launcher opens them: QuaviTia.Payroll.UI.Module's bootstrapper for the
-    /// screen, with QuaviTia.Payroll.UI.Employees.HR's module loaded into it, over a company database whose company is
-    /// registered with the online employee records service (a stand-in on this machine).
+    /// The HR variant's screens as the host's Atlas launcher opens them:
+    /// QuaviTia.Payroll.UI.Module's bootstrapper for the screen, with
+    /// QuaviTia.Payroll.UI.Employees.HR's module loaded into it, over a company database whose
+    /// company is registered with the online employee records service (a stand-in on this machine).
     /// </summary>
     [TestClass]
     public class HrScreensTests
@@ -82,10 +83,10 @@ namespace PayrollUI.Tests
         }
 
         /// <summary>
-        /// The landing screen that QuaviTia.Payroll.UI.Module's payroll API module opens for the HR variant, with the
-        /// signed-in user's token: its view model, found by its view's name and resolved from the
-        /// screen's container, fetches the change the HR user made to Ann and shows one employee
-        /// update to import, and nothing else.
+        /// The landing screen that QuaviTia.Payroll.UI.Module's payroll API module opens for the HR
+        /// variant, with the signed-in user's token: its view model, found by its view's name and
+        /// resolved from the screen's container, fetches the change the HR user made to Ann and
+        /// shows one employee update to import, and nothing else.
         /// </summary>
         [TestMethod]
         public void TheHrLandingShowsTheEmployeeUpdatesTheHrServiceHoldsForTheCompany()

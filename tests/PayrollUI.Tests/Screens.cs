@@ -7,9 +7,9 @@ using QuaviTia.Payroll.UI.Module;
 namespace PayrollUI.Tests
 {
     /// <summary>
-    /// What the screen tests share: QuaviTia.Payroll.UI.Module's bootstrapper for one screen, run as the launcher runs it
-    /// but without its shell window (which needs WPF), the view model of a view, and a free port on
-    /// this machine for a stand-in service.
+    /// What the screen tests share: QuaviTia.Payroll.UI.Module's bootstrapper for one screen, run
+    /// as the launcher runs it but without its shell window (which needs WPF), the view model of a
+    /// view, and a free port on this machine for a stand-in service.
     /// </summary>
     internal sealed class ScreenBootstrapper : Bootstrapper
     {

@@ -17,8 +17,9 @@ namespace Pensions.Tests
 {
     /// <summary>
     /// The pension providers element loaded by an SDK session over a company database made from
-    /// QuaviTia.Payroll.Persistence.Models' model, exchanging a company's data with the Data Services stand-in on this machine,
-    /// where the feature's settings (Payroll.json on the desktop) point it.
+    /// QuaviTia.Payroll.Persistence.Models' model, exchanging a company's data with the Data
+    /// Services stand-in on this machine, where the feature's settings (Payroll.json on the
+    /// desktop) point it.
     /// </summary>
     [TestClass]
     public class PensionProvidersTests

@@ -10,9 +10,9 @@ using UI.Tests;
 namespace Pensions.Tests
 {
     /// <summary>
-    /// Tiered pensions through the GARRADEX element, against a company database made from QuaviTia.Payroll.Persistence.Models'
-    /// model: the tiers in force change on 2022-10-01, and so does how a part-time officer's salary
-    /// is annualised.
+    /// Tiered pensions through the GARRADEX element, against a company database made from
+    /// QuaviTia.Payroll.Persistence.Models' model: the tiers in force change on 2022-10-01, and so
+    /// does how a part-time officer's salary is annualised.
     /// </summary>
     [TestClass]
     public class TieredPensionsTests

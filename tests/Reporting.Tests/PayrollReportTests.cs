@@ -16,10 +16,11 @@ using Sage.Reporting.Services;
 namespace Reporting.Tests
 {
     /// <summary>
-    /// A payroll business report's query, shaped by the payroll data provider (CalbeTro.Payroll.Business.Reporting) for its report
-    /// type and user, run through the SQLite data provider on data the test writes; and a report
-    /// file exported to PDF by the payroll's reporting host, over the SQLite provider and, on its
-    /// first run, over the host's own payroll data source.
+    /// A payroll business report's query, shaped by the payroll data provider
+    /// (CalbeTro.Payroll.Business.Reporting) for its report type and user, run through the SQLite
+    /// data provider on data the test writes; and a report file exported to PDF by the payroll's
+    /// reporting host, over the SQLite provider and, on its first run, over the host's own payroll
+    /// data source.
     /// </summary>
     [TestClass]
     public class PayrollReportTests

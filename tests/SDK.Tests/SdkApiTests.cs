@@ -60,8 +60,8 @@ namespace SDK.Tests
     }
 
     /// <summary>
-    /// Logins and app services against a company database made from QuaviTia.Payroll.Persistence.Models' model, with one payroll
-    /// user written by the test.
+    /// Logins and app services against a company database made from
+    /// QuaviTia.Payroll.Persistence.Models' model, with one payroll user written by the test.
     /// </summary>
     [TestClass]
     public class SdkApiTests

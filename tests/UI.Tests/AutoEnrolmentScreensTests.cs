@@ -15,8 +15,8 @@ namespace UI.Tests
     /// <summary>
     /// The auto-enrolment screens' view models over the auto-enrolment service of an SDK session,
     /// as the module's service command gets it: a user logs in to a company database (made from
-    /// QuaviTia.Payroll.Persistence.Models' model) with a company staged in 2017 and two monthly-paid employees, one earning above
-    /// the trigger and one below the lower threshold.
+    /// QuaviTia.Payroll.Persistence.Models' model) with a company staged in 2017 and two
+    /// monthly-paid employees, one earning above the trigger and one below the lower threshold.
     /// </summary>
     [TestClass]
     public class AutoEnrolmentScreensTests

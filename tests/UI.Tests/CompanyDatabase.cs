@@ -8,8 +8,9 @@ using SDK.Launcher;
 namespace UI.Tests
 {
     /// <summary>
-    /// A company database made from QuaviTia.Payroll.Persistence.Models' model in a folder of its own, which a user can log in to
-    /// through SDK.API; the session loads the elements deployed beside it.
+    /// A company database made from QuaviTia.Payroll.Persistence.Models' model in a folder of its
+    /// own, which a user can log in to through SDK.API; the session loads the elements deployed
+    /// beside it.
     /// </summary>
     internal sealed class CompanyDatabase : IDisposable
     {

@@ -10,7 +10,8 @@ using SDK.API.Interfaces.Enumerations;
 namespace UI.Tests
 {
     /// <summary>
-    /// The online documents screens (QuaviTia.ZALVADOR.Modules.ED.UI) over the export documents service of an SDK session.
+    /// The online documents screens (QuaviTia.ZALVADOR.Modules.ED.UI) over the export documents
+    /// service of an SDK session.
     /// </summary>
     [TestClass]
     public class OnlineDocumentsScreenTests

@@ -14,8 +14,9 @@ using QuaviTia.Payroll.Persistence.Models;
 namespace UI.Tests
 {
     /// <summary>
-    /// The import timesheets screens (QuaviTia.ZALVADOR.Modules.ImportTimesheets.UI) over the import timesheets service of an SDK session,
-    /// which reads the timesheets employees entered on the ESS portal stand-in.
+    /// The import timesheets screens (QuaviTia.ZALVADOR.Modules.ImportTimesheets.UI) over the
+    /// import timesheets service of an SDK session, which reads the timesheets employees entered on
+    /// the ESS portal stand-in.
     /// </summary>
     [TestClass]
     public class TimesheetsScreenTests

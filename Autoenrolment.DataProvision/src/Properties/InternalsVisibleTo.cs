@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
 
-// The provider log service (PensionProviders.LogService) reads and writes the pension logs through these file handlers.
+// The provider log service (PensionProviders.LogService) reads and writes the pension logs through
+// these file handlers.
 [assembly: InternalsVisibleTo("PensionProviders.LogService")]
