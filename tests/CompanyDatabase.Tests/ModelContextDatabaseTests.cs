@@ -65,14 +65,14 @@ namespace CompanyDatabase.Tests
 
         private ModelContext OpenCompany() => new ModelContext(_databaseFile, Path.Combine(_folder, "SECURE.MDW"));
 
-        private void AddEmployee(int reference, string paymentPeriod, short sensitivity, string surname)
+        private void AddEmployee(int reference, string paymentPeriod, short sensitivity, string surname, string uuid = null)
         {
             using (var context = OpenCompany())
             {
                 context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
                 {
                     Reference = reference,
-                    Uuid = Guid.NewGuid().ToString("B"),
+                    Uuid = uuid ?? Guid.NewGuid().ToString("B"),
                     PaymentPeriod = paymentPeriod,
                     Sensitivity = sensitivity,
                     SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = reference, Forename = "Ann", Surname = surname }
@@ -119,16 +119,8 @@ namespace CompanyDatabase.Tests
             using (var context = OpenCompany())
             {
                 context.Database.EnsureCreated();
-                context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
-                {
-                    Reference = 1,
-                    Uuid = id.ToString("D"),
-                    PaymentPeriod = "Monthly",
-                    Sensitivity = 0,
-                    SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = 1, Forename = "Ann", Surname = "Smith" }
-                });
-                context.SaveChanges();
             }
+            AddEmployee(1, "Monthly", 0, "Smith", id.ToString("D"));
 
             using (var context = OpenCompany())
             {
