@@ -1,8 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
-using Microsoft.EntityFrameworkCore;
 using AutoMapper;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Domain.Core.Model;
@@ -81,6 +81,8 @@ namespace CompanyDatabase.Tests
             }
         }
 
+        private static LeaverRepository Leavers(ModelContext context) => new LeaverRepository(new MapperConfiguration(cfg => cfg.AddProfile<LeaverProfile>()).CreateMapper(), context);
+
         [TestMethod]
         public void EmployeesWrittenToANewCompanyDatabaseAreReadBackOnlyInThePeriodsAndSensitivitiesTheUserMaySee()
         {
@@ -125,8 +127,7 @@ namespace CompanyDatabase.Tests
             using (var context = OpenCompany())
             {
                 context.PayrollUser = new PayrollUser { AccessMonthly = true, SecurityClearance = 0 };
-                var mapper = new MapperConfiguration(cfg => cfg.AddProfile<LeaverProfile>()).CreateMapper();
-                Leaver leaver = new LeaverRepository(mapper, context).Get(id);
+                var leaver = Leavers(context).Get(id);
                 Assert.AreEqual("Smith", leaver?.Surname);
             }
         }
@@ -137,8 +138,7 @@ namespace CompanyDatabase.Tests
             using (var context = OpenCompany())
             {
                 context.Database.EnsureCreated();
-                var mapper = new MapperConfiguration(cfg => cfg.AddProfile<LeaverProfile>()).CreateMapper();
-                new LeaverRepository(mapper, context).Add(new Leaver { Id = Guid.NewGuid(), Forename = "Ann", Surname = "Smith" });
+                Leavers(context).Add(new Leaver { Id = Guid.NewGuid(), Forename = "Ann", Surname = "Smith" });
             }
 
             using (var context = OpenCompany())
