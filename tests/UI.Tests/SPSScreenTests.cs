@@ -96,7 +96,7 @@ namespace UI.Tests
         }
 
         [TestMethod]
-        public void AllPaymentsByPayeeShowsAnEmptyGridWhenTheCompanyHasNoPayees()
+        public void All_payments_by_payee_shows_an_empty_grid_when_the_company_has_no_payees()
         {
             using (var company = new CompanyDatabase(context =>
             {
