@@ -87,12 +87,12 @@ namespace ExportDocuments.AppServices.DataProxies
 
         public ICollection<ViewOnlinepayslipsHistoricalProjection> GetHistoricalPayslips(int[] employeeRefs, DateTime from, DateTime to)
         {
+            HistoricalPayslipsSpecification spec = new HistoricalPayslipsSpecification().OnOrAfter(from).OnOrBefore(to);
             // With a null selection all employees are returned for the from and to date range,
             // read from ViewOnlineHistoricalPayslips.
             if (employeeRefs is null)
-                return base.Context.ViewOnlineHistoricalPayslips.Find<ViewOnlinepayslipsHistoricalProjection>(new HistoricalPayslipsSpecification().OnOrAfter(from).OnOrBefore(to));
+                return base.Context.ViewOnlineHistoricalPayslips.Find<ViewOnlinepayslipsHistoricalProjection>(spec);
 
-            HistoricalPayslipsSpecification spec = new HistoricalPayslipsSpecification().OnOrAfter(from).OnOrBefore(to);
             // Up to MaxHistoricReferences employees, the reference filter goes into the query;
             // above it, only the date range is queried and the employees are picked out in memory,
             // so the query never carries a very long reference list.
