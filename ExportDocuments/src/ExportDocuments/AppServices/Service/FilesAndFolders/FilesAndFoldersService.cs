@@ -260,14 +260,7 @@ namespace ExportDocuments.AppServices.Service.FilesAndFolders
         /// </summary>
         private void AddFilesAndFoldersErrors<T>(RestSharp.IRestResponse response, Result<T> result)
         {
-            fileAndFoldersError errorObject = null;
-            try
-            {
-                errorObject = JsonConvert.DeserializeObject<fileAndFoldersError>(response.Content ?? string.Empty);
-            }
-            catch (JsonException)
-            {
-            }
+            var errorObject = Common.Services.Convert.FromJson<fileAndFoldersError>(response.Content);
             if (errorObject != null && errorObject.diagnosis != null && errorObject.diagnosis.Any())
             {
                 foreach (var error in errorObject.diagnosis)
