@@ -203,12 +203,7 @@ namespace SDK.Persistence.nHibernate
 
         public int Delete()
         {
-            if (!CanDelete)
-            {
-                throw new InvalidOperationException(string.Format("Not allowed to delete {0} entities", typeof(TDomainEntity).Name));
-            }
-
-            return _nHibernateDataProvider.ConstructDomainFindQuery(null, _repositoryManager.Token).Delete();
+            return Delete(null);
         }
 
         public int Count(Specification<TDomainEntity> criteria)
