@@ -19,7 +19,8 @@ namespace GARRADEX.DomainServices
 
         public override void FromProjection(Company projectedEntity, ref CompanyEntity domainEntity)
         {
-            // The stored column is nullable; the minimum date stands for no date and is written back as null.
+            // The stored column is nullable; the minimum date stands for no date and is written
+            // back as null.
             domainEntity.CurrentProcessDate = projectedEntity.CurrentProcessDate == DateTime.MinValue ? (DateTime?)null : projectedEntity.CurrentProcessDate;
             domainEntity.ECON = projectedEntity.ECON;
         }

@@ -110,7 +110,8 @@ namespace PensionProviders.AppServices
             }
             else if (!_deserialiseFailed)
             {
-                // A null Instance clears both the data and the type, unless the stored data could not be deserialised.
+                // A null Instance clears both the data and the type, unless the stored data could
+                // not be deserialised.
                 _data = null;
                 _dataType = null;
             }
