@@ -23,7 +23,6 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Repositories
     {
         private readonly IDataPreparationOperations _reportService;
         private readonly IEmployeeReportSelectionRepository _employeeReportSelectionRepository;
-        private bool _isPrepared;
 
         public P60Repository(
           IDataPreparationOperations reportService,
@@ -64,14 +63,12 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Repositories
 
         private void PrepareTableData(int endOfTaxYear)
         {
-            // GetOnlineP60s clears the flag first, so preparation runs on every call. A failed
-            // preparation leaves the flag false.
-            if (this._isPrepared) return;
+            // Preparation runs on every call, since the selection and endOfTaxYear may differ
+            // from an earlier call.
             IResult p60Data = this._reportService.PrepareP60Data(endOfTaxYear);
             if (p60Data.Succeeded)
             {
                 this._logger.LogInformation("P60 data prepared successfully.");
-                this._isPrepared = true;
             }
             else
                 this._logger.LogError("P60 data preparation failed or was not required: {Messages}", p60Data.Messages ?? new List<string>());
@@ -93,9 +90,6 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Repositories
                     // Marks the requested employees for this user before the year's data is
                     // prepared.
                     await this._employeeReportSelectionRepository.SelectEmployeesInDatabaseForUser(userId, employeeReferences);
-                    // Preparation runs on every call, since the selection and endOfTaxYear may
-                    // differ from an earlier call.
-                    this._isPrepared = false;
                     this.PrepareTableData(endOfTaxYear);
                     IQueryable<Payroll.SgtblP60data> queryable = Queryable.AsQueryable<Payroll.SgtblP60data>(Queryable.Where<Payroll.SgtblP60data>((IQueryable<Payroll.SgtblP60data>)this.Include, (Expression<Func<Payroll.SgtblP60data, bool>>)(dbTable => employeeReferences.Contains<int>(dbTable.Reference))));
                     // Keeps one payslip row per employee reference, whichever comes first in its

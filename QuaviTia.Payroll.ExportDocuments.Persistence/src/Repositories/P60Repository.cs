@@ -22,7 +22,6 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Repositories
     public class P60Repository : BaseRepository<OnlineP60, int, SgtblP60data>, IP60Repository
     {
         readonly IDataPreparationOperations _reportService;
-        bool _isPrepared;
 
         public P60Repository (IDataPreparationOperations reportService, IMapper mapper, ModelContext dbContext, ILogger logger)
             : base(mapper, dbContext, logger)
@@ -41,16 +40,13 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Repositories
 
         void PrepareTableData(int endOfTaxYear)
         {
-            // Set only after a successful preparation, so a failed attempt is retried on the next
-            // request.
-            if (_isPrepared) return;
-
+            // Preparation runs on every call, since the selection and endOfTaxYear may differ
+            // from an earlier call.
             IResult result = _reportService.PrepareP60Data(endOfTaxYear);
 
             if (result.Succeeded)
             {
                 _logger.LogInformation("P60 data prepared successfully.");
-                _isPrepared = true;
                 return;
             }
 
@@ -71,9 +67,6 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Repositories
                     // The selection rows must be written before preparation runs, since the
                     // prepared P60 data is built for the employees selected for this user.
                     await SelectEmployeesInDatabaseForUser(userId, employeeReferences); // temporarily select employees for which to prepare P60 data
-                    // Preparation runs on every call, since the selection and endOfTaxYear may
-                    // differ from an earlier call.
-                    _isPrepared = false;
                     PrepareTableData(endOfTaxYear);
 
                     IQueryable<SgtblP60data> p60s = Include.Where(dbTable => employeeReferences.Contains(dbTable.Reference));
