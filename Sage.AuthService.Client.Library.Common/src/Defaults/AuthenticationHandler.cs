@@ -15,9 +15,9 @@ namespace Sage.AuthService.Client.Library.Common.Defaults
     [Serializable]
     public class AuthenticationHandler : IAuthenticationHandler
     {
-        private readonly Microsoft.Extensions.Logging.ILogger _logger;
+        private readonly ILogger _logger;
         
-        public AuthenticationHandler(Microsoft.Extensions.Logging.ILogger logger)
+        public AuthenticationHandler(ILogger logger)
         {
             _logger = logger;
         }
