@@ -81,7 +81,8 @@ namespace QuaviTia.Payroll.Employees.HR.Application
 
                 var users = hrUsersResult.Data;
                 // With 0 or 1 users, or a request listing every user when none is the owner,
-                // deletion is refused so at least one HR user remains. A null list skips this check.
+                // deletion is refused so at least one HR user remains. A null list skips this
+                // check.
                 if(users != null && (users.Count < 2 || users.All(u => !u.Id.Equals(ownerUserId) && request.UserIds.Contains(u.Id))))
                 {
                     return new DeleteHRUsersResponse

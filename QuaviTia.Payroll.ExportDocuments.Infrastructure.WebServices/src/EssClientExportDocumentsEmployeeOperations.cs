@@ -401,8 +401,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices
                     employment.EmploymentId.ToString("D").ToUpperInvariant(),
                     token);
 
-                // 200, 202, 409 and 404 statuses are allowed through; whether the employment exists is
-                // then decided only by whether response data came back.
+                // 200, 202, 409 and 404 statuses are allowed through; whether the employment
+                // exists is then decided only by whether response data came back.
                 if (apiResponse.StatusCode != 200 && apiResponse.StatusCode != 202 && apiResponse.StatusCode != 409 && apiResponse.StatusCode != 404)
                 {
                     return new Result<bool>()

@@ -526,8 +526,8 @@ namespace QuaviTia.Payroll.WageVerification.Infrastructure.Services
                 // The same figures are then sent as an update under the same derived id.
                 if (e.ErrorCode == 409) // user already exists
                 {
-                    // updatedDate is passed as null, so the update carries its default. The summary built below
-                    // still uses this method's own updatedDate.
+                    // updatedDate is passed as null, so the update carries its default. The
+                    // summary built below still uses this method's own updatedDate.
                     var apiResult = await PatchWageVerificationData(accessToken, ct, companyId, employeeId, firstname, surname, employmentStartDate,
                         niNumber: niNumber,
                         payFrequency: payFrequency,

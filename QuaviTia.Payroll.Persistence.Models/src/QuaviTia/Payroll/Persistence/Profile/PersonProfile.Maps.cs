@@ -269,10 +269,11 @@ namespace QuaviTia.Payroll.Persistence.Profile
             .ForMember(dest => dest.PayrollId, opt => opt.MapFrom(src => src.Employments.FirstOrDefault().RtiId))
             .ForPath(dest => dest.Sensitivity, opt =>
             {
-                // As in the profile written for the earlier Person (PersonProfile.EarlierPerson.cs): nothing
-                // is written without an employment. A new starter (a StarterId other than
-                // Guid.Empty) gets 9 when the first employment's director status is not zero,
-                // else 0; anyone else keeps the first employment's sensitivity.
+                // As in the profile written for the earlier Person
+                // (PersonProfile.EarlierPerson.cs): nothing is written without an employment. A new
+                // starter (a StarterId other than Guid.Empty) gets 9 when the first employment's
+                // director status is not zero, else 0; anyone else keeps the first employment's
+                // sensitivity.
                 opt.Condition(c => c.Source.Employments != null && c.Source.Employments.Count > 0);
                 opt.MapFrom(e => e.StarterId != default(Guid) ?
                     (short?)(e.Employments.First().DirectorStatus != 0 ? (short)9 : (short)0)
