@@ -58,11 +58,6 @@ namespace ImportTimesheets.UI.Commands
                 var api = serviceLauncher.LoadService<IApi>(clientLogin);
 
                 // When not connected, nothing is registered and an exception is thrown.
-                if (!api.Connected())
-                {
-                    throw new InvalidOperationException("Could not connect to the company data service.");
-                }
-
                 if (api.Connected())
                 {
                     // Registered so screens resolve this same connection.
@@ -81,6 +76,10 @@ namespace ImportTimesheets.UI.Commands
 
                     var appServiceReporting = api.Get<IAppServiceReporting>();
                     _container.RegisterInstance(appServiceReporting);
+                }
+                else
+                {
+                    throw new InvalidOperationException("Could not connect to the company data service.");
                 }
             }
             catch (Exception)
