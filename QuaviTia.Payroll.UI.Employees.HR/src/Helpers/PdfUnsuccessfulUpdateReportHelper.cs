@@ -41,8 +41,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR.Helpers
                 // Only the first message row for each employee shows the name, grouping the errors
                 // under it.
                 var showName = true;
-                if (employee.Result.Messages == null) continue;
-                foreach (string message in employee.Result.Messages)
+                foreach (string message in employee.Result.Messages ?? Enumerable.Empty<string>())
                 {
                     AddUpdateRow(editor, flowTable.Rows[rowIndex], employee.Employee, message, showName);
                     showName = false;
