@@ -27,6 +27,12 @@ namespace QuaviTia.Payroll.UI.Module
 		private readonly bool _usingAtlas;
 
 		/// <summary>
+		/// The string dictionary this module merges into the current application and removes on
+		/// Dispose.
+		/// </summary>
+		private static readonly Uri GeneralStringsSource = new Uri("pack://application:,,,/QuaviTia.Payroll.UI.Module;component/Resources/GeneralStrings.xaml", UriKind.Absolute);
+
+		/// <summary>
 		/// Takes the launcher as given and hooks no assembly resolver, so tests or debug callers
 		/// can supply their own launcher.
 		/// </summary>
@@ -61,7 +67,7 @@ namespace QuaviTia.Payroll.UI.Module
 			{
 				var generalStrings = new SharedResourceDictionary
 				{
-					Source = new Uri("pack://application:,,,/QuaviTia.Payroll.UI.Module;component/Resources/GeneralStrings.xaml", UriKind.Absolute),
+					Source = GeneralStringsSource,
 				};
 				// True when no merged dictionary already has this source, so repeated calls to
 				// Create add the strings only once.
@@ -308,11 +314,10 @@ namespace QuaviTia.Payroll.UI.Module
 		public void Dispose()
 		{
 			// Removes only the string dictionary this module merged into the current application.
-			var generalStringsSource = new Uri("pack://application:,,,/QuaviTia.Payroll.UI.Module;component/Resources/GeneralStrings.xaml", UriKind.Absolute);
 			var mergedDictionaries = Application.Current?.Resources?.MergedDictionaries;
 			if (mergedDictionaries != null)
 			{
-				foreach (var dictionary in mergedDictionaries.Where(r => r.Source == generalStringsSource).ToList())
+				foreach (var dictionary in mergedDictionaries.Where(r => r.Source == GeneralStringsSource).ToList())
 				{
 					mergedDictionaries.Remove(dictionary);
 				}
@@ -473,7 +478,7 @@ namespace QuaviTia.Payroll.UI.Module
 		{
 			var generalStrings = new SharedResourceDictionary
 			{
-				Source = new Uri("pack://application:,,,/QuaviTia.Payroll.UI.Module;component/Resources/GeneralStrings.xaml", UriKind.Absolute),
+				Source = GeneralStringsSource,
 			};
 
 			if (Application.Current == null)
