@@ -7,9 +7,9 @@ using GalaSoft.MvvmLight;
 namespace Common.UI
 {
     /// <summary>
-    /// Items and the changed flag are static, so every FilterDTO of the same T shares them. The
-    /// first ApplyFilter after Items changes clears the flag for all instances; each instance also
-    /// keeps the Items version its result was built from, so the others still refilter.
+    /// Items and its version are static, so every FilterDTO of the same T shares them. Each
+    /// instance keeps the Items version its result was built from, so every instance refilters
+    /// on its first ApplyFilter after Items changes.
     /// </summary>
     public class FilterDTO<T> : INotifyPropertyChanged
     {
@@ -19,7 +19,6 @@ namespace Common.UI
             set
             {
                 _items = value;
-                _itemsChanged = true;
                 _itemsVersion++;
             }
         }
@@ -50,13 +49,12 @@ namespace Common.UI
         public IEnumerable<T> ApplyFilter()
         {
             //calculate if needed
-            if (_result == null || _itemsChanged || _resultVersion != _itemsVersion)
+            if (_result == null || _resultVersion != _itemsVersion)
             {
                 if (Items != null)
                     _result = Filter(Items);
                 else
                     _result = _emptyList;
-                _itemsChanged = false;
                 _resultVersion = _itemsVersion;
 
                 // Count enumerates the result. A lazy filter runs again on each later enumeration.
@@ -138,8 +136,6 @@ namespace Common.UI
         private static IEnumerable<T> _items;
 
         private static IEnumerable<T> _emptyList = new List<T>();
-
-        private static bool _itemsChanged = false;
 
         private static int _itemsVersion;
 
