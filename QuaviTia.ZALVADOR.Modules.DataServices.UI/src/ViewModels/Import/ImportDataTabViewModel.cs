@@ -374,15 +374,8 @@ namespace DataServices.UI.ViewModels.Import
             // Schemes for all listed employees are fetched in one call and keyed by employee
             // Reference.
             var pensionSchemeResult = _aeService.EmployeeOperations.GetCompanySchemesAssignedToEmployees(Employees.Select(e => e.Reference).ToArray());
-            if (!pensionSchemeResult.Validation.Succeeded)
-            {
-                _dialogService.ShowMessage(this.View, new MessageArgs(MessageTypeEnum.Error, ResourceHelper.GetString("ModuleName"),
-                                                                        pensionSchemeResult.Validation.Last().Description, MessageBoxButton.OK));
-                return null;
-            }
             if (pensionSchemeResult.Validation.Succeeded)
             {
-                // If the call fails, an error is shown and null is returned, so nothing is saved.
                 optInSchemes = pensionSchemeResult.Data;
                 foreach (var employee in Employees)
                 {
@@ -395,6 +388,13 @@ namespace DataServices.UI.ViewModels.Import
                         optOutRequest.Add(optOutItem);
                     }
                 }
+            }
+            else
+            {
+                // If the call fails, an error is shown and null is returned, so nothing is saved.
+                _dialogService.ShowMessage(this.View, new MessageArgs(MessageTypeEnum.Error, ResourceHelper.GetString("ModuleName"),
+                                                                        pensionSchemeResult.Validation.Last().Description, MessageBoxButton.OK));
+                return null;
             }
             return optOutRequest;
         }
