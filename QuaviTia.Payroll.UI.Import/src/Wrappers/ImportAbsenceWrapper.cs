@@ -14,6 +14,7 @@ namespace QuaviTia.Payroll.UI.Import.Wrappers
     /// </summary>
     public class ImportAbsenceWrapper : CombinedEmployeeAbsenceDto, INotifyPropertyChanged
     {
+        private static readonly string GenericEmployeeErrorProperty = "Payroll Employee";
         private bool _isSelected;
         private bool _hasGenericError;
 
@@ -31,7 +32,7 @@ namespace QuaviTia.Payroll.UI.Import.Wrappers
             }
             // A generic error is one held under "Payroll Employee", the name the absence checks
             // give an error not tied to one field; a null ValidationResults or Errors gives false.
-            HasGenericError = ValidationResults?.Errors?.FirstOrDefault(e => e.PropertyName == "Payroll Employee") != null;
+            HasGenericError = ValidationResults?.Errors?.FirstOrDefault(e => e.PropertyName == GenericEmployeeErrorProperty) != null;
         }
 
         public bool HasGenericError
@@ -56,7 +57,7 @@ namespace QuaviTia.Payroll.UI.Import.Wrappers
         {
             get
             {
-                return HasGenericError ? ValidationResults.Errors.FirstOrDefault(e => e.PropertyName == "Payroll Employee")?.ErrorMessage : string.Empty;
+                return HasGenericError ? ValidationResults.Errors.FirstOrDefault(e => e.PropertyName == GenericEmployeeErrorProperty)?.ErrorMessage : string.Empty;
             }
         }
 
