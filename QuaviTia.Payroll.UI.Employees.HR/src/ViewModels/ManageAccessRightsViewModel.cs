@@ -574,10 +574,9 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
 								var mainText = string.Format(ResourceHelper.GetString("HR.ManageUsers.CantDelete"), noMessageStr);
 								var subText = string.Empty;
 								_notificationDialog.ShowNotificationDialog(title, mainText, subText);
-								isSuccessful = false; // do not go to settings... model dialog will disappear behind the current window
 							}
 
-							isSuccessful = false;
+							isSuccessful = false; // do not go to settings... model dialog will disappear behind the current window
 						}
 					}
 				}

@@ -683,8 +683,6 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
                                     string subText = String.Empty;
 
                                     this._notificationDialog.ShowNotificationDialog(caption, mainText, subText);
-
-                                    isSuccessful = false;
                                 }
                             }
 
