@@ -328,7 +328,7 @@ namespace QuaviTia.Payroll.UI.ExportDocuments.ViewModels
             {
                 Qcv.FilterDescriptors.Add(new FilterDescriptor(nameof(P60sSummaryWrapper.PaymentFrequency), FilterOperator.IsEqualTo, paymentType));
             }
-            else if (!_costCentreFilterItems.Any(f => ReferenceEquals(f, filterItem))
+            else if (!_costCentreFilterItems.Contains(filterItem)
                 && P60Summaries.Any(x => x.Department == (string)filterItem.Value))
             {
                 Qcv.FilterDescriptors.Add(new FilterDescriptor(nameof(P60sSummaryWrapper.Department), FilterOperator.IsEqualTo, filterItem.Value));
