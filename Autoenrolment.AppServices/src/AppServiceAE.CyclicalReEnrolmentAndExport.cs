@@ -356,6 +356,9 @@ namespace Autoenrolment.AppServices
                 scope.Completed();
             });
 
+            if (!result.Validation.Succeeded)
+                return result;
+
             foreach (var p in lastKnownSettings)
             {
                 long startDate = 0;
