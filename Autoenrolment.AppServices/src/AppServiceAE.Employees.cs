@@ -258,6 +258,9 @@ namespace Autoenrolment.AppServices
         private void OptOutHillValleyEmployee(HillValleyEmployeeDTO employee, Company company, ICommandScope scope, ref Result result)
         {
             int schemeReference;
+            var e = GetHillValleyEmployee(employee, company, ref result);
+            if (e == null)
+                return;
 
             // The opt-out pension record is created only when no qualifying scheme was left on or
             // after the TPR staging date; when the staging date is null the lifted comparison is
@@ -295,7 +298,6 @@ namespace Autoenrolment.AppServices
             }
 
             var pensionScheme = company.Navigation.PensionScheme(new PensionSchemeIdentifier() { PensionReference = schemeReference });
-            var e = GetHillValleyEmployee(employee, company, ref result);
             var optOutService = scope.Services.Get<IOptOutService>();
             // The opt-out service call needs the request date, so when it is absent the pension
             // record above may be added without the employee being opted out.
@@ -308,6 +310,8 @@ namespace Autoenrolment.AppServices
         private void PostponeHillValleyEmployee(HillValleyEmployeeDTO employee, Company company, ref Result result)
         {
             var e = GetHillValleyEmployee(employee, company, ref result);
+            if (e == null)
+                return;
             var settings = company.Navigation.AutoEnrolmentSetting();
 
             if (employee.PostponementEnd != null)
@@ -319,6 +323,8 @@ namespace Autoenrolment.AppServices
         private void OptInHillValleyEmployeeOnPension(HillValleyEmployeeDTO employee, EmployeePensionDTO pension, Company company, ICommandScope scope, ref Result result)
         {
             var e = GetHillValleyEmployee(employee, company, ref result);
+            if (e == null)
+                return;
             var p = company.Navigation.PensionScheme(pension.Reference);
 
             var assessmentService = scope.Services.Get<IAssessmentService>();
@@ -332,6 +338,8 @@ namespace Autoenrolment.AppServices
         private void EnrolHillValleyEmployeeOnPension(HillValleyEmployeeDTO employee, EmployeePensionDTO pension, Company company, ICommandScope scope, ref Result result)
         {
             var e = GetHillValleyEmployee(employee, company, ref result);
+            if (e == null)
+                return;
             var p = company.Navigation.PensionScheme(pension.Reference);
 
             var assessmentService = scope.Services.Get<IAssessmentService>();
@@ -342,7 +350,7 @@ namespace Autoenrolment.AppServices
 
         /// <summary>
         /// Returns null and adds a validation entry when the employee is missing or not registered
-        /// with the company; callers use the result as is.
+        /// with the company; callers then skip that employee.
         /// </summary>
         private IEmployee GetHillValleyEmployee(HillValleyEmployeeDTO dto, Company company, ref Result result)
         {
@@ -360,7 +368,7 @@ namespace Autoenrolment.AppServices
         private void SetJoinedSchemeEmployeePayValuesStatus(HillValleyEmployeeDTO dto, Company company)
         {
             var employee = company.Navigation.Employee(new EmployeeIdentifier { Reference = dto.Reference });
-            EmployeeAEPay employeePay = employee.Navigation.AePay();
+            EmployeeAEPay employeePay = employee?.Navigation.AePay();
 
             // Pay status is derived from the schemes: a single scheme copies its status; with
             // several, the precedence is AutoEnrolled, then EnquiryMade, then OptInScheme, and

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Autoenrolment.AppServices.Interfaces;
@@ -288,6 +289,31 @@ namespace AutoEnrolment.Tests
             Assert.AreEqual(AutoEnrolmentStatus.OptOut, ann.AEStatus);
             Assert.IsNull(ann.PensionScheme);
             Assert.AreEqual(AutoEnrolmentStatus.AutoEnrolled, Employee(service, Cat).AEStatus);
+        }
+
+        /// <summary>
+        /// A bulk status change naming an employee reference the company does not have: that
+        /// employee is reported and passed over, and the postponement of the other is still saved.
+        /// </summary>
+        [TestMethod]
+        public void ABulkStatusChangeWithAnUnknownEmployeeStillPostponesTheOthers()
+        {
+            var service = _api.Get<IAppServiceAE>();
+            var employees = new[] { Ann, 99 }.Select(reference => new HillValleyEmployeeDTO
+            {
+                Reference = reference,
+                AEStatus = AutoEnrolmentStatus.Postponed,
+                PostponementEnd = new DateTime(2021, 8, 1),
+                EmployeeQualifyingSchemes = new List<EmployeePensionDTO>()
+            }).ToList();
+
+            var result = service.EmployeeOperations.SetHillValleyEmployeesAEStatus(CommandOperation.Execute, employees);
+
+            CollectionAssert.AreEqual(new[] { "Employee cannot be null" }, result.Validation.Select(v => v.Description).ToArray(), Messages(result));
+            using (var context = _company.Open())
+            {
+                Assert.IsTrue(context.SgtblEmployeeAepostponement.Any(p => p.Reference == Ann));
+            }
         }
     }
 }
