@@ -106,8 +106,8 @@ namespace Autoenrolment.DataProvision.Interfaces
         public string Blank3 { get; set; }
 
         /// <summary>
-        /// Period, AEType, Blank1, Blank2 and Blank3 are not copied, so a clone has them at their
-        /// defaults. Reference-typed values are shared with the source, not duplicated.
+        /// Blank1, Blank2 and Blank3 are not copied, so a clone has them at their defaults.
+        /// Reference-typed values are shared with the source, not duplicated.
         /// </summary>
         public object Clone()
         {
@@ -116,6 +116,7 @@ namespace Autoenrolment.DataProvision.Interfaces
            {
                ExportType = ExportType,
                ImportType = ImportType,
+               Period = Period,
                EmployerReference = EmployerReference,
                SchemeReference = SchemeReference,
                RowHeader = RowHeader,
@@ -143,6 +144,7 @@ namespace Autoenrolment.DataProvision.Interfaces
                MobilePhoneNumber = MobilePhoneNumber,
                EnrolmentInfoReceived = EnrolmentInfoReceived,
                EnrolmentType = EnrolmentType,
+               AEType = AEType,
                GroupName = GroupName,
                PaymentSource = PaymentSource,
                StartDate = StartDate,
