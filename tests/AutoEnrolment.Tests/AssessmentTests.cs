@@ -315,5 +315,30 @@ namespace AutoEnrolment.Tests
                 Assert.IsTrue(context.SgtblEmployeeAepostponement.Any(p => p.Reference == Ann));
             }
         }
+
+        /// <summary>
+        /// With the company's notices grouped by cost centre, the notices of an employee in a cost
+        /// centre are grouped under its name.
+        /// </summary>
+        [TestMethod]
+        public void TheNoticesOfAnEmployeeInACostCentreAreGroupedUnderItsName()
+        {
+            using (var context = _company.Open())
+            {
+                context.SgtblCostCentre.Add(new SgtblCostCentre { Reference = 1, Ccreference = "SAL", Ccname = "Sales" });
+                context.SgtblEmployeePersonal.Single(p => p.Reference == Ann).CostCentreReference = 1;
+                // 1: group employees by cost centre.
+                context.SgtblAutoEnrolmentSettings.Single().GroupEmployeesBy = 1;
+                context.SaveChanges();
+            }
+            var service = AssessedCompany(_api);
+
+            var notices = service.CorrespondenceOperations.GetCorrespondenceEmployees();
+
+            Assert.IsTrue(notices.Validation.Succeeded, Messages(notices));
+            var annsNotices = notices.Data.Where(n => n.Reference == Ann).ToList();
+            Assert.AreNotEqual(0, annsNotices.Count);
+            Assert.IsTrue(annsNotices.All(n => n.Group == "Sales"), string.Join(", ", annsNotices.Select(n => n.Group)));
+        }
     }
 }

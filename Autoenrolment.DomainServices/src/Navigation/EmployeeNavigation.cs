@@ -23,6 +23,7 @@ namespace Autoenrolment.DomainServices.Navigation
       // Null when the employee has no department or it is not a DepartmentIdentifier; Department()
       // then returns null without calling the proxy.
       DepartmentUID = employee.Department as DepartmentIdentifier;
+      CostCentreUID = employee.CostCentre as CostCentreIdentifier;
     }
 
     protected IEmployeeNavigationDataProxy DataProxy { get; set; }
@@ -38,7 +39,8 @@ namespace Autoenrolment.DomainServices.Navigation
     private DepartmentIdentifier DepartmentUID { get; set; }
 
     /// <summary>
-    /// Never assigned in this class, so CostCentre() returns null unless something else sets it.
+    /// Null when the employee has no cost centre; CostCentre() then returns null without calling
+    /// the proxy.
     /// </summary>
     private CostCentreIdentifier CostCentreUID { get; set; }
 
