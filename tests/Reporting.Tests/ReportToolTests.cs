@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using CompareReports;
+using CompareReportsRunner.FailedReportAnalysis.BusinessLogic;
 using Microsoft.Data.Sqlite;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Sage.Query.Engine;
@@ -163,6 +166,25 @@ namespace Reporting.Tests
             {
                 DataSourceRegistry.Current.Remove(dataSource);
             }
+        }
+
+        [TestMethod]
+        public void ComparisonReportsAreReadInSeverityOrderRedAmberGreen()
+        {
+            string same = Path.Combine(_folder, "same.xml"), swapped = Path.Combine(_folder, "swapped.xml");
+            File.WriteAllText(same, "<REPORT><SECTION NAME=\"A\" /><SECTION NAME=\"B\" /></REPORT>");
+            File.WriteAllText(swapped, "<REPORT><SECTION NAME=\"B\" /><SECTION NAME=\"A\" /></REPORT>");
+            var helper = new ReportComparsionRunHelper(new List<KeyValuePair<string, string>>
+            {
+                new KeyValuePair<string, string>(Path.Combine(_folder, "missing.xml"), same),
+                new KeyValuePair<string, string>(same, swapped),
+                new KeyValuePair<string, string>(same, same)
+            });
+
+            helper.InitiateCompareProcess();
+
+            CollectionAssert.AreEqual(new[] { ReportErrorPriority.Red, ReportErrorPriority.Amber, ReportErrorPriority.Green },
+                helper.ComparisonErrorsReportCollection.Select(r => r.GetReportErrorPriorityCondition()).ToArray());
         }
     }
 }

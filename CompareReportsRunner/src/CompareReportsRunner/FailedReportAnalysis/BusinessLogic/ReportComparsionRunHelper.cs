@@ -42,9 +42,11 @@ namespace CompareReportsRunner.FailedReportAnalysis.BusinessLogic
             set { _executionErrors = value; }
         }
 
+        private static readonly ReportErrorPriority[] SeverityOrder = { ReportErrorPriority.Red, ReportErrorPriority.Amber, ReportErrorPriority.Green };
+
         private static int CompareByKey(ComparisonErrorsReport a, ComparisonErrorsReport b)
         {
-            return a.GetReportErrorPriorityCondition().CompareTo(b.GetReportErrorPriorityCondition());
+            return Array.IndexOf(SeverityOrder, a.GetReportErrorPriorityCondition()).CompareTo(Array.IndexOf(SeverityOrder, b.GetReportErrorPriorityCondition()));
         }
 
         public ReportComparsionRunHelper(List<KeyValuePair<string, string>> failedReportPairs)
