@@ -186,5 +186,19 @@ namespace Reporting.Tests
             CollectionAssert.AreEqual(new[] { ReportErrorPriority.Red, ReportErrorPriority.Amber, ReportErrorPriority.Green },
                 helper.ComparisonErrorsReportCollection.Select(r => r.GetReportErrorPriorityCondition()).ToArray());
         }
+
+        [TestMethod]
+        public void ASingleComparisonThatThrowsIsNotAddedToTheComparisonReports()
+        {
+            string bench = Path.Combine(_folder, "bench.xml"), latest = Path.Combine(_folder, "latest.xml");
+            File.WriteAllText(bench, "<REPORT><SECTION NAME=\"A\" /></REPORT>");
+            File.WriteAllText(latest, "<REPORT><SECTION NAME=\"A\" />");
+            var helper = new ReportComparsionRunHelper();
+
+            helper.InitiateCompareProcess(new KeyValuePair<string, string>(bench, latest), out ReportErrorPriority status);
+
+            Assert.AreEqual(0, helper.ComparisonErrorsReportCollection.Count);
+            Assert.AreNotEqual(0, helper.ExecutionErrors.Count);
+        }
     }
 }

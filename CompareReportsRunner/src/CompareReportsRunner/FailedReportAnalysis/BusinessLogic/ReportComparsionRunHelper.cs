@@ -127,6 +127,7 @@ namespace CompareReportsRunner.FailedReportAnalysis.BusinessLogic
             catch (Exception ex)
             {
                 _executionErrors.Add(new KeyValuePair<ComparisonErrorsReport, string>(comparisonErrorsReport, ex.Message));
+                comparisonErrorsReport.CurrentState = ComparisonReportState.error;
             }
 
             // Unlike the batch run, this also runs after an exception, so one pair can be recorded
