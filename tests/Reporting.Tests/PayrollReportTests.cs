@@ -266,5 +266,44 @@ namespace Reporting.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [TestMethod]
+        public void JetQueryWithGroupsAndSortsRuns()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "payroll-jet-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string database = WriteDatabase(folder, "CREATE TABLE Pay (Dept TEXT, Amount REAL); INSERT INTO Pay VALUES ('B', 1), ('A', 2), ('B', 3);");
+                using (var sqlite = new SqliteDataProvider { Configuration = "Data Source=" + database })
+                {
+                    IQuery query = new QueryEngine().CreateQuery();
+                    query.DataProviders.Add(sqlite);
+                    new QueryExpression().Parse(query, "SELECT Pay.Dept FROM Pay GROUP BY Pay.Dept ORDER BY Pay.Dept");
+
+                    string sql = new JetQueryFormatter().FormatQuery(query, (System.Data.IDbCommand)null);
+
+                    var depts = new List<object>();
+                    using (var connection = new SqliteConnection("Data Source=" + database))
+                    {
+                        connection.Open();
+                        using (var command = connection.CreateCommand())
+                        {
+                            command.CommandText = sql;
+                            using (var reader = command.ExecuteReader())
+                            {
+                                while (reader.Read())
+                                    depts.Add(reader.GetValue(0));
+                            }
+                        }
+                    }
+                    CollectionAssert.AreEqual(new object[] { "A", "B" }, depts, sql);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }

@@ -34,7 +34,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Jet
 
         /// <summary>
         /// Builds the whole statement in a fixed order: field list, DISTINCT, row limit, columns,
-        /// joins, sources, filters, sorts, then groups. Jet needs the row limit straight after
+        /// joins, sources, filters, groups, then sorts. Jet needs the row limit straight after
         /// SELECT/DISTINCT, so that order must be kept.
         /// </summary>
         public override string FormatQuery(IQuery query, IDbCommand command)
@@ -95,16 +95,16 @@ namespace CalbeTro.Payroll.Business.Reporting.Jet
                 }
             }
 
-            if (query.Sorts.Count > 0)
-            {
-                builder.Append(Sorts);
-                builder.Append(FormatSorts(query.Sorts, query.Attributes, command));
-            }
-
             if (query.Groups.Count > 0)
             {
                 builder.Append(Group);
                 builder.Append(FormatGroups(query.Groups, query.Attributes, command));
+            }
+
+            if (query.Sorts.Count > 0)
+            {
+                builder.Append(Sorts);
+                builder.Append(FormatSorts(query.Sorts, query.Attributes, command));
             }
 
             string rv = builder.ToString();
