@@ -61,9 +61,8 @@ namespace CalbeTro.Payroll.Business.Reporting
 		/// <returns>The formatted SQL filter</returns>
 		protected override string FormatFilters(IFilter filter, IAttributes queryAttributes, IDbCommand command)
 		{
-			// The base class does all the filter formatting here. Null field checks are not added
-			// on this path.
-			return base.FormatFilters(filter, queryAttributes, command);
+			// The base class formats the filter once null field checks are added to it.
+			return base.FormatFilters(new Sage.Query.Engine.Filter(AddNullFieldChecks(filter.Expression)), queryAttributes, command);
 		}
 
         /// <summary>

@@ -305,5 +305,44 @@ namespace Reporting.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [TestMethod]
+        public void AnOpenEndedStringRangeKeepsRowsWhoseFieldIsNull()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "payroll-null-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string database = WriteDatabase(folder, "CREATE TABLE Staff (Name TEXT, Dept TEXT); INSERT INTO Staff VALUES ('Ann', 'Sales'), ('Bob', NULL);");
+                using (var sqlite = new SqliteDataProvider { Configuration = "Data Source=" + database })
+                {
+                    IQuery query = new QueryEngine().CreateQuery();
+                    query.DataProviders.Add(sqlite);
+                    new QueryExpression().Parse(query, "SELECT Staff.Name FROM Staff WHERE Staff.Dept >= \"\" AND Staff.Dept <= \"ZZZZZZZZ\" ORDER BY Staff.Name");
+
+                    string sql = new JetQueryFormatter().FormatQuery(query, (System.Data.IDbCommand)null);
+
+                    var names = new List<object>();
+                    using (var connection = new SqliteConnection("Data Source=" + database))
+                    {
+                        connection.Open();
+                        using (var command = connection.CreateCommand())
+                        {
+                            command.CommandText = sql;
+                            using (var reader = command.ExecuteReader())
+                            {
+                                while (reader.Read())
+                                    names.Add(reader.GetValue(0));
+                            }
+                        }
+                    }
+                    CollectionAssert.AreEqual(new object[] { "Ann", "Bob" }, names, sql);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
