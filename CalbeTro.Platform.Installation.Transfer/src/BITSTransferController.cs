@@ -557,16 +557,16 @@ namespace CalbeTro.Platform.Installation.Transfer
 				if (CanComplete(oJob) == true)
 				{
 					oJob.Complete();
-				}
-			}
 
-			// The move is skipped when the target file already exists, so an earlier copy in the
-			// completed folder is never overwritten.
-			foreach (BITSFile oFile in oJob.Files())
-			{
-				string strCompletedFile = Path.Combine(CompletedRepository, Path.GetFileName(oFile.LocalName));
-				if (!File.Exists(strCompletedFile))
-					File.Move(oFile.LocalName, strCompletedFile);
+					// The move is skipped when the target file already exists, so an earlier copy in the
+					// completed folder is never overwritten.
+					foreach (BITSFile oFile in oJob.Files())
+					{
+						string strCompletedFile = Path.Combine(CompletedRepository, Path.GetFileName(oFile.LocalName));
+						if (!File.Exists(strCompletedFile))
+							File.Move(oFile.LocalName, strCompletedFile);
+					}
+				}
 			}
 		}
 		
