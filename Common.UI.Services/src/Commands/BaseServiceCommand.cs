@@ -116,6 +116,10 @@ namespace Common.UI.Services.Commands
                 {
                     RegisterServices(api);
                 }
+                else
+                {
+                    throw new InvalidOperationException("Could not connect to the payroll service.");
+                }
             }
             catch (Exception)
             {

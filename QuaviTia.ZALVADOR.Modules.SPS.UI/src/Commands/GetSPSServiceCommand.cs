@@ -60,7 +60,7 @@ namespace SPS.UI.Commands
                 // instance must have been built through the factory.
                 IApi api = launcher.LoadService<IApi>(login);
                 // Services are registered only when the connection succeeds. Otherwise nothing is
-                // registered and the method still returns True.
+                // registered and the method throws.
                 if (api.Connected())
                 {
                     // The API instance is registered before the services taken from it, so later
@@ -73,14 +73,17 @@ namespace SPS.UI.Commands
                     IAppServiceReporting reportingService = api.Get<IAppServiceReporting>();
                     _container.RegisterInstance(reportingService);
                 }
+                else
+                {
+                    throw new InvalidOperationException("Could not connect to the payroll service.");
+                }
             }
             catch (Exception)
             {
                 throw;
             }
 
-            // The result is always True when no exception escapes, whether or not the connection
-            // was made.
+            // The result is True when no exception escapes, which means the connection was made.
             return CommandResult.True;
         }
 
