@@ -73,9 +73,9 @@ namespace QuaviTia.Payroll.ComplianceReporting.Domain
         [JsonPropertyName("adjustedTaxPaidTd")]
         public double AdjustedTaxPaidTd { get; set; }
 
-        public Person Clone()
+        public MailboxEmployee Clone()
         {
-            return MemberwiseClone() as Person;
+            return MemberwiseClone() as MailboxEmployee;
         }
     }
 }

@@ -71,6 +71,6 @@ namespace QuaviTia.Payroll.Processing.Domain
         [JsonPropertyName("upload")]
         public virtual bool? Upload { get; set; }
 
-        public Person Clone() => this.MemberwiseClone() as Person;
+        public PayRunEmployee Clone() => this.MemberwiseClone() as PayRunEmployee;
     }
 }

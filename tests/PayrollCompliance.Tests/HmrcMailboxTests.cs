@@ -83,5 +83,21 @@ namespace PayrollCompliance.Tests
                 Assert.IsNull(context.SgtblEmployeeDetails.IgnoreQueryFilters().Single().LastCalculatedDate);
             }
         }
+
+        /// <summary>
+        /// A mailbox employee's clone is a separate copy holding the same values.
+        /// </summary>
+        [TestMethod]
+        public void CloningAMailboxEmployeeGivesACopyWithTheSameValues()
+        {
+            var employee = new QuaviTia.Payroll.ComplianceReporting.Domain.MailboxEmployee { Reference = 1, Surname = "Smith" };
+
+            var copy = employee.Clone();
+
+            Assert.IsNotNull(copy);
+            Assert.AreNotSame<object>(employee, copy);
+            Assert.AreEqual(1, copy.Reference);
+            Assert.AreEqual("Smith", copy.Surname);
+        }
     }
 }

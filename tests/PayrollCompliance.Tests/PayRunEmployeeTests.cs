@@ -75,5 +75,21 @@ namespace PayrollCompliance.Tests
                 Assert.AreEqual(0, available.Data.Count);
             }
         }
+
+        /// <summary>
+        /// A pay run employee's clone is a separate copy holding the same values.
+        /// </summary>
+        [TestMethod]
+        public void CloningAPayRunEmployeeGivesACopyWithTheSameValues()
+        {
+            var employee = new QuaviTia.Payroll.Processing.Domain.PayRunEmployee { Reference = 1, Surname = "Smith" };
+
+            var copy = employee.Clone();
+
+            Assert.IsNotNull(copy);
+            Assert.AreNotSame<object>(employee, copy);
+            Assert.AreEqual(1, copy.Reference);
+            Assert.AreEqual("Smith", copy.Surname);
+        }
     }
 }
