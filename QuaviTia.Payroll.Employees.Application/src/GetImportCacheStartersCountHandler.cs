@@ -37,9 +37,9 @@ namespace QuaviTia.Payroll.Employees.Application
             try
             {
                 var frequencies = Helper.GetPayFrequenciesForCurrentUser(_sessionSettings.CurrentUser, _accountInfo, _iLicencingService);
-                // Four-weekly pay is always added after the user's permitted frequencies, so
-                // four-weekly starters are counted even when that list omits them.
-                frequencies.Add(Helper.GetDescriptionFromEnumValue(EmployeePaymentPeriod.FourWeekly));
+                // Unknown is always added after the user's permitted frequencies, so starters of
+                // unknown frequency are counted, as in the other import-cache queries.
+                frequencies.Add(Helper.GetDescriptionFromEnumValue(EmployeePaymentPeriod.Unknown));
                 var countQuery = _query.WithStarterId().WithPayFrequencies(frequencies);
                 response.Data = countQuery.Count();
                 response.Succeeded = true;

@@ -33,9 +33,9 @@ namespace QuaviTia.Payroll.Employees.Application
             try
             {
                 var frequencies = Helper.GetPayFrequenciesForCurrentUser(_sessionSettings.CurrentUser, _accountInfo, _iLicencingService);
-                // Four-weekly pay is always included on top of the user's own frequencies,
-                // matching the count handler so the list length equals the count.
-                frequencies.Add(Helper.GetDescriptionFromEnumValue(EmployeePaymentPeriod.FourWeekly));
+                // Unknown is always included on top of the user's own frequencies, as in the other
+                // import-cache queries, matching the count handler so the list length equals the count.
+                frequencies.Add(Helper.GetDescriptionFromEnumValue(EmployeePaymentPeriod.Unknown));
                 // ToList runs the query inside the try block, so a failed read is caught here
                 // rather than later by the caller.
                 response.Data = _query.WithStarterId().WithPayFrequencies(frequencies).Execute().ToList();

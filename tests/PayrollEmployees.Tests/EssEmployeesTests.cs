@@ -315,5 +315,48 @@ namespace PayrollEmployees.Tests
             Assert.AreEqual("Quennell", (string)_portal.Portal.GetEmployments(_companyId).Single()["surname"]);
             Assert.AreEqual("REJECTED", (string)_portal.Portal.GetEmployeeUpdates(_companyId).Single()["status"]);
         }
+
+        /// <summary>
+        /// The import cache's starters are those of the pay frequencies the monthly manager may run,
+        /// and those of no known frequency: a four-weekly starter is neither listed nor counted.
+        /// </summary>
+        [TestMethod]
+        public void TheImportCacheListsAndCountsTheStartersTheUserMaySeeAndThoseOfUnknownFrequency()
+        {
+            // The manager may not run the four-weekly payroll (the database gives it by default).
+            using (var context = new ModelContext(_databaseFile, _workgroupFile))
+            {
+                context.SgtblUserNames.Single().AccessFour = 0;
+                context.SaveChanges();
+            }
+            _portal.Portal.AddStarter(_companyId, Starter(Guid.NewGuid()));
+            var fourWeekly = Starter(Guid.NewGuid());
+            fourWeekly["surname"] = "Trewin";
+            fourWeekly["niNumber"] = "CE123456A";
+            fourWeekly["payFrequency"] = "FourWeekly";
+            _portal.Portal.AddStarter(_companyId, fourWeekly);
+            foreach (var surname in new[] { "Hocking", "Nance" })
+            {
+                var unknown = Starter(Guid.NewGuid());
+                unknown["surname"] = surname;
+                unknown["niNumber"] = surname == "Hocking" ? "JK123456B" : "JL123456C";
+                unknown.Remove("payFrequency");
+                _portal.Portal.AddStarter(_companyId, unknown);
+            }
+
+            using (var api = OpenApi())
+            {
+                var fetched = api.GetController<IStarterController>().GetAndCacheStartersFromServiceAsync(Token).Result;
+                Assert.IsTrue(fetched.Succeeded, string.Join("; ", fetched.Messages));
+
+                var cache = api.GetController<IImportCachePersonController>();
+                var starters = cache.GetStarters();
+                Assert.IsTrue(starters.Succeeded, string.Join("; ", starters.Messages));
+                CollectionAssert.AreEquivalent(new[] { "Penrose", "Hocking", "Nance" }, starters.Data.Select(p => p.Surname).ToArray());
+                var count = cache.GetStartersCount();
+                Assert.IsTrue(count.Succeeded, string.Join("; ", count.Messages));
+                Assert.AreEqual(3, count.Data);
+            }
+        }
     }
 }
