@@ -11,8 +11,8 @@ namespace QuaviTia.Payroll.Persistence.Models
 {
     /// <summary>
     /// EF Core context over the Jet/Access payroll database. The employee query filter reads the
-    /// static user-access members below, so whatever user was set last on any instance decides
-    /// which employees every instance returns.
+    /// user-access members below from the context that runs the query, so each instance returns
+    /// the employees of its own payroll user.
     /// </summary>
     public class ModelContext : DbContext
     {
@@ -38,19 +38,19 @@ namespace QuaviTia.Payroll.Persistence.Models
         /// these against PaymentPeriod. It starts empty, so no employee rows come back until a user
         /// with at least one access flag is set.
         /// </summary>
-        public static IEnumerable<string> AllowedPaymentFrequencies { get; private set; } = new List<string>();
+        public IEnumerable<string> AllowedPaymentFrequencies { get; private set; } = new List<string>();
 
         /// <summary>
         /// Sensitivity level of the current user. The starting value of -1 means no user is set.
         /// Employees with a null Sensitivity are filtered out whatever this value is.
         /// </summary>
-        public static short UserSecurityClearance { get; private set; } = -1;
+        public short UserSecurityClearance { get; private set; } = -1;
 
         /// <summary>
         /// When true, the filter shows employees at or below the user's clearance. When false, it
         /// shows only employees at exactly that clearance.
         /// </summary>
-        public static bool UserAccessLowerSecurityClearance { get; private set; } = false;
+        public bool UserAccessLowerSecurityClearance { get; private set; } = false;
 
         private IPayrollUser _payrollUser;
 
@@ -93,8 +93,7 @@ namespace QuaviTia.Payroll.Persistence.Models
         }
 
         /// <summary>
-        /// Adds nothing to base disposal. The static access members keep their values after
-        /// disposal.
+        /// Adds nothing to base disposal.
         /// </summary>
         public override void Dispose()
         {
@@ -107,7 +106,7 @@ namespace QuaviTia.Payroll.Persistence.Models
         public IPayrollUser PayrollUser
         {
             get => _payrollUser;
-            // The three static filter inputs are recalculated together, so they stay consistent
+            // The three filter inputs are recalculated together, so they stay consistent
             // for one user. Setting null resets them to their empty defaults, which hides all
             // employees.
             set
@@ -491,9 +490,9 @@ namespace QuaviTia.Payroll.Persistence.Models
 
             // Global filter on employee details. Example: with clearance 2 and AccessLower true,
             // Sensitivity 0, 1 and 2 are shown; with AccessLower false, only 2 is shown.
-            // PaymentPeriod must also be in AllowedPaymentFrequencies. The static members are read
-            // each time a query runs, not just once when the model is built. IgnoreQueryFilters()
-            // bypasses the filter.
+            // PaymentPeriod must also be in AllowedPaymentFrequencies. The members are read from the
+            // querying context each time a query runs, not just once when the model is built.
+            // IgnoreQueryFilters() bypasses the filter.
             modelBuilder.Entity<SgtblEmployeeDetails>().HasQueryFilter(
                 ed => ed.Sensitivity != null &&
                       (UserAccessLowerSecurityClearance ?

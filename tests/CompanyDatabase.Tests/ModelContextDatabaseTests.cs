@@ -55,7 +55,7 @@ namespace CompanyDatabase.Tests
         [TestCleanup]
         public void DeleteFolder()
         {
-            // The employee filter's inputs are static: clear them for the next test.
+            // The employee filter's inputs belong to each context; none carry over to the next test.
             using (var context = OpenCompany())
             {
                 context.PayrollUser = null;
@@ -111,6 +111,26 @@ namespace CompanyDatabase.Tests
                 var smith = context.SgtblEmployeeDetails.Include(e => e.SgtblEmployeePersonal).Single(e => e.Reference == 1);
                 Assert.AreEqual("Smith", smith.SgtblEmployeePersonal.Surname);
                 Assert.AreEqual("Month", smith.ContractedHoursFrequency);
+            }
+        }
+
+        [TestMethod]
+        public void EachOpenContextShowsTheEmployeesOfItsOwnUser()
+        {
+            using (var context = OpenCompany())
+            {
+                context.Database.EnsureCreated();
+            }
+            AddEmployee(1, "Monthly", 2, "Smith");
+            AddEmployee(2, "Weekly", 0, "Jones");
+
+            using (var clerk = OpenCompany())
+            using (var manager = OpenCompany())
+            {
+                clerk.PayrollUser = new PayrollUser { AccessMonthly = true, SecurityClearance = 2 };
+                manager.PayrollUser = new PayrollUser { AccessWeekly = true, SecurityClearance = 0 };
+                CollectionAssert.AreEqual(new[] { 1 }, clerk.SgtblEmployeeDetails.Select(e => e.Reference).ToArray());
+                CollectionAssert.AreEqual(new[] { 2 }, manager.SgtblEmployeeDetails.Select(e => e.Reference).ToArray());
             }
         }
 

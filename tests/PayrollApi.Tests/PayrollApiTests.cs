@@ -60,7 +60,7 @@ namespace PayrollApi.Tests
         [TestCleanup]
         public void DeleteCompanyDatabase()
         {
-            // The employee filter's inputs are static: clear them for the next test.
+            // The employee filter's inputs belong to each context; none carry over to the next test.
             using (var context = new ModelContext(_databaseFile, _workgroupFile))
             {
                 context.PayrollUser = null;

@@ -140,7 +140,7 @@ namespace PayrollCompliance.Tests
 
         public void Dispose()
         {
-            // The employee filter's inputs are static: clear them for the next test.
+            // The employee filter's inputs belong to each context; none carry over to the next test.
             using (var context = Open())
             {
                 context.PayrollUser = null;

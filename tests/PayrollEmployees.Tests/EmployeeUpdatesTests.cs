@@ -93,7 +93,7 @@ namespace PayrollEmployees.Tests
         [TestCleanup]
         public void DeleteCompany()
         {
-            // The employee filter's inputs are static: clear them for the next test.
+            // The employee filter's inputs belong to each context; none carry over to the next test.
             using (var context = new ModelContext(_databaseFile, _workgroupFile))
             {
                 context.PayrollUser = null;

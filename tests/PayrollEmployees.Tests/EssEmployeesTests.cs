@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Newtonsoft.Json.Linq;
 using QuaviTia.Payroll.API;
@@ -88,7 +89,7 @@ namespace PayrollEmployees.Tests
         [TestCleanup]
         public void DeleteCompany()
         {
-            // The employee filter's inputs are static: clear them for the next test.
+            // The employee filter's inputs belong to each context; none carry over to the next test.
             using (var context = new ModelContext(_databaseFile, _workgroupFile))
             {
                 context.PayrollUser = null;
@@ -205,7 +206,7 @@ namespace PayrollEmployees.Tests
 
             using (var context = new ModelContext(_databaseFile, _workgroupFile))
             {
-                var details = context.SgtblEmployeeDetails.Single(e => e.Reference == 2);
+                var details = context.SgtblEmployeeDetails.IgnoreQueryFilters().Single(e => e.Reference == 2);
                 Assert.AreEqual(mary.Id.ToString("B").ToUpperInvariant(), details.Uuid);
                 Assert.AreEqual("Monthly", details.PaymentPeriod);
                 Assert.AreEqual((short)0, details.Sensitivity);

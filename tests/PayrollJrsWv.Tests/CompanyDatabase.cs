@@ -67,7 +67,7 @@ namespace PayrollJrsWv.Tests
 
         public void Dispose()
         {
-            // The employee filter's inputs are static: clear them for the next test.
+            // The employee filter's inputs belong to each context; none carry over to the next test.
             using (var context = new ModelContext(DatabaseFile, WorkgroupFile))
             {
                 context.PayrollUser = null;
