@@ -71,6 +71,52 @@ namespace NordeLor
         /// interface reaches that interface's vtable slot. When the type library changes, the slot
         /// order here must match it.
         /// </summary>
+        extern string IDashboard4.Name
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+
+        [ComAliasName("CalbeTroPlatformUIInterfaces.wireHWND")]
+        extern IntPtr IDashboard4.hWnd
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: ComAliasName("CalbeTroPlatformUIInterfaces.wireHWND")]
+            get;
+        }
+
+        extern CalbeTroPlatformInterfaces.ISBDApplication IDashboard4.Application
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.Interface)]
+            set;
+        }
+
+        extern IDashboardPage IDashboard4.Page
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.Interface)]
+            set;
+        }
+
+        extern uint IDashboard4.Locale
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            set;
+        }
+
         extern string IDashboard3.Name
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
@@ -138,8 +184,9 @@ namespace NordeLor
         extern void IDashboard3.Print();
 
         /// <summary>
-        /// Locale appears only on IDashboard3. The older IDashboard2 and IDashboard interfaces have
-        /// no Locale member, so callers must cast to IDashboard3 to set it.
+        /// Locale appears only on IDashboard3 and IDashboard4. The older IDashboard2 and IDashboard
+        /// interfaces have no Locale member, so callers must cast to IDashboard3 or IDashboard4 to
+        /// set it.
         /// </summary>
         extern uint IDashboard3.Locale
         {
