@@ -55,9 +55,10 @@ namespace msclr.interop
 
         private void FreeString()
         {
-            // _ip is not reset after freeing, so disposing twice frees the same block twice.
+            // _ip is reset after freeing, so disposing twice frees the block only once.
             if (_ip != IntPtr.Zero)
                 Marshal.FreeHGlobal(_ip);
+            _ip = IntPtr.Zero;
             GC.KeepAlive(this);
         }
 
