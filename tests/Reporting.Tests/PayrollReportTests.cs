@@ -267,6 +267,38 @@ namespace Reporting.Tests
             }
         }
 
+        /// <summary>
+        /// The first column of an expression that the Jet formatter writes as SQL, run on the
+        /// SQLite file.
+        /// </summary>
+        private static List<object> RunJetSql(string database, string expression, out string sql)
+        {
+            using (var sqlite = new SqliteDataProvider { Configuration = "Data Source=" + database })
+            {
+                IQuery query = new QueryEngine().CreateQuery();
+                query.DataProviders.Add(sqlite);
+                new QueryExpression().Parse(query, expression);
+
+                sql = new JetQueryFormatter().FormatQuery(query, (System.Data.IDbCommand)null);
+
+                var values = new List<object>();
+                using (var connection = new SqliteConnection("Data Source=" + database))
+                {
+                    connection.Open();
+                    using (var command = connection.CreateCommand())
+                    {
+                        command.CommandText = sql;
+                        using (var reader = command.ExecuteReader())
+                        {
+                            while (reader.Read())
+                                values.Add(reader.GetValue(0));
+                        }
+                    }
+                }
+                return values;
+            }
+        }
+
         [TestMethod]
         public void JetQueryWithGroupsAndSortsRuns()
         {
@@ -275,30 +307,10 @@ namespace Reporting.Tests
             try
             {
                 string database = WriteDatabase(folder, "CREATE TABLE Pay (Dept TEXT, Amount REAL); INSERT INTO Pay VALUES ('B', 1), ('A', 2), ('B', 3);");
-                using (var sqlite = new SqliteDataProvider { Configuration = "Data Source=" + database })
-                {
-                    IQuery query = new QueryEngine().CreateQuery();
-                    query.DataProviders.Add(sqlite);
-                    new QueryExpression().Parse(query, "SELECT Pay.Dept FROM Pay GROUP BY Pay.Dept ORDER BY Pay.Dept");
 
-                    string sql = new JetQueryFormatter().FormatQuery(query, (System.Data.IDbCommand)null);
+                var depts = RunJetSql(database, "SELECT Pay.Dept FROM Pay GROUP BY Pay.Dept ORDER BY Pay.Dept", out string sql);
 
-                    var depts = new List<object>();
-                    using (var connection = new SqliteConnection("Data Source=" + database))
-                    {
-                        connection.Open();
-                        using (var command = connection.CreateCommand())
-                        {
-                            command.CommandText = sql;
-                            using (var reader = command.ExecuteReader())
-                            {
-                                while (reader.Read())
-                                    depts.Add(reader.GetValue(0));
-                            }
-                        }
-                    }
-                    CollectionAssert.AreEqual(new object[] { "A", "B" }, depts, sql);
-                }
+                CollectionAssert.AreEqual(new object[] { "A", "B" }, depts, sql);
             }
             finally
             {
@@ -314,30 +326,10 @@ namespace Reporting.Tests
             try
             {
                 string database = WriteDatabase(folder, "CREATE TABLE Staff (Name TEXT, Dept TEXT); INSERT INTO Staff VALUES ('Ann', 'Sales'), ('Bob', NULL);");
-                using (var sqlite = new SqliteDataProvider { Configuration = "Data Source=" + database })
-                {
-                    IQuery query = new QueryEngine().CreateQuery();
-                    query.DataProviders.Add(sqlite);
-                    new QueryExpression().Parse(query, "SELECT Staff.Name FROM Staff WHERE Staff.Dept >= \"\" AND Staff.Dept <= \"ZZZZZZZZ\" ORDER BY Staff.Name");
 
-                    string sql = new JetQueryFormatter().FormatQuery(query, (System.Data.IDbCommand)null);
+                var names = RunJetSql(database, "SELECT Staff.Name FROM Staff WHERE Staff.Dept >= \"\" AND Staff.Dept <= \"ZZZZZZZZ\" ORDER BY Staff.Name", out string sql);
 
-                    var names = new List<object>();
-                    using (var connection = new SqliteConnection("Data Source=" + database))
-                    {
-                        connection.Open();
-                        using (var command = connection.CreateCommand())
-                        {
-                            command.CommandText = sql;
-                            using (var reader = command.ExecuteReader())
-                            {
-                                while (reader.Read())
-                                    names.Add(reader.GetValue(0));
-                            }
-                        }
-                    }
-                    CollectionAssert.AreEqual(new object[] { "Ann", "Bob" }, names, sql);
-                }
+                CollectionAssert.AreEqual(new object[] { "Ann", "Bob" }, names, sql);
             }
             finally
             {
