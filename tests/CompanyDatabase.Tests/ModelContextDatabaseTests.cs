@@ -55,11 +55,6 @@ namespace CompanyDatabase.Tests
         [TestCleanup]
         public void DeleteFolder()
         {
-            // The employee filter's inputs belong to each context; none carry over to the next test.
-            using (var context = OpenCompany())
-            {
-                context.PayrollUser = null;
-            }
             Directory.Delete(_folder, true);
         }
 

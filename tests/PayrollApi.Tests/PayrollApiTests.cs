@@ -60,11 +60,6 @@ namespace PayrollApi.Tests
         [TestCleanup]
         public void DeleteCompanyDatabase()
         {
-            // The employee filter's inputs belong to each context; none carry over to the next test.
-            using (var context = new ModelContext(_databaseFile, _workgroupFile))
-            {
-                context.PayrollUser = null;
-            }
             Directory.Delete(_folder, true);
         }
 

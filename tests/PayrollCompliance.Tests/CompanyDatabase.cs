@@ -140,12 +140,6 @@ namespace PayrollCompliance.Tests
 
         public void Dispose()
         {
-            // The employee filter's inputs belong to each context; none carry over to the next test.
-            using (var context = Open())
-            {
-                context.PayrollUser = null;
-            }
-
             Directory.Delete(Root, true);
         }
     }

@@ -89,12 +89,6 @@ namespace PayrollEmployees.Tests
         [TestCleanup]
         public void DeleteCompany()
         {
-            // The employee filter's inputs belong to each context; none carry over to the next test.
-            using (var context = new ModelContext(_databaseFile, _workgroupFile))
-            {
-                context.PayrollUser = null;
-            }
-
             Directory.Delete(_folder, true);
         }
 

@@ -67,12 +67,6 @@ namespace PayrollJrsWv.Tests
 
         public void Dispose()
         {
-            // The employee filter's inputs belong to each context; none carry over to the next test.
-            using (var context = new ModelContext(DatabaseFile, WorkgroupFile))
-            {
-                context.PayrollUser = null;
-            }
-
             Directory.Delete(DataFolder, true);
         }
     }
