@@ -127,14 +127,26 @@ namespace AE.HillValley.ViewModels
             // Wrappers are saved before their DTOs are read, so the DTOs sent to the service carry
             // the edited flags.
             var itemsToUpdate = AllItems.Where(i => i.HasChanged).ToList();
+            var storedFlags = itemsToUpdate.ToDictionary(i => i, i => i.DTO.NonUKWorker);
 
             itemsToUpdate.ForEach(i => i.Save());
 
             var dtos = itemsToUpdate.Select(i => i.DTO).ToList();
 
-            // If this call throws, the flags below are not restored and the screen stays busy and
-            // not cancellable.
-            _aeService.EmployeeOperations.UpdateNonUKWorkerStatus(CommandOperation.Execute, dtos);
+            try
+            {
+                _aeService.EmployeeOperations.UpdateNonUKWorkerStatus(CommandOperation.Execute, dtos);
+            }
+            catch (Exception)
+            {
+                // The DTOs take back their stored flags, so the edits still count as changed and
+                // a later save sends them again; the screen is no longer busy.
+                foreach (var stored in storedFlags)
+                    stored.Key.DTO.NonUKWorker = stored.Value;
+                IsBusy = false;
+                IsCancellable = true;
+                throw;
+            }
 
             IsBusy = false;
 
