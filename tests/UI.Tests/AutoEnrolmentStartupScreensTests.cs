@@ -6,11 +6,14 @@ using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using AE.HillValley.ViewModels;
+using AE.HillValley.ViewModels.OrganiseData;
+using AE.HillValley.Wrappers;
 using AECommon.Wrappers;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using Druid.MVVM.WPF.Services;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using SDK.API.Interfaces.Enumerations;
 
 namespace UI.Tests
 {
@@ -51,6 +54,15 @@ namespace UI.Tests
             public void Save() => OnSave();
         }
 
+        private class PostponedScreen : PostponedUntilWhenViewModel
+        {
+            public PostponedScreen() : base(null, new DefaultDialogService())
+            {
+            }
+
+            public IEnumerable<HillValleyEmployeeWrapper> Show(AEStatusFilterEnum filter, params HillValleyEmployeeWrapper[] rows) => Filter(filter).Invoke(rows);
+        }
+
         [TestMethod]
         public void A_failed_non_UK_worker_save_leaves_the_screen_usable_and_the_edit_unsaved()
         {
@@ -64,6 +76,16 @@ namespace UI.Tests
             Assert.IsTrue(screen.IsCancellable);
             Assert.IsTrue(row.HasChanged);
             Assert.IsFalse(row.DTO.NonUKWorker);
+        }
+
+        [TestMethod]
+        public void A_postponed_employee_missing_an_end_date_or_a_postponed_status_is_listed_as_incomplete()
+        {
+            var noEndDate = new HillValleyEmployeeWrapper(new HillValleyEmployeeDTO { Reference = 1, AEStatus = AutoEnrolmentStatus.CompanyPostponed }, null, null) { NotEnrolledStatus = NotEnrolledStatusEnum.Postponed };
+            var noStatus = new HillValleyEmployeeWrapper(new HillValleyEmployeeDTO { Reference = 2, AEStatus = AutoEnrolmentStatus.None, PostponementEnd = new DateTime(2017, 7, 1) }, null, null) { NotEnrolledStatus = NotEnrolledStatusEnum.Postponed };
+            var screen = new PostponedScreen();
+
+            CollectionAssert.AreEqual(new[] { 1, 2 }, screen.Show(AEStatusFilterEnum.Incomplete, noEndDate, noStatus).Select(e => e.Reference).ToArray());
         }
     }
 }

@@ -65,14 +65,12 @@ namespace AE.HillValley.ViewModels.OrganiseData
                 case AEStatusFilterEnum.Incomplete:
                     return l => l.Where(e =>
                     {
-                        // Incomplete means no postponement end is set and the status is not yet
-                        // CompanyPostponed or JobholderPostponed. Every other deferred employee
-                        // returns false here. An entry with an end date but another status
-                        // therefore appears in neither Incomplete nor Complete.
+                        // Incomplete means no postponement end is set or the status is not yet
+                        // CompanyPostponed or JobholderPostponed, so each deferred employee of
+                        // this step is in exactly one of Incomplete and Complete.
                         if (e.EmployeeQualifyingSchemes == null || e.EmployeeQualifyingSchemes.Count == 0)
                             if (e.NotEnrolledStatus == NotEnrolledStatusEnum.Postponed)
-                                if (!e.PostponementEnd.HasValue)
-                                    return e.AEStatus != AutoEnrolmentStatus.CompanyPostponed && e.AEStatus != AutoEnrolmentStatus.EligibleJobholderPostponed;
+                                return !e.PostponementEnd.HasValue || (e.AEStatus != AutoEnrolmentStatus.CompanyPostponed && e.AEStatus != AutoEnrolmentStatus.EligibleJobholderPostponed);
                         return false;
                     });
                 case AEStatusFilterEnum.Complete:
