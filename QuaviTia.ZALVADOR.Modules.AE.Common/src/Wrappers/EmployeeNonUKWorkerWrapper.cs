@@ -9,7 +9,7 @@ namespace AECommon.Wrappers
     public class EmployeeNonUKWorkerWrapper : SelectableWrapperBase<EmployeeNonUKWorkerDTO>
     {
         /// <summary>
-        /// These values are held in the wrapper and are not read from the DTO passed in.
+        /// These values are filled from the DTO passed in, and written back to it by Save.
         /// </summary>
         private int _reference;
         private string _surname;
