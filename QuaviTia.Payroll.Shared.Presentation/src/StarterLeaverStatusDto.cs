@@ -7,10 +7,9 @@ using System;
 namespace QuaviTia.Payroll.Shared.Presentation
 {
     /// <summary>
-    /// Maps both ways to the domain Employment type rather than a status type, so only members
-    /// whose names match Employment are copied.
+    /// Maps both ways to the domain StarterLeaverStatus type.
     /// </summary>
-    [AutoMap(typeof(QuaviTia.Payroll.Domain.Core.Model.Employment), ReverseMap = true)]
+    [AutoMap(typeof(QuaviTia.Payroll.Domain.Core.Model.StarterLeaverStatus), ReverseMap = true)]
     public class StarterLeaverStatusDto
     {
         /// <summary>

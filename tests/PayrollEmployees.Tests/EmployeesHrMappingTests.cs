@@ -2,10 +2,12 @@ using System;
 using System.Text.Json;
 using AutoMapper;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.Employees.HR.Domain;
 using QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices;
 using QuaviTia.Payroll.Employees.HR.Persistence.Profiles;
 using QuaviTia.Payroll.Persistence.Models;
+using QuaviTia.Payroll.Shared.Presentation;
 using P60Document = QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.DocumentsService.Anonymous3;
 
 namespace PayrollEmployees.Tests
@@ -53,6 +55,19 @@ namespace PayrollEmployees.Tests
             });
 
             Assert.AreEqual("ann@payslips.example", stored.SgtblEmployeeDocumentHosting.Login);
+        }
+
+        [TestMethod]
+        public void AStarterStatusMapsToItsDto()
+        {
+            var mapper = new MapperConfiguration(c => c.AddMaps(typeof(StarterLeaverStatusDto).Assembly)).CreateMapper();
+            var starterId = Guid.NewGuid();
+
+            var dto = mapper.Map<StarterLeaverStatusDto>(new QuaviTia.Payroll.Domain.Core.Model.StarterLeaverStatus { StarterLeaverId = starterId, StatusType = StatusTypes.Starter, Status = States.Rejected, RejectNote = "Start date not agreed." });
+
+            Assert.AreEqual(starterId, dto.StarterLeaverId);
+            Assert.AreEqual(States.Rejected, dto.Status);
+            Assert.AreEqual("Start date not agreed.", dto.RejectNote);
         }
     }
 }
