@@ -5,7 +5,7 @@ namespace QuaviTia.Payroll.Employees.HR.Infrastructure.WebServices.Org
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "14.4.0.0 (NJsonSchema v11.3.2.0 (Newtonsoft.Json v13.0.0.0))")]
     public class Account2 
     {
-        [System.Text.Json.Serialization.JsonPropertyName("id")]
+        [System.Text.Json.Serialization.JsonPropertyName("Id")]
         public System.Guid Id { get; set; }
     
         [System.Text.Json.Serialization.JsonPropertyName("UserId")]
