@@ -9,8 +9,8 @@ using QuaviTia.Payroll.WageVerification.Domain;
 namespace QuaviTia.Payroll.WageVerification.Application
 {
     /// <summary>
-    /// Splits local employees into ones to post (known to the service and changed) and ones to
-    /// patch (not known to the service).
+    /// Splits local employees into ones to patch (known to the service and changed) and ones to
+    /// post (not known to the service).
     /// </summary>
     public class EmployeeUploadQuery : WatermarkUseCase, IBaseQuery
     {
@@ -56,12 +56,12 @@ namespace QuaviTia.Payroll.WageVerification.Application
                         // skipped.
                         if (!MatchingHash(employee, employeeWatermarks))
                         {
-                            results[HttpMethod.POST].Add(employee);
+                            results[HttpMethod.PATCH].Add(employee);
                         }
                     }
                     else if (EmployeeHasValidEmploymentEndDate(employee, processDate))
                     {
-                        results[HttpMethod.PATCH].Add(employee);
+                        results[HttpMethod.POST].Add(employee);
                     }
                 }
             }
@@ -87,7 +87,7 @@ namespace QuaviTia.Payroll.WageVerification.Application
         private bool MatchingHash(ServiceEmployeeDetails employee, List<WatermarkEmployee> employeeWatermarks)
         {
             var watermark = employeeWatermarks.Find(w => w.Uuid == employee.Id);
-            // No watermark counts as a mismatch, so a new employee is always posted.
+            // No watermark counts as a mismatch, so an employee without one is always patched.
             return watermark != null && watermark.Hash == _hashGenerator.GenerateMD5Hash(employee);
         }
     }

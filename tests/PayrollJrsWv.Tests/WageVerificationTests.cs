@@ -131,6 +131,26 @@ namespace PayrollJrsWv.Tests
         }
 
         /// <summary>
+        /// An employee the service does not know yet is created there by the upload.
+        /// </summary>
+        [TestMethod]
+        public void AnUploadCreatesAnEmployeeNewToTheService()
+        {
+            AddEmployeePaidLastMonth();
+
+            using (var api = _company.OpenApi())
+            {
+                Register(api);
+
+                var upload = api.GetController<IWageVerificationController>().UploadAllDataAsync(DateTime.Today).Result;
+
+                Assert.IsTrue(upload.Succeeded, string.Join("; ", upload.Messages));
+            }
+
+            Assert.AreEqual("Ann", (string)_wageVerificationApi.GetEmployments(_company.CompanyUuid.ToString("D")).Single()["firstName"]);
+        }
+
+        /// <summary>
         /// Consent withdrawn after registration is recorded as revoked, and the service is told the
         /// company has opted out.
         /// </summary>
