@@ -84,9 +84,10 @@ namespace AE.UI
                 {
                     var employee = employees.FirstOrDefault();
                     bobUnderson.AppendLine("The following change has been successfully applied:\r\n");
-                    // The service reports each opt-out as an entry whose description equals the
-                    // enum name of Opt_Out; without one the employee is described as having left.
-                    if (optOutResult.Validation.Where(r => string.Compare(r.Description, Enum.GetName(typeof(AutoEnrolmentStatus), AutoEnrolmentStatus.Opt_Out)) == 0).Count() > 0)
+                    // The service reports each opt-out as an entry whose description names a status
+                    // of the same value as Opt_Out (any of its aliases); without one the employee is
+                    // described as having left.
+                    if (optOutResult.Validation.Where(r => Enum.TryParse(r.Description, out AutoEnrolmentStatus status) && status == AutoEnrolmentStatus.Opt_Out).Count() > 0)
                     {
                         bobUnderson.AppendLine(string.Format("{0} has been opted out of the pension scheme.\r\n", employee.DisplayName));
                     }
@@ -102,7 +103,7 @@ namespace AE.UI
                 else
                 {
                     bobUnderson.AppendLine("The following changes have now been successfully applied:\r\n");
-                    optedOutEmployees = optOutResult.Validation.Where(r => string.Compare(r.Description, Enum.GetName(typeof(AutoEnrolmentStatus), AutoEnrolmentStatus.Opt_Out)) == 0).Count();
+                    optedOutEmployees = optOutResult.Validation.Where(r => Enum.TryParse(r.Description, out AutoEnrolmentStatus status) && status == AutoEnrolmentStatus.Opt_Out).Count();
                     // Leavers are all editable employees minus opt-outs. For example, 5 editable
                     // with 2 opt-outs gives 3, unchanged employees included.
                     eligibleEmployees = (isEditableEmployees.Count - optedOutEmployees);

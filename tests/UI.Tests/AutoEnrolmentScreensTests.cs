@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using AE.HillValley.ViewModels;
+using AE.UI;
 using AE.UI.ViewModels;
+using AECommon.Wrappers;
 using Autoenrolment.AppServices.Interfaces;
 using Common.UI.Workflow.WorkflowModel;
 using Druid.MVVM.WPF.Services;
@@ -108,6 +112,48 @@ namespace UI.Tests
             viewModel.Assess();
 
             Assert.AreEqual(AutoEnrolmentStatus.None, viewModel.AllItems.Single(e => e.Reference == Ann).AEStatus);
+        }
+
+        /// <summary>
+        /// Makes Ann a member of the workplace pension, auto-enrolled on joining it at the start of
+        /// the tax year, and returns the employees as the opt-out screens get them, with Ann's
+        /// opt-out request received within her opt-out period.
+        /// </summary>
+        private List<EmployeeWrapper> EmployeesWithAnnOptingOut(IAppServiceAE service)
+        {
+            using (var context = _company.Open())
+            {
+                context.SgtblEmployeePensions.Add(new SgtblEmployeePensions { EmployeeRef = Ann, SchemeRef = 1, JoinedScheme = new DateTime(2021, 4, 6), PrimaryScheme = true });
+                context.SgtblEmployeeAutoEnrolment.Add(new SgtblEmployeeAutoEnrolment { EmployeeReference = Ann, PensionScheme = "1", DateLogged = new DateTime(2021, 4, 6), EnrolmentType = "0" });
+                context.SaveChanges();
+            }
+            var assessment = new PensionAssessmentViewModel(null, service, new DefaultDialogService(), null);
+            assessment.Initialise(null);
+            var ann = assessment.AllItems.Single(e => e.Reference == Ann);
+            ann.IsEditable = true;
+            ann.OptOutRequestReceived = new DateTime(2021, 5, 5);
+            ann.PensionScheme = service.PensionSchemeOperations.GetPensionSchemes().Data.Single();
+            return assessment.AllItems.ToList();
+        }
+
+        /// <summary>The opt-out screens' save (AE.UI's internal OptOutHelper) of the given employees.</summary>
+        private static OperationResult SaveOptOuts(IAppServiceAE service, List<EmployeeWrapper> employees)
+        {
+            var helperType = typeof(OperationResult).Assembly.GetType("AE.UI.OptOutHelper");
+            var helper = Activator.CreateInstance(helperType, BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { service }, null);
+            return (OperationResult)helperType.GetMethod("Save", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(helper, new object[] { employees });
+        }
+
+        [TestMethod]
+        public void An_opt_out_within_the_opt_out_period_is_reported_as_an_opt_out()
+        {
+            var service = _api.Get<IAppServiceAE>();
+            var ann = EmployeesWithAnnOptingOut(service).Single(e => e.Reference == Ann);
+
+            var result = SaveOptOuts(service, new List<EmployeeWrapper> { ann });
+
+            Assert.IsTrue(result.Success, result.Message);
+            StringAssert.Contains(result.Message, ann.DisplayName + " has been opted out of the pension scheme.");
         }
 
         [TestMethod]
