@@ -42,8 +42,7 @@ namespace AE.UI
             {
                 if (employee.IsEditable)
                 {
-                    // Every editable employee is collected, changed or not, because the count of
-                    // leavers is derived from this list.
+                    // Every editable employee is collected, changed or not.
                     isEditableEmployees.Add(employee);
                     if (employee.HasChanged && employee.CanLeave)
                     {
@@ -104,9 +103,9 @@ namespace AE.UI
                 {
                     bobUnderson.AppendLine("The following changes have now been successfully applied:\r\n");
                     optedOutEmployees = optOutResult.Validation.Where(r => Enum.TryParse(r.Description, out AutoEnrolmentStatus status) && status == AutoEnrolmentStatus.Opt_Out).Count();
-                    // Leavers are all editable employees minus opt-outs. For example, 5 editable
-                    // with 2 opt-outs gives 3, unchanged employees included.
-                    eligibleEmployees = (isEditableEmployees.Count - optedOutEmployees);
+                    // Leavers are the employees sent to the service minus opt-outs. For example, 5
+                    // editable of whom 3 changed, with 2 opt-outs, gives 1.
+                    eligibleEmployees = (employeesToChange.Count - optedOutEmployees);
 
                     bobUnderson.AppendLine(string.Format("{0} employees have been opted out of their qualifying pension scheme and may be entitled to a refund.\r\n", optedOutEmployees));
                     bobUnderson.AppendLine(string.Format("{0} employees have ceased membership of their pension scheme and are not entitled to a refund.\r\n", eligibleEmployees));

@@ -157,6 +157,21 @@ namespace UI.Tests
         }
 
         [TestMethod]
+        public void An_opt_out_of_some_selected_employees_counts_no_unchanged_employee_as_a_leaver()
+        {
+            var service = _api.Get<IAppServiceAE>();
+            var employees = EmployeesWithAnnOptingOut(service);
+            // Bob is selected on the opt-out screen too, but left unchanged.
+            employees.Single(e => e.Reference == Bob).IsEditable = true;
+
+            var result = SaveOptOuts(service, employees);
+
+            Assert.IsTrue(result.Success, result.Message);
+            StringAssert.Contains(result.Message, "1 employees have been opted out");
+            StringAssert.Contains(result.Message, "0 employees have ceased membership");
+        }
+
+        [TestMethod]
         public void The_startup_wizard_starts_the_workflow_for_a_staging_date_long_past()
         {
             var service = _api.Get<IAppServiceAE>();
