@@ -7,6 +7,8 @@ using AE.UI;
 using AE.UI.ViewModels;
 using AECommon.Wrappers;
 using Autoenrolment.AppServices.Interfaces;
+using Autoenrolment.AppServices.Interfaces.DTOs;
+using CyclicalReEnrolmentPhase = Autoenrolment.AppServices.Interfaces.CyclicalReEnrolmentPhase;
 using Common.UI.Workflow.WorkflowModel;
 using Druid.MVVM.WPF.Services;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
@@ -169,6 +171,18 @@ namespace UI.Tests
             Assert.IsTrue(result.Success, result.Message);
             StringAssert.Contains(result.Message, "1 employees have been opted out");
             StringAssert.Contains(result.Message, "0 employees have ceased membership");
+        }
+
+        [TestMethod]
+        public void The_cyclical_prompt_after_the_re_enrolment_window_shows_the_post_window_content()
+        {
+            var details = new CyclicalReEnrolmentDetailsDTO { WindowStart = new DateTime(2020, 1, 1), WindowEnd = new DateTime(2020, 6, 30), Phase = CyclicalReEnrolmentPhase.PostCriticalAfterCRWindow };
+            var viewModel = new CyclicalPromptViewModel(null, null, null);
+
+            viewModel.Initialise(null, new CyclicalPromptViewModelArgs(new List<int>()) { CyclicalDetails = details });
+
+            Assert.IsTrue(viewModel.HistoricalPostCRWindowPromptVisibility);
+            Assert.IsFalse(viewModel.HistoricalInCRWindowPromptVisibility);
         }
 
         [TestMethod]

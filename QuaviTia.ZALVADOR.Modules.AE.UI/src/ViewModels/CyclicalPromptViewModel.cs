@@ -248,10 +248,8 @@ namespace AE.UI.ViewModels
         {
             get
             {
-                // The phase test matches PostCriticalInCRWindow, the same phase
-                // HistoricalInCRWindowPromptVisibility checks.
                 return (_details != null) && _details.WindowEnd.HasValue &&
-                    (Args.CyclicalDetails.Phase == CyclicalReEnrolmentPhase.PostCriticalInCRWindow);
+                    (Args.CyclicalDetails.Phase == CyclicalReEnrolmentPhase.PostCriticalAfterCRWindow);
             }
         }
 
