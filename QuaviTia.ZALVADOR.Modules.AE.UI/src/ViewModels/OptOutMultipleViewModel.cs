@@ -491,9 +491,8 @@ namespace AE.UI.ViewModels
                 {
                     Action<MessageArgs> action = ma =>
                                                  {
-                                                     // Answering No keeps all edits and the view open,
-                                                     // but the tidy-up still runs, which resets the mode
-                                                     // and unhooks handlers.
+                                                     // Answering No keeps all edits, the mode and the
+                                                     // handlers, and the view stays open.
                                                      canClose = (ma.Result == MessageResultEnum.Yes);
 
                                                      if (canClose)
@@ -509,9 +508,9 @@ namespace AE.UI.ViewModels
                                                          }
 
                                                          base.OnClosing(null);
+                                                         tidyUpAction();
                                                      }
 
-                                                     tidyUpAction();
                                                      closingAction(canClose);
                                                  };
 

@@ -361,8 +361,8 @@ namespace AE.UI.ViewModels
 							// The edits are rolled back before the base closing logic runs.
 							WorkerPostponement.UndoAll(false);
 							base.OnClosing(null);
+							tidyUpAction();
 						}
-						tidyUpAction();
 						closingAction(canClose);
 					};
 					_dialogService.ShowMessage(View, new QuestionMessageArgs(ResourceHelper.GetString("ModuleName"), "Are you sure you want to cancel?  All your changes will be lost", postCheckAction, MessageBoxButton.YesNo));
