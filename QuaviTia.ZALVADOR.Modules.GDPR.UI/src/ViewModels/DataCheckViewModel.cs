@@ -388,7 +388,8 @@ namespace GDPR.UI.ViewModels
                 using (var sw = new System.IO.StreamWriter(saveFileDialog.FileName, false, System.Text.Encoding.UTF8))
                 {
                     // The header order is Employee Affected, Record Type, Details, and the rows
-                    // written below must keep the same order.
+                    // written below must keep the same order. A field holding a comma, quote or
+                    // line break is quoted, with its quotes doubled.
                     sw.WriteLine(string.Join(",",
                                      new String[] { "Employee Affected", "Record Type", "Details" }));
 
@@ -397,7 +398,7 @@ namespace GDPR.UI.ViewModels
                         sw.WriteLine(string.Join(",", new String[] {
                             csv.EmployeeAffected,
                             csv.RecordType,
-                            csv.Details }));
+                            csv.Details }.Select(f => f != null && f.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + f.Replace("\"", "\"\"") + "\"" : f)));
                     }
                     sw.Close();
                 }
