@@ -3,6 +3,7 @@ using System.Linq;
 using ESSClient.Api;
 using ESSClient.Model;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.ExportDocuments.Domain.Enums;
 using QuaviTia.Payroll.ExportDocuments.Presentation;
 using QuaviTia.Payroll.Persistence.Models;
@@ -101,6 +102,27 @@ namespace PayrollFeatures.Tests
             var updated = Portal.Instance.GetPayslips(_company.CompanyId).Single();
             Assert.AreEqual(2600m, (decimal)updated["totalGross"]);
             Assert.AreEqual("PUBLISHED", (string)updated["status"]);
+        }
+
+        [TestMethod]
+        public void A_status_request_without_a_token_leaves_the_stored_registration_status_as_it_was()
+        {
+            using (var context = _company.Open())
+            {
+                context.SgtblCompanyDetails.Single().CakeSetupStatus = SageHrSetupStatus.InProgress;
+                context.SaveChanges();
+            }
+
+            using (var api = _company.OpenApi())
+            {
+                var result = api.GetController<IExportDocumentsController>().GetCompanyRegistrationStatusAsync("").Result;
+                Assert.IsFalse(result.Succeeded);
+            }
+
+            using (var context = _company.Open())
+            {
+                Assert.AreEqual(SageHrSetupStatus.InProgress, context.SgtblCompanyDetails.Single().CakeSetupStatus);
+            }
         }
 
         [TestMethod]

@@ -41,9 +41,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
         {
             if (request == null)
             {
-                // Every validation failure also saves Error locally, so a later call returns
-                // Error from storage without asking the service again.
-                await UpdateCompanyDetails(HRSetupStatus.Error);
+                // A validation failure answers Error for this request alone; the stored status
+                // is left as it is, so a later valid call still asks the service.
                 _logger.LogWarning("GetCompanyRegistrationStatusHandler: Request must not be null.");
                 var nullRequestResponse = BaseResponse.Fail<GetCompanyRegistrationStatusResponse>("Request must not be null.");
                 nullRequestResponse.HrSetupStatus = HRSetupStatus.Error;
@@ -52,7 +51,6 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
 
             if (string.IsNullOrWhiteSpace(request.CompanyId))
             {
-                await UpdateCompanyDetails(HRSetupStatus.Error);
                 _logger.LogWarning("GetCompanyRegistrationStatusHandler: CompanyId must not be null or empty.");
                 var noCompanyResponse = BaseResponse.Fail<GetCompanyRegistrationStatusResponse>("CompanyId must not be null or empty.");
                 noCompanyResponse.HrSetupStatus = HRSetupStatus.Error;
@@ -61,7 +59,6 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
 
             if (string.IsNullOrWhiteSpace(request.AuthenticationToken))
             {
-                await UpdateCompanyDetails(HRSetupStatus.Error);
                 _logger.LogWarning("GetCompanyRegistrationStatusHandler: AuthenticationToken must not be null or empty.");
                 var noTokenResponse = BaseResponse.Fail<GetCompanyRegistrationStatusResponse>("AuthenticationToken must not be null or empty.");
                 noTokenResponse.HrSetupStatus = HRSetupStatus.Error;
