@@ -193,7 +193,7 @@ internal static class EssClientExportDocumentMapping
             payslip.PublishedDate,
             payslip.Ref,
             payslip.RndNetPay.RoundDecimal(),
-            payslip.PensionIncTd.RoundDecimal(),
+            payslip.RoundingCf.RoundDecimal(),
             payslip.SalarySacrificeAmount.RoundDecimal(),
             payslip.Sap.RoundDecimal(),
             payslip.Smp.RoundDecimal(),

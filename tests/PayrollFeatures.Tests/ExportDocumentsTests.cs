@@ -105,6 +105,27 @@ namespace PayrollFeatures.Tests
         }
 
         [TestMethod]
+        public void A_payslip_is_uploaded_with_its_pension_to_date_and_no_rounding_carried_forward()
+        {
+            using (var context = _company.Open())
+            {
+                context.ViewOnlinePayslips.Single().PensionIncTD = 450;
+                context.SaveChanges();
+            }
+
+            using (var api = _company.OpenApi())
+            {
+                var result = api.GetController<IExportDocumentsController>().UploadPayslipsAsync(new[] { CompanyDatabase.Employee },
+                    ExportDocumentPublishStatus.PENDING, new DateTime(2024, 5, 31), Token, true, true).Result;
+                Assert.IsTrue(result.Succeeded, string.Join("; ", result.Messages));
+            }
+
+            var stored = Portal.Instance.GetPayslips(_company.CompanyId).Single();
+            Assert.AreEqual(450m, (decimal)stored["pensionIncTD"]);
+            Assert.AreEqual(0m, (decimal)stored["roundingCF"]);
+        }
+
+        [TestMethod]
         public void A_status_request_without_a_token_leaves_the_stored_registration_status_as_it_was()
         {
             using (var context = _company.Open())
