@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using ESSClient.Api;
 using ESSClient.Model;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.ExportDocuments.Domain.Enums;
@@ -123,6 +124,37 @@ namespace PayrollFeatures.Tests
             var stored = Portal.Instance.GetPayslips(_company.CompanyId).Single();
             Assert.AreEqual(450m, (decimal)stored["pensionIncTD"]);
             Assert.AreEqual(0m, (decimal)stored["roundingCF"]);
+        }
+
+        [TestMethod]
+        public void A_fortnightly_employee_is_created_and_updated_on_the_portal_as_paid_every_two_weeks()
+        {
+            var newcomer = Guid.NewGuid();
+            using (var context = _company.Open())
+            {
+                context.SgtblUserNames.Single().AccessFort = 1;
+                context.SgtblEmployeeDetails.IgnoreQueryFilters().Single().PaymentPeriod = "Fortnightly";
+                context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
+                {
+                    Reference = 2,
+                    Uuid = newcomer.ToString("B").ToUpperInvariant(),
+                    PaymentPeriod = "Fortnightly",
+                    PaymentMethod = "BACS",
+                    Sensitivity = 0,
+                    SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = 2, Forename = "Bea", Surname = "Lowry", WorkStartDate = new DateTime(2020, 4, 6) }
+                });
+                context.SaveChanges();
+            }
+
+            using (var api = _company.OpenApi())
+            {
+                var result = api.GetController<IExportDocumentsController>().UploadEmployeeDataAsync(new[] { CompanyDatabase.Employee, 2 }, Token, true, true).Result;
+                Assert.IsTrue(result.Succeeded, string.Join("; ", result.Messages));
+            }
+
+            var employments = Portal.Instance.GetEmployments(_company.CompanyId);
+            Assert.AreEqual(2, employments.Count);
+            Assert.IsTrue(employments.All(e => (string)e["payFrequency"] == "EVERY_2_WEEK"), string.Join(", ", employments.Select(e => (string)e["payFrequency"])));
         }
 
         [TestMethod]

@@ -8,7 +8,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Mapping
 {
     /// <summary>
     /// Registers the single map from an employment record to the self-service update request. The
-    /// request is built only through its constructor.
+    /// request is built through its constructor; AutoMapper then assigns the members of the same
+    /// name, so the pay frequency is given as a member too.
     /// </summary>
     public class EmploymentMappingProfile : Profile
     {
@@ -48,7 +49,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Mapping
                 .ForCtorParam("bankAccountNumber", opt => opt.MapFrom(src => src.BankAccountNumber))
                 .ForCtorParam("bankSortCode", opt => opt.MapFrom(src => src.BankSortCode))
                 .ForCtorParam("mobilePhone", opt => opt.MapFrom(src => src.MobilePhoneNumber))
-                .ForCtorParam("maritalStatus", opt => opt.MapFrom(src => MapUpdateRequestMaritalStatus(src.MaritalStatus)));
+                .ForCtorParam("maritalStatus", opt => opt.MapFrom(src => MapUpdateRequestMaritalStatus(src.MaritalStatus)))
+                .ForMember(opt => opt.PayFrequency, opt => opt.MapFrom(src => MapUpdateRequestPayFrequencies(src.PayFrequency)));
         }
 
         /// <summary>
@@ -66,6 +68,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Mapping
             {
                 case EmployeePaymentPeriod.Weekly:
                     return ESSClient.Model.UpdateEmploymentRequest.PayFrequencyEnum.WEEKLY;
+                case EmployeePaymentPeriod.Fortnightly:
+                    return ESSClient.Model.UpdateEmploymentRequest.PayFrequencyEnum.EVERY_2_WEEK;
                 case EmployeePaymentPeriod.Monthly:
                     return ESSClient.Model.UpdateEmploymentRequest.PayFrequencyEnum.MONTHLY;
                 case EmployeePaymentPeriod.FourWeekly:

@@ -105,6 +105,8 @@ namespace QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Profiles
             {
                 case EmployeePaymentPeriod.Weekly:
                     return CreateEmploymentRequestPayFrequency.WEEKLY;
+                case EmployeePaymentPeriod.Fortnightly:
+                    return CreateEmploymentRequestPayFrequency.EVERY_2_WEEK;
                 case EmployeePaymentPeriod.FourWeekly:
                     return CreateEmploymentRequestPayFrequency.EVERY_4_WEEK;
                 case EmployeePaymentPeriod.Monthly:
