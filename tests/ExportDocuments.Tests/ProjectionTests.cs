@@ -43,6 +43,34 @@ namespace ExportDocuments.Tests
         }
 
         [TestMethod]
+        public void AHistoricalPayByNetIsSavedThroughTheUpdateHistoryRepository()
+        {
+            var context = new RepositoryRequests();
+            var unitOfWork = new UnitOfWork();
+            unitOfWork.Initialise(context);
+
+            Assert.ThrowsException<NotSupportedException>(() => unitOfWork.Update(new HistoricalPayByNet(null)));
+
+            Assert.AreEqual(typeof(UpdateHistoryEntity), context.EntityType);
+        }
+
+        /// <summary>
+        /// Notes which entity's repository was asked for, and has none.
+        /// </summary>
+        private class RepositoryRequests : SDK.DomainServices.Interfaces.IContext
+        {
+            public Type EntityType { get; private set; }
+
+            public SDK.CrossCutting.IToken Token { get; set; }
+
+            public SDK.DomainServices.Interfaces.IBaseRepository GetRepository(Type entityType)
+            {
+                EntityType = entityType;
+                throw new NotSupportedException();
+            }
+        }
+
+        [TestMethod]
         public void TheCompanyEmailIsWrittenBack()
         {
             var entity = new CompanyEntity();

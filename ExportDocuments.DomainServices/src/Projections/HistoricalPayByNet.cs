@@ -19,7 +19,7 @@ namespace ExportDocuments.DomainServices.Projections
         {
             get
             {
-                return typeof(UpdateHistoryIdentifier);
+                return typeof(UpdateHistoryEntity);
             }
         }
 
