@@ -38,6 +38,7 @@ namespace GARRADEX.DomainServices
                 APCAmountHol = domainEntity.APCAmountHol ?? 0,
                 EmployerAPCAmountCur = domainEntity.EmployerAPCAmountCur ?? 0,
                 EmployerAPCAmountHol = domainEntity.EmployerAPCAmountHol ?? 0,
+                ProcessDate = domainEntity.ProcessDate,
             };
         }
 

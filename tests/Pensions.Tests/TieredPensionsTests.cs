@@ -134,6 +134,16 @@ namespace Pensions.Tests
         }
 
         [TestMethod]
+        public void APayRecordReadForItsPeriodKeepsItsProcessDate()
+        {
+            var record = new SDK.DomainServices.EmployeePayValuesEntity { ProcessDate = new DateTime(2022, 9, 30) };
+
+            var pay = new GARRADEX.DomainServices.EmployeePayMapping().ToProjection(null).Compile()(record);
+
+            Assert.AreEqual(new DateTime(2022, 9, 30), pay.ProcessDate);
+        }
+
+        [TestMethod]
         public void ACompanyWithNoProcessDateStillHasNoneOnceItsTieredSchemeIsCreated()
         {
             using (var context = _company.Open())
