@@ -1997,10 +1997,10 @@ internal partial class Module1
               }
               catch (OutOfMemoryException)
               {
-                // If doubling fails, this retries with only room for 2 more bytes' worth beyond
-                // the current size, recorded as 4 extra slots. It rebases end by the distance the
-                // block moved.
-                IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr((void*) begin), new IntPtr(*(int*) __pexit_list_size * 4 + 8));
+                // If doubling fails, this retries with only room for 4 more slots (16 bytes)
+                // beyond the current size, recorded as 4 extra slots. It rebases end by the
+                // distance the block moved.
+                IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr((void*) begin), new IntPtr(*(int*) __pexit_list_size * 4 + 16));
                 end = (delegate*<void>*) ((long) grown.ToPointer() - (long) begin + (long) end);
                 begin = (delegate*<void>*) grown.ToPointer();
                 *(int*) __pexit_list_size = *(int*) __pexit_list_size + 4;
