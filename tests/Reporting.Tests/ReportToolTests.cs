@@ -200,5 +200,18 @@ namespace Reporting.Tests
             Assert.AreEqual(0, helper.ComparisonErrorsReportCollection.Count);
             Assert.AreNotEqual(0, helper.ExecutionErrors.Count);
         }
+
+        [TestMethod]
+        public void ASingleComparisonThatThrowsIsRecordedOnceInTheExecutionErrors()
+        {
+            string bench = Path.Combine(_folder, "bench.xml"), latest = Path.Combine(_folder, "latest.xml");
+            File.WriteAllText(bench, "<REPORT><SECTION NAME=\"A\" /></REPORT>");
+            File.WriteAllText(latest, "<REPORT><SECTION NAME=\"A\" />");
+            var helper = new ReportComparsionRunHelper();
+
+            helper.InitiateCompareProcess(new KeyValuePair<string, string>(bench, latest), out ReportErrorPriority status);
+
+            Assert.AreEqual(1, helper.ExecutionErrors.Count);
+        }
     }
 }

@@ -128,10 +128,11 @@ namespace CompareReportsRunner.FailedReportAnalysis.BusinessLogic
             {
                 _executionErrors.Add(new KeyValuePair<ComparisonErrorsReport, string>(comparisonErrorsReport, ex.Message));
                 comparisonErrorsReport.CurrentState = ComparisonReportState.error;
+                reportStatus = comparisonErrorsReport.GetReportErrorPriorityCondition();
+                return;
             }
 
-            // Unlike the batch run, this also runs after an exception, so one pair can be recorded
-            // twice in execution errors.
+            // As in the batch run, an exception returns above, so a pair is recorded only once.
             if (comparisonErrorsReport.CurrentState == ComparisonReportState.ready)
             {
                 _ComparisonErrorsReportCollection.Add(comparisonErrorsReport);
