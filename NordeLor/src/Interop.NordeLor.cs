@@ -305,7 +305,7 @@ namespace NordeLor
 
     /// <summary>
     /// Page object wrapper. New dashboard pages are created here and assigned through Page or
-    /// let_Page. PrintLandscape exists only on IDashboardPage2.
+    /// let_Page. PrintLandscape exists only on IDashboardPage2 and IDashboardPage3.
     /// </summary>
     [ComImport]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
@@ -335,6 +335,54 @@ namespace NordeLor
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(5)]
         public virtual extern void Refresh();
+
+        extern CPanels IDashboardPage3.Panels
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+
+        extern CDataReaders IDashboardPage3.DataReaders
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+
+        extern int IDashboardPage3.Columns
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            set;
+        }
+
+        extern int IDashboardPage3.Rows
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            set;
+        }
+
+        extern CDataSources IDashboardPage3.DataSources
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+
+        extern bool IDashboardPage3.PrintLandscape
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            set;
+        }
 
         /// <summary>
         /// Panels, DataReaders and DataSources have getters only. The page owns these collections,
@@ -395,7 +443,7 @@ namespace NordeLor
         }
 
         /// <summary>
-        /// PrintLandscape is declared only on IDashboardPage2 and not on IDashboardPage.
+        /// PrintLandscape is declared on IDashboardPage2 and IDashboardPage3, not on IDashboardPage.
         /// </summary>
         extern bool IDashboardPage2.PrintLandscape
         {
