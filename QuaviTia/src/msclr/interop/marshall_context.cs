@@ -21,9 +21,10 @@ namespace msclr.interop
 
         private unsafe void FreeBuffer()
         {
-            // Runs on every Dispose with no null check or reset, so a second Dispose frees the
-            // same pointer again.
+            // _ptr is reset after freeing, so a second Dispose passes null to delete[], which
+            // frees nothing.
             NativeMethods.DeleteArray((void*)_ptr);
+            _ptr = null;
             GC.KeepAlive(this);
         }
 
