@@ -9,8 +9,10 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Payments.AppServices.Interfaces;
 using QuaviTia.Payroll.Persistence.Models;
 using SDK.API.Interfaces;
+using SPS.UI.Helpers.Reporting;
 using SPS.UI.Messaging;
 using SPS.UI.ViewModels;
+using SPS.UI.Wrappers;
 
 namespace UI.Tests
 {
@@ -113,6 +115,16 @@ namespace UI.Tests
                 Assert.IsFalse(grid.IsProcessing);
                 grid.OnClosed();
             }
+        }
+
+        [TestMethod]
+        public void The_payee_list_report_has_a_row_for_a_payee_with_no_bank_account()
+        {
+            var payee = new PayeeWrapper(new PayeeDTO { FirstName = "Ann", LastName = "Smith" });
+
+            var rows = new PayeeListReportStrategy().GetAdditionalReportData(new[] { payee });
+
+            Assert.AreEqual("Ann Smith", string.Join(";", rows.Select(r => r.Text1 + " " + r.Text2)));
         }
 
         private static void AddPayment(IAppServicePayments service, PayeeDTO payee, double amount)

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using Common.UI.Reporting;
 using Druid.MVVM.WPF;
 using Druid.MVVM.WPF.Helpers;
@@ -12,7 +13,7 @@ namespace SPS.UI.Helpers.Reporting
 {
     /// <summary>
     /// Builds one row per bank account of each payee, so a payee with two accounts gives two rows
-    /// and a payee with none gives no row.
+    /// and a payee with none gives one row with the bank columns empty.
     /// </summary>
     public class PayeeListReportStrategy : ReportStrategyBase
     {
@@ -85,7 +86,7 @@ namespace SPS.UI.Helpers.Reporting
                 // The cast result is used without a null check, so a non-payee item throws here.
                 var payee = item as PayeeWrapper;
 
-                foreach (var bank in payee.DTO.BankAccounts)
+                foreach (var bank in payee.DTO.BankAccounts.DefaultIfEmpty())
                 {
                     var dto = new AdditionalReportDataDTO();
                     FillInAdditionalReportDataDTO(dto, item, bank);
