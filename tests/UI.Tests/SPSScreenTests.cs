@@ -118,6 +118,27 @@ namespace UI.Tests
         }
 
         [TestMethod]
+        public void Pressing_link_with_no_account_chosen_links_nothing_and_does_not_throw()
+        {
+            using (var company = new CompanyDatabase(context =>
+            {
+                context.SgtblCompanyDetails.Add(new SgtblCompanyDetails { Id = 1, ProcessDate = new DateTime(2022, 10, 31) });
+                context.SgtblPaymentsSettings.Add(new SgtblPaymentsSettings { Id = 1, PaymentsEnabled = false, CompanyIdentifier = Guid.NewGuid().ToString("N") });
+            }))
+            using (var api = company.Login())
+            {
+                var service = api.Get<IAppServicePayments>();
+                var link = new LinkAccountViewModel(null, _messages, service);
+                Assert.IsNull(link.Selected);
+
+                link.SaveCommand.Execute(null);
+
+                Assert.IsFalse(service.SettingsOperations.GetSettings().Data.PaymentsEnabled);
+                Assert.IsTrue(link.IsCancellable);
+            }
+        }
+
+        [TestMethod]
         public void The_payee_list_report_has_a_row_for_a_payee_with_no_bank_account()
         {
             var payee = new PayeeWrapper(new PayeeDTO { FirstName = "Ann", LastName = "Smith" });

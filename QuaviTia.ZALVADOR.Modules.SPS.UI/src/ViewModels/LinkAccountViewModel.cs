@@ -157,9 +157,9 @@ namespace SPS.UI.ViewModels
 
                     if (this.CheckDataResult(settingsResult))
                     {
-                        // Selected is assumed non-null here once validation has passed; an account
-                        // without an identifier is skipped silently.
-                        if (this.Selected.DatasetIdentifier != null)
+                        // With no account selected, or one without an identifier, nothing is
+                        // linked.
+                        if (this.Selected?.DatasetIdentifier != null)
                         {
                             var commandResult = this._settingsOperations.EnablePayments(CommandOperation.Update, this.Selected.DatasetIdentifier.Value);
 
