@@ -143,7 +143,8 @@ namespace SPS.UI.ViewModels
 
         protected override void OnSave()
         {
-            // Blocks cancelling while the save runs; the finally block turns it back on.
+            // Blocks cancelling while the save runs; the finally block, or a failed validation,
+            // turns it back on.
             this.IsCancellable = false;
 
             if (this.Validate())
@@ -188,6 +189,10 @@ namespace SPS.UI.ViewModels
                     // or failed.
                     this.OnRequestClose(a => { });
                 }
+            }
+            else
+            {
+                this.IsCancellable = true;
             }
         }
 

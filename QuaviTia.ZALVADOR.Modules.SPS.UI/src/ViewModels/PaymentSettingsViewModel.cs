@@ -172,6 +172,10 @@ namespace SPS.UI.ViewModels
                     this.IsBusy = false;
                 }
             }
+            else
+            {
+                this.IsCancellable = true;
+            }
         }
 
         /// <summary>
