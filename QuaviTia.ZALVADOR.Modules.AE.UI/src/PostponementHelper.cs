@@ -38,14 +38,12 @@ namespace AE.UI
                 if ((employee.AEStatus == AutoEnrolmentStatus.Postponed) && !(employee.HasChanged))
                     continue;
 
-                // The count is taken before the CanPostpone and end-date checks, so the
-                // multi-employee message can include employees who were not submitted.
-                postponedEmployeesCount++;
-
                 if (employee.CanPostpone)
                 {
                     if (employee.PostponementEnd != null)
                     {
+                        // Only employees submitted for postponement are counted.
+                        postponedEmployeesCount++;
                         postponementDTOList.Add(new PostponementDTO
                         {
                             Employee = employee.Reference,

@@ -174,6 +174,28 @@ namespace UI.Tests
         }
 
         [TestMethod]
+        public void A_postponement_of_several_employees_counts_only_the_employees_postponed()
+        {
+            var service = _api.Get<IAppServiceAE>();
+            var assessment = new PensionAssessmentViewModel(null, service, new DefaultDialogService(), null);
+            assessment.Initialise(null);
+            var employees = assessment.AllItems.ToList();
+            employees.ForEach(e => e.IsEditable = true);
+            // Ann is postponed to a date; Bob, selected too, cannot be postponed.
+            var ann = employees.Single(e => e.Reference == Ann);
+            ann.CanPostpone = true;
+            ann.PostponementEnd = new DateTime(2021, 8, 5);
+            employees.Single(e => e.Reference == Bob).CanPostpone = false;
+
+            var helperType = typeof(OperationResult).Assembly.GetType("AE.UI.PostponementHelper");
+            var helper = Activator.CreateInstance(helperType, BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { service }, null);
+            var result = (OperationResult)helperType.GetMethod("Save", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(helper, new object[] { employees });
+
+            Assert.IsTrue(result.Success, result.Message);
+            StringAssert.Contains(result.Message, "1 employees’ automatic enrolment has been postponed");
+        }
+
+        [TestMethod]
         public void The_cyclical_prompt_after_the_re_enrolment_window_shows_the_post_window_content()
         {
             var details = new CyclicalReEnrolmentDetailsDTO { WindowStart = new DateTime(2020, 1, 1), WindowEnd = new DateTime(2020, 6, 30), Phase = CyclicalReEnrolmentPhase.PostCriticalAfterCRWindow };
