@@ -208,6 +208,20 @@ namespace UI.Tests
         }
 
         [TestMethod]
+        public void The_cyclical_prompt_whose_details_fail_to_load_says_so_and_shows_no_dates()
+        {
+            // The company has no cyclical re-enrolment settings, so the prompt's fetch fails.
+            var dialogs = new CountingDialogService();
+            var viewModel = new CyclicalPromptViewModel(null, _api.Get<IAppServiceAE>(), dialogs);
+
+            viewModel.Initialise(null, new CyclicalPromptViewModelArgs(new List<int> { Ann }));
+
+            Assert.AreEqual(1, dialogs.Messages);
+            Assert.IsTrue(viewModel.InfoPromptVisibility);
+            Assert.AreEqual(" - ", viewModel.ReEnrolmentWindow);
+        }
+
+        [TestMethod]
         public void The_startup_wizard_starts_the_workflow_for_a_staging_date_long_past()
         {
             var service = _api.Get<IAppServiceAE>();

@@ -124,8 +124,8 @@ namespace AE.UI.ViewModels
 
         public string ReEnrolmentDate
         {
-            // Assumes a cyclical date has been set. If it is null, reading this property throws.
-            get { return _details.CyclicalDate.Value.ToShortDateString(); }
+            // Null, shown as empty, when no cyclical date has been set.
+            get { return _details.CyclicalDate?.ToShortDateString(); }
         }
 
         public string ReenrolmentDateToolTipText
@@ -149,7 +149,7 @@ namespace AE.UI.ViewModels
 
         public string ReEnrolmentWindow
         {
-            get { return _details.WindowStart.Value.ToShortDateString() + " - " + _details.WindowEnd.Value.ToShortDateString(); }
+            get { return _details.WindowStart?.ToShortDateString() + " - " + _details.WindowEnd?.ToShortDateString(); }
         }
 
         public string ExcludeOptOutEmployees
@@ -337,8 +337,11 @@ namespace AE.UI.ViewModels
                             "Error",
                             ResourceHelper.GetString("FailedToLoadCRDetails"),
                             MessageBoxButton.OK));
-                    // On failure _details keeps its previous value, which may be null, and
-                    // properties that read it may then throw.
+                    // On failure _details keeps its previous value; with none yet, empty details
+                    // (phase None, no dates) stand in, so the properties that read them do not
+                    // throw.
+                    if (_details == null)
+                        _details = Args.CyclicalDetails = new CyclicalReEnrolmentDetailsDTO();
                     return;
                 }
                 else
