@@ -1430,6 +1430,7 @@ namespace SDK.DomainServices
 				NLPostReference = NLPostReference,
 				NLBankPostDate = NLBankPostDate,
 				NLBankPostReference = NLBankPostReference,
+				CsaExportPerformed = CsaExportPerformed,
 				JobHolderStatus = JobHolderStatus,
 				AutoEnrolmentStatus = AutoEnrolmentStatus,
 				APCAmountCur = APCAmountCur,

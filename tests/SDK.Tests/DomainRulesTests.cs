@@ -46,6 +46,16 @@ namespace SDK.Tests
         }
 
         [TestMethod]
+        public void ACopiedPayRunHistoryKeepsItsCsaExportFlag()
+        {
+            var history = new UpdateHistoryEntity { CsaExportPerformed = true };
+
+            var copy = (UpdateHistoryEntity)history.Clone();
+
+            Assert.IsTrue(copy.CsaExportPerformed);
+        }
+
+        [TestMethod]
         public void ValidatingAWholeCompanyChecksTheSortCodeOfItsHmrcBankAccount()
         {
             var company = new CompanyEntity();
