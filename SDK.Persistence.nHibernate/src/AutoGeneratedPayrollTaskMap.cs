@@ -22,12 +22,12 @@ namespace SDK.Persistence.nHibernate
           .KeyProperty(m0 => ((PayrollTaskIdentifier)m0.UID).Reference, "Reference");
       Map(m0 => m0.Description, "Description");
       Map(m0 => m0.UseSystemDate, "UseSystemDate");
-      // DueDate, ReminderDateTime and CompleteDateTime may be null and pass through the formatted
-      // date type when read and written.
+      // DueDate, ReminderDateTime and CompleteDateTime may be null and pass through a formatted
+      // date type when read and written; the reminder and completion keep their time of day.
       Map(m0 => m0.DueDate, "DueDate").CustomType<NullableFormattedDateTime>().Nullable();
       Map(m0 => m0.Recurrence, "Recurrence");
-      Map(m0 => m0.ReminderDateTime, "ReminderDateTime").CustomType<NullableFormattedDateTime>().Nullable();
-      Map(m0 => m0.CompleteDateTime, "CompleteDateTime").CustomType<NullableFormattedDateTime>().Nullable();
+      Map(m0 => m0.ReminderDateTime, "ReminderDateTime").CustomType<NullableFormattedDateWithTime>().Nullable();
+      Map(m0 => m0.CompleteDateTime, "CompleteDateTime").CustomType<NullableFormattedDateWithTime>().Nullable();
       Map(m0 => m0.Notes, "Notes");
       // Parent comes from the constant formula "1" and is never inserted or updated, so every task
       // loads under company 1.

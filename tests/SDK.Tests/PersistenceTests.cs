@@ -211,6 +211,20 @@ namespace SDK.Tests
         }
 
         [TestMethod]
+        public void APayrollTaskKeepsTheTimeOfItsReminderAndCompletion()
+        {
+            OpenCompany(new UserToken { AccessMonthly = true, AccessLevel = 0 });
+            var session = _manager.Session.Session;
+            var reminder = new DateTime(2021, 5, 3, 9, 15, 0);
+
+            session.Insert(new PayrollTaskEntity { UID = new PayrollTaskIdentifier { Reference = 1 }, Description = "Run payroll", ReminderDateTime = reminder, CompleteDateTime = reminder.AddHours(2) });
+            var task = session.Query<PayrollTaskEntity>().Single();
+
+            Assert.AreEqual(reminder, task.ReminderDateTime);
+            Assert.AreEqual(reminder.AddHours(2), task.CompleteDateTime);
+        }
+
+        [TestMethod]
         public void AnItemTakenBeforeThePoolIsClearedIsReturnedWithoutBlocking()
         {
             var pool = new ObjectPool<object>(() => new object(), null, null, 1);
