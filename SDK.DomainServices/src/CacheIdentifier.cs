@@ -1,3 +1,4 @@
+using LinqSpecs;
 using SDK.DomainServices.Interfaces;
 
 namespace SDK.DomainServices
@@ -9,11 +10,14 @@ namespace SDK.DomainServices
         public string ActionDescription { get; set; }
         public int QueryUid { get; set; }
 
+        private readonly Specification<TDomainEntity> _specification;
+
         /// <summary>
         /// With no specification, QueryUid stays 0 and the description reads "Query All".
         /// </summary>
-        public CacheIdentifier(CompositeSpecification<TDomainEntity> specification)
+        public CacheIdentifier(Specification<TDomainEntity> specification)
         {
+            _specification = specification;
             if (specification != null)
             {
                 ActionDescription = $"Query {typeof(TProjectedEntity)} using {specification.GetType()}";
@@ -26,9 +30,9 @@ namespace SDK.DomainServices
         }
 
         /// <summary>
-        /// Matches only on the two generic type arguments and QueryUid, and ActionDescription is
-        /// ignored. The argument must be a generic type with at least two type arguments, or the
-        /// indexing throws.
+        /// Matches on the two generic type arguments, QueryUid and an equal specification, and
+        /// ActionDescription is ignored. The argument must be a generic type with at least two type
+        /// arguments, or the indexing throws.
         /// </summary>
         public bool Equivalent(ICacheIdentifier cacheIdentifier)
         {
@@ -42,6 +46,10 @@ namespace SDK.DomainServices
             }
 
             if (QueryUid != cacheIdentifier.QueryUid)
+            {
+                return false;
+            }
+            if (!Equals(_specification, (cacheIdentifier as CacheIdentifier<TDomainEntity, TProjectedEntity>)?._specification))
             {
                 return false;
             }

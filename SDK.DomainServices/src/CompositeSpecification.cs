@@ -1,6 +1,7 @@
 using LinqSpecs;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
 using SDK.DomainServices.Interfaces;
@@ -17,9 +18,12 @@ namespace SDK.DomainServices
 
 		protected List<string> CacheIdentifiers { get; private set; } 
 
+		protected List<object> CacheParameters { get; private set; }
+
 		public CompositeSpecification()
 		{
 			CacheIdentifiers = new List<string>();
+			CacheParameters = new List<object>();
 		}
 
 		/// <summary>
@@ -31,8 +35,8 @@ namespace SDK.DomainServices
 		}
 
 		/// <summary>
-		/// Two specs built with the same steps and parameters produce the same hash, so this hash
-		/// can serve as a cache key.
+		/// Two specs built with the same steps and parameters produce the same hash, so equal specs
+		/// hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
@@ -42,6 +46,16 @@ namespace SDK.DomainServices
 				Entity.Hash(ref hash, identifier);
 			}
 			return hash;
+		}
+
+		/// <summary>
+		/// Equal when built with the same steps and equal parameters. The hash holds only the hash
+		/// codes of reference parameters, so two different keys can share it.
+		/// </summary>
+		public override bool Equals(object obj)
+		{
+			var other = obj as CompositeSpecification<T>;
+			return other != null && CacheIdentifiers.SequenceEqual(other.CacheIdentifiers) && CacheParameters.SequenceEqual(other.CacheParameters);
 		}
 
 		protected void AndExpression(Expression<Func<T, bool>> expression, string methodName, object methodParam)
@@ -77,6 +91,7 @@ namespace SDK.DomainServices
 
 			if (methodParams != null)
 			{
+				CacheParameters.AddRange(methodParams);
 				foreach (var param in methodParams)
 				{
 					value.Append("|");

@@ -374,10 +374,9 @@ namespace SDK.Persistence.nHibernate
         private List<TProjectedEntity> FindInternal<TProjectedEntity>(Specification<TDomainEntity> criteria = null) where TProjectedEntity : IProjectedEntity
         {
             _repositoryManager.ProfilePush(string.Format("{0}Find({1})", this.RepositoryName, (criteria != null) ? criteria.GetType().Name : string.Empty));
-            CompositeSpecification<TDomainEntity> composite = criteria as CompositeSpecification<TDomainEntity>;
-            // Results are cached per entity type, projection type and composite criteria.
+            // Results are cached per entity type, projection type and criteria.
             // Cache.Add receives a factory that builds and runs the query.
-            CacheIdentifier<TDomainEntity, TProjectedEntity> cacheId = new CacheIdentifier<TDomainEntity, TProjectedEntity>(composite);
+            CacheIdentifier<TDomainEntity, TProjectedEntity> cacheId = new CacheIdentifier<TDomainEntity, TProjectedEntity>(criteria);
             ICollection<TProjectedEntity> results = _repositoryManager.Cache.Add<TProjectedEntity>(cacheId, () =>
             {
                 IQueryable<TProjectedEntity> query = this.ConstructProjectedFindQuery<TProjectedEntity>(criteria);

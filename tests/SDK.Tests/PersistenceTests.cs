@@ -8,6 +8,7 @@ using QuaviTia.Payroll.Persistence.Models;
 using SDK.CrossCutting;
 using SDK.DomainServices;
 using SDK.DomainServices.Interfaces;
+using SDK.DomainServices.Projections;
 using SDK.Persistence;
 using SDK.Persistence.nHibernate;
 
@@ -222,6 +223,17 @@ namespace SDK.Tests
 
             Assert.AreEqual(reminder, task.ReminderDateTime);
             Assert.AreEqual(reminder.AddHours(2), task.CompleteDateTime);
+        }
+
+        [TestMethod]
+        public void FindsByTwoDifferentJobHistoryKeysAreNotAnsweredFromOneCacheEntry()
+        {
+            var first = new CacheIdentifier<ViewJobHistoryEntity, ViewJobHistoryProjection>(
+                new IDSpecification<ViewJobHistoryEntity>(new ViewJobHistoryIdentifier { Instance = 1, Reference = 24 }));
+            var second = new CacheIdentifier<ViewJobHistoryEntity, ViewJobHistoryProjection>(
+                new IDSpecification<ViewJobHistoryEntity>(new ViewJobHistoryIdentifier { Instance = 2, Reference = 1 }));
+
+            Assert.IsFalse(first.Equivalent(second));
         }
 
         [TestMethod]
