@@ -58,14 +58,13 @@ namespace Autoenrolment.AppServices
             var result = new Result();
             Transaction.Command(operation, result.Validation, scope =>
             {
-                // Each DTO reference must be among the entities loaded here, because First throws
-                // when no entity matches.
+                // A DTO whose reference is not among the entities loaded here is passed over.
                 var employeeRefs = employeeDTOs.Select(r => r.Reference).ToArray();
                 var entities = AEServicesDataProxy.GetCompany().Navigation.EmployeeEnrolmentExclusions(employeeRefs);
                 foreach (var employeeDTO in employeeDTOs)
                 {
                     var employeeEnrolmentExclusion =
-                        entities.First(e => e.TypedUID.Reference == employeeDTO.Reference);
+                        entities.FirstOrDefault(e => e.TypedUID.Reference == employeeDTO.Reference);
                     // The API enum is mapped back to the domain enum, the reverse of the mapping
                     // used in GetEmployeeEnrolmentExclusions.
                     var updatedExclusionReason =

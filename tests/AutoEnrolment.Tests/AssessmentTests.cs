@@ -317,6 +317,28 @@ namespace AutoEnrolment.Tests
         }
 
         /// <summary>
+        /// Exclusion reasons chosen for two employees are saved after one of them has left: the
+        /// leaver is passed over and the other's reason is saved.
+        /// </summary>
+        [TestMethod]
+        public void ExclusionReasonsSavedAfterAnEmployeeHasLeftAreSavedForTheOther()
+        {
+            using (var context = _company.Open())
+            {
+                context.SgtblEmployeePersonal.Single(p => p.Reference == Cat).WorkEndDate = new DateTime(2021, 5, 1);
+                context.SaveChanges();
+            }
+            var exclusions = new[] { Ann, Cat }.Select(reference => new EmployeeExclusionDTO { Reference = reference, ExclusionReason = ExclusionReason.Director }).ToList();
+
+            var operations = _api.Get<IAppServiceAE>().CyclicalReEnrolmentOperations;
+
+            var save = operations.SaveEmployeeEnrolmentExclusions(CommandOperation.Save, exclusions);
+
+            Assert.IsTrue(save.Validation.Succeeded, Messages(save));
+            Assert.AreEqual(ExclusionReason.Director, operations.GetEmployeeEnrolmentExclusions(new[] { Ann }).Data.Single().ExclusionReason);
+        }
+
+        /// <summary>
         /// With the company's notices grouped by cost centre, the notices of an employee in a cost
         /// centre are grouped under its name.
         /// </summary>
