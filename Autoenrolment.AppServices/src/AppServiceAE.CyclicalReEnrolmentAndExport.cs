@@ -43,7 +43,7 @@ namespace Autoenrolment.AppServices
                             Surname = employeeEnrolmentExclusion.Surname,
                             Forename = employeeEnrolmentExclusion.Forename,
                             NINumber = employeeEnrolmentExclusion.NINumber,
-                            ExclusionReason = EnumMapper.Map<ExclusionReason, SDK.API.Interfaces.Enumerations.ExclusionReason>(employeeEnrolmentExclusion.EmployeeExclusionReason)
+                            ExclusionReason = (SDK.API.Interfaces.Enumerations.ExclusionReason)employeeEnrolmentExclusion.EmployeeExclusionReason
                         });
                     }
                     result.Data = dtos;

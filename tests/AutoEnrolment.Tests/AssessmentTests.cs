@@ -317,6 +317,18 @@ namespace AutoEnrolment.Tests
         }
 
         /// <summary>
+        /// An employee with no exclusion is listed among the exclusions as having none.
+        /// </summary>
+        [TestMethod]
+        public void AnEmployeeWithNoExclusionIsListedAsHavingNone()
+        {
+            var exclusions = _api.Get<IAppServiceAE>().CyclicalReEnrolmentOperations.GetEmployeeEnrolmentExclusions(new[] { Ann });
+
+            Assert.IsTrue(exclusions.Validation.Succeeded, Messages(exclusions));
+            Assert.AreEqual(ExclusionReason.NoExclusion, exclusions.Data.Single().ExclusionReason);
+        }
+
+        /// <summary>
         /// Exclusion reasons chosen for two employees are saved after one of them has left: the
         /// leaver is passed over and the other's reason is saved.
         /// </summary>
