@@ -32,23 +32,23 @@ namespace QuaviTia.Payroll.Employees.HR.Presentation
             {
                 DateTime? endOfTaxYear = null;
                 DateTime? processDate = null;
-                var payrollDateQuery = new GetPayrollDatesRequest();
-                var payrollResponse = unitOfWork.Mediator.Send(payrollDateQuery).Result;
-                processDate = payrollResponse.ProcessDate;
-                endOfTaxYear = payrollResponse.EndOfTaxYear;
-
-                // Value throws if the payroll dates response has no process date or tax-year end;
-                // that throw happens outside the try below.
-                var emergencyCodeQuery = new GetEmergencyTaxCodeRequest()
-                {
-                    ProcessDate = processDate.Value,
-                    EndOfTaxYear = endOfTaxYear.Value
-                };
-
-                // Only the emergency code lookup is caught, and its failure is returned as a
-                // failed result rather than thrown.
+                // The payroll dates and emergency code lookups are caught, and their failure is
+                // returned as a failed result rather than thrown.
                 try
                 {
+                    var payrollDateQuery = new GetPayrollDatesRequest();
+                    var payrollResponse = unitOfWork.Mediator.Send(payrollDateQuery).Result;
+                    processDate = payrollResponse.ProcessDate;
+                    endOfTaxYear = payrollResponse.EndOfTaxYear;
+
+                    // Value throws if the payroll dates response has no process date or tax-year
+                    // end; that throw is caught below.
+                    var emergencyCodeQuery = new GetEmergencyTaxCodeRequest()
+                    {
+                        ProcessDate = processDate.Value,
+                        EndOfTaxYear = endOfTaxYear.Value
+                    };
+
                     var emergencyCodeResponse = unitOfWork.Mediator
                         .Send(emergencyCodeQuery).Result;
 

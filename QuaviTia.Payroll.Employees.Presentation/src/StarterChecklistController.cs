@@ -34,16 +34,16 @@ public class StarterChecklistController : IStarterChecklistController, IBaseCont
         {
             DateTime? endOfTaxYear = null;
             DateTime? processDate = null;
-            var datesRequest = new GetPayrollDatesRequest();
-            var datesResponse = unitOfWork.Mediator.Send(datesRequest).Result;
-            // The dates response's Succeeded flag is not checked here. The .Value calls below
-            // throw InvalidOperationException if either date is null, and they sit outside the
-            // try, so that exception is not turned into a failure result.
-            processDate = datesResponse.ProcessDate;
-            endOfTaxYear = datesResponse.EndOfTaxYear;
-            var getEmergencyTaxCodeRequest = new GetEmergencyTaxCodeRequest { ProcessDate = processDate.Value, EndOfTaxYear = endOfTaxYear.Value };
             try
             {
+                var datesRequest = new GetPayrollDatesRequest();
+                var datesResponse = unitOfWork.Mediator.Send(datesRequest).Result;
+                // The dates response's Succeeded flag is not checked here. The .Value calls below
+                // throw InvalidOperationException if either date is null, and they sit inside the
+                // try, so that exception is turned into a failure result.
+                processDate = datesResponse.ProcessDate;
+                endOfTaxYear = datesResponse.EndOfTaxYear;
+                var getEmergencyTaxCodeRequest = new GetEmergencyTaxCodeRequest { ProcessDate = processDate.Value, EndOfTaxYear = endOfTaxYear.Value };
                 var getEmergencyTaxCodeResponse = unitOfWork.Mediator.Send(getEmergencyTaxCodeRequest).Result;
                 // When the lookup reports failure without throwing, emergencyTaxCode stays null
                 // and the calculation still runs with it.
@@ -54,8 +54,8 @@ public class StarterChecklistController : IStarterChecklistController, IBaseCont
             }
             catch (Exception e)
             {
-                // Any exception from the emergency code lookup comes back as a failed result
-                // instead of propagating.
+                // Any exception from the payroll dates or emergency code lookup comes back as a
+                // failed result instead of propagating.
                 return e.ToFailure<TaxCodeDto>();
             }
         }

@@ -120,16 +120,16 @@ namespace QuaviTia.Payroll.Employees.Presentation
                 endOfTaxYear = getPayrollDatesResponse.EndOfTaxYear;
                 startOfTaxYear = getPayrollDatesResponse.StartOfTaxYear;
 
-                // Assumes both dates are set once the dates request succeeded; a null here throws
-                // InvalidOperationException, which is outside the try block and so is not logged.
-                var request = new GetEmergencyTaxCodeRequest
-                {
-                    ProcessDate = processDate.Value,
-                    EndOfTaxYear = endOfTaxYear.Value,
-                };
-
                 try
                 {
+                    // Assumes both dates are set once the dates request succeeded; a null here
+                    // throws InvalidOperationException, which is logged and returned as a failure.
+                    var request = new GetEmergencyTaxCodeRequest
+                    {
+                        ProcessDate = processDate.Value,
+                        EndOfTaxYear = endOfTaxYear.Value,
+                    };
+
                     var response = await unitOfWork.Mediator.Send(request);
                     // If the request fails without throwing, emergencyTaxCode stays empty and
                     // starters are still mapped with it.

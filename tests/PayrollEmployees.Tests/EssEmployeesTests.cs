@@ -353,5 +353,26 @@ namespace PayrollEmployees.Tests
                 Assert.AreEqual(3, count.Data);
             }
         }
+
+        /// <summary>
+        /// A starter's tax code asked for while the company has no process date, so no emergency
+        /// code can be looked up, comes back as a failure rather than an exception.
+        /// </summary>
+        [TestMethod]
+        public void ATaxCodeAskedForWhileTheCompanyHasNoProcessDateComesBackAsAFailure()
+        {
+            using (var context = new ModelContext(_databaseFile, _workgroupFile))
+            {
+                context.SgtblCompanyDetails.Single().ProcessDate = null;
+                context.SaveChanges();
+            }
+
+            using (var api = OpenApi())
+            {
+                var taxCode = api.GetController<IStarterChecklistController>().CalculateTaxCode(new StarterChecklistDto { Statement = Statements.A }, null);
+
+                Assert.IsFalse(taxCode.Succeeded);
+            }
+        }
     }
 }
