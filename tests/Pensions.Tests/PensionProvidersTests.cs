@@ -273,5 +273,24 @@ namespace Pensions.Tests
                 PayrollSDK.CPayrollSDKHost.Close();
             }
         }
+
+        /// <summary>
+        /// Setting the version of the service's own store gives back the version just stored; the
+        /// store and its helpers are internal to PensionProviders.AppServices, so they are reached
+        /// by reflection.
+        /// </summary>
+        [TestMethod]
+        public void SettingTheStoresVersionGivesBackTheVersionStored()
+        {
+            var assembly = Assembly.Load("PensionProviders.AppServices");
+            var create = assembly.GetType("PensionProviders.AppServices.SQLiteRepository", true).GetMethods().Single(m => m.Name == "Create" && m.GetParameters().Length == 3);
+            var version = Activator.CreateInstance(assembly.GetType("PensionProviders.AppServices.Persistence.Version", true), 1, 1, 0);
+            var setVersion = assembly.GetType("PensionProviders.AppServices.Persistence.PersistenceExtensions", true).GetMethod("SetDatabaseVersion", BindingFlags.NonPublic | BindingFlags.Static);
+
+            using (var repository = (IDisposable)create.Invoke(null, new object[] { Path.Combine(_folder, "Pensions.db"), new CommandResults(), null }))
+            {
+                Assert.AreEqual("1.1.0", setVersion.Invoke(null, new[] { repository, version }).ToString());
+            }
+        }
     }
 }

@@ -22,14 +22,13 @@ namespace PensionProviders.AppServices.Persistence {
 		}
 
 		/// <summary>
-		/// Writes only when both arguments are non-null, and always returns 0.0.0 rather than the
-		/// stored version.
+		/// Writes only when both arguments are non-null, and returns the version given.
 		/// </summary>
 		internal static Version SetDatabaseVersion(this SQLiteRepository repository, Version version) {
 			if (repository != null && version != null) {
 				repository.WriteSingleton(version);
 			}
-			return new Version(0, 0, 0);
+			return version;
 		}
 		#endregion Database Version
 	}
