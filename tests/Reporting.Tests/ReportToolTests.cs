@@ -188,7 +188,7 @@ namespace Reporting.Tests
         }
 
         [TestMethod]
-        public void ASingleComparisonThatThrowsIsNotAddedToTheComparisonReports()
+        public void ASingleComparisonThatThrowsIsRecordedOnceAsAnExecutionErrorAndNotAsAReport()
         {
             string bench = Path.Combine(_folder, "bench.xml"), latest = Path.Combine(_folder, "latest.xml");
             File.WriteAllText(bench, "<REPORT><SECTION NAME=\"A\" /></REPORT>");
@@ -198,19 +198,6 @@ namespace Reporting.Tests
             helper.InitiateCompareProcess(new KeyValuePair<string, string>(bench, latest), out ReportErrorPriority status);
 
             Assert.AreEqual(0, helper.ComparisonErrorsReportCollection.Count);
-            Assert.AreNotEqual(0, helper.ExecutionErrors.Count);
-        }
-
-        [TestMethod]
-        public void ASingleComparisonThatThrowsIsRecordedOnceInTheExecutionErrors()
-        {
-            string bench = Path.Combine(_folder, "bench.xml"), latest = Path.Combine(_folder, "latest.xml");
-            File.WriteAllText(bench, "<REPORT><SECTION NAME=\"A\" /></REPORT>");
-            File.WriteAllText(latest, "<REPORT><SECTION NAME=\"A\" />");
-            var helper = new ReportComparsionRunHelper();
-
-            helper.InitiateCompareProcess(new KeyValuePair<string, string>(bench, latest), out ReportErrorPriority status);
-
             Assert.AreEqual(1, helper.ExecutionErrors.Count);
         }
     }
