@@ -267,6 +267,29 @@ namespace Reporting.Tests
             }
         }
 
+        [TestMethod]
+        public void AJetViewWithAColumnTypeTheMapLacksFailsToLoadItsColumns()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "payroll-cols-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string database = WriteDatabase(folder, "CREATE TABLE MSysObjects (Name TEXT, Type INTEGER); INSERT INTO MSysObjects VALUES ('Pay', 5);" +
+                    "CREATE TABLE Pay (Name TEXT, Amount CURRENCY, Dept TEXT);"), odbcIni = Path.Combine(folder, "odbc.ini");
+                File.WriteAllText(odbcIni, "[Payroll32]\nDriver=SQLite3\nDatabase=" + database + "\n");
+                System.Environment.SetEnvironmentVariable("ODBCINI", odbcIni);
+
+                var schema = new JetDataProvider().GetSchema(new Attributes { new Attribute("database", database), new Attribute("user", 1L) });
+
+                Assert.ThrowsException<KeyNotFoundException>(() => schema.Objects["Pay"].Properties);
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("ODBCINI", null);
+                Directory.Delete(folder, true);
+            }
+        }
+
         /// <summary>
         /// The first column of an expression that the Jet formatter writes as SQL, run on the
         /// SQLite file.

@@ -30,7 +30,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Jet
             if (!_bInitialisationComplete)
             {
                 // A provider type name missing from this map makes LoadColumn throw, and Load
-                // swallows that, so the table ends up without its remaining columns.
+                // passes that on to the caller.
                 _oDbTypeToSchemaPropertyType = new System.Collections.Generic.Dictionary<string, System.Type>();
                 _oDbTypeToSchemaPropertyType["DBTYPE_I2"] = typeof(IntegerSchemaProperty);
                 _oDbTypeToSchemaPropertyType["DBTYPE_I4"] = typeof(IntegerSchemaProperty);

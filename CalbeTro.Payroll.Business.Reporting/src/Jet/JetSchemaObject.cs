@@ -118,8 +118,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Jet
         }
 
         /// <summary>
-        /// Any failure is swallowed, which leaves the object with whatever columns were loaded
-        /// before the error. The connection is always released.
+        /// Any failure is passed on to the caller. The connection is always released.
         /// </summary>
         protected override void Load()
         {
@@ -141,6 +140,7 @@ namespace CalbeTro.Payroll.Business.Reporting.Jet
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
