@@ -263,9 +263,9 @@ namespace Sage.Query.Engine.DataProvider.Xml
                             property = _friendlyNames.GetPhysicalFieldName(_accountTextToReplace.Replace(".", string.Empty), property);
                         }
 
-                        // A null property value makes ToString throw. The values array must have
+                        // A missing element gives a null value. The values array must have
                         // at least as many slots as there are query properties.
-                        values[i]= _root[_rowCounter].GetType().GetProperty(property).GetValue(_root[_rowCounter], null).ToString();
+                        values[i]= _root[_rowCounter].GetType().GetProperty(property).GetValue(_root[_rowCounter], null)?.ToString();
                     }
 
                 }

@@ -78,6 +78,18 @@ namespace Reporting.Tests
         }
 
         [TestMethod]
+        public void XmlProviderReadsAnAccountThatLacksAQueriedElement()
+        {
+            string data = Path.Combine(_folder, "accounts.xml");
+            File.WriteAllText(data, "<Accounts><Account><AccountName>Current</AccountName></Account></Accounts>");
+            var provider = new XmlDataProvider { Configuration = "DataSource=" + data };
+
+            List<object[]> rows = ReadAll(Parse("SELECT Account.AccountName, Account.AccountNumber FROM Account", provider));
+
+            CollectionAssert.AreEqual(new object[] { "Current", null }, rows[0]);
+        }
+
+        [TestMethod]
         public void XmlProviderReadsTheSchemaOfTypesWithAChoiceOrAnAttributeGroup()
         {
             string xsd = Path.Combine(_folder, "accounts.xsd");
