@@ -528,16 +528,15 @@ namespace BelneLor.Common.Data
         }
 
         /// <summary>
-        /// Escape single and double quotes in SQL.
+        /// Escape single quotes for a single-quoted SQL literal.
         /// </summary>
         /// <param name="text">The text to be escaped.</param>
         /// <returns>Escaped text.</returns>
         public static String EscapeSql(String text)
         {
-            // Each quote is doubled: O'Brien becomes O''Brien and "x" becomes ""x"". A null text
-            // throws NullReferenceException.
+            // Each single quote is doubled: O'Brien becomes O''Brien; double quotes stay as they
+            // are. A null text throws NullReferenceException.
             text = text.Replace("'", "''");
-            text = text.Replace("\"", "\"\"");
             return text;
         }
         #endregion
