@@ -59,9 +59,8 @@ namespace Autoenrolment.DomainServices
                 excludedEmployees = _company.Navigation.EmployeesExcludingHistoricalLeavers(_company.StartOfCurrentTaxYear()).Select(e => e.TypedUID.Reference).ToArray();
             }
 
-            // Only the earliest ProcessDate group of joined update histories is kept (the first
-            // after OrderBy), or null when there are none. GetJoinerData handles that null.
-            var entitledJoinersUpdateHistories = _company.Navigation.EmployeeUpdateHistoriesWhoHaveJoined(excludedEmployees).GroupBy(uh => new UpdateHistoryEmployeeProcessDateGroupKey() { Ref = ((UpdateHistoryIdentifier)uh.UID).EmployeeReference, ProcessDate = uh.ProcessDate }).OrderBy(grp => grp.Key.ProcessDate).FirstOrDefault();
+            // Each joined employee's earliest update history is kept, one per employee.
+            var entitledJoinersUpdateHistories = _company.Navigation.EmployeeUpdateHistoriesWhoHaveJoined(excludedEmployees).GroupBy(uh => ((UpdateHistoryIdentifier)uh.UID).EmployeeReference).Select(grp => grp.OrderBy(uh => uh.ProcessDate).First()).ToList();
             var currentUnupdatedEntitledJoiners = _company.Navigation.EmployeesPayValuesWhoHaveJoined();
 
             var providerSchemes = GetProviderSchemes(providerName);
@@ -108,7 +107,7 @@ namespace Autoenrolment.DomainServices
             ICollection<EmployeeAE> autoEnrolments, 
             IEnumerable<EmployeeLogData> lastProcessedExportRecords, 
             ICollection<EmployeeAEPay> currentUnupdatedEntitledJoiners, 
-            IGrouping<UpdateHistoryEmployeeProcessDateGroupKey, UpdateHistory> updatedOrHistoricalEntitledJoiners,
+            ICollection<UpdateHistory> updatedOrHistoricalEntitledJoiners,
             bool includeHistorical)
         {
             var dataRows = new List<ExportRow>();
@@ -126,11 +125,7 @@ namespace Autoenrolment.DomainServices
             {
                 foreach (var updatedHistory in updatedOrHistoricalEntitledJoiners)
                 {
-                    // This selects the reference across the whole group, not just the current
-                    // item. SingleOrDefault throws if the group holds histories for more than one
-                    // reference. The grouping key includes the employee reference, so one group
-                    // normally holds one employee.
-                    var employeeRef = updatedOrHistoricalEntitledJoiners.Select(grp => grp.TypedUID.EmployeeReference).SingleOrDefault();
+                    var employeeRef = updatedHistory.TypedUID.EmployeeReference;
                     if (!joinerReferences.Contains(employeeRef))
                     {
                         // Don't already have emp ref

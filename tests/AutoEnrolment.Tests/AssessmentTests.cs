@@ -292,6 +292,34 @@ namespace AutoEnrolment.Tests
         }
 
         /// <summary>
+        /// Two employees who joined the scheme in the period, as its update history records, are
+        /// both previewed for the provider.
+        /// </summary>
+        [TestMethod]
+        public void JoinersRecordedInTheUpdateHistoryAreAllPreviewed()
+        {
+            Directory.CreateDirectory(Path.Combine(_company.DataFolder, "PAYDATA", "PENSIONS"));
+            using (var context = _company.Open())
+            {
+                foreach (var reference in new[] { Ann, Cat })
+                {
+                    context.SgtblEmployeePensions.Add(new SgtblEmployeePensions { EmployeeRef = reference, SchemeRef = 1, JoinedScheme = new DateTime(2021, 4, 6) });
+                    // Auto-enrolment status 8: joined.
+                    context.SgtblUpdateStatus.Add(new SgtblUpdateStatus { Reference = reference, HistoryRef = "H" + reference, ProcessDate = new DateTime(2021, 5, 5), PeriodStart = new DateTime(2021, 4, 6), PeriodEnd = new DateTime(2021, 5, 5), PaymentPeriod = "Monthly", AutoEnrolmentStatus = 8 });
+                    context.SgtblPayValuesHistory.Add(new SgtblPayValuesHistory { HistoryRef = "H" + reference, Reference = reference, ProcessDate = new DateTime(2021, 5, 5) });
+                }
+                context.SaveChanges();
+            }
+            var service = _api.Get<IAppServiceAE>();
+
+            var provider = service.ImportOperations.GetAllProviders(CommandOperation.Read).Data.Single();
+            var preview = service.ExportOperations.Preview(CommandOperation.Read, provider);
+
+            Assert.IsTrue(preview.Validation.Succeeded, Messages(preview));
+            CollectionAssert.AreEquivalent(new[] { Ann, Cat }, preview.Data.Select(e => e.Reference).ToArray());
+        }
+
+        /// <summary>
         /// A bulk status change naming an employee reference the company does not have: that
         /// employee is reported and passed over, and the postponement of the other is still saved.
         /// </summary>
