@@ -168,12 +168,18 @@ namespace Autoenrolment.AppServices
         {
             IEnumerable<KeyValuePair<string, string>> additionalData = new List<KeyValuePair<string, string>>();
             IEnumerable<string> supportedFeatures = new List<string>();
+            var providerResult = new Result();
 
-            Transaction.Query<IExportService>(new Result().Validation, scope =>
+            Transaction.Query<IExportService>(providerResult.Validation, scope =>
             {
                 additionalData = scope.Service.GetAdditionalDataItems(ExportFolderPath(), providerName);
                 supportedFeatures = scope.Service.GetSupportedFeatures(ExportFolderPath(), providerName);
             });
+
+            if (!providerResult.Validation.Succeeded)
+            {
+                throw new InvalidOperationException(providerResult.Validation.ElementAt(0).Description);
+            }
 
             foreach (var feature in supportedFeatures)
             {
