@@ -330,9 +330,9 @@ namespace Autoenrolment.AppServices
                 scope.Completed();
             });
 
-            // A false flag replaces all earlier validation with the returned message. This expects
-            // the command to have set Data; if it left Data null, reading Item1 throws.
-            if (!result.Data.Item1)
+            // A false flag replaces all earlier validation with the returned message. A command
+            // that failed before setting Data keeps its validation errors.
+            if (result.Data != null && !result.Data.Item1)
                 result.Validation = new CommandResults {new ValidationResultClientImpl
                     {Description = result.Data.Item2}};
 

@@ -320,6 +320,20 @@ namespace AutoEnrolment.Tests
         }
 
         /// <summary>
+        /// Saving the provider's additional data with no items given reports the failure.
+        /// </summary>
+        [TestMethod]
+        public void SavingAdditionalDataWithNoItemsGivenReportsTheFailure()
+        {
+            var operations = _api.Get<IAppServiceAE>().ExportOperations;
+            var provider = _api.Get<IAppServiceAE>().ImportOperations.GetAllProviders(CommandOperation.Read).Data.Single();
+
+            var result = operations.UpdateAdditionalDataItems(CommandOperation.Change, provider, null);
+
+            Assert.IsFalse(result.Validation.Succeeded);
+        }
+
+        /// <summary>
         /// A bulk status change naming an employee reference the company does not have: that
         /// employee is reported and passed over, and the postponement of the other is still saved.
         /// </summary>
