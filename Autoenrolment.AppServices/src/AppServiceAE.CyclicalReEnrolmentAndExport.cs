@@ -287,13 +287,13 @@ namespace Autoenrolment.AppServices
             Transaction.Query<IExportService>(
                 pendingExports.Validation, scope =>
                 {
-                    // The DTOs are mapped after the transaction, so a failed query leaves Data as
-                    // it was and its validation is not returned to the caller.
+                    // The DTOs are mapped after the transaction. A failed query leaves Data null,
+                    // which maps to an empty list, and its validation is returned to the caller.
                     pendingExports.Data = scope.Service.GetPendingExports(ExportFolderPath(), providerDTO.Name);
                 });
 
             var exportDTOList = MapToDTO(pendingExports.Data);
-            return new EmployeeExportResult {Data = exportDTOList};
+            return new EmployeeExportResult {Data = exportDTOList, Validation = pendingExports.Validation};
         }
 
         public IEmployeeExportResult GetProcessedExports(CommandOperation operation,
@@ -311,8 +311,8 @@ namespace Autoenrolment.AppServices
 
             // Only exports marked as processed (accepted) are returned, whatever else the export
             // service lists.
-            exportDTOList = MapToDTO(processedExports.Data.Where(d=>d.ExportStatus == ExportStatus.Accepted));
-            return new EmployeeExportResult {Data = exportDTOList};
+            exportDTOList = MapToDTO(processedExports.Data?.Where(d=>d.ExportStatus == ExportStatus.Accepted));
+            return new EmployeeExportResult {Data = exportDTOList, Validation = processedExports.Validation};
         }
 
         public IResult UpdateAdditionalDataItems(CommandOperation operation,

@@ -334,6 +334,18 @@ namespace AutoEnrolment.Tests
         }
 
         /// <summary>
+        /// Listing the exports with no provider given reports the failure.
+        /// </summary>
+        [TestMethod]
+        public void ListingTheExportsWithNoProviderGivenReportsTheFailure()
+        {
+            var operations = _api.Get<IAppServiceAE>().ExportOperations;
+
+            Assert.IsFalse(operations.GetPendingExports(CommandOperation.Read, null).Validation.Succeeded);
+            Assert.IsFalse(operations.GetProcessedExports(CommandOperation.Read, null).Validation.Succeeded);
+        }
+
+        /// <summary>
         /// A bulk status change naming an employee reference the company does not have: that
         /// employee is reported and passed over, and the postponement of the other is still saved.
         /// </summary>
