@@ -26,10 +26,10 @@ namespace AE.HillValley.Helpers
     private static readonly List<DependencyObject> _loaded = new List<DependencyObject>();
 
     /// <summary>
-    /// The check box and the column index are static, so every grid using this behaviour shares
-    /// them.
+    /// Each grid's own check box, hosted in that grid's parent. The column index is static, so
+    /// every grid using this behaviour shares it.
     /// </summary>
-    private static CheckBox _checkBox = null;
+    private static readonly Dictionary<RadGridView, CheckBox> _checkBoxes = new Dictionary<RadGridView, CheckBox>();
 
     public static string GetRelativeColumnName(DependencyObject obj)
     {
@@ -87,7 +87,7 @@ namespace AE.HillValley.Helpers
         grid.Loaded += RadGridView_Loaded;
         grid.LayoutUpdated -= RadGridView_LayoutUpdated;
         // Dropping the reference makes the next layout pass create a new check box.
-        _checkBox = null;
+        _checkBoxes.Remove(grid);
         _loaded.Remove(grid);
       }
 
@@ -95,11 +95,11 @@ namespace AE.HillValley.Helpers
 
     private static void RadGridView_LayoutUpdated(object sender, EventArgs e)
     {
-      // Any registered grid's layout pass repositions the box for every registered grid, not only
-      // the sender.
+      // Any registered grid's layout pass repositions the box of every registered grid, not only
+      // the sender's.
       foreach (var grid in _loaded.OfType<RadGridView>())
       {
-        if (_checkBox == null)
+        if (!_checkBoxes.ContainsKey(grid))
           CreateCheckBoxInColumnHeader(grid);
         else
           MoveCheckBoxToNewPosition(grid);
@@ -124,28 +124,30 @@ namespace AE.HillValley.Helpers
         return;
 
       // Create a CheckBox on the fly and apply the style we've defined
-      _checkBox =
+      var checkBox =
       new CheckBox { Style = Application.Current.Resources["SelectAllCheckBoxStyle"] as Style };
+      _checkBoxes[grid] = checkBox;
 
       // Get the Grid surrounding the RadGridView and add our CheckBox 
       var parent = VisualTreeHelper.GetParent(grid) as Grid;
       // If the grid's direct parent is not a Grid, the box is created but never shown.
-      if (parent != null && !parent.Children.Contains(_checkBox))
-        parent.Children.Add(_checkBox);
+      if (parent != null && !parent.Children.Contains(checkBox))
+        parent.Children.Add(checkBox);
 
       MoveCheckBoxToNewPosition(grid);
     }
 
     private static void MoveCheckBoxToNewPosition(RadGridView grid)
     {
-      if (grid != null && _checkBox != null)
+      CheckBox checkBox;
+      if (grid != null && _checkBoxes.TryGetValue(grid, out checkBox))
       {
         // Get the header cell
         var headerCell = GetHeaderCell(grid);
         if (headerCell != null)
         {
           // Set our CheckBox position according to the header cell
-          SetCheckBoxMargins(GetGridViewHeaderCellPosition(grid, headerCell), headerCell.ActualWidth,
+          SetCheckBoxMargins(checkBox, GetGridViewHeaderCellPosition(grid, headerCell), headerCell.ActualWidth,
             headerCell.ActualHeight);
         }
       }
@@ -193,13 +195,13 @@ namespace AE.HillValley.Helpers
     /// <summary>
     /// Sets the margins of the CheckBox within the header
     /// </summary>
-    private static void SetCheckBoxMargins(Point headerCellPosition, double headerWidth, double headerHeight)
+    private static void SetCheckBoxMargins(CheckBox checkBox, Point headerCellPosition, double headerWidth, double headerHeight)
     {
       // Centres the box on the cell. For example, a cell at X 100, width 40, and a box 16 wide
       // give a left margin of 100 + 20 - 8 = 112.
-      _checkBox.Margin =
-        new Thickness(headerCellPosition.X + (headerWidth / 2) - (_checkBox.ActualWidth / 2),
-          headerCellPosition.Y + (headerHeight / 2) - (_checkBox.ActualHeight / 2), 0, 0);
+      checkBox.Margin =
+        new Thickness(headerCellPosition.X + (headerWidth / 2) - (checkBox.ActualWidth / 2),
+          headerCellPosition.Y + (headerHeight / 2) - (checkBox.ActualHeight / 2), 0, 0);
     }
   }
 }
