@@ -1,9 +1,11 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using Common.UI.Services;
 using Druid.MVVM.WPF.Services;
 using Druid.MVVM.WPF.View;
+using Druid.MVVM.WPF.ViewModel;
 using GalaSoft.MvvmLight.Messaging;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Payments.AppServices.Interfaces;
@@ -146,6 +148,56 @@ namespace UI.Tests
             var rows = new PayeeListReportStrategy().GetAdditionalReportData(new[] { payee });
 
             Assert.AreEqual("Ann Smith", string.Join(";", rows.Select(r => r.Text1 + " " + r.Text2)));
+        }
+
+        /// <summary>The payees to reconcile, given directly.</summary>
+        private class Payees : ReconcilePayeesViewModel
+        {
+            public Payees(IAppServicePayments service, params MatchablePayeeWrapper[] payees) : base(null, service)
+            {
+                AllItems = new ObservableCollection<MatchablePayeeWrapper>(payees);
+            }
+
+            /// <summary>As the tab's opening does (RegisterForMessages), once the payees are loaded.</summary>
+            public void Open() => IsInitialised = true;
+        }
+
+        /// <summary>Keeps the arguments of the window the reconcile tab opens to send its matches.</summary>
+        private class Navigation : INavigationService
+        {
+            public SendReconcileArgs Sent;
+            public IView MainView => null;
+            public IView CurrentView => null;
+            public IntPtr MainOwnerHandle { get; set; }
+            public void ShowViewModel(IViewModel viewModel, IView parentView = null, bool isModal = false, bool sticky = false) { }
+            public void ShowViewModel<T>(IView parentView = null, bool isModal = false, bool sticky = false) where T : class, IViewModel { }
+            public void ShowViewModel<T, A>(A args, IView parentView = null, bool isModal = false, bool sticky = false) where T : class, IViewModel => Sent = args as SendReconcileArgs;
+            public void ShowMainViewModel<T>(bool InheritRoot = false) where T : class, IViewModel { }
+            public void ShowMainViewModel<T, A>(A args, bool InheritRoot = false) where T : class, IViewModel { }
+        }
+
+        [TestMethod]
+        public void Saving_the_reconciliation_sends_the_matched_payees_that_hide_matched_hides()
+        {
+            using (var company = new CompanyDatabase(context => context.SgtblCompanyDetails.Add(new SgtblCompanyDetails { Id = 1 })))
+            using (var api = company.Login())
+            {
+                var ann = new MatchablePayeeWrapper(new MatchablePayeeDTO { FirstName = "Ann" });
+                var bob = new MatchablePayeeWrapper(new MatchablePayeeDTO { FirstName = "Bob" });
+                var payees = new Payees(api.Get<IAppServicePayments>(), ann, bob);
+                ServiceContainer.Instance.RegisterInstance<ReconcilePayeesViewModel>(payees);
+                var navigation = new Navigation();
+
+                // Ann is matched, then hidden by hide-matched; Bob is matched while still shown.
+                ann.EmployeeReference = 1;
+                payees.HideMatched = true;
+                payees.Open();
+                Assert.AreEqual("Bob", payees.FilteredItems.Single().FirstName);
+                bob.EmployeeReference = 2;
+                new ReconcileTabViewModel(navigation, null).SaveCommand.Execute(null);
+
+                CollectionAssert.AreEquivalent(new int?[] { 1, 2 }, navigation.Sent?.Data.Select(p => p.EmployeeReference).ToArray());
+            }
         }
 
         private static void AddPayment(IAppServicePayments service, PayeeDTO payee, double amount)

@@ -572,10 +572,11 @@ namespace SPS.UI.ViewModels
         {
             get
             {
-                // Save is enabled only while at least one visible payee has an employee reference.
+                // Save is enabled only while at least one payee, shown or hidden, has an employee
+                // reference.
                 return _saveCommand ?? (_saveCommand = new RelayCommand(SaveToService,
-                           () => ReconcilePayeesViewModel.FilteredItems != null &&
-                                 ReconcilePayeesViewModel.FilteredItems.Where(i => i.EmployeeReference.HasValue)
+                           () => ReconcilePayeesViewModel.AllItems != null &&
+                                 ReconcilePayeesViewModel.AllItems.Where(i => i.EmployeeReference.HasValue)
                                      .Count() > 0));
             }
         }
@@ -584,14 +585,14 @@ namespace SPS.UI.ViewModels
         {
             try
             {
-                if (ReconcilePayeesViewModel != null && ReconcilePayeesViewModel.FilteredItems != null)
+                if (ReconcilePayeesViewModel != null && ReconcilePayeesViewModel.AllItems != null)
                 {
 
-                    // Save() is called inside the Where, so every visible payee is saved,
-                    // including those that are then left out because they have no reference. Only
-                    // visible payees are sent, so payees hidden by HideMatched are not included.
+                    // Save() is called inside the Where, so every payee is saved, including those
+                    // that are then left out because they have no reference. Payees hidden by
+                    // HideMatched are sent too.
                     List<MatchablePayeeDTO> dtos =
-                        ReconcilePayeesViewModel.FilteredItems.Where(i =>
+                        ReconcilePayeesViewModel.AllItems.Where(i =>
                         {
                             i.Save();
                             return i.EmployeeReference.HasValue;
