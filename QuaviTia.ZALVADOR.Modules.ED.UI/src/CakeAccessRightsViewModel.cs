@@ -227,12 +227,23 @@ namespace ED.UI
             try
             {
                 // Each row's local Save runs first, then all users' activate and deactivate lists
-                // go in a single SetAccessRights call.
+                // go in a single SetAccessRights call. If that call fails the error is shown and
+                // the view stays open.
                 AllItems.ToList().ForEach(i => i.Save());
 
-                _opService.AccessRightsOperations.SetAccessRights(CommandOperation.None, SetUsersForSave().ToArray());
+                IResult accessRightsSaved = _opService.AccessRightsOperations.SetAccessRights(CommandOperation.None, SetUsersForSave().ToArray());
 
-                base.OnSave();
+                if (accessRightsSaved.Validation.Succeeded)
+                {
+                    base.OnSave();
+                }
+                else
+                {
+                    savevalidation = false;
+
+                    DialogService.ShowMessage(View, new MessageArgs(MessageTypeEnum.Information, ResourceHelper.GetString("UnexpectedErrorCaption"), string.Join("\r\n", accessRightsSaved.Validation.Select(e => e.Description)),
+                         MessageBoxButton.OK));
+                }
 
                 if (ServiceUsers != null)
                 {

@@ -206,9 +206,15 @@ namespace ED.UI
                 // Each wrapper commits its edits first, so the IsSelected values read by
                 // SetUsersForSave reflect the latest changes.
                 this.AllItems.ToList().ForEach((Action<UserAccessRightsWrapper>)(i => i.Save()));
-                this._opService.AccessRightsOperations.SetAccessRights(CommandOperation.Update, this.SetUsersForSave().ToArray());
-                // The screen closes only if every step above succeeds. An exception still clears
-                // the busy state in finally, then propagates, and the screen stays open.
+                IResult saved = this._opService.AccessRightsOperations.SetAccessRights(CommandOperation.Update, this.SetUsersForSave().ToArray());
+                // The screen closes only if every step above succeeds. A failed save shows its
+                // error and an exception propagates; either way the busy state is cleared in
+                // finally and the screen stays open.
+                if (!saved.Validation.Succeeded)
+                {
+                    this.DialogService.ShowMessage(this.View, new MessageArgs(MessageTypeEnum.Information, ResourceHelper.GetString("UnexpectedErrorCaption"), string.Join("\r\n", saved.Validation.Select(e => e.Description)), MessageBoxButton.OK));
+                    return;
+                }
                 base.OnSave();
             }
             catch (Exception)

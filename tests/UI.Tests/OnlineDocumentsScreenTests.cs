@@ -1,11 +1,19 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading.Tasks;
 using ED.UI;
+using ED.UI.Wrappers;
 using ExportDocuments.AppServices.Interfaces;
 using GalaSoft.MvvmLight.Messaging;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using QuaviTia.Payroll.Persistence.Models;
+using SDK.API.Interfaces;
 using SDK.API.Interfaces.Enumerations;
+using SDK.AppServices;
 
 namespace UI.Tests
 {
@@ -27,6 +35,51 @@ namespace UI.Tests
                 SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = reference, Forename = forename, Surname = surname, WorkStartDate = new DateTime(2020, 4, 6) }
             });
             context.SgtblEmployeeDocumentHosting.Add(new SgtblEmployeeDocumentHosting { Reference = reference, Upload = onlinePayslips, Login = email });
+        }
+
+        /// <summary>
+        /// An export documents service whose every call reports a failure (its operation groups can
+        /// be got).
+        /// </summary>
+        private class FailingService : RealProxy
+        {
+            public FailingService(Type type) : base(type)
+            {
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                var type = ((MethodInfo)call.MethodBase).ReturnType;
+                var resultType = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>) ? type.GetGenericArguments()[0] : type;
+                if (!typeof(IResult).IsAssignableFrom(resultType))
+                    return new ReturnMessage(new FailingService(type).GetTransparentProxy(), null, 0, call.LogicalCallContext, call);
+                var result = (Result)Activator.CreateInstance(resultType.IsGenericType ? typeof(Result<>).MakeGenericType(resultType.GetGenericArguments()) : typeof(Result));
+                result.Validation.Add(new ValidationResultClientImpl { ResultType = ValidationResultType.Error, Description = "The company data is in use." });
+                var value = type == resultType ? result : typeof(Task).GetMethod("FromResult").MakeGenericMethod(resultType).Invoke(null, new object[] { result });
+                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        private class CakeAccessRightsScreen : CakeAccessRightsViewModel
+        {
+            public CakeAccessRightsScreen(CountingDialogService dialogs)
+                : base(null, (IExportDocumentsAppService)new FailingService(typeof(IExportDocumentsAppService)).GetTransparentProxy(), dialogs)
+            {
+                AllItems = new ObservableCollection<UserAccessRightsWrapper>();
+            }
+        }
+
+        [TestMethod]
+        public void AccessRightsThatFailToSaveAreReportedAndNotTakenAsSaved()
+        {
+            var dialogs = new CountingDialogService();
+            var screen = new CakeAccessRightsScreen(dialogs);
+
+            screen.SaveCommand.Execute(null);
+
+            Assert.IsFalse(screen.IsSaved);
+            Assert.AreEqual(1, dialogs.Messages);
         }
 
         [TestMethod]
