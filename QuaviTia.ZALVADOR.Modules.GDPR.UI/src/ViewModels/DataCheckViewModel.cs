@@ -200,6 +200,7 @@ namespace GDPR.UI.ViewModels
         private bool _canCancel;
         private bool _isGeneratingReport;
         private AsyncProcessorBase _allDataLoader;
+        private DateTime _searchedDate;
         /// <summary>
         /// Runs the search as a server task. It starts the task, polls once a second until it
         /// leaves InProgress, and then fetches the rows. The processor is built once and reused for
@@ -211,6 +212,8 @@ namespace GDPR.UI.ViewModels
             {
                 if (_allDataLoader == null)
                 {
+                    // The date this search runs for; the rows it brings keep it for their report.
+                    DateTime searchDate = default(DateTime);
                     _allDataLoader = new DataServiceAsyncProperty<IResult<List<DataCheckResponseDTO>>>(
                         //main function
                         () =>
@@ -219,7 +222,8 @@ namespace GDPR.UI.ViewModels
 
                             // SelectedDate has a value here because CanFind requires one before
                             // Find can run.
-                            IResult<DataCheckTaskDTO> res = _gdprService.EmployeeOperations.StartDataCheckSearch(SelectedDate.Value);
+                            searchDate = SelectedDate.Value;
+                            IResult<DataCheckTaskDTO> res = _gdprService.EmployeeOperations.StartDataCheckSearch(searchDate);
 
                             // Cancel is offered only after the server task has been started, so
                             // there is a task to cancel.
@@ -264,6 +268,7 @@ namespace GDPR.UI.ViewModels
                                     IEnumerable<DataCheckWrapper> items = WrapperFactory.WrapObjects<DataCheckWrapper,
                                                                           DataCheckResponseDTO>(
                                                                           ca.Result.Data.Data);
+                                    _searchedDate = searchDate;
                                     AllItems = new ObservableCollection<DataCheckWrapper>(items);
                                 
                                 
@@ -284,7 +289,8 @@ namespace GDPR.UI.ViewModels
         }
 
         /// <summary>
-        /// Builds one report row per result. Every row carries the search date in Date1.
+        /// Builds one report row per result. Every row carries the date searched in Date1, whatever
+        /// the date picker shows now.
         /// </summary>
         internal Collection<AdditionalReportDataDTO> GetReportData()
         {
@@ -296,7 +302,7 @@ namespace GDPR.UI.ViewModels
                     Text1 = i.RecordType,
                     Text2 = i.EmployeeAffected,
                     Text3 = i.Details,
-                    Date1 = SelectedDate.Value
+                    Date1 = _searchedDate
                 };
                 TempReportTable.Add(Temp);
             }
