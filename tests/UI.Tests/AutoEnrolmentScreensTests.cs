@@ -5,10 +5,12 @@ using System.Reflection;
 using AE.HillValley.ViewModels;
 using AE.UI;
 using AE.UI.ViewModels;
+using AE.UIHelpers;
 using AECommon.Wrappers;
 using Autoenrolment.AppServices.Interfaces;
 using Autoenrolment.AppServices.Interfaces.DTOs;
 using CyclicalReEnrolmentPhase = Autoenrolment.AppServices.Interfaces.CyclicalReEnrolmentPhase;
+using Common.UI.Reporting;
 using Common.UI.Workflow.WorkflowModel;
 using Druid.MVVM.WPF.Services;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
@@ -193,6 +195,42 @@ namespace UI.Tests
 
             Assert.IsTrue(result.Success, result.Message);
             StringAssert.Contains(result.Message, "1 employees’ automatic enrolment has been postponed");
+        }
+
+        /// <summary>Keeps the items of the report printed last.</summary>
+        private class Reports : IReportHelperService
+        {
+            public object Printed;
+            public void DoPrint<T>(DateTime? processDate, string reportName, IEnumerable<T> reportItems) => Printed = reportItems;
+            public void DoEmail<T>(DateTime? processDate, string reportName, IEnumerable<T> reportItems) { }
+            public void DoExport<T>(DateTime? processDate, string reportName, IEnumerable<T> reportItems) { }
+            public void DoPdf<T>(DateTime? processDate, string reportName, IEnumerable<T> reportItems, string outputPath) { }
+            public void DoPreview<T>(DateTime? processDate, string reportName, IEnumerable<T> reportItems) { }
+        }
+
+        [TestMethod]
+        public void Printing_the_settings_prints_an_edited_scheme_override_and_leaves_it_an_unsaved_change()
+        {
+            // Employees are grouped by department, and the Sales department has its own scheme.
+            using (var context = _company.Open())
+            {
+                context.SgtblAutoEnrolmentSettings.Single().GroupEmployeesBy = (short)GroupEmployeeOption.Department;
+                context.SgtblDepartment.Add(new SgtblDepartment { Reference = 1, DepartmentReference = "S", DepartmentName = "Sales" });
+                context.SgtblPensionScheme.Add(new SgtblPensionScheme { PensionReference = 2, PensionDescription = "Sales pension", QualifyingScheme = true, UseQualifyingEarnings = true });
+                context.SgtblAutoEnrolmentSettingsOverrides.Add(new SgtblAutoEnrolmentSettingsOverrides { Reference = 1, Type = (short)GroupEmployeeOption.Department, SchemeReference = 1 });
+                context.SaveChanges();
+            }
+            var service = _api.Get<IAppServiceAE>();
+            var reports = new Reports();
+            var settings = new SettingsViewModel(null, service, null, new DefaultDialogService(), null, reports);
+            settings.Initialise(null);
+
+            settings.DefaultSchemeOverrides.Single().SchemeWrapper = settings.PensionSchemes.Single(p => p.DTO.PensionDescription == "Sales pension");
+            settings.DoPrint();
+
+            var rows = new SettingsReportStrategy(service).GetAdditionalReportData((IEnumerable<KeyValuePair<string, object>>)reports.Printed);
+            Assert.AreEqual("Sales|Sales pension", string.Join(";", rows.Where(r => r.Bool1).Select(r => r.Text1 + "|" + r.Text2)));
+            Assert.IsTrue(settings.HasChanged);
         }
 
         [TestMethod]

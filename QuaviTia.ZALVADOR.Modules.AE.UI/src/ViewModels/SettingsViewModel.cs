@@ -1121,13 +1121,15 @@ namespace AE.UI.ViewModels
             parameters.Add(new KeyValuePair<string, object>("TwentySecondPostponement", SelectedPostponementFor22ndBirthday.Value));
             parameters.Add(new KeyValuePair<string, object>("TPRStagingDate", TPRStagingDate));
 
-            // Each override's DTO is filled from its edits before printing, so the report matches
-            // the screen even before Save.
-            foreach (var override0 in DefaultSchemeOverrides)
-            {
-                override0.Save();
-            }
-            parameters.Add(new KeyValuePair<string, object>("PensionSchemeOverrides", DefaultSchemeOverrides.ToList()));
+            // Each override's edits go into a copy of its DTO for the report, so the report matches
+            // the screen even before Save while the screen's overrides still report their changes.
+            var printedOverrides = DefaultSchemeOverrides.Select(o => new PensionSchemeOverrideWrapper(new PensionSchemeOverrideDTO
+                                                                     {
+                                                                         Scheme = o.Scheme,
+                                                                         GroupBy = o.GroupBy,
+                                                                         GroupReference = o.GroupBySelection == null ? 0 : o.GroupBySelection.Reference
+                                                                     })).ToList();
+            parameters.Add(new KeyValuePair<string, object>("PensionSchemeOverrides", printedOverrides));
 
             _reportHelperService.DoPrint(_aeService.PaymentOperations.GetProcessDate().Data, "settings.report", parameters);
         }
