@@ -34,6 +34,24 @@ namespace ExportDocuments.Tests
         }
 
         [TestMethod]
+        public void EditingOnlyAP60sInitialsP45StatutoryPayOrWorksNumberChangesItsHash()
+        {
+            var p60 = new P60Data(null);
+            var edits = new Action<P60Data>[]
+            {
+                d => d.Initials = "A", d => d.P45Tax = 1, d => d.P45Gross = 1, d => d.SMPPaidTD = 1,
+                d => d.SAPPaidTD = 1, d => d.SPPPaidTD = 1, d => d.ShPPPaidTD = 1, d => d.WorksNumber = "W1"
+            };
+
+            foreach (var edit in edits)
+            {
+                var copy = (P60Data)p60.Clone();
+                edit(copy);
+                Assert.AreNotEqual(p60.GetHashCode(), copy.GetHashCode());
+            }
+        }
+
+        [TestMethod]
         public void ClonedEmployeesKeepTheWorkStartDate()
         {
             var start = new DateTime(2020, 4, 6);

@@ -295,6 +295,7 @@ namespace ExportDocuments.DomainServices.Projections
             Hash(ref hash, Forename1);
             Hash(ref hash, Forename2);
             Hash(ref hash, Gender);
+            Hash(ref hash, Initials);
             Hash(ref hash, LeaveDateDay);
             Hash(ref hash, LeaveDateMonth);
             Hash(ref hash, LeaveDateYear);
@@ -315,12 +316,18 @@ namespace ExportDocuments.DomainServices.Projections
             Hash(ref hash, P45PrevEmploymentWk1BasisX);
             Hash(ref hash, P45StudentLoanContinue);
             Hash(ref hash, P45Wk1BasisX);
+            Hash(ref hash, P45Tax);
+            Hash(ref hash, P45Gross);
             Hash(ref hash, SCONRef1);
             Hash(ref hash, SCONRef2);
             Hash(ref hash, SCONRef3);
             Hash(ref hash, SCONRef4);
             Hash(ref hash, SLRPaidTD);
             Hash(ref hash, PGLRPaidTD);
+            Hash(ref hash, SMPPaidTD);
+            Hash(ref hash, SAPPaidTD);
+            Hash(ref hash, SPPPaidTD);
+            Hash(ref hash, ShPPPaidTD);
             Hash(ref hash, SPBPPaidTD);
             Hash(ref hash, SSPPaid);
             Hash(ref hash, SNCPPaidTD);
@@ -337,6 +344,7 @@ namespace ExportDocuments.DomainServices.Projections
             Hash(ref hash, TotalContrib4);
             Hash(ref hash, TotalTaxTD);
             Hash(ref hash, Week53);
+            Hash(ref hash, WorksNumber);
             Hash(ref hash, YearEnd);
             Hash(ref hash, YearStart);
 
