@@ -1,11 +1,15 @@
 using System;
 using System.Linq;
+using AutoMapper;
 using ESSClient.Api;
 using ESSClient.Model;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Logging.Abstractions;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using QuaviTia.Payroll.Common;
 using QuaviTia.Payroll.ExportDocuments.Domain.Enums;
+using QuaviTia.Payroll.ExportDocuments.Infrastructure.Interfaces;
+using QuaviTia.Payroll.ExportDocuments.Persistence.Repositories;
 using QuaviTia.Payroll.ExportDocuments.Presentation;
 using QuaviTia.Payroll.Persistence.Models;
 
@@ -155,6 +159,55 @@ namespace PayrollFeatures.Tests
             var employments = Portal.Instance.GetEmployments(_company.CompanyId);
             Assert.AreEqual(2, employments.Count);
             Assert.IsTrue(employments.All(e => (string)e["payFrequency"] == "EVERY_2_WEEK"), string.Join(", ", employments.Select(e => (string)e["payFrequency"])));
+        }
+
+        [TestMethod]
+        public void P60s_are_read_for_the_employees_with_a_payslip_when_another_has_none()
+        {
+            using (var context = _company.Open())
+            {
+                context.SgtblEmployeeDetails.Add(new SgtblEmployeeDetails
+                {
+                    Reference = 2,
+                    Uuid = Guid.NewGuid().ToString("B").ToUpperInvariant(),
+                    PaymentPeriod = "Monthly",
+                    Sensitivity = 0,
+                    SgtblEmployeePersonal = new SgtblEmployeePersonal { Reference = 2, Forename = "Bea", Surname = "Lowry", WorkStartDate = new DateTime(2020, 4, 6) }
+                });
+                context.SgtblP60data.Add(new SgtblP60data { Reference = CompanyDatabase.Employee, Surname = "Quennell", YearStart = 2023, YearEnd = 2024, TaxGrossTd = 30000 });
+                context.SgtblP60data.Add(new SgtblP60data { Reference = 2, Surname = "Lowry", YearStart = 2023, YearEnd = 2024, TaxGrossTd = 20000 });
+                context.SaveChanges();
+            }
+
+            var mapper = new Mapper(new MapperConfiguration(c => c.CreateMap<Manager, IPayrollUser>()));
+            using (var context = _company.Open())
+            {
+                context.PayrollUser = mapper.Map<IPayrollUser>(new Manager());
+                var p60s = new P60Repository(new PreparedData(), mapper, context, NullLogger.Instance)
+                    .GetByEmployeeReferencesAsync(2024, 1, _company.CompanyId, new[] { CompanyDatabase.Employee, 2 }).Result;
+                Assert.AreEqual("Quennell", p60s.Single().EmployeeSurname);
+            }
+        }
+
+        /// <summary>
+        /// The P60 data stands in the company database already; the reporting engine, which shows
+        /// its errors in a message box, is not run.
+        /// </summary>
+        private class PreparedData : IDataPreparationOperations
+        {
+            public IResult PrepareP60Data(int endOfTaxYear) => new Result { Succeeded = true };
+        }
+
+        /// <summary>
+        /// The payroll manager, who sees every monthly-paid employee.
+        /// </summary>
+        public class Manager
+        {
+            public int? SecurityClearance => 9;
+
+            public bool AccessLower => true;
+
+            public bool AccessMonthly => true;
         }
 
         [TestMethod]

@@ -107,9 +107,11 @@ namespace QuaviTia.Payroll.Employees.HR.Persistence.Repositories
                         while (enumerator.MoveNext())
                         {
                             var p60Payslips = enumerator.Current;
-                            // First throws if an employee in the join has no payslip row, and the
-                            // exception is logged and rethrown below.
-                            Payroll.ViewOnlinePayslips viewOnlinePayslips = Enumerable.First<Payroll.ViewOnlinePayslips>(onlinePayslips, op => op.Reference == p60Payslips.p60DataTable.Reference);
+                            // An employee in the join with no payslip row gets no certificate, as
+                            // its Id comes from that row.
+                            Payroll.ViewOnlinePayslips viewOnlinePayslips = Enumerable.FirstOrDefault<Payroll.ViewOnlinePayslips>(onlinePayslips, op => op.Reference == p60Payslips.p60DataTable.Reference);
+                            if (viewOnlinePayslips == null)
+                                continue;
                             // PreviousId drops the last four characters of the brace-free payslip
                             // uuid, appends YearEnd and lowercases the result, e.g. "ABCD-1234"
                             // and 2024 give "abcd-2024". Id hashes the brace-free uuid followed by

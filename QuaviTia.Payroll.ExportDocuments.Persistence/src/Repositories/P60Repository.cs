@@ -100,8 +100,11 @@ namespace QuaviTia.Payroll.ExportDocuments.Persistence.Repositories
                     List<OnlineP60> p60 = new List<OnlineP60>();
                     foreach (var p60Payslips in joinedData)
                     {
-                        // First throws when an employee has P60 data but no payslip view row.
-                        ViewOnlinePayslips opNowPh = opsForEmployee.First(op => op.Reference == p60Payslips.p60DataTable.Reference);
+                        // An employee with P60 data but no payslip view row gets no P60, as its
+                        // Id and employment address come from that row.
+                        ViewOnlinePayslips opNowPh = opsForEmployee.FirstOrDefault(op => op.Reference == p60Payslips.p60DataTable.Reference);
+                        if (opNowPh == null)
+                            continue;
 
                         // Id hashes the brace-free payslip UUID plus YearStart, so re-running for
                         // the same employee and year yields the same Id and republishing can match
