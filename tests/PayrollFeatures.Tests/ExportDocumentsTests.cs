@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Threading.Tasks;
 using AutoMapper;
 using ESSClient.Api;
 using ESSClient.Model;
@@ -7,8 +12,12 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging.Abstractions;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using QuaviTia.Payroll.Common;
+using QuaviTia.Payroll.ExportDocuments.Application.Handlers;
+using QuaviTia.Payroll.ExportDocuments.Application.Requests;
 using QuaviTia.Payroll.ExportDocuments.Domain.Enums;
+using QuaviTia.Payroll.ExportDocuments.Domain.Model;
 using QuaviTia.Payroll.ExportDocuments.Infrastructure.Interfaces;
+using QuaviTia.Payroll.ExportDocuments.Infrastructure.WebServices.Interfaces;
 using QuaviTia.Payroll.ExportDocuments.Persistence.Repositories;
 using QuaviTia.Payroll.ExportDocuments.Presentation;
 using QuaviTia.Payroll.Persistence.Models;
@@ -208,6 +217,55 @@ namespace PayrollFeatures.Tests
             public bool AccessLower => true;
 
             public bool AccessMonthly => true;
+        }
+
+        [TestMethod]
+        public void A_new_HR_user_whose_manager_group_grant_is_refused_is_reported_as_failed()
+        {
+            var portal = (IExportDocumentsOperations)new GrantRefusingPortal().GetTransparentProxy();
+
+            var response = new CreateHRUsersHandler(portal, NullLogger.Instance)
+                .Handle(new CreateHRUsersRequest(new List<string> { "ann@example.com" }, _company.CompanyId, Token), CancellationToken.None).Result;
+
+            Assert.IsFalse(response.Succeeded);
+            Assert.AreEqual("ann@example.com", response.FailedUsers.Single());
+            Assert.AreEqual(0, response.AddedUsers.Count);
+        }
+
+        /// <summary>
+        /// A portal that has the HR and Payslips manager groups and no HR users, creates a person
+        /// for an address, and refuses to put anyone in a group.
+        /// </summary>
+        private class GrantRefusingPortal : RealProxy
+        {
+            public GrantRefusingPortal() : base(typeof(IExportDocumentsOperations))
+            {
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                object result;
+                switch (call.MethodName)
+                {
+                    case nameof(IExportDocumentsOperations.GetServiceGroupsAsync):
+                        result = Task.FromResult<IResult<ServiceGroups>>(new Result<ServiceGroups> { Succeeded = true, Data = new ServiceGroups(
+                            payslips: new ServiceGroupCollection { Permissions = { new ServiceGroup("1", groupName: "Manager") { Application = "PAYSLIPS" } } },
+                            hr: new ServiceGroupCollection { Permissions = { new ServiceGroup("2", groupName: "Manager") { Application = "HR" } } }) });
+                        break;
+                    case nameof(IExportDocumentsOperations.GetHRUsersAsync):
+                        result = Task.FromResult<IResult<List<HRUser>>>(new Result<List<HRUser>> { Succeeded = true, Data = new List<HRUser>() });
+                        break;
+                    case nameof(IExportDocumentsOperations.CreateHRUserAsync):
+                        result = Task.FromResult<IResult<string>>(new Result<string> { Succeeded = true, Data = "person-1" });
+                        break;
+                    default:
+                        result = Task.FromResult<IResult>(new Result { Succeeded = false, Messages = new List<string> { "Refused." } });
+                        break;
+                }
+
+                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            }
         }
 
         [TestMethod]

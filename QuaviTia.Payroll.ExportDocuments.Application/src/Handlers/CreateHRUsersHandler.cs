@@ -137,12 +137,20 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
 
 							if (!string.IsNullOrEmpty(personId))
 							{
-								// The results of the association calls are not checked, so the
-								// address is recorded as added even when a grant is refused.
-								await _operations.CreateHRAssociationAsync(request.CompanyId, request.AuthenticationToken, hrManagersGroup.Id.ToString(), personId, true);
-								await _operations.CreateHRAssociationAsync(request.CompanyId, request.AuthenticationToken, payslipsManagersGroup.Id.ToString(), personId, true);
+								// The address counts as added only when both grants succeed, and
+								// as failed when either is refused.
+								var hrAssociationResult = await _operations.CreateHRAssociationAsync(request.CompanyId, request.AuthenticationToken, hrManagersGroup.Id.ToString(), personId, true);
+								var payslipsAssociationResult = await _operations.CreateHRAssociationAsync(request.CompanyId, request.AuthenticationToken, payslipsManagersGroup.Id.ToString(), personId, true);
 							
-								addedUsers.Add(emailAddress);
+								if (hrAssociationResult?.Succeeded == true && payslipsAssociationResult?.Succeeded == true)
+								{
+									addedUsers.Add(emailAddress);
+								}
+								else
+								{
+									messages.Add($"CreateHRAssociationAsync failed to grant manager rights to {emailAddress}.");
+									failedUsers.Add(emailAddress);
+								}
 							}
 							else
 							{
@@ -159,8 +167,15 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
     					{
 	    					if (!string.IsNullOrEmpty(existingUser.UUID))
 	    					{
-								await _operations.CreateHRAssociationAsync(request.CompanyId, request.AuthenticationToken, hrManagersGroup.Id.ToString(), existingUser.UUID, true);
-								addedUsers.Add(emailAddress);
+								if ((await _operations.CreateHRAssociationAsync(request.CompanyId, request.AuthenticationToken, hrManagersGroup.Id.ToString(), existingUser.UUID, true))?.Succeeded == true)
+								{
+									addedUsers.Add(emailAddress);
+								}
+								else
+								{
+									messages.Add($"CreateHRAssociationAsync failed to grant manager rights to {emailAddress}.");
+									failedUsers.Add(emailAddress);
+								}
 	    					}
 	    					else
 	    					{
@@ -172,8 +187,15 @@ namespace QuaviTia.Payroll.ExportDocuments.Application.Handlers
 						{
 							if (!string.IsNullOrEmpty(existingUser.UUID))
 							{
-								await _operations.CreateHRAssociationAsync(request.CompanyId, request.AuthenticationToken, payslipsManagersGroup.Id.ToString(), existingUser.UUID, true);
-								addedUsers.Add(emailAddress);
+								if ((await _operations.CreateHRAssociationAsync(request.CompanyId, request.AuthenticationToken, payslipsManagersGroup.Id.ToString(), existingUser.UUID, true))?.Succeeded == true)
+								{
+									addedUsers.Add(emailAddress);
+								}
+								else
+								{
+									messages.Add($"CreateHRAssociationAsync failed to grant manager rights to {emailAddress}.");
+									failedUsers.Add(emailAddress);
+								}
 							}
 							else
 							{
