@@ -594,8 +594,10 @@ namespace SDK.Persistence.nHibernate
                         return DomainTypeNullable ? null : (object)default(T1DomainType);
                     }
                     // The value is converted to the underlying type, and the cast to the nullable
-                    // T2 then boxes it.
-                    var converted = (T2DatabaseType)Convert.ChangeType(databaseValue, BaseDataBaseType);
+                    // T2 then boxes it. An enum is parsed, because Convert.ChangeType cannot make one.
+                    var converted = (T2DatabaseType)(BaseDataBaseType.IsEnum
+                        ? Enum.Parse(BaseDataBaseType, databaseValue.ToString())
+                        : Convert.ChangeType(databaseValue, BaseDataBaseType));
                     return MapToDomain(converted);
                 }
 
@@ -604,7 +606,9 @@ namespace SDK.Persistence.nHibernate
                     return DomainTypeNullable ? null : (object)default(T1DomainType);
                 }
 
-                var convertedRetVal = (T2DatabaseType)Convert.ChangeType(databaseValue, typeof(T2DatabaseType));
+                var convertedRetVal = (T2DatabaseType)(typeof(T2DatabaseType).IsEnum
+                    ? Enum.Parse(typeof(T2DatabaseType), databaseValue.ToString())
+                    : Convert.ChangeType(databaseValue, typeof(T2DatabaseType)));
                 return MapToDomain(convertedRetVal);
             }
             catch (Exception)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -209,6 +210,18 @@ namespace SDK.Tests
 
             Assert.AreEqual(10d, history.DirectorEmployeeRebateCurrent);
             Assert.AreEqual(20d, history.DirectorEmployerRebateCurrent);
+        }
+
+        [TestMethod]
+        public void AColumnReadThroughAMapperWhoseColumnSideIsAnEnumKeepsItsValue()
+        {
+            var table = new DataTable();
+            table.Columns.Add("HalfDay", typeof(short));
+            table.Rows.Add((short)2);
+            var reader = table.CreateDataReader();
+            reader.Read();
+
+            Assert.AreEqual((short)2, new sgtbl_AbsenceHistory_SystemInt16AsAbsenceHalfDayType().NullSafeGet(reader, new[] { "HalfDay" }, null));
         }
 
         [TestMethod]
