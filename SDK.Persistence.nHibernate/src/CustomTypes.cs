@@ -572,9 +572,8 @@ namespace SDK.Persistence.nHibernate
         {
             // need to take the object from this field and store it as databaseValue
             object databaseValue;
-            // Any failure while reading, converting or mapping is swallowed here. The caller
-            // receives default(T1), which is null for reference and nullable types and zero or
-            // false for value types, so a bad value cannot be told apart from a real default.
+            // Any failure while reading, converting or mapping is passed on to the caller, so a
+            // bad value is never taken for a real default(T1). Only a null column gives a default.
             try
             {
                 // Only the first column name is read, which matches the single entry in SqlTypes.
@@ -613,12 +612,7 @@ namespace SDK.Persistence.nHibernate
             }
             catch (Exception)
             {
-                // Cannot just go and return a null!
-                // Domain model may not accept null.
-
-                // Cannot do this with an int or double (gives out value types)
-                // Generics, but not all types can be null
-                return default(T1DomainType);
+                throw;
             }
         }
 

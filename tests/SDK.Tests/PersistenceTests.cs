@@ -225,6 +225,18 @@ namespace SDK.Tests
         }
 
         [TestMethod]
+        public void AColumnValueThatCannotBeReadFailsTheReadInsteadOfGivingTheDefault()
+        {
+            var table = new DataTable();
+            table.Columns.Add("BasedOn", typeof(string));
+            table.Rows.Add("x");
+            var reader = table.CreateDataReader();
+            reader.Read();
+
+            Assert.ThrowsException<FormatException>(() => new nMapperContributionBasedOn().NullSafeGet(reader, new[] { "BasedOn" }, null));
+        }
+
+        [TestMethod]
         public void APayrollTaskKeepsTheTimeOfItsReminderAndCompletion()
         {
             OpenCompany(new UserToken { AccessMonthly = true, AccessLevel = 0 });
