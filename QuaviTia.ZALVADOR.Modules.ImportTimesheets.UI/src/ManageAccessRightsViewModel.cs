@@ -153,7 +153,8 @@ namespace ImportTimesheets.UI
 
         /// <summary>
         /// Each wrapper saves its own state before the combined activate and deactivate lists are
-        /// sent, and the window closes only if nothing threw.
+        /// sent, and the window closes only if nothing threw and the service took the lists;
+        /// otherwise its messages are shown.
         /// </summary>
         protected override void OnSave()
         {
@@ -163,8 +164,13 @@ namespace ImportTimesheets.UI
             try
             {
                 AllItems.ToList().ForEach(i => i.Save());
-                _edService.AccessRightsOperations.SetAccessRights(SDK.API.Interfaces.CommandOperation.Default,
+                IResult saved = _edService.AccessRightsOperations.SetAccessRights(SDK.API.Interfaces.CommandOperation.Default,
                     SetUsersForSave().ToArray());
+                if (!saved.Validation.Succeeded)
+                {
+                    DialogService.ShowMessage(View, new MessageArgs(MessageTypeEnum.Error, ResourceHelper.GetString("UnexpectedErrorTitle"), string.Join(Environment.NewLine, saved.Validation.Select(e => e.Description)), System.Windows.MessageBoxButton.OK));
+                    return;
+                }
                 base.OnSave();
             }
             catch (Exception)
