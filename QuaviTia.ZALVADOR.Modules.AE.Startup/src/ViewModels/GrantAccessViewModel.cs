@@ -138,7 +138,13 @@ namespace AE.HillValley.ViewModels
                 AllItems.ToList().ForEach(i => i.Save());
                 // Sends one entry per user with both selected and unselected rights, so rights not
                 // ticked are explicitly deactivated.
-                _aeService.AccessRightsOperations.SetAccessRights(CommandOperation.Execute,SetUsersForSave().ToArray());
+                IResult saved = _aeService.AccessRightsOperations.SetAccessRights(CommandOperation.Execute,SetUsersForSave().ToArray());
+                if (!saved.Validation.Succeeded)
+                {
+                    // A refused save shows the service's messages and the screen stays open.
+                    DialogService.ShowMessage(View, new MessageArgs(MessageTypeEnum.Error, ResourceHelper.GetString("UnexpectedErrorTitle"), string.Join(Environment.NewLine, saved.Validation.Select(e => e.Description)), System.Windows.MessageBoxButton.OK));
+                    return;
+                }
                 base.OnSave();
             }
             catch (Exception)
@@ -152,7 +158,7 @@ namespace AE.HillValley.ViewModels
                 IsCancellable = true;
             }
 
-            // Reached only when the save did not throw; the screen then closes.
+            // Reached only when the save did not throw and was not refused; the screen then closes.
             RequestCloseAction(r => { });
         }
 
