@@ -274,9 +274,9 @@ namespace GARRADEX.UI.ViewModels
         {
             _backgroundWorker.DoWork -= BackgroundWorkerOnDoWork;
             _backgroundWorker.RunWorkerCompleted -= BackgroundWorkerOnRunWorkerCompleted;
-            // The cast assumes DoWork completed and set a bool Result. If Save threw, reading
-            // Result raises the stored exception instead.
-            SaveDoneAction((bool)(runWorkerCompletedEventArgs.Result));
+            // Result is set by the DoWork handler; if Save throws, Error is set, Result is not
+            // read and the save is reported as failed.
+            SaveDoneAction(runWorkerCompletedEventArgs.Error == null && (bool)runWorkerCompletedEventArgs.Result);
         }
 
         private void BackgroundWorkerOnDoWork(object sender, DoWorkEventArgs doWorkEventArgs)
