@@ -66,6 +66,23 @@ namespace UI.Tests
         }
 
         [TestMethod]
+        public void Previous_does_nothing_on_the_tiered_pensions_screen_while_the_filter_hides_the_current_employee()
+        {
+            using (var company = TieredSchemeCompany())
+            using (var api = company.Login())
+            {
+                var screen = OpenTieredPensions(api.Get<IAppServiceGARRADEX>(), new CountingDialogService(), new UiThread());
+                var ann = screen.CurrentItem;
+                screen.SelectedFilter = screen.Filters.Single(f => f.Name == "Role: Practitioner");
+                Assert.IsFalse(screen.FilteredItems.Contains(ann));
+
+                screen.MovePreviousCommand.Execute(null);
+
+                Assert.AreSame(ann, screen.CurrentItem);
+            }
+        }
+
+        [TestMethod]
         public void A_tiered_pensions_save_whose_update_throws_stops_processing_and_tells_the_user()
         {
             using (var company = TieredSchemeCompany())

@@ -441,10 +441,10 @@ namespace GARRADEX.UI.ViewModels
             {
                 if (_movePreviousCommand == null)
                 {
-                    // Disabled on the first filtered item. If CurrentItem is not in FilteredItems,
-                    // IndexOf gives -1 and MovePrevious would request index -2.
+                    // Disabled on the first filtered item, and while the filter hides CurrentItem
+                    // (IndexOf gives -1), so MovePrevious never requests a negative index.
                     _movePreviousCommand = new RelayCommand(MovePrevious, () => FilteredItems != null
-                            && CurrentItem != FilteredItems.FirstOrDefault());
+                            && FilteredItems.IndexOf(CurrentItem) > 0);
                 }
                 return _movePreviousCommand;
             }
