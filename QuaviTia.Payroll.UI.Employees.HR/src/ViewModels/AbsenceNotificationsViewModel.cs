@@ -469,11 +469,11 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
       }
     }
 
-    private void OnClose(object obj)
+    private async void OnClose(object obj)
     {
-      // This is the only place actioned changes are sent to the API. UpdatedActionedAbsences
-      // returns at its first await, so the window closes without waiting for the save to finish.
-      UpdatedActionedAbsences();
+      // This is the only place actioned changes are sent to the API. The window closes once the
+      // save has finished, after a failed save has been shown to the user.
+      await UpdatedActionedAbsences();
 
       // Close the containing window, if there is one.
       var wnd = obj as Window;
@@ -561,7 +561,7 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
       }
     }
 
-    private async void UpdatedActionedAbsences()
+    private async Task UpdatedActionedAbsences()
     {
       if (_api is null)
       {
@@ -570,12 +570,14 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
 
       BusyText = "Updating Actioned";
       IsBusy = true;
+      // Stays false when the update throws, so a failure of either kind is shown to the user.
+      var saved = false;
 
       try
       {
         // Sends the whole change list, which may be empty if nothing was toggled or every change
         // was reverted.
-        await _api.GetController<IAbsenceNotificationController>().UpdateAbsences(_actionedAbsences);
+        saved = (await _api.GetController<IAbsenceNotificationController>().UpdateAbsences(_actionedAbsences)).Succeeded;
       }
       catch (Exception)
       {
@@ -586,6 +588,23 @@ namespace QuaviTia.Payroll.UI.Employees.HR.ViewModels
         {
           IsBusy = false;
         });
+      }
+
+      if (!saved)
+      {
+        await SafeInvokeAsync(() => _dialogService.ShowDialog("DialogView", new DialogParameters
+        {
+          {
+            "Parameters", new Params
+            {
+              Type = DialogType.Error,
+              MainText = ResourceHelper.GetString("Absences.Notifications.ErrorSaving"),
+              Size = DialogSize.Small,
+              Title = ResourceHelper.GetString("HR.ErrorMessage.Title"),
+              ConfirmButtonText = "OK"
+            }
+          }
+        }, null, Application.Current?.MainWindow));
       }
     }
 
