@@ -586,11 +586,11 @@ namespace QuaviTia.Payroll.UI.AbsenceNotifications.ViewModels
             }
         }
 
-        private void OnClose(object obj)
+        private async void OnClose(object obj)
         {
-            // Pending actioned changes are sent on close. UpdatedActionedAbsences is async void,
-            // so the window closes without waiting for the save.
-            this.UpdatedActionedAbsences();
+            // Pending actioned changes are sent on close. The window closes once the save has
+            // finished, after a failed save has been shown to the user.
+            await this.UpdatedActionedAbsences();
 
             if (obj is Window window)
             {
@@ -681,7 +681,7 @@ namespace QuaviTia.Payroll.UI.AbsenceNotifications.ViewModels
             }
         }
 
-        private async void UpdatedActionedAbsences()
+        private async Task UpdatedActionedAbsences()
         {
             if (this.Api == null)
             {
@@ -690,11 +690,14 @@ namespace QuaviTia.Payroll.UI.AbsenceNotifications.ViewModels
 
             this.BusyText = "Updating Actioned";
             this.IsBusy = true;
+            // Stays false when the update throws, so a failure of either kind is shown to the user.
+            var saved = false;
 
             try
             {
                 // Sends only net changes, possibly an empty list.
                 var result = await this.Api.GetController<IAbsenceNotificationController>().UpdateAbsences(this.actionedAbsences);
+                saved = result.Succeeded;
             }
             catch { }
             finally
@@ -703,6 +706,23 @@ namespace QuaviTia.Payroll.UI.AbsenceNotifications.ViewModels
                 {
                     this.IsBusy = false;
                 });
+            }
+
+            if (!saved)
+            {
+                await this.SafeInvokeAsync(() => this._dialogService.ShowDialog("DialogView", new DialogParameters
+                {
+                    {
+                        "Parameters", new Common.ViewModels.Params
+                        {
+                            Type = Common.Enums.DialogType.Error,
+                            MainText = ResourceHelper.GetString("Absences.Notifications.ErrorSaving"),
+                            Size = Common.Enums.DialogSize.Small,
+                            Title = this.DynamicWindowTitle,
+                            ConfirmButtonText = "OK"
+                        }
+                    }
+                }, null, Application.Current?.MainWindow));
             }
         }
 
