@@ -38,12 +38,12 @@ namespace UI.Tests
         }
 
         /// <summary>
-        /// An export documents service whose every call reports a failure (its operation groups can
-        /// be got).
+        /// An export documents service whose every call answers with a failure rather than throwing,
+        /// unlike the throwing service of the start-up screens' tests (its operation groups can be got).
         /// </summary>
-        private class FailingService : RealProxy
+        private class RefusingService : RealProxy
         {
-            public FailingService(Type type) : base(type)
+            public RefusingService(Type type) : base(type)
             {
             }
 
@@ -53,7 +53,7 @@ namespace UI.Tests
                 var type = ((MethodInfo)call.MethodBase).ReturnType;
                 var resultType = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>) ? type.GetGenericArguments()[0] : type;
                 if (!typeof(IResult).IsAssignableFrom(resultType))
-                    return new ReturnMessage(new FailingService(type).GetTransparentProxy(), null, 0, call.LogicalCallContext, call);
+                    return new ReturnMessage(new RefusingService(type).GetTransparentProxy(), null, 0, call.LogicalCallContext, call);
                 var result = (Result)Activator.CreateInstance(resultType.IsGenericType ? typeof(Result<>).MakeGenericType(resultType.GetGenericArguments()) : typeof(Result));
                 result.Validation.Add(new ValidationResultClientImpl { ResultType = ValidationResultType.Error, Description = "The company data is in use." });
                 var value = type == resultType ? result : typeof(Task).GetMethod("FromResult").MakeGenericMethod(resultType).Invoke(null, new object[] { result });
@@ -64,7 +64,7 @@ namespace UI.Tests
         private class CakeAccessRightsScreen : CakeAccessRightsViewModel
         {
             public CakeAccessRightsScreen(CountingDialogService dialogs)
-                : base(null, (IExportDocumentsAppService)new FailingService(typeof(IExportDocumentsAppService)).GetTransparentProxy(), dialogs)
+                : base(null, (IExportDocumentsAppService)new RefusingService(typeof(IExportDocumentsAppService)).GetTransparentProxy(), dialogs)
             {
                 AllItems = new ObservableCollection<UserAccessRightsWrapper>();
             }
